@@ -1,0 +1,17 @@
+using System.Windows;
+using Microsoft.Practices.Unity;
+
+namespace Renvenor.Sollevio.Ldap.SystemTray.Extensions
+{
+    /// <summary>
+    /// Access to the Unity service locator kept in application resources.
+    /// </summary>
+    public static class ApplicationExtensions
+    {
+        public static UnityServiceLocator ServiceLocator(this Application app)
+        {
+            // Returns null if the resource is missing or of another type.
+            return app.Resources["ServiceLocator"] as UnityServiceLocator;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using Indeed.Services;
+
+namespace Indeed.DataStorage
+{
+    public sealed class DataStorageRepository
+    {
+        static readonly DataStorageRepository instance = new DataStorageRepository();
+        public static DataStorageRepository Instance { get { return instance; } }
+
+        DataStorageRepository()
+        {
+        }
+
+        public void Register(DataStorageType type, Func<IDataStorage> factory)
+        {
+            ServiceProvider.Instance.RegisterNamed<IDataStorage>(type.ToString(), c => factory());
+        }
+
+        /// <summary>
+        /// In the designer, always returns an in-memory storage.
+        /// </summary>
+        public IDataStorage Resolve(DataStorageType type)
+        {
+            if (DesignerProperties.IsInDesignTool)
+				return new MemoryStorage();
+
+			// Kinds whose underlying value is 2 or less resolve to null rather than a registered
+			// storage.
+			return (int)type <= 2
+				? null : ServiceProvider.Instance.ResolveNamed<IDataStorage>(type.ToString());
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.IO.IsolatedStorage;
+using System.Xml.Serialization;
+using System.Windows;
+using Funq;
+
+using Renvenor.Sollevio.Client.Services;
+
+using Renvenor.Sollevio.Configuration;
+
+using Renvenor.Sollevio.Framework.Rest;
+
+using Renvenor.Sollevio.Business.ServiceContracts;
+
+using Renvenor.Sollevio.Client.Services.Queries.Config;
+using Indeed;
+
+namespace Renvenor.Sollevio.Client.Services
+{
+    /// <summary>
+    /// Supplies the startup configuration, so it cannot depend on ServerConfig, which is what that
+    /// configuration fills in.
+    /// </summary>
+    public class ConfigurationService : IConfigurationService
+    {
+        /// <summary>
+        /// Resolves ".." against the page's host source, giving the parent folder of the
+        /// application package, since no server address is known yet at this point.
+        /// </summary>
+        private readonly string apiEndpoint = new Uri(Application.Current.Host.Source, "..").AbsoluteUri;
+
+        public IAsyncData<IRestResponse> GetConfig()
+        {
+            var context = new GetConfigRestQuery();
+            return context.Execute(apiEndpoint);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Renvenor.Entrapass.Entities;
+
+namespace Renvenor.Entrapass.Ldap.Business.Interfaces.Workers
+{
+    public interface ILdapSynchronizeWorkerFactoryService
+    {
+        /// <summary>
+        /// One worker per configuration.
+        /// </summary>
+        ILdapSynchronizeWorker CreateLdapSynchronizeWorker(LdapConfiguration ldapConfiguration);
+    }
+}

@@ -1,0 +1,16 @@
+namespace Renvenor.Entrapass.Ldap.Business.Models
+{
+    /// <summary>
+    /// Negative values are unsuccessful ends, zero is idle, and positive values are success or
+    /// running.
+    /// </summary>
+    public enum SynchronizationState
+    {
+        Canceled = -3,
+        Interupted = -2,
+        Fail = -1,
+        Waiting = 0,
+        Success = 1,
+        InProgress = 2
+    }
+}

@@ -1,0 +1,27 @@
+namespace Renvenor.Sollevio.Ldap.Business.Models
+{
+    using global::System;
+
+    using Renvenor.Sollevio.SmartService.Client;
+
+    /// <summary>
+    /// The system.
+    /// </summary>
+    public class System : ISystem
+    {
+        /// <summary>
+        /// Gets or sets the uri.
+        /// </summary>
+        public Uri Uri { get; set; }
+
+        /// <summary>
+        /// Gets or sets the username.
+        /// </summary>
+        public string Username { get; set; }
+
+        /// <summary>
+        /// Gets or sets the password.
+        /// </summary>
+        public string Password { get; set; }
+    }
+}

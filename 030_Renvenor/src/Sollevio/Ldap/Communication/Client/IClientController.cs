@@ -1,0 +1,21 @@
+namespace Renvenor.Sollevio.Ldap.Communication.Client
+{
+    using System;
+
+    /// <summary>
+    /// Client side of the duplex contract, which both receives callbacks and calls the service.
+    /// </summary>
+    public interface IClientController : ILdapCallbackService, ICallback, ILdapService, IDisposable
+    {
+        event EventHandler<Notification> NotificationReceived;
+
+        event EventHandler ConnectionOpened;
+
+        event EventHandler ConnectionFaulted;
+
+        /// <summary>
+        /// Lets callers check the connection state before calling the service.
+        /// </summary>
+        bool IsConnected { get; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Renvenor.Sollevio.Ldap.Communication
+{
+    /// <summary>
+    /// Lifecycle states pushed to subscribers through NotifyCallback.
+    /// </summary>
+    public enum NotificationType
+    {
+        SyncRequested,
+        SyncStarted,
+        SyncSucceeded,
+        SyncWarning,
+        SyncFailed
+    }
+}

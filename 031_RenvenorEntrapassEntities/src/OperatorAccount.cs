@@ -1,0 +1,10 @@
+namespace Renvenor.Entrapass.Entities
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class OperatorAccount
+    {
+        
+    }
+}

@@ -1,0 +1,12 @@
+namespace Renvenor.Entrapass.Ldap.Interop
+{
+    public enum SubscriptionResult
+    {
+        /// <summary>
+        /// The caller is already receiving notifications, so this is not a failure.
+        /// </summary>
+        AlreadySubscribed,
+        Success,
+        Rejected
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
+{
+    public static partial class Mapper
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models
+{
+    /// <summary>
+    /// AccountSettingsModel
+    /// </summary>
+    public class AccountSettingsModel : OperatorModel
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models
+{
+    [XmlType(AnonymousType = true)]
+    [XmlRoot(ElementName = "ArrayOfLightComponentOfCluster", IsNullable = false, Namespace = "")]
+    public class ArrayOfLightComponentOfClusterDto : ArrayOfLightComponentDto
+    {
+        [XmlElement("LightComponentOfCluster")]
+        public LightComponentOfClusterDto[] Items { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Xml.Serialization;
+
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models
+{
+    [XmlType(AnonymousType = true)]
+    [XmlRoot(ElementName = "LightComponentOfCluster", IsNullable = false, Namespace = "")]
+    public class LightComponentOfClusterDto : LightComponentDto
+    {
+    }
+}

@@ -1,0 +1,28 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Reports
+{
+    /// <summary>
+    /// Implicit values from 0 with All as 0; inserting a member shifts every later category code.
+    /// </summary>
+    public enum EventSelection
+    {
+        All,
+        Access,
+        DoorEntry,
+        Controller,
+        DoorEntryController,
+        Door,
+        Relay,
+        Input,
+        Operator,
+        ManualOperation,
+        Database,
+        AlarmSystem,
+        GuardTour,
+        TimeAndAttendance,
+        Server,
+        Login,
+        Area,
+        Matrix,
+        Camera
+    }
+}

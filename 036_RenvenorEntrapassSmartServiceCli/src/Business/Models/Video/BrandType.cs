@@ -1,0 +1,13 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
+{
+    /// <summary>
+    /// All is -1, so CalraNia is 0, Panasonic 1 and Exacq 2.
+    /// </summary>
+    public enum BrandType
+    {
+        All = -1,
+        CalraNia,
+        Panasonic,
+        Exacq
+    }
+}

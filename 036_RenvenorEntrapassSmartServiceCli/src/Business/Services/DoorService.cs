@@ -1,0 +1,134 @@
+using AutoMapper;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
+using Renvenor.Entrapass.SmartService.Client.Business.Options.Generic;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Generic;
+
+namespace Renvenor.Entrapass.SmartService.Client.Business.Services
+{
+    /// <summary>
+    /// Each call sends one command through CommandHandler and maps the response to the returned
+    /// model.
+    /// </summary>
+    public class DoorService : ServiceBase, IDoorService
+    {
+        #region Methods -> Public
+        public async Task<IEnumerable<ScheduleFieldModel>> GetDoorSchedulesAsync(int doorId, bool allowExtended = false, bool includeUndefined = false, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            // Both paths return the same model type but call different queries; includeUndefined
+            // is honoured only on the extended path and ignored otherwise.
+            if (allowExtended)
+            {
+                // Always asks for the Standard set of extra schedule fields, whatever the caller
+                // needs.
+                var extraFields = ScheduleExtraFieldType.Standard;
+
+                var extendedOptions = new ListOwnerOptions(ComponentType.Schedule, doorId)
+                {
+                    ExtraFields = extraFields.ToStringArray(),
+                    IncludeUndefined = includeUndefined
+                };
+
+                var dataQuery = new GetListOwnerCommandQuery(extendedOptions);
+
+                var actionResponse = await CommandHandler.ExecuteGetAsync(dataQuery, cancellationToken).ConfigureAwait(false);
+                return Map<IEnumerable<ScheduleFieldModel>>(actionResponse);
+            }
+
+            var query = new GetSchedulesNoExtendedByOwnerCommandQuery(doorId);
+
+            var result = await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false);
+            return Map<IEnumerable<ScheduleFieldModel>>(result);
+        }
+
+        public async Task<IEnumerable<DoorLightComponentModel>> GetDoorListByOwnerAsync(int ownerId, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var query = new GetSingleDoorListByOwnerCommandQuery<ArrayOfLightComponentOfDoorDto>(ownerId);
+
+            var result = await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false);
+            return Map<IEnumerable<DoorLightComponentModel>>(result);
+        }
+
+        public async Task<DoorFeaturesModel> GetDoorFeaturesAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var query = new GetDoorFeaturesCommandQuery(doorId);
+
+            var result = await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false);
+            return Map<DoorFeaturesModel>(result);
+        }
+
+        public async Task<IEnumerable<DoorLastAccessModel>> GetLastAccessAsync(int doorId, DoorTypes doorAccessType, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            // Only Exit maps to 1; every other door type, Entry included, is sent as 0.
+            int accessType = (doorAccessType == DoorTypes.Exit) ? 1 : 0;
+
+            var query = new GetLastDoorAccessCommandQuery(doorId, accessType.ToStringInvariant());
+
+            var result = await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false);
+            return Map<IEnumerable<DoorLastAccessModel>>(result);
+        }
+
+        /// <summary>
+        /// Returns whichever entry the service lists first, or null when the list is empty;
+        /// "latest" holds only if the service sorts that way.
+        /// </summary>
+        public async Task<DoorLastAccessModel> GetLastAccessFromAsync(int doorId, DoorTypes doorAccessType, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var allLastAccess = await GetLastAccessAsync(doorId, doorAccessType, cancellationToken).ConfigureAwait(false);
+            return allLastAccess.FirstOrDefault();
+        }
+
+        public async Task<IEnumerable<DoorOutputModel>> GetDoorOutputsAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var query = new GetDoorOutputsCommandQuery(doorId);
+
+            var result = await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false);
+            return Map<IEnumerable<DoorOutputModel>>(result);
+        }
+
+        public async Task<DoorAccessLevelModel> GetAccessLevelDoorAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var query = new GetAccessLevelDoorCommandQuery(doorId);
+
+            var result = await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false);
+            return Map<DoorAccessLevelModel>(result);
+        }
+
+        /// <summary>
+        /// Overwrites the caller's model: the door id wins over any Id already set, and each item's
+        /// Id is replaced, so the passed object is changed even if the save fails.
+        /// </summary>
+        public async Task<DoorAccessLevelModel> SetAccessLevelDoorAsync(int doorId, DoorAccessLevelModel doorAccessLevel, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            doorAccessLevel.Id = doorId;
+
+            // Items are renumbered from 1 in their current order, so three items get Ids 1, 2 and
+            // 3 whatever Ids they held before. Reordering the list changes which item gets which
+            // number.
+            var n = 1;
+
+            // ToArray takes a snapshot before the loop, so it always runs over a copy of the
+            // items. A null item list throws here before anything is sent.
+            foreach (var item in doorAccessLevel.DoorAccessLevelItems.ToArray())
+            {
+                item.Id = n;
+                n++;
+            }
+
+            var doorAccessLevelDto = Map<DoorAccessLevelDto>(doorAccessLevel);
+
+            // The command takes the door id as text, read from the mapped DTO, which carries the
+            // id set at the top of this method.
+            var result = await CommandHandler.ExecuteAsync(new SetAccessLevelDoorCommandQuery(doorAccessLevelDto.Id.ToString(), doorAccessLevelDto), cancellationToken).ConfigureAwait(false);
+            return Map<DoorAccessLevelModel>(result);
+        }
+        #endregion
+    }
+}

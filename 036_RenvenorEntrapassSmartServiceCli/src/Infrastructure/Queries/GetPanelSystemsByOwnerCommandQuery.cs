@@ -1,0 +1,33 @@
+namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
+{
+    using System.Threading;
+    using System.Threading.Tasks;
+
+    /// <summary>
+    /// Sends a GET for the panel systems of one owner; the owner id scopes the whole
+    /// "Panels/Systems" path after it.
+    /// </summary>
+    public class GetPanelSystemsByOwnerCommandQuery : ICommandQuery<ArrayOfLightComponentOfPanelComponentDto>
+    {
+        private readonly int id;
+
+        public GetPanelSystemsByOwnerCommandQuery(int id)
+        {
+            this.id = id;
+        }
+
+        public Task<ArrayOfLightComponentOfPanelComponentDto> ExecuteAsync(ISystemBase system, string sessionKey, CancellationToken cancellationToken)
+        {
+            // Owner id must come right after "Owners", before the two panel segments.
+            return QueryBuilder.Create(system.Uri)
+                .Endpoint("Owners")
+                .Id(id)
+                .Endpoint("Panels")
+                .Endpoint("Systems")
+                .SessionKey(sessionKey)
+                .Get()
+                .ToQuery()
+                .SendAsync<ArrayOfLightComponentOfPanelComponentDto>(cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
+{
+    using System.Threading;
+    using System.Threading.Tasks;
+
+    /// <summary>
+    /// Sends a GET for the virtual keypads of one panel, the per-panel twin of the owner-scoped
+    /// query.
+    /// </summary>
+    public class GetPanelVirtualKeypadsByPanelCommandQuery : ICommandQuery<ArrayOfLightComponentOfPanelComponentDto>
+    {
+        private readonly int id;
+
+        public GetPanelVirtualKeypadsByPanelCommandQuery(int id)
+        {
+            this.id = id;
+        }
+
+        public Task<ArrayOfLightComponentOfPanelComponentDto> ExecuteAsync(ISystemBase system, string sessionKey, CancellationToken cancellationToken)
+        {
+            // Panel id goes between "Panels" and "VirtualKeypads".
+            return QueryBuilder.Create(system.Uri)
+                .Endpoint("Panels")
+                .Id(id)
+                .Endpoint("VirtualKeypads")
+                .SessionKey(sessionKey)
+                .Get()
+                .ToQuery()
+                .SendAsync<ArrayOfLightComponentOfPanelComponentDto>(cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
+{
+    using System.Threading;
+    using System.Threading.Tasks;
+
+    /// <summary>
+    /// Sends a GET for the zones of one panel, the per-panel twin of the owner-scoped query.
+    /// </summary>
+    public class GetPanelZonesByPanelCommandQuery : ICommandQuery<ArrayOfLightComponentOfPanelComponentDto>
+    {
+        private readonly int id;
+
+        public GetPanelZonesByPanelCommandQuery(int id)
+        {
+            this.id = id;
+        }
+
+        public Task<ArrayOfLightComponentOfPanelComponentDto> ExecuteAsync(ISystemBase system, string sessionKey, CancellationToken cancellationToken)
+        {
+            // Panel id goes between "Panels" and "Zones".
+            return QueryBuilder.Create(system.Uri)
+                .Endpoint("Panels")
+                .Id(id)
+                .Endpoint("Zones")
+                .SessionKey(sessionKey)
+                .Get()
+                .ToQuery()
+                .SendAsync<ArrayOfLightComponentOfPanelComponentDto>(cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+using Renvenor.Core.Extensions;
+using Renvenor.Entrapass.SmartService.Client.Extensions;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Clients;
+
+namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
+{
+    /// <summary>
+    /// Posts to UploadData/{filename} with the length as a query parameter; its result has no typed
+    /// payload.
+    /// </summary>
+    public class UploadDataCommandQuery : ICommandQuery
+    {
+        #region Private Fields
+
+        private readonly string filename;
+
+        /// <summary>
+        /// The length is kept as a string and passed through exactly as given into the URL.
+        /// </summary>
+        private readonly string length;
+
+        private readonly Stream fileContents;
+
+        #endregion
+
+        #region Construction
+
+        public UploadDataCommandQuery(string filename, string length, Stream fileContents)
+        {
+            this.filename = filename;
+            this.length = length;
+            this.fileContents = fileContents;
+        }
+
+        #endregion
+
+        #region Implementation of ICommandQuery
+
+        public Task ExecuteAsync(ISystemBase system, string sessionKey, System.Threading.CancellationToken cancellationToken)
+        {
+            // The filename is used both as the second path segment and as the XML body passed to
+            // PostXml; the fileContents stream goes unused in this request.
+            return QueryBuilder.Create(system.Uri)
+                               .Endpoint("UploadData")
+                               .Endpoint($"{filename}")
+                               .SessionKey(sessionKey)
+                               .UrlParameter("length", length)
+                               .PostXml(filename)
+                               .ToQuery()
+                               .SendAsync(cancellationToken);
+        }
+
+        #endregion
+    }
+}

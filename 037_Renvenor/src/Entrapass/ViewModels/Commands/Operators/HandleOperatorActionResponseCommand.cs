@@ -1,0 +1,12 @@
+namespace Renvenor.Entrapass.ViewModels.Commands.Operators
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    public class HandleOperatorActionResponseCommand
+    {
+        public HandleOperatorActionResponseCommand()
+        {
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using Indeed.Attributes;
+using Indeed.ViewModels;
+using Renvenor.Entrapass.Framework.Contexts;
+using Renvenor.Entrapass.Framework.Dialog;
+using Renvenor.Entrapass.Framework.Notifier;
+using Renvenor.Entrapass.Resources.Languages;
+using ImageTools;
+using Renvenor.Entrapass.Framework.Resources;
+using System.ComponentModel.DataAnnotations;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Business.Models.FctModels;
+using Renvenor.Entrapass.Business.Queries.Loads;
+using System.Reactive.Linq;
+using Renvenor.Entrapass.Business.Queries.GetSet;
+using Renvenor.Entrapass.Framework.Telerik;
+using Renvenor.Entrapass.Business.Queries;
+using Renvenor.Entrapass.Business;
+using Renvenor.Entrapass.Framework.Managers.Paging;
+using Renvenor.Entrapass.ViewModels.Login;
+using System.Windows.Media.Animation;
+using Indeed.Services;
+using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.ViewModels.Enums;
+using System.Windows.Controls;
+using Renvenor.Entrapass.ViewModels.Wizard;
+using Indeed.Commands;
+using Indeed.Routing;
+using Indeed.ViewModels.Enums;
+using Renvenor.Entrapass.Framework.Dialog.Controls;
+using System.Windows;
+
+namespace Renvenor.Entrapass.ViewModels.Help
+{
+    /// <summary>
+    /// Page view model for the help screen. It adds no state or behaviour of its own; everything
+    /// comes from ViewModelPage.
+    /// </summary>
+    public class HelpInfoViewModel : ViewModelPage
+    {
+        /// <summary>
+        /// Takes no arguments and does no setup, so it can be created with a plain new.
+        /// </summary>
+        public HelpInfoViewModel()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Renvenor.Entrapass.ViewModels.Operation.Video
+{
+    /// <summary>
+    /// Typ of zoom modes.
+    /// </summary>
+    public enum ZoomMode
+    {
+        /// <summary>
+        /// Zoom + .
+        /// </summary>
+        Increase,
+
+        /// <summary>
+        /// Zoom - .
+        /// </summary>
+        Decrease
+    }
+}

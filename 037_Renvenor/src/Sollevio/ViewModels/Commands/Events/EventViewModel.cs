@@ -1,0 +1,137 @@
+using System.Windows;
+using Renvenor.Sollevio.ViewModels.Properties;
+using Indeed;
+using Indeed.Ux;
+using Indeed.Commands;
+using Indeed.Events;
+using Indeed.Navigation;
+using Indeed.Services;
+using Indeed.Rest;
+using Indeed.ViewModels;
+using Renvenor.Sollevio.Business.Models;
+using Renvenor.Sollevio.Business.RestClients;
+using Renvenor.Sollevio.Business.Services;
+using Renvenor.Sollevio.Entities;
+using Renvenor.Sollevio.Framework;
+using Renvenor.Sollevio.Framework.Folding;
+using Renvenor.Sollevio.Framework.Interfaces.Commands;
+using Renvenor.Sollevio.Framework.Packaging;
+using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Sollevio.Framework.Services;
+using Renvenor.Sollevio.ResourceContent;
+using Renvenor.Sollevio.ViewModels.Commands.Common;
+using Renvenor.Sollevio.ViewModels.Commands.Contexts;
+using Renvenor.Sollevio.ViewModels.Controls;
+using Renvenor.Sollevio.ViewModels.Extensions;
+using Renvenor.Sollevio.ViewModels.Operation.Areas;
+using Renvenor.Sollevio.ViewModels.Operation.Events;
+using Renvenor.Sollevio.ViewModels.Operation.Management;
+using Renvenor.Sollevio.ViewModels.Rest;
+using Renvenor.Sollevio.ViewModels.ToolTips;
+using Renvenor.Sollevio.Views.Controls;
+using Telerik.Windows.Controls;
+
+namespace Renvenor.Sollevio.ViewModels.Commands.Events
+{
+  /// <summary>
+  /// Handles the reply to an input lookup from an event and opens that input's operation screen in
+  /// its site or cluster.
+  /// </summary>
+  internal class HandelInputFeaturesByIdResponseCommand : BaseResponseModelCommand<ValueRestResponse<InputFeaturesDTO>, EventViewModel>
+  {
+    public HandelInputFeaturesByIdResponseCommand(IRestResponse restResponse)
+      : base(restResponse)
+    {
+    }
+
+    public override void Apply(EventViewModel model)
+    {
+      // A standard error or a missing response leaves the event view as it is and opens no screen.
+      if (IsStandardError || Response == null)
+      {
+        return;
+      }
+
+      // Picks the key for the operation screen: the cluster ID, unless it is "0", in which case
+      // the site ID is used, and the gateway ID when the site is also "0". For example, ClusterId
+      // "0", SiteId "0", GatewayId "12" gives "12", and ClusterId "7" gives "7" whatever the
+      // others hold.
+      var lightComponentOfInputInfo = new LightComponentOfInputInfo
+      {
+        ID = Response.Value.InputID,
+        GetawySiteId = Response.Value.ClusterId != "0"
+          ? Response.Value.ClusterId
+          : Response.Value.SiteId == "0" ? Response.Value.GatewayId : Response.Value.SiteId
+
+      };
+      ServiceProvider.Instance.Resolve<INavigationService>().NavigateToOperationInputs(lightComponentOfInputInfo);
+    }
+  }
+
+  internal class HandelDoorFeaturesByIdResponseCommand : BaseResponseModelCommand<ValueRestResponse<DoorFeaturesDTO>, EventViewModel>
+  {
+    public HandelDoorFeaturesByIdResponseCommand(IRestResponse restResponse)
+      : base(restResponse)
+    {
+    }
+
+    public override void Apply(EventViewModel model)
+    {
+      if (IsStandardError || Response == null)
+      {
+        return;
+      }
+
+      // Uses the same cluster, then site, then gateway order as the input and relay commands, so
+      // all three device screens resolve their IDs the same way.
+      var lightComponentOfDoorInfo = new LightComponentOfDoorInfo
+      {
+        ID = Response.Value.DoorID,
+        GetawaySiteId = Response.Value.ClusterId != "0"
+          ? Response.Value.ClusterId
+          : Response.Value.SiteId == "0" ? Response.Value.GatewayId : Response.Value.SiteId
+      };
+      ServiceProvider.Instance.Resolve<INavigationService>().NavigateToOperationDoors(lightComponentOfDoorInfo);
+    }
+  }
+
+  internal class HandelRelayFeaturesByIdResponseCommand : BaseResponseModelCommand<ValueRestResponse<RelayFeaturesDTO>, EventViewModel>
+  {
+    public HandelRelayFeaturesByIdResponseCommand(IRestResponse restResponse)
+      : base(restResponse)
+    {
+    }
+
+    public override void Apply(EventViewModel model)
+    {
+      if (IsStandardError || Response == null)
+      {
+        return;
+      }
+
+      var lightComponentOfRelayInfo = new LightComponentOfRelayInfo
+      {
+        ID = Response.Value.RelayID,
+        GetawySiteId = Response.Value.ClusterId != "0"
+          ? Response.Value.ClusterId
+          : Response.Value.SiteId == "0" ? Response.Value.GatewayId : Response.Value.SiteId
+      };
+      ServiceProvider.Instance.Resolve<INavigationService>().NavigateToOperationRelays(lightComponentOfRelayInfo);
+    }
+  }
+
+  /// <summary>
+  /// Opens the event's picture as a dialog window whose result comes back through the returned
+  /// async data.
+  /// </summary>
+  public class OpenPictureModelCommand : IAsyncModelCommand<EventPictureViewModel, WindowResultArgs>
+  {
+    public IAsyncData<WindowResultArgs> Apply(EventPictureViewModel model)
+    {
+      var service = ServiceProvider.Instance.Resolve<IRadWindowService<Enums.WindowType>>();
+      // The null argument and the true flag pass straight to the window service, which decides
+      // what they mean.
+      return service.ShowDialogWindow(Enums.WindowType.EventPicture, model, null, true);
+    }
+  }
+}

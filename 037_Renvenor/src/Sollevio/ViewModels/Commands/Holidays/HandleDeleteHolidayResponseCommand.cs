@@ -1,0 +1,27 @@
+using Renvenor.Sollevio.Entities;
+using Renvenor.Sollevio.Framework;
+using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Sollevio.ViewModels.Configuration.Holidays;
+
+namespace Renvenor.Sollevio.ViewModels.Commands.Holidays
+{
+    /// <summary>
+    /// Handle Delete Holiday response command
+    /// </summary>
+    internal class HandleDeleteHolidayResponseCommand : BaseResponseModelCommand<IRestResponse, HolidaysViewModel>
+    {
+        internal HandleDeleteHolidayResponseCommand(IRestResponse restResponse)
+            : base(restResponse)
+        {
+        }
+
+        /// <summary>
+        /// The reply is not checked; the list is reloaded after any delete reply, so it shows the
+        /// server's current state.
+        /// </summary>
+        public override void Apply(HolidaysViewModel model)
+        {            
+            model.LoadHolidaysList();
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.IO;
+using Renvenor.Sollevio.Framework;
+using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Sollevio.ViewModels.Commands.Component;
+using Renvenor.Sollevio.ViewModels.Operation.Cards;
+using Telerik.Windows.Media.Imaging;
+using System.Windows;
+
+namespace Renvenor.Sollevio.ViewModels.Commands.Pictures
+{
+    /// <summary>
+    /// Command to handle the picture response
+    /// </summary>
+    internal class HandleGetPictureCommand : BaseResponseModelCommand<IValueRestResponse<MemoryStream>, ChangePictureViewModel>
+    {
+        internal HandleGetPictureCommand(IRestResponse restResponse)
+            : base(restResponse)
+        {
+        }        
+
+        public override void Apply(ChangePictureViewModel model)
+        {
+            // On a standard error Stream, TelerikImage and CaptureEnabled all keep their current
+            // values.
+            if (IsStandardError) return;
+
+            // Response is dereferenced here without a null check, so the null-conditional on the
+            // next line never prevents a throw.
+            model.Stream = Response.Value;
+
+            // The same MemoryStream object is handed to both Stream and the RadBitmap.
+            model.TelerikImage = new RadBitmap(Response?.Value);
+            // Capture is turned on only after a picture has loaded without a standard error.
+            model.CaptureEnabled = true;
+        }
+    }
+}

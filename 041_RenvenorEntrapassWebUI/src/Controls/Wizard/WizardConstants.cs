@@ -1,0 +1,23 @@
+namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
+{
+    /// <summary>
+    /// Buttons that move or close a wizard.
+    /// </summary>
+    public enum WizardDirection
+    {
+        Previous,
+
+        Next,
+
+        Finish,
+
+        Cancel,
+    }
+ 
+    public enum WizardNumberStyle
+    {
+        None,
+
+        Number
+    }
+}

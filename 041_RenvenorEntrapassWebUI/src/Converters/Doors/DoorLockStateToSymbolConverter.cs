@@ -1,0 +1,105 @@
+namespace Renvenor.Entrapass.Web.UI.Converters.Doors
+{
+    using Nevron.Nov.Graphics;
+    using System;
+    using System.ComponentModel;
+    using System.Globalization;
+    using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
+    using Renvenor.Entrapass.Web.UI.Resources;
+
+    /// <summary>
+    /// Maps a door lock state to a small locked or unlocked icon; the lightImage flag is stored but
+    /// does not change the result.
+    /// </summary>
+    public class DoorLockStateToSymbolConverter : TypeConverter
+    {
+        private readonly bool lightImage;
+
+        public DoorLockStateToSymbolConverter(bool lightImage = false)
+        {
+            this.lightImage = lightImage;
+        }
+
+        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+        {
+            if (context != null &&
+               (context.PropertyDescriptor?.PropertyType == typeof(LockStateEnum) || context.PropertyDescriptor?.PropertyType == typeof(LockStateEnum?)) && 
+                destinationType == typeof(NImage))
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context,
+                                         CultureInfo culture,
+                                         object value,
+                                         Type destinationType)
+        {
+            var state = (LockStateEnum?)value;
+
+            if (state == null)
+            {
+                // A null state gives an empty image rather than a locked icon.
+                return new NImage();
+            }
+            else
+            {
+                switch (state)
+                {
+                    // These listed states and every unlisted state show the locked icon.
+                    case LockStateEnum.AutoLock:
+                    case LockStateEnum.AutoLockByAntiPassback:
+                    case LockStateEnum.FirstPersonIn:
+                        return CResources.Image_Devices_Status_lock_error_small_png;
+                    // This set of unlocked states must match the unlocked branches in
+                    // DoorOpenStateToSymbolConverter so that the two icons agree.
+                    case LockStateEnum.NormalyUnlocked:
+                    case LockStateEnum.OverrideByOperationSchedule:
+                    case LockStateEnum.ResetAlarm:
+                    case LockStateEnum.NormalyUnlockedInGuardTour:
+                    case LockStateEnum.Open:
+                    case LockStateEnum.UnlockInBypassAPB:
+                    case LockStateEnum.UnlockTemporary:
+                    case LockStateEnum.PagingUnlock:
+                        return CResources.Image_Devices_Status_unlock_success_small_png;
+                    default:
+                        return CResources.Image_Devices_Status_lock_error_small_png;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Defined as the exact negation of IsLocked, so any state not listed there counts as
+        /// locked.
+        /// </summary>
+        public static bool IsUnLocked(LockStateEnum state)
+        {
+            return !IsLocked(state);
+        }
+
+        /// <summary>
+        /// Only the five listed states report unlocked here. NormalyUnlocked, ResetAlarm and
+        /// NormalyUnlockedInGuardTour count as locked, even though ConvertTo shows them with the
+        /// unlock icon.
+        /// </summary>
+        public static bool IsLocked(LockStateEnum state)
+        {
+            switch (state)
+            {
+                case LockStateEnum.AutoLockByAntiPassback:
+                case LockStateEnum.FirstPersonIn:
+                    return true;
+                case LockStateEnum.Open:
+                case LockStateEnum.OverrideByOperationSchedule:
+                case LockStateEnum.UnlockInBypassAPB:
+                case LockStateEnum.UnlockTemporary:
+                case LockStateEnum.PagingUnlock:
+                    return false;
+                default:
+                    return true;
+            }
+        }
+    }
+}

@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using Nevron.Nov;
+using Nevron.Nov.Dom;
+using Nevron.Nov.Layout;
+using Nevron.Nov.Text;
+using Nevron.Nov.UI;
+using Nevron.Nov.Graphics;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Helpers;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+
+namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartReader
+{
+  public class IoSmartReaderRowControl: ControlBase
+  {
+    private readonly IoSmartReaderRowViewModel viewModel;
+    private bool dataLoaded;
+    private NColor primaryFill;
+    private CTextBox serialNumberTextBox;
+    private CErrorMessageLabel serialNumberErrorLabel;
+    private NStackPanel serialNumberPanel;
+    private CComboBox doorComboBox;
+    private CErrorMessageLabel doorErrorLabel;
+    private NStackPanel doorPanel;
+    private CCheckbox keypadCheckBox;
+    private NLabel terminalI1Label;
+    private CComboBox terminalI1ComboBox;
+    private NPairBox terminalI1PairBox;
+    private NLabel terminalIo2Label;
+    private CComboBox terminalIo2ComboBox;
+    private NPairBox terminalIo2PairBox;
+    private CLabelImageButton removeButton;
+
+    /// <summary>
+    /// The view model must have Doors set before this runs: the door index lookup and the door
+    /// combo box both enumerate it.
+    /// </summary>
+    public IoSmartReaderRowControl(IoSmartReaderRowViewModel viewModel)
+    {
+      this.viewModel = viewModel;
+      // Door index and serial number are seeded from the module record before the bindings exist,
+      // so the widgets pick up these values once SetBindings connects them.
+      this.viewModel.InitializeDoorIndex();
+      this.viewModel.InitializeReaderSerialNumber();
+      // Widgets must exist before SetBindings, which binds to them and hooks the remove button.
+      this.InitializeComponents();
+      this.SetBindings();
+    }
+
+    public int OwnerId
+    {
+      get
+      {
+        return this.viewModel.OwnerId;
+      }
+      set
+      {
+        this.viewModel.OwnerId = value;
+      }
+    }
+
+    /// <summary>
+    /// The row exposes its cells separately so the parent screen can lay them out in columns;
+    /// GetWidget returns null for this control.
+    /// </summary>
+    public NWidget SerialNumberPanel
+    {
+      get
+      {
+        return (NWidget) this.serialNumberPanel;
+      }
+    }
+
+    public NWidget DoorPanel
+    {
+      get
+      {
+        return (NWidget) this.doorPanel;
+      }
+    }
+
+    public NWidget KeyPadCheckBox
+    {
+      get
+      {
+        return (NWidget) this.keypadCheckBox;
+      }
+    }
+
+    public NWidget TerminalI1Panel
+    {
+      get
+      {
+        return (NWidget) this.terminalI1PairBox;
+      }
+    }
+
+    public NWidget TerminalIo2Panel
+    {
+      get
+      {
+        return (NWidget) this.terminalIo2PairBox;
+      }
+    }
+
+    public NWidget RemoveButton
+    {
+      get
+      {
+        return (NWidget) this.removeButton;
+      }
+    }
+
+    private void SetBindings()
+    {
+      this.Binding<IoSmartReaderRowViewModel, string>(this.viewModel, (System.Linq.Expressions.Expression<System.Func<IoSmartReaderRowViewModel, string>>) (m => m.IoSmartReaderSerialNumber)).On<IoSmartReaderRowViewModel, CTextBox, string>(this.serialNumberTextBox, (System.Linq.Expressions.Expression<System.Func<CTextBox, string>>) (t => t.Text)).ErrorMessage((CErrorMessageLabel) this.serialNumberErrorLabel).TwoWay(true, (Func<Exception, bool>) null);
+      // The combo box index is written straight into the usage value, so the item order built in
+      // InitializeTerminalComboBoxes must match the enum values.
+      this.Binding<ModuleItemModel, int?>(this.viewModel.ModuleItemModel, (System.Linq.Expressions.Expression<System.Func<ModuleItemModel, int?>>) (m => m.ModuleTerminal1Usage)).On<ModuleItemModel, CComboBox, int>(this.terminalI1ComboBox, (System.Linq.Expressions.Expression<System.Func<CComboBox, int>>) (w => w.SelectedIndex)).TwoWay(true, (Func<Exception, bool>) null);
+      this.Binding<ModuleItemModel, int?>(this.viewModel.ModuleItemModel, (System.Linq.Expressions.Expression<System.Func<ModuleItemModel, int?>>) (m => m.ModuleTerminal2Usage)).On<ModuleItemModel, CComboBox, int>(this.terminalIo2ComboBox, (System.Linq.Expressions.Expression<System.Func<CComboBox, int>>) (w => w.SelectedIndex)).TwoWay(true, (Func<Exception, bool>) null);
+      // The offset converter sits between the view model index and the combo box index;
+      // SelectedDoorIndex stays a position in Doors, and a negative value clears the linked door.
+      this.Binding<IoSmartReaderRowViewModel, int>(this.viewModel, (System.Linq.Expressions.Expression<System.Func<IoSmartReaderRowViewModel, int>>) (m => m.SelectedDoorIndex)).On<IoSmartReaderRowViewModel, CComboBox, int>(this.doorComboBox, (System.Linq.Expressions.Expression<System.Func<CComboBox, int>>) (t => t.SelectedIndex)).Converter(new CComboBoxIndexOffsetConverter(), false).ErrorMessage((CErrorMessageLabel) this.doorErrorLabel).TwoWay(true, (Func<Exception, bool>) null);
+      // The checkbox state is derived from ModuleType, so toggling it switches the record between
+      // Keypad and SmartReader.
+      this.Binding<IoSmartReaderRowViewModel, bool>(this.viewModel, (System.Linq.Expressions.Expression<System.Func<IoSmartReaderRowViewModel, bool>>) (m => m.IsKeypad)).On<IoSmartReaderRowViewModel, CCheckbox, bool>(this.keypadCheckBox, (System.Linq.Expressions.Expression<System.Func<CCheckbox, bool>>) (t => t.Checked)).TwoWay(true, (Func<Exception, bool>) null);
+      this.removeButton.Click += new Function<NEventArgs>(this.RemoveButton_Click);
+    }
+
+    private void RemoveButton_Click(NEventArgs arg)
+    {
+      // Copied to a local so a handler removed between the check and the call cannot cause a null
+      // invocation.
+      EventHandler<NEventArgs> row_removed = this.Row_Removed;
+      if (row_removed == null)
+        return;
+      row_removed((object) this, arg);
+    }
+
+    public event EventHandler<NEventArgs> Row_Removed;
+
+    public override NWidget GetWidget()
+    {
+      return (NWidget) null;
+    }
+
+    private void InitializeComponents()
+    {
+      this.InitializeSerialSection();
+      this.InitializeDoorSection();
+      this.InitializeKeyPadSection();
+      this.InitializeTerminalSection();
+      this.InitializeRemoveSection();
+    }
+
+    private void InitializeRemoveSection()
+    {
+      this.removeButton = CImageButton.CreateButton<CLabelImageButton>(ButtonActionType.Remove, "");
+      this.removeButton.AddUserClass("Dark");
+    }
+
+    private void InitializeKeyPadSection()
+    {
+      this.keypadCheckBox = new CCheckbox();
+    }
+
+    private void InitializeDoorSection()
+    {
+      this.doorComboBox = new CComboBox()
+      {
+        Hint = SR.ChooseADoor
+      };
+      this.InitializeDoorComboBox();
+      this.doorErrorLabel = new CErrorMessageLabel()
+      {
+        TextAlignment = ENContentAlignment.TopCenter
+      };
+      // Tag carries the view model so the parent can find which row a cell belongs to.
+      NStackPanel nstackPanel1 = new NStackPanel();
+      nstackPanel1.Direction = ENHVDirection.LeftToRight;
+      nstackPanel1.Tag = (object) this.viewModel;
+      NStackPanel nstackPanel2 = nstackPanel1;
+      this.doorPanel = nstackPanel2;
+      this.doorPanel.Add((NWidget) this.doorComboBox);
+      this.doorPanel.Add((NWidget) this.doorErrorLabel);
+    }
+
+    private void InitializeDoorComboBox()
+    {
+      // Items are added in Doors order, which keeps each combo box position equal to the index
+      // used by SelectedDoorIndex.
+      this.viewModel.Doors.ForEach<DoorFieldModel>((Action<DoorFieldModel>) (d =>
+      {
+        NComboBoxItemCollection items = this.doorComboBox.Items;
+        NComboBoxItem nComboBoxItem = new NComboBoxItem((object) d.Description);
+        nComboBoxItem.Tag = (object) d;
+        items.Add((NComboBoxItem) nComboBoxItem);
+      }));
+    }
+
+    private void InitializeSerialSection()
+    {
+      // Eight characters is the serial length; the view model pads shorter stored values with
+      // leading zeros to match.
+      this.serialNumberTextBox = new CTextBox()
+      {
+        Required = true,
+        HorizontalPlacement = Nevron.Nov.Layout.ENHorizontalPlacement.Left,
+        Hint = "00000000",
+        TextAlign = ENTextHorzAlign.Center,
+        MaxLength = 8,
+        MinWidth = 100.0,
+        MaxWidth = 100.0
+      };
+      // The primary colour of the required-field fill is kept for later use.
+      this.primaryFill = this.serialNumberTextBox.RequiredBackgroundFill.GetPrimaryColor();
+      this.serialNumberErrorLabel = new CErrorMessageLabel();
+      NStackPanel nstackPanel1 = new NStackPanel();
+      nstackPanel1.Direction = ENHVDirection.LeftToRight;
+      nstackPanel1.Tag = (object) this.viewModel;
+      NStackPanel nstackPanel2 = nstackPanel1;
+      this.serialNumberPanel = nstackPanel2;
+      this.serialNumberPanel.Add((NWidget) this.serialNumberTextBox);
+      this.serialNumberPanel.Add((NWidget) this.serialNumberErrorLabel);
+    }
+
+    private void InitializeTerminalSection()
+    {
+      this.terminalI1Label = new NLabel(SR.I1);
+      this.terminalI1ComboBox = new CComboBox();
+      this.terminalI1PairBox = new NPairBox()
+      {
+        BoxesRelation = ENPairBoxRelation.Box1AfterBox2,
+        Box1 = (NWidget) this.terminalI1Label,
+        Box2 = (NWidget) this.terminalI1ComboBox
+      };
+      this.terminalIo2Label = new NLabel(SR.I2O);
+      this.terminalIo2ComboBox = new CComboBox();
+      this.terminalIo2PairBox = new NPairBox()
+      {
+        BoxesRelation = ENPairBoxRelation.Box1AfterBox2,
+        Box1 = (NWidget) this.terminalIo2Label,
+        Box2 = (NWidget) this.terminalIo2ComboBox
+      };
+      this.InitializeTerminalComboBoxes();
+    }
+
+    private void InitializeTerminalComboBoxes()
+    {
+      // Items follow the enum's ordered dictionary, so index n maps to the nth usage value, as the
+      // SelectedIndex binding relies on.
+      EnumHelper.ToOrderedDictionary<ModuleTerminal1Usage>().ForEach<KeyValuePair<ModuleTerminal1Usage, string>>((Action<KeyValuePair<ModuleTerminal1Usage, string>>) (t => this.terminalI1ComboBox.Items.Add(new NComboBoxItem((object) t.Value))));
+      EnumHelper.ToOrderedDictionary<ModuleTerminal2Usage>().ForEach<KeyValuePair<ModuleTerminal2Usage, string>>((Action<KeyValuePair<ModuleTerminal2Usage, string>>) (t => this.terminalIo2ComboBox.Items.Add(new NComboBoxItem((object) t.Value))));
+    }
+  }
+}

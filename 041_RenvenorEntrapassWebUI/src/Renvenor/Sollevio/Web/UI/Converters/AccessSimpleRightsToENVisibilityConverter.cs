@@ -1,0 +1,34 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using Renvenor.Sollevio.SmartService.Client.Business.Models;
+
+namespace Renvenor.Sollevio.Web.UI.Converters
+{
+    /// <summary>
+    /// Shows an element only when the rights equal Total_Control; any other value, including null,
+    /// collapses it.
+    /// </summary>
+    public class AccessSimpleRightsToENVisibilityConverter : TypeConverter
+    {
+        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+        {
+            if (context != null)
+            {
+                // Applies only when the bound property is AccessSimpleRights or its nullable form,
+                // and only toward ENVisibility.
+                if (context.PropertyDescriptor?.PropertyType == typeof(AccessSimpleRights) || context.PropertyDescriptor?.PropertyType == typeof(AccessSimpleRights?))
+                {
+                    return destinationType == typeof(Nevron.Nov.UI.ENVisibility);
+                }
+            }
+            return false;
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            // Null falls back to 0, which is then compared against Total_Control.
+            return ((AccessSimpleRights?)value ?? 0) == AccessSimpleRights.Total_Control ? Nevron.Nov.UI.ENVisibility.Visible : Nevron.Nov.UI.ENVisibility.Collapsed;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace Renvenor.Sollevio.Web.UI.Main.Watchlist.Controls.WatchlistMenuItemControl
+{
+	using Nevron.Nov.Presentation;
+
+	/// <summary>
+	/// Empty view model with no members or behaviour.
+	/// </summary>
+	class WatchlistEventIndicatorViewModel
+	{
+
+		public WatchlistEventIndicatorViewModel()
+		{ }
+
+	}
+}

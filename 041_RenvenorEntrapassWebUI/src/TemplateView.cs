@@ -1,0 +1,18 @@
+namespace Renvenor.Entrapass.Web.UI
+{
+    /// <inheritdoc />
+    public class TemplateView : ViewBase
+    {
+        /// <inheritdoc />
+        public TemplateView() : base(nameof(TemplateView))
+        {
+            // The body is empty, so this view adds nothing beyond what the base class sets up
+            // under this name.
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Renvenor.Sollevio.Web.UI.Controls
+{   
+    public enum ButtonActionType { Add, Duplicate, Delete, Edit, GridView, TableList, Reset, Remove, Export };
+    /// <summary>
+    /// TriangleUp through TriangleRight are the shapes used by the triangle marker.
+    /// </summary>
+    public enum CSymbolShape { Calendar, Star5, ThreeCircles, TriangleUp, TriangleDown, TriangleLeft, TriangleRight, };
+}

@@ -1,0 +1,25 @@
+using Nevron.Nov.Graphics;
+using Nevron.Nov.UI;
+using Nevron.Nov.Presentation;
+
+namespace Renvenor.Sollevio.Web.UI.Controls
+{
+    /// <summary>
+    /// Image names used by image buttons; none is one of the values.
+    /// </summary>
+    public enum ImageType {Supervise, Hourglass, edit, fullstatus, byScheduleCalendar, reset, bin, activate, deactivate, bySchedule, none, video, map, view};
+    public enum ImageState { Normal, NormalAlpha30, Inverse, InverseAlpha30}
+    /// <summary>
+    /// A button holds four images, one for each ImageState, along with its text and image box.
+    /// </summary>
+    public interface IImageButton
+    {
+        NImage NormalImage { get; set; }
+        NImage NormalImageAlpha30 { get; set; }
+        NImage InverseImage { get; set; }
+        NImage InverseImageAlpha30 { get; set; }
+        string Text { get; set; }
+        NImageBox ImageBox { get; set; }
+        void SetContent();
+    }
+}
