@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using Renvenor.Entrapass.SmartService.Client.Infrastructure.Serializer;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 {

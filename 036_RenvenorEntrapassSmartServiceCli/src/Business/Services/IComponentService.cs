@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure.AutoMapper;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
@@ -10,7 +9,6 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
-using Renvenor.Entrapass.SmartService.Client.Commons.Extensions;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services
 {

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using AutoMapper;
 using Newtonsoft.Json;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure.AutoMapper;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
@@ -12,7 +11,6 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Panels;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
-using Renvenor.Entrapass.SmartService.Client.Commons.Extensions;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services
 {

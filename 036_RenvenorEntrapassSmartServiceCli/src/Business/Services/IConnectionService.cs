@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure.AutoMapper;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
-using Renvenor.Entrapass.SmartService.Client.Commons.Extensions;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services
 {

@@ -2,16 +2,14 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure.AutoMapper;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ObjectLinks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
-using Renvenor.Entrapass.SmartService.Client.Commons.Extensions;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Site;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services
 {

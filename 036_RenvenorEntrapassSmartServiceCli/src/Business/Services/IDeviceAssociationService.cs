@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure.AutoMapper;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.DeviceAssociations;
-using Renvenor.Entrapass.SmartService.Client.Commons.Extensions;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services

@@ -2,6 +2,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {
     using System;
     using Renvenor.Entrapass.SmartService.Client.Business.Models;
+    using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Serializers;
 
     /// <summary>
     /// XML form of one action scheduler. The element names must match the server's schema exactly.

@@ -18,7 +18,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
             this.card = card;
         }
 
-        public Task<IntResult> ExecuteAsync(Business.ISystemBase system, string sessionKey, CancellationToken cancellationToken)
+        public Task<IntResult> ExecuteAsync(ISystemBase system, string sessionKey, CancellationToken cancellationToken)
         {
             return QueryBuilder.Create(system.Uri)
                 .Endpoint("ImportCards")

@@ -1,12 +1,5 @@
 using System.Xml.Serialization;
-using Renvenor.Entrapass.SmartService.Client.Contracts;
-using Renvenor.Core.Contracts;
-using Renvenor.Entrapass.SmartService.Client.Business.Builders.Designer.Controllers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Descriptions;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Metadatas;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Services;
-using Renvenor.Entrapass.SmartService.Client.Business.Shared;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries

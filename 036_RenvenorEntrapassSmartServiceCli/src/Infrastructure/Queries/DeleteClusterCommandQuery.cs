@@ -1,8 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.SmartService.Client.Infrastructure.Serializer;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.IO;
 using Newtonsoft.Json;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.SmartService.Client.Business.Interfaces;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

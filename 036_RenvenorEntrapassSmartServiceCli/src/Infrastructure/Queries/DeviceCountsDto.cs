@@ -3,7 +3,6 @@ using Renvenor.Entrapass.SmartService.Client.Infrastructure;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.SmartService.Client.Business.Interfaces;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

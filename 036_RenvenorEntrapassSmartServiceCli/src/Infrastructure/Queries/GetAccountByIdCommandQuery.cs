@@ -1,7 +1,5 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Models;
-using Renvenor.Entrapass.SmartService.Client.Infrastructure.Services;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

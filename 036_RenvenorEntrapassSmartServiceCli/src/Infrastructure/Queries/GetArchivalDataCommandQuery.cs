@@ -4,7 +4,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 	using System.Threading;
 	using System.Threading.Tasks;
 
-	using QueryBuilderExtensions;
+	using static QueryBuilderExtensions;
 
     /// <summary>
     /// Fetches archival data rows; both values go into the query string under the names the server

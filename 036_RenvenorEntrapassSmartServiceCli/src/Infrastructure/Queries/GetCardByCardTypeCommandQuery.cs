@@ -1,7 +1,6 @@
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Core.Common;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -1,6 +1,5 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries

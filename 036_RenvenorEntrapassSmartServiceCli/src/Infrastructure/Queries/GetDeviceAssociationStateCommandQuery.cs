@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Threading;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.SmartService.Client.Business.Interfaces;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -4,7 +4,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 	using System.Threading;
 	using System.Threading.Tasks;
 
-	using QueryBuilderExtensions;
+	using static QueryBuilderExtensions;
 
     /// <summary>
     /// Downloads keypad binary content for the DLLType given; the response is returned as a byte

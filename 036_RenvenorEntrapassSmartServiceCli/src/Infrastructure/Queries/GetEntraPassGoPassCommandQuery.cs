@@ -4,7 +4,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 	using System.Threading;
 	using System.Threading.Tasks;
 
-	using QueryBuilderExtensions;
+	using static QueryBuilderExtensions;
 
     /// <summary>
     /// Sends the user and key as URL query parameters, so both can appear in request URLs and

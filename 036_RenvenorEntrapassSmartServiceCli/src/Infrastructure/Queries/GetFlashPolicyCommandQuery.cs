@@ -5,7 +5,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 	using System.Threading;
 	using System.Threading.Tasks;
 
-	using QueryBuilderExtensions;
+	using static QueryBuilderExtensions;
 
     /// <summary>
     /// Returns the raw response stream; the caller reads and disposes it.

@@ -4,7 +4,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 	using System.Threading;
 	using System.Threading.Tasks;
 
-	using QueryBuilderExtensions;
+	using static QueryBuilderExtensions;
 
     /// <summary>
     /// Fetches the full status of one component by its numeric id.

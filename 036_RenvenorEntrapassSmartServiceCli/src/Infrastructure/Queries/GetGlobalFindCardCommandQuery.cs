@@ -2,7 +2,6 @@ using System.Net.Http;
 using System.Xml.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Core;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries

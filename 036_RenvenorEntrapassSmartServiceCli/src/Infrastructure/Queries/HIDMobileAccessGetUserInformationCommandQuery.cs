@@ -2,13 +2,7 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries;
-using Renvenor.Core.Contracts;
-using Renvenor.Entrapass.SmartService.Client.Business.Builders.Designer.Controllers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Descriptions;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Metadatas;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Services;
-using Renvenor.Entrapass.SmartService.Client.Business.Shared;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -1,15 +1,7 @@
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Renvenor.Entrapass.SmartService.Client.Contracts;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Services;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Descriptions;
-using Renvenor.Entrapass.SmartService.Client.Business.Shared;
-using Renvenor.Entrapass.SmartService.Client.Business.Builders;
-using Renvenor.Entrapass.SmartService.Client.Business.Scdk.Metadatas;
-using Renvenor.Entrapass.SmartService.Client.Business.Builders.Designer.Controllers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries;
-using Renvenor.Core.Contracts;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Serializers;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using System.Net.Http;
 using Newtonsoft.Json;
-using Renvenor.Core;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

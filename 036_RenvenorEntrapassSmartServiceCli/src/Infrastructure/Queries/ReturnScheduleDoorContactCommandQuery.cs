@@ -1,7 +1,6 @@
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using IO.Swagger.Client;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

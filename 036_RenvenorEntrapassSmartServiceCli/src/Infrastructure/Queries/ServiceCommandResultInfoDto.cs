@@ -1,5 +1,6 @@
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {
+    using System.Net;
     using System.Xml.Serialization;
     using Business.Models;
 

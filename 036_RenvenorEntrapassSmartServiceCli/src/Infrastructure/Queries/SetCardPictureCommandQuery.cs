@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.SmartService.Client.Business.Infrastructure;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries

@@ -2,9 +2,6 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 
-using Renvenor.Core.Extensions;
-using Renvenor.Entrapass.SmartService.Client.Extensions;
-using Renvenor.Entrapass.SmartService.Client.Infrastructure.Clients;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

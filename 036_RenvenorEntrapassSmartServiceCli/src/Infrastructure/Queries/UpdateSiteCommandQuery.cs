@@ -4,9 +4,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 
-using Renvenor.Core.Extensions;
-using Renvenor.Entrapass.SmartService.Client.Extensions;
-using Renvenor.Entrapass.SmartService.Client.Infrastructure.Clients;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

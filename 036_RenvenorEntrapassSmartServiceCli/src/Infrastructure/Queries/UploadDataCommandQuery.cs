@@ -3,9 +3,6 @@ using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 
-using Renvenor.Core.Extensions;
-using Renvenor.Entrapass.SmartService.Client.Extensions;
-using Renvenor.Entrapass.SmartService.Client.Infrastructure.Clients;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

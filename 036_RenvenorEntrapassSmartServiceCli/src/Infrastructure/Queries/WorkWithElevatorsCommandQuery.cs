@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 
-using IO.Swagger.Client;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries

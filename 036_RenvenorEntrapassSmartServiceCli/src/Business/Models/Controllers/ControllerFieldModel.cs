@@ -1,5 +1,4 @@
 using System;
-using Renvenor.Entrapass.SmartService.Client.Common;
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers {
     /// <summary>
     /// Editable settings of one controller. Every value except Component is stored through the

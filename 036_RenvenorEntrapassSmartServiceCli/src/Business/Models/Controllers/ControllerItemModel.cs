@@ -1,4 +1,3 @@
-using Renvenor.Entrapass.SmartService.Client.Common;
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers {
     /// <summary>
     /// List entry for one controller, holding display names, serial number, module and alarm-code

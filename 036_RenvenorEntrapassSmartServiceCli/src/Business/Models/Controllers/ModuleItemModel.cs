@@ -1,6 +1,4 @@
 using System;
-using Renvenor.Core;
-using Renvenor.Entrapass.SmartService.Client.Attributes;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
 {

@@ -1,4 +1,3 @@
-using Renvenor.Core;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
 {

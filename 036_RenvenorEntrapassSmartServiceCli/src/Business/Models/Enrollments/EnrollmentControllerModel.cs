@@ -1,5 +1,4 @@
 using System.Linq;
-using Renvenor.Core.ComponentModel;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments
 {

@@ -1,5 +1,4 @@
 using System;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.ControllerSettings;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments
 {

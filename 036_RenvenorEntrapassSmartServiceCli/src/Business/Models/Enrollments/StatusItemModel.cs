@@ -1,6 +1,4 @@
 using AutoMapper;
-using Renvenor.Entrapass.SmartService.Client.Business.Mappers;
-using Renvenor.Entrapass.SmartService.Client.CommunicationWCF.Models.Enrollments;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments
 {

@@ -1,4 +1,3 @@
-using Renvenor.Core.ComponentModel;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Holidays
 {

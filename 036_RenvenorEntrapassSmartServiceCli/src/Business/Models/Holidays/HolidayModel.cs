@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Renvenor.Entrapass.SmartService.Client.Components;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Holidays
 {

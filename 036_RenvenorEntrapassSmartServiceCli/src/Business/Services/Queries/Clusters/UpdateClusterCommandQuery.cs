@@ -1,6 +1,5 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.SmartService.Client.Business.Services.Commands.Commons.Results;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Clusters

@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Enums;
-using Renvenor.Entrapass.SmartService.Client.Business.Options.Enums.Module;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.NonGenerated.Controller

@@ -1,0 +1,18 @@
+using Renvenor.Entrapass.SmartService.Client.Infrastructure;
+
+namespace Renvenor.Entrapass.SmartService.Client
+{
+    /// <summary>
+    ///     Exception that is thrown when the operator is disabled (fault type OperatorDisabled).
+    /// </summary>
+    public class OperatorDisabledException : SmartServiceExceptionBase
+    {
+        public OperatorDisabledException()
+        {
+        }
+
+        public OperatorDisabledException(IStandardFault standardFault) : base(standardFault)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Renvenor.Entrapass.SmartService.Client.Infrastructure;
+
+namespace Renvenor.Entrapass.SmartService.Client
+{
+    /// <summary>
+    ///     Exception that is thrown when the session key is unknown or has expired (fault type InvalidSession).
+    /// </summary>
+    public class SessionTimeoutException : SmartServiceExceptionBase
+    {
+        public SessionTimeoutException()
+        {
+        }
+
+        public SessionTimeoutException(IStandardFault standardFault) : base(standardFault)
+        {
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Renvenor
+{
+    public static class EnumerableExtensions
+    {
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
+
+        public static IEnumerable<T> OrEmptyIfNull<T>(this IEnumerable<T> source)
+        {
+            return source ?? Enumerable.Empty<T>();
+        }
+
+        /// <summary>
+        /// Null and empty texts are left out, so no doubled commas appear.
+        /// </summary>
+        public static string JoinWithComma(this IEnumerable<string> source)
+        {
+            return string.Join(", ", source.Where(s => !string.IsNullOrEmpty(s)));
+        }
+
+        public static void AddNoNull<T>(this ICollection<T> collection, T item)
+        {
+            if (item != null)
+            {
+                collection.Add(item);
+            }
+        }
+    }
+}
