@@ -49,7 +49,7 @@ namespace Renvenor.Entrapass.Web.UI
         /// Assembly and manifest prefix used together with AlarmSoundFileName to load the alarm
         /// sound from embedded resources.
         /// </summary>
-        public const string AlarmLoadAssemblyName = "Renvenor.Entrapass.Web.UI.Shared.Resources";
+        public const string AlarmLoadAssemblyName = "Renvenor.Entrapass.Web.UI.Resources";
         public const string AlarmAssemblyManifestStreamName = "Renvenor.Entrapass.Web.UI.Resources.Sound.";
     }
 }

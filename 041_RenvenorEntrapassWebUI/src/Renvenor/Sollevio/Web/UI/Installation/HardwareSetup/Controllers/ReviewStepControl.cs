@@ -6,7 +6,7 @@ using Renvenor.Sollevio.Web.UI.Shared;
 using Renvenor.Sollevio.Web.Core;
 using Renvenor.Sollevio.Web.NOV;
 using System.Linq;
-using Renvenor.Sollevio.Web.UI.Shared.Resources;
+using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Sollevio.Web.UI.Installation.HardwareSetup.Controllers {
     public class ReviewStepControl: ControlBase {
