@@ -1,0 +1,159 @@
+// Stand-in for the Nevron Open Vision library (Nevron.Nov.Graphics): images and rasters, decoded and
+// encoded through System.Drawing. Plain, nothing is drawn.
+using System;
+using System.IO;
+
+namespace Nevron.Nov.Graphics
+{
+    public class NImage
+    {
+        public NImage(NImageSource imageSource)
+        {
+            ImageSource = imageSource;
+        }
+
+        public NImageSource ImageSource { get; }
+
+        public int Width => ImageSource.CreateRaster()?.Width ?? 0;
+        public int Height => ImageSource.CreateRaster()?.Height ?? 0;
+
+        public static NImage FromBytes(byte[] bytes) => new NImage(new NBytesImageSource(bytes));
+
+        public static NImage FromStream(Stream stream)
+        {
+            var memory = new MemoryStream();
+            stream.CopyTo(memory);
+            return FromBytes(memory.ToArray());
+        }
+
+        public static NImage FromRaster(NRaster raster) => new NImage(new NRasterImageSource(raster));
+
+        public static NImage FromResource(NEmbeddedResource resource) =>
+            new NImage(new NEmbeddedResourceImageSource(new NEmbeddedResourceRef(resource)));
+    }
+
+    public abstract class NImageSource
+    {
+        public abstract byte[] GetEncodedData();
+
+        public virtual NRaster CreateRaster() => NRaster.Decode(GetEncodedData());
+    }
+
+    public class NBytesImageSource : NImageSource
+    {
+        public NBytesImageSource(byte[] data)
+        {
+            Data = data;
+        }
+
+        public byte[] Data { get; }
+
+        public override byte[] GetEncodedData() => Data;
+    }
+
+    public class NEmbeddedResourceImageSource : NImageSource
+    {
+        public NEmbeddedResourceImageSource(NEmbeddedResourceRef resourceRef, int pixelSize = 0, bool autoSaveChanges = false)
+        {
+            ResourceRef = resourceRef;
+            PixelSize = pixelSize;
+            AutoSaveChanges = autoSaveChanges;
+        }
+
+        public NEmbeddedResourceRef ResourceRef { get; }
+        public int PixelSize { get; }
+        public bool AutoSaveChanges { get; }
+
+        public override byte[] GetEncodedData() => ResourceRef.Resource.Data;
+    }
+
+    public class NRasterImageSource : NImageSource
+    {
+        public NRasterImageSource(NRaster raster)
+        {
+            Raster = raster;
+        }
+
+        public NRaster Raster { get; }
+
+        public override byte[] GetEncodedData() => Raster.EncodePng();
+
+        public override NRaster CreateRaster() => Raster;
+    }
+
+    /// <summary>A 32-bit ARGB pixel grid, row by row.</summary>
+    public class NRaster
+    {
+        public NRaster(int width, int height)
+        {
+            Width = width;
+            Height = height;
+            Pixels = new int[width * height];
+        }
+
+        public int Width { get; }
+        public int Height { get; }
+        public int[] Pixels { get; }
+
+        public NRaster CreateSubRaster(int x, int y, int width, int height)
+        {
+            var result = new NRaster(width, height);
+            for (int row = 0; row < height; row++)
+            {
+                Array.Copy(Pixels, (y + row) * Width + x, result.Pixels, row * width, width);
+            }
+            return result;
+        }
+
+        public NRaster RotateClockwise()
+        {
+            var result = new NRaster(Height, Width);
+            for (int row = 0; row < Height; row++)
+            {
+                for (int col = 0; col < Width; col++)
+                {
+                    result.Pixels[col * Height + (Height - 1 - row)] = Pixels[row * Width + col];
+                }
+            }
+            return result;
+        }
+
+        internal static NRaster Decode(byte[] data)
+        {
+            if (data == null || data.Length == 0)
+            {
+                return null;
+            }
+            using (var stream = new MemoryStream(data))
+            using (var bitmap = new System.Drawing.Bitmap(stream))
+            {
+                var raster = new NRaster(bitmap.Width, bitmap.Height);
+                for (int row = 0; row < bitmap.Height; row++)
+                {
+                    for (int col = 0; col < bitmap.Width; col++)
+                    {
+                        raster.Pixels[row * bitmap.Width + col] = bitmap.GetPixel(col, row).ToArgb();
+                    }
+                }
+                return raster;
+            }
+        }
+
+        internal byte[] EncodePng()
+        {
+            using (var bitmap = new System.Drawing.Bitmap(Width, Height))
+            using (var stream = new MemoryStream())
+            {
+                for (int row = 0; row < Height; row++)
+                {
+                    for (int col = 0; col < Width; col++)
+                    {
+                        bitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(Pixels[row * Width + col]));
+                    }
+                }
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+    }
+}
