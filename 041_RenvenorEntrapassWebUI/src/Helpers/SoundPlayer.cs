@@ -68,7 +68,7 @@ namespace Renvenor.Entrapass.Web.UI.Helpers
             // name, all joined by dots.
             string file = "Renvenor.Entrapass.Web.UI.Resources.Sound." + filename;
             // The sound is loaded from the separate resources assembly, not from this one.
-            Assembly asm = Assembly.Load("Renvenor.Entrapass.Web.UI.Shared.Resources");
+            Assembly asm = Assembly.Load(Constants.AlarmLoadAssemblyName);
             return asm.GetManifestResourceStream(file);
         }
 
