@@ -1,0 +1,564 @@
+// Stand-in for the SmartService server (REST with XML bodies) that the clients 036, 029 and 025 call,
+// and for the two calls 008 makes to the web server (Api/Settings, Download/{type}). The real server
+// commands door controllers; this one keeps what it is sent in one in-memory store per resource path,
+// seeded from SmartServiceSeed.xml.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace SmartService
+{
+    /// <summary>
+    /// Listens on http://127.0.0.1:PORT/. SmartService calls go under /SmartService/ (the prefix may
+    /// also be left out); Api/Settings and Download/{type} answer at the root.
+    /// </summary>
+    public sealed class Server : IDisposable
+    {
+        private readonly object gate = new object();
+        private readonly Dictionary<string, Dictionary<string, object>> stores = new Dictionary<string, Dictionary<string, object>>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, XElement> resources = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
+        private readonly ConcurrentDictionary<Guid, XElement> sessions = new ConcurrentDictionary<Guid, XElement>();
+        private readonly List<XElement> operators;
+        private readonly XElement settings;
+        private readonly string seedFolder;
+        private HttpListener listener;
+
+        /// <summary>
+        /// With no seed file, SmartServiceSeed.xml beside this assembly is read.
+        /// </summary>
+        public Server(string seedFile = null)
+        {
+            seedFile = seedFile ?? Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "SmartServiceSeed.xml");
+            seedFolder = Path.GetDirectoryName(Path.GetFullPath(seedFile));
+            var seed = XDocument.Load(seedFile).Root;
+            operators = seed.Elements("Operators").Elements().ToList();
+            settings = seed.Element("ServerSettingsModel");
+            foreach (var resource in seed.Elements("Resource"))
+            {
+                var path = (string)resource.Attribute("Path");
+                resources[LastName(path.Split('/'))] = resource;
+                var store = Store(path);
+                foreach (var body in resource.Elements())
+                {
+                    store[(string)body.Element("ID") ?? (store.Count + 1).ToString()] = new XElement(body);
+                }
+            }
+        }
+
+        public int Port { get; private set; }
+
+        public string BaseAddress => "http://127.0.0.1:" + Port + "/";
+
+        public string SmartServiceAddress => BaseAddress + "SmartService";
+
+        /// <summary>
+        /// Port 0 takes a free loopback port.
+        /// </summary>
+        public void Start(int port = 0)
+        {
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+
+            Port = port;
+            listener = new HttpListener();
+            listener.Prefixes.Add(BaseAddress);
+            listener.Start();
+            new Thread(Listen) { IsBackground = true, Name = "SmartService" }.Start(listener);
+        }
+
+        public void Stop()
+        {
+            listener?.Close();
+            listener = null;
+        }
+
+        public void Dispose()
+        {
+            Stop();
+        }
+
+        private void Listen(object state)
+        {
+            var current = (HttpListener)state;
+            while (current.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = current.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+
+                ThreadPool.QueueUserWorkItem(_ => Handle(context));
+            }
+        }
+
+        private void Handle(HttpListenerContext context)
+        {
+            var response = context.Response;
+            try
+            {
+                Answer answer;
+                try
+                {
+                    answer = Dispatch(context.Request);
+                }
+                catch (Exception ex)
+                {
+                    answer = Fault(HttpStatusCode.BadRequest, ex.GetType().Name, ex.Message);
+                }
+
+                response.StatusCode = (int)answer.Status;
+                response.ContentType = answer.ContentType;
+                if (answer.FileName != null)
+                {
+                    var name = answer.FileName.IndexOfAny(" ;,\"".ToCharArray()) >= 0 ? "\"" + answer.FileName + "\"" : answer.FileName;
+                    response.AddHeader("Content-Disposition", "attachment; filename=" + name);
+                }
+
+                response.ContentLength64 = answer.Body.Length;
+                response.OutputStream.Write(answer.Body, 0, answer.Body.Length);
+                response.Close();
+            }
+            catch (Exception ex) when (ex is HttpListenerException || ex is IOException || ex is ObjectDisposedException)
+            {
+                // The caller went away; the next request is served as usual.
+            }
+        }
+
+        private Answer Dispatch(HttpListenerRequest request)
+        {
+            var rawUrl = request.RawUrl;
+            var queryStart = rawUrl.IndexOf('?');
+            var parameters = ParseQuery(queryStart < 0 ? string.Empty : rawUrl.Substring(queryStart + 1));
+            var segments = (queryStart < 0 ? rawUrl : rawUrl.Substring(0, queryStart))
+                .Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(Uri.UnescapeDataString)
+                .ToList();
+            if (segments.Count > 0 && Is(segments[0], "SmartService"))
+            {
+                segments.RemoveAt(0);
+            }
+
+            var method = request.HttpMethod.ToUpperInvariant();
+            if (segments.Count == 2 && Is(segments[0], "Api") && Is(segments[1], "Settings"))
+            {
+                return Settings();
+            }
+
+            if (segments.Count == 2 && Is(segments[0], "Download"))
+            {
+                return Download(segments[1]);
+            }
+
+            if (segments.Count == 1 && Is(segments[0], "Login"))
+            {
+                return Login(parameters);
+            }
+
+            if (!(segments.Count == 1 && (Is(segments[0], "GetPublicKey") || Is(segments[0], "IsMac"))))
+            {
+                var sdkey = parameters.FirstOrDefault(p => Is(p.Key, "sdkey")).Value;
+                if (!Guid.TryParse(sdkey, out var key) || !sessions.ContainsKey(key))
+                {
+                    return Fault(HttpStatusCode.Unauthorized, "InvalidSession", "The session key is unknown or has expired.");
+                }
+
+                if (segments.Count == 1 && Is(segments[0], "Logout"))
+                {
+                    sessions.TryRemove(key, out _);
+                    return CommandResult();
+                }
+            }
+
+            if (segments.Count == 0)
+            {
+                return Fault(HttpStatusCode.NotFound, "NotFound", "No resource was named.");
+            }
+
+            var last = segments[segments.Count - 1];
+            var id = long.TryParse(last, out _) || Guid.TryParse(last, out _) ? last : null;
+            var pathSegments = id == null ? segments : segments.Take(segments.Count - 1).ToList();
+            var path = string.Join("/", pathSegments);
+            var name = LastName(pathSegments);
+            resources.TryGetValue(name, out var resource);
+            var body = ReadBody(request);
+
+            lock (gate)
+            {
+                var store = Store(path);
+                switch (method)
+                {
+                    case "GET":
+                        return Get(store, resource, name, id);
+                    case "DELETE":
+                        if (id == null)
+                        {
+                            store.Clear();
+                        }
+                        else if (!store.Remove(id))
+                        {
+                            return Fault(HttpStatusCode.NotFound, "NotFound", path + "/" + id + " does not exist.");
+                        }
+
+                        return CommandResult();
+                    case "POST":
+                    case "PUT":
+                        return Save(store, resource, method, id, body, request.ContentType, parameters);
+                    default:
+                        return Fault(HttpStatusCode.MethodNotAllowed, "MethodNotAllowed", method + " is not supported.");
+                }
+            }
+        }
+
+        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id)
+        {
+            if (id != null)
+            {
+                var found = Find(store, id);
+                if (found is Blob blob)
+                {
+                    if (blob.PictureType == null)
+                    {
+                        return new Answer(HttpStatusCode.OK, "application/octet-stream", blob.Data);
+                    }
+
+                    return Xml(new XElement("CommandResult",
+                        new XElement("ResultCode", 0),
+                        new XElement("ImageBuffer", Convert.ToBase64String(blob.Data)),
+                        new XElement("PictureType", blob.PictureType),
+                        new XElement("ImageLength", blob.Data.Length)));
+                }
+
+                return found is XElement element
+                    ? Xml(element)
+                    : Fault(HttpStatusCode.NotFound, "NotFound", name + " " + id + " does not exist.");
+            }
+
+            var items = store.OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
+                .Select(p => p.Value).OfType<XElement>().ToList();
+            var list = (string)resource?.Attribute("List");
+            if ((string)resource?.Attribute("Single") == "true")
+            {
+                return items.Count == 0
+                    ? Fault(HttpStatusCode.NotFound, "NotFound", name + " holds nothing.")
+                    : Xml(list == "Rows" ? ToRow(items[0]) : items[0]);
+            }
+
+            var root = items.Count > 0 ? items[0].Name.LocalName : name.TrimEnd('s');
+            switch (list)
+            {
+                case "Light":
+                    return Xml(new XElement("ArrayOfLightComponentOf" + root, items.Select(i => new XElement("LightComponentOf" + root,
+                        new XElement("ID", (string)i.Element("ID")),
+                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1")),
+                        i.Element("Object")))));
+                case "Rows":
+                    return Xml(new XElement("ArrayOfSmartLinkDataRow", items.Select(ToRow)));
+                case "ArrayOf":
+                    return Xml(new XElement("ArrayOf" + root, items));
+                case null:
+                    return Xml(new XElement(name, items));
+                case var listName:
+                    return Xml(new XElement(listName, items));
+            }
+        }
+
+        private Answer Save(Dictionary<string, object> store, XElement resource, string method, string id, byte[] body, string contentType, List<KeyValuePair<string, string>> parameters)
+        {
+            var answersId = (string)resource?.Attribute("PutAnswersId") == "true";
+            if (body.Length == 0)
+            {
+                return answersId ? IntResult(id ?? "0") : CommandResult();
+            }
+
+            var creates = method == "POST" && (id == null || id == "0");
+            if (creates)
+            {
+                id = (store.Keys.Select(k => long.TryParse(k, out var n) ? n : 0).DefaultIfEmpty(0).Max() + 1).ToString();
+            }
+
+            if (contentType != null && contentType.IndexOf("octet-stream", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                if (id == null)
+                {
+                    return Fault(HttpStatusCode.BadRequest, "MissingParameter", "A file needs an id in the path.");
+                }
+
+                store[id] = new Blob { Data = body, PictureType = parameters.FirstOrDefault(p => Is(p.Key, "pictureType")).Value };
+                return Xml(new XElement("ServiceCommandResultInfo", new XElement("StatusCode", "OK"), new XElement("HasFault", "False")));
+            }
+
+            if (method == "PUT" && id == null)
+            {
+                return answersId ? IntResult("0") : CommandResult();
+            }
+
+            var element = ParseXml(body);
+            if (!creates && store.TryGetValue(id, out var stored) && stored is XElement existing)
+            {
+                foreach (var group in element.Elements().GroupBy(e => e.Name).ToList())
+                {
+                    var old = existing.Elements(group.Key).ToList();
+                    if (old.Count > 0)
+                    {
+                        old[0].AddBeforeSelf(group);
+                        old.ForEach(o => o.Remove());
+                    }
+                    else
+                    {
+                        existing.Add(group);
+                    }
+                }
+
+                element = existing;
+            }
+
+            if (long.TryParse(id, out _))
+            {
+                var idElement = element.Elements().FirstOrDefault(e => Is(e.Name.LocalName, "ID"));
+                if (idElement == null)
+                {
+                    element.AddFirst(new XElement("ID", id));
+                }
+                else
+                {
+                    idElement.Value = id;
+                }
+            }
+
+            store[id] = element;
+            return method == "POST" || answersId ? IntResult(id) : CommandResult();
+        }
+
+        /// <summary>
+        /// Credentials come plain, or (encrypted=1) AES-encrypted with the password as key, the
+        /// username lower-cased before encryption.
+        /// </summary>
+        private Answer Login(List<KeyValuePair<string, string>> parameters)
+        {
+            string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
+            var encrypted = Param("encrypted") == "1";
+            var match = operators.FirstOrDefault(op =>
+            {
+                var password = (string)op.Element("Password");
+                var username = (string)op.Element("UserName");
+                if (!encrypted)
+                {
+                    return Is(Param("username"), username) && Param("password") == password;
+                }
+
+                try
+                {
+                    return Encryption.Decrypt(Param("password"), password) == password
+                        && Is(Encryption.Decrypt(Param("username"), password), username);
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            });
+
+            if (match == null)
+            {
+                return Fault(HttpStatusCode.Unauthorized, "LoginFailed", "The user name or password is not valid.");
+            }
+
+            var key = Guid.NewGuid();
+            sessions[key] = match;
+            var answer = new XElement(match);
+            answer.Elements("Password").Remove();
+            answer.Elements("SessionKey").Remove();
+            answer.Add(new XElement("SessionKey", key.ToString()));
+            return Xml(answer);
+        }
+
+        private Answer Settings()
+        {
+            var answer = new XElement(settings ?? new XElement("ServerSettingsModel"));
+            if (answer.Element("SmartServiceEndPointAddress") == null)
+            {
+                answer.Add(new XElement("SmartServiceEndPointAddress", SmartServiceAddress));
+            }
+
+            return Xml(answer);
+        }
+
+        private Answer Download(string type)
+        {
+            var folder = Path.Combine(seedFolder, "Download");
+            var file = Directory.Exists(folder)
+                ? Directory.GetFiles(folder).FirstOrDefault(f => Is(Path.GetFileNameWithoutExtension(f), type))
+                : null;
+            if (file == null)
+            {
+                return Fault(HttpStatusCode.NotFound, "NotFound", "No package " + type + ".");
+            }
+
+            return new Answer(HttpStatusCode.OK, "application/octet-stream", File.ReadAllBytes(file)) { FileName = Path.GetFileName(file) };
+        }
+
+        private Dictionary<string, object> Store(string path)
+        {
+            if (!stores.TryGetValue(path, out var store))
+            {
+                store = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                stores[path] = store;
+            }
+
+            return store;
+        }
+
+        /// <summary>
+        /// A GUID that is no key of the store (such as an LDAP unique id) finds the object holding
+        /// it as a value.
+        /// </summary>
+        private static object Find(Dictionary<string, object> store, string id)
+        {
+            if (store.TryGetValue(id, out var found) || long.TryParse(id, out _))
+            {
+                return found;
+            }
+
+            return store.Values.OfType<XElement>().FirstOrDefault(e => e.Elements().Any(c => !c.HasElements && Is(c.Value, id)));
+        }
+
+        private static string LastName(IEnumerable<string> segments)
+        {
+            return segments.LastOrDefault(s => !long.TryParse(s, out _) && !Guid.TryParse(s, out _)) ?? string.Empty;
+        }
+
+        private static bool Is(string a, string b)
+        {
+            return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static List<KeyValuePair<string, string>> ParseQuery(string query)
+        {
+            return query.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(pair => pair.Split(new[] { '=' }, 2))
+                .Select(pair => new KeyValuePair<string, string>(Decode(pair[0]), pair.Length > 1 ? Decode(pair[1]) : string.Empty))
+                .ToList();
+        }
+
+        private static string Decode(string value)
+        {
+            return Uri.UnescapeDataString(value.Replace('+', ' '));
+        }
+
+        private static byte[] ReadBody(HttpListenerRequest request)
+        {
+            using (var buffer = new MemoryStream())
+            {
+                if (request.HasEntityBody)
+                {
+                    request.InputStream.CopyTo(buffer);
+                }
+
+                return buffer.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Element namespaces are dropped so that what is stored comes back without namespaces.
+        /// </summary>
+        private static XElement ParseXml(byte[] body)
+        {
+            var element = XElement.Parse(Encoding.UTF8.GetString(body).TrimStart('\uFEFF'));
+            foreach (var e in element.DescendantsAndSelf())
+            {
+                e.Name = e.Name.LocalName;
+                e.Attributes().Where(a => a.IsNamespaceDeclaration && a.Name.LocalName == "xmlns").Remove();
+            }
+
+            return element;
+        }
+
+        /// <summary>
+        /// One item per leaf element under its own name; ID, Description and Object also come as
+        /// PKDATA, DESCRIPTION and OBJECT, the keys the generic lists are read by.
+        /// </summary>
+        private static XElement ToRow(XElement body)
+        {
+            var aliases = new[] { "ID", "PKDATA", "Description", "DESCRIPTION", "Object", "OBJECT" };
+            var fields = new List<KeyValuePair<string, string>>();
+            for (var i = 0; i < aliases.Length; i += 2)
+            {
+                var value = (string)body.Element(aliases[i]);
+                if (value != null && body.Element(aliases[i + 1]) == null)
+                {
+                    fields.Add(new KeyValuePair<string, string>(aliases[i + 1], value));
+                }
+            }
+
+            fields.AddRange(body.Elements().Where(e => !e.HasElements).Select(e => new KeyValuePair<string, string>(e.Name.LocalName, e.Value)));
+
+            return new XElement("SmartLinkDataRow", fields.Select(f => new XElement("item",
+                new XElement("key", new XElement("string", f.Key)),
+                new XElement("value", new XElement("SmartLinkDataValue", new XElement("Value", f.Value))))));
+        }
+
+        private static Answer Xml(XElement element)
+        {
+            return new Answer(HttpStatusCode.OK, "application/xml; charset=utf-8", Encoding.UTF8.GetBytes(element.ToString(SaveOptions.DisableFormatting)));
+        }
+
+        private static Answer IntResult(string id)
+        {
+            return Xml(new XElement("int", id));
+        }
+
+        private static Answer CommandResult()
+        {
+            return Xml(new XElement("ServiceCommandResult", "OK"));
+        }
+
+        private static Answer Fault(HttpStatusCode status, string type, string message)
+        {
+            var answer = Xml(new XElement("StandardFault",
+                new XElement("Message", message),
+                new XElement("Type", type),
+                new XElement("FirstLanguageErrorDescription", message),
+                new XElement("SecondLanguageErrorDescription", message),
+                new XElement("VisibleMessage", message)));
+            answer.Status = status;
+            return answer;
+        }
+
+        private sealed class Blob
+        {
+            public byte[] Data;
+            public string PictureType;
+        }
+
+        private sealed class Answer
+        {
+            public Answer(HttpStatusCode status, string contentType, byte[] body)
+            {
+                Status = status;
+                ContentType = contentType;
+                Body = body;
+            }
+
+            public HttpStatusCode Status;
+            public string ContentType;
+            public byte[] Body;
+            public string FileName;
+        }
+    }
+}
