@@ -130,7 +130,7 @@ namespace Indeed.Controls
 
             // In the design tool no view model runs, so the value template is shown as if data had
             // loaded.
-            if (DesignerProperties.IsInDesignTool)
+            if (DesignerProperties.GetIsInDesignMode(this))
             {
                 this.ContentTemplate = ValueTemplate;
                 LastStatus = AsyncDataStatus.Value;
@@ -151,7 +151,7 @@ namespace Indeed.Controls
             // Content locally, which replaces this one-way binding.
             SetBinding(ContentControl.ContentProperty, new Binding());
 
-            if (DesignerProperties.IsInDesignTool)
+            if (DesignerProperties.GetIsInDesignMode(this))
             {
                 this.ContentTemplate = ValueTemplate;
                 LastStatus = AsyncDataStatus.Value;

@@ -23,7 +23,7 @@ namespace Indeed.DataStorage
         /// </summary>
         public IDataStorage Resolve(DataStorageType type)
         {
-            if (DesignerProperties.IsInDesignTool)
+            if (DesignerProperties.GetIsInDesignMode(new System.Windows.DependencyObject()))
 				return new MemoryStorage();
 
 			// Kinds whose underlying value is 2 or less resolve to null rather than a registered

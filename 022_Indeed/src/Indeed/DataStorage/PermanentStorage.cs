@@ -31,11 +31,9 @@ namespace Indeed.DataStorage
 
          try
          {
-            using (var userStore = IsolatedStorageFile.GetUserStoreForApplication())
+            using (var userStore = IsolatedStorageFile.GetUserStoreForAssembly())
             {
-               // OpenOrCreate does not truncate, so a shorter value leaves the tail of an older,
-               // longer one in the file.
-               using (var isoStream = userStore.OpenFile(key.Replace("/", "_"), FileMode.OpenOrCreate))
+               using (var isoStream = userStore.OpenFile(key.Replace("/", "_"), FileMode.Create))
                {
                   var buffer = value.ToByteArray();
                   isoStream.Write(buffer, 0, buffer.Length);
@@ -56,7 +54,7 @@ namespace Indeed.DataStorage
       {
          try
          {
-            using (var userStore = IsolatedStorageFile.GetUserStoreForApplication())
+            using (var userStore = IsolatedStorageFile.GetUserStoreForAssembly())
             {
                if (userStore.FileExists(key.Replace("/", "_")))
                {
@@ -80,7 +78,7 @@ namespace Indeed.DataStorage
       {
          try
          {
-            using (var userStore = IsolatedStorageFile.GetUserStoreForApplication())
+            using (var userStore = IsolatedStorageFile.GetUserStoreForAssembly())
             {
                if (userStore.FileExists(key.Replace("/", "_")))
                   userStore.DeleteFile(key.Replace("/", "_"));
@@ -94,7 +92,7 @@ namespace Indeed.DataStorage
 
 	  void IDataStorage.RemoveGroup(string suffix)
 	  {
-		 using (var store = IsolatedStorageFile.GetUserStoreForApplication())
+		 using (var store = IsolatedStorageFile.GetUserStoreForAssembly())
         {
             // Matches names starting with suffix + "_", so "a/b" saved under group "a" is removed.
             // This method has no try/catch, so storage errors reach the caller.
@@ -107,7 +105,7 @@ namespace Indeed.DataStorage
       {
          try
          {
-            using (var userStore = IsolatedStorageFile.GetUserStoreForApplication())
+            using (var userStore = IsolatedStorageFile.GetUserStoreForAssembly())
             {
                // Removes the whole user store for the application, not just the files this class
                // wrote.
@@ -124,7 +122,7 @@ namespace Indeed.DataStorage
       {
          try
          {
-            using (var userStore = IsolatedStorageFile.GetUserStoreForApplication())
+            using (var userStore = IsolatedStorageFile.GetUserStoreForAssembly())
             {
                return userStore.FileExists(key.Replace("/", "_"));
             }

@@ -83,8 +83,8 @@ namespace Indeed.Navigation
 
       event EventHandler INavigationService.ApplicationStopping
       {
-         add { Application.Current.Exit += value; }
-         remove { Application.Current.Exit -= value; }
+         add { Application.Current.Exit += new ExitEventHandler(value); }
+         remove { Application.Current.Exit -= new ExitEventHandler(value); }
       }
 
       T INavigationService.GetEntity<T>()

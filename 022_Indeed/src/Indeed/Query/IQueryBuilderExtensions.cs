@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using Indeed.ServiceAbstractions;
 using System.IO;
-using System.Windows.Browser;
+using System.Web;
 
 namespace Indeed.Query
 {

@@ -74,8 +74,7 @@ namespace Indeed.Query
         }
 
         /// <summary>
-        /// Reads exactly ContentLength bytes with one Read call; a negative length throws, and a
-        /// short read leaves trailing zero bytes in the decoded text.
+        /// Reads exactly ContentLength bytes; a negative length throws.
         /// </summary>
         private static string ProcessResponse(QueryResponse response)
         {
@@ -84,7 +83,9 @@ namespace Indeed.Query
                 // Example: ContentLength 5 allocates five bytes; a value of -1 (length unknown)
                 // makes the array size invalid.
                 var bytes = new byte[response.ContentLength];
-                response.Stream.Read(bytes, 0, bytes.Length);
+                int read = 0, count;
+                while (read < bytes.Length && (count = response.Stream.Read(bytes, read, bytes.Length - read)) > 0)
+                    read += count;
 
                 // Always decoded as UTF-8 whatever charset the response declares.
                 return Encoding.UTF8.GetString(bytes, 0, bytes.Length);

@@ -46,7 +46,7 @@ namespace Indeed.ViewModels
         /// </summary>
         public bool IsInDesignTool
         {
-            get { return DesignerProperties.IsInDesignTool; }
+            get { return DesignerProperties.GetIsInDesignMode(new System.Windows.DependencyObject()); }
         }
 
         /// <summary>

@@ -33,6 +33,17 @@ namespace System.Net
             return request.AsObservableResponse(InterceptStatusCode);
         }
 
+        /// <summary>
+        /// With interceptStatusCode an HTTP error status comes back as a response; without it,
+        /// as OnError.
+        /// </summary>
+        public static IObservable<HttpWebResponse> AsObservableResponse(this HttpWebRequest request, bool interceptStatusCode)
+        {
+            return interceptStatusCode
+                ? request.AsObservableResponse()
+                : request.AsObservableResponse(e => Observable.Throw<HttpWebResponse>(e));
+        }
+
         public static IObservable<Stream> AsObservableRequest(this WebRequest request)
         {
             return Observable.FromAsyncPattern<Stream>(request.BeginGetRequestStream, ar => request.EndGetRequestStream(ar))();

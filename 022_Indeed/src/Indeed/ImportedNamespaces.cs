@@ -1,0 +1,5 @@
+// Namespaces that files of this part import and that hold no types of their own.
+namespace Indeed.Extensions { }
+namespace Indeed.Messages { }
+namespace Indeed.ServiceAbstractions { }
+namespace Indeed.ServiceProference { }
