@@ -1,10 +1,7 @@
 using ApplicationFramework.EnterpriseLibrary.Extensions;
-using ApplicationFramework.Exceptions;
-using ApplicationFramework.Models.GlobalResources;
 using ApplicationFramework.Services;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Logging.Configuration;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Filters;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

@@ -31,6 +31,10 @@ namespace Renvenor.Entrapass.Entities
 		/// <summary>
 		/// The Entrapass System is a Corporate Server
 		/// </summary>
-		Corporate = 2
+		Corporate = 2,
+
+		GE = Global,
+
+		CE = Corporate
 	}
 }

@@ -20,6 +20,9 @@ namespace Renvenor.Entrapass.Entities
     {
         None = 0,
         LdapSync = 1,
-        LdapSyncAll = 2
+        LdapSyncAll = 2,
+        SingleUpdate = LdapSync,
+        FullCache = LdapSyncAll,
+        UpdateOperator = 3
     }
 }

@@ -92,6 +92,8 @@ namespace Renvenor.Entrapass.Entities
 	{
 		None = 0,
 		ActiveDirectoryChanged = 4,
-		ActiveDirectorySyncRequested = 8
+		ActiveDirectorySyncRequested = 8,
+		Unknown = None,
+		CommandAsynchronous = ActiveDirectorySyncRequested
 	}
 }

@@ -1,4 +1,4 @@
-namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.Extensions
+namespace ApplicationFramework.Extensions
 {
 	using System;
 	

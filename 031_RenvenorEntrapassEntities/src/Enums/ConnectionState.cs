@@ -7,6 +7,9 @@ namespace Renvenor.Entrapass.Entities.Enums
 	{
 		Unknown = 0,
 		Connected = 1,
-		Failed = 2
+		Failed = 2,
+		Succeeded = Connected,
+		Success = Connected,
+		Fail = Failed
 	}
 }

@@ -11,6 +11,16 @@ namespace Renvenor.Entrapass.Entities.Logs
 		None = 1,
 		File = 2,
 		SmartService = 4,
-		Both = 6
+		Both = 6,
+		Operator = File,
+		CloudService = SmartService,
+		Detail = 8,
+		Informational = 16,
+		Information = Informational,
+		EvolutionEntrapass = 32,
+		LdapBusiness = 64,
+		LdapClient = 128,
+		LdapIP = 256,
+		OpenUI = 512
 	}
 }

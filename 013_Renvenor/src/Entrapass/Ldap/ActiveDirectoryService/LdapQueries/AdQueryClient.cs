@@ -5,7 +5,7 @@ using System.DirectoryServices.AccountManagement;
 using System.Linq;
 using System.Text;
 using NLog;
-using Renvenor.Entrapass.Ldap.ActiveDirectoryService.Extensions;
+using ApplicationFramework.Extensions;
 using Renvenor.Entrapass.Ldap.ActiveDirectoryService.Models;
 using Renvenor.Entrapass.Ldap.Resources;
 using Renvenor.Entrapass.SmartService.Client;

@@ -5,7 +5,7 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
 	using Models;
 	using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
 	using Renvenor.Entrapass.SmartService.Client.Business.Models.Ldap;
-	using Renvenor.Entrapass.Ldap.ActiveDirectoryService.Extensions;
+	using ApplicationFramework.Extensions;
 	
 	public interface IAdQueryClient
 	{

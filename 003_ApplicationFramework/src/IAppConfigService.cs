@@ -1,0 +1,7 @@
+namespace ApplicationFramework
+{
+    public interface IAppConfigService
+    {
+        string Get(string key);
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace ApplicationFramework.Logging
+{
+    public interface IGenericLoggingWatcher : IInitializable, IDisposable
+    {
+    }
+}

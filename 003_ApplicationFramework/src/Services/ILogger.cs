@@ -1,0 +1,7 @@
+namespace ApplicationFramework.Services
+{
+    public interface ILogger
+    {
+        void Log(string message);
+    }
+}
