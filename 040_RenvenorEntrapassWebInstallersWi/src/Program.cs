@@ -16,9 +16,8 @@ namespace Renvenor.Entrapass.Web.Installers.Windows.Server
             Compiler.WixLocation = @"..\..\packages\WixSharp.wix.bin.3.11.2\tools\bin";
 
             var options = new Options();
-            // With strict parsing, bad arguments end the process with help text and no MSI is
-            // built.
-            if (Parser.Default.ParseArgumentsStrict(args, options))
+            // Bad arguments print the help text and no MSI is built.
+            if (Parser.Default.ParseArguments<Options>(args).WithParsed(parsed => options = parsed) is Parsed<Options>)
             {
                 _ = BuildMsi(options);
             }

@@ -37,12 +37,12 @@ namespace Renvenor.Entrapass.WebDeploy.Business
         /// </summary>
         private string WwwRoot
         {
-            get { return _driveLetter + ":\\inetpub\\wwwroot"; }
+            get { return Path.GetFullPath(Path.Combine(_driveLetter + ":" + Path.DirectorySeparatorChar, "inetpub", "wwwroot")); }
         }
 
         private string InstallFolder
         {
-            get { return WwwRoot + "\\EntrapassWeb"; }
+            get { return Path.Combine(WwwRoot, "EntrapassWeb"); }
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace Renvenor.Entrapass.WebDeploy.Business
 
             try
             {
-                var srvAddress = Context.Parameters["serviceaddress"].Replace("http", "").Replace(":", "").Replace("/", "");
+                var srvAddress = Context.Parameters["serviceaddress"].Replace("https", "").Replace("http", "").Replace(":", "").Replace("/", "");
                 var srvPort = Context.Parameters["serviceport"];
                 var srvSecurity = Context.Parameters["servicesecurity"];
                 var srvName = Context.Parameters["servicename"];

@@ -86,7 +86,7 @@ namespace Renvenor.Entrapass.WebDeploy.Business.Helpers
                 return;
             }
 
-            writer.WriteLine($"{DateTime.Now.ToString(CultureInfo.InvariantCulture)}\t{string.Format(info, values)}");
+            writer.WriteLine($"{DateTime.Now.ToString(CultureInfo.InvariantCulture)}\t{(values.Length == 0 ? info : string.Format(info, values))}");
 
             // Flushed on each line, so the log survives if the installer is killed.
             writer.Flush();

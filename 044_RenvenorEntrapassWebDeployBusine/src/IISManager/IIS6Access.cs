@@ -14,7 +14,6 @@ namespace Renvenor.Entrapass.WebDeploy.Business.IISManager
 
         public void CreateAppPool(string metabasePath, string appPoolName)
         {
-            // The text goes through string.Format, so braces inside the names would throw.
             LogHelper.WriteLog("\nCreating application pool named {0}/{1}:", metabasePath, appPoolName);
 
             try
