@@ -1,0 +1,576 @@
+// Stand-in for the Nevron Open Vision library (Nevron.Nov.Dom): nodes, schemas, properties and
+// their change events. Plain: values are kept and change events fire; expressions are stored.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Nevron.Nov.DataStructures;
+
+namespace Nevron.Nov
+{
+    public delegate void Function();
+    public delegate void Function<T>(T arg);
+    public delegate void Function<T1, T2>(T1 arg1, T2 arg2);
+    public delegate TResult Function1<T, TResult>(T arg);
+}
+
+namespace Nevron.Nov.Dom
+{
+    /// <summary>The value type of a slot.</summary>
+    public class NDomType
+    {
+        public static readonly NDomType Boolean = new NDomType(typeof(bool));
+        public static readonly NDomType Int16 = new NDomType(typeof(short));
+        public static readonly NDomType Int32 = new NDomType(typeof(int));
+        public static readonly NDomType Double = new NDomType(typeof(double));
+        public static readonly NDomType String = new NDomType(typeof(string));
+        public static readonly NDomType NColor = new NDomType(typeof(Graphics.NColor));
+
+        public NDomType(Type type)
+        {
+            Type = type;
+        }
+
+        public Type Type { get; }
+
+        public static implicit operator NDomType(Type type) => new NDomType(type);
+    }
+
+    /// <summary>The set of properties (slots) a node type has; each type's schema extends its base's.</summary>
+    public class NSchema
+    {
+        static readonly Dictionary<Type, NSchema> schemas = new Dictionary<Type, NSchema>();
+        readonly Dictionary<string, NProperty> properties = new Dictionary<string, NProperty>();
+
+        NSchema(Type domType, NSchema baseSchema)
+        {
+            DomType = domType;
+            BaseSchema = baseSchema;
+        }
+
+        public Type DomType { get; }
+        public NSchema BaseSchema { get; }
+
+        public static NSchema Create(Type type, NSchema baseSchema)
+        {
+            lock (schemas)
+            {
+                var schema = new NSchema(type, baseSchema);
+                schemas[type] = schema;
+                return schema;
+            }
+        }
+
+        public static NSchema GetSchema(Type type)
+        {
+            lock (schemas)
+            {
+                for (var t = type; t != null; t = t.BaseType)
+                {
+                    if (schemas.TryGetValue(t, out var schema))
+                    {
+                        return schema;
+                    }
+                }
+            }
+            return null;
+        }
+
+        public NProperty AddSlot(string name, NDomType type, object defaultValue)
+        {
+            var property = new NProperty(this, name, type.Type, defaultValue);
+            properties[name] = property;
+            return property;
+        }
+
+        public NProperty AddSlot(string name, Type type, object defaultValue) => AddSlot(name, new NDomType(type), defaultValue);
+
+        public NProperty GetProperty(string name)
+        {
+            for (var schema = this; schema != null; schema = schema.BaseSchema)
+            {
+                if (schema.properties.TryGetValue(name, out var property))
+                {
+                    return property;
+                }
+            }
+            return null;
+        }
+
+        public bool IsSameOrDerivedFrom(NSchema other)
+        {
+            for (var schema = this; schema != null; schema = schema.BaseSchema)
+            {
+                if (schema == other) return true;
+            }
+            return false;
+        }
+
+        public void SetMetaUnit(object metaUnit)
+        {
+        }
+    }
+
+    /// <summary>One slot of a schema: name, value type, default value and its layout flags.</summary>
+    public class NProperty
+    {
+        internal NProperty(NSchema schema, string name, Type valueType, object defaultValue)
+        {
+            Schema = schema;
+            Name = name;
+            ValueType = valueType;
+            DefaultValue = defaultValue;
+        }
+
+        public NSchema Schema { get; }
+        public string Name { get; }
+        public Type ValueType { get; }
+        public object DefaultValue { get; private set; }
+        public bool AffectsDisplay { get; private set; }
+        public bool AffectsMeasure { get; private set; }
+        public bool AffectsArrange { get; private set; }
+        public bool Styleable { get; private set; }
+        public bool Inherited { get; private set; }
+
+        /// <summary>Called on the node after its value of this property changed.</summary>
+        internal Action<NNode, NValueChangeData> Changed;
+
+        public void SetAffectsDisplay(bool value) => AffectsDisplay = value;
+        public void SetAffectsMeasure(bool value) => AffectsMeasure = value;
+        public void SetAffectsArrange(bool value) => AffectsArrange = value;
+        public void SetStyleable(bool value) => Styleable = value;
+        public void SetInherited(bool value) => Inherited = value;
+        public void SetDefaultValue(object value) => DefaultValue = value;
+
+        public override string ToString() => Name;
+    }
+
+    /// <summary>An expression bound to a property (kept, not evaluated).</summary>
+    public class NFx
+    {
+        public virtual string Expression => null;
+    }
+
+    public class NFormulaFx : NFx
+    {
+        public NFormulaFx(string formula)
+        {
+            Formula = formula;
+        }
+
+        public string Formula { get; }
+        public override string Expression => Formula;
+    }
+
+    public class NBindingFx : NFx
+    {
+        public NBindingFx(NNode source, NProperty property)
+        {
+            Source = source;
+            Property = property;
+        }
+
+        public NBindingFx(string path)
+        {
+            Path = path;
+        }
+
+        public NNode Source { get; }
+        public NProperty Property { get; }
+        public string Path { get; }
+        public override string Expression => Path ?? Property?.Name;
+    }
+
+    public class NValueChangeData
+    {
+        public NValueChangeData(NProperty property, object oldValue, object newValue)
+        {
+            Property = property;
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public NProperty Property { get; }
+        public object OldValue { get; }
+        public object NewValue { get; }
+    }
+
+    public class NEventArgs : EventArgs
+    {
+        public NEventArgs()
+        {
+        }
+
+        public NEventArgs(NNode targetNode)
+        {
+            TargetNode = targetNode;
+            CurrentTargetNode = targetNode;
+        }
+
+        public NNode TargetNode { get; set; }
+        public NNode CurrentTargetNode { get; set; }
+        public bool Cancel { get; set; }
+        public bool PropagationStopped { get; private set; }
+
+        public void StopPropagation() => PropagationStopped = true;
+    }
+
+    public class NValueChangeEventArgs : NEventArgs
+    {
+        public NValueChangeEventArgs(NNode node, NValueChangeData data)
+            : base(node)
+        {
+            Property = data.Property;
+            OldValue = data.OldValue;
+            NewValue = data.NewValue;
+        }
+
+        public NProperty Property { get; }
+        public object OldValue { get; }
+        public object NewValue { get; }
+        public object NewComputedValue => NewValue;
+    }
+
+    public class NInsertChildEventArgs : NEventArgs
+    {
+        public NInsertChildEventArgs(NNode parent, NNode inserted, int index)
+            : base(parent)
+        {
+            InsertedNode = inserted;
+            Index = index;
+        }
+
+        public NNode InsertedNode { get; }
+        public int Index { get; }
+    }
+
+    public class NRemoveChildEventArgs : NEventArgs
+    {
+        public NRemoveChildEventArgs(NNode parent, NNode removed, int index)
+            : base(parent)
+        {
+            RemovedNode = removed;
+            Index = index;
+        }
+
+        public NNode RemovedNode { get; }
+        public int Index { get; }
+    }
+
+    /// <summary>A node of the document tree: a parent, ordered children and property values.</summary>
+    public class NNode
+    {
+        public static readonly NSchema NNodeSchema = NSchema.Create(typeof(NNode), null);
+
+        readonly Dictionary<NProperty, object> values = new Dictionary<NProperty, object>();
+        readonly Dictionary<NProperty, NFx> expressions = new Dictionary<NProperty, NFx>();
+        readonly List<NNode> childNodes = new List<NNode>();
+
+        public NSchema Schema => NSchema.GetSchema(GetType());
+
+        public NNode ParentNode { get; private set; }
+
+        public object Tag { get; set; }
+
+        public event Function<NValueChangeEventArgs> PropertyValueChanged;
+        public event Function<NInsertChildEventArgs> ChildInserted;
+        public event Function<NRemoveChildEventArgs> ChildRemoved;
+
+        #region Values
+
+        public object GetValue(NProperty property)
+        {
+            if (values.TryGetValue(property, out var value))
+            {
+                return value;
+            }
+            return property.DefaultValue;
+        }
+
+        public void SetValue(NProperty property, object value)
+        {
+            var oldValue = GetValue(property);
+            values[property] = value;
+            if (!Equals(oldValue, value))
+            {
+                OnPropertyValueChanged(new NValueChangeData(property, oldValue, value));
+            }
+        }
+
+        public bool IsLocalValue(NProperty property) => values.ContainsKey(property);
+
+        public void ClearValue(NProperty property)
+        {
+            if (values.ContainsKey(property))
+            {
+                var oldValue = values[property];
+                values.Remove(property);
+                if (!Equals(oldValue, property.DefaultValue))
+                {
+                    OnPropertyValueChanged(new NValueChangeData(property, oldValue, property.DefaultValue));
+                }
+            }
+        }
+
+        public void ClearLocalValue(NProperty property) => ClearValue(property);
+
+        protected virtual void OnPropertyValueChanged(NValueChangeData data)
+        {
+            data.Property.Changed?.Invoke(this, data);
+            PropertyValueChanged?.Invoke(new NValueChangeEventArgs(this, data));
+        }
+
+        public NProperty GetProperty(string name) => Schema?.GetProperty(name);
+
+        public void SetFx(NProperty property, NFx fx)
+        {
+            if (fx == null)
+            {
+                expressions.Remove(property);
+            }
+            else
+            {
+                expressions[property] = fx;
+            }
+        }
+
+        public void SetFx(NProperty property, string formula) => SetFx(property, new NFormulaFx(formula));
+
+        public void SetFx(string propertyName, string formula) => SetFx(GetProperty(propertyName), new NFormulaFx(formula));
+
+        public void SetFx(string propertyName, NFx fx) => SetFx(GetProperty(propertyName), fx);
+
+        public NFx GetFx(NProperty property)
+        {
+            expressions.TryGetValue(property, out var fx);
+            return fx;
+        }
+
+        public void ClearFx(NProperty property) => expressions.Remove(property);
+
+        #endregion
+
+        #region Tree
+
+        public NNode RootNode
+        {
+            get
+            {
+                var node = this;
+                while (node.ParentNode != null) node = node.ParentNode;
+                return node;
+            }
+        }
+
+        public int IndexInParent => ParentNode?.childNodes.IndexOf(this) ?? -1;
+
+        public int GetChildrenCount() => childNodes.Count;
+
+        public NNode GetChildAt(int index) => childNodes[index];
+
+        public int IndexOfChild(NNode child) => childNodes.IndexOf(child);
+
+        public NList<NNode> GetChildren(INFilter<NNode> filter)
+        {
+            var result = new NList<NNode>();
+            foreach (var child in childNodes)
+            {
+                if (filter == null || filter.Filter(child)) result.Add(child);
+            }
+            return result;
+        }
+
+        public NList<NNode> GetChildren() => GetChildren(null);
+
+        public NNode GetFirstChild(INFilter<NNode> filter)
+        {
+            foreach (var child in childNodes)
+            {
+                if (filter == null || filter.Filter(child)) return child;
+            }
+            return null;
+        }
+
+        public NNode GetFirstChild() => childNodes.Count > 0 ? childNodes[0] : null;
+        public NNode GetLastChild() => childNodes.Count > 0 ? childNodes[childNodes.Count - 1] : null;
+
+        public NNode NextSiblingNode => ParentNode != null && IndexInParent + 1 < ParentNode.childNodes.Count ? ParentNode.childNodes[IndexInParent + 1] : null;
+        public NNode PreviousSiblingNode => ParentNode != null && IndexInParent > 0 ? ParentNode.childNodes[IndexInParent - 1] : null;
+
+        public NNode GetFirstAncestor(INFilter<NNode> filter)
+        {
+            for (var node = ParentNode; node != null; node = node.ParentNode)
+            {
+                if (filter.Filter(node)) return node;
+            }
+            return null;
+        }
+
+        public T GetFirstAncestor<T>() where T : NNode
+        {
+            for (var node = ParentNode; node != null; node = node.ParentNode)
+            {
+                if (node is T found) return found;
+            }
+            return null;
+        }
+
+        public NNode GetFirstDescendant(INFilter<NNode> filter)
+        {
+            foreach (var node in Descendants())
+            {
+                if (filter.Filter(node)) return node;
+            }
+            return null;
+        }
+
+        public T GetFirstDescendant<T>() where T : NNode
+        {
+            foreach (var node in Descendants())
+            {
+                if (node is T found) return found;
+            }
+            return null;
+        }
+
+        public NList<NNode> GetDescendants(INFilter<NNode> filter)
+        {
+            var result = new NList<NNode>();
+            foreach (var node in Descendants())
+            {
+                if (filter == null || filter.Filter(node)) result.Add(node);
+            }
+            return result;
+        }
+
+        public NList<NNode> GetDescendants() => GetDescendants(null);
+
+        public bool IsAncestorOf(NNode node)
+        {
+            for (var n = node?.ParentNode; n != null; n = n.ParentNode)
+            {
+                if (n == this) return true;
+            }
+            return false;
+        }
+
+        public bool IsDescendantOf(NNode node) => node != null && node.IsAncestorOf(this);
+
+        IEnumerable<NNode> Descendants()
+        {
+            foreach (var child in childNodes)
+            {
+                yield return child;
+                foreach (var descendant in child.Descendants()) yield return descendant;
+            }
+        }
+
+        public void RemoveChild(NNode child) => RemoveChildAt(childNodes.IndexOf(child));
+
+        public void RemoveAllChildren()
+        {
+            while (childNodes.Count > 0) RemoveChildAt(childNodes.Count - 1);
+        }
+
+        public void AppendChild(NNode child) => InsertChild(childNodes.Count, child);
+
+        protected internal void InsertChild(int index, NNode child)
+        {
+            if (child == null) return;
+            child.ParentNode?.RemoveChild(child);
+            childNodes.Insert(index, child);
+            child.ParentNode = this;
+            OnChildInserted(index, child);
+        }
+
+        protected internal void RemoveChildAt(int index)
+        {
+            if (index < 0 || index >= childNodes.Count) return;
+            var child = childNodes[index];
+            childNodes.RemoveAt(index);
+            child.ParentNode = null;
+            OnChildRemoved(index, child);
+        }
+
+        protected internal void ReplaceChild(NNode oldChild, NNode newChild)
+        {
+            var index = oldChild == null ? -1 : childNodes.IndexOf(oldChild);
+            if (index >= 0) RemoveChildAt(index);
+            if (newChild != null) InsertChild(index >= 0 ? index : childNodes.Count, newChild);
+        }
+
+        protected virtual void OnChildInserted(int index, NNode child)
+        {
+            ChildInserted?.Invoke(new NInsertChildEventArgs(this, child, index));
+        }
+
+        protected virtual void OnChildRemoved(int index, NNode child)
+        {
+            ChildRemoved?.Invoke(new NRemoveChildEventArgs(this, child, index));
+        }
+
+        public NNode Clone() => (NNode)MemberwiseClone();
+
+        public NNode DeepClone() => Clone();
+
+        #endregion
+    }
+
+    /// <summary>A node with a user class (space separated style class names) and a name.</summary>
+    public class NElement : NNode
+    {
+        public static readonly NSchema NElementSchema = NSchema.Create(typeof(NElement), NNodeSchema);
+        public static readonly NProperty UserClassProperty = NElementSchema.AddSlot("UserClass", typeof(string), null);
+        public static readonly NProperty NameProperty = NElementSchema.AddSlot("Name", typeof(string), null);
+
+        public string UserClass
+        {
+            get => (string)GetValue(UserClassProperty);
+            set => SetValue(UserClassProperty, value);
+        }
+
+        public string Name
+        {
+            get => (string)GetValue(NameProperty);
+            set => SetValue(NameProperty, value);
+        }
+    }
+
+    /// <summary>A typed child collection node (items of lists, trees, tabs…).</summary>
+    public class NNodeCollection<T> : NNode, INList<T>, IEnumerable<T> where T : NNode
+    {
+        public int Count => GetChildrenCount();
+
+        public T this[int index]
+        {
+            get => (T)GetChildAt(index);
+            set
+            {
+                RemoveChildAt(index);
+                InsertChild(index, value);
+            }
+        }
+
+        public virtual void Add(T item) => InsertChild(Count, item);
+        public virtual void Insert(int index, T item) => InsertChild(index, item);
+        public bool Remove(T item)
+        {
+            var index = IndexOf(item);
+            if (index < 0) return false;
+            RemoveChildAt(index);
+            return true;
+        }
+        public void RemoveAt(int index) => RemoveChildAt(index);
+        public void Clear() => RemoveAllChildren();
+        public int IndexOf(T item) => IndexOfChild(item);
+        public bool Contains(T item) => IndexOf(item) >= 0;
+        public T GetAt(int index) => this[index];
+        public INIterator<T> GetIterator() => new NIterator<T>(this);
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++) yield return this[i];
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}

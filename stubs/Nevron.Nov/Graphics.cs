@@ -1,0 +1,403 @@
+// Stand-in for the Nevron Open Vision library (Nevron.Nov.Graphics): colours, fills, strokes, fonts,
+// geometry values and the paint visitor. Plain data; painting calls only record nothing.
+using System;
+using System.Collections.Generic;
+using Nevron.Nov.Dom;
+
+namespace Nevron.Nov.Graphics
+{
+    public struct NColor : IEquatable<NColor>
+    {
+        public NColor(byte r, byte g, byte b) : this(255, r, g, b) { }
+
+        public NColor(int r, int g, int b) : this((byte)r, (byte)g, (byte)b) { }
+
+        public NColor(byte a, byte r, byte g, byte b)
+        {
+            A = a;
+            R = r;
+            G = g;
+            B = b;
+        }
+
+        public NColor(NColor color, byte alpha) : this(alpha, color.R, color.G, color.B) { }
+
+        public NColor(NColor color, int alpha) : this((byte)alpha, color.R, color.G, color.B) { }
+
+        public byte A { get; }
+        public byte R { get; }
+        public byte G { get; }
+        public byte B { get; }
+
+        public uint ARGB => (uint)(A << 24 | R << 16 | G << 8 | B);
+
+        public static NColor FromRGB(byte r, byte g, byte b) => new NColor(r, g, b);
+        public static NColor FromRGB(int r, int g, int b) => new NColor(r, g, b);
+        public static NColor FromARGB(byte a, byte r, byte g, byte b) => new NColor(a, r, g, b);
+        public static NColor FromARGB(int a, int r, int g, int b) => new NColor((byte)a, (byte)r, (byte)g, (byte)b);
+        public static NColor FromColor(NColor color, float alpha) => new NColor(color, (byte)Math.Round(alpha * 255));
+        public static NColor FromColor(NColor color, byte alpha) => new NColor(color, alpha);
+
+        public static NColor Transparent => new NColor(0, 255, 255, 255);
+        public static NColor White => new NColor(255, 255, 255);
+        public static NColor Black => new NColor(0, 0, 0);
+        public static NColor Red => new NColor(255, 0, 0);
+        public static NColor Green => new NColor(0, 128, 0);
+        public static NColor Blue => new NColor(0, 0, 255);
+        public static NColor Gray => new NColor(128, 128, 128);
+        public static NColor LightGray => new NColor(211, 211, 211);
+        public static NColor DarkGray => new NColor(169, 169, 169);
+        public static NColor DarkBlue => new NColor(0, 0, 139);
+        public static NColor LightBlue => new NColor(173, 216, 230);
+        public static NColor Yellow => new NColor(255, 255, 0);
+        public static NColor Orange => new NColor(255, 165, 0);
+        public static NColor Empty => default(NColor);
+
+        public bool Equals(NColor other) => A == other.A && R == other.R && G == other.G && B == other.B;
+        public override bool Equals(object obj) => obj is NColor other && Equals(other);
+        public override int GetHashCode() => (int)ARGB;
+        public static bool operator ==(NColor a, NColor b) => a.Equals(b);
+        public static bool operator !=(NColor a, NColor b) => !a.Equals(b);
+        public override string ToString() => $"#{ARGB:X8}";
+    }
+
+
+    public abstract class NFill : NNode
+    {
+        public static readonly NSchema NFillSchema = NSchema.Create(typeof(NFill), NNodeSchema);
+
+        public static NFill CreatePredefined(ENPredefinedFillPattern pattern, NColor foreColor, NColor backColor) =>
+            new NHatchFill(pattern, foreColor, backColor);
+
+        public virtual NColor GetPrimaryColor() => NColor.Transparent;
+    }
+
+    public class NColorFill : NFill
+    {
+        public NColorFill() { }
+
+        public NColorFill(NColor color)
+        {
+            Color = color;
+        }
+
+        public NColor Color { get; set; }
+
+        public override NColor GetPrimaryColor() => Color;
+    }
+
+    public class NHatchFill : NFill
+    {
+        public NHatchFill(ENPredefinedFillPattern pattern, NColor foreColor, NColor backColor)
+        {
+            Pattern = pattern;
+            ForeColor = foreColor;
+            BackColor = backColor;
+        }
+
+        public ENPredefinedFillPattern Pattern { get; set; }
+        public NColor ForeColor { get; set; }
+        public NColor BackColor { get; set; }
+
+        public override NColor GetPrimaryColor() => ForeColor;
+    }
+
+    public class NImageFill : NFill
+    {
+        public NImageFill() { }
+
+        public NImageFill(NImage image)
+        {
+            Image = image;
+        }
+
+        public NImage Image { get; set; }
+    }
+
+    public class NGradientStop
+    {
+        public NGradientStop() { }
+
+        public NGradientStop(float offset, NColor color)
+        {
+            Offset = offset;
+            Color = color;
+        }
+
+        public float Offset { get; set; }
+        public NColor Color { get; set; }
+    }
+
+    public class NGradientStopCollection : List<NGradientStop>
+    {
+    }
+
+    public struct NAngle
+    {
+        public NAngle(double value)
+        {
+            Value = value;
+        }
+
+        public double Value { get; }
+        public static NAngle Zero => new NAngle(0);
+    }
+
+    public abstract class NGradientFill : NFill
+    {
+        public NGradientStopCollection GradientStops { get; set; } = new NGradientStopCollection();
+
+        public override NColor GetPrimaryColor() => GradientStops.Count > 0 ? GradientStops[0].Color : NColor.Transparent;
+    }
+
+    public class NLinearGradientFill : NGradientFill
+    {
+        public NLinearGradientFill() { }
+
+        public NLinearGradientFill(NAngle angle, NColor[] colors)
+        {
+            Angle = angle;
+            for (int i = 0; i < colors.Length; i++)
+            {
+                GradientStops.Add(new NGradientStop(colors.Length == 1 ? 0 : (float)i / (colors.Length - 1), colors[i]));
+            }
+        }
+
+        public NLinearGradientFill(NLinearGradientFill source)
+        {
+            Angle = source.Angle;
+            GradientStops.AddRange(source.GradientStops);
+        }
+
+        public NAngle Angle { get; set; }
+    }
+
+    public class NStockGradientFill : NGradientFill
+    {
+        public NStockGradientFill(ENGradientStyle style, ENGradientVariant variant, NColor beginColor, NColor endColor)
+        {
+            Style = style;
+            Variant = variant;
+            GradientStops.Add(new NGradientStop(0, beginColor));
+            GradientStops.Add(new NGradientStop(1, endColor));
+        }
+
+        public ENGradientStyle Style { get; set; }
+        public ENGradientVariant Variant { get; set; }
+    }
+
+    public class NStroke : NNode
+    {
+        public NStroke() : this(1, NColor.Black) { }
+
+        public NStroke(NColor color) : this(1, color) { }
+
+        public NStroke(double width, NColor color)
+        {
+            Width = width;
+            Color = color;
+            Fill = new NColorFill(color);
+        }
+
+        public double Width { get; set; }
+        public NColor Color { get; set; }
+        public NFill Fill { get; set; }
+    }
+
+    public class NFont : NNode
+    {
+        public NFont() : this("Arial", 9) { }
+
+        public NFont(string name, double size) : this(name, size, ENFontStyle.Regular) { }
+
+        public NFont(string name, double size, ENFontStyle style)
+        {
+            Name = name;
+            Size = size;
+            Style = style;
+        }
+
+        public string Name { get; set; }
+        public double Size { get; set; }
+        public ENFontStyle Style { get; set; }
+        public double SizeInPoints => Size;
+    }
+
+    public struct NPoint
+    {
+        public NPoint(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public double X { get; set; }
+        public double Y { get; set; }
+        public static NPoint Zero => new NPoint(0, 0);
+        public override string ToString() => $"{X}, {Y}";
+    }
+
+    public struct NSize
+    {
+        public NSize(double width, double height)
+        {
+            Width = width;
+            Height = height;
+        }
+
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public static NSize Zero => new NSize(0, 0);
+        public override string ToString() => $"{Width}, {Height}";
+    }
+
+    public struct NMargins
+    {
+        public NMargins(double all) : this(all, all, all, all) { }
+
+        public NMargins(double horizontal, double vertical) : this(horizontal, vertical, horizontal, vertical) { }
+
+        public NMargins(double left, double top, double right, double bottom)
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+
+        public double Left { get; set; }
+        public double Top { get; set; }
+        public double Right { get; set; }
+        public double Bottom { get; set; }
+        public double Horizontal => Left + Right;
+        public double Vertical => Top + Bottom;
+
+        public static NMargins Zero => new NMargins(0);
+
+        /// <summary>Parses "all", "horizontal, vertical" or "left, top, right, bottom".</summary>
+        public static NMargins Parse(string text)
+        {
+            var parts = text.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var v = Array.ConvertAll(parts, p => double.Parse(p, System.Globalization.CultureInfo.InvariantCulture));
+            switch (v.Length)
+            {
+                case 1: return new NMargins(v[0]);
+                case 2: return new NMargins(v[0], v[1]);
+                case 4: return new NMargins(v[0], v[1], v[2], v[3]);
+                default: throw new FormatException(text);
+            }
+        }
+
+        public static NMargins operator +(NMargins a, NMargins b) => new NMargins(a.Left + b.Left, a.Top + b.Top, a.Right + b.Right, a.Bottom + b.Bottom);
+        public override string ToString() => $"{Left}, {Top}, {Right}, {Bottom}";
+    }
+
+    public struct NRectangle
+    {
+        public NRectangle(double x, double y, double width, double height)
+        {
+            X = x;
+            Y = y;
+            Width = width;
+            Height = height;
+        }
+
+        public NRectangle(NPoint location, NSize size) : this(location.X, location.Y, size.Width, size.Height) { }
+
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public double Left => X;
+        public double Top => Y;
+        public double Right => X + Width;
+        public double Bottom => Y + Height;
+        public NPoint Location => new NPoint(X, Y);
+        public NSize Size => new NSize(Width, Height);
+        public NPoint Center => new NPoint(X + Width / 2, Y + Height / 2);
+        public bool IsEmpty => Width == 0 || Height == 0;
+        public static NRectangle Zero => new NRectangle(0, 0, 0, 0);
+
+        public bool Contains(NPoint point) => point.X >= X && point.X <= Right && point.Y >= Y && point.Y <= Bottom;
+        public bool Contains(double x, double y) => Contains(new NPoint(x, y));
+
+        public void Inflate(NMargins margins)
+        {
+            X -= margins.Left;
+            Y -= margins.Top;
+            Width += margins.Left + margins.Right;
+            Height += margins.Top + margins.Bottom;
+        }
+
+        public void Deflate(NMargins margins) => Inflate(new NMargins(-margins.Left, -margins.Top, -margins.Right, -margins.Bottom));
+
+        public static NRectangle FromLTRB(double left, double top, double right, double bottom) => new NRectangle(left, top, right - left, bottom - top);
+        public override string ToString() => $"{X}, {Y}, {Width}, {Height}";
+    }
+
+    public class NPointList : List<NPoint>
+    {
+        public NPointList() { }
+        public NPointList(IEnumerable<NPoint> points) : base(points) { }
+    }
+
+    public class NPolygon
+    {
+        public NPolygon(NPointList points)
+        {
+            Points = points;
+        }
+
+        public NPointList Points { get; }
+    }
+
+    public class NGraphicsPath
+    {
+        public List<object> Figures { get; } = new List<object>();
+    }
+
+    public class NRegion
+    {
+        NRegion(NRectangle bounds)
+        {
+            Bounds = bounds;
+        }
+
+        public NRectangle Bounds { get; }
+
+        public static NRegion FromRectangle(NRectangle rectangle) => new NRegion(rectangle);
+
+        public static NRegion FromPolygon(NPointList points, ENFillRule fillRule)
+        {
+            double minX = double.MaxValue, minY = double.MaxValue, maxX = double.MinValue, maxY = double.MinValue;
+            foreach (var p in points)
+            {
+                minX = Math.Min(minX, p.X); minY = Math.Min(minY, p.Y);
+                maxX = Math.Max(maxX, p.X); maxY = Math.Max(maxY, p.Y);
+            }
+            return new NRegion(points.Count == 0 ? NRectangle.Zero : NRectangle.FromLTRB(minX, minY, maxX, maxY));
+        }
+    }
+
+    public class NMatrix
+    {
+        public static NMatrix Identity => new NMatrix();
+    }
+}
+
+namespace Nevron.Nov.Graphics
+{
+    /// <summary>A shape symbol (arrow, check…) as data: shape, size and fill.</summary>
+    public class NSymbol : NNode
+    {
+        public ENSymbolShape Shape { get; set; }
+        public NSize Size { get; set; }
+        public NFill Fill { get; set; }
+
+        public static NSymbol Create(ENSymbolShape shape, NSize size, NColor color) =>
+            new NSymbol { Shape = shape, Size = size, Fill = new NColorFill(color) };
+
+        public static NSymbol Create(ENSymbolShape shape, NSize size, NFill fill) =>
+            new NSymbol { Shape = shape, Size = size, Fill = fill };
+    }
+}

@@ -1,0 +1,417 @@
+// Stand-in for the Nevron Open Vision library (Nevron.Nov.UI): item controls (list box, combo box, tree
+// view, tabs) and scrolling. Items are real child nodes; selecting an item raises the selection events.
+using System;
+using System.Collections.Generic;
+using Nevron.Nov.DataStructures;
+using Nevron.Nov.Dom;
+using Nevron.Nov.Graphics;
+using Nevron.Nov.Layout;
+
+namespace Nevron.Nov.UI
+{
+    public class NSelectEventArgs<T> : NEventArgs
+    {
+        public NSelectEventArgs(NNode target, T item) : base(target)
+        {
+            Item = item;
+        }
+
+        public T Item { get; }
+    }
+
+    /// <summary>Selected items of a list or tree; raises Selected/Deselected as the set changes.</summary>
+    public class NSelection<TItem> where TItem : NNode
+    {
+        readonly NNode owner;
+        readonly List<TItem> selected = new List<TItem>();
+
+        public NSelection(NNode owner)
+        {
+            this.owner = owner;
+        }
+
+        public ENSelectionMode Mode { get; set; } = ENSelectionMode.Single;
+        public int SelectedCount => selected.Count;
+        public NList<TItem> SelectedItems => new NList<TItem>(selected);
+        public TItem FirstSelected => selected.Count > 0 ? selected[0] : null;
+        public TItem LastSelected => selected.Count > 0 ? selected[selected.Count - 1] : null;
+
+        public event Function<NSelectEventArgs<TItem>> Selected;
+        public event Function<NSelectEventArgs<TItem>> Deselected;
+
+        internal event Action Changed;
+
+        public bool IsSelected(TItem item) => selected.Contains(item);
+
+        public void SingleSelect(TItem item)
+        {
+            foreach (var other in selected.ToArray())
+            {
+                if (!Equals(other, item)) Remove(other);
+            }
+            if (item != null && !selected.Contains(item)) AddItem(item);
+            Changed?.Invoke();
+        }
+
+        public void MultiSelect(TItem item)
+        {
+            if (item != null && !selected.Contains(item)) AddItem(item);
+            Changed?.Invoke();
+        }
+
+        public void ToggleSelect(TItem item)
+        {
+            if (selected.Contains(item)) Remove(item);
+            else AddItem(item);
+            Changed?.Invoke();
+        }
+
+        public void Deselect(TItem item)
+        {
+            Remove(item);
+            Changed?.Invoke();
+        }
+
+        public void DeselectAll()
+        {
+            foreach (var item in selected.ToArray()) Remove(item);
+            Changed?.Invoke();
+        }
+
+        public void Clear() => DeselectAll();
+
+        void AddItem(TItem item)
+        {
+            selected.Add(item);
+            Selected?.Invoke(new NSelectEventArgs<TItem>(owner, item));
+        }
+
+        void Remove(TItem item)
+        {
+            if (selected.Remove(item)) Deselected?.Invoke(new NSelectEventArgs<TItem>(owner, item));
+        }
+    }
+
+    public class NListBoxItem : NContentHolder
+    {
+        public static readonly NSchema NListBoxItemSchema = NSchema.Create(typeof(NListBoxItem), NContentHolderSchema);
+
+        public NListBoxItem() { }
+
+        public NListBoxItem(object content) : base(content) { }
+
+        public NListBox ListBox => GetFirstAncestor<NListBox>();
+
+        public bool IsSelected => ListBox?.Selection.IsSelected(this) == true;
+    }
+
+    public class NListBoxItemCollection : NNodeCollection<NListBoxItem>
+    {
+        public static readonly NSchema NListBoxItemCollectionSchema = NSchema.Create(typeof(NListBoxItemCollection), NNodeSchema);
+    }
+
+    public class NListBoxSelection : NSelection<NListBoxItem>
+    {
+        public NListBoxSelection(NNode owner) : base(owner) { }
+    }
+
+    public class NListBox : NScrollContentBase
+    {
+        public static readonly NSchema NListBoxSchema = NSchema.Create(typeof(NListBox), NScrollContentBaseSchema);
+
+        public NListBox()
+        {
+            Items = new NListBoxItemCollection();
+            AppendChild(Items);
+            Selection = new NListBoxSelection(this);
+        }
+
+        public NListBoxItemCollection Items { get; }
+        public NListBoxSelection Selection { get; }
+    }
+
+    public class NComboBoxItem : NListBoxItem
+    {
+        public NComboBoxItem() { }
+
+        public NComboBoxItem(object content) : base(content) { }
+    }
+
+    public class NComboBoxItemCollection : NNodeCollection<NComboBoxItem>
+    {
+    }
+
+    public class NComboBox : NWidget
+    {
+        public static readonly NSchema NComboBoxSchema = NSchema.Create(typeof(NComboBox), NWidgetSchema);
+        public static readonly NProperty SelectedIndexProperty = NComboBoxSchema.AddSlot("SelectedIndex", typeof(int), -1);
+
+        static NComboBox()
+        {
+            SelectedIndexProperty.Changed = (node, data) => ((NComboBox)node).OnSelectedIndexChanged(data);
+        }
+
+        public NComboBox()
+        {
+            Items = new NComboBoxItemCollection();
+            AppendChild(Items);
+            Items.ChildRemoved += arg =>
+            {
+                if (SelectedIndex >= Items.Count) SelectedIndex = Items.Count - 1;
+            };
+        }
+
+        public NComboBoxItemCollection Items { get; }
+
+        public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
+
+        public NComboBoxItem SelectedItem
+        {
+            get => SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex] : null;
+            set => SelectedIndex = value == null ? -1 : Items.IndexOf(value);
+        }
+
+        public bool IsPopupOpen { get; private set; }
+
+        public event Function<NValueChangeEventArgs> SelectedIndexChanged;
+
+        protected virtual void OnSelectedIndexChanged(NValueChangeData data) => SelectedIndexChanged?.Invoke(new NValueChangeEventArgs(this, data));
+
+        public void OpenPopup()
+        {
+            if (OnPopupOpening()) IsPopupOpen = true;
+        }
+
+        public void ClosePopup()
+        {
+            if (!IsPopupOpen) return;
+            IsPopupOpen = false;
+            OnPopupClosed();
+        }
+
+        protected virtual bool OnPopupOpening() => true;
+
+        protected virtual void OnPopupClosed() { }
+    }
+
+    public class NTreeViewItem : NWidget
+    {
+        public static readonly NSchema NTreeViewItemSchema = NSchema.Create(typeof(NTreeViewItem), NWidgetSchema);
+        public static readonly NProperty ExpandedProperty = NTreeViewItemSchema.AddSlot("Expanded", typeof(bool), false);
+        public static readonly NProperty SymbolProperty = NTreeViewItemSchema.AddSlot("Symbol", typeof(NSymbol), null);
+
+        NWidget header;
+
+        static NTreeViewItem()
+        {
+            ExpandedProperty.Changed = (node, data) => ((NTreeViewItem)node).ExpandedChanged?.Invoke(new NValueChangeEventArgs(node, data));
+        }
+
+        public NTreeViewItem()
+        {
+            Items = new NTreeViewItemCollection();
+            AppendChild(Items);
+        }
+
+        public NTreeViewItem(object header) : this()
+        {
+            Header = NWidget.FromObject(header);
+        }
+
+        public NWidget Header
+        {
+            get => header;
+            set { ReplaceChild(header, value); header = value; }
+        }
+
+        public NTreeViewItemCollection Items { get; }
+        public bool Expanded { get => (bool)GetValue(ExpandedProperty); set => SetValue(ExpandedProperty, value); }
+        public NTreeViewItem ParentItem => ParentNode?.ParentNode as NTreeViewItem;
+        public NTreeView TreeView => GetFirstAncestor<NTreeView>();
+        public bool IsSelected => TreeView?.Selection.IsSelected(this) == true;
+
+        public event Function<NValueChangeEventArgs> ExpandedChanged;
+    }
+
+    public class NTreeViewItemCollection : NNodeCollection<NTreeViewItem>
+    {
+        public static readonly NSchema NTreeViewItemCollectionSchema = NSchema.Create(typeof(NTreeViewItemCollection), NNodeSchema);
+    }
+
+    public class NTreeViewRootItemCollection : NTreeViewItemCollection
+    {
+        public static readonly NSchema NTreeViewRootItemCollectionSchema = NSchema.Create(typeof(NTreeViewRootItemCollection), NTreeViewItemCollectionSchema);
+    }
+
+    public class NTreeViewSelection : NSelection<NTreeViewItem>
+    {
+        public NTreeViewSelection(NNode owner) : base(owner) { }
+    }
+
+    public class NTreeView : NScrollContentBase
+    {
+        public static readonly NSchema NTreeViewSchema = NSchema.Create(typeof(NTreeView), NScrollContentBaseSchema);
+
+        public NTreeView()
+        {
+            Items = new NTreeViewRootItemCollection();
+            AppendChild(Items);
+            Selection = new NTreeViewSelection(this);
+            Selection.Changed += () => SelectedPathChanged?.Invoke(new NEventArgs(this));
+        }
+
+        public NTreeViewRootItemCollection Items { get; }
+        public NTreeViewSelection Selection { get; }
+        public NTreeViewItem SelectedItem => Selection.FirstSelected;
+
+        public event Function<NEventArgs> SelectedPathChanged;
+    }
+
+    public class NScrollBar : NWidget
+    {
+        public static readonly NSchema NScrollBarSchema = NSchema.Create(typeof(NScrollBar), NWidgetSchema);
+        public static readonly NProperty ValueProperty = NScrollBarSchema.AddSlot("Value", typeof(double), 0.0);
+
+        static NScrollBar()
+        {
+            ValueProperty.Changed = (node, data) => ((NScrollBar)node).ValueChanged?.Invoke(new NValueChangeEventArgs(node, data));
+        }
+
+        public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
+        public double Minimum { get; set; }
+        public double Maximum { get; set; } = 100;
+
+        public event Function<NValueChangeEventArgs> ValueChanged;
+    }
+
+    public class NVScrollBar : NScrollBar
+    {
+        public static readonly NSchema NVScrollBarSchema = NSchema.Create(typeof(NVScrollBar), NScrollBarSchema);
+    }
+
+    public class NHScrollBar : NScrollBar
+    {
+    }
+
+    /// <summary>A widget that can scroll its content, with two scroll bars.</summary>
+    public class NScrollContentBase : NWidget
+    {
+        public static readonly NSchema NScrollContentBaseSchema = NSchema.Create(typeof(NScrollContentBase), NWidgetSchema);
+
+        public NScrollContentBase()
+        {
+            VScrollBar = new NVScrollBar();
+            HScrollBar = new NHScrollBar();
+        }
+
+        public NVScrollBar VScrollBar { get; }
+        public NHScrollBar HScrollBar { get; }
+        public ENScrollMode HScrollMode { get; set; } = ENScrollMode.WhenNeeded;
+        public ENScrollMode VScrollMode { get; set; } = ENScrollMode.WhenNeeded;
+    }
+
+    public class NScrollContent : NScrollContentBase
+    {
+        public static readonly NSchema NScrollContentSchema = NSchema.Create(typeof(NScrollContent), NScrollContentBaseSchema);
+
+        NWidget content;
+
+        public NScrollContent() { }
+
+        public NScrollContent(NWidget content)
+        {
+            Content = content;
+        }
+
+        public NWidget Content
+        {
+            get => content;
+            set { ReplaceChild(content, value); content = value; }
+        }
+
+        protected override NSize MeasureContent(bool defaultMeasure) => content?.GetMeasure() ?? NSize.Zero;
+    }
+
+    public class NTabPage : NWidget
+    {
+        public static readonly NSchema NTabPageSchema = NSchema.Create(typeof(NTabPage), NWidgetSchema);
+
+        NWidget header, content;
+
+        public NTabPage() { }
+
+        public NTabPage(object header) : this(header, null) { }
+
+        public NTabPage(object header, object content)
+        {
+            Header = new NTabPageHeader(header);
+            if (content != null) Content = NWidget.FromObject(content);
+        }
+
+        public NTabPageHeader Header
+        {
+            get => (NTabPageHeader)header;
+            set { ReplaceChild(header, value); header = value; }
+        }
+
+        public NWidget Content
+        {
+            get => content;
+            set { ReplaceChild(content, value); content = value; }
+        }
+
+        public NTab Tab => GetFirstAncestor<NTab>();
+    }
+
+    public class NTabPageHeader : NContentHolder
+    {
+        public static readonly NSchema NTabPageHeaderSchema = NSchema.Create(typeof(NTabPageHeader), NContentHolderSchema);
+
+        public NTabPageHeader() { }
+
+        public NTabPageHeader(object content) : base(content) { }
+    }
+
+    public class NTabPageCollection : NNodeCollection<NTabPage>
+    {
+    }
+
+    public class NTab : NWidget
+    {
+        public static readonly NSchema NTabSchema = NSchema.Create(typeof(NTab), NWidgetSchema);
+        public static readonly NProperty SelectedIndexProperty = NTabSchema.AddSlot("SelectedIndex", typeof(int), -1);
+
+        static NTab()
+        {
+            SelectedIndexProperty.Changed = (node, data) => ((NTab)node).OnSelectedIndexChanged(data);
+        }
+
+        public NTab()
+        {
+            TabPages = new NTabPageCollection();
+            AppendChild(TabPages);
+            TabPages.ChildInserted += arg =>
+            {
+                if (SelectedIndex < 0) SelectedIndex = 0;
+            };
+            TabPages.ChildRemoved += arg =>
+            {
+                if (SelectedIndex >= TabPages.Count) SelectedIndex = TabPages.Count - 1;
+            };
+        }
+
+        public NTabPageCollection TabPages { get; }
+
+        public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
+
+        public NTabPage SelectedPage
+        {
+            get => SelectedIndex >= 0 && SelectedIndex < TabPages.Count ? TabPages[SelectedIndex] : null;
+            set => SelectedIndex = value == null ? -1 : TabPages.IndexOf(value);
+        }
+
+        public event Function<NValueChangeEventArgs> SelectedIndexChanged;
+
+        protected virtual void OnSelectedIndexChanged(NValueChangeData data) => SelectedIndexChanged?.Invoke(new NValueChangeEventArgs(this, data));
+    }
+}
