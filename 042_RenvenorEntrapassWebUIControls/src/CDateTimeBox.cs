@@ -8,8 +8,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using Renvenor.Entrapass.Web.NOV;
-using Renvenor.Entrapass.Web.Core;
-using Renvenor.Core;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Controls

@@ -1,6 +1,5 @@
 using Nevron.Nov;
 using Nevron.Nov.Presentation;
-using Renvenor.Entrapass.Web.Core;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;

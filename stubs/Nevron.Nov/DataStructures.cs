@@ -78,6 +78,10 @@ namespace Nevron.Nov.DataStructures
         }
 
         public void Add(T item) => items.Add(item);
+        public void AddNoNull(T item)
+        {
+            if (item != null) items.Add(item);
+        }
         public void AddRange(IEnumerable<T> range) => items.AddRange(range);
         public void Insert(int index, T item) => items.Insert(index, item);
         public bool Remove(T item) => items.Remove(item);

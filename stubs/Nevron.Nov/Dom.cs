@@ -84,6 +84,19 @@ namespace Nevron.Nov.Dom
 
         public NProperty AddSlot(string name, Type type, object defaultValue) => AddSlot(name, new NDomType(type), defaultValue);
 
+        /// <summary>A property whose value lives in a field of the node, read and written through the given functions.</summary>
+        public NProperty AddMember(string name, NDomType type, object defaultValue, Func<NNode, object> getter, Action<NNode, object> setter)
+        {
+            var property = AddSlot(name, type, defaultValue);
+            property.Getter = getter;
+            property.Setter = setter;
+            return property;
+        }
+
+        public void MakeContainer() => IsContainer = true;
+
+        public bool IsContainer { get; private set; }
+
         public NProperty GetProperty(string name)
         {
             for (var schema = this; schema != null; schema = schema.BaseSchema)
@@ -105,9 +118,70 @@ namespace Nevron.Nov.Dom
             return false;
         }
 
-        public void SetMetaUnit(object metaUnit)
+        readonly List<KeyValuePair<NEvent, Action<NEventArgs>>> eventHandlers = new List<KeyValuePair<NEvent, Action<NEventArgs>>>();
+
+        public NChild AddChild(string name, Type type) => new NChild(this, name, type);
+
+        public void AddEventHandler<T>(NEvent routedEvent, NEventHandler<T> handler) where T : NEventArgs
         {
+            eventHandlers.Add(new KeyValuePair<NEvent, Action<NEventArgs>>(routedEvent, args => handler.Invoke((T)args)));
         }
+
+        internal void InvokeClassHandlers(NEvent routedEvent, NEventArgs args)
+        {
+            for (var schema = this; schema != null; schema = schema.BaseSchema)
+            {
+                foreach (var pair in schema.eventHandlers)
+                {
+                    if (pair.Key == routedEvent) pair.Value(args);
+                }
+            }
+        }
+    }
+
+    /// <summary>A named child slot of a schema (a child node kept under that name).</summary>
+    public class NChild
+    {
+        internal NChild(NSchema schema, string name, Type type)
+        {
+            Schema = schema;
+            Name = name;
+            ChildType = type;
+        }
+
+        public NSchema Schema { get; }
+        public string Name { get; }
+        public Type ChildType { get; }
+        public bool CreateOnDemand { get; private set; }
+        public bool Nullable { get; private set; } = true;
+
+        public void SetCreateOnDemand(bool value) => CreateOnDemand = value;
+        public void SetNullable(bool value) => Nullable = value;
+    }
+
+    /// <summary>An event that travels from its target up through the ancestors.</summary>
+    public class NEvent
+    {
+        public NEvent(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
+
+    public class NEventHandler<T> where T : NEventArgs
+    {
+        readonly Function<T> function;
+
+        public NEventHandler(Function<T> function)
+        {
+            this.function = function;
+        }
+
+        public void Invoke(T args) => function(args);
+
+        internal Function<T> Function => function;
     }
 
     /// <summary>One slot of a schema: name, value type, default value and its layout flags.</summary>
@@ -140,6 +214,15 @@ namespace Nevron.Nov.Dom
         public void SetStyleable(bool value) => Styleable = value;
         public void SetInherited(bool value) => Inherited = value;
         public void SetDefaultValue(object value) => DefaultValue = value;
+
+        internal Func<NNode, object> Getter;
+        internal Action<NNode, object> Setter;
+        NEvent valueChangedEvent;
+
+        /// <summary>Raised (routed) on a node whose value of this property changed.</summary>
+        public NEvent ValueChangedEvent => valueChangedEvent ?? (valueChangedEvent = new NEvent(Name + "Changed"));
+
+        public void AddValueChangedCallback(Action<NNode, NValueChangeData> callback) => Changed += callback;
 
         public override string ToString() => Name;
     }
@@ -279,6 +362,7 @@ namespace Nevron.Nov.Dom
 
         public object GetValue(NProperty property)
         {
+            if (property.Getter != null) return property.Getter(this);
             if (values.TryGetValue(property, out var value))
             {
                 return value;
@@ -289,7 +373,8 @@ namespace Nevron.Nov.Dom
         public void SetValue(NProperty property, object value)
         {
             var oldValue = GetValue(property);
-            values[property] = value;
+            if (property.Setter != null) property.Setter(this, value);
+            else values[property] = value;
             if (!Equals(oldValue, value))
             {
                 OnPropertyValueChanged(new NValueChangeData(property, oldValue, value));
@@ -316,6 +401,7 @@ namespace Nevron.Nov.Dom
         protected virtual void OnPropertyValueChanged(NValueChangeData data)
         {
             data.Property.Changed?.Invoke(this, data);
+            RaiseRoutedEvent(data.Property.ValueChangedEvent, new NValueChangeEventArgs(this, data));
             PropertyValueChanged?.Invoke(new NValueChangeEventArgs(this, data));
         }
 
@@ -506,6 +592,48 @@ namespace Nevron.Nov.Dom
         protected virtual void OnChildRemoved(int index, NNode child)
         {
             ChildRemoved?.Invoke(new NRemoveChildEventArgs(this, child, index));
+        }
+
+        readonly Dictionary<NChild, NNode> namedChildren = new Dictionary<NChild, NNode>();
+
+        public NNode GetChild(NChild child)
+        {
+            if (!namedChildren.TryGetValue(child, out var node) && child.CreateOnDemand)
+            {
+                node = (NNode)Activator.CreateInstance(child.ChildType);
+                SetChild(child, node);
+            }
+            return node;
+        }
+
+        public void SetChild(NChild child, NNode node)
+        {
+            namedChildren.TryGetValue(child, out var old);
+            ReplaceChild(old, node);
+            if (node == null) namedChildren.Remove(child);
+            else namedChildren[child] = node;
+        }
+
+        readonly List<KeyValuePair<NEvent, Delegate>> instanceHandlers = new List<KeyValuePair<NEvent, Delegate>>();
+
+        public void AddEventHandler<T>(NEvent routedEvent, NEventHandler<T> handler) where T : NEventArgs =>
+            instanceHandlers.Add(new KeyValuePair<NEvent, Delegate>(routedEvent, handler.Function));
+
+        public void RemoveEventHandler<T>(NEvent routedEvent, NEventHandler<T> handler) where T : NEventArgs =>
+            instanceHandlers.RemoveAll(pair => pair.Key == routedEvent && Equals(pair.Value, handler.Function));
+
+        /// <summary>Calls the class handlers of this node and then of each ancestor, until one stops it.</summary>
+        protected void RaiseRoutedEvent(NEvent routedEvent, NEventArgs args)
+        {
+            for (var node = this; node != null && !args.PropagationStopped; node = node.ParentNode)
+            {
+                args.CurrentTargetNode = node;
+                node.Schema?.InvokeClassHandlers(routedEvent, args);
+                foreach (var pair in node.instanceHandlers.ToArray())
+                {
+                    if (pair.Key == routedEvent) pair.Value.DynamicInvoke(args);
+                }
+            }
         }
 
         public NNode Clone() => (NNode)MemberwiseClone();

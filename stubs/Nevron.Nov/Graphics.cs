@@ -59,6 +59,10 @@ namespace Nevron.Nov.Graphics
         public static bool operator ==(NColor a, NColor b) => a.Equals(b);
         public static bool operator !=(NColor a, NColor b) => !a.Equals(b);
         public override string ToString() => $"#{ARGB:X8}";
+
+        /// <summary>Moves each channel the given share of the way to white.</summary>
+        public NColor Lighten(float amount) =>
+            new NColor(A, (byte)(R + (255 - R) * amount), (byte)(G + (255 - G) * amount), (byte)(B + (255 - B) * amount));
     }
 
 
@@ -202,6 +206,8 @@ namespace Nevron.Nov.Graphics
         public double Width { get; set; }
         public NColor Color { get; set; }
         public NFill Fill { get; set; }
+        public ENLineCap StartCap { get; set; }
+        public ENLineCap EndCap { get; set; }
     }
 
     public class NFont : NNode
@@ -315,6 +321,10 @@ namespace Nevron.Nov.Graphics
         public NPoint Location => new NPoint(X, Y);
         public NSize Size => new NSize(Width, Height);
         public NPoint Center => new NPoint(X + Width / 2, Y + Height / 2);
+        public NPoint RightBottom => new NPoint(Right, Bottom);
+        public NPoint RightTop => new NPoint(Right, Y);
+        public NPoint LeftBottom => new NPoint(X, Bottom);
+        public NPoint LeftTop => new NPoint(X, Y);
         public bool IsEmpty => Width == 0 || Height == 0;
         public static NRectangle Zero => new NRectangle(0, 0, 0, 0);
 
@@ -387,9 +397,65 @@ namespace Nevron.Nov.Graphics
 
 namespace Nevron.Nov.Graphics
 {
-    /// <summary>A shape symbol (arrow, check…) as data: shape, size and fill.</summary>
+    public abstract class NSymbolShape
+    {
+        public NFill Fill { get; set; }
+        public NStroke Stroke { get; set; }
+    }
+
+    public class NRectangleSymbolShape : NSymbolShape
+    {
+        public NRectangleSymbolShape(double x, double y, double width, double height)
+        {
+            Rectangle = new NRectangle(x, y, width, height);
+        }
+
+        public NRectangle Rectangle { get; }
+    }
+
+    public class NEllipseSymbolShape : NSymbolShape
+    {
+        public NEllipseSymbolShape(double x, double y, double width, double height)
+        {
+            Rectangle = new NRectangle(x, y, width, height);
+        }
+
+        public NRectangle Rectangle { get; }
+    }
+
+    public class NLineSymbolShape : NSymbolShape
+    {
+        public NLineSymbolShape(NPoint start, NPoint end)
+        {
+            Start = start;
+            End = end;
+        }
+
+        public NPoint Start { get; }
+        public NPoint End { get; }
+    }
+
+    public class NPolygonSymbolShape : NSymbolShape
+    {
+        public NPolygonSymbolShape(NPoint[] points, ENFillRule fillRule)
+        {
+            Points = points;
+            FillRule = fillRule;
+        }
+
+        public NPoint[] Points { get; }
+        public ENFillRule FillRule { get; }
+    }
+
+    /// <summary>A shape symbol (arrow, check…) as data: shape, size, fill and added shapes.</summary>
     public class NSymbol : NNode
     {
+        public List<NSymbolShape> Shapes { get; } = new List<NSymbolShape>();
+
+        public void Add(NSymbolShape shape) => Shapes.Add(shape);
+
+        public void Paint(NPaintVisitor visitor, NRectangle area) { }
+
         public ENSymbolShape Shape { get; set; }
         public NSize Size { get; set; }
         public NFill Fill { get; set; }

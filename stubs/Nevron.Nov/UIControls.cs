@@ -41,6 +41,7 @@ namespace Nevron.Nov.UI
     {
         public static readonly NSchema NButtonBaseSchema = NSchema.Create(typeof(NButtonBase), NContentHolderSchema);
         public static readonly NProperty IsPressedProperty = NButtonBaseSchema.AddSlot("IsPressed", typeof(bool), false);
+        public static readonly NEvent ClickEvent = new NEvent("Click");
 
         public NButtonBase() { }
 
@@ -56,7 +57,14 @@ namespace Nevron.Nov.UI
             if (Enabled) OnClick();
         }
 
-        protected virtual void OnClick() => Click?.Invoke(new NEventArgs(this));
+        protected virtual void OnClick() => RaiseClick();
+
+        protected void RaiseClick()
+        {
+            var args = new NEventArgs(this);
+            Click?.Invoke(args);
+            RaiseRoutedEvent(ClickEvent, args);
+        }
     }
 
     public class NButton : NButtonBase
@@ -108,7 +116,7 @@ namespace Nevron.Nov.UI
         protected override void OnClick()
         {
             Checked = !Checked;
-            base.OnClick();
+            RaiseClick();
         }
     }
 
@@ -155,10 +163,8 @@ namespace Nevron.Nov.UI
         protected override void OnClick()
         {
             Checked = true;
-            Click?.Invoke(new NEventArgs(this));
+            RaiseClick();
         }
-
-        public new event Function<NEventArgs> Click;
     }
 
     /// <summary>A group of toggle buttons (found among its content's descendants) of which one is checked.</summary>

@@ -30,8 +30,8 @@ namespace Nevron.Nov.Dom
         public virtual NRegion GetClip() => NRegion.FromRectangle(NRectangle.Zero);
 
         public void InvalidateDisplay() { }
-        public void InvalidateMeasure() { }
-        public void InvalidateArrange() { }
+        public void InvalidateMeasure(bool defaultMeasure = false) { }
+        public void InvalidateArrange(bool arrange = false) { }
     }
 
     public class NDisplayVisitor
@@ -56,6 +56,13 @@ namespace Nevron.Nov.Dom
         public NFill Fill { get; private set; }
         public NStroke Stroke { get; private set; }
         public NFont Font { get; private set; }
+        public NVisual CurrentVisual { get; set; }
+
+        public void ClearStyles()
+        {
+            Fill = null;
+            Stroke = null;
+        }
 
         public void SetFill(NFill fill) => Fill = fill;
         public void SetFill(NColor color) => Fill = new NColorFill(color);
@@ -67,6 +74,7 @@ namespace Nevron.Nov.Dom
         public void PaintRectangle(NRectangle rectangle) { }
         public void PaintRectangle(double x, double y, double width, double height) { }
         public void PaintPolygon(NPolygon polygon, ENFillRule fillRule) { }
+        public void PaintPolygon(NPolygon polygon) { }
         public void PaintPolygon(NPointList points, ENFillRule fillRule) { }
         public void PaintPolyline(NPointList points) { }
         public void PaintLine(double x1, double y1, double x2, double y2) { }
@@ -282,6 +290,25 @@ namespace Nevron.Nov.UI
         {
             get => new NSize(MaxWidth, MaxHeight);
             set { MaxWidth = value.Width; MaxHeight = value.Height; }
+        }
+
+        /// <summary>The area given to the element by its parent's arrange (sets the bounds).</summary>
+        public NRectangle ArrangeSlot
+        {
+            get => Bounds;
+            set => SetBounds(value);
+        }
+
+        public NPoint Location
+        {
+            get => new NPoint(X, Y);
+            set { X = value.X; Y = value.Y; }
+        }
+
+        public NSize Size
+        {
+            get => new NSize(Width, Height);
+            set { Width = value.Width; Height = value.Height; }
         }
 
         public NRectangle Bounds

@@ -116,6 +116,7 @@ namespace Nevron.Nov.UI
         public NBorderCorner RightBottomCorner { get; set; }
         public NBorderCorner BottomLeftCorner { get; set; }
         public NBorderCorner TopLeftCorner { get => LeftTopCorner; set => LeftTopCorner = value; }
+        public NBorderCorner RightTopCorner { get => TopRightCorner; set => TopRightCorner = value; }
         public NBorderCorner BottomRightCorner { get => RightBottomCorner; set => RightBottomCorner = value; }
 
         public static NBorder CreateFilledBorder(NColor color) => CreateFilledBorder(new NColorFill(color));

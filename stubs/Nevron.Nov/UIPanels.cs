@@ -63,8 +63,10 @@ namespace Nevron.Nov.UI
 
         public NLayoutPanel()
         {
-            Layout = new TLayout();
+            Layout = CreateLayout();
         }
+
+        protected virtual TLayout CreateLayout() => new TLayout();
 
         public TLayout Layout { get; set; }
 

@@ -20,6 +20,13 @@ namespace Nevron.Nov.UI
         public int ShowDuration { get; set; }
         public int NextShowDelay { get; set; }
         public bool ShowOnDisabled { get; set; }
+
+        public virtual NWidget GetContent() => Content;
+    }
+
+    public static class NApplication
+    {
+        public static ENPlatform Platform { get; set; }
     }
 
     public class NWindow : NContentHolder

@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI.Controls
+namespace Renvenor.Entrapass.Web.UI.Controls
 {   
     public enum ButtonActionType { Add, Duplicate, Delete, Edit, GridView, TableList, Reset, Remove, Export };
     /// <summary>

@@ -2,7 +2,7 @@ using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
 
-namespace Renvenor.Sollevio.Web.UI.Controls
+namespace Renvenor.Entrapass.Web.UI.Controls
 {
     /// <summary>
     /// Triangle marker drawn as a symbol; every setter below writes its backing field and then

@@ -4,7 +4,7 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System;
 
-namespace Renvenor.Sollevio.Web.UI.Controls
+namespace Renvenor.Entrapass.Web.UI.Controls
 {
     /// <summary>
     /// Panel that can paint a soft drop shadow below and to the right of its border, plus an

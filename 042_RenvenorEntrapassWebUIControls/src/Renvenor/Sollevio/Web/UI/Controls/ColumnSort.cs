@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI.Controls
+namespace Renvenor.Entrapass.Web.UI.Controls
 {
     /// <summary>
     /// None means no sort is applied.

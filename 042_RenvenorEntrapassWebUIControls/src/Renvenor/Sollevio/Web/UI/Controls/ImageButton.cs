@@ -2,7 +2,7 @@ using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
 using Nevron.Nov.Presentation;
 
-namespace Renvenor.Sollevio.Web.UI.Controls
+namespace Renvenor.Entrapass.Web.UI.Controls
 {
     /// <summary>
     /// Image names used by image buttons; none is one of the values.

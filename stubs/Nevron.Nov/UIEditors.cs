@@ -1,0 +1,444 @@
+// Stand-in for the Nevron Open Vision library (Nevron.Nov.UI): text boxes, up-downs, date/time boxes,
+// sliders, progress bars, splitters, menus and other editors. Plain: values are kept and their change
+// events fire.
+using System;
+using System.Collections.Generic;
+using Nevron.Nov.DataStructures;
+using Nevron.Nov.Dom;
+using Nevron.Nov.Graphics;
+using Nevron.Nov.Layout;
+
+namespace Nevron.Nov.UI
+{
+    public class NTextBox : NWidget
+    {
+        public static readonly NSchema NTextBoxSchema = NSchema.Create(typeof(NTextBox), NWidgetSchema);
+        public static readonly NProperty TextProperty = NTextBoxSchema.AddSlot("Text", typeof(string), string.Empty);
+        public static readonly NProperty HintProperty = NTextBoxSchema.AddSlot("Hint", typeof(string), null);
+        public static readonly NProperty HintFillProperty = NTextBoxSchema.AddSlot("HintFill", typeof(NFill), null);
+        public static readonly NProperty MaxLengthProperty = NTextBoxSchema.AddSlot("MaxLength", typeof(int), int.MaxValue);
+        public static readonly NProperty MultilineProperty = NTextBoxSchema.AddSlot("Multiline", typeof(bool), false);
+        public static readonly NProperty AcceptsEnterProperty = NTextBoxSchema.AddSlot("AcceptsEnter", typeof(bool), false);
+        public static readonly NProperty TextAlignProperty = NTextBoxSchema.AddSlot("TextAlign", typeof(ENTextHorzAlign), ENTextHorzAlign.Left);
+        public static readonly NProperty ReadOnlyProperty = NTextBoxSchema.AddSlot("ReadOnly", typeof(bool), false);
+
+        static NTextBox()
+        {
+            TextProperty.Changed = (node, data) => ((NTextBox)node).OnTextChanged(data);
+        }
+
+        public NTextBox() { }
+
+        public NTextBox(string text)
+        {
+            Text = text;
+        }
+
+        public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value ?? string.Empty); }
+        public string Hint { get => (string)GetValue(HintProperty); set => SetValue(HintProperty, value); }
+        public NFill HintFill { get => (NFill)GetValue(HintFillProperty); set => SetValue(HintFillProperty, value); }
+        public int MaxLength { get => (int)GetValue(MaxLengthProperty); set => SetValue(MaxLengthProperty, value); }
+        public bool Multiline { get => (bool)GetValue(MultilineProperty); set => SetValue(MultilineProperty, value); }
+        public bool AcceptsEnter { get => (bool)GetValue(AcceptsEnterProperty); set => SetValue(AcceptsEnterProperty, value); }
+        public ENTextHorzAlign TextAlign { get => (ENTextHorzAlign)GetValue(TextAlignProperty); set => SetValue(TextAlignProperty, value); }
+        public bool ReadOnly { get => (bool)GetValue(ReadOnlyProperty); set => SetValue(ReadOnlyProperty, value); }
+        public char PasswordChar { get; set; }
+        public bool WordWrap { get; set; }
+        public int SelectionStart { get; set; }
+        public int SelectionLength { get; set; }
+        public string SelectedText => Text.Substring(Math.Min(SelectionStart, Text.Length), Math.Min(SelectionLength, Math.Max(0, Text.Length - SelectionStart)));
+
+        public event Function<NValueChangeEventArgs> TextChanged;
+
+        protected virtual void OnTextChanged(NValueChangeData data) => TextChanged?.Invoke(new NValueChangeEventArgs(this, data));
+
+        public void SelectAll()
+        {
+            SelectionStart = 0;
+            SelectionLength = Text.Length;
+        }
+
+        /// <summary>Puts text in place of the selection; false when MaxLength would be passed.</summary>
+        public virtual bool InsertReplaceText(string text)
+        {
+            var start = Math.Min(SelectionStart, Text.Length);
+            var length = Math.Min(SelectionLength, Text.Length - start);
+            var result = Text.Substring(0, start) + text + Text.Substring(start + length);
+            if (result.Length > MaxLength) return false;
+            Text = result;
+            SelectionStart = start + text.Length;
+            SelectionLength = 0;
+            return true;
+        }
+
+        public virtual bool InsertReplaceChar(char ch) => InsertReplaceText(ch.ToString());
+
+        public bool AlwaysShowCaret { get; set; }
+
+        /// <summary>The widget of the text box's context popup (a menu).</summary>
+        protected virtual NWidget CreatePopupWidget() => new NMenu();
+
+        public virtual bool RemoveSelectedText()
+        {
+            if (SelectionLength == 0) return false;
+            return InsertReplaceText(string.Empty);
+        }
+    }
+
+    public class NMaskedTextBox : NTextBox
+    {
+        public static readonly NSchema NMaskedTextBoxSchema = NSchema.Create(typeof(NMaskedTextBox), NTextBoxSchema);
+
+        public NMaskedTextBox() { }
+
+        public string Mask { get; set; }
+        public char PromptChar { get; set; } = '_';
+    }
+
+    public interface INSearchableListBox
+    {
+        char[] SearchString { get; set; }
+    }
+
+    /// <summary>A list box that keeps the search string of an auto-complete popup.</summary>
+    public class NSearchableListBox : NListBox, INSearchableListBox
+    {
+        public char[] SearchString { get; set; }
+    }
+
+    public class NDropDownEditDropDownButton : NButton
+    {
+    }
+
+    /// <summary>A text box with a popup list of the data source items whose text matches the typed text.</summary>
+    public class NAutoCompleteBox : NWidget
+    {
+        public static readonly NSchema NAutoCompleteBoxSchema = NSchema.Create(typeof(NAutoCompleteBox), NWidgetSchema);
+        public static readonly NChild PairBoxChild = NAutoCompleteBoxSchema.AddChild("PairBox", typeof(NPairBox));
+
+        public NAutoCompleteBox()
+        {
+            TextBox = new NTextBox();
+            ListBox = new NSearchableListBox();
+            SetChild(PairBoxChild, new NPairBox(TextBox, null));
+            TextBox.TextChanged += args => TextChanged?.Invoke(args);
+        }
+
+        public NTextBox TextBox { get; }
+        public NListBox ListBox { get; }
+        public string Text { get => TextBox.Text; set => TextBox.Text = value; }
+        public bool CaseSensitive { get; set; }
+        public ENStringMatchMode StringMatchMode { get; set; }
+        public bool IsPopupOpen { get; private set; }
+
+        public event Function<NValueChangeEventArgs> TextChanged;
+
+        public void InitAutoComplete<T>(INIterable<T> dataSource) => InitAutoComplete(dataSource, null);
+
+        /// <summary>Fills the popup list with one item per data source entry (made by the factory, if any).</summary>
+        public void InitAutoComplete<T>(INIterable<T> dataSource, NWidgetFactory<T> factory)
+        {
+            ListBox.Items.Clear();
+            var iterator = dataSource.GetIterator();
+            while (iterator.MoveNext())
+            {
+                var item = iterator.Current;
+                var content = factory != null ? factory.CreateWidget(item) : NWidget.FromObject(item);
+                ListBox.Items.Add(new NListBoxItem(content) { Tag = item });
+            }
+        }
+
+        public void OpenPopup()
+        {
+            if (IsPopupOpen || !OnPopupOpening() || !ShouldShowPopup(ListBox)) return;
+            IsPopupOpen = true;
+        }
+
+        public void ClosePopup()
+        {
+            if (!IsPopupOpen) return;
+            IsPopupOpen = false;
+            OnPopupClosed();
+        }
+
+        public void TogglePopup()
+        {
+            if (IsPopupOpen) ClosePopup();
+            else OpenPopup();
+        }
+
+        protected virtual bool OnPopupOpening() => true;
+
+        protected virtual bool ShouldShowPopup(NListBox listBox) => listBox.Items.Count > 0;
+
+        protected virtual void OnPopupClosed() { }
+    }
+
+    public class NUpDown : NWidget
+    {
+        public static readonly NSchema NUpDownSchema = NSchema.Create(typeof(NUpDown), NWidgetSchema);
+    }
+
+    public class NNumericUpDown : NUpDown
+    {
+        public static readonly NSchema NNumericUpDownSchema = NSchema.Create(typeof(NNumericUpDown), NUpDownSchema);
+        public static readonly NProperty ValueProperty = NNumericUpDownSchema.AddSlot("Value", typeof(double), 0.0);
+        public static readonly NProperty MinimumProperty = NNumericUpDownSchema.AddSlot("Minimum", typeof(double), 0.0);
+        public static readonly NProperty MaximumProperty = NNumericUpDownSchema.AddSlot("Maximum", typeof(double), 100.0);
+
+        static NNumericUpDown()
+        {
+            ValueProperty.Changed = (node, data) => ((NNumericUpDown)node).OnValueChanged(data);
+            MaximumProperty.Changed = (node, data) => ((NNumericUpDown)node).OnMaximumChanged(data);
+        }
+
+        public NNumericUpDown() { }
+
+        public NNumericUpDown(double minimum, double maximum)
+        {
+            Minimum = minimum;
+            Maximum = maximum;
+        }
+
+        public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, Math.Min(Math.Max(value, Minimum), Maximum)); }
+        public double Minimum { get => (double)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
+        public double Maximum { get => (double)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
+        public double Step { get; set; } = 1;
+        public int DecimalPlaces { get; set; }
+
+        public event Function<NValueChangeEventArgs> ValueChanged;
+
+        protected virtual void OnValueChanged(NValueChangeData data) => ValueChanged?.Invoke(new NValueChangeEventArgs(this, data));
+
+        protected virtual void OnMaximumChanged(NValueChangeData data)
+        {
+            if (Value > Maximum) Value = Maximum;
+        }
+    }
+
+    public class NCalendar : NWidget
+    {
+        public static readonly NSchema NCalendarSchema = NSchema.Create(typeof(NCalendar), NWidgetSchema);
+        public static readonly NProperty SelectedDateProperty = NCalendarSchema.AddSlot("SelectedDate", typeof(DateTime), DateTime.Today);
+
+        static NCalendar()
+        {
+            SelectedDateProperty.Changed = (node, data) => ((NCalendar)node).SelectedDateChanged?.Invoke(new NValueChangeEventArgs(node, data));
+        }
+
+        public DateTime SelectedDate { get => (DateTime)GetValue(SelectedDateProperty); set => SetValue(SelectedDateProperty, value); }
+        public DateTime MinDate { get; set; } = DateTime.MinValue;
+        public DateTime MaxDate { get; set; } = DateTime.MaxValue;
+
+        public event Function<NValueChangeEventArgs> SelectedDateChanged;
+    }
+
+    public class NDateTimeTextBox : NTextBox
+    {
+        public static readonly NSchema NDateTimeTextBoxSchema = NSchema.Create(typeof(NDateTimeTextBox), NTextBoxSchema);
+    }
+
+    /// <summary>A date/time edit: a text box showing the selected date and a popup with a calendar and time selector.</summary>
+    public class NDateTimeBox : NWidget
+    {
+        public static readonly NSchema NDateTimeBoxSchema = NSchema.Create(typeof(NDateTimeBox), NWidgetSchema);
+        public static readonly NProperty SelectedDateProperty = NDateTimeBoxSchema.AddSlot("SelectedDate", typeof(DateTime), DateTime.Today);
+        public static readonly NProperty ModeProperty = NDateTimeBoxSchema.AddSlot("Mode", typeof(ENDateTimeBoxMode), ENDateTimeBoxMode.Date);
+
+        static NDateTimeBox()
+        {
+            SelectedDateProperty.Changed = (node, data) => ((NDateTimeBox)node).OnSelectedDateChanged(data);
+            ModeProperty.Changed = (node, data) => ((NDateTimeBox)node).OnModeChanged(data);
+        }
+
+        public NDateTimeBox()
+        {
+            TextBox = new NTextBox();
+            AppendChild(TextBox);
+        }
+
+        public NTextBox TextBox { get; }
+        public DateTime SelectedDate { get => (DateTime)GetValue(SelectedDateProperty); set => SetValue(SelectedDateProperty, value); }
+        public ENDateTimeBoxMode Mode { get => (ENDateTimeBoxMode)GetValue(ModeProperty); set => SetValue(ModeProperty, value); }
+        public string Format { get; set; }
+        public bool IsPopupOpen { get; private set; }
+
+        public event Function<NValueChangeEventArgs> SelectedDateChanged;
+
+        protected virtual void OnSelectedDateChanged(NValueChangeData data)
+        {
+            TextBox.Text = ((DateTime)data.NewValue).ToString(Format);
+            SelectedDateChanged?.Invoke(new NValueChangeEventArgs(this, data));
+        }
+
+        protected virtual void OnModeChanged(NValueChangeData data) { }
+
+        public void OpenPopup()
+        {
+            if (IsPopupOpen) return;
+            CreatePopupContent();
+            IsPopupOpen = true;
+        }
+
+        public void ClosePopup()
+        {
+            if (!IsPopupOpen) return;
+            IsPopupOpen = false;
+            OnPopupClosed();
+        }
+
+        protected virtual void OnPopupClosed() { }
+
+        /// <summary>A stack of the calendar and the time selector.</summary>
+        protected virtual NWidget CreatePopupContent()
+        {
+            var panel = new NStackPanel();
+            panel.Add(CreateCalendar());
+            panel.Add(CreateTimeSelector());
+            return panel;
+        }
+
+        protected virtual NCalendar CreateCalendar() => new NCalendar { SelectedDate = SelectedDate };
+
+        /// <summary>A holder of a stack with one label and up-down pair each for hours, minutes, seconds and the day half.</summary>
+        protected virtual NWidget CreateTimeSelector()
+        {
+            var panel = new NStackPanel { Direction = ENHVDirection.LeftToRight };
+            panel.Add(new NPairBox(new NLabel(), new NContentHolder(new NNumericUpDown(0, 23) { Value = SelectedDate.Hour })));
+            panel.Add(new NPairBox(new NLabel(":"), new NContentHolder(new NNumericUpDown(0, 59) { Value = SelectedDate.Minute })));
+            panel.Add(new NPairBox(new NLabel(":"), new NContentHolder(new NNumericUpDown(0, 59) { Value = SelectedDate.Second })));
+            panel.Add(new NPairBox(new NLabel(), new NContentHolder(new NLabel(SelectedDate.Hour < 12 ? "AM" : "PM"))));
+            return new NContentHolder(panel);
+        }
+    }
+
+    public class NSlider : NWidget
+    {
+        public static readonly NSchema NSliderSchema = NSchema.Create(typeof(NSlider), NWidgetSchema);
+        public static readonly NProperty ValueProperty = NSliderSchema.AddSlot("Value", typeof(double), 0.0);
+
+        static NSlider()
+        {
+            ValueProperty.Changed = (node, data) => ((NSlider)node).ValueChanged?.Invoke(new NValueChangeEventArgs(node, data));
+        }
+
+        public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, Math.Min(Math.Max(value, Minimum), Maximum)); }
+        public double Minimum { get; set; }
+        public double Maximum { get; set; } = 100;
+        public double Step { get; set; } = 1;
+        public ENHVOrientation Orientation { get; set; }
+
+        public event Function<NValueChangeEventArgs> ValueChanged;
+    }
+
+    public class NRangeSlider : NWidget
+    {
+        public static readonly NSchema NRangeSliderSchema = NSchema.Create(typeof(NRangeSlider), NWidgetSchema);
+    }
+
+    public class NProgressBar : NWidget
+    {
+        public static readonly NSchema NProgressBarSchema = NSchema.Create(typeof(NProgressBar), NWidgetSchema);
+        public static readonly NProperty ValueProperty = NProgressBarSchema.AddSlot("Value", typeof(double), 0.0);
+        public static readonly NProperty StyleProperty = NProgressBarSchema.AddSlot("Style", typeof(ENProgressBarStyle), ENProgressBarStyle.Bar);
+
+        public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
+        public ENProgressBarStyle Style { get => (ENProgressBarStyle)GetValue(StyleProperty); set => SetValue(StyleProperty, value); }
+        public double Minimum { get; set; }
+        public double Maximum { get; set; } = 100;
+        public ENProgressBarLabelStyle LabelStyle { get; set; }
+    }
+
+    public class NSplitterPane : NContentHolder
+    {
+        public static readonly NSchema NSplitterPaneSchema = NSchema.Create(typeof(NSplitterPane), NContentHolderSchema);
+    }
+
+    public class NSplitterThumb : NWidget
+    {
+        public static readonly NSchema NSplitterThumbSchema = NSchema.Create(typeof(NSplitterThumb), NWidgetSchema);
+    }
+
+    /// <summary>Two panes separated by a thumb.</summary>
+    public class NSplitter : NWidget
+    {
+        public static readonly NSchema NSplitterSchema = NSchema.Create(typeof(NSplitter), NWidgetSchema);
+
+        public NSplitter()
+        {
+            Pane1 = new NSplitterPane();
+            Pane2 = new NSplitterPane();
+            Thumb = new NSplitterThumb();
+            AppendChild(Pane1);
+            AppendChild(Thumb);
+            AppendChild(Pane2);
+        }
+
+        public NSplitter(NWidget content1, NWidget content2, ENSplitterSplitMode splitMode, double splitFactor) : this()
+        {
+            Pane1.Content = content1;
+            Pane2.Content = content2;
+            SplitMode = splitMode;
+            SplitFactor = splitFactor;
+        }
+
+        public NSplitterPane Pane1 { get; }
+        public NSplitterPane Pane2 { get; }
+        public NSplitterThumb Thumb { get; }
+        public ENHVOrientation Orientation { get; set; } = ENHVOrientation.Horizontal;
+        public ENSplitterSplitMode SplitMode { get; set; }
+        public double SplitFactor { get; set; }
+        public double SplitOffset { get; set; }
+    }
+
+    public class NTransformContent : NContentHolder
+    {
+        public static readonly NSchema NTransformContentSchema = NSchema.Create(typeof(NTransformContent), NContentHolderSchema);
+    }
+
+    public class NMenuItem : NContentHolder
+    {
+        public static readonly NSchema NMenuItemSchema = NSchema.Create(typeof(NMenuItem), NContentHolderSchema);
+
+        public NMenuItem() { }
+
+        public NMenuItem(object content) : base(content) { }
+
+        public event Function<NEventArgs> Click;
+
+        public void PerformClick() => Click?.Invoke(new NEventArgs(this));
+    }
+
+    public class NCheckableMenuItem : NMenuItem
+    {
+        public static readonly NSchema NCheckableMenuItemSchema = NSchema.Create(typeof(NCheckableMenuItem), NMenuItemSchema);
+        public static readonly NProperty CheckedProperty = NCheckableMenuItemSchema.AddSlot("Checked", typeof(bool), false);
+
+        static NCheckableMenuItem()
+        {
+            CheckedProperty.Changed = (node, data) => ((NCheckableMenuItem)node).CheckedChanged?.Invoke(new NValueChangeEventArgs(node, data));
+        }
+
+        public NCheckableMenuItem() { }
+
+        public NCheckableMenuItem(object content) : base(content) { }
+
+        public bool Checked { get => (bool)GetValue(CheckedProperty); set => SetValue(CheckedProperty, value); }
+
+        public event Function<NValueChangeEventArgs> CheckedChanged;
+    }
+
+    public class NMenu : NPanel
+    {
+        public static readonly NSchema NMenuSchema = NSchema.Create(typeof(NMenu), NPanelSchema);
+    }
+
+    public class NRibbonButton : NButton
+    {
+    }
+
+    public class NExpandableSectionHeader : NContentHolder
+    {
+        public static readonly NSchema NExpandableSectionHeaderSchema = NSchema.Create(typeof(NExpandableSectionHeader), NContentHolderSchema);
+    }
+}
