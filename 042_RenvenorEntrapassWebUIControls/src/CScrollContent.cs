@@ -3,6 +3,7 @@ using Nevron.Nov;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Presentation;
 using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.NOV;
 
 namespace Renvenor.Entrapass.Web.UI.Controls
 {

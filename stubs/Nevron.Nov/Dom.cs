@@ -465,7 +465,9 @@ namespace Nevron.Nov.Dom
             return result;
         }
 
-        public NList<NNode> GetChildren() => GetChildren(null);
+        public NList<NNode> GetChildren() => GetChildren((INFilter<NNode>)null);
+
+        public NList<NNode> GetChildren(NSchema schema) => GetChildren(new NSchemaFilter(schema));
 
         public NNode GetFirstChild(INFilter<NNode> filter)
         {
@@ -490,6 +492,8 @@ namespace Nevron.Nov.Dom
             }
             return null;
         }
+
+        public NNode GetFirstAncestor(NSchema schema) => GetFirstAncestor(new NSchemaFilter(schema));
 
         public T GetFirstAncestor<T>() where T : NNode
         {
@@ -622,6 +626,8 @@ namespace Nevron.Nov.Dom
         public void RemoveEventHandler<T>(NEvent routedEvent, NEventHandler<T> handler) where T : NEventArgs =>
             instanceHandlers.RemoveAll(pair => pair.Key == routedEvent && Equals(pair.Value, handler.Function));
 
+        internal void RaiseRoutedEventFrom(NEvent routedEvent, NEventArgs args) => RaiseRoutedEvent(routedEvent, args);
+
         /// <summary>Calls the class handlers of this node and then of each ancestor, until one stops it.</summary>
         protected void RaiseRoutedEvent(NEvent routedEvent, NEventArgs args)
         {
@@ -641,6 +647,19 @@ namespace Nevron.Nov.Dom
         public NNode DeepClone() => Clone();
 
         #endregion
+    }
+
+    /// <summary>Passes nodes whose schema is the given one or derives from it.</summary>
+    public class NSchemaFilter : INFilter<NNode>
+    {
+        readonly NSchema schema;
+
+        public NSchemaFilter(NSchema schema)
+        {
+            this.schema = schema;
+        }
+
+        public bool Filter(NNode item) => item.Schema?.IsSameOrDerivedFrom(schema) == true;
     }
 
     /// <summary>A node with a user class (space separated style class names) and a name.</summary>

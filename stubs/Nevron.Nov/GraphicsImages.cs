@@ -7,6 +7,10 @@ namespace Nevron.Nov.Graphics
 {
     public class NImage
     {
+        public NImage()
+        {
+        }
+
         public NImage(NImageSource imageSource)
         {
             ImageSource = imageSource;
@@ -14,8 +18,10 @@ namespace Nevron.Nov.Graphics
 
         public NImageSource ImageSource { get; }
 
-        public int Width => ImageSource.CreateRaster()?.Width ?? 0;
-        public int Height => ImageSource.CreateRaster()?.Height ?? 0;
+        public int Width => ImageSource?.CreateRaster()?.Width ?? 0;
+        public int Height => ImageSource?.CreateRaster()?.Height ?? 0;
+
+        public NImage DeepClone() => new NImage(ImageSource);
 
         public static NImage FromBytes(byte[] bytes) => new NImage(new NBytesImageSource(bytes));
 

@@ -75,6 +75,8 @@ namespace Nevron.Nov.UI
 
         public NButton(object content) : base(content) { }
 
+        public ENWindowResult WindowResult { get; set; }
+
     }
 
     public class NSymbolButton : NButton
@@ -90,6 +92,7 @@ namespace Nevron.Nov.UI
         }
 
         public NSymbol Symbol { get; set; }
+        public NSymbolBox SymbolBox { get; } = new NSymbolBox();
         public double Spacing { get => (double)GetValue(SpacingProperty); set => SetValue(SpacingProperty, value); }
     }
 
@@ -269,6 +272,15 @@ namespace Nevron.Nov.UI
         }
 
         public NImage Image { get => (NImage)GetValue(ImageProperty); set => SetValue(ImageProperty, value); }
+        public NTextureMapping ImageMapping { get; set; }
+    }
+
+    public abstract class NTextureMapping
+    {
+    }
+
+    public class NFitAndAlignTextureMapping : NTextureMapping
+    {
     }
 
     public class NSymbolBox : NWidget

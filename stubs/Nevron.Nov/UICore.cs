@@ -94,6 +94,9 @@ namespace Nevron.Nov.Dom
 
     public struct NPaintTextRectSettings
     {
+        public ENTextWrapMode WrapMode { get; set; }
+        public ENTextHorzAlign HorzAlign { get; set; }
+        public ENTextVertAlign VertAlign { get; set; }
     }
 
     public struct NPaintTextPointSettings
@@ -434,6 +437,14 @@ namespace Nevron.Nov.UI
     public class NCompositeWidget<T> : NWidget where T : NWidget
     {
         public static readonly NSchema NCompositeWidgetSchema = NSchema.Create(typeof(NCompositeWidget<T>), NWidgetSchema);
+
+        protected int Count => GetChildrenCount();
+        protected T this[int index] => (T)GetChildAt(index);
+        protected void Add(T child) => InsertChild(GetChildrenCount(), child);
+        protected void Insert(int index, T child) => InsertChild(index, child);
+        protected void Remove(T child) => RemoveChild(child);
+        protected void RemoveAt(int index) => RemoveChildAt(index);
+        protected void Clear() => RemoveAllChildren();
     }
 
     /// <summary>Creates the widget that shows one item of a data source.</summary>

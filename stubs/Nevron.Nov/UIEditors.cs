@@ -42,8 +42,11 @@ namespace Nevron.Nov.UI
         public bool AcceptsEnter { get => (bool)GetValue(AcceptsEnterProperty); set => SetValue(AcceptsEnterProperty, value); }
         public ENTextHorzAlign TextAlign { get => (ENTextHorzAlign)GetValue(TextAlignProperty); set => SetValue(TextAlignProperty, value); }
         public bool ReadOnly { get => (bool)GetValue(ReadOnlyProperty); set => SetValue(ReadOnlyProperty, value); }
+        public bool AcceptsTab { get; set; }
         public char PasswordChar { get; set; }
-        public bool WordWrap { get; set; }
+        public bool SelectAllOnFocus { get; set; }
+        public ENScrollMode HScrollMode { get; set; } = ENScrollMode.WhenNeeded;
+        public ENScrollMode VScrollMode { get; set; } = ENScrollMode.WhenNeeded;
         public int SelectionStart { get; set; }
         public int SelectionLength { get; set; }
         public string SelectedText => Text.Substring(Math.Min(SelectionStart, Text.Length), Math.Min(SelectionLength, Math.Max(0, Text.Length - SelectionStart)));
@@ -85,14 +88,56 @@ namespace Nevron.Nov.UI
         }
     }
 
+    public struct NMaskedTextBoxCaretPos
+    {
+        public NMaskedTextBoxCaretPos(int insertIndex, bool isValid)
+        {
+            InsertIndex = insertIndex;
+            IsValid = isValid;
+        }
+
+        public int InsertIndex { get; }
+        public bool IsValid { get; }
+    }
+
+    public class NMaskInputRejectedEventArgs : NEventArgs
+    {
+        public NMaskInputRejectedEventArgs(NEvent routedEvent, NNode target, char ch, ENMaskedTextBoxRejectReason reason) : base(target)
+        {
+            Event = routedEvent;
+            Char = ch;
+            RejectReason = reason;
+        }
+
+        public NEvent Event { get; }
+        public char Char { get; }
+        public ENMaskedTextBoxRejectReason RejectReason { get; }
+
+        /// <summary>Sends the event from its target up through the ancestors.</summary>
+        public void Raise() => TargetNode.RaiseRoutedEventFrom(Event, this);
+    }
+
     public class NMaskedTextBox : NTextBox
     {
         public static readonly NSchema NMaskedTextBoxSchema = NSchema.Create(typeof(NMaskedTextBox), NTextBoxSchema);
 
         public NMaskedTextBox() { }
 
+        public static readonly NEvent MaskInputRejectedEvent = new NEvent("MaskInputRejected");
+
         public string Mask { get; set; }
+
+        /// <summary>The caret: InsertIndex is where the next typed character goes.</summary>
+        public NMaskedTextBoxCaretPos CaretPos => new NMaskedTextBoxCaretPos(SelectionStart, Mask != null && SelectionStart < Mask.Length);
+
         public char PromptChar { get; set; } = '_';
+
+        public void MoveCaret(ENCaretMoveDirection direction)
+        {
+            if (direction == ENCaretMoveDirection.Next && SelectionStart < Text.Length) SelectionStart++;
+        }
+
+
     }
 
     public interface INSearchableListBox
@@ -192,9 +237,17 @@ namespace Nevron.Nov.UI
             MaximumProperty.Changed = (node, data) => ((NNumericUpDown)node).OnMaximumChanged(data);
         }
 
-        public NNumericUpDown() { }
+        public NNumericUpDown()
+        {
+            TextBox = new NTextBox();
+            AppendChild(TextBox);
+        }
 
-        public NNumericUpDown(double minimum, double maximum)
+        public NTextBox TextBox { get; }
+        public NSymbolButton IncreaseButton { get; } = new NSymbolButton(ENSymbolShape.ChevronUpBold);
+        public NSymbolButton DecreaseButton { get; } = new NSymbolButton(ENSymbolShape.ChevronDownBold);
+
+        public NNumericUpDown(double minimum, double maximum) : this()
         {
             Minimum = minimum;
             Maximum = maximum;
@@ -216,6 +269,24 @@ namespace Nevron.Nov.UI
         }
     }
 
+    public class NCalendarHeader : NWidget
+    {
+        public NSymbolButton PrevPageButton { get; } = new NSymbolButton(ENSymbolShape.ArrowheadRight);
+        public NSymbolButton NextPageButton { get; } = new NSymbolButton(ENSymbolShape.ArrowheadRight);
+        public NButton TitleButton { get; } = new NButton(new NLabel());
+    }
+
+    public class NYearPickerCell : NContentHolder
+    {
+        public NYearPickerCell() { }
+
+        public NYearPickerCell(object content) : base(content) { }
+    }
+
+    public class NYearPicker : NWidget
+    {
+    }
+
     public class NCalendar : NWidget
     {
         public static readonly NSchema NCalendarSchema = NSchema.Create(typeof(NCalendar), NWidgetSchema);
@@ -227,8 +298,9 @@ namespace Nevron.Nov.UI
         }
 
         public DateTime SelectedDate { get => (DateTime)GetValue(SelectedDateProperty); set => SetValue(SelectedDateProperty, value); }
-        public DateTime MinDate { get; set; } = DateTime.MinValue;
-        public DateTime MaxDate { get; set; } = DateTime.MaxValue;
+        public NCalendarHeader Header { get; } = new NCalendarHeader();
+        public NSingleVisiblePanel Content { get; } = new NSingleVisiblePanel();
+        public NYearPicker YearPicker { get; } = new NYearPicker();
 
         public event Function<NValueChangeEventArgs> SelectedDateChanged;
     }
@@ -257,7 +329,9 @@ namespace Nevron.Nov.UI
             AppendChild(TextBox);
         }
 
-        public NTextBox TextBox { get; }
+        public NTextBox TextBox { get; set; }
+        public NSymbolButton DropDownButton { get; } = new NSymbolButton(ENSymbolShape.ArrowheadDown);
+        public bool HasTodayButton { get; set; } = true;
         public DateTime SelectedDate { get => (DateTime)GetValue(SelectedDateProperty); set => SetValue(SelectedDateProperty, value); }
         public ENDateTimeBoxMode Mode { get => (ENDateTimeBoxMode)GetValue(ModeProperty); set => SetValue(ModeProperty, value); }
         public string Format { get; set; }
@@ -300,6 +374,24 @@ namespace Nevron.Nov.UI
 
         protected virtual NCalendar CreateCalendar() => new NCalendar { SelectedDate = SelectedDate };
 
+        protected virtual NButton CreateTodayButton()
+        {
+            var button = new NButton("Today");
+            button.Click += args => SelectedDate = DateTime.Today;
+            return button;
+        }
+
+        protected virtual NWidget CreateMonthAndYearSelector() => new NStackPanel { Direction = ENHVDirection.LeftToRight };
+
+        protected NButtonStrip CreateOkCancelButtonStrip()
+        {
+            var strip = new NButtonStrip();
+            strip.AddOkCancelButtons();
+            return strip;
+        }
+
+        protected virtual void OnCalendarMouseUp(NMouseButtonEventArgs args) => ClosePopup();
+
         /// <summary>A holder of a stack with one label and up-down pair each for hours, minutes, seconds and the day half.</summary>
         protected virtual NWidget CreateTimeSelector()
         {
@@ -310,6 +402,36 @@ namespace Nevron.Nov.UI
             panel.Add(new NPairBox(new NLabel(), new NContentHolder(new NLabel(SelectedDate.Hour < 12 ? "AM" : "PM"))));
             return new NContentHolder(panel);
         }
+    }
+
+    /// <summary>A row of buttons; the predefined ones (OK, Cancel) hold a label each.</summary>
+    public class NButtonStrip : NStackPanel
+    {
+        NStackPanel predefinedButtons;
+
+        public void AddOkCancelButtons()
+        {
+            predefinedButtons = new NStackPanel { Direction = ENHVDirection.LeftToRight };
+            predefinedButtons.Add(new NButton("OK") { WindowResult = ENWindowResult.OK });
+            predefinedButtons.Add(new NButton("Cancel") { WindowResult = ENWindowResult.Cancel });
+            Add(predefinedButtons);
+        }
+
+        public NStackPanel GetPredefinedButtonsStack() => predefinedButtons;
+    }
+
+    public class NSliderAxis : NWidget
+    {
+        public static readonly NSchema NSliderAxisSchema = NSchema.Create(typeof(NSliderAxis), NWidgetSchema);
+    }
+
+    public class NSliderThumbBase : NWidget
+    {
+        public static readonly NSchema NSliderThumbBaseSchema = NSchema.Create(typeof(NSliderThumbBase), NWidgetSchema);
+    }
+
+    public class NSliderThumb : NSliderThumbBase
+    {
     }
 
     public class NSlider : NWidget
@@ -327,6 +449,8 @@ namespace Nevron.Nov.UI
         public double Maximum { get; set; } = 100;
         public double Step { get; set; } = 1;
         public ENHVOrientation Orientation { get; set; }
+        public NSliderAxis Axis { get; } = new NSliderAxis();
+        public NSliderThumb Thumb { get; } = new NSliderThumb();
 
         public event Function<NValueChangeEventArgs> ValueChanged;
     }
@@ -404,6 +528,8 @@ namespace Nevron.Nov.UI
 
         public NMenuItem(object content) : base(content) { }
 
+        public NWidget Header { get => Content; set => Content = value; }
+
         public event Function<NEventArgs> Click;
 
         public void PerformClick() => Click?.Invoke(new NEventArgs(this));
@@ -431,6 +557,15 @@ namespace Nevron.Nov.UI
     public class NMenu : NPanel
     {
         public static readonly NSchema NMenuSchema = NSchema.Create(typeof(NMenu), NPanelSchema);
+
+        public NMenu Items => this;
+
+        public NMenuIterator GetIterator() => new NMenuIterator(this);
+    }
+
+    public class NMenuIterator : NIterator<NWidget>
+    {
+        public NMenuIterator(NMenu menu) : base(menu) { }
     }
 
     public class NRibbonButton : NButton
@@ -440,5 +575,7 @@ namespace Nevron.Nov.UI
     public class NExpandableSectionHeader : NContentHolder
     {
         public static readonly NSchema NExpandableSectionHeaderSchema = NSchema.Create(typeof(NExpandableSectionHeader), NContentHolderSchema);
+
+        public NSymbolBox SymbolBox { get; } = new NSymbolBox();
     }
 }

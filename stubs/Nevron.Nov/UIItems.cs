@@ -171,7 +171,9 @@ namespace Nevron.Nov.UI
             set => SelectedIndex = value == null ? -1 : Items.IndexOf(value);
         }
 
-        public bool IsPopupOpen { get; private set; }
+        public bool IsPopupOpened { get; private set; }
+        public NSymbolButton DropDownButton { get; } = new NSymbolButton();
+        public ENScrollMode HScrollMode { get; set; } = ENScrollMode.WhenNeeded;
 
         public event Function<NValueChangeEventArgs> SelectedIndexChanged;
 
@@ -179,13 +181,13 @@ namespace Nevron.Nov.UI
 
         public void OpenPopup()
         {
-            if (OnPopupOpening()) IsPopupOpen = true;
+            if (OnPopupOpening()) IsPopupOpened = true;
         }
 
         public void ClosePopup()
         {
-            if (!IsPopupOpen) return;
-            IsPopupOpen = false;
+            if (!IsPopupOpened) return;
+            IsPopupOpened = false;
             OnPopupClosed();
         }
 
@@ -304,6 +306,10 @@ namespace Nevron.Nov.UI
             HScrollBar = new NHScrollBar();
         }
 
+        public NScrollContentBase(object content) : this()
+        {
+        }
+
         public NVScrollBar VScrollBar { get; }
         public NHScrollBar HScrollBar { get; }
         public ENScrollMode HScrollMode { get; set; } = ENScrollMode.WhenNeeded;
@@ -318,9 +324,29 @@ namespace Nevron.Nov.UI
 
         public NScrollContent() { }
 
+        public NScrollContent(object content)
+        {
+            Content = NWidget.FromObject(content);
+        }
+
         public NScrollContent(NWidget content)
         {
             Content = content;
+        }
+
+        public double SmallVScrollChange { get; set; } = 10;
+        public double SmallHScrollChange { get; set; } = 10;
+
+        /// <summary>Moves the scroll bar of that direction by the given number of small changes.</summary>
+        public void ScrollInDirection(ENCompassDirection direction, int steps)
+        {
+            switch (direction)
+            {
+                case ENCompassDirection.North: VScrollBar.Value -= SmallVScrollChange * steps; break;
+                case ENCompassDirection.South: VScrollBar.Value += SmallVScrollChange * steps; break;
+                case ENCompassDirection.West: HScrollBar.Value -= SmallHScrollChange * steps; break;
+                case ENCompassDirection.East: HScrollBar.Value += SmallHScrollChange * steps; break;
+            }
         }
 
         public NWidget Content
@@ -361,6 +387,8 @@ namespace Nevron.Nov.UI
         }
 
         public NTab Tab => GetFirstAncestor<NTab>();
+
+        public bool IsSelected => Tab?.SelectedPage == this;
     }
 
     public class NTabPageHeader : NContentHolder
@@ -401,6 +429,7 @@ namespace Nevron.Nov.UI
         }
 
         public NTabPageCollection TabPages { get; }
+        public NWidget TabSpinner { get; } = new NStackPanel();
 
         public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
 

@@ -213,6 +213,8 @@ namespace Nevron.Nov.UI
 
         public int VisibleIndex { get => (int)GetValue(VisibleIndexProperty); set => SetValue(VisibleIndexProperty, value); }
 
+        public NWidget VisibleElement => VisibleWidget;
+
         public NWidget VisibleWidget
         {
             get => VisibleIndex >= 0 && VisibleIndex < Count ? this[VisibleIndex] : null;
