@@ -123,7 +123,7 @@ namespace Renvenor.Tests.AppFramework
             public bool IsInitialized => true;
             public void Initialize() { }
             public Task InitializeAsync(CancellationToken ct) => Task.CompletedTask;
-            public IDisposable InitializeSubscription() => Disposable.Empty;
+            public IDisposable InitializeSubscription() => System.Reactive.Disposables.Disposable.Empty;
             public void Dispose() { }
         }
     }
