@@ -31,11 +31,11 @@ namespace Renvenor
         /// The first read of a property never set stores what the factory returns, so later reads
         /// give the same instance.
         /// </summary>
-        protected T GetProperty<T>(System.Func<T> defaultValueFactory, [CallerMemberName] string propertyName = null)
+        protected T GetProperty<T>(System.Func<T> getter, [CallerMemberName] string propertyName = null)
         {
             if (!values.TryGetValue(propertyName, out var value))
             {
-                value = defaultValueFactory();
+                value = getter();
                 values[propertyName] = value;
             }
 

@@ -46,5 +46,48 @@ namespace Renvenor
                 ? value.Substring(0, value.Length - suffix.Length)
                 : value;
         }
+
+        /// <summary>
+        /// Unlike ToNullableInt32, text that is not a number throws.
+        /// </summary>
+        public static int ToInt32(this string value)
+        {
+            return int.Parse(value.Trim(), NumberStyles.Any, CultureInfo.InvariantCulture);
+        }
+
+        public static DateTime ToDateTime(this string value)
+        {
+            return value.StringToDateTime();
+        }
+
+        public static DateTime? ToNullableDateTime(this string value)
+        {
+            return value.StringToNullableDateTime();
+        }
+
+        /// <summary>
+        /// A member name (any case) or its number; empty or unknown text gives null.
+        /// </summary>
+        public static T? ToNullableEnum<T>(this string value) where T : struct
+        {
+            return Enum.TryParse(value?.Trim(), true, out T result) ? result : (T?)null;
+        }
+
+        /// <summary>
+        /// As ToNullableEnum, but empty or unknown text gives the enum's zero value.
+        /// </summary>
+        public static T ToEnum<T>(this string value) where T : struct
+        {
+            return value.ToNullableEnum<T>() ?? default(T);
+        }
+
+        /// <summary>
+        /// Whole seconds, as a duration; text that is not a number gives null.
+        /// </summary>
+        public static TimeSpan? ToNullableTimeSpan(this string value)
+        {
+            var seconds = value.ToNullableInt32();
+            return seconds.HasValue ? TimeSpan.FromSeconds(seconds.Value) : (TimeSpan?)null;
+        }
     }
 }

@@ -22,5 +22,13 @@ namespace Renvenor
         {
             return value?.ToOneZero();
         }
+
+        /// <summary>
+        /// A duration as its whole seconds; null stays null.
+        /// </summary>
+        public static string ToSecondsString(this TimeSpan? value)
+        {
+            return value.HasValue ? ((int)value.Value.TotalSeconds).ToString(CultureInfo.InvariantCulture) : null;
+        }
     }
 }

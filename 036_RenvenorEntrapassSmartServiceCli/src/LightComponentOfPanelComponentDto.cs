@@ -2,6 +2,7 @@
 namespace Renvenor.Entrapass.SmartService.Client
 {
     using System.Xml.Serialization;
+    using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
     /// <summary>
     /// The root element name must match the server XML exactly, and the empty namespace is

@@ -4,6 +4,7 @@ namespace Renvenor.Entrapass.SmartService.Client
     using System.Xml.Serialization;
 
     using Business.Models;
+    using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
     /// <summary>
     /// One operation entry for a panel component; the XmlSerializer ShouldSerialize methods below

@@ -2,6 +2,7 @@
 namespace Renvenor.Entrapass.SmartService.Client
 {
     using System.Xml.Serialization;
+    using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
     /// <summary>
     /// One sub-component with its operations; the ShouldSerialize methods leave PkData and

@@ -2,6 +2,7 @@
 namespace Renvenor.Entrapass.SmartService.Client
 {
     using System.Xml.Serialization;
+    using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
     /// <summary>
     /// Creation info for a panel component; both ids are optional and are left out of the XML when

@@ -1,4 +1,5 @@
 using System.Net.Http;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
 
 namespace Renvenor.Entrapass.SmartService.Client.Dtos

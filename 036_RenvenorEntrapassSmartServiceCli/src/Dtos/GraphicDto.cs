@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Xml.Serialization;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
 
 namespace Renvenor.Entrapass.SmartService.Client.Dtos

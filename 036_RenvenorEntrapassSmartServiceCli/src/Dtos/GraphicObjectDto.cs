@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
 
 namespace Renvenor.Entrapass.SmartService.Client.Dtos

@@ -10,6 +10,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure {
     /// endpoint segments keep the order in which they are added.
     /// </summary>
     public static class QueryBuilderExtensions {
+        /// <summary>
+        /// Starts a builder on the system's address with its first path segment.
+        /// </summary>
+        public static QueryBuilder Endpoint( this Uri uri, string endpoint ) {
+            return QueryBuilder.Create( uri ).Endpoint( endpoint );
+        }
+
         public static QueryBuilder Endpoint( this QueryBuilder builder, string endpoint ) {
             builder.Endpoints.Add( endpoint );
             return builder;

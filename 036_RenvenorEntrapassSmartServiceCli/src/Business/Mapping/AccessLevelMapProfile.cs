@@ -19,13 +19,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // AutoMapper builds each destination sequence through the static ToModel overloads, so
             // a missing collection maps to an empty sequence instead of null.
             CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<AccessLevelFieldModel>>()
-                .ConstructUsing(ToModel);
+                .ConstructUsing(s => ToModel(s));
             
             CreateMap<ArrayOfLightComponentOfAccessLevelDto, IEnumerable<AccessLevelFieldModel>>()
-                .ConstructUsing(ToModel);
+                .ConstructUsing(s => ToModel(s));
 
             CreateMap<AccessLevelsTemplateListDto, IEnumerable<AccessLevelTemplateModel>>()
-                .ConstructUsing(ToModel);
+                .ConstructUsing(s => ToModel(s));
         }
 
         /// <summary>

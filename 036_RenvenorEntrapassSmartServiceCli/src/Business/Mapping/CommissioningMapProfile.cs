@@ -13,7 +13,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         {
             // A null CommissioningsDto or null Items yields an empty sequence, not null; items are
             // materialized into an array at mapping time.
-            CreateMap<CommissioningsDto, IEnumerable<CommissioningModel>>().ConstructUsing(ToModel);
+            CreateMap<CommissioningsDto, IEnumerable<CommissioningModel>>().ConstructUsing(s => ToModel(s));
 
             // Append fields, Session and Id are never copied from the model, so callers must set
             // them on the returned dto themselves.

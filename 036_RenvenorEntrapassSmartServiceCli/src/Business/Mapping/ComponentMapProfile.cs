@@ -10,8 +10,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
 	{
 		public ComponentMapProfile()
 		{
-			CreateMap<ComponentFullStatusDto, IEnumerable<LineStatusModel>>().ConstructUsing(ToModel);
-			CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<DescriptionsModel>>().ConstructUsing(ToModel);
+			CreateMap<ComponentFullStatusDto, IEnumerable<LineStatusModel>>().ConstructUsing(s => ToModel(s));
+			CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<DescriptionsModel>>().ConstructUsing(s => ToModel(s));
 		}
 
 		/// <summary>

@@ -15,7 +15,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
     {
         public ConnectionMapProfile()
         {
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<ConnectionFieldModel>>().ConstructUsing(ToModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<ConnectionFieldModel>>().ConstructUsing(s => ToModel(s));
 
             // Session is not part of the model and is ignored.
             CreateMap<ConnectionModel, SiteDto>()
@@ -28,11 +28,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // used when writing a SiteDto.
             CreateMap<SiteDto, ConnectionModel>()
                 .ForMember(s => s.SiteId, c => c.MapFrom(m => m.ClusterId))
-                .ForMember(s => s.ConnectionType, c => c.ConvertUsing(t => t.From(), t => t.To()))
-                .ForMember(s => s.AddressType, c => c.ConvertUsing(t => t.From(), t => t.To()))
+                .ForMember(s => s.ConnectionType, c => c.ConvertUsing(t => ConnectionTypeExtensions.From(t), t => t.To()))
+                .ForMember(s => s.AddressType, c => c.ConvertUsing(t => IpAddressTypeExtensions.From(t).GetValueOrDefault(), t => t.To()))
                 .ForMember(s => s.TimeZoneId, c => c.MapFrom(m => m.TimeZone));
             
-            CreateMap<SiteInfoLabelsDto, IEnumerable<ConnectionInfoLabelModel>>().ConstructUsing(ToModel);
+            CreateMap<SiteInfoLabelsDto, IEnumerable<ConnectionInfoLabelModel>>().ConstructUsing(s => ToModel(s));
             // MemberList.Source validates only that each model member is used. Id and Session are
             // left unset on the outgoing DTO.
             CreateMap<ConnectionInfoLabelModel, SiteInfoLabelDto>(MemberList.Source)
@@ -73,10 +73,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 Description1 = fields.GetItemValueOrDefault("Description1", string.Empty),
                 Description2 = fields.GetItemValueOrDefault("Description2", string.Empty),
                 CommissioningStateAsParent =
-                    fields.GetItemValueOrDefault("CommissioningStateAsParent", string.Empty).From(),
+                    CommissioningStateTypeExtensions.From(fields.GetItemValueOrDefault("CommissioningStateAsParent", string.Empty)),
                 Cluster = fields.GetItemValueOrDefault("Cluster", string.Empty),
                 GsiType = fields.GetItemValueOrDefault("GSIType", string.Empty),
-                ConnectionType = fields.GetItemValueOrDefault("SiteConnection", string.Empty).From(),
+                ConnectionType = ConnectionTypeExtensions.From(fields.GetItemValueOrDefault("SiteConnection", string.Empty)),
                 EnableMac = fields.GetItemValue("EnableMac").ToNullableBoolean()
             };
         }

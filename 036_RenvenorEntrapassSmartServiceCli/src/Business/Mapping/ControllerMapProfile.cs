@@ -6,6 +6,7 @@ using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+using ControllerDto = Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Controllers.ControllerDto;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
 {
@@ -13,24 +14,24 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
     {
         public ControllerMapProfile()
         {
-            CreateMap<ReaderDriversDto, System.Collections.Generic.IEnumerable<ReaderDriverModel>>().ConstructUsing(ReaderDriverToModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, System.Collections.Generic.IEnumerable<ControllerFieldModel>>().ConstructUsing(ToModel);
-            CreateMap<DoorExitReaderInfosDto, System.Collections.Generic.IEnumerable<DoorExitReaderInfoModel>>().ConstructUsing(DoorExitReaderToModel);
+            CreateMap<ReaderDriversDto, System.Collections.Generic.IEnumerable<ReaderDriverModel>>().ConstructUsing(s => ReaderDriverToModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, System.Collections.Generic.IEnumerable<ControllerFieldModel>>().ConstructUsing(s => ToModel(s));
+            CreateMap<DoorExitReaderInfosDto, System.Collections.Generic.IEnumerable<DoorExitReaderInfoModel>>().ConstructUsing(s => DoorExitReaderToModel(s));
             CreateMap<ModuleItemDto, System.Collections.Generic.IEnumerable<ModuleItemModel>>();
+            CreateMap<ControllerItemDto, ControllerItemModel>();
+            CreateMap<ControllerItemModel, ControllerItemDto>();
 
-            // Session is ignored so that mapping a model never fills in the DTO's Session value.
             CreateMap<ControllerModel, ControllerDto>()
-                .ForMember(s => s.SiteID, c => c.MapFrom(m => m.ConnectionId))
-                .ForMember(s => s.FKACSchedule, c => c.MapFrom(m => m.FkacSchedule))
-                .ForMember(s => s.KTType, c => c.MapFrom(m => m.KtType))
-                .ForMember(s => s.RealKTType, c => c.MapFrom(m => m.RealKtType))
-                .ForMember(s => s.Session, c => c.Ignore());
+                .ForMember(s => s.SiteId, c => c.MapFrom(m => m.ConnectionId))
+                .ForMember(s => s.FkacSchedule, c => c.MapFrom(m => m.FkacSchedule))
+                .ForMember(s => s.KtType, c => c.MapFrom(m => m.KtType))
+                .ForMember(s => s.RealKtType, c => c.MapFrom(m => m.RealKtType));
 
             CreateMap<ControllerDto, ControllerModel>()
-                .ForMember(s => s.FkacSchedule, c => c.MapFrom(m => m.FKACSchedule))
-                .ForMember(s => s.KtType, c => c.MapFrom(m => m.KTType))
-                .ForMember(s => s.RealKtType, c => c.MapFrom(m => m.RealKTType))
-                .ForMember(s => s.ConnectionId, c => c.MapFrom(m => m.SiteID));
+                .ForMember(s => s.FkacSchedule, c => c.MapFrom(m => m.FkacSchedule))
+                .ForMember(s => s.KtType, c => c.MapFrom(m => m.KtType))
+                .ForMember(s => s.RealKtType, c => c.MapFrom(m => m.RealKtType))
+                .ForMember(s => s.ConnectionId, c => c.MapFrom(m => m.SiteId));
 
             // The DTO's Inboard* counts feed the model's Onboard* properties. Names differ, so
             // without these lines the counts would not be mapped.
@@ -40,7 +41,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(s => s.OnboardInputMax, c => c.MapFrom(m => m.InboardInputMax))
                 .ForMember(s => s.OnboardOutputMax, c => c.MapFrom(m => m.InboardOutputMax));
 
-            CreateMap<FirmwaresDto, System.Collections.Generic.IEnumerable<FirmwareModel>>().ConstructUsing(FirmwareToModel);
+            CreateMap<FirmwaresDto, System.Collections.Generic.IEnumerable<FirmwareModel>>().ConstructUsing(s => FirmwareToModel(s));
             
             CreateMap<KtesModel, KTESDto>()
                 .ForMember(d => d.SiteID, m => m.MapFrom(s => s.ConnectionId))
@@ -103,7 +104,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 ConnectionId = int.Parse(fields.GetItemValueOrDefault("FkParent", "0"), NumberStyles.Any, CultureInfo.InvariantCulture),
                 Description1 = fields.GetItemValueOrDefault("Description1", string.Empty),
                 Description2 = fields.GetItemValueOrDefault("Description2", string.Empty),
-                CommissioningStateAsParent = fields.GetItemValueOrDefault("CommissioningStateAsParent", string.Empty).From()
+                CommissioningStateAsParent = CommissioningStateTypeExtensions.From(fields.GetItemValueOrDefault("CommissioningStateAsParent", string.Empty))
             };
 
             // Enum.Parse is case-sensitive here and throws on a name or number it does not know.

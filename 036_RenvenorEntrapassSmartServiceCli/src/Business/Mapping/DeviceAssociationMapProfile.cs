@@ -11,7 +11,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping {
   public class DeviceAssociationMapProfile : Profile {
     public DeviceAssociationMapProfile() {
       CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<DeviceAssociationFieldModel>>()
-        .ConstructUsing(ToModel);
+        .ConstructUsing(s => ToModel(s));
 
       CreateMap<DeviceAssociationItemDto, DeviceAssociationItemModel>()
         .ForMember(s => s.Id, c => c.MapFrom(m => m.ItemID))

@@ -13,12 +13,12 @@ public class ElevatorFloorMapProfile : Profile
         // ConvertUsing hands the whole conversion to ToModel, so AutoMapper fills no further
         // members.
         CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<ElevatorFloorFieldModel>>()
-            .ConvertUsing(ToModel);
+            .ConvertUsing(s => ToModel(s));
 
         // ConstructUsing only creates the destination; AutoMapper may still apply member mapping
         // afterwards.
         CreateMap<ArrayOfLightComponentOfElevatorFloorDto, IEnumerable<ElevatorFloorFieldModel>>()
-            .ConstructUsing(ToModel);
+            .ConstructUsing(s => ToModel(s));
 
         // These members have no source in the light component, so they are ignored; removing an
         // Ignore can make configuration validation fail for an unmapped member.

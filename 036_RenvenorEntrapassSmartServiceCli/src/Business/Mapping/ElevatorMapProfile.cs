@@ -48,7 +48,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 Description = fields.GetItemValue("DESCRIPTION"),
                 Description1 = fields.GetItemValue("Description1"),
                 Description2 = fields.GetItemValue("Description2"),
-                CommissioningState = fields.GetItemValue("CommissioningState").From(),
+                CommissioningState = CommissioningStateTypeExtensions.From(fields.GetItemValue("CommissioningState")),
                 Status = fields.GetItemValue("Status"),
                 DoorNumber = fields.GetItemValueOrDefault("Info3", "0").ToNullableInt32(),
                 KtType = fields.GetItemValue("KTType").ToNullableEnum<KTTypes>(),

@@ -13,7 +13,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         public EmailNotificationMapProfile()
         {            
             this.CreateMap<EmailNotificationsDto,IEnumerable< EmailComponentModel>>().
-                ConstructUsing(ToModel);
+                ConstructUsing(s => ToModel(s));
         }
 
         #endregion

@@ -16,7 +16,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         public EnrollmentMapProfile()
         {            
             this.CreateMap<EnrollmentListDto,IEnumerable< EnrollmentModel>>().
-                ConstructUsing(ToModel);
+                ConstructUsing(s => ToModel(s));
             this.CreateMap<EnrollmentDto, EnrollmentModel>();
             
             // Status items, id, session and state are left at their defaults when building a dto

@@ -18,7 +18,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         /// </summary>
         public EventMapProfile()
         {
-            this.CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<EventInfoModel>>().ConstructUsing(ToModel);         
+            this.CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<EventInfoModel>>().ConstructUsing(s => ToModel(s));         
         }
 
         #endregion

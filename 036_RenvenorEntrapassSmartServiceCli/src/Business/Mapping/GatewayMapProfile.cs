@@ -18,7 +18,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         public GatewayMapProfile()
         {
             this.CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<GatewayModel>>()
-                .ConstructUsing(ToModel);            
+                .ConstructUsing(s => ToModel(s));            
         }
 
         #endregion

@@ -12,7 +12,7 @@ public class GetArchivalDataMapProfile: Profile
     {
         // ConstructUsing builds the whole sequence from the row array through ToModel below.
         CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<ArchivalDataModel>>()
-            .ConstructUsing(ToModel);
+            .ConstructUsing(s => ToModel(s));
     }
 
     public static IEnumerable<ArchivalDataModel> ToModel(ArrayOfSmartLinkDataRowDto dto)

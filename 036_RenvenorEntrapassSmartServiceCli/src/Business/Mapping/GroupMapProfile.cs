@@ -12,8 +12,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
     {
         public GroupMapProfile()
         {
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<FloorGroupFieldModel>>().ConvertUsing(ToModel);
-            CreateMap<ArrayOfLightComponentOfFloorGroupDto, IEnumerable<FloorGroupFieldModel>>().ConstructUsing(ToModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<FloorGroupFieldModel>>().ConvertUsing(s => ToModel(s));
+            CreateMap<ArrayOfLightComponentOfFloorGroupDto, IEnumerable<FloorGroupFieldModel>>().ConstructUsing(s => ToModel(s));
             // The lightweight form has no source for these members, so they are ignored
             // explicitly; otherwise AutoMapper configuration validation would report them as
             // unmapped.

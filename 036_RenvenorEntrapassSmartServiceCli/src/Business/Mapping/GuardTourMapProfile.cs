@@ -16,10 +16,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
     {
         public GuardTourMapProfile()
         {
-            CreateMap<ArrayOfLightComponentOfDataRootDto, IEnumerable<DataRootModel>>().ConstructUsing(DataRootToModel);
+            CreateMap<ArrayOfLightComponentOfDataRootDto, IEnumerable<DataRootModel>>().ConstructUsing(s => DataRootToModel(s));
             CreateMap<LightComponentOfDataRootDto, DataRootModel>()
                 .ForMember(s => s.Component, c => c.MapFrom(m => m.Component.Value));
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<GuardTourModel>>().ConstructUsing(ToModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<GuardTourModel>>().ConstructUsing(s => ToModel(s));
         }
 
         public static IEnumerable<DataRootModel> DataRootToModel(ArrayOfLightComponentOfDataRootDto dto)

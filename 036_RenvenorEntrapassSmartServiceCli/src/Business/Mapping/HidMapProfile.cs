@@ -36,7 +36,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // member-by-member mapping. The item maps below are for the elements those overloads
             // produce.
             this.CreateMap<PartNumberListDto, IEnumerable<HidPartNumberModel>>()
-                .ConstructUsing(this.ToModel);
+                .ConstructUsing(s => this.ToModel(s));
             // Session and State are left for the client to set. The other members are matched by
             // name.
             this.CreateMap<PartNumberDto, HidPartNumberModel>()
@@ -59,17 +59,17 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // Invitations follow the same list pattern as part numbers, with Session and State
             // ignored on each item.
             this.CreateMap<UserInvitationListDto, IEnumerable<HidUserInvitationModel>>()
-                .ConstructUsing(this.ToModel);
+                .ConstructUsing(s => this.ToModel(s));
             this.CreateMap<UserInvitationDto, HidUserInvitationModel>()
                 .ForMember(s => s.Session, c => c.Ignore())
                 .ForMember(s => s.State, c => c.Ignore());
             this.CreateMap<CredentialContainerListDto, IEnumerable<HidCredentialContainerModel>>()
-                .ConstructUsing(this.ToModel);
+                .ConstructUsing(s => this.ToModel(s));
             this.CreateMap<CredentialContainerDto, HidCredentialContainerModel>()
                 .ForMember(s => s.Session, c => c.Ignore())
                 .ForMember(s => s.State, c => c.Ignore());
             this.CreateMap<MobileCredentialListDto, IEnumerable<HidMobileCredentialModel>>()
-                .ConstructUsing(this.ToModel);
+                .ConstructUsing(s => this.ToModel(s));
             this.CreateMap<MobileCredentialDto, HidMobileCredentialModel>()
                 .ForMember(s => s.Session, c => c.Ignore())
                 .ForMember(s => s.State, c => c.Ignore());

@@ -14,7 +14,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<HolidayDto, HolidayModel>();
             // Null input or null Items yields an empty sequence rather than null, so callers can
             // enumerate the result without a null check.
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<HolidayFieldModel>>().ConstructUsing(ToModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<HolidayFieldModel>>().ConstructUsing(s => ToModel(s));
             // The item DTO names this identifier GatewaySiteID while the model calls it
             // GatewayConnectionId, so it must be mapped explicitly in both directions.
             CreateMap<HolidayItemDto, HolidayItemModel>().ForMember(d => d.GatewayConnectionId, m => m.MapFrom(s => s.GatewaySiteID));

@@ -15,7 +15,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         public InputMapProfile()
         {
             CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<InputFieldModel>>()
-                .ConstructUsing(ToModel);
+                .ConstructUsing(s => ToModel(s));
 
             CreateMap<InputFeaturesDto, InputFeaturesModel>();
 
@@ -33,7 +33,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .AfterMap((dto, model) => ToModel(dto, model));
 
             CreateMap<InputModel, InputDto>()
-                .ForMember(s => s.ExternalDoor, c => c.MapFrom(m => m.ExternalDoor, false))
+                .ForMember(s => s.ExternalDoor, c => c.MapFrom(m => m.ExternalDoor.ToNullableOneZero()))
                 .ForMember(s => s.NoExtendedSchedule, c => c.Ignore())
                 .ForMember(s => s.SIACode, c => c.Ignore())
                 .ForMember(s => s.Session, c => c.Ignore())
@@ -70,7 +70,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                        Description2 = fields.GetItemValue("Description2"),
                        InputNumber = fields.GetItemValueOrDefault("Info3", null).ToNullableInt32(),
                        InputCondition = fields.GetItemValueOrDefault("InputCondition", null).ToNullableEnum<NormalConditions>(),
-                       CommissioningState = fields.GetItemValue("CommissioningState").From(),
+                       CommissioningState = CommissioningStateTypeExtensions.From(fields.GetItemValue("CommissioningState")),
                        ControllerId = fields.GetItemValueOrDefault("FKParent", null).ToNullableInt32(),
                        SiteId = fields.GetItemValueOrDefault("Cluster", null).ToNullableInt32(),
                        State = fields.GetItemValueOrDefault("State", null).ToNullableEnum<StateType>(),

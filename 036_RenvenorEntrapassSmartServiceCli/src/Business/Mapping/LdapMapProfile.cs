@@ -5,6 +5,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
     using System.Collections.Generic;
     using System.Linq;
     using Business.Models.Ldap;
+    using CardFieldMappingDto = Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Ldap.CardFieldMappingDto;
 
     public class LdapMapProfile : Profile
     {

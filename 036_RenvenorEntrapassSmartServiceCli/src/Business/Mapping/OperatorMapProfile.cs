@@ -19,10 +19,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         {
             // ConstructUsing builds the whole collection from the row array in one call, instead
             // of mapping element by element.
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<OperatorInfoFieldModel>>().ConstructUsing(ToModel);
-            CreateMap<ArrayOfLightComponentOfAccountDto, IEnumerable<LightAccountModel>>().ConstructUsing(ToModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<AccountFieldModel>>().ConstructUsing(ToAccountFieldModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<MasterAccountFieldModel>>().ConstructUsing(ToMasterAccountFieldModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<OperatorInfoFieldModel>>().ConstructUsing(s => ToModel(s));
+            CreateMap<ArrayOfLightComponentOfAccountDto, IEnumerable<LightAccountModel>>().ConstructUsing(s => ToModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<AccountFieldModel>>().ConstructUsing(s => ToAccountFieldModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<MasterAccountFieldModel>>().ConstructUsing(s => ToMasterAccountFieldModel(s));
             // Component is always set to Account, whatever the DTO holds. A technician login
             // therefore always shows up as an account.
             CreateMap<TechnicianLoginAccountDto, LightAccountModel>()
@@ -51,12 +51,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(s => s.ExpirationDate, c => c.MapFrom(m => m.ExpirationDate.StringToDateTime()))
                 .ForMember(s => s.AdviceExpiration, c => c.MapFrom(m => m.AdviceExpiration.StringToDateTime()))
                 .ForMember(s => s.WebWelcomeEmail, c => c.MapFrom(m => m.WebWelcomeEmail))
-                .ForMember(s => s.LdapFieldMapping, c => c.MapFrom(m => m.LDAPFieldMapping.From()))
+                .ForMember(s => s.LdapFieldMapping, c => c.MapFrom(m => LDAPMappingsExtensions.From(m.LDAPFieldMapping)))
                 .ForMember(s => s.FkOperatorSchedule, c => c.Ignore())
                 .ForMember(s => s.FkOperatorScheduleAllowExtended, c => c.Ignore());
             #endregion
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<WorkspacesFieldModel>>().ConstructUsing(ToWorkspacesModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<SecurityLevelsFieldModel>>().ConstructUsing(ToSecurityLevelsModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<WorkspacesFieldModel>>().ConstructUsing(s => ToWorkspacesModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<SecurityLevelsFieldModel>>().ConstructUsing(s => ToSecurityLevelsModel(s));
             // Old DTO names are shifted one level: DTO Site* fields feed model Connection* fields,
             // and DTO Cluster* fields feed model Site* fields. Because both sides have members
             // named SiteRight, HardwareSetupSite, ChangeSiteLabel and SiteInfo1 to SiteInfo20,
@@ -112,7 +112,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(s => s.SiteInfo19, c => c.MapFrom(m => m.ClusterInfo19))
                 .ForMember(s => s.SiteInfo20, c => c.MapFrom(m => m.ClusterInfo20))
                 .ForMember(s => s.PreviousAccount, c => c.Ignore())
-                .ForMember(s => s.LanguageCode, c => c.ResolveUsing(ToModelLaguageCode));
+                .ForMember(s => s.LanguageCode, c => c.MapFrom(m => ToModelLaguageCode(m)));
 
             // This uses the same Site-to-Connection and Cluster-to-Site shift as the operator map.
             // Both maps must be changed together so account settings and operators read the old
@@ -166,7 +166,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(s => s.SiteInfo19, c => c.MapFrom(m => m.ClusterInfo19))
                 .ForMember(s => s.SiteInfo20, c => c.MapFrom(m => m.ClusterInfo20))
                 .ForMember(s => s.PreviousAccount, c => c.Ignore())
-                .ForMember(s => s.LanguageCode, c => c.ResolveUsing(ToModelLaguageCode));
+                .ForMember(s => s.LanguageCode, c => c.MapFrom(m => ToModelLaguageCode(m)));
         }
 
         /// <summary>

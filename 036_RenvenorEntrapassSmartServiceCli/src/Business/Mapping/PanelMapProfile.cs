@@ -37,58 +37,58 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // These collection maps all use ConstructUsing, so the whole target sequence comes
             // from the static converters below rather than from AutoMapper's member mapping.
             this.CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<PanelFieldModel>>()
-                .ConstructUsing(ToModelPanel);
+                .ConstructUsing(s => ToModelPanel(s));
 
             this.CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<ZoneFieldModel>>()
-                .ConstructUsing(ToModelZone);
+                .ConstructUsing(s => ToModelZone(s));
 
             this.CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<VirtualKeypadFieldModel>>()
-                .ConstructUsing(ToModelVirtualKeypad);
+                .ConstructUsing(s => ToModelVirtualKeypad(s));
 
             this.CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<PartitionFieldModel>>()
-                .ConstructUsing(ToModelPartition);
+                .ConstructUsing(s => ToModelPartition(s));
 
 
             this.CreateMap<ArrayOfLightComponentOfPanelComponentDto, IEnumerable<ZoneFieldModel>>()
-                .ConstructUsing(ToModelZone);
+                .ConstructUsing(s => ToModelZone(s));
 
             this.CreateMap<ArrayOfLightComponentOfPanelComponentDto, IEnumerable<VirtualKeypadFieldModel>>()
-                .ConstructUsing(ToModelVirtualKeypad);
+                .ConstructUsing(s => ToModelVirtualKeypad(s));
 
             this.CreateMap<ArrayOfLightComponentOfPanelComponentDto, IEnumerable<PartitionFieldModel>>()
-                .ConstructUsing(ToModelPartition);
+                .ConstructUsing(s => ToModelPartition(s));
 
             #region Panel
 
             // The same converters are also registered for plain sequences of rows and components,
             // not only for the wrapper arrays, so both response shapes map.
             this.CreateMap<IEnumerable<SmartLinkDataRowDto>, IEnumerable<PanelFieldModel>>()
-                .ConstructUsing(ToModelPanel);
+                .ConstructUsing(s => ToModelPanel(s));
 
             this.CreateMap<IEnumerable<SmartLinkDataRowDto>, IEnumerable<ZoneFieldModel>>()
-                .ConstructUsing(ToModelZone);
+                .ConstructUsing(s => ToModelZone(s));
 
             this.CreateMap<IEnumerable<SmartLinkDataRowDto>, IEnumerable<VirtualKeypadFieldModel>>()
-                .ConstructUsing(ToModelVirtualKeypad);
+                .ConstructUsing(s => ToModelVirtualKeypad(s));
 
             this.CreateMap<IEnumerable<SmartLinkDataRowDto>, IEnumerable<PartitionFieldModel>>()
-                .ConstructUsing(ToModelPartition);
+                .ConstructUsing(s => ToModelPartition(s));
 
             this.CreateMap<IEnumerable<LightComponentOfPanelComponentDto>, IEnumerable<ZoneFieldModel>>()
-                .ConstructUsing(ToModelZone);
+                .ConstructUsing(s => ToModelZone(s));
 
             this.CreateMap<IEnumerable<LightComponentOfPanelComponentDto>, IEnumerable<VirtualKeypadFieldModel>>()
-                .ConstructUsing(ToModelVirtualKeypad);
+                .ConstructUsing(s => ToModelVirtualKeypad(s));
 
             this.CreateMap<IEnumerable<LightComponentOfPanelComponentDto>, IEnumerable<PartitionFieldModel>>()
-                .ConstructUsing(ToModelPartition);
+                .ConstructUsing(s => ToModelPartition(s));
 
             #endregion
 
             #region Operation
 
             this.CreateMap<OperationInfosDto, IEnumerable<OperationInfoModel>>()
-                .ConstructUsing(ToModelOperationInfo);
+                .ConstructUsing(s => ToModelOperationInfo(s));
 
             #endregion
         }
@@ -221,7 +221,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 GatewayId = dto.Owner,
                 Description2 = dto.GetItemValueOrDefault("DESCRIPTION2", string.Empty),
                 PanelType = dto.GetItemValueOrDefault("SUBTYPE", string.Empty).ToNullableEnum<PanelTypes>(),
-                SubComponent = dto.GetItemValue("TYPE").From()
+                SubComponent = SubComponentTypeExtensions.From(dto.GetItemValue("TYPE"))
             };
 
             return result;
@@ -251,7 +251,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // model's default value instead of being read from a missing key.
             if (dto.ToDictionary().ContainsKey("Info4"))
             {
-                result.SubComponent = dto.GetItemValue("Info4").From();
+                result.SubComponent = SubComponentTypeExtensions.From(dto.GetItemValue("Info4"));
             }
 
             return result;

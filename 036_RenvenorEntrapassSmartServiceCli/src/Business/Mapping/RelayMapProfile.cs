@@ -64,7 +64,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 Description = fields.GetItemValue("DESCRIPTION"),
                 Description1 = fields.GetItemValueOrDefault("Description1", string.Empty),
                 Description2 = fields.GetItemValueOrDefault("Description2", string.Empty),
-                CommissioningState = fields.GetItemValueOrDefault("CommissioningState", string.Empty).From(),
+                CommissioningState = CommissioningStateTypeExtensions.From(fields.GetItemValueOrDefault("CommissioningState", string.Empty)),
                 OperationMode = (OperationModes)System.Enum.Parse(typeof(OperationModes), fields.GetItemValueOrDefault("OperationMode", OperationModes.Normal.ToString())),
                 ControllerId = fields.GetItemValueOrDefault("FKParent", null).ToNullableInt32(),
                 SiteId = fields.GetItemValueOrDefault("Cluster", null).ToNullableInt32(),

@@ -14,12 +14,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // Each target is a whole IEnumerable<T>, built by a static method through
             // ConstructUsing. The five row maps share the source type ArrayOfSmartLinkDataRowDto,
             // so the requested destination type is the only thing that picks the column layout.
-            CreateMap<ArrayOfLightComponentOfReportDto, IEnumerable<ReportModel>>().ConstructUsing(ToModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<CardByDoorModel>>().ConstructUsing(ToModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<CardByAccessLevelModel>>().ConstructUsing(ToCardByAccessLevelModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<CardByCardTypeModel>>().ConstructUsing(ToCardByCardTypeModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<DoorByAccessLevelModel>>().ConstructUsing(ToDoorByAccessLevelModel);
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<DoorByCardTypeModel>>().ConstructUsing(ToDoorByCardTypeModel);
+            CreateMap<ArrayOfLightComponentOfReportDto, IEnumerable<ReportModel>>().ConstructUsing(s => ToModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<CardByDoorModel>>().ConstructUsing(s => ToModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<CardByAccessLevelModel>>().ConstructUsing(s => ToCardByAccessLevelModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<CardByCardTypeModel>>().ConstructUsing(s => ToCardByCardTypeModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<DoorByAccessLevelModel>>().ConstructUsing(s => ToDoorByAccessLevelModel(s));
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<DoorByCardTypeModel>>().ConstructUsing(s => ToDoorByCardTypeModel(s));
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 Id = fields.GetItemValue("PKDATA").ToInt32(),
                 Description = fields.GetItemValue("DESCRIPTION"),
                 Description2 = fields.GetItemValueOrDefault("Description2", ""),
-                CommissioningStateAsParent = fields.GetItemValueOrDefault("CommissioningStateAsParent", "").From()            
+                CommissioningStateAsParent = CommissioningStateTypeExtensions.From(fields.GetItemValueOrDefault("CommissioningStateAsParent", ""))            
             };
         }
 

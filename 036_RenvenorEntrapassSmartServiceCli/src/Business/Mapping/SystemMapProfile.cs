@@ -15,9 +15,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         {
             // Built by hand because the row holds named string items; a missing or non-numeric
             // SYSTEMID makes int.Parse throw.
-            CreateMap<SmartLinkDataRowDto, IsMacModel>().ConvertUsing(IsMacToModel);
-            CreateMap<TimeZonesDto, IEnumerable<TimeZoneModel>>().ConstructUsing(TimeZoneToModel);
-            CreateMap<ArrayOfLightComponentOfDataRootDto, IEnumerable<DataRootModel>>().ConstructUsing(DataRootToModel);
+            CreateMap<SmartLinkDataRowDto, IsMacModel>().ConvertUsing(s => IsMacToModel(s));
+            CreateMap<TimeZonesDto, IEnumerable<TimeZoneModel>>().ConstructUsing(s => TimeZoneToModel(s));
+            CreateMap<ArrayOfLightComponentOfDataRootDto, IEnumerable<DataRootModel>>().ConstructUsing(s => DataRootToModel(s));
             CreateMap<TimeZoneDto, TimeZoneModel>()
                 .ForMember(s => s.Index, c => c.MapFrom(m => m.TimeZoneIndex))
                 .ForMember(s => s.Name, c => c.MapFrom(m => m.TimeZoneName));
@@ -42,11 +42,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<SystemCountsDto, SystemCountsModel>()
                 .ForMember(s => s.SiteCount, c => c.MapFrom(m => m.ClusterCount))
                 .ForMember(s => s.ConnectionCount, c => c.MapFrom(m => m.SiteCount));
-            CreateMap<LicenseDoorIntegrationsDto, IEnumerable<LicenseDoorIntegrationModel>>().ConstructUsing(ToModel);
+            CreateMap<LicenseDoorIntegrationsDto, IEnumerable<LicenseDoorIntegrationModel>>().ConstructUsing(s => ToModel(s));
             CreateMap<ObjectDescriptionDto, ComponentDescriptionModel>();
 
             CreateMap<ArrayOfLightComponentOfReaderTemplateDto, IEnumerable<ReaderTemplateFieldModel>>().ConstructUsing
-                (ToModel);
+                (s => ToModel(s));
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
     {
         public TaskMapProfile()
         {
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<TaskFieldModel>>().ConstructUsing(ToModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<TaskFieldModel>>().ConstructUsing(s => ToModel(s));
         }
 
         /// <summary>

@@ -16,10 +16,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         public TenantMapProfile()
         {
             // Map KTESWiegandListDto to wiegand format data model items
-            CreateMap<KTESWiegandListDto, IEnumerable<KtesWiegandModel>>().ConstructUsing(ToModel);
+            CreateMap<KTESWiegandListDto, IEnumerable<KtesWiegandModel>>().ConstructUsing(s => ToModel(s));
 
             // Map TenantGroupFieldsDto to TenantGroupFieldModel
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<TenantGroupFieldModel>>().ConstructUsing(ToTenantGroupFieldModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<TenantGroupFieldModel>>().ConstructUsing(s => ToTenantGroupFieldModel(s));
 
             // Map TenantGroupDto to TenantGroupModel
             CreateMap<TenantGroupDto, TenantGroupModel>()
@@ -33,7 +33,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(d => d.Session, m => m.Ignore());
 
             // Map TenantFieldsDto to TenantFieldModel
-            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<TenantFieldModel>>().ConstructUsing(ToTenantFieldModel);
+            CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<TenantFieldModel>>().ConstructUsing(s => ToTenantFieldModel(s));
 
             // Map TenantDto to TenantModel
             CreateMap<TenantDto, TenantModel>()
@@ -58,6 +58,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // As with the other outgoing maps, Session is left alone here, and only the id is
             // renamed from Id to TenantID.
             CreateMap<TenantItemModel, TenantItemDto>().ForMember(d => d.TenantID, m => m.MapFrom(s => s.Id)).ForMember(d => d.Session, m => m.Ignore());
+        }
+
+        private static IEnumerable<KtesWiegandModel> ToModel(KTESWiegandListDto dto)
+        {
+            return dto?.Items?.Select(item => new KtesWiegandModel { Id = item.Id.GetValueOrDefault(), Value = item.Value, Description = item.Description }).ToArray()
+                ?? Enumerable.Empty<KtesWiegandModel>();
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 {

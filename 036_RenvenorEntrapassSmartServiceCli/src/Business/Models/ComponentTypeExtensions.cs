@@ -11,7 +11,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         /// <summary>
         /// Text that is neither throws.
         /// </summary>
-        public static ComponentType From(string value)
+        public static ComponentType From(this string value)
         {
             return (ComponentType)Enum.Parse(typeof(ComponentType), value, true);
         }

@@ -16,5 +16,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
             get => GetProperty<ComponentType>();
             set => SetProperty(value);
         }
+
+        public StateType State
+        {
+            get => GetProperty<StateType>();
+            set => SetProperty(value);
+        }
     }
 }

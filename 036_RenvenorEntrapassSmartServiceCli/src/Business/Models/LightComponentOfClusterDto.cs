@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 {

@@ -10,9 +10,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     public class AddAccountCommandQuery : ICommandQuery<IntResult>
     {
         private readonly string id;
-        private readonly Models.AccountDto account;
+        private readonly AccountDto account;
 
-        public AddAccountCommandQuery(string id, Models.AccountDto account)
+        public AddAccountCommandQuery(string id, AccountDto account)
         {
             this.id = id;
             this.account = account;

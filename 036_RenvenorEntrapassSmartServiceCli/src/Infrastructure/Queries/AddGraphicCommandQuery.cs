@@ -1,5 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
+using Renvenor.Entrapass.SmartService.Client.Dtos;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {
@@ -9,9 +10,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     public class AddGraphicCommandQuery : ICommandQuery<IntResult>
     {
         private readonly string id;
-        private readonly Models.GraphicDto graphic;
+        private readonly GraphicDto graphic;
 
-        public AddGraphicCommandQuery(string id, Models.GraphicDto graphic)
+        public AddGraphicCommandQuery(string id, GraphicDto graphic)
         {
             this.id = id;
             this.graphic = graphic;

@@ -9,9 +9,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     public class AddHolidayCommandQuery : ICommandQuery<IntResult>
     {
         private readonly string id;
-        private readonly Models.HolidayDto holiday;
+        private readonly HolidayDto holiday;
 
-        public AddHolidayCommandQuery(string id, Models.HolidayDto holiday)
+        public AddHolidayCommandQuery(string id, HolidayDto holiday)
         {
             this.id = id;
             this.holiday = holiday;

@@ -9,9 +9,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     public class AddReportTemplateCommandQuery : ICommandQuery<IntResult>
     {
         private readonly string id;
-        private readonly Models.ReportTemplateDto reportTemplate;
+        private readonly ReportTemplateDto reportTemplate;
 
-        public AddReportTemplateCommandQuery(string id, Models.ReportTemplateDto reportTemplate)
+        public AddReportTemplateCommandQuery(string id, ReportTemplateDto reportTemplate)
         {
             this.id = id;
             this.reportTemplate = reportTemplate;

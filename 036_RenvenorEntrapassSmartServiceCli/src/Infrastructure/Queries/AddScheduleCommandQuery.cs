@@ -9,9 +9,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     public class AddScheduleCommandQuery : ICommandQuery<IntResult>
     {
         private readonly string id;
-        private readonly Models.ScheduleDto schedule;
+        private readonly ScheduleDto schedule;
 
-        public AddScheduleCommandQuery(string id, Models.ScheduleDto schedule)
+        public AddScheduleCommandQuery(string id, ScheduleDto schedule)
         {
             this.id = id;
             this.schedule = schedule;

@@ -10,9 +10,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     public class AddSimpleTriggerCommandQuery : ICommandQuery<IntResult>
     {
         private readonly string id;
-        private readonly Models.SimpleTriggerDto emailTrigger;
+        private readonly SimpleTriggerDto emailTrigger;
 
-        public AddSimpleTriggerCommandQuery(string id, Models.SimpleTriggerDto emailTrigger)
+        public AddSimpleTriggerCommandQuery(string id, SimpleTriggerDto emailTrigger)
         {
             this.id = id;
             this.emailTrigger = emailTrigger;

@@ -8,9 +8,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     /// </summary>
     public class AddTenantCommandQuery : ICommandQuery<IntResult>
     {
-        private readonly Models.TenantDto tenant;
+        private readonly TenantDto tenant;
 
-        public AddTenantCommandQuery(Models.TenantDto tenant)
+        public AddTenantCommandQuery(TenantDto tenant)
         {
             this.tenant = tenant;
         }

@@ -8,9 +8,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     /// </summary>
     public class AddTenantGroupCommandQuery : ICommandQuery<IntResult>
     {
-        private readonly Models.TenantGroupDto tenantList;
+        private readonly TenantGroupDto tenantList;
 
-        public AddTenantGroupCommandQuery(Models.TenantGroupDto tenantList)
+        public AddTenantGroupCommandQuery(TenantGroupDto tenantList)
         {
             this.tenantList = tenantList;
         }

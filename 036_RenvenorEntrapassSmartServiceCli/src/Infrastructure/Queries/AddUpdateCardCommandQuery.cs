@@ -1,5 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
+using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Cards;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure;
+using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Controllers;
+using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Doors;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -2,6 +2,7 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure;
+using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Cards;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -3,6 +3,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 	using System;
 	using System.Threading;
 	using System.Threading.Tasks;
+	using Renvenor.Entrapass.SmartService.Client.Dtos;
 
 	using static QueryBuilderExtensions;
 

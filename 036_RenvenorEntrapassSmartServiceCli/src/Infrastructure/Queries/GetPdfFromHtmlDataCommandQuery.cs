@@ -18,7 +18,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
             return QueryBuilder.Create(new Uri(system.Uri?.ToString()+"pdf"))
                     .Endpoint("GetPdf")
                     .SessionKey(sessionKey)
-                    .Post(htmlData)
+                    .Post(new System.IO.MemoryStream(htmlData))
                     .ToQuery()
                     .SendAsync<string>(cancellationToken);
         }

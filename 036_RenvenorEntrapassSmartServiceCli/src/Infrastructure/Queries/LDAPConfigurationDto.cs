@@ -2,6 +2,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {
     using System.Collections.Generic;
     using System.Xml.Serialization;
+    using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Ldap;
 
     /// <summary>
     /// Directory-sync configuration record. Every field is optional so a PUT can carry only the

@@ -692,6 +692,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
             return IPAddress != null;
         }
 
+        [XmlElement(ElementName = "IPAddress")]
+        public string IpAddress { get; set; }
+
         [XmlElement(ElementName = "IPPort")]
         public int? IPPort { get; set; }
 

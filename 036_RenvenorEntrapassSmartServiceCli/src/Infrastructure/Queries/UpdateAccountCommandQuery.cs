@@ -10,9 +10,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
     public class UpdateAccountCommandQuery : ICommandQuery<ServiceCommandResultDto>
     {
         private readonly string id;
-        private readonly Models.AccountDto account;
+        private readonly AccountDto account;
 
-        public UpdateAccountCommandQuery(string id, Models.AccountDto account)
+        public UpdateAccountCommandQuery(string id, AccountDto account)
         {
             this.id = id;
             this.account = account;

@@ -1,6 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Cards;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using System.Threading;
+using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Controllers;
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using Renvenor.Entrapass.SmartService.Client.Dtos;
 
 
 namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Cards;
 using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Serializers;
+using BooleanXmlSerializable = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.BooleanXmlSerializable;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
 {

@@ -6,6 +6,8 @@ using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Commissio
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Commissionings
 {
+    using CommissioningDto = Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Commissionings.CommissioningDto;
+
     /// <summary>
     /// Provides mapping functionality for commissioning models.
     /// </summary>
@@ -107,7 +109,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Commissionings
             // "2024-01-05  08:30:00" all parse the same way. Any other layout, or a null value,
             // throws.
             model.LastChanged = DateTime.ParseExact(dto.LastChanged.Replace(" ", "").Insert(10, " "), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            model.State = CommissioningStateTypeExtensions.From(dto.State);
+            model.State = dto.State.ToEnum<DataComponentState>();
             model.Result = dto.Result;
             model.BitMask = dto.BitMask;
             model.Comment = dto.Comment;
@@ -131,10 +133,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Commissionings
             // value survives the round trip at whole-second precision; milliseconds and
             // DateTime.Kind are dropped.
             dto.LastChanged = model.LastChanged.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            // State crosses the wire as the text form of the integer returned by ToInt32, written
-            // with the invariant culture. The reverse direction goes through
-            // CommissioningStateTypeExtensions.From.
-            dto.State = CommissioningStateTypeExtensions.ToInt32(model.State).ToString(CultureInfo.InvariantCulture);
+            // State crosses the wire as the text form of its number, written with the invariant
+            // culture.
+            dto.State = ((int)model.State).ToString(CultureInfo.InvariantCulture);
             dto.Result = model.Result;
             dto.BitMask = model.BitMask;
             dto.Comment = model.Comment;

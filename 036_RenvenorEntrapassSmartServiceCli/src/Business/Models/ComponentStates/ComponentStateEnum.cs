@@ -75,7 +75,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         /// </summary>
         /// <param name="s"></param>
         /// <returns></returns>
-        public static RelayStateEnum? ToRelayStateEnum(string s)
+        public static RelayStateEnum? ToRelayStateEnum(this string s)
         {
             // Every activation reason is its own member, so a new server reason reads as null
             // until added here.
@@ -239,7 +239,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         /// </summary>
         /// <param name="s"></param>
         /// <returns></returns>
-        public static PanelCommStateEnum? ToPanelCommStateEnum(string s)
+        public static PanelCommStateEnum? ToPanelCommStateEnum(this string s)
         {
             // The wire word is UNKNOW, spelled as received; correcting it would stop the match.
             switch (s)
@@ -272,7 +272,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         /// </summary>
         /// <param name="s"></param>
         /// <returns></returns>
-        public static PanelCommDllStateEnum? ToPanelCommDllStateEnum(string s)
+        public static PanelCommDllStateEnum? ToPanelCommDllStateEnum(this string s)
         {
             // Embedded variants are separate members from their plain counterparts, such as NONE
             // against EMBEDDEDNONE.

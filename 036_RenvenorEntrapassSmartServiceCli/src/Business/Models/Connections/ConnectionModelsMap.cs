@@ -17,7 +17,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
         /// the DTO explicitly. It throws if ClusterId or TimeZone is not an integer string, because
         /// int.Parse has no fallback here.
         /// </summary>
-        public static ConnectionModel ToModel(Services.Queries.Sites.SiteDto dto)
+        public static ConnectionModel ToModel(Infrastructure.Queries.SiteDto dto)
         {
             // ClusterId and TimeZone arrive as strings but the model holds them as ints.
             // NumberStyles.Any lets padded or grouped text through, so "1,234" parses to 1234 and
@@ -28,11 +28,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
             // through their own conversions.
             return new ConnectionModel
             {
-                Id = dto.Id,
-                State = dto.State,
-                GatewayId = dto.GatewayId,
+                Id = dto.Id.GetValueOrDefault(),
+                State = (StateType)(DataComponentState)dto.State,
+                GatewayId = dto.GatewayID,
                 ParentId = dto.ParentId,
-                AddressType = dto.AddressType,
+                AddressType = IpAddressTypeExtensions.From(dto.AddressType).GetValueOrDefault(),
                 AfterReceptionStayOnLineFor = dto.AfterReceptionStayOnLineFor,
                 BaudRate = dto.BaudRate,
                 BillingZipId = dto.BillingZipId,
@@ -42,8 +42,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 CallImmediatelyWhenSlaveFailure = dto.CallImmediatelyWhenSlaveFailure,
                 SiteId = int.Parse(dto.ClusterId, NumberStyles.Any, CultureInfo.InvariantCulture),
                 Comment = dto.Comment,
-                ConnectionType = dto.ConnectionType.From(),
-                Controllers = dto.Controllers.ToModel()?.ToList(),
+                ConnectionType = ConnectionTypeExtensions.From(dto.ConnectionType),
+                Controllers = Mapping.Map.Mapper.Map<System.Collections.Generic.List<ControllerItemModel>>(dto.Controllers),
                 ControllerFailureTimer = dto.ControllerFailureTimer,
                 CorporateDomainName = dto.CorporateDomainName,
                 CorporateDomainNameServer = dto.CorporateDomainNameServer,
@@ -63,7 +63,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 DelaySendMessage = dto.DelaySendMessage,
                 DisconnectLineAfter = dto.DisconnectLineAfter,
                 DomainName = dto.DomainName,
-                EnableMac = dto.EnableMac,
+                EnableMac = dto.EnableMAC,
                 EnableWeb = dto.EnableWeb,
                 EncryptionKey = dto.EncryptionKey,
                 FailToCallbackDelay = dto.FailToCallbackDelay,
@@ -103,13 +103,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 Info19 = dto.Info19,
                 Info20 = dto.Info20,
                 IpAddress = dto.IpAddress,
-                IpPort = dto.IpPort,
-                IpTimeout = dto.IpTimeout,
+                IpPort = dto.IPPort,
+                IpTimeout = dto.IPTimeout,
                 KtipCommType = dto.KtipCommType,
                 KtIpLoopSpeed = dto.KtIpLoopSpeed,
-                KtType = dto.KtType,
+                KtType = dto.KTType,
                 LineType = dto.LineType,
-                MacAddress = dto.MacAddress,
+                MacAddress = dto.MACAddress,
                 MaximumDelayForSynchronization = dto.MaximumDelayForSynchronization,
                 ModemBaudRate = dto.ModemBaudRate,
                 ModemBrand = dto.ModemBrand,
@@ -134,13 +134,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 SerialPort = dto.SerialPort,
                 SubnetMask = dto.SubnetMask,
                 ResponseTimeoutRatio = dto.ResponseTimeoutRatio,
-                SiaCode = dto.SiaCode,
+                SiaCode = dto.SIACode,
                 TerminalServerAddress = dto.TerminalServerAddress,
                 TerminalServerPort = dto.TerminalServerPort,
                 TimeZoneId = int.Parse(dto.TimeZone, NumberStyles.Any, CultureInfo.InvariantCulture),
                 UseCorporateDomainName = dto.UseCorporateDomainName,
                 UseCorporateIpAddress = dto.UseCorporateIpAddress,
-                UseIpGatewayDefinition = dto.UseIpGatewayDefinition,
+                UseIpGatewayDefinition = dto.UseIPGatewayDefinition,
                 UseWarningTimeout = dto.UseWarningTimeout,
                 VideoView = dto.VideoView,
                 WaitingCallbackTimeout = dto.WaitingCallbackTimeout,
@@ -152,19 +152,19 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
         /// Mirror of ToModel(SiteDto), field for field. Any property added to one side must be
         /// added to both methods, or it is silently dropped on the way out or on the way back.
         /// </summary>
-        public static Services.Queries.Sites.SiteDto ToDto(this ConnectionModel model)
+        public static Infrastructure.Queries.SiteDto ToDto(this ConnectionModel model)
         {
             // SiteId and TimeZoneId are written back as plain invariant digits. A record that
             // arrived as "1,234" therefore returns as "1234", so the round trip keeps the number
             // but not the original text. Negative values are written with a leading "-", which
             // ToModel accepts.
-            return new Services.Queries.Sites.SiteDto
+            return new Infrastructure.Queries.SiteDto
             {
                 Id = model.Id,
-                State = model.State,
-                GatewayId = model.GatewayId,
+                State = (DataComponentState)model.State,
+                GatewayID = model.GatewayId,
                 ParentId = model.ParentId,
-                AddressType = model.AddressType,
+                AddressType = model.AddressType.To(),
                 AfterReceptionStayOnLineFor = model.AfterReceptionStayOnLineFor,
                 BaudRate = model.BaudRate,
                 BillingZipId = model.BillingZipId,
@@ -175,7 +175,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 ClusterId = model.SiteId.ToString(CultureInfo.InvariantCulture),
                 Comment = model.Comment,
                 ConnectionType = model.ConnectionType.To(),
-                Controllers = model.Controllers.ToDto()?.ToList(),
+                Controllers = Mapping.Map.Mapper.Map<System.Collections.Generic.List<Infrastructure.Queries.ControllerItemDto>>(model.Controllers),
                 ControllerFailureTimer = model.ControllerFailureTimer,
                 CorporateDomainName = model.CorporateDomainName,
                 CorporateDomainNameServer = model.CorporateDomainNameServer,
@@ -195,7 +195,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 DelaySendMessage = model.DelaySendMessage,
                 DisconnectLineAfter = model.DisconnectLineAfter,
                 DomainName = model.DomainName,
-                EnableMac = model.EnableMac,
+                EnableMAC = model.EnableMac,
                 EnableWeb = model.EnableWeb,
                 EncryptionKey = model.EncryptionKey,
                 FailToCallbackDelay = model.FailToCallbackDelay,
@@ -235,13 +235,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 Info19 = model.Info19,
                 Info20 = model.Info20,
                 IpAddress = model.IpAddress,
-                IpPort = model.IpPort,
-                IpTimeout = model.IpTimeout,
+                IPPort = model.IpPort,
+                IPTimeout = model.IpTimeout,
                 KtipCommType = model.KtipCommType,
                 KtIpLoopSpeed = model.KtIpLoopSpeed,
-                KtType = model.KtType,
+                KTType = model.KtType,
                 LineType = model.LineType,
-                MacAddress = model.MacAddress,
+                MACAddress = model.MacAddress,
                 MaximumDelayForSynchronization = model.MaximumDelayForSynchronization,
                 ModemBaudRate = model.ModemBaudRate,
                 ModemBrand = model.ModemBrand,
@@ -266,13 +266,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 SerialPort = model.SerialPort,
                 SubnetMask = model.SubnetMask,
                 ResponseTimeoutRatio = model.ResponseTimeoutRatio,
-                SiaCode = model.SiaCode,
+                SIACode = model.SiaCode,
                 TerminalServerAddress = model.TerminalServerAddress,
                 TerminalServerPort = model.TerminalServerPort,
-                TimeZone = model.TimeZoneId.ToString(CultureInfo.InvariantCulture),
+                TimeZone = model.TimeZoneId?.ToString(CultureInfo.InvariantCulture),
                 UseCorporateDomainName = model.UseCorporateDomainName,
                 UseCorporateIpAddress = model.UseCorporateIpAddress,
-                UseIpGatewayDefinition = model.UseIpGatewayDefinition,
+                UseIPGatewayDefinition = model.UseIpGatewayDefinition,
                 UseWarningTimeout = model.UseWarningTimeout,
                 VideoView = model.VideoView,
                 WaitingCallbackTimeout = model.WaitingCallbackTimeout,
@@ -304,7 +304,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
                 GatewayId = int.Parse(fields.GetValueOrDefault("GSI", "0"), NumberStyles.Any, CultureInfo.InvariantCulture),
                 Description1 = fields.GetValueOrDefault("Description1"),
                 Description2 = fields.GetValueOrDefault("Description2"),
-                CommissioningStateAsParent = fields.GetValueOrDefault("CommissioningStateAsParent").From(),
+                CommissioningStateAsParent = CommissioningStateTypeExtensions.From(fields.GetValueOrDefault("CommissioningStateAsParent")),
                 Cluster = fields.GetValueOrDefault("Cluster"),
                 GsiType = fields.GetValueOrDefault("GSIType"),
             };
@@ -314,11 +314,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
         /// Turns a device-address lookup result into the model's shape. The DTO's SiteId becomes
         /// the model's ConnectionId, so both names refer to the same value across this boundary.
         /// </summary>
-        public static MacAddressInfoModel ToModel(Services.Queries.Sites.MacAddressInfoDto dto)
+        public static MacAddressInfoModel ToModel(Infrastructure.Queries.MACAddressInfoDto dto)
         {
             return new MacAddressInfoModel
             {
-                ConnectionId = dto.SiteId,
+                ConnectionId = dto.SiteID.GetValueOrDefault(),
                 Description = dto.Description
             };
         }

@@ -45,7 +45,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
         /// <returns>
         /// Corresponded string presentation of <paramref name="addressType"/>.
         /// </returns>
-        public static string To(IpAddressType addressType)
+        public static string To(this IpAddressType addressType)
         {
             // Relies on the enum's numeric values matching the wire codes; From must still accept
             // this output.

@@ -21,7 +21,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments
             var model = new EnrollmentModel
             {
                 MacAddress = dto.MacAddress,
-                KtType = dto.KtType,
+                KtType = dto.KtType.ToEnum<KTTypes>(),
                 SerialNumber = dto.SerialNumber
             };
 

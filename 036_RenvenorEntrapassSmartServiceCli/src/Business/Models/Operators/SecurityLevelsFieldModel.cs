@@ -1,4 +1,3 @@
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Subcribers;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators
 {

@@ -5,6 +5,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Systems
     using System.Linq;
     using System;
     using System.Collections.Generic;
+    using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
     /// <summary>
     /// Maps the service's time zone list into indexed, named models.
@@ -27,7 +28,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Systems
             TimeZoneModel item =
                            new TimeZoneModel
                            {
-                               Index = Int32.Parse(dto.TimeZoneIndex, NumberStyles.Any, CultureInfo.InvariantCulture),
+                               Index = dto.TimeZoneIndex,
                                Name = dto.TimeZoneName,
                            };
             return item;

@@ -130,7 +130,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
             {
                 DvrCamera = dto,
                 CommissioningState = cameraFields==null
-                    ? CommissioningStateType.Unknown
+                    ? CommissioningStates.Unknown
                     : CommissioningStateTypeExtensions.From(cameraFields.GetValueOrDefault("CommissioningState"))
             };
         }

@@ -20,7 +20,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators.Ldap
         /// Writes the enum's numeric value as invariant text, so a member with value 3 becomes "3",
         /// not its name; null stays null.
         /// </summary>
-        public static string To(LDAPMappings? ldapMapping)
+        public static string To(this LDAPMappings? ldapMapping)
         {
             if (ldapMapping == null)
             {

@@ -1,6 +1,7 @@
 using System.Xml.Serialization;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Serializers;
+using BooleanXmlSerializable = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.BooleanXmlSerializable;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Cards
 {

@@ -6,6 +6,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Relays;
 using Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Serializers;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using BooleanXmlSerializable = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.BooleanXmlSerializable;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Controllers
 {

@@ -1,21 +1,21 @@
 using AutoMapper;
 using System.Collections.Generic;
 using System.Linq;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.ObjectLinks;
-using Renvenor.Sollevio.SmartService.Client.Infrastructure.Queries;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.ObjectLinks;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
-namespace Renvenor.Sollevio.SmartService.Client.Business.Mapping
+namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
 {
 	public class ObjectLinkMapProfile : Profile
 	{
 		public ObjectLinkMapProfile()
 		{
 			CreateMap<ArrayOfSmartLinkDataRowDto, IEnumerable<ComponentLinkModel>>()
-				.ConstructUsing(ToModel);
+				.ConstructUsing(s => ToModel(s));
 
 			CreateMap<HierarchyDto, IEnumerable<HierarchyModel>>()
-				.ConstructUsing(ToModel);
+				.ConstructUsing(s => ToModel(s));
 
 			CreateMap<HierarchyItemDto, HierarchyModel>()
 				.ForMember(s => s.Component, c => c.MapFrom(m => m.ObjectType.From()))

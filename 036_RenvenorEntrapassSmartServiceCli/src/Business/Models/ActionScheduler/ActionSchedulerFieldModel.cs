@@ -1,0 +1,97 @@
+using System;
+
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler
+{
+    public class ActionSchedulerFieldModel : ModelBase
+    {
+        public int Id
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public string Description1
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string Description2
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string OperatorName
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public ScheduleAction? ScheduleAction
+        {
+            get => GetProperty<ScheduleAction?>();
+            set => SetProperty(value);
+        }
+
+        public DateTime? StartDate
+        {
+            get => GetProperty<DateTime?>();
+            set => SetProperty(value);
+        }
+
+        public DateTime? EndDate
+        {
+            get => GetProperty<DateTime?>();
+            set => SetProperty(value);
+        }
+
+        public int? ActionComponent1Id
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? ActionComponent2Id
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? ActionComponent3Id
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? ActionComponent4Id
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? ActionComponent5Id
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? ActionComponent6Id
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? ActionComponent7Id
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? ActionComponent8Id
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+    }
+}

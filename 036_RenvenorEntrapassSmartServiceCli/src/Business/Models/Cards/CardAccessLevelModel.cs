@@ -1,0 +1,35 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
+{
+    public class CardAccessLevelModel : ModelBase
+    {
+        public int Id
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public StateType State
+        {
+            get => GetProperty<StateType>();
+            set => SetProperty(value);
+        }
+
+        public string GatewaySiteId
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string AccessLevelId
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public CardSecondaryAccessLevelModel[] CardSecondaryAccessLevels
+        {
+            get => GetProperty<CardSecondaryAccessLevelModel[]>();
+            set => SetProperty(value);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
+{
+    public interface IControllerModel
+    {
+    }
+}

@@ -1,0 +1,47 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.DeviceAssociations
+{
+    public class DeviceAssociationFieldModel : ModelBase
+    {
+        public int Id
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public ComponentType Component
+        {
+            get => GetProperty<ComponentType>();
+            set => SetProperty(value);
+        }
+
+        public string Description
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string Description1
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string Description2
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public CommissioningStates CommissioningState
+        {
+            get => GetProperty<CommissioningStates>();
+            set => SetProperty(value);
+        }
+
+        public int? ItemCount
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+    }
+}

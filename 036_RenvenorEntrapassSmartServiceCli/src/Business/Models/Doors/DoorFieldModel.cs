@@ -1,0 +1,209 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
+{
+    public class DoorFieldModel : ModelBase
+    {
+        public int Id
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public int ControllerId
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public ComponentType Component
+        {
+            get => GetProperty<ComponentType>();
+            set => SetProperty(value);
+        }
+
+        public string Description
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string Description1
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string Description2
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public CommissioningStates CommissioningState
+        {
+            get => GetProperty<CommissioningStates>();
+            set => SetProperty(value);
+        }
+
+        public string Status
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public int? DoorNumber
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public string KtType
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string SubType
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public int RexContactId
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public int DoorContactId
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayDoorForcedId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayDoorOpendTooLongId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayDoorStillOpenId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayAccessGrantedId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayCardTraceId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayCardStateId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayBadAccessLevelId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayAccessDeniedId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayDuressId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayExtendedAccessId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? AlarmRelayId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayInputStateId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayArmRequestId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayPostponeId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayDisarmRequestId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? DoorArmStateId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? KeypadPoundKeyId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? KeypadStarKeyId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? RelayLockingDeviceId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? DoubleSwipeActionRelayId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? TripleSwipeActionRelayId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+    }
+}

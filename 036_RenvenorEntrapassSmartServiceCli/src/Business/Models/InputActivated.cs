@@ -1,0 +1,8 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models
+{
+    public enum InputActivated
+    {
+        Active = 0,
+        NotActive = 1
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs
+{
+    public interface IInputModel
+    {
+    }
+}

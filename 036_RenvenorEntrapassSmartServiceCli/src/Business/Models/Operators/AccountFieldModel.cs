@@ -1,0 +1,29 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators
+{
+    public class AccountFieldModel : ModelBase
+    {
+        public int Id
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public ComponentType Component
+        {
+            get => GetProperty<ComponentType>();
+            set => SetProperty(value);
+        }
+
+        public string Description
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public int? MasterAccountId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+    }
+}

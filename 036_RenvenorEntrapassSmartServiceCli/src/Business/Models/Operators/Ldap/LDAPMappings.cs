@@ -1,0 +1,7 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators.Ldap
+{
+    public enum LDAPMappings
+    {
+
+    }
+}

@@ -1,0 +1,34 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models
+{
+    public enum ScheduleAction
+    {
+        Activate = 0,
+        ActivateRelay = 1,
+        ActivateThenDeactivateRelay = 2,
+        ActivateThenDeactivateRelayAfter = 3,
+        Deactivate = 4,
+        DeactivateRelay = 5,
+        Disable = 6,
+        ExecuteTask = 7,
+        ExecuteTaskMacro = 8,
+        ExecuteTaskSequence = 9,
+        GrantAccess = 10,
+        Lock = 11,
+        LockDoor = 12,
+        None = 13,
+        Pulse = 14,
+        PulseContinue = 15,
+        PulseRelay = 16,
+        PulseReverse = 17,
+        RequestToArmGranted = 18,
+        StartAlarmRBLog = 19,
+        StartTask = 20,
+        StopAlarmRBLog = 21,
+        ToggleDoorLock = 22,
+        ToggleRelay = 23,
+        Unlock = 24,
+        UnlockDoor = 25,
+        UnlockThenLockDoor = 26,
+        UnlockThenLockDoorAfter = 27
+    }
+}

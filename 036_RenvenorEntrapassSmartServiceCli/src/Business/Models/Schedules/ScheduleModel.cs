@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
+{
+    /// <summary>
+    /// The Schedule members, filled by name from the ScheduleDto.
+    /// </summary>
+    public class ScheduleModel : ModelBase
+    {
+        public int Id
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public int GatewaySiteID
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public string PrimaryName
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string SecondaryName
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public bool? AllValid
+        {
+            get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
+
+        public bool? Extended
+        {
+            get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
+
+        public IEnumerable<ScheduleIntervalModel> Intervals
+        {
+            get => GetProperty<IEnumerable<ScheduleIntervalModel>>();
+            set => SetProperty(value);
+        }
+    }
+}

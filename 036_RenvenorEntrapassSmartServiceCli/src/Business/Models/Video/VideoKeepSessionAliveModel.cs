@@ -1,0 +1,6 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
+{
+    public class VideoKeepSessionAliveModel : ModelBase
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video.CalraNia
+{
+    public class Parameter
+    {
+    }
+}

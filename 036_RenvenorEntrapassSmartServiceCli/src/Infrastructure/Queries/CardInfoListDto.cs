@@ -1,0 +1,6 @@
+namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
+{
+    public class CardInfoListDto
+    {
+    }
+}
