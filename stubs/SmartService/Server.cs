@@ -31,11 +31,12 @@ namespace SmartService
         private HttpListener listener;
 
         /// <summary>
-        /// With no seed file, SmartServiceSeed.xml beside this assembly is read.
+        /// With no seed file, SmartServiceSeed.xml beside this assembly is read (its original place, also
+        /// when a test runner shadow-copies the assembly).
         /// </summary>
         public Server(string seedFile = null)
         {
-            seedFile = seedFile ?? Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "SmartServiceSeed.xml");
+            seedFile = seedFile ?? Path.Combine(Path.GetDirectoryName(new Uri(typeof(Server).Assembly.CodeBase).LocalPath), "SmartServiceSeed.xml");
             seedFolder = Path.GetDirectoryName(Path.GetFullPath(seedFile));
             var seed = XDocument.Load(seedFile).Root;
             operators = seed.Elements("Operators").Elements().ToList();

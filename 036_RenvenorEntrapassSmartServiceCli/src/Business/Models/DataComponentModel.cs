@@ -11,11 +11,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
             set => SetProperty(value);
         }
 
-        public virtual ComponentType Component
-        {
-            get => GetProperty<ComponentType>();
-            set => SetProperty(value);
-        }
+        public virtual ComponentType Component => GetProperty<ComponentType>();
 
         public StateType State
         {

@@ -81,5 +81,77 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler
             get => GetProperty<DateTime?>();
             set => SetProperty(value);
         }
+
+        public string PrimaryName
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string SecondaryName
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string Description
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string GroupDescription
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string DeleteDate
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public int? Recurring
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public RecurringType? RecurringType
+        {
+            get => GetProperty<RecurringType?>();
+            set => SetProperty(value);
+        }
+
+        public int? RecurringCount
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? TimeZone
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int DeleteWhenExpired
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public string OperatorName
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string Delay
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
     }
 }

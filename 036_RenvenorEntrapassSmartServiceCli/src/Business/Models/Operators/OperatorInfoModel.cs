@@ -341,5 +341,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators
             get => GetProperty<int>();
             set => SetProperty(value);
         }
+
+        public bool? DisplayHiddenCamera
+        {
+            get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -49,5 +49,23 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Panels
             get => GetProperty<StateType>();
             set => SetProperty(value);
         }
+
+        public int? PanelID
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public PanelComponentOfTypes? PanelComponentType
+        {
+            get => GetProperty<PanelComponentOfTypes?>();
+            set => SetProperty(value);
+        }
+
+        public int? SequentialNumber
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -90,5 +90,17 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
             get => GetProperty<bool?>();
             set => SetProperty(value);
         }
+
+        public int Id
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
+
+        public DataComponentState State
+        {
+            get => GetProperty<DataComponentState>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -48,5 +48,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
             get => GetProperty<IEnumerable<ScheduleIntervalModel>>();
             set => SetProperty(value);
         }
+
+        public DataComponentState State
+        {
+            get => GetProperty<DataComponentState>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -77,5 +77,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Options.Authentication
         /// ConnectedProgramRandomKey
         /// </summary>
         public Guid ConnectedProgramRandomKey { get; internal set; }
+
+        public bool IsSSO { get; set; }
+
+        public string UserName { get; set; }
+
+        public string Passsword { get; set; }
+
+        public string DomainName { get; set; }
     }
 }
