@@ -16,7 +16,7 @@ namespace Renvenor.Entrapass.Web.NOV
         /// <param name="element"></param>
         /// <param name="userClass"></param>
         /// <param name="alwaysAdd"></param>
-        public static void AddUserClass(this NElement element, string userClass, bool alwaysAdd = false)
+        public static T AddUserClass<T>(this T element, string userClass, bool alwaysAdd = false) where T : NElement
         {
             // Word boundaries stop "Dark" from matching inside "DarkBlue", but a hyphen also
             // counts as a boundary, so "Font" matches in "Font-12". When UserClass is null the
@@ -25,6 +25,7 @@ namespace Renvenor.Entrapass.Web.NOV
             {
                 element.UserClass = element.UserClass + " " + userClass;
             }
+            return element;
         }
 
 

@@ -9,7 +9,6 @@ namespace Nevron.Nov.DataStructures
     {
         T Current { get; }
         bool MoveNext();
-        void Reset();
     }
 
     public interface INIterable<T>
@@ -19,19 +18,10 @@ namespace Nevron.Nov.DataStructures
 
     public interface INArray<T> : INIterable<T>
     {
-        int Count { get; }
-        T this[int index] { get; set; }
     }
 
     public interface INList<T> : INArray<T>
     {
-        void Add(T item);
-        void Insert(int index, T item);
-        bool Remove(T item);
-        void RemoveAt(int index);
-        void Clear();
-        int IndexOf(T item);
-        bool Contains(T item);
     }
 
     public interface INFilter<T>
@@ -52,7 +42,6 @@ namespace Nevron.Nov.DataStructures
 
         public T Current => enumerator.Current;
         public bool MoveNext() => enumerator.MoveNext();
-        public void Reset() => enumerator = source.GetEnumerator();
     }
 
     public class NList<T> : INList<T>, IEnumerable<T>
@@ -82,15 +71,18 @@ namespace Nevron.Nov.DataStructures
         {
             if (item != null) items.Add(item);
         }
-        public void AddRange(IEnumerable<T> range) => items.AddRange(range);
-        public void Insert(int index, T item) => items.Insert(index, item);
-        public bool Remove(T item) => items.Remove(item);
-        public void RemoveAt(int index) => items.RemoveAt(index);
-        public void Clear() => items.Clear();
-        public int IndexOf(T item) => items.IndexOf(item);
-        public bool Contains(T item) => items.Contains(item);
         public T[] ToArray() => items.ToArray();
+        public T[] Items => items.ToArray();
         public INIterator<T> GetIterator() => new NIterator<T>(items);
+
+        /// <summary>An iterator from the last item to the first (over a copy, so items may be removed meanwhile).</summary>
+        public INIterator<T> GetReverseIterator()
+        {
+            var copy = items.ToArray();
+            System.Array.Reverse(copy);
+            return new NIterator<T>(copy);
+        }
+
         public IEnumerator<T> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
     }
@@ -142,7 +134,6 @@ namespace Nevron.Nov.DataStructures
 
             public T Current => enumerator.Current;
             public bool MoveNext() => enumerator.MoveNext();
-            public void Reset() => enumerator.Reset();
         }
     }
 }

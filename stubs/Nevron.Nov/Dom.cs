@@ -7,7 +7,6 @@ using Nevron.Nov.DataStructures;
 
 namespace Nevron.Nov
 {
-    public delegate void Function();
     public delegate void Function<T>(T arg);
     public delegate void Function<T1, T2>(T1 arg1, T2 arg2);
     public delegate TResult Function1<T, TResult>(T arg);
@@ -32,7 +31,6 @@ namespace Nevron.Nov.Dom
 
         public Type Type { get; }
 
-        public static implicit operator NDomType(Type type) => new NDomType(type);
     }
 
     /// <summary>The set of properties (slots) a node type has; each type's schema extends its base's.</summary>
@@ -83,6 +81,8 @@ namespace Nevron.Nov.Dom
         }
 
         public NProperty AddSlot(string name, Type type, object defaultValue) => AddSlot(name, new NDomType(type), defaultValue);
+
+        public NProperty AddSlot(string name, Type type) => AddSlot(name, type, type.IsValueType ? Activator.CreateInstance(type) : null);
 
         /// <summary>A property whose value lives in a field of the node, read and written through the given functions.</summary>
         public NProperty AddMember(string name, NDomType type, object defaultValue, Func<NNode, object> getter, Action<NNode, object> setter)
@@ -162,6 +162,9 @@ namespace Nevron.Nov.Dom
     /// <summary>An event that travels from its target up through the ancestors.</summary>
     public class NEvent
     {
+        /// <summary>The event of a change of any property or child.</summary>
+        public static readonly NEvent ChangedCategoryEvent = new NEvent("Changed");
+
         public NEvent(string name)
         {
             Name = name;
@@ -213,7 +216,6 @@ namespace Nevron.Nov.Dom
         public void SetAffectsArrange(bool value) => AffectsArrange = value;
         public void SetStyleable(bool value) => Styleable = value;
         public void SetInherited(bool value) => Inherited = value;
-        public void SetDefaultValue(object value) => DefaultValue = value;
 
         internal Func<NNode, object> Getter;
         internal Action<NNode, object> Setter;
@@ -224,7 +226,9 @@ namespace Nevron.Nov.Dom
 
         public void AddValueChangedCallback(Action<NNode, NValueChangeData> callback) => Changed += callback;
 
-        public override string ToString() => Name;
+        /// <summary>Stores a value on the node directly, raising no change event.</summary>
+        public void MemberValueSetter(NNode node, object value) => node.StoreValue(this, value);
+
     }
 
     /// <summary>An expression bound to a property (kept, not evaluated).</summary>
@@ -250,11 +254,6 @@ namespace Nevron.Nov.Dom
         {
             Source = source;
             Property = property;
-        }
-
-        public NBindingFx(string path)
-        {
-            Path = path;
         }
 
         public NNode Source { get; }
@@ -289,6 +288,13 @@ namespace Nevron.Nov.Dom
             CurrentTargetNode = targetNode;
         }
 
+        public NEventArgs(NEvent routedEvent, NNode targetNode) : this(targetNode)
+        {
+            Event = routedEvent;
+        }
+
+        public NEvent Event { get; }
+
         public NNode TargetNode { get; set; }
         public NNode CurrentTargetNode { get; set; }
         public bool Cancel { get; set; }
@@ -310,6 +316,8 @@ namespace Nevron.Nov.Dom
         public NProperty Property { get; }
         public object OldValue { get; }
         public object NewValue { get; }
+        public object OldLocalValue => OldValue;
+        public object NewLocalValue => NewValue;
         public object NewComputedValue => NewValue;
     }
 
@@ -344,9 +352,9 @@ namespace Nevron.Nov.Dom
     {
         public static readonly NSchema NNodeSchema = NSchema.Create(typeof(NNode), null);
 
-        readonly Dictionary<NProperty, object> values = new Dictionary<NProperty, object>();
-        readonly Dictionary<NProperty, NFx> expressions = new Dictionary<NProperty, NFx>();
-        readonly List<NNode> childNodes = new List<NNode>();
+        Dictionary<NProperty, object> values = new Dictionary<NProperty, object>();
+        Dictionary<NProperty, NFx> expressions = new Dictionary<NProperty, NFx>();
+        List<NNode> childNodes = new List<NNode>();
 
         public NSchema Schema => NSchema.GetSchema(GetType());
 
@@ -357,6 +365,15 @@ namespace Nevron.Nov.Dom
         public event Function<NValueChangeEventArgs> PropertyValueChanged;
         public event Function<NInsertChildEventArgs> ChildInserted;
         public event Function<NRemoveChildEventArgs> ChildRemoved;
+
+        /// <summary>Raised before a property value changes; setting Cancel keeps the old value.</summary>
+        public event Function<NEventArgs> Changing;
+
+        /// <summary>Raised after a property value or the children changed.</summary>
+        public event Function<NEventArgs> Changed;
+
+        /// <summary>Raised after a child was added or removed.</summary>
+        public event Function<NEventArgs> ChildrenChanged;
 
         #region Values
 
@@ -373,6 +390,12 @@ namespace Nevron.Nov.Dom
         public void SetValue(NProperty property, object value)
         {
             var oldValue = GetValue(property);
+            if (Changing != null && !Equals(oldValue, value))
+            {
+                var args = new NValueChangeEventArgs(this, new NValueChangeData(property, oldValue, value));
+                Changing(args);
+                if (args.Cancel) return;
+            }
             if (property.Setter != null) property.Setter(this, value);
             else values[property] = value;
             if (!Equals(oldValue, value))
@@ -381,7 +404,14 @@ namespace Nevron.Nov.Dom
             }
         }
 
-        public bool IsLocalValue(NProperty property) => values.ContainsKey(property);
+        public void SetLocalValue(NProperty property, object value) => SetValue(property, value);
+
+        /// <summary>Stores the value without raising any change event.</summary>
+        internal void StoreValue(NProperty property, object value)
+        {
+            if (property.Setter != null) property.Setter(this, value);
+            else values[property] = value;
+        }
 
         public void ClearValue(NProperty property)
         {
@@ -396,13 +426,12 @@ namespace Nevron.Nov.Dom
             }
         }
 
-        public void ClearLocalValue(NProperty property) => ClearValue(property);
-
         protected virtual void OnPropertyValueChanged(NValueChangeData data)
         {
             data.Property.Changed?.Invoke(this, data);
             RaiseRoutedEvent(data.Property.ValueChangedEvent, new NValueChangeEventArgs(this, data));
             PropertyValueChanged?.Invoke(new NValueChangeEventArgs(this, data));
+            Changed?.Invoke(new NValueChangeEventArgs(this, data));
         }
 
         public NProperty GetProperty(string name) => Schema?.GetProperty(name);
@@ -425,29 +454,9 @@ namespace Nevron.Nov.Dom
 
         public void SetFx(string propertyName, NFx fx) => SetFx(GetProperty(propertyName), fx);
 
-        public NFx GetFx(NProperty property)
-        {
-            expressions.TryGetValue(property, out var fx);
-            return fx;
-        }
-
-        public void ClearFx(NProperty property) => expressions.Remove(property);
-
         #endregion
 
         #region Tree
-
-        public NNode RootNode
-        {
-            get
-            {
-                var node = this;
-                while (node.ParentNode != null) node = node.ParentNode;
-                return node;
-            }
-        }
-
-        public int IndexInParent => ParentNode?.childNodes.IndexOf(this) ?? -1;
 
         public int GetChildrenCount() => childNodes.Count;
 
@@ -467,8 +476,6 @@ namespace Nevron.Nov.Dom
 
         public NList<NNode> GetChildren() => GetChildren((INFilter<NNode>)null);
 
-        public NList<NNode> GetChildren(NSchema schema) => GetChildren(new NSchemaFilter(schema));
-
         public NNode GetFirstChild(INFilter<NNode> filter)
         {
             foreach (var child in childNodes)
@@ -479,10 +486,38 @@ namespace Nevron.Nov.Dom
         }
 
         public NNode GetFirstChild() => childNodes.Count > 0 ? childNodes[0] : null;
+        public NNode GetFirstChild(NSchema schema) => GetFirstChild(new NSchemaFilter(schema));
         public NNode GetLastChild() => childNodes.Count > 0 ? childNodes[childNodes.Count - 1] : null;
 
-        public NNode NextSiblingNode => ParentNode != null && IndexInParent + 1 < ParentNode.childNodes.Count ? ParentNode.childNodes[IndexInParent + 1] : null;
-        public NNode PreviousSiblingNode => ParentNode != null && IndexInParent > 0 ? ParentNode.childNodes[IndexInParent - 1] : null;
+        public NNode GetLastChild(INFilter<NNode> filter)
+        {
+            for (int i = childNodes.Count - 1; i >= 0; i--)
+            {
+                if (filter.Filter(childNodes[i])) return childNodes[i];
+            }
+            return null;
+        }
+
+        public INIterator<NNode> GetChildrenIterator() => new NIterator<NNode>(childNodes.ToArray());
+
+        /// <summary>The ancestor the given number of levels up (1 is the parent).</summary>
+        public NNode GetAncestor(int level)
+        {
+            var node = this;
+            for (int i = 0; i < level && node != null; i++) node = node.ParentNode;
+            return node;
+        }
+
+        /// <summary>The ancestor of the schema farthest from this node.</summary>
+        public NNode GetLastAncestor(NSchema schema)
+        {
+            NNode last = null;
+            for (var node = ParentNode; node != null; node = node.ParentNode)
+            {
+                if (node.Schema?.IsSameOrDerivedFrom(schema) == true) last = node;
+            }
+            return last;
+        }
 
         public NNode GetFirstAncestor(INFilter<NNode> filter)
         {
@@ -495,27 +530,11 @@ namespace Nevron.Nov.Dom
 
         public NNode GetFirstAncestor(NSchema schema) => GetFirstAncestor(new NSchemaFilter(schema));
 
+        public T GetFirstAncestorOfType<T>() where T : NNode => GetFirstAncestor<T>();
+
         public T GetFirstAncestor<T>() where T : NNode
         {
             for (var node = ParentNode; node != null; node = node.ParentNode)
-            {
-                if (node is T found) return found;
-            }
-            return null;
-        }
-
-        public NNode GetFirstDescendant(INFilter<NNode> filter)
-        {
-            foreach (var node in Descendants())
-            {
-                if (filter.Filter(node)) return node;
-            }
-            return null;
-        }
-
-        public T GetFirstDescendant<T>() where T : NNode
-        {
-            foreach (var node in Descendants())
             {
                 if (node is T found) return found;
             }
@@ -533,17 +552,6 @@ namespace Nevron.Nov.Dom
         }
 
         public NList<NNode> GetDescendants() => GetDescendants(null);
-
-        public bool IsAncestorOf(NNode node)
-        {
-            for (var n = node?.ParentNode; n != null; n = n.ParentNode)
-            {
-                if (n == this) return true;
-            }
-            return false;
-        }
-
-        public bool IsDescendantOf(NNode node) => node != null && node.IsAncestorOf(this);
 
         IEnumerable<NNode> Descendants()
         {
@@ -563,7 +571,15 @@ namespace Nevron.Nov.Dom
 
         public void AppendChild(NNode child) => InsertChild(childNodes.Count, child);
 
-        protected internal void InsertChild(int index, NNode child)
+        public void AddChild(NNode child) => InsertChild(childNodes.Count, child);
+
+        public void SetChildAt(int index, NNode child)
+        {
+            RemoveChildAt(index);
+            InsertChild(index, child);
+        }
+
+        public void InsertChild(int index, NNode child)
         {
             if (child == null) return;
             child.ParentNode?.RemoveChild(child);
@@ -572,7 +588,7 @@ namespace Nevron.Nov.Dom
             OnChildInserted(index, child);
         }
 
-        protected internal void RemoveChildAt(int index)
+        public void RemoveChildAt(int index)
         {
             if (index < 0 || index >= childNodes.Count) return;
             var child = childNodes[index];
@@ -590,15 +606,21 @@ namespace Nevron.Nov.Dom
 
         protected virtual void OnChildInserted(int index, NNode child)
         {
-            ChildInserted?.Invoke(new NInsertChildEventArgs(this, child, index));
+            var args = new NInsertChildEventArgs(this, child, index);
+            ChildInserted?.Invoke(args);
+            ChildrenChanged?.Invoke(args);
+            Changed?.Invoke(args);
         }
 
         protected virtual void OnChildRemoved(int index, NNode child)
         {
-            ChildRemoved?.Invoke(new NRemoveChildEventArgs(this, child, index));
+            var args = new NRemoveChildEventArgs(this, child, index);
+            ChildRemoved?.Invoke(args);
+            ChildrenChanged?.Invoke(args);
+            Changed?.Invoke(args);
         }
 
-        readonly Dictionary<NChild, NNode> namedChildren = new Dictionary<NChild, NNode>();
+        Dictionary<NChild, NNode> namedChildren = new Dictionary<NChild, NNode>();
 
         public NNode GetChild(NChild child)
         {
@@ -618,7 +640,7 @@ namespace Nevron.Nov.Dom
             else namedChildren[child] = node;
         }
 
-        readonly List<KeyValuePair<NEvent, Delegate>> instanceHandlers = new List<KeyValuePair<NEvent, Delegate>>();
+        List<KeyValuePair<NEvent, Delegate>> instanceHandlers = new List<KeyValuePair<NEvent, Delegate>>();
 
         public void AddEventHandler<T>(NEvent routedEvent, NEventHandler<T> handler) where T : NEventArgs =>
             instanceHandlers.Add(new KeyValuePair<NEvent, Delegate>(routedEvent, handler.Function));
@@ -642,9 +664,34 @@ namespace Nevron.Nov.Dom
             }
         }
 
-        public NNode Clone() => (NNode)MemberwiseClone();
-
-        public NNode DeepClone() => Clone();
+        /// <summary>A copy with its own values and copies of the children, in no tree and with no handlers.</summary>
+        public NNode DeepClone()
+        {
+            var clone = (NNode)MemberwiseClone();
+            clone.ParentNode = null;
+            clone.values = new Dictionary<NProperty, object>(values);
+            clone.expressions = new Dictionary<NProperty, NFx>(expressions);
+            clone.instanceHandlers = new List<KeyValuePair<NEvent, Delegate>>();
+            clone.PropertyValueChanged = null;
+            clone.ChildInserted = null;
+            clone.ChildRemoved = null;
+            clone.Changing = null;
+            clone.Changed = null;
+            clone.ChildrenChanged = null;
+            clone.childNodes = new List<NNode>();
+            clone.namedChildren = new Dictionary<NChild, NNode>();
+            foreach (var child in childNodes)
+            {
+                var copy = child.DeepClone();
+                copy.ParentNode = clone;
+                clone.childNodes.Add(copy);
+                foreach (var pair in namedChildren)
+                {
+                    if (pair.Value == child) clone.namedChildren[pair.Key] = copy;
+                }
+            }
+            return clone;
+        }
 
         #endregion
     }
@@ -667,7 +714,7 @@ namespace Nevron.Nov.Dom
     {
         public static readonly NSchema NElementSchema = NSchema.Create(typeof(NElement), NNodeSchema);
         public static readonly NProperty UserClassProperty = NElementSchema.AddSlot("UserClass", typeof(string), null);
-        public static readonly NProperty NameProperty = NElementSchema.AddSlot("Name", typeof(string), null);
+        public static readonly NProperty UserIdProperty = NElementSchema.AddSlot("UserId", typeof(string), null);
 
         public string UserClass
         {
@@ -675,15 +722,15 @@ namespace Nevron.Nov.Dom
             set => SetValue(UserClassProperty, value);
         }
 
-        public string Name
+        public string UserId
         {
-            get => (string)GetValue(NameProperty);
-            set => SetValue(NameProperty, value);
+            get => (string)GetValue(UserIdProperty);
+            set => SetValue(UserIdProperty, value);
         }
     }
 
-    /// <summary>A typed child collection node (items of lists, trees, tabs…).</summary>
-    public class NNodeCollection<T> : NNode, INList<T>, IEnumerable<T> where T : NNode
+    /// <summary>A typed child collection node (items of lists, trees, tabs…); an element, so it takes input and placement.</summary>
+    public class NNodeCollection<T> : UI.NBoxElement, INList<T>, IEnumerable<T> where T : NNode
     {
         public int Count => GetChildrenCount();
 
@@ -709,8 +756,6 @@ namespace Nevron.Nov.Dom
         public void RemoveAt(int index) => RemoveChildAt(index);
         public void Clear() => RemoveAllChildren();
         public int IndexOf(T item) => IndexOfChild(item);
-        public bool Contains(T item) => IndexOf(item) >= 0;
-        public T GetAt(int index) => this[index];
         public INIterator<T> GetIterator() => new NIterator<T>(this);
 
         public IEnumerator<T> GetEnumerator()

@@ -4,6 +4,20 @@ using System;
 using System.Collections.Generic;
 using Nevron.Nov.Dom;
 
+namespace Nevron.Nov
+{
+    public struct NAngle
+    {
+        public NAngle(double value)
+        {
+            Value = value;
+        }
+
+        public double Value { get; }
+        public static NAngle Zero => new NAngle(0);
+    }
+}
+
 namespace Nevron.Nov.Graphics
 {
     public struct NColor : IEquatable<NColor>
@@ -29,11 +43,13 @@ namespace Nevron.Nov.Graphics
         public byte G { get; }
         public byte B { get; }
 
+        /// <summary>The opacity from 0 to 1.</summary>
+        public float Alpha => A / 255f;
+
         public uint ARGB => (uint)(A << 24 | R << 16 | G << 8 | B);
 
         public static NColor FromRGB(byte r, byte g, byte b) => new NColor(r, g, b);
         public static NColor FromRGB(int r, int g, int b) => new NColor(r, g, b);
-        public static NColor FromARGB(byte a, byte r, byte g, byte b) => new NColor(a, r, g, b);
         public static NColor FromARGB(int a, int r, int g, int b) => new NColor((byte)a, (byte)r, (byte)g, (byte)b);
         public static NColor FromColor(NColor color, float alpha) => new NColor(color, (byte)Math.Round(alpha * 255));
         public static NColor FromColor(NColor color, byte alpha) => new NColor(color, alpha);
@@ -43,22 +59,17 @@ namespace Nevron.Nov.Graphics
         public static NColor Black => new NColor(0, 0, 0);
         public static NColor Red => new NColor(255, 0, 0);
         public static NColor Green => new NColor(0, 128, 0);
-        public static NColor Blue => new NColor(0, 0, 255);
         public static NColor Gray => new NColor(128, 128, 128);
         public static NColor LightGray => new NColor(211, 211, 211);
         public static NColor DarkGray => new NColor(169, 169, 169);
         public static NColor DarkBlue => new NColor(0, 0, 139);
         public static NColor LightBlue => new NColor(173, 216, 230);
-        public static NColor Yellow => new NColor(255, 255, 0);
-        public static NColor Orange => new NColor(255, 165, 0);
-        public static NColor Empty => default(NColor);
 
         public bool Equals(NColor other) => A == other.A && R == other.R && G == other.G && B == other.B;
         public override bool Equals(object obj) => obj is NColor other && Equals(other);
         public override int GetHashCode() => (int)ARGB;
         public static bool operator ==(NColor a, NColor b) => a.Equals(b);
         public static bool operator !=(NColor a, NColor b) => !a.Equals(b);
-        public override string ToString() => $"#{ARGB:X8}";
 
         /// <summary>Moves each channel the given share of the way to white.</summary>
         public NColor Lighten(float amount) =>
@@ -122,29 +133,18 @@ namespace Nevron.Nov.Graphics
     {
         public NGradientStop() { }
 
-        public NGradientStop(float offset, NColor color)
+        public NGradientStop(double offset, NColor color)
         {
             Offset = offset;
             Color = color;
         }
 
-        public float Offset { get; set; }
+        public double Offset { get; set; }
         public NColor Color { get; set; }
     }
 
     public class NGradientStopCollection : List<NGradientStop>
     {
-    }
-
-    public struct NAngle
-    {
-        public NAngle(double value)
-        {
-            Value = value;
-        }
-
-        public double Value { get; }
-        public static NAngle Zero => new NAngle(0);
     }
 
     public abstract class NGradientFill : NFill
@@ -226,7 +226,18 @@ namespace Nevron.Nov.Graphics
         public string Name { get; set; }
         public double Size { get; set; }
         public ENFontStyle Style { get; set; }
-        public double SizeInPoints => Size;
+
+        public bool Bold
+        {
+            get => (Style & ENFontStyle.Bold) != 0;
+            set => Style = value ? Style | ENFontStyle.Bold : Style & ~ENFontStyle.Bold;
+        }
+
+        public bool Italic
+        {
+            get => (Style & ENFontStyle.Italic) != 0;
+            set => Style = value ? Style | ENFontStyle.Italic : Style & ~ENFontStyle.Italic;
+        }
     }
 
     public struct NPoint
@@ -240,7 +251,12 @@ namespace Nevron.Nov.Graphics
         public double X { get; set; }
         public double Y { get; set; }
         public static NPoint Zero => new NPoint(0, 0);
-        public override string ToString() => $"{X}, {Y}";
+
+        public void Translate(double dx, double dy)
+        {
+            X += dx;
+            Y += dy;
+        }
     }
 
     public struct NSize
@@ -254,7 +270,6 @@ namespace Nevron.Nov.Graphics
         public double Width { get; set; }
         public double Height { get; set; }
         public static NSize Zero => new NSize(0, 0);
-        public override string ToString() => $"{Width}, {Height}";
     }
 
     public struct NMargins
@@ -295,7 +310,6 @@ namespace Nevron.Nov.Graphics
         }
 
         public static NMargins operator +(NMargins a, NMargins b) => new NMargins(a.Left + b.Left, a.Top + b.Top, a.Right + b.Right, a.Bottom + b.Bottom);
-        public override string ToString() => $"{Left}, {Top}, {Right}, {Bottom}";
     }
 
     public struct NRectangle
@@ -318,18 +332,8 @@ namespace Nevron.Nov.Graphics
         public double Top => Y;
         public double Right => X + Width;
         public double Bottom => Y + Height;
-        public NPoint Location => new NPoint(X, Y);
-        public NSize Size => new NSize(Width, Height);
-        public NPoint Center => new NPoint(X + Width / 2, Y + Height / 2);
         public NPoint RightBottom => new NPoint(Right, Bottom);
-        public NPoint RightTop => new NPoint(Right, Y);
-        public NPoint LeftBottom => new NPoint(X, Bottom);
-        public NPoint LeftTop => new NPoint(X, Y);
-        public bool IsEmpty => Width == 0 || Height == 0;
         public static NRectangle Zero => new NRectangle(0, 0, 0, 0);
-
-        public bool Contains(NPoint point) => point.X >= X && point.X <= Right && point.Y >= Y && point.Y <= Bottom;
-        public bool Contains(double x, double y) => Contains(new NPoint(x, y));
 
         public void Inflate(NMargins margins)
         {
@@ -341,14 +345,11 @@ namespace Nevron.Nov.Graphics
 
         public void Deflate(NMargins margins) => Inflate(new NMargins(-margins.Left, -margins.Top, -margins.Right, -margins.Bottom));
 
-        public static NRectangle FromLTRB(double left, double top, double right, double bottom) => new NRectangle(left, top, right - left, bottom - top);
-        public override string ToString() => $"{X}, {Y}, {Width}, {Height}";
     }
 
     public class NPointList : List<NPoint>
     {
         public NPointList() { }
-        public NPointList(IEnumerable<NPoint> points) : base(points) { }
     }
 
     public class NPolygon
@@ -359,11 +360,6 @@ namespace Nevron.Nov.Graphics
         }
 
         public NPointList Points { get; }
-    }
-
-    public class NGraphicsPath
-    {
-        public List<object> Figures { get; } = new List<object>();
     }
 
     public class NRegion
@@ -377,21 +373,21 @@ namespace Nevron.Nov.Graphics
 
         public static NRegion FromRectangle(NRectangle rectangle) => new NRegion(rectangle);
 
-        public static NRegion FromPolygon(NPointList points, ENFillRule fillRule)
-        {
-            double minX = double.MaxValue, minY = double.MaxValue, maxX = double.MinValue, maxY = double.MinValue;
-            foreach (var p in points)
-            {
-                minX = Math.Min(minX, p.X); minY = Math.Min(minY, p.Y);
-                maxX = Math.Max(maxX, p.X); maxY = Math.Max(maxY, p.Y);
-            }
-            return new NRegion(points.Count == 0 ? NRectangle.Zero : NRectangle.FromLTRB(minX, minY, maxX, maxY));
-        }
     }
 
+    /// <summary>A translation (the only transform the project builds).</summary>
     public class NMatrix
     {
-        public static NMatrix Identity => new NMatrix();
+
+        public NMatrix(double offsetX, double offsetY)
+        {
+            OffsetX = offsetX;
+            OffsetY = offsetY;
+        }
+
+        public double OffsetX { get; }
+        public double OffsetY { get; }
+
     }
 }
 
@@ -448,8 +444,10 @@ namespace Nevron.Nov.Graphics
     }
 
     /// <summary>A shape symbol (arrow, check…) as data: shape, size, fill and added shapes.</summary>
-    public class NSymbol : NNode
+    public class NSymbol : NElement
     {
+        public NMargins Padding { get; set; }
+
         public List<NSymbolShape> Shapes { get; } = new List<NSymbolShape>();
 
         public void Add(NSymbolShape shape) => Shapes.Add(shape);

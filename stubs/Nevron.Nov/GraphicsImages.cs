@@ -16,7 +16,18 @@ namespace Nevron.Nov.Graphics
             ImageSource = imageSource;
         }
 
+        public NImage(NRaster raster) : this(new NRasterImageSource(raster)) { }
+
+        /// <summary>An image read from the file the uri names.</summary>
+        public NImage(NUri uri) : this(new NBytesImageSource(File.ReadAllBytes(uri.Value))) { }
+
         public NImageSource ImageSource { get; }
+
+        public void Save(Stream stream, NImageFormat format)
+        {
+            var data = ImageSource.GetEncodedData(format, null).Data;
+            stream.Write(data, 0, data.Length);
+        }
 
         public int Width => ImageSource?.CreateRaster()?.Width ?? 0;
         public int Height => ImageSource?.CreateRaster()?.Height ?? 0;
@@ -38,9 +49,46 @@ namespace Nevron.Nov.Graphics
             new NImage(new NEmbeddedResourceImageSource(new NEmbeddedResourceRef(resource)));
     }
 
+    /// <summary>An encoded image format (hands on to System.Drawing's codecs).</summary>
+    public class NImageFormat
+    {
+        NImageFormat(System.Drawing.Imaging.ImageFormat format)
+        {
+            Format = format;
+        }
+
+        internal System.Drawing.Imaging.ImageFormat Format { get; }
+
+        public static readonly NImageFormat Jpeg = new NImageFormat(System.Drawing.Imaging.ImageFormat.Jpeg);
+    }
+
+    public class NJpegEncoderSettings
+    {
+    }
+
+    /// <summary>Encoded image bytes.</summary>
+    public class NImageData
+    {
+        public NImageData(byte[] data)
+        {
+            Data = data;
+        }
+
+        public byte[] Data { get; }
+
+        public NRaster Decode() => NRaster.Decode(Data);
+    }
+
     public abstract class NImageSource
     {
         public abstract byte[] GetEncodedData();
+
+        /// <summary>The image encoded in the given format.</summary>
+        public NImageData GetEncodedData(NImageFormat format, NJpegEncoderSettings settings)
+        {
+            var raster = CreateRaster();
+            return new NImageData(raster == null ? new byte[0] : raster.Encode(format.Format));
+        }
 
         public virtual NRaster CreateRaster() => NRaster.Decode(GetEncodedData());
     }
@@ -53,14 +101,16 @@ namespace Nevron.Nov.Graphics
         }
 
         public byte[] Data { get; }
+        public byte[] Bytes => Data;
 
         public override byte[] GetEncodedData() => Data;
     }
 
     public class NEmbeddedResourceImageSource : NImageSource
     {
-        public NEmbeddedResourceImageSource(NEmbeddedResourceRef resourceRef, int pixelSize = 0, bool autoSaveChanges = false)
+        public NEmbeddedResourceImageSource(NEmbeddedResourceRef resourceRef, int pixelSize = 0, bool autoSaveChanges = false, bool animated = false)
         {
+            Animated = animated;
             ResourceRef = resourceRef;
             PixelSize = pixelSize;
             AutoSaveChanges = autoSaveChanges;
@@ -69,6 +119,7 @@ namespace Nevron.Nov.Graphics
         public NEmbeddedResourceRef ResourceRef { get; }
         public int PixelSize { get; }
         public bool AutoSaveChanges { get; }
+        public bool Animated { get; }
 
         public override byte[] GetEncodedData() => ResourceRef.Resource.Data;
     }
@@ -82,7 +133,7 @@ namespace Nevron.Nov.Graphics
 
         public NRaster Raster { get; }
 
-        public override byte[] GetEncodedData() => Raster.EncodePng();
+        public override byte[] GetEncodedData() => Raster.Encode(System.Drawing.Imaging.ImageFormat.Png);
 
         public override NRaster CreateRaster() => Raster;
     }
@@ -145,7 +196,7 @@ namespace Nevron.Nov.Graphics
             }
         }
 
-        internal byte[] EncodePng()
+        internal byte[] Encode(System.Drawing.Imaging.ImageFormat format)
         {
             using (var bitmap = new System.Drawing.Bitmap(Width, Height))
             using (var stream = new MemoryStream())
@@ -157,7 +208,7 @@ namespace Nevron.Nov.Graphics
                         bitmap.SetPixel(col, row, System.Drawing.Color.FromArgb(Pixels[row * Width + col]));
                     }
                 }
-                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                bitmap.Save(stream, format);
                 return stream.ToArray();
             }
         }

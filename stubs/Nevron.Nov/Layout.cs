@@ -8,26 +8,14 @@ namespace Nevron.Nov.Layout
 {
     public abstract class NLayout : NNode
     {
-        public static readonly NSchema NLayoutSchema = NSchema.Create(typeof(NLayout), NNodeSchema);
-    }
-
-    public class NAbsoluteLayout : NLayout
-    {
     }
 
     public abstract class NDirectedLayout : NLayout
     {
-        public ENHVDirection Direction { get; set; } = ENHVDirection.TopToBottom;
-        public double HorizontalSpacing { get; set; }
-        public double VerticalSpacing { get; set; }
     }
 
     public class NStackLayout : NDirectedLayout
     {
-        public ENStackFillMode FillMode { get; set; }
-        public ENStackFitMode FitMode { get; set; }
-        public ENUniformSize UniformWidths { get; set; }
-        public ENUniformSize UniformHeights { get; set; }
     }
 
     public class NWrapFlowLayout : NDirectedLayout
@@ -36,20 +24,12 @@ namespace Nevron.Nov.Layout
 
     public class NTableFlowLayout : NDirectedLayout
     {
-        public int MaxOrdinal { get; set; } = 1;
-    }
-
-    public class NSingleVisibleLayout : NLayout
-    {
     }
 
     public class NDockLayout : NLayout
     {
         static readonly System.Runtime.CompilerServices.ConditionalWeakTable<NNode, object> areas =
             new System.Runtime.CompilerServices.ConditionalWeakTable<NNode, object>();
-
-        public double HorizontalSpacing { get; set; }
-        public double VerticalSpacing { get; set; }
 
         public static void SetDockArea(NNode node, ENDockArea area)
         {

@@ -11,10 +11,6 @@ namespace Nevron.Nov
         readonly MemoryStream data = new MemoryStream();
         readonly Dictionary<string, NEmbeddedResource> resources = new Dictionary<string, NEmbeddedResource>();
 
-        public int DataLength => (int)data.Length;
-
-        public ICollection<NEmbeddedResource> Resources => resources.Values;
-
         protected void AddByteArray(byte[] bytes)
         {
             data.Write(bytes, 0, bytes.Length);
@@ -24,12 +20,6 @@ namespace Nevron.Nov
         {
             resource.Container = this;
             resources[resource.Name] = resource;
-        }
-
-        public NEmbeddedResource GetResource(string name)
-        {
-            resources.TryGetValue(name, out var resource);
-            return resource;
         }
 
         public byte[] GetBytes(int offset, int length)
@@ -50,12 +40,6 @@ namespace Nevron.Nov
             Length = length;
         }
 
-        public NEmbeddedResource(NEmbeddedResourceContainer container, string name, int offset, int length)
-            : this(name, offset, length)
-        {
-            Container = container;
-        }
-
         public string Name { get; }
         public int Offset { get; }
         public int Length { get; }
@@ -63,9 +47,6 @@ namespace Nevron.Nov
 
         public byte[] Data => Container.GetBytes(Offset, Length);
 
-        public Stream GetStream() => new MemoryStream(Data, false);
-
-        public override string ToString() => Name;
     }
 
     public class NEmbeddedResourceRef

@@ -47,12 +47,10 @@ namespace Nevron.Nov.UI
 
         public NButtonBase(object content) : base(content) { }
 
-        public bool IsPressed => (bool)GetValue(IsPressedProperty);
-
         public event Function<NEventArgs> Click;
 
         /// <summary>Raises Click as a user click would (when enabled).</summary>
-        public void PerformClick()
+        public void DoClick()
         {
             if (Enabled) OnClick();
         }
@@ -86,6 +84,10 @@ namespace Nevron.Nov.UI
 
         public NSymbolButton() { }
 
+        public NSymbolButton(object content) : base(content) { }
+
+        public ENSymbolContentRelation SymbolContentRelation { get; set; }
+
         public NSymbolButton(ENSymbolShape shape)
         {
             Symbol = NSymbol.Create(shape, new NSize(10, 10), NColor.Black);
@@ -93,7 +95,6 @@ namespace Nevron.Nov.UI
 
         public NSymbol Symbol { get; set; }
         public NSymbolBox SymbolBox { get; } = new NSymbolBox();
-        public double Spacing { get => (double)GetValue(SpacingProperty); set => SetValue(SpacingProperty, value); }
     }
 
     public class NToggleButtonBase : NButtonBase
@@ -129,7 +130,6 @@ namespace Nevron.Nov.UI
 
         public NToggleButton() { }
 
-        public NToggleButton(object content) : base(content) { }
     }
 
     public class NSymbolToggleButton : NToggleButton
@@ -137,7 +137,6 @@ namespace Nevron.Nov.UI
         public static readonly NSchema NSymbolToggleButtonSchema = NSchema.Create(typeof(NSymbolToggleButton), NToggleButtonSchema);
         public static readonly NProperty SpacingProperty = NSymbolToggleButtonSchema.AddSlot("Spacing", typeof(double), 0.0);
 
-        public double Spacing { get => (double)GetValue(SpacingProperty); set => SetValue(SpacingProperty, value); }
     }
 
     public class NCheckBox : NToggleButtonBase
@@ -157,15 +156,17 @@ namespace Nevron.Nov.UI
 
     public class NRadioButton : NToggleButtonBase
     {
-        public static readonly NSchema NRadioButtonSchema = NSchema.Create(typeof(NRadioButton), NToggleButtonBaseSchema);
 
         public NRadioButton() { }
 
         public NRadioButton(object content) : base(content) { }
 
+        /// <summary>When set, a click toggles the button (else it only checks it).</summary>
+        public bool ToggleCheckedOnClick { get; set; }
+
         protected override void OnClick()
         {
-            Checked = true;
+            Checked = !ToggleCheckedOnClick || !Checked;
             RaiseClick();
         }
     }
@@ -188,8 +189,6 @@ namespace Nevron.Nov.UI
         protected NToggleButtonGroupBase(NWidget content) : base(content) { }
 
         public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
-
-        public T SelectedItem => SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex] : null;
 
         public System.Collections.Generic.List<T> Items
         {
@@ -281,6 +280,14 @@ namespace Nevron.Nov.UI
 
     public class NFitAndAlignTextureMapping : NTextureMapping
     {
+        public NFitAndAlignTextureMapping(ENHorizontalAlignment horizontalAlignment = ENHorizontalAlignment.Center, ENVerticalAlignment verticalAlignment = ENVerticalAlignment.Center)
+        {
+            HorizontalAlignment = horizontalAlignment;
+            VerticalAlignment = verticalAlignment;
+        }
+
+        public ENHorizontalAlignment HorizontalAlignment { get; }
+        public ENVerticalAlignment VerticalAlignment { get; }
     }
 
     public class NSymbolBox : NWidget
@@ -289,11 +296,6 @@ namespace Nevron.Nov.UI
         public static readonly NProperty SymbolProperty = NSymbolBoxSchema.AddSlot("Symbol", typeof(NSymbol), null);
 
         public NSymbolBox() { }
-
-        public NSymbolBox(NSymbol symbol)
-        {
-            Symbol = symbol;
-        }
 
         public NSymbol Symbol { get => (NSymbol)GetValue(SymbolProperty); set => SetValue(SymbolProperty, value); }
     }

@@ -2,6 +2,8 @@
 // the widget base with its properties, events and overridable members. Plain: values are kept, change
 // events fire, measuring is a simple sum of preferred sizes and insets; nothing is drawn.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using Nevron.Nov.DataStructures;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
@@ -29,6 +31,19 @@ namespace Nevron.Nov.Dom
 
         public virtual NRegion GetClip() => NRegion.FromRectangle(NRectangle.Zero);
 
+        public NVisual ParentVisual => GetFirstAncestor<NVisual>();
+
+        /// <summary>Paints this visual and its display children with the visitor (which draws nothing).</summary>
+        public void VisitDisplaySubtree(NPaintVisitor visitor)
+        {
+            visitor.CurrentVisual = this;
+            DoPrePaint(visitor);
+            var children = new NList<NVisual>();
+            AccumulateDisplayChildren(null, children);
+            foreach (var child in children) child.VisitDisplaySubtree(visitor);
+            DoPostPaint(visitor);
+        }
+
         public void InvalidateDisplay() { }
         public void InvalidateMeasure(bool defaultMeasure = false) { }
         public void InvalidateArrange(bool arrange = false) { }
@@ -41,13 +56,12 @@ namespace Nevron.Nov.Dom
     /// <summary>Receives paint calls; the stand-in keeps the current fill and stroke and draws nothing.</summary>
     public class NPaintVisitor : NDisplayVisitor
     {
-        public NPaintVisitor() { }
 
-        public NPaintVisitor(object graphics, double resolution, NMatrix transform, NRectangle clip)
+        public NPaintVisitor(object graphics, double resolution, NMatrix transform, NRegion clip)
         {
             Graphics = graphics;
             Resolution = resolution;
-            Clip = clip;
+            Clip = clip.Bounds;
         }
 
         public object Graphics { get; }
@@ -65,31 +79,13 @@ namespace Nevron.Nov.Dom
         }
 
         public void SetFill(NFill fill) => Fill = fill;
-        public void SetFill(NColor color) => Fill = new NColorFill(color);
-        public void ClearFill() => Fill = null;
-        public void SetStroke(NStroke stroke) => Stroke = stroke;
-        public void SetStroke(double width, NColor color) => Stroke = new NStroke(width, color);
         public void ClearStroke() => Stroke = null;
         public void SetFont(NFont font) => Font = font;
         public void PaintRectangle(NRectangle rectangle) { }
-        public void PaintRectangle(double x, double y, double width, double height) { }
         public void PaintPolygon(NPolygon polygon, ENFillRule fillRule) { }
         public void PaintPolygon(NPolygon polygon) { }
-        public void PaintPolygon(NPointList points, ENFillRule fillRule) { }
-        public void PaintPolyline(NPointList points) { }
-        public void PaintLine(double x1, double y1, double x2, double y2) { }
-        public void PaintLine(NPoint p1, NPoint p2) { }
         public void PaintEllipse(NRectangle rectangle) { }
-        public void PaintEllipse(double x, double y, double width, double height) { }
-        public void PaintPath(NGraphicsPath path) { }
         public void PaintString(NRectangle rectangle, string text, ref NPaintTextRectSettings settings) { }
-        public void PaintString(NPoint location, string text, ref NPaintTextPointSettings settings) { }
-        public void PaintImage(NImage image, NRectangle rectangle) { }
-        public void PaintImage(NImage image, NPoint location) { }
-        public void PushTransform(NMatrix matrix) { }
-        public void PopTransform() { }
-        public void PushClip(NRectangle rectangle) { }
-        public void PopClip() { }
     }
 
     public struct NPaintTextRectSettings
@@ -99,9 +95,6 @@ namespace Nevron.Nov.Dom
         public ENTextVertAlign VertAlign { get; set; }
     }
 
-    public struct NPaintTextPointSettings
-    {
-    }
 }
 
 namespace Nevron.Nov.UI
@@ -140,17 +133,18 @@ namespace Nevron.Nov.UI
             set => SetValue(AllowFocusProperty, value);
         }
 
-        public bool IsDisabled => (bool)GetValue(IsDisabledProperty);
-
         public NCursor Cursor
         {
             get => (NCursor)GetValue(CursorProperty);
             set => SetValue(CursorProperty, value);
         }
 
+        public bool AllowDrop { get; set; }
+        public bool AllowMouseCapture { get; set; }
+
+        public event Function<NDragActionEventArgs> DragDrop;
+
         public bool IsFocused { get; private set; }
-        public bool IsMouseOver { get; private set; }
-        public bool IsFocusWithin => IsFocused;
 
         public event Function<NValueChangeEventArgs> EnabledChanged;
         public event Function<NMouseButtonEventArgs> MouseDown;
@@ -179,29 +173,10 @@ namespace Nevron.Nov.UI
             return true;
         }
 
-        public void Blur()
-        {
-            if (!IsFocused) return;
-            IsFocused = false;
-            var args = new NFocusChangeEventArgs(this);
-            OnLostFocus(args);
-            FocusOut?.Invoke(args);
-        }
-
-        public void CaptureMouse() { }
-        public void ReleaseMouseCapture() { }
-
         protected virtual void OnMouseDown(NMouseButtonEventArgs args) => MouseDown?.Invoke(args);
-        protected virtual void OnMouseUp(NMouseButtonEventArgs args) => MouseUp?.Invoke(args);
-        protected virtual void OnMouseMove(NMouseEventArgs args) => MouseMove?.Invoke(args);
-        protected virtual void OnMouseWheel(NMouseWheelEventArgs args) => MouseWheel?.Invoke(args);
-        protected virtual void OnMouseEnter(NMouseOverChangeEventArgs args) { IsMouseOver = true; MouseEnter?.Invoke(args); MouseIn?.Invoke(args); }
-        protected virtual void OnMouseLeave(NMouseOverChangeEventArgs args) { IsMouseOver = false; MouseLeave?.Invoke(args); MouseOut?.Invoke(args); }
         protected virtual void OnKeyDown(NKeyEventArgs args) => KeyDown?.Invoke(args);
-        protected virtual void OnKeyUp(NKeyEventArgs args) => KeyUp?.Invoke(args);
         protected virtual void OnInputChar(NInputCharEventArgs args) => InputChar?.Invoke(args);
         protected virtual void OnGotFocus(NFocusChangeEventArgs args) => GotFocus?.Invoke(args);
-        protected virtual void OnLostFocus(NFocusChangeEventArgs args) => LostFocus?.Invoke(args);
     }
 
     /// <summary>Element with a box: position, size limits, margins, padding, border, fills and font.</summary>
@@ -218,7 +193,6 @@ namespace Nevron.Nov.UI
         public static readonly NProperty MaxHeightProperty = NBoxElementSchema.AddSlot("MaxHeight", typeof(double), double.PositiveInfinity);
         public static readonly NProperty PreferredWidthProperty = NBoxElementSchema.AddSlot("PreferredWidth", typeof(double), double.NaN);
         public static readonly NProperty PreferredHeightProperty = NBoxElementSchema.AddSlot("PreferredHeight", typeof(double), double.NaN);
-        public static readonly NProperty DesiredWidthProperty = NBoxElementSchema.AddSlot("DesiredWidth", typeof(double), 0.0);
         public static readonly NProperty DesiredHeightProperty = NBoxElementSchema.AddSlot("DesiredHeight", typeof(double), 0.0);
         public static readonly NProperty MarginsProperty = NBoxElementSchema.AddSlot("Margins", typeof(NMargins), NMargins.Zero);
         public static readonly NProperty PaddingProperty = NBoxElementSchema.AddSlot("Padding", typeof(NMargins), NMargins.Zero);
@@ -254,27 +228,14 @@ namespace Nevron.Nov.UI
         public NFill BackgroundFill { get => (NFill)GetValue(BackgroundFillProperty); set => SetValue(BackgroundFillProperty, value); }
         public NFill TextFill { get => (NFill)GetValue(TextFillProperty); set => SetValue(TextFillProperty, value); }
         public NFont Font { get => (NFont)GetValue(FontProperty); set => SetValue(FontProperty, value); }
-        public NFocusDecorator FocusDecorator { get => (NFocusDecorator)GetValue(FocusDecoratorProperty); set => SetValue(FocusDecoratorProperty, value); }
         public ENHorizontalPlacement HorizontalPlacement { get => (ENHorizontalPlacement)GetValue(HorizontalPlacementProperty); set => SetValue(HorizontalPlacementProperty, value); }
         public ENVerticalPlacement VerticalPlacement { get => (ENVerticalPlacement)GetValue(VerticalPlacementProperty); set => SetValue(VerticalPlacementProperty, value); }
         public ENVisibility Visibility { get => (ENVisibility)GetValue(VisibilityProperty); set => SetValue(VisibilityProperty, value); }
-
-        public string FontName
-        {
-            get => Font?.Name;
-            set => Font = new NFont(value, Font?.Size ?? 9, Font?.Style ?? ENFontStyle.Regular);
-        }
 
         public double FontSize
         {
             get => Font?.Size ?? 9;
             set => Font = new NFont(Font?.Name ?? "Arial", value, Font?.Style ?? ENFontStyle.Regular);
-        }
-
-        public ENFontStyle FontStyle
-        {
-            get => Font?.Style ?? ENFontStyle.Regular;
-            set => Font = new NFont(Font?.Name ?? "Arial", Font?.Size ?? 9, value);
         }
 
         public NSize PreferredSize
@@ -287,12 +248,6 @@ namespace Nevron.Nov.UI
         {
             get => new NSize(MinWidth, MinHeight);
             set { MinWidth = value.Width; MinHeight = value.Height; }
-        }
-
-        public NSize MaxSize
-        {
-            get => new NSize(MaxWidth, MaxHeight);
-            set { MaxWidth = value.Width; MaxHeight = value.Height; }
         }
 
         /// <summary>The area given to the element by its parent's arrange (sets the bounds).</summary>
@@ -405,20 +360,28 @@ namespace Nevron.Nov.UI
 
         public NWindow OwnerWindow => GetFirstAncestor<NWindow>();
 
-        public NTopLevelWindow DisplayWindow => GetFirstAncestor<NTopLevelWindow>();
+        public NDesktop OwnerDesktop => NDesktop.Current;
 
-        public bool IsEffectivelyVisible()
+        /// <summary>A point in the parent's coordinates given in this widget's (the offset of X and Y).</summary>
+        public NPoint ParentToLocal(NPoint point) => new NPoint(point.X - X, point.Y - Y);
+
+        /// <summary>Screen coordinates: the widget offsets summed up to the root.</summary>
+        public bool TryLocalToScreen(NPoint point, out NPoint screenPoint)
         {
             for (NNode node = this; node != null; node = node.ParentNode)
             {
-                if (node is NBoxElement box && box.Visibility != ENVisibility.Visible) return false;
+                if (node is NBoxElement box) point = new NPoint(point.X + box.X, point.Y + box.Y);
             }
+            screenPoint = point;
             return true;
         }
 
-        public void EnsureVisible() { }
-
-        public void BringIntoView() { }
+        public bool TryScreenToLocal(NPoint screenPoint, out NPoint point)
+        {
+            TryLocalToScreen(NPoint.Zero, out var origin);
+            point = new NPoint(screenPoint.X - origin.X, screenPoint.Y - origin.Y);
+            return true;
+        }
 
         /// <summary>A widget for a value: widgets as they are, images in an image box, others as text.</summary>
         public static NWidget FromObject(object value)
@@ -434,23 +397,40 @@ namespace Nevron.Nov.UI
     }
 
     /// <summary>A widget that is built from one or more child widgets.</summary>
-    public class NCompositeWidget<T> : NWidget where T : NWidget
+    public class NCompositeWidget<T> : NWidget, IEnumerable<T> where T : NWidget
     {
         public static readonly NSchema NCompositeWidgetSchema = NSchema.Create(typeof(NCompositeWidget<T>), NWidgetSchema);
 
-        protected int Count => GetChildrenCount();
-        protected T this[int index] => (T)GetChildAt(index);
-        protected void Add(T child) => InsertChild(GetChildrenCount(), child);
-        protected void Insert(int index, T child) => InsertChild(index, child);
-        protected void Remove(T child) => RemoveChild(child);
-        protected void RemoveAt(int index) => RemoveChildAt(index);
-        protected void Clear() => RemoveAllChildren();
+        public int Count => GetChildrenCount();
+        public T this[int index] => (T)GetChildAt(index);
+        public virtual void Add(T child) => InsertChild(GetChildrenCount(), child);
+        public void Insert(int index, T child) => InsertChild(index, child);
+        public void Remove(T child) => RemoveChild(child);
+        public void RemoveAt(int index) => RemoveChildAt(index);
+        public void Clear() => RemoveAllChildren();
+        public int IndexOf(T child) => IndexOfChild(child);
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++) yield return this[i];
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    /// <summary>Creates the widget that shows one item of a data source.</summary>
-    public abstract class NWidgetFactory<T>
+    /// <summary>Creates the widget that shows one item of a data source (by default from the item's value).</summary>
+    public class NWidgetFactory<T>
     {
-        public abstract NWidget CreateWidget(T item);
+        public virtual NWidget CreateWidget(T item) => NWidget.FromObject(item);
+    }
+
+    /// <summary>The screen the widgets are shown on.</summary>
+    public class NDesktop
+    {
+        public static NDesktop Current { get; } = new NDesktop();
+
+        /// <summary>Device pixels per device independent pixel.</summary>
+        public double DIP2PX { get; set; } = 1;
     }
 
     public class NFocusDecorator
@@ -465,5 +445,7 @@ namespace Nevron.Nov.UI
         }
 
         public ENPredefinedCursor PredefinedCursor { get; }
+
+        public static NCursor GetMoveCursor() => new NCursor(ENPredefinedCursor.Move);
     }
 }

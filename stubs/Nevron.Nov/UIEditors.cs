@@ -36,7 +36,6 @@ namespace Nevron.Nov.UI
 
         public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value ?? string.Empty); }
         public string Hint { get => (string)GetValue(HintProperty); set => SetValue(HintProperty, value); }
-        public NFill HintFill { get => (NFill)GetValue(HintFillProperty); set => SetValue(HintFillProperty, value); }
         public int MaxLength { get => (int)GetValue(MaxLengthProperty); set => SetValue(MaxLengthProperty, value); }
         public bool Multiline { get => (bool)GetValue(MultilineProperty); set => SetValue(MultilineProperty, value); }
         public bool AcceptsEnter { get => (bool)GetValue(AcceptsEnterProperty); set => SetValue(AcceptsEnterProperty, value); }
@@ -45,11 +44,19 @@ namespace Nevron.Nov.UI
         public bool AcceptsTab { get; set; }
         public char PasswordChar { get; set; }
         public bool SelectAllOnFocus { get; set; }
+
+        /// <summary>The caret index (the end of the selection).</summary>
+        public int CaretPos => SelectionStart + SelectionLength;
+
+        public void SetCaretPos(int index)
+        {
+            SelectionStart = Math.Min(Math.Max(index, 0), Text.Length);
+            SelectionLength = 0;
+        }
         public ENScrollMode HScrollMode { get; set; } = ENScrollMode.WhenNeeded;
         public ENScrollMode VScrollMode { get; set; } = ENScrollMode.WhenNeeded;
         public int SelectionStart { get; set; }
         public int SelectionLength { get; set; }
-        public string SelectedText => Text.Substring(Math.Min(SelectionStart, Text.Length), Math.Min(SelectionLength, Math.Max(0, Text.Length - SelectionStart)));
 
         public event Function<NValueChangeEventArgs> TextChanged;
 
@@ -128,7 +135,7 @@ namespace Nevron.Nov.UI
         public string Mask { get; set; }
 
         /// <summary>The caret: InsertIndex is where the next typed character goes.</summary>
-        public NMaskedTextBoxCaretPos CaretPos => new NMaskedTextBoxCaretPos(SelectionStart, Mask != null && SelectionStart < Mask.Length);
+        public new NMaskedTextBoxCaretPos CaretPos => new NMaskedTextBoxCaretPos(SelectionStart, Mask != null && SelectionStart < Mask.Length);
 
         public char PromptChar { get; set; } = '_';
 
@@ -256,8 +263,6 @@ namespace Nevron.Nov.UI
         public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, Math.Min(Math.Max(value, Minimum), Maximum)); }
         public double Minimum { get => (double)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
         public double Maximum { get => (double)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
-        public double Step { get; set; } = 1;
-        public int DecimalPlaces { get; set; }
 
         public event Function<NValueChangeEventArgs> ValueChanged;
 
@@ -271,6 +276,8 @@ namespace Nevron.Nov.UI
 
     public class NCalendarHeader : NWidget
     {
+        public static readonly NSchema NCalendarHeaderSchema = NSchema.Create(typeof(NCalendarHeader), NWidgetSchema);
+
         public NSymbolButton PrevPageButton { get; } = new NSymbolButton(ENSymbolShape.ArrowheadRight);
         public NSymbolButton NextPageButton { get; } = new NSymbolButton(ENSymbolShape.ArrowheadRight);
         public NButton TitleButton { get; } = new NButton(new NLabel());
@@ -278,9 +285,7 @@ namespace Nevron.Nov.UI
 
     public class NYearPickerCell : NContentHolder
     {
-        public NYearPickerCell() { }
 
-        public NYearPickerCell(object content) : base(content) { }
     }
 
     public class NYearPicker : NWidget
@@ -335,7 +340,10 @@ namespace Nevron.Nov.UI
         public DateTime SelectedDate { get => (DateTime)GetValue(SelectedDateProperty); set => SetValue(SelectedDateProperty, value); }
         public ENDateTimeBoxMode Mode { get => (ENDateTimeBoxMode)GetValue(ModeProperty); set => SetValue(ModeProperty, value); }
         public string Format { get; set; }
-        public bool IsPopupOpen { get; private set; }
+        /// <summary>The window of the calendar and time selector.</summary>
+        public NPopupWindow Popup { get; } = new NPopupWindow();
+
+        public bool IsPopupOpen => Popup.IsOpened;
 
         public event Function<NValueChangeEventArgs> SelectedDateChanged;
 
@@ -347,17 +355,10 @@ namespace Nevron.Nov.UI
 
         protected virtual void OnModeChanged(NValueChangeData data) { }
 
-        public void OpenPopup()
-        {
-            if (IsPopupOpen) return;
-            CreatePopupContent();
-            IsPopupOpen = true;
-        }
-
         public void ClosePopup()
         {
             if (!IsPopupOpen) return;
-            IsPopupOpen = false;
+            Popup.Close();
             OnPopupClosed();
         }
 
@@ -425,9 +426,42 @@ namespace Nevron.Nov.UI
         public static readonly NSchema NSliderAxisSchema = NSchema.Create(typeof(NSliderAxis), NWidgetSchema);
     }
 
-    public class NSliderThumbBase : NWidget
+    /// <summary>A draggable part (of sliders and scroll bars) showing a symbol.</summary>
+    public class NThumb : NWidget
     {
-        public static readonly NSchema NSliderThumbBaseSchema = NSchema.Create(typeof(NSliderThumbBase), NWidgetSchema);
+        public static readonly NSchema NThumbSchema = NSchema.Create(typeof(NThumb), NWidgetSchema);
+        public static readonly NProperty SymbolProperty = NThumbSchema.AddSlot("Symbol", typeof(NSymbol), null);
+
+    }
+
+    public class NSliderThumbBase : NThumb
+    {
+        public static readonly NSchema NSliderThumbBaseSchema = NSchema.Create(typeof(NSliderThumbBase), NThumbSchema);
+    }
+
+    public class NRangeSliderThumb : NSliderThumbBase
+    {
+        public static readonly NSchema NRangeSliderThumbSchema = NSchema.Create(typeof(NRangeSliderThumb), NSliderThumbBaseSchema);
+    }
+
+    public class NScrollBarThumb : NThumb
+    {
+        public static readonly NSchema NScrollBarThumbSchema = NSchema.Create(typeof(NScrollBarThumb), NThumbSchema);
+    }
+
+    public class NRangeScrollBarThumb : NThumb
+    {
+        public static readonly NSchema NRangeScrollBarThumbSchema = NSchema.Create(typeof(NRangeScrollBarThumb), NThumbSchema);
+    }
+
+    public class NScrollBarShaftButton : NButtonBase
+    {
+        public static readonly NSchema NScrollBarShaftButtonSchema = NSchema.Create(typeof(NScrollBarShaftButton), NButtonBaseSchema);
+    }
+
+    public class NScrollBarArrowButton : NButtonBase
+    {
+        public static readonly NSchema NScrollBarArrowButtonSchema = NSchema.Create(typeof(NScrollBarArrowButton), NButtonBaseSchema);
     }
 
     public class NSliderThumb : NSliderThumbBase
@@ -447,17 +481,28 @@ namespace Nevron.Nov.UI
         public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, Math.Min(Math.Max(value, Minimum), Maximum)); }
         public double Minimum { get; set; }
         public double Maximum { get; set; } = 100;
-        public double Step { get; set; } = 1;
         public ENHVOrientation Orientation { get; set; }
         public NSliderAxis Axis { get; } = new NSliderAxis();
         public NSliderThumb Thumb { get; } = new NSliderThumb();
+        public ENTicksPlacement TicksPlacement { get; set; }
+
+        /// <summary>The step values are rounded to (0: no snapping).</summary>
+        public double SnapStep { get; private set; }
+
+        public void SnapValue(double step) => SnapStep = step;
 
         public event Function<NValueChangeEventArgs> ValueChanged;
     }
 
-    public class NRangeSlider : NWidget
+    /// <summary>A slider with a range between a begin and an end thumb.</summary>
+    public class NRangeSlider : NSlider
     {
-        public static readonly NSchema NRangeSliderSchema = NSchema.Create(typeof(NRangeSlider), NWidgetSchema);
+        public static readonly NSchema NRangeSliderSchema = NSchema.Create(typeof(NRangeSlider), NSliderSchema);
+
+        public NRangeSliderThumb BeginThumb { get; } = new NRangeSliderThumb();
+        public NRangeSliderThumb EndThumb { get; } = new NRangeSliderThumb();
+        public double BeginValue { get; set; }
+        public double EndValue { get; set; }
     }
 
     public class NProgressBar : NWidget
@@ -467,10 +512,10 @@ namespace Nevron.Nov.UI
         public static readonly NProperty StyleProperty = NProgressBarSchema.AddSlot("Style", typeof(ENProgressBarStyle), ENProgressBarStyle.Bar);
 
         public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
-        public ENProgressBarStyle Style { get => (ENProgressBarStyle)GetValue(StyleProperty); set => SetValue(StyleProperty, value); }
         public double Minimum { get; set; }
         public double Maximum { get; set; } = 100;
         public ENProgressBarLabelStyle LabelStyle { get; set; }
+        public NProgressBarCompletedPart CompletedPart { get; } = new NProgressBarCompletedPart();
     }
 
     public class NSplitterPane : NContentHolder
@@ -498,26 +543,74 @@ namespace Nevron.Nov.UI
             AppendChild(Pane2);
         }
 
-        public NSplitter(NWidget content1, NWidget content2, ENSplitterSplitMode splitMode, double splitFactor) : this()
-        {
-            Pane1.Content = content1;
-            Pane2.Content = content2;
-            SplitMode = splitMode;
-            SplitFactor = splitFactor;
-        }
-
         public NSplitterPane Pane1 { get; }
         public NSplitterPane Pane2 { get; }
         public NSplitterThumb Thumb { get; }
         public ENHVOrientation Orientation { get; set; } = ENHVOrientation.Horizontal;
         public ENSplitterSplitMode SplitMode { get; set; }
         public double SplitFactor { get; set; }
-        public double SplitOffset { get; set; }
     }
 
+    public class NTransformContentVisual : NWidget
+    {
+        public static readonly NSchema NTransformContentVisualSchema = NSchema.Create(typeof(NTransformContentVisual), NWidgetSchema);
+    }
+
+    public class NInnerAdorners : NWidget
+    {
+        public static readonly NSchema NInnerAdornersSchema = NSchema.Create(typeof(NInnerAdorners), NWidgetSchema);
+        public static readonly NProperty WindowBackgroundFillProperty = NInnerAdornersSchema.AddSlot("WindowBackgroundFill", typeof(NFill), null);
+    }
+
+    public class NProgressBarCompletedPart : NWidget
+    {
+        public static readonly NSchema NProgressBarCompletedPartSchema = NSchema.Create(typeof(NProgressBarCompletedPart), NWidgetSchema);
+    }
+
+    public class NAccordion : NStackPanel
+    {
+        public static readonly NSchema NAccordionSchema = NSchema.Create(typeof(NAccordion), NStackPanelSchema);
+    }
+
+    public class NTooltipWindow : NWidget
+    {
+        public static readonly NSchema NTooltipWindowSchema = NSchema.Create(typeof(NTooltipWindow), NWidgetSchema);
+    }
+
+    public class NCalendarPicker : NWidget
+    {
+        public static readonly NSchema NCalendarPickerSchema = NSchema.Create(typeof(NCalendarPicker), NWidgetSchema);
+    }
+
+    public class NTablePickerCell : NContentHolder
+    {
+        public static readonly NSchema NTablePickerCellSchema = NSchema.Create(typeof(NTablePickerCell), NContentHolderSchema);
+    }
+
+    public class NCalendarPickerCell : NTablePickerCell
+    {
+        public static readonly NSchema NCalendarPickerCellSchema = NSchema.Create(typeof(NCalendarPickerCell), NTablePickerCellSchema);
+    }
+
+    public class NDayOfWeekHeader : NLabel
+    {
+        public static readonly NSchema NDayOfWeekHeaderSchema = NSchema.Create(typeof(NDayOfWeekHeader), NLabelSchema);
+    }
+
+    public class NNumericUpDownTextBox : NTextBox
+    {
+        public static readonly NSchema NNumericUpDownTextBoxSchema = NSchema.Create(typeof(NNumericUpDownTextBox), NTextBoxSchema);
+    }
+
+    /// <summary>Holds a content shown rotated by an angle.</summary>
     public class NTransformContent : NContentHolder
     {
         public static readonly NSchema NTransformContentSchema = NSchema.Create(typeof(NTransformContent), NContentHolderSchema);
+        public static readonly NProperty AngleProperty = NTransformContentSchema.AddSlot("Angle", typeof(NAngle), NAngle.Zero);
+
+        public NTransformContent(object content) : base(content) { }
+
+        public NAngle Angle { get => (NAngle)GetValue(AngleProperty); set => SetValue(AngleProperty, value); }
     }
 
     public class NMenuItem : NContentHolder
@@ -528,11 +621,15 @@ namespace Nevron.Nov.UI
 
         public NMenuItem(object content) : base(content) { }
 
+        public NMenuItem(NWidget image, object text) : base(new NPairBox(image, text)) { }
+
         public NWidget Header { get => Content; set => Content = value; }
+
+        /// <summary>The items of its sub menu.</summary>
+        public NMenuItemCollection Items { get; } = new NMenuItemCollection();
 
         public event Function<NEventArgs> Click;
 
-        public void PerformClick() => Click?.Invoke(new NEventArgs(this));
     }
 
     public class NCheckableMenuItem : NMenuItem
@@ -545,27 +642,39 @@ namespace Nevron.Nov.UI
             CheckedProperty.Changed = (node, data) => ((NCheckableMenuItem)node).CheckedChanged?.Invoke(new NValueChangeEventArgs(node, data));
         }
 
-        public NCheckableMenuItem() { }
-
         public NCheckableMenuItem(object content) : base(content) { }
 
         public bool Checked { get => (bool)GetValue(CheckedProperty); set => SetValue(CheckedProperty, value); }
 
+        public NSymbol CheckedSymbol { get; set; }
+
         public event Function<NValueChangeEventArgs> CheckedChanged;
     }
 
-    public class NMenu : NPanel
+    public class NMenuSeparator : NWidget
     {
-        public static readonly NSchema NMenuSchema = NSchema.Create(typeof(NMenu), NPanelSchema);
-
-        public NMenu Items => this;
-
-        public NMenuIterator GetIterator() => new NMenuIterator(this);
     }
 
-    public class NMenuIterator : NIterator<NWidget>
+    public class NMenuItemCollection : NNodeCollection<NWidget>
     {
-        public NMenuIterator(NMenu menu) : base(menu) { }
+    }
+
+    public class NMenu : NWidget
+    {
+        public static readonly NSchema NMenuSchema = NSchema.Create(typeof(NMenu), NWidgetSchema);
+
+        NMenuItemCollection items;
+
+        public NMenu()
+        {
+            Items = new NMenuItemCollection();
+        }
+
+        public NMenuItemCollection Items
+        {
+            get => items;
+            set { ReplaceChild(items, value); items = value; }
+        }
     }
 
     public class NRibbonButton : NButton

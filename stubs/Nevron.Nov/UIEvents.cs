@@ -7,13 +7,8 @@ namespace Nevron.Nov.UI
 {
     public struct NKey
     {
-        public NKey(ENKeyCode code)
-        {
-            Code = code;
-        }
 
         public ENKeyCode Code { get; }
-        public override string ToString() => Code.ToString();
     }
 
     public static class Keys
@@ -23,22 +18,13 @@ namespace Nevron.Nov.UI
     public class NMouseEventArgs : NEventArgs
     {
         public NMouseEventArgs() { }
-        public NMouseEventArgs(NNode target) : base(target) { }
 
         public NPoint ScreenPosition { get; set; }
         public NPoint CurrentTargetPosition { get; set; }
-        public NPoint Position => CurrentTargetPosition;
     }
 
     public class NMouseButtonEventArgs : NMouseEventArgs
     {
-        public NMouseButtonEventArgs() { }
-
-        public NMouseButtonEventArgs(NNode target, ENMouseButtons button, int clicks) : base(target)
-        {
-            Button = button;
-            Clicks = clicks;
-        }
 
         public ENMouseButtons Button { get; set; }
         public int Clicks { get; set; }
@@ -52,53 +38,63 @@ namespace Nevron.Nov.UI
 
     public class NMouseOverChangeEventArgs : NMouseEventArgs
     {
-        public NMouseOverChangeEventArgs() { }
-        public NMouseOverChangeEventArgs(NNode target) : base(target) { }
+
+        /// <summary>The node the mouse is now over.</summary>
+        public NNode NewTarget { get; set; }
     }
 
     public class NKeyEventArgs : NEventArgs
     {
-        public NKeyEventArgs() { }
-
-        public NKeyEventArgs(NNode target, NKey key) : base(target)
-        {
-            Key = key;
-        }
 
         public NKey Key { get; set; }
     }
 
     public class NInputCharEventArgs : NEventArgs
     {
-        public NInputCharEventArgs() { }
 
-        public NInputCharEventArgs(NNode target, char ch) : base(target)
-        {
-            Char = ch;
-        }
-
-        public char Char { get; set; }
     }
 
     public class NFocusChangeEventArgs : NEventArgs
     {
-        public NFocusChangeEventArgs() { }
         public NFocusChangeEventArgs(NNode target) : base(target) { }
     }
 
     public class NBorderSide
     {
+        public NBorderSide() { }
+
+        public NBorderSide(NColor color)
+        {
+            Fill = new NColorFill(color);
+        }
+
         public NFill Fill { get; set; }
-        public NStroke InnerStroke { get; set; }
-        public NStroke OuterStroke { get; set; }
     }
 
-    public class NBorderCorner
+    public class NBorderCorner : NNode
     {
         public double InnerXRadius { get; set; }
         public double InnerYRadius { get; set; }
         public double OuterXRadius { get; set; }
         public double OuterYRadius { get; set; }
+
+        public void SetRadiuses(double radius)
+        {
+            SetInnerRadiuses(radius);
+            SetOuterRadiuses(radius);
+        }
+
+        public void SetInnerRadiuses(double radius)
+        {
+            InnerXRadius = radius;
+            InnerYRadius = radius;
+        }
+
+        public void SetOuterRadiuses(double radius)
+        {
+            OuterXRadius = radius;
+            OuterYRadius = radius;
+        }
     }
 
     /// <summary>A border: side and corner parts, kept as data.</summary>
@@ -118,6 +114,10 @@ namespace Nevron.Nov.UI
         public NBorderCorner TopLeftCorner { get => LeftTopCorner; set => LeftTopCorner = value; }
         public NBorderCorner RightTopCorner { get => TopRightCorner; set => TopRightCorner = value; }
         public NBorderCorner BottomRightCorner { get => RightBottomCorner; set => RightBottomCorner = value; }
+        public NBorderCorner LeftBottomCorner { get => BottomLeftCorner; set => BottomLeftCorner = value; }
+
+        /// <summary>Gives every corner these inner and outer radiuses.</summary>
+        public void SetRadiuses(double radius) => SetRadius(radius, radius);
 
         public static NBorder CreateFilledBorder(NColor color) => CreateFilledBorder(new NColorFill(color));
 
@@ -132,8 +132,6 @@ namespace Nevron.Nov.UI
             border.SetRadius(outerRadius, innerRadius);
             return border;
         }
-
-        public static NBorder CreateRoundedBorder(NColor color, double radius) => CreateFilledBorder(color, radius, radius);
 
         void SetRadius(double outer, double inner)
         {

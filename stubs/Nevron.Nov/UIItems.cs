@@ -34,7 +34,6 @@ namespace Nevron.Nov.UI
         public int SelectedCount => selected.Count;
         public NList<TItem> SelectedItems => new NList<TItem>(selected);
         public TItem FirstSelected => selected.Count > 0 ? selected[0] : null;
-        public TItem LastSelected => selected.Count > 0 ? selected[selected.Count - 1] : null;
 
         public event Function<NSelectEventArgs<TItem>> Selected;
         public event Function<NSelectEventArgs<TItem>> Deselected;
@@ -66,12 +65,6 @@ namespace Nevron.Nov.UI
             Changed?.Invoke();
         }
 
-        public void Deselect(TItem item)
-        {
-            Remove(item);
-            Changed?.Invoke();
-        }
-
         public void DeselectAll()
         {
             foreach (var item in selected.ToArray()) Remove(item);
@@ -100,9 +93,13 @@ namespace Nevron.Nov.UI
 
         public NListBoxItem(object content) : base(content) { }
 
-        public NListBox ListBox => GetFirstAncestor<NListBox>();
+        /// <summary>The text of the item's label content.</summary>
+        public string Text
+        {
+            get => (Content as NLabel)?.Text;
+            set => Content = new NLabel(value);
+        }
 
-        public bool IsSelected => ListBox?.Selection.IsSelected(this) == true;
     }
 
     public class NListBoxItemCollection : NNodeCollection<NListBoxItem>
@@ -112,6 +109,8 @@ namespace Nevron.Nov.UI
 
     public class NListBoxSelection : NSelection<NListBoxItem>
     {
+        public NListBoxSelection() : base(null) { }
+
         public NListBoxSelection(NNode owner) : base(owner) { }
     }
 
@@ -122,12 +121,18 @@ namespace Nevron.Nov.UI
         public NListBox()
         {
             Items = new NListBoxItemCollection();
-            AppendChild(Items);
             Selection = new NListBoxSelection(this);
         }
 
-        public NListBoxItemCollection Items { get; }
-        public NListBoxSelection Selection { get; }
+        NListBoxItemCollection items;
+
+        public NListBoxItemCollection Items
+        {
+            get => items;
+            set { ReplaceChild(items, value); items = value; }
+        }
+
+        public NListBoxSelection Selection { get; set; }
     }
 
     public class NComboBoxItem : NListBoxItem
@@ -163,6 +168,21 @@ namespace Nevron.Nov.UI
 
         public NComboBoxItemCollection Items { get; }
 
+        /// <summary>The edit part: shows the selected item's text, or what is typed.</summary>
+        public NTextBox TextBox { get; } = new NTextBox();
+
+        public string Text { get => TextBox.Text; set => TextBox.Text = value; }
+
+        /// <summary>The index of the first item whose Tag equals the given value, or -1.</summary>
+        public int IndexOfItemWithTag(object tag)
+        {
+            for (int i = 0; i < Items.Count; i++)
+            {
+                if (Equals(Items[i].Tag, tag)) return i;
+            }
+            return -1;
+        }
+
         public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
 
         public NComboBoxItem SelectedItem
@@ -177,23 +197,12 @@ namespace Nevron.Nov.UI
 
         public event Function<NValueChangeEventArgs> SelectedIndexChanged;
 
-        protected virtual void OnSelectedIndexChanged(NValueChangeData data) => SelectedIndexChanged?.Invoke(new NValueChangeEventArgs(this, data));
-
-        public void OpenPopup()
+        protected virtual void OnSelectedIndexChanged(NValueChangeData data)
         {
-            if (OnPopupOpening()) IsPopupOpened = true;
+            TextBox.Text = SelectedItem?.Text ?? string.Empty;
+            SelectedIndexChanged?.Invoke(new NValueChangeEventArgs(this, data));
         }
 
-        public void ClosePopup()
-        {
-            if (!IsPopupOpened) return;
-            IsPopupOpened = false;
-            OnPopupClosed();
-        }
-
-        protected virtual bool OnPopupOpening() => true;
-
-        protected virtual void OnPopupClosed() { }
     }
 
     public class NTreeViewItem : NWidget
@@ -202,7 +211,7 @@ namespace Nevron.Nov.UI
         public static readonly NProperty ExpandedProperty = NTreeViewItemSchema.AddSlot("Expanded", typeof(bool), false);
         public static readonly NProperty SymbolProperty = NTreeViewItemSchema.AddSlot("Symbol", typeof(NSymbol), null);
 
-        NWidget header;
+        NTreeViewItemHeader header;
 
         static NTreeViewItem()
         {
@@ -217,22 +226,23 @@ namespace Nevron.Nov.UI
 
         public NTreeViewItem(object header) : this()
         {
-            Header = NWidget.FromObject(header);
+            this.header = new NTreeViewItemHeader(header);
+            InsertChild(0, this.header);
         }
 
-        public NWidget Header
-        {
-            get => header;
-            set { ReplaceChild(header, value); header = value; }
-        }
+        /// <summary>Holds the widget the item shows.</summary>
+        public NTreeViewItemHeader Header => header;
 
         public NTreeViewItemCollection Items { get; }
         public bool Expanded { get => (bool)GetValue(ExpandedProperty); set => SetValue(ExpandedProperty, value); }
-        public NTreeViewItem ParentItem => ParentNode?.ParentNode as NTreeViewItem;
-        public NTreeView TreeView => GetFirstAncestor<NTreeView>();
-        public bool IsSelected => TreeView?.Selection.IsSelected(this) == true;
 
         public event Function<NValueChangeEventArgs> ExpandedChanged;
+    }
+
+    public class NTreeViewItemHeader : NContentHolder
+    {
+
+        public NTreeViewItemHeader(object content) : base(content) { }
     }
 
     public class NTreeViewItemCollection : NNodeCollection<NTreeViewItem>
@@ -259,14 +269,26 @@ namespace Nevron.Nov.UI
             Items = new NTreeViewRootItemCollection();
             AppendChild(Items);
             Selection = new NTreeViewSelection(this);
-            Selection.Changed += () => SelectedPathChanged?.Invoke(new NEventArgs(this));
+            Selection.Changed += () =>
+            {
+                var old = selectedPath;
+                selectedPath = Selection.FirstSelected;
+                SelectedPathChanged?.Invoke(new NValueChangeEventArgs(this, new NValueChangeData(null, old, selectedPath)));
+            };
         }
 
         public NTreeViewRootItemCollection Items { get; }
         public NTreeViewSelection Selection { get; }
-        public NTreeViewItem SelectedItem => Selection.FirstSelected;
+        public NTreeViewItem SelectedItem
+        {
+            get => Selection.FirstSelected;
+            set => Selection.SingleSelect(value);
+        }
 
-        public event Function<NEventArgs> SelectedPathChanged;
+        NTreeViewItem selectedPath;
+
+        /// <summary>Raised when the selection changed; old and new value are the first selected items.</summary>
+        public event Function<NValueChangeEventArgs> SelectedPathChanged;
     }
 
     public class NScrollBar : NWidget
@@ -280,8 +302,6 @@ namespace Nevron.Nov.UI
         }
 
         public double Value { get => (double)GetValue(ValueProperty); set => SetValue(ValueProperty, value); }
-        public double Minimum { get; set; }
-        public double Maximum { get; set; } = 100;
 
         public event Function<NValueChangeEventArgs> ValueChanged;
     }
@@ -289,10 +309,13 @@ namespace Nevron.Nov.UI
     public class NVScrollBar : NScrollBar
     {
         public static readonly NSchema NVScrollBarSchema = NSchema.Create(typeof(NVScrollBar), NScrollBarSchema);
+
+        public double DefaultWidth { get; set; } = 16;
     }
 
     public class NHScrollBar : NScrollBar
     {
+        public static readonly NSchema NHScrollBarSchema = NSchema.Create(typeof(NHScrollBar), NScrollBarSchema);
     }
 
     /// <summary>A widget that can scroll its content, with two scroll bars.</summary>
@@ -306,14 +329,12 @@ namespace Nevron.Nov.UI
             HScrollBar = new NHScrollBar();
         }
 
-        public NScrollContentBase(object content) : this()
-        {
-        }
-
         public NVScrollBar VScrollBar { get; }
         public NHScrollBar HScrollBar { get; }
         public ENScrollMode HScrollMode { get; set; } = ENScrollMode.WhenNeeded;
         public ENScrollMode VScrollMode { get; set; } = ENScrollMode.WhenNeeded;
+        public ENNoScrollHAlign NoScrollHAlign { get; set; }
+        public ENNoScrollVAlign NoScrollVAlign { get; set; }
     }
 
     public class NScrollContent : NScrollContentBase
@@ -329,16 +350,11 @@ namespace Nevron.Nov.UI
             Content = NWidget.FromObject(content);
         }
 
-        public NScrollContent(NWidget content)
-        {
-            Content = content;
-        }
-
         public double SmallVScrollChange { get; set; } = 10;
         public double SmallHScrollChange { get; set; } = 10;
 
         /// <summary>Moves the scroll bar of that direction by the given number of small changes.</summary>
-        public void ScrollInDirection(ENCompassDirection direction, int steps)
+        public void ScrollInDirection(ENCompassDirection direction, double steps)
         {
             switch (direction)
             {
@@ -363,10 +379,6 @@ namespace Nevron.Nov.UI
         public static readonly NSchema NTabPageSchema = NSchema.Create(typeof(NTabPage), NWidgetSchema);
 
         NWidget header, content;
-
-        public NTabPage() { }
-
-        public NTabPage(object header) : this(header, null) { }
 
         public NTabPage(object header, object content)
         {
@@ -394,8 +406,6 @@ namespace Nevron.Nov.UI
     public class NTabPageHeader : NContentHolder
     {
         public static readonly NSchema NTabPageHeaderSchema = NSchema.Create(typeof(NTabPageHeader), NContentHolderSchema);
-
-        public NTabPageHeader() { }
 
         public NTabPageHeader(object content) : base(content) { }
     }

@@ -10,38 +10,16 @@ using Nevron.Nov.Layout;
 namespace Nevron.Nov.UI
 {
     /// <summary>A widget with child widgets.</summary>
-    public class NPanel : NWidget, IEnumerable<NWidget>
+    public class NPanel : NCompositeWidget<NWidget>
     {
-        public static readonly NSchema NPanelSchema = NSchema.Create(typeof(NPanel), NWidgetSchema);
-
-        public int Count => GetChildrenCount();
-
-        public NWidget this[int index] => (NWidget)GetChildAt(index);
+        public static readonly NSchema NPanelSchema = NSchema.Create(typeof(NPanel), NCompositeWidgetSchema);
 
         public NPanel Children => this;
 
-        public virtual void Add(NWidget widget) => InsertChild(GetChildrenCount(), widget);
-
-        public void Insert(int index, NWidget widget) => InsertChild(index, widget);
-
-        public void Remove(NWidget widget) => RemoveChild(widget);
-
-        public void RemoveAt(int index) => RemoveChildAt(index);
-
-        public void Clear() => RemoveAllChildren();
-
-        public int IndexOf(NWidget widget) => IndexOfChild(widget);
-
-        public bool Contains(NWidget widget) => IndexOfChild(widget) >= 0;
-
-        public NWidget GetAt(int index) => this[index];
-
-        public IEnumerator<NWidget> GetEnumerator()
+        public void Add(params NWidget[] widgets)
         {
-            for (int i = 0; i < Count; i++) yield return this[i];
+            foreach (var widget in widgets) Add(widget);
         }
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         protected override NSize MeasureContent(bool defaultMeasure)
         {
@@ -60,6 +38,8 @@ namespace Nevron.Nov.UI
     public class NLayoutPanel<TLayout, TChild> : NPanel where TLayout : NLayout, new() where TChild : NWidget
     {
         public static readonly NSchema NLayoutPanelSchema = NSchema.Create(typeof(NLayoutPanel<TLayout, TChild>), NPanelSchema);
+        public static readonly NProperty HorizontalSpacingProperty = NLayoutPanelSchema.AddSlot("HorizontalSpacing", typeof(double), 0.0);
+        public static readonly NProperty VerticalSpacingProperty = NLayoutPanelSchema.AddSlot("VerticalSpacing", typeof(double), 0.0);
 
         public NLayoutPanel()
         {
@@ -69,6 +49,9 @@ namespace Nevron.Nov.UI
         protected virtual TLayout CreateLayout() => new TLayout();
 
         public TLayout Layout { get; set; }
+
+        public double HorizontalSpacing { get => (double)GetValue(HorizontalSpacingProperty); set => SetValue(HorizontalSpacingProperty, value); }
+        public double VerticalSpacing { get => (double)GetValue(VerticalSpacingProperty); set => SetValue(VerticalSpacingProperty, value); }
 
         public new TChild this[int index] => (TChild)GetChildAt(index);
 
@@ -84,13 +67,8 @@ namespace Nevron.Nov.UI
     {
         public static readonly NSchema NDirectedLayoutPanelSchema = NSchema.Create(typeof(NDirectedLayoutPanel<TLayout>), NLayoutPanelSchema);
         public static readonly NProperty DirectionProperty = NDirectedLayoutPanelSchema.AddSlot("Direction", typeof(ENHVDirection), ENHVDirection.TopToBottom);
-        public static readonly NProperty HorizontalSpacingProperty = NDirectedLayoutPanelSchema.AddSlot("HorizontalSpacing", typeof(double), 0.0);
-        public static readonly NProperty VerticalSpacingProperty = NDirectedLayoutPanelSchema.AddSlot("VerticalSpacing", typeof(double), 0.0);
 
         public ENHVDirection Direction { get => (ENHVDirection)GetValue(DirectionProperty); set => SetValue(DirectionProperty, value); }
-        public double HorizontalSpacing { get => (double)GetValue(HorizontalSpacingProperty); set => SetValue(HorizontalSpacingProperty, value); }
-        public double VerticalSpacing { get => (double)GetValue(VerticalSpacingProperty); set => SetValue(VerticalSpacingProperty, value); }
-
         public bool IsHorizontal => Direction == ENHVDirection.LeftToRight || Direction == ENHVDirection.RightToLeft;
 
         protected override NSize MeasureContent(bool defaultMeasure)
@@ -149,6 +127,9 @@ namespace Nevron.Nov.UI
         {
             Direction = ENHVDirection.LeftToRight;
         }
+
+        public ENUniformSize UniformWidths { get; set; }
+        public ENUniformSize UniformHeights { get; set; }
     }
 
     public class NTableFlowPanel : NDirectedLayoutPanel<NTableFlowLayout>
@@ -156,26 +137,13 @@ namespace Nevron.Nov.UI
         public static readonly NSchema NTableFlowPanelSchema = NSchema.Create(typeof(NTableFlowPanel), NDirectedLayoutPanelSchema);
         public static readonly NProperty MaxOrdinalProperty = NTableFlowPanelSchema.AddSlot("MaxOrdinal", typeof(int), 1);
 
-        public NTableFlowPanel()
-        {
-            Direction = ENHVDirection.LeftToRight;
-        }
-
         public int MaxOrdinal { get => (int)GetValue(MaxOrdinalProperty); set => SetValue(MaxOrdinalProperty, value); }
-        public bool UniformWidths { get; set; }
-        public bool UniformHeights { get; set; }
-        public bool ColFillMode { get; set; }
-        public bool RowFillMode { get; set; }
     }
 
     public class NDockPanel : NLayoutPanel<NDockLayout, NWidget>
     {
         public static readonly NSchema NDockPanelSchema = NSchema.Create(typeof(NDockPanel), NLayoutPanelSchema);
-        public static readonly NProperty HorizontalSpacingProperty = NDockPanelSchema.AddSlot("HorizontalSpacing", typeof(double), 0.0);
-        public static readonly NProperty VerticalSpacingProperty = NDockPanelSchema.AddSlot("VerticalSpacing", typeof(double), 0.0);
-
-        public double HorizontalSpacing { get => (double)GetValue(HorizontalSpacingProperty); set => SetValue(HorizontalSpacingProperty, value); }
-        public double VerticalSpacing { get => (double)GetValue(VerticalSpacingProperty); set => SetValue(VerticalSpacingProperty, value); }
+        public ENUniformSize UniformWidths { get; set; }
 
         public void Add(NWidget widget, ENDockArea area)
         {
@@ -183,17 +151,12 @@ namespace Nevron.Nov.UI
             Add(widget);
         }
 
-        public void SetDockArea(NWidget widget, ENDockArea area) => NDockLayout.SetDockArea(widget, area);
     }
 
     /// <summary>Children placed at their own X and Y.</summary>
     public class NUserPanel : NPanel
     {
         public static readonly NSchema NUserPanelSchema = NSchema.Create(typeof(NUserPanel), NPanelSchema);
-    }
-
-    public class NCanvas : NWidget
-    {
     }
 
     /// <summary>Holds several children and shows only the one at VisibleIndex.</summary>
@@ -213,7 +176,10 @@ namespace Nevron.Nov.UI
 
         public int VisibleIndex { get => (int)GetValue(VisibleIndexProperty); set => SetValue(VisibleIndexProperty, value); }
 
-        public NWidget VisibleElement => VisibleWidget;
+        public NWidget VisibleElement { get => VisibleWidget; set => VisibleWidget = value; }
+
+        /// <summary>Measure only the visible child (otherwise the largest child).</summary>
+        public bool SizeToVisible { get; set; }
 
         public NWidget VisibleWidget
         {
@@ -229,7 +195,8 @@ namespace Nevron.Nov.UI
             if (VisibleIndex < 0) VisibleIndex = 0;
         }
 
-        protected override NSize MeasureContent(bool defaultMeasure) => VisibleWidget?.GetMeasure() ?? NSize.Zero;
+        protected override NSize MeasureContent(bool defaultMeasure) =>
+            SizeToVisible ? VisibleWidget?.GetMeasure() ?? NSize.Zero : base.MeasureContent(defaultMeasure);
     }
 
     /// <summary>A widget with one content widget.</summary>
@@ -279,6 +246,11 @@ namespace Nevron.Nov.UI
         public NPairBox(object box1, object box2, ENPairBoxRelation relation) : this(box1, box2)
         {
             BoxesRelation = relation;
+        }
+
+        public NPairBox(object box1, object box2, ENPairBoxRelation relation, bool fillModeEqual) : this(box1, box2, relation)
+        {
+            if (fillModeEqual) FillMode = ENStackFillMode.Equal;
         }
 
         public NPairBox(object box1, object box2, bool horizontal) : this(box1, box2, horizontal ? ENPairBoxRelation.Box1BeforeBox2 : ENPairBoxRelation.Box1AboveBox2)

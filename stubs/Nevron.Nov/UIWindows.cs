@@ -19,6 +19,8 @@ namespace Nevron.Nov.UI
         public ENTooltipPosition Position { get; set; }
         public int ShowDuration { get; set; }
         public int NextShowDelay { get; set; }
+        public int FirstShowDelay { get; set; }
+        public NMargins HotSpotPadding { get; set; }
         public bool ShowOnDisabled { get; set; }
 
         public virtual NWidget GetContent() => Content;
@@ -27,6 +29,17 @@ namespace Nevron.Nov.UI
     public static class NApplication
     {
         public static ENPlatform Platform { get; set; }
+
+        public static NFontService FontService { get; } = new NFontService();
+
+        public static NUITheme CurrentTheme { get; private set; }
+
+        /// <summary>Makes the theme the application's theme (its rules are built now).</summary>
+        public static void ApplyTheme(NUITheme theme)
+        {
+            theme.EnsureCreated();
+            CurrentTheme = theme;
+        }
     }
 
     public class NWindow : NContentHolder
@@ -37,37 +50,35 @@ namespace Nevron.Nov.UI
 
         public NWindow(object content) : base(content) { }
 
-        public bool IsOpen { get; private set; }
+        public bool IsOpened { get; private set; }
+        public ENWindowStartPosition StartPosition { get; set; }
+        public ENWindowResult Result { get; set; }
 
         public event Function<NEventArgs> Opened;
         public event Function<NEventArgs> Closed;
 
         public virtual void Open()
         {
-            IsOpen = true;
+            IsOpened = true;
             Opened?.Invoke(new NEventArgs(this));
         }
 
         public virtual void Close()
         {
-            if (!IsOpen) return;
-            IsOpen = false;
+            if (!IsOpened) return;
+            IsOpened = false;
             Closed?.Invoke(new NEventArgs(this));
         }
     }
 
     public class NTopLevelWindow : NWindow
     {
-        public static readonly NSchema NTopLevelWindowSchema = NSchema.Create(typeof(NTopLevelWindow), NWindowSchema);
 
-        public NTopLevelWindow() { }
+    }
 
-        public NTopLevelWindow(object content) : base(content) { }
-
-        public string Title { get; set; }
-        public ENWindowStartPosition StartPosition { get; set; }
-        public bool Modal { get; set; }
-        public ENWindowResult Result { get; set; }
+    public class NTitleBarHeader : NContentHolder
+    {
+        public static readonly NSchema NTitleBarHeaderSchema = NSchema.Create(typeof(NTitleBarHeader), NContentHolderSchema);
     }
 
     public class NPopupWindow : NWindow
