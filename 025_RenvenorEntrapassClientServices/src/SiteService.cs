@@ -76,6 +76,12 @@ namespace Renvenor.Entrapass.Client.Services
             GetDataRootRestQuery query = new GetDataRootRestQuery(sdKey);
             return query.Execute(apiEndpoint);
         }
+
+        public IAsyncData<IRestResponse> GetSerialDevicesByGateway(Guid sdKey, string gatewayId)
+        {
+            GetSerialDevicesByGatewayRestQuery query = new GetSerialDevicesByGatewayRestQuery(sdKey, gatewayId);
+            return query.Execute(apiEndpoint);
+        }
         #endregion
     }
 }

@@ -1,3 +1,4 @@
+using Indeed;
 using Indeed.Query;
 using Indeed.Services;
 using System;

@@ -1,4 +1,5 @@
 using System;
+using Indeed;
 using Indeed.Query;
 using Indeed.Services;
 

@@ -1,6 +1,7 @@
 using System;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Client.Services.Rest;
+using Indeed;
 using Indeed.Query;
 using Indeed.Services;
 using Renvenor.Entrapass.Framework.Extensions;

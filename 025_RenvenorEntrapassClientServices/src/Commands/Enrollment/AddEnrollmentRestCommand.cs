@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Indeed;
 using Indeed.Query;
 using Renvenor.Entrapass.Client.Extension;
 using Renvenor.Entrapass.Entities;

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Indeed;
 using Indeed.Query;
 using Renvenor.Entrapass.Client.Extension;
 using Renvenor.Entrapass.Framework.Extensions;

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using ApplicationFramework;
+using Indeed;
 using Indeed.Query;
 using Renvenor.Entrapass.Client.Extension;
 using Renvenor.Entrapass.Configuration;

@@ -12,7 +12,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Videos
   {
     #region Private Fields
 
-    private readonly string emailTriggerId;
+    private readonly string videoViewId;
     private readonly System.Guid sdKey;
     #endregion Private Fields
 
@@ -21,10 +21,10 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Videos
     /// <summary>
     /// The id given here is placed in the VideoViews path of the delete request.
     /// </summary>
-    internal DeleteVideoViewRestCommand(System.Guid sdKey, string emailTriggerId)
+    internal DeleteVideoViewRestCommand(System.Guid sdKey, string videoViewId)
     {
       this.sdKey = sdKey;
-      this.emailTriggerId = emailTriggerId;
+      this.videoViewId = videoViewId;
     }
 
     #endregion Internal Constructors
@@ -32,7 +32,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Videos
     public override Indeed.IAsyncData<Renvenor.Entrapass.Framework.Rest.IRestResponse> Execute(string endPoint)
     {
       var request = QueryBuilder.Create(endPoint)
-            .FormatedEndpoint("VideoViews/{0}", emailTriggerId)
+            .FormatedEndpoint("VideoViews/{0}", videoViewId)
             .Delete()
             .SessionKey(sdKey)
             .CatchExceptions()

@@ -27,10 +27,10 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Enrollment
         public override IAsyncData<IRestResponse> Execute(string endPoint)
         {
             // The MAC address is concatenated straight into the path, so it is not escaped here; a
-            // null address gives "Enrollments/?".
+            // null address gives "Enrollments/".
             var builder = QueryBuilder
                 .Create(endPoint)
-                .FormatedEndpoint("Enrollments/" + macAddress + "?")
+                .FormatedEndpoint("Enrollments/" + macAddress)
                 .SessionKey(sdKey)
                 .NoBuiltinCache()
                 .CatchExceptions();

@@ -8,18 +8,18 @@ using System.Windows.Threading;
 
 using Funq;
 
-using Renvenor.Sollevio.Client.Services;
+using Renvenor.Entrapass.Client.Services;
 
-using Renvenor.Sollevio.Configuration;
+using Renvenor.Entrapass.Configuration;
 
-using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Entrapass.Framework.Rest;
 
-using Renvenor.Sollevio.Business.ServiceContracts;
+using Renvenor.Entrapass.Business.ServiceContracts;
 
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Client.Services.Queries.BarcodeList;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Client.Services.Queries.BarcodeList;
 
-namespace Renvenor.Sollevio.Client.Services
+namespace Renvenor.Entrapass.Client.Services
 {
     /// <summary>
     /// Gets the barcode list from the configured service address, passing the key with the request.

@@ -8,19 +8,19 @@ using System.Windows.Threading;
 
 using Funq;
 
-using Renvenor.Sollevio.Client.Services;
+using Renvenor.Entrapass.Client.Services;
 
-using Renvenor.Sollevio.Configuration;
+using Renvenor.Entrapass.Configuration;
 
-using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Entrapass.Framework.Rest;
 
-using Renvenor.Sollevio.Business.ServiceContracts;
+using Renvenor.Entrapass.Business.ServiceContracts;
 
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Entities.Arrays;
-using Renvenor.Sollevio.Client.Services.Commands.Clusters;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Client.Services.Commands.Clusters;
 
-namespace Renvenor.Sollevio.Client.Services
+namespace Renvenor.Entrapass.Client.Services
 {
     /// <summary>
     /// Each call builds a new REST command and runs it against the server address, returning the

@@ -4,18 +4,18 @@ using System.Xml.Serialization;
 using System.Windows;
 using Funq;
 
-using Renvenor.Sollevio.Client.Services;
+using Renvenor.Entrapass.Client.Services;
 
-using Renvenor.Sollevio.Configuration;
+using Renvenor.Entrapass.Configuration;
 
-using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Entrapass.Framework.Rest;
 
-using Renvenor.Sollevio.Business.ServiceContracts;
+using Renvenor.Entrapass.Business.ServiceContracts;
 
-using Renvenor.Sollevio.Client.Services.Queries.Config;
+using Renvenor.Entrapass.Client.Services.Queries.Config;
 using Indeed;
 
-namespace Renvenor.Sollevio.Client.Services
+namespace Renvenor.Entrapass.Client.Services
 {
     /// <summary>
     /// Supplies the startup configuration, so it cannot depend on ServerConfig, which is what that

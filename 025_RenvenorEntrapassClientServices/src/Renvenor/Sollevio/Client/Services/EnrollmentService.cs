@@ -8,19 +8,19 @@ using System.Windows.Threading;
 
 using Funq;
 
-using Renvenor.Sollevio.Client.Services;
+using Renvenor.Entrapass.Client.Services;
 
-using Renvenor.Sollevio.Configuration;
+using Renvenor.Entrapass.Configuration;
 
-using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Entrapass.Framework.Rest;
 
-using Renvenor.Sollevio.Business.ServiceContracts;
+using Renvenor.Entrapass.Business.ServiceContracts;
 
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Client.Services.Queries.Enrollment;
-using Renvenor.Sollevio.Client.Services.Commands.Enrollment;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Client.Services.Queries.Enrollment;
+using Renvenor.Entrapass.Client.Services.Commands.Enrollment;
 
-namespace Renvenor.Sollevio.Client.Services
+namespace Renvenor.Entrapass.Client.Services
 {
     /// <summary>
     /// Enrollment queries and commands are sent to the configured service address; each method

@@ -8,20 +8,20 @@ using System.Windows.Threading;
 
 using Funq;
 
-using Renvenor.Sollevio.Client.Services;
-using Renvenor.Sollevio.Client.Services.Queries.Panels;
-using Renvenor.Sollevio.Client.Services.Commands.Panels;
+using Renvenor.Entrapass.Client.Services;
+using Renvenor.Entrapass.Client.Services.Queries.Panels;
+using Renvenor.Entrapass.Client.Services.Commands.Panels;
 
-using Renvenor.Sollevio.Configuration;
+using Renvenor.Entrapass.Configuration;
 
-using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Entrapass.Framework.Rest;
 
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Business.ServiceContracts;
-using Renvenor.Sollevio.Client.Services.Commands.Intrusions;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Business.ServiceContracts;
+using Renvenor.Entrapass.Client.Services.Commands.Intrusions;
 
 
-namespace Renvenor.Sollevio.Client.Services
+namespace Renvenor.Entrapass.Client.Services
 {
     /// <summary>
     /// Panel and panel-component requests all go to the one configured service address; each method

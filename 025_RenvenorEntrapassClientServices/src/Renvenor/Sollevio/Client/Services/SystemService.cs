@@ -8,18 +8,18 @@ using System.Windows.Threading;
 
 using Funq;
 
-using Renvenor.Sollevio.Client.Services;
+using Renvenor.Entrapass.Client.Services;
 
-using Renvenor.Sollevio.Configuration;
+using Renvenor.Entrapass.Configuration;
 
-using Renvenor.Sollevio.Framework.Rest;
+using Renvenor.Entrapass.Framework.Rest;
 
-using Renvenor.Sollevio.Business.ServiceContracts;
+using Renvenor.Entrapass.Business.ServiceContracts;
 
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Client.Services.Queries.System;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Client.Services.Queries.Systems;
 
-namespace Renvenor.Sollevio.Client.Services
+namespace Renvenor.Entrapass.Client.Services
 {
     /// <summary>
     /// Fetches the system logo through the configured service address, passing the key with the

@@ -1,0 +1,10 @@
+namespace Renvenor.Entrapass.Business.Models
+{
+    /// <summary>
+    /// A saved dock view layout, sent to the server as is.
+    /// </summary>
+    public class DockViewInfo
+    {
+        public string Id { get; set; }
+    }
+}

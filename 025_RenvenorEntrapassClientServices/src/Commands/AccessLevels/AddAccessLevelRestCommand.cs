@@ -1,0 +1,38 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Commands.AccessLevels
+{
+    internal class AddAccessLevelRestCommand : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly AccessLevelDTO accessLevel;
+
+        internal AddAccessLevelRestCommand(Guid sdKey, AccessLevelDTO accessLevel)
+        {
+            this.sdKey = sdKey;
+            this.accessLevel = accessLevel;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            accessLevel.State = "Added";
+            var stream = SerializeWithoutNamespaces(accessLevel);
+            var builder = QueryBuilder.Create(endPoint)
+                .Endpoint("AccessLevels/0")
+                .ContentType("application/xml")
+                .Post(stream)
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => SerializeToStringWithoutNamespaces(accessLevel),
+                response => RestResponse.Wrap(DeserializeWithoutNamespaces<int, int>(response.Stream)));
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Commands.Cards
+{
+    internal class RequestBadgeByCardIdRestQuery : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly string cardId;
+
+        internal RequestBadgeByCardIdRestQuery(Guid sdKey, string cardId)
+        {
+            this.sdKey = sdKey;
+            this.cardId = cardId;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .Endpoint("BadgeRequestByCardId")
+                .Put()
+                .SessionKey(sdKey)
+                .Param("id", cardId)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => RestResponse.Empty);
+        }
+    }
+}

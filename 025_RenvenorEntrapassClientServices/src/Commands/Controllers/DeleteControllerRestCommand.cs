@@ -1,0 +1,34 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Commands.Controllers
+{
+    internal class DeleteControllerRestCommand : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly string controllerId;
+
+        internal DeleteControllerRestCommand(Guid sdKey, string controllerId)
+        {
+            this.sdKey = sdKey;
+            this.controllerId = controllerId;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .FormatedEndpoint("Controllers/{0}", controllerId)
+                .Delete()
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => RestResponse.Empty);
+        }
+    }
+}

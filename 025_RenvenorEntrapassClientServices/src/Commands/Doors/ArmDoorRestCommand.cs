@@ -1,0 +1,35 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Commands.Doors
+{
+    internal class ArmDoorRestCommand : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly string doorId;
+
+        internal ArmDoorRestCommand(Guid sdKey, string doorId)
+        {
+            this.sdKey = sdKey;
+            this.doorId = doorId;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .Endpoint("ArmDoor")
+                .Put()
+                .SessionKey(sdKey)
+                .Param("id", doorId)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => RestResponse.Empty);
+        }
+    }
+}

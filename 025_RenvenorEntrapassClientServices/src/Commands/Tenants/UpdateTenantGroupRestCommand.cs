@@ -1,0 +1,38 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Commands.Tenants
+{
+    internal class UpdateTenantGroupRestCommand : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly TenantGroupDTO tenantGroup;
+
+        internal UpdateTenantGroupRestCommand(Guid sdKey, TenantGroupDTO tenantGroup)
+        {
+            this.sdKey = sdKey;
+            this.tenantGroup = tenantGroup;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            tenantGroup.State = "Modified";
+            var stream = SerializeWithoutNamespaces(tenantGroup);
+            var builder = QueryBuilder.Create(endPoint)
+                .FormatedEndpoint("TenantGroups/{0}", tenantGroup.ID)
+                .ContentType("application/xml")
+                .Put(stream)
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => SerializeToStringWithoutNamespaces(tenantGroup),
+                response => RestResponse.Empty);
+        }
+    }
+}

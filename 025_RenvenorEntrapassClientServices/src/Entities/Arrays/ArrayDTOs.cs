@@ -1,0 +1,57 @@
+using System.Xml.Serialization;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Entities.Arrays
+{
+    [XmlRoot("AccessLevelsTemplateList")]
+    public class AccessLevelsTemplateList : IRestResponse
+    {
+    }
+
+    [XmlRoot("AccessPanels")]
+    public class ArrayOfAccessPanelsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("CardInfoLabels")]
+    public class ArrayOfCardInfoLabelDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("ClusterInfoLabels")]
+    public class ArrayOfClusterLabelDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("SiteInfoLabels")]
+    public class ArrayOfConnectionLabelDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("ArrayOfDoor")]
+    public class ArrayOfDoorDTO : IRestResponse
+    {
+        [XmlElement("Door")]
+        public DoorDTO[] Items { get; set; }
+    }
+
+    [XmlRoot("OperationsPanelComponents")]
+    public class ArrayOfOperationPanelComponentsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("PanelComponentTypes")]
+    public class ArrayOfPanelComponentTypesDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("Integrations")]
+    public class ArrayOfPanelIntegrationsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("PanelUsers")]
+    public class ArrayOfPanelUsersDTO : IRestResponse
+    {
+    }
+}

@@ -1,0 +1,32 @@
+using System.Xml.Serialization;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Entities
+{
+    /// <summary>
+    /// A controller to enroll, named by its MAC address.
+    /// </summary>
+    [XmlRoot("Enrollment")]
+    public class EnrollmentCreationDTO : IRestResponse
+    {
+        [XmlElement("MACAddress")]
+        public string MACAddress { get; set; }
+    }
+
+    [XmlRoot("Enrollment")]
+    public class EnrollmentDTO : DataComponentDTO
+    {
+        [XmlElement("MACAddress")]
+        public string MACAddress { get; set; }
+
+        [XmlElement("RequestDateTime")]
+        public string RequestDateTime { get; set; }
+    }
+
+    [XmlRoot("EnrollmentList")]
+    public class EnrollmentListDTO : IRestResponse
+    {
+        [XmlElement("Enrollment")]
+        public EnrollmentDTO[] Items { get; set; }
+    }
+}

@@ -1,0 +1,87 @@
+using System.Xml.Serialization;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Entities
+{
+    [XmlRoot("DoorAccessLevel")]
+    public class DoorAccessLevelDTO : IRestResponse
+    {
+        [XmlElement("DoorID")]
+        public string DoorId { get; set; }
+    }
+
+    [XmlRoot("DoorExitReaderInfos")]
+    public class DoorExitReaderInfosDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("EmailNotifications")]
+    public class EmailNotificationsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("EventDescriptions")]
+    public class EventDescriptionsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("Firmwares")]
+    public class FirmwaresDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("GlobalInterlocks")]
+    public class GlobalInterlocksDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("GraphicDblClickDefinitions")]
+    public class GraphicDblClickDefinitionsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("KTESWiegandList")]
+    public class KTESWiegandListDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("LicenseDoorIntegrations")]
+    public class LicenseDoorIntegrationsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("ObjectDescription")]
+    public class ObjectDescriptionsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("OperationInfos")]
+    public class OperationInfosDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("IntegrationDetails")]
+    public class PanelIntegrationDetailsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("ReaderDrivers")]
+    public class ReaderDriversDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("RollCallInformations")]
+    public class RollCallInformationsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("RollCalls")]
+    public class RollCallsDTO : IRestResponse
+    {
+    }
+
+    [XmlRoot("VirtualKeypads")]
+    public class VirtualKeypadsDTO : IRestResponse
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renvenor.Entrapass.Entities
+{
+    public class NotificationMessage
+    {
+        public string Message { get; set; }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Queries.AccessLevels
+{
+    internal class GetAccessLevelsForSiteRestQuery : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly string siteId;
+
+        internal GetAccessLevelsForSiteRestQuery(Guid sdKey, string siteId)
+        {
+            this.sdKey = sdKey;
+            this.siteId = siteId;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .FormatedEndpoint("Sites/{0}/AccessLevels", siteId)
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => DeserializeWithoutNamespaces<ArrayOfLightComponentOfAccessLevel, ArrayOfLightComponentOfAccessLevel>(response.Stream));
+        }
+    }
+}

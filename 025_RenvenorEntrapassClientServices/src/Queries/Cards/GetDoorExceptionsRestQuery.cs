@@ -1,0 +1,35 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Queries.Cards
+{
+    internal class GetDoorExceptionsRestQuery : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly string cardId;
+
+        internal GetDoorExceptionsRestQuery(Guid sdKey, string cardId)
+        {
+            this.sdKey = sdKey;
+            this.cardId = cardId;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .Endpoint("DoorExceptions")
+                .SessionKey(sdKey)
+                .Param("listParent", cardId)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(response.Stream));
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Queries.Doors
+{
+    internal class GetDoorFeaturesByIdRestQuery : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly string doorId;
+
+        internal GetDoorFeaturesByIdRestQuery(Guid sdKey, string doorId)
+        {
+            this.sdKey = sdKey;
+            this.doorId = doorId;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .FormatedEndpoint("DoorsFeatures/{0}", doorId)
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => RestResponse.Wrap(DeserializeWithoutNamespaces<DoorFeaturesDTO, DoorFeaturesDTO>(response.Stream)));
+        }
+    }
+}

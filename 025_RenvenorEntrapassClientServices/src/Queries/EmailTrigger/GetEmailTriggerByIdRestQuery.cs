@@ -1,0 +1,34 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Queries.EmailTrigger
+{
+    internal class GetEmailTriggerByIdRestQuery : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly string emailTriggerId;
+
+        internal GetEmailTriggerByIdRestQuery(Guid sdKey, string emailTriggerId)
+        {
+            this.sdKey = sdKey;
+            this.emailTriggerId = emailTriggerId;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .FormatedEndpoint("SimpleTriggers/{0}", emailTriggerId)
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => DeserializeWithoutNamespaces<EmailTriggerDTO, EmailTriggerDTO>(response.Stream));
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Queries.Inputs
+{
+    internal class GetInputsRestQuery : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+
+        internal GetInputsRestQuery(Guid sdKey)
+        {
+            this.sdKey = sdKey;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .Endpoint("Inputs")
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => DeserializeWithoutNamespaces<ArrayOfLightComponentOfInputDTO, ArrayOfLightComponentOfInputDTO>(response.Stream));
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Queries.Maps
+{
+    internal class GetGraphicByIdRestQuery : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+        private readonly string graphicId;
+
+        internal GetGraphicByIdRestQuery(Guid sdKey, string graphicId)
+        {
+            this.sdKey = sdKey;
+            this.graphicId = graphicId;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .FormatedEndpoint("Graphics/{0}", graphicId)
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => DeserializeWithoutNamespaces<GraphicDTO, GraphicDTO>(response.Stream));
+        }
+    }
+}

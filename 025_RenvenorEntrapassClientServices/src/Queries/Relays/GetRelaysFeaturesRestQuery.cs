@@ -1,0 +1,32 @@
+using System;
+using Indeed;
+using Indeed.Query;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Client.Services.Queries.Relays
+{
+    internal class GetRelaysFeaturesRestQuery : BaseEntrapassRest
+    {
+        private readonly Guid sdKey;
+
+        internal GetRelaysFeaturesRestQuery(Guid sdKey)
+        {
+            this.sdKey = sdKey;
+        }
+
+        public override IAsyncData<IRestResponse> Execute(string endPoint)
+        {
+            var builder = QueryBuilder.Create(endPoint)
+                .Endpoint("RelaysFeatures")
+                .SessionKey(sdKey)
+                .NoBuiltinCache()
+                .CatchExceptions();
+            Tracer.Write(builder);
+            var query = builder.ToQuery();
+            return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,
+                response => RestResponse.Wrap(DeserializeWithoutNamespaces<RelaysFeaturesDTO, RelaysFeaturesDTO>(response.Stream)));
+        }
+    }
+}
