@@ -1,0 +1,25 @@
+using System;
+using System.Reactive.Linq;
+
+namespace Renvenor.Entrapass.Framework.Extensions
+{
+    public static class ObservableExtensions
+    {
+        /// <summary>
+        /// Each value goes on through one of two continuations, chosen by the condition.
+        /// </summary>
+        public static IObservable<TResult> SelectManyIf<TSource, TResult>(this IObservable<TSource> source, Func<TSource, bool> condition,
+            Func<TSource, IObservable<TResult>> whenTrue, Func<TSource, IObservable<TResult>> whenFalse)
+        {
+            return source.SelectMany(value => condition(value) ? whenTrue(value) : whenFalse(value));
+        }
+
+        /// <summary>
+        /// Runs the action on an error, which still goes on to the subscribers.
+        /// </summary>
+        public static IObservable<T> OnErrorDo<T>(this IObservable<T> source, Action<Exception> onError)
+        {
+            return source.Do(_ => { }, onError);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using SmartService;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// Runs the SmartService stand-in on a free loopback port with this suite's seed: the
+    /// operator, a card found by the global search, its door access and an enrollment list.
+    /// </summary>
+    public sealed class SmartServiceFixture : IDisposable
+    {
+        private const string Seed = @"<Seed>
+  <Operators>
+    <Operator><ID>1</ID><OperatorID>1</OperatorID><UserName>admin</UserName><Password>admin</Password><OperatorName>Administrator</OperatorName><LanguageCode>en</LanguageCode></Operator>
+  </Operators>
+  <Resource Path=""GlobalFindCard"" List=""GlobalFindCards"">
+    <GlobalFindCard><ID>1</ID><PKData>1</PKData><CardNumber>00001:00001</CardNumber><UserName>Jane Doe</UserName></GlobalFindCard>
+  </Resource>
+  <Resource Path=""CardDoorAccess"">
+    <ArrayOfSmartLinkDataRow><ID>1</ID><SmartLinkDataRow><item><key><string>DESCRIPTION</string></key><value><SmartLinkDataValue><Value>Front door</Value></SmartLinkDataValue></value></item></SmartLinkDataRow></ArrayOfSmartLinkDataRow>
+  </Resource>
+  <Resource Path=""Enrollments"" List=""EnrollmentList"" />
+</Seed>";
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "desktop-client-" + Guid.NewGuid().ToString("N"));
+
+        public SmartServiceFixture()
+        {
+            Directory.CreateDirectory(folder);
+            var seedFile = Path.Combine(folder, "seed.xml");
+            File.WriteAllText(seedFile, Seed);
+            Server = new Server(seedFile);
+            Server.Start();
+        }
+
+        public Server Server { get; private set; }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            Directory.Delete(folder, true);
+        }
+    }
+}
