@@ -1,5 +1,4 @@
 // Namespaces that files of this part import and that hold no types used by them.
-namespace Renvenor.Entrapass.Business { }
 namespace Renvenor.Entrapass.Client.Extension { }
 namespace Renvenor.Entrapass.Exceptions { }
 namespace Renvenor.Entrapass.Entities.Security { }
