@@ -1,6 +1,8 @@
+extern alias smartservice;
+
 using System;
 using System.IO;
-using SmartService;
+using Server = smartservice::SmartService.Server;
 
 namespace Renvenor.Tests.DesktopClient
 {
