@@ -76,12 +76,6 @@ namespace Renvenor.Entrapass.Client.Services
             GetDataRootRestQuery query = new GetDataRootRestQuery(sdKey);
             return query.Execute(apiEndpoint);
         }
-
-        public IAsyncData<IRestResponse> GetSerialDevicesByGateway(Guid sdKey, string gatewayId)
-        {
-            GetSerialDevicesByGatewayRestQuery query = new GetSerialDevicesByGatewayRestQuery(sdKey, gatewayId);
-            return query.Execute(apiEndpoint);
-        }
         #endregion
     }
 }

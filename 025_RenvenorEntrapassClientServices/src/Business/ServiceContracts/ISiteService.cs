@@ -21,7 +21,5 @@ namespace Renvenor.Entrapass.Business.ServiceContracts
         IAsyncData<IRestResponse> UpdateConnectionLabelsCommand(Guid sdKey, ArrayOfConnectionLabelDTO labels);
 
         IAsyncData<IRestResponse> GetDataRoot(Guid sdKey);
-
-        IAsyncData<IRestResponse> GetSerialDevicesByGateway(Guid sdKey, string gatewayId);
     }
 }
