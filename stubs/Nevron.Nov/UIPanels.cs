@@ -16,7 +16,7 @@ namespace Nevron.Nov.UI
 
         public NPanel Children => this;
 
-        public void Add(params NWidget[] widgets)
+        public void Add(NWidget[] widgets)
         {
             foreach (var widget in widgets) Add(widget);
         }
