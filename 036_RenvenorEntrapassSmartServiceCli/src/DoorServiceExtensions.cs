@@ -578,7 +578,7 @@ public static bool DeactiveOutpus(this IDoorService service,
     /// </summary>
     public static bool DisableReader(
       this IDoorService service, int doorId, bool force = false) => 
-      AsyncHelper.RunSync(() => service.EnableReaderAsync(doorId, force));
+      AsyncHelper.RunSync(() => service.DisableReaderAsync(doorId, force));
 
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Renvenor.Entrapass.SmartService.Client.Business;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Operators;
 using Renvenor.Entrapass.SmartService.Client.Business.Services;

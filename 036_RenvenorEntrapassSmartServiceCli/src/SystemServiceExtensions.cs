@@ -3,6 +3,7 @@ namespace Renvenor.Entrapass.SmartService.Client
     using System.Collections.Generic;
     using System.IO;
 
+    using Renvenor.Entrapass.SmartService.Client.Business;
     using Renvenor.Entrapass.SmartService.Client.Business.Models;
     using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
     using Renvenor.Entrapass.SmartService.Client.Business.Services;

@@ -13,6 +13,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure {
         /// <summary>
         /// Starts a builder on the system's address with its first path segment.
         /// </summary>
+        public static QueryBuilder Create( this Uri uri ) {
+            return QueryBuilder.Create( uri );
+        }
+
         public static QueryBuilder Endpoint( this Uri uri, string endpoint ) {
             return QueryBuilder.Create( uri ).Endpoint( endpoint );
         }

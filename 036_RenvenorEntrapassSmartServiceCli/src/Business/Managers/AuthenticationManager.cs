@@ -54,7 +54,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Managers
 
         public async Task<bool> LogoutAsync(ISmartService smartService, CancellationToken cancellationToken)
         {
-            bool result = await authenticationService.LogoutAsync(smartService, cancellationToken).ConfigureAwait(false);
+            bool result = await authenticationService.LogoutAsync(cancellationToken).ConfigureAwait(false);
             // Session state is cleared only when the server confirms the logout. On false, the
             // operator and options stay, so a relogin is still possible.
             if (result)

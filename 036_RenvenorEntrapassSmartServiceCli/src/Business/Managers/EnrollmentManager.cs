@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
-using Renvenor.Entrapass.SmartService.Client.Business.Options.Events;
 using Renvenor.Entrapass.SmartService.Client.Business.Options.Generic;
 using Renvenor.Entrapass.SmartService.Client.Business.Services;
 

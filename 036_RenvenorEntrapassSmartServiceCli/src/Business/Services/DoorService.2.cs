@@ -7,26 +7,26 @@ using Renvenor;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services
 {
-    public class DoorService : ServiceBase, IDoorService
+    public partial class DoorService : ServiceBase, IDoorService
     {
-        public async Task<bool> UnlockDoorAsync(int doorId, TimeSpan duration, CancellationToken cancellationToken)
+        public async Task<bool> UnlockTemporaryAsync(int doorId, TimeSpan duration, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteGetAsync(new TemporarilyUnlockDoorCommandQuery(
                 doorId.ToStringInvariant(), duration.TotalSeconds.ToString("0", System.Globalization.CultureInfo.InvariantCulture)), cancellationToken).ConfigureAwait(false);
 
-        public async Task<bool> LockDoorAsync(int doorId, CancellationToken cancellationToken)
+        public async Task<bool> LockAsync(int doorId, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteGetAsync(new LockDoorCommandQuery(doorId.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
 
         /// <summary>
         /// A null forceSend stays null after ToNullableOneZero, so the caller can leave the flag
         /// unset.
         /// </summary>
-        public async Task<bool> ArmDoorAsync(int doorId, bool? forceSend, CancellationToken cancellationToken)
+        public async Task<bool> ArmAsync(int doorId, bool? forceSend, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteGetAsync(new ArmDoorCommandQuery(doorId.ToStringInvariant(), forceSend.ToNullableOneZero()), cancellationToken).ConfigureAwait(false);
 
-        public async Task<bool> DisarmDoorAsync(int doorId, bool? forceSend, CancellationToken cancellationToken)
+        public async Task<bool> DisarmAsync(int doorId, bool? forceSend, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteGetAsync(new DisarmDoorCommandQuery(doorId.ToStringInvariant(), forceSend.ToNullableOneZero()), cancellationToken).ConfigureAwait(false);
 
-        public async Task<bool> ActivateOutputAsync(int outputId, CancellationToken cancellationToken)
+        public async Task<bool> ActiveOutputAsync(int outputId, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteGetAsync(new ActivateOutputCommandQuery(outputId.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         public async Task<bool> EnableReaderAsync(int doorId, bool force, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteUpdateAsync(new EnableReaderCommandQuery(doorId.ToStringInvariant(), force ? "1" : null), cancellationToken).ConfigureAwait(false);
 
-        public async Task<bool> DeactivateOutputAsync(int outputId, CancellationToken cancellationToken)
+        public async Task<bool> DeactiveOutputAsync(int outputId, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteGetAsync(new DeactivateOutputCommandQuery(outputId.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
 
         public async Task<bool> DisableReaderAsync(int doorId, bool force, CancellationToken cancellationToken)
@@ -49,7 +49,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         public async Task<bool> OneTimeAccessAsync(int doorId, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteUpdateAsync(new OneTimeAccessCommandQuery(doorId.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
 
-        public async Task<bool> DoorsBackToScheduleAsync(int doorId, CancellationToken cancellationToken)
+        public async Task<bool> DoorBackToScheduleAsync(int doorId, CancellationToken cancellationToken)
             => await CommandHandler.ExecuteUpdateAsync(new DoorBackToScheduleCommandQuery(doorId.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
 
         public async Task<bool> OpenDoorAsync(int doorId, CancellationToken cancellationToken)

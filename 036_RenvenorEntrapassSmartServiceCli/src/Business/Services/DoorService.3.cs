@@ -14,7 +14,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
 {
     public partial class DoorService : ServiceBase, IDoorService
     {
-        public async Task<bool> GetDoorContactScheduleAsync(int doorId, CancellationToken cancellationToken)
+        public async Task<bool> DoorContactBackToScheduleAsync(int doorId, CancellationToken cancellationToken)
         {
             using (var stream = await CommandHandler.ExecuteAsync<System.IO.Stream>(
                     new ReturnScheduleDoorContactCommandQuery(doorId.ToStringInvariant()), cancellationToken)
@@ -26,7 +26,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             }
         }
 
-        public async Task<bool> DisableDoorContactAsync(int doorId, CancellationToken cancellationToken)
+        public async Task<bool> DoorContactDisableAsync(int doorId, CancellationToken cancellationToken)
         {
             // The command result is cast straight to bool, so the server's success flag becomes
             // the return value.
@@ -34,7 +34,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         }
 
       
-        public async Task<bool> ModifyDoorUnlockScheduleAsync(int doorId, int scheduleId, CancellationToken cancellationToken)
+        public async Task<bool> ModifyScheduleAsync(int doorId, int scheduleId, CancellationToken cancellationToken)
         {
             var command = new ModifyDoorUnlockScheduleCommandQuery(doorId.ToStringInvariant(), scheduleId.ToStringInvariant());
             return (bool)(await this.CommandHandler.ExecuteUpdateAsync<ServiceCommandResultDto>(command, cancellationToken).ConfigureAwait(continueOnCapturedContext: false));

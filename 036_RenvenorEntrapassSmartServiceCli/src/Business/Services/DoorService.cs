@@ -5,11 +5,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.ObjectLinks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
 using Renvenor.Entrapass.SmartService.Client.Business.Options.Generic;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Generic;
+using DoorLightComponentModel = Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Doors.DoorLightComponentModel;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services
 {
@@ -17,10 +19,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
     /// Each call sends one command through CommandHandler and maps the response to the returned
     /// model.
     /// </summary>
-    public class DoorService : ServiceBase, IDoorService
+    public partial class DoorService : ServiceBase, IDoorService
     {
+        public DoorService(ISmartService smartService) : base(smartService)
+        {
+        }
+
         #region Methods -> Public
-        public async Task<IEnumerable<ScheduleFieldModel>> GetDoorSchedulesAsync(int doorId, bool allowExtended = false, bool includeUndefined = false, CancellationToken cancellationToken = default(CancellationToken))
+        public async Task<IEnumerable<ScheduleFieldModel>> GetScheduleListAsync(int doorId, bool allowExtended = false, bool includeUndefined = false, CancellationToken cancellationToken = default(CancellationToken))
         {
             // Both paths return the same model type but call different queries; includeUndefined
             // is honoured only on the extended path and ignored otherwise.
@@ -56,7 +62,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             return Map<IEnumerable<DoorLightComponentModel>>(result);
         }
 
-        public async Task<DoorFeaturesModel> GetDoorFeaturesAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+        public async Task<DoorFeaturesModel> GetFeaturesAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
         {
             var query = new GetDoorFeaturesCommandQuery(doorId);
 
@@ -79,13 +85,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         /// Returns whichever entry the service lists first, or null when the list is empty;
         /// "latest" holds only if the service sorts that way.
         /// </summary>
-        public async Task<DoorLastAccessModel> GetLastAccessFromAsync(int doorId, DoorTypes doorAccessType, CancellationToken cancellationToken = default(CancellationToken))
+        public async Task<DoorLastAccessModel> GetLastestAccessAsync(int doorId, DoorTypes doorAccessType, CancellationToken cancellationToken = default(CancellationToken))
         {
             var allLastAccess = await GetLastAccessAsync(doorId, doorAccessType, cancellationToken).ConfigureAwait(false);
             return allLastAccess.FirstOrDefault();
         }
 
-        public async Task<IEnumerable<DoorOutputModel>> GetDoorOutputsAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+        public async Task<IEnumerable<DoorOutputModel>> GetOutputListAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
         {
             var query = new GetDoorOutputsCommandQuery(doorId);
 
@@ -93,7 +99,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             return Map<IEnumerable<DoorOutputModel>>(result);
         }
 
-        public async Task<DoorAccessLevelModel> GetAccessLevelDoorAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+        public async Task<DoorAccessLevelModel> GetAccessLevelAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
         {
             var query = new GetAccessLevelDoorCommandQuery(doorId);
 
@@ -128,6 +134,77 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             // id set at the top of this method.
             var result = await CommandHandler.ExecuteAsync(new SetAccessLevelDoorCommandQuery(doorAccessLevelDto.Id.ToString(), doorAccessLevelDto), cancellationToken).ConfigureAwait(false);
             return Map<DoorAccessLevelModel>(result);
+        }
+        #endregion
+            #region Methods -> Lists, record and commands
+        public async Task<IEnumerable<DoorFieldModel>> GetListAsync(DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, CancellationToken cancellationToken = default(CancellationToken))
+            => Map<IEnumerable<DoorFieldModel>>(await CommandHandler.ExecuteGetAsync(new GetListCommandQuery(new ListOptions(ComponentType.Door) { ExtraFields = extraFields.ToStringArray() }), cancellationToken).ConfigureAwait(false));
+
+        public async Task<IEnumerable<DoorFieldModel>> GetListAsync(DoorOptions options, DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, CancellationToken cancellationToken = default(CancellationToken))
+            => Map<IEnumerable<DoorFieldModel>>(await CommandHandler.ExecuteGetAsync(new GetListOwnerByCommandQuery(ToListOwnerOptions(options, extraFields)), cancellationToken).ConfigureAwait(false));
+
+        public Task<IEnumerable<DoorFieldModel>> GetListAsync(int controllerId, DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, CancellationToken cancellationToken = default(CancellationToken))
+            => GetDoorsAsync(controllerId, true, false, extraFields, cancellationToken);
+
+        public async Task<IEnumerable<DoorFieldModel>> GetListOwnerAsync(int ownerId, bool includeUndefined = false, DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, CancellationToken cancellationToken = default(CancellationToken))
+            => Map<IEnumerable<DoorFieldModel>>(await CommandHandler.ExecuteGetAsync(new GetListOwnerCommandQuery(new ListOwnerOptions(ComponentType.Door, ownerId) { IncludeUndefined = includeUndefined, ExtraFields = extraFields.ToStringArray() }), cancellationToken).ConfigureAwait(false));
+
+        public async Task<IEnumerable<DoorFieldModel>> GetListOwnerAsync(DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, DoorOptions doorOptions = null, CancellationToken cancellationToken = default(CancellationToken))
+            => Map<IEnumerable<DoorFieldModel>>(await CommandHandler.ExecuteGetAsync(new GetListOwnerCommandQuery(ToListOwnerOptions(doorOptions ?? new DoorOptions(), extraFields)), cancellationToken).ConfigureAwait(false));
+
+        public async Task<IEnumerable<DoorFieldModel>> GetListBySiteAsync(int siteId, DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, CancellationToken cancellationToken = default(CancellationToken))
+            => Map<IEnumerable<DoorFieldModel>>(await CommandHandler.ExecuteGetAsync(new GetDoorsBySiteCommandQuery(siteId), cancellationToken).ConfigureAwait(false));
+
+        public Task<IEnumerable<DoorFieldModel>> GetAssignedAsync(int controllerId, DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, bool? includeExitDoors = null, CancellationToken cancellationToken = default(CancellationToken))
+            => GetDoorsAsync(controllerId, includeExitDoors ?? true, true, extraFields, cancellationToken);
+
+        public Task<IEnumerable<DoorFieldModel>> GetUnassignedAsync(int? controllerId = null, DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, bool? includeExitDoors = null, CancellationToken cancellationToken = default(CancellationToken))
+            => GetDoorsAsync(controllerId ?? 0, includeExitDoors ?? true, false, extraFields, cancellationToken);
+
+        public async Task<DoorModel> GetAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+            => DoorModelsMap.ToModel(await CommandHandler.ExecuteAsync(new Queries.Doors.GetDoorCommandQuery(SmartService.LoginOptions.System, doorId), cancellationToken).ConfigureAwait(false));
+
+        public async Task<IEnumerable<HierarchyModel>> GetHierarchyAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+            => Map<IEnumerable<HierarchyModel>>(await CommandHandler.ExecuteGetAsync(new GetHierarchyCommandQuery(doorId, null), cancellationToken).ConfigureAwait(false));
+
+        public async Task<bool> UpdateAsync(DoorModel door, CancellationToken cancellationToken = default(CancellationToken))
+            => await CommandHandler.ExecuteAsync(new Queries.Doors.UpdateDoorCommandQuery(SmartService.LoginOptions.System, DoorModelsMap.ToDto(door)), cancellationToken).ConfigureAwait(false);
+
+        public Task<bool> DeleteAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+            => CommandHandler.ExecuteDeleteAsync(new Queries.Doors.DeleteDoorCommandQuery(SmartService.LoginOptions.System, doorId), cancellationToken);
+
+        public async Task<bool> UnlockAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
+            => await CommandHandler.ExecuteGetAsync(new Infrastructure.Queries.UnlockDoorCommandQuery(doorId.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
+
+        /// <summary>
+        /// The Salto data comes as XML text in the SpecialData result.
+        /// </summary>
+        public async Task<SaltoDBPPDDoorModel> GetSaltoDBPPDDoorListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var result = await CommandHandler.ExecuteGetAsync(new GetSaltoSpecialDataCommandQuery(option.ToStringInvariant(), data.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
+            using (var stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(result.Result ?? string.Empty)))
+            {
+                return Map<SaltoDBPPDDoorModel>(stream.DeserializeXml<SaltoDBPPDDoorDto>());
+            }
+        }
+
+        public async Task<bool> SetSaltoDBPPDDoorListAsync(int option, SaltoPPDConfigurationModel configuration, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            using (var reader = new System.IO.StreamReader(Map<SaltoPPDConfigurationDto>(configuration).ToXmlStream()))
+            {
+                var specialOption = new Infrastructure.NewQueries.Cards.SpecialOptionDto { Option = option, Data = reader.ReadToEnd() };
+                return await CommandHandler.ExecuteUpdateAsync(new UpdateSaltoSpecialOptionCommandQuery(specialOption), cancellationToken).ConfigureAwait(false);
+            }
+        }
+
+        private static ListOwnerOptions ToListOwnerOptions(DoorOptions options, DoorExtraFieldType extraFields)
+        {
+            return new ListOwnerOptions(ComponentType.Door, options.OwnerId)
+            {
+                IncludeUndefined = options.IncludeUndefined,
+                PhysicalAddress = options.PhysicalAddress,
+                ExtraFields = extraFields.ToStringArray()
+            };
         }
         #endregion
     }

@@ -4,7 +4,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers {
     /// Editable settings of one controller. Every value except Component is stored through the
     /// ModelBase property helpers rather than in fields of this class.
     /// </summary>
-    public class ControllerFieldModel : ModelBase, IControllerModel {
+    public class ControllerFieldModel : ModelBase, IControllerModel, IComponent {
         public int Id {
             get { return GetProperty<int>(); }
             set { SetProperty(value); }

@@ -9,6 +9,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Elevators;
 public enum ElevatorFloorExtraFieldType
 {
     Standard = 0,
+    Undefined = 0,
     SiteId = 1,
     GatewayId = 2,
     ConnectionId = 4,

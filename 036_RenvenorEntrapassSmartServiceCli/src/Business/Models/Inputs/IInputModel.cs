@@ -2,5 +2,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs
 {
     public interface IInputModel
     {
+        int Id { get; }
     }
 }

@@ -8,6 +8,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants
     /// </summary>
     public enum TenantFieldType
     {
+        Standard = 0,
         /// <summary>
         /// TenantOf FkParent
         /// </summary>

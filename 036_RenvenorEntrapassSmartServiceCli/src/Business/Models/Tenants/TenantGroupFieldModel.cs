@@ -7,6 +7,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants
     /// </summary>
     public enum TenantGroupFieldType
     {
+        Standard = 0,
         /// <summary>
         /// TenantOf FkParent
         /// </summary>

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Options.Authentication;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure;
+using OperatorDto = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.OperatorDto;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Authentication {
   /// <summary>

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Xml.Serialization;
+using LightComponentOfDataRootDto = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.LightComponentOfDataRootDto;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Systems
 {

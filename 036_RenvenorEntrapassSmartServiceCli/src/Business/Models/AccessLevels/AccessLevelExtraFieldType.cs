@@ -1,0 +1,7 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels
+{
+    public enum AccessLevelExtraFieldType
+    {
+        Standard = 0
+    }
+}

@@ -1,0 +1,12 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
+{
+    /// <summary>
+    /// The label of one card information field (1 to 50).
+    /// </summary>
+    public class CardInfoLabelModel : ModelBase
+    {
+        public int CardInfoId { get => GetProperty<int>(); set => SetProperty(value); }
+
+        public string Label { get => GetProperty<string>(); set => SetProperty(value); }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
+{
+    /// <summary>
+    /// One row of a generic list, read by RowMap (by the names of its fields).
+    /// </summary>
+    public class TenantFromCardHolderModel : ModelBase
+    {
+        public int Id { get => GetProperty<int>(); set => SetProperty(value); }
+
+        public string Description { get => GetProperty<string>(); set => SetProperty(value); }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Relays
+{
+    public interface IRelayModel
+    {
+        int Id { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Systems
+{
+    public class ScheduleEmailNotificationModel : DataComponentModel
+    {
+        public string FKEmailNotificationSchedule { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string EmailNotification { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string Description { get => GetProperty<string>(); set => SetProperty(value); }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
+{
+    public class DisplayViewModel : ModelBase
+    {
+
+    }
+}

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
+{
+    public class DvrDetailsModel : DataComponentModel
+    {
+        public int? DVRId { get => GetProperty<int?>(); set => SetProperty(value); }
+
+        public string Description { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string Online { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string IpAddress { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string DvrVendor { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string DomainAddress { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public int? IpPort { get => GetProperty<int?>(); set => SetProperty(value); }
+
+        public int? CommPort { get => GetProperty<int?>(); set => SetProperty(value); }
+
+        public string WebServicePort { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string SecureConnection { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string AlternateDomainAddress { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string AlternateIpAddress { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public int? AlternateCommPort { get => GetProperty<int?>(); set => SetProperty(value); }
+
+        public int? AlternateWebServicePort { get => GetProperty<int?>(); set => SetProperty(value); }
+
+        public string AlternateSecureConnection { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string LoginName { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string Password { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public float? DvrLocalTimeToUTCDelta { get => GetProperty<float?>(); set => SetProperty(value); }
+
+        public string WanMode { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public int? CameraCount { get => GetProperty<int?>(); set => SetProperty(value); }
+
+        public WebProtocols? WebServiceProtocol { get => GetProperty<WebProtocols?>(); set => SetProperty(value); }
+
+        public string WebServiceAddress { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string ServerSerialNumber { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public List<DvrCameraModel> Cameras { get => GetProperty<List<DvrCameraModel>>(); set => SetProperty(value); }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
+{
+    public enum VideoServerExtraFieldType
+    {
+        None = 0
+    }
+}
