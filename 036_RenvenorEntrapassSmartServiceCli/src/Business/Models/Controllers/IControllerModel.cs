@@ -1,6 +1,9 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
 {
-    public interface IControllerModel
+    /// <summary>
+    /// A controller component.
+    /// </summary>
+    public interface IControllerModel : IComponent
     {
     }
 }

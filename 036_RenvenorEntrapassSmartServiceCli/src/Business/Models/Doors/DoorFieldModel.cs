@@ -1,6 +1,6 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
 {
-    public class DoorFieldModel : ModelBase
+    public class DoorFieldModel : ModelBase, IComponent
     {
         public int Id
         {

@@ -1,6 +1,9 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways
 {
-    public interface IGatewayModel
+    /// <summary>
+    /// A gateway component.
+    /// </summary>
+    public interface IGatewayModel : IComponent
     {
     }
 }

@@ -1,6 +1,9 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs
 {
-    public interface IInputModel
+    /// <summary>
+    /// An input component.
+    /// </summary>
+    public interface IInputModel : IComponent
     {
     }
 }

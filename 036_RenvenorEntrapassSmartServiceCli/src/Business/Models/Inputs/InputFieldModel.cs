@@ -1,6 +1,6 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs
 {
-    public class InputFieldModel : ModelBase
+    public class InputFieldModel : ModelBase, IComponent
     {
         public int Id
         {

@@ -1,6 +1,6 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Relays
 {
-    public class RelayFieldModel : ModelBase
+    public class RelayFieldModel : ModelBase, IComponent
     {
         public int Id
         {
