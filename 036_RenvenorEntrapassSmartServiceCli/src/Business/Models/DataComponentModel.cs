@@ -11,9 +11,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
             set => SetProperty(value);
         }
 
-        public virtual ComponentType Component
+        public virtual ComponentType Component => GetProperty<ComponentType>();
+
+        public StateType State
         {
-            get => GetProperty<ComponentType>();
+            get => GetProperty<StateType>();
             set => SetProperty(value);
         }
     }
