@@ -1,8 +1,8 @@
-extern alias smartservice;
+extern alias StandIn;
 
 using System;
 using System.IO;
-using Server = smartservice::SmartService.Server;
+using Server = StandIn::SmartService.Server;
 
 namespace Renvenor.Tests.DesktopClient
 {
