@@ -16,21 +16,8 @@ namespace Renvenor.Entrapass.Web.UI
 	/// schema plus selector parts, so a rule only applies where every listed state and context
 	/// matches.
 	/// </summary>
-	public class DefaultTheme2 : NWindows8Theme
+	public partial class DefaultTheme2 : NWindows8Theme
     {
-        protected const double H1Size = 17;
-        protected const double SmallFontSize = 10;
-
-        protected ThemeColors ThemeColors { get; } 
-
-        protected NThemingState FooterState { get; } 
-
-        protected NThemingState SeparatorState { get; }
-
-        protected NThemingState SeparatorTopState { get; }
-
-        protected NThemingContext InFooterContext { get; } 
- 
         protected virtual void CreatePopupWindowStyles()
         {
             NColor lightBlue = ThemeColors.Primary;

@@ -18,14 +18,8 @@ namespace Renvenor.Entrapass.Web.UI
     /// rules. The helpers below build theming contexts, states, fonts, symbols and borders for
     /// rules in derived themes.
     /// </summary>
-    public class DefaultTheme2 : NWindows8Theme
+    public partial class DefaultTheme2 : NWindows8Theme
     {
-        #region Fields
-        protected const double H1Size = 17;
-        protected const double NormalFontSize = 12;
-        protected const double SmallFontSize = 10;
-        private const double SystemLargeSpacing = 30;
-        #endregion
 
         #region Overridden Methods
         /// <summary>
@@ -389,21 +383,6 @@ namespace Renvenor.Entrapass.Web.UI
         #endregion
         #endregion
 
-        #region Properties
-        /// <summary>
-        /// This returns ThemeColors.Default on every access. It has no per-instance colour set.
-        /// </summary>
-        protected ThemeColors ThemeColors
-        {
-            get { return ThemeColors.Default; }
-        }
-
-        protected NThemingState FooterState
-        {
-            // A new theming state is built on every read of this property.
-            get { return this.CreateUserClassState("Footer"); }
-        }
-        #endregion
 
         #region create custom styles
         protected virtual void CreateCustomReportTheme()

@@ -4,7 +4,7 @@ using Nevron.Nov.UI;
 
 namespace Renvenor.Entrapass.Web.UI
 {
-	public class DefaultTheme2 : NWindows8Theme
+	public partial class DefaultTheme2 : NWindows8Theme
 	{
         #region Constants
 
