@@ -11,7 +11,6 @@ using Renvenor.Entrapass.Web.UI.Controls;
 
 namespace Renvenor.Entrapass.Web.UI
 {
-    using static Int32Extensions;
 
     public partial class DefaultTheme2 : NWindows8Theme
     {
@@ -19,7 +18,7 @@ namespace Renvenor.Entrapass.Web.UI
         protected virtual void CreateAutoCompleteTheme()
         {
             var border = NBorder.CreateFilledBorder(ThemeColors.Grey);
-            border.SetRadiuses(Px2Dip(5));
+            border.SetRadiuses(5.Px2Dip());
 
             var context = CreateUserClassContext("AutoCompleteContainer");
             var rule = GetRule(NStackPanel.NStackPanelSchema, context);
@@ -40,7 +39,7 @@ namespace Renvenor.Entrapass.Web.UI
             // The disabled state gets its own border object. It repeats the 5-pixel radius so the
             // disabled outline keeps the same rounded shape as the normal one.
             border = NBorder.CreateFilledBorder(ThemeColors.LightGrey);
-            border.SetRadiuses(Px2Dip(5));
+            border.SetRadiuses(5.Px2Dip());
             Border(rule, border);
             Background(rule, ThemeColors.LightestGrey);
 
@@ -48,7 +47,7 @@ namespace Renvenor.Entrapass.Web.UI
             // The same border instance is shared by the mouse-over rule and the active rule below,
             // so both states show the primary outline. Changing one therefore changes the other.
             border = NBorder.CreateFilledBorder(ThemeColors.Primary);
-            border.SetRadiuses(Px2Dip(5));
+            border.SetRadiuses(5.Px2Dip());
             Border(rule, border);
             var rule2 = GetRule(NStackPanel.NStackPanelSchema, ActiveState, context);
             Border(rule2, border);

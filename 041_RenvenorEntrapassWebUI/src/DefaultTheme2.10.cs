@@ -48,7 +48,7 @@ namespace Renvenor.Entrapass.Web.UI
             Background(footerRule, NColor.Transparent);
             // Px2Dip converts 10 pixels to device-independent units before they are used as footer
             // padding.
-            Padding(footerRule, new NMargins(Int32Extensions.Px2Dip(10)));
+            Padding(footerRule, new NMargins(DipExtensions.Px2Dip(10)));
             // OK/Cancel inside a popup footer is pushed to the far side.
             GetRule(COkCancel.COkCancelSchema, new NThemeSelectorPart[] { InFooterContext, popupWindowDescendantContext2 }).Set(COkCancel.AlignmentProperty, ENRelativeAlignment.Far);
             

@@ -4,6 +4,7 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.Presentation;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.NOV;
 
 namespace Renvenor.Entrapass.Web.UI
 {
@@ -174,7 +175,7 @@ namespace Renvenor.Entrapass.Web.UI
 			
 			// Masked boxes with the Error user class show the marker in red, whether or not they
 			// are required.
-			rule = this.GetRule(CMaskedTextBox.CMaskedTextBoxSchema, CreateUserClassContext(UserClasses.Error));
+			rule = this.GetRule(CMaskedTextBox.CMaskedTextBoxSchema, CreateUserClassContext(CommonUserClasses.Error));
 
 			rule.Set(CMaskedTextBox.RequiredBackgroundFillProperty, new NColorFill(NColor.Red));
 
@@ -228,7 +229,7 @@ namespace Renvenor.Entrapass.Web.UI
 
 			#region CCommentTextBox
 			// Hardware setup comment boxes are fixed at 600 by 300 and anchored top-left.
-			NThemeRule hwComment = this.GetRule(CCommentTextBox.CCommentTextBoxSchema, CreateUserClassContext(UserClasses.HardwareSetupComment));
+			NThemeRule hwComment = this.GetRule(CCommentTextBox.CCommentTextBoxSchema, CreateUserClassContext(CommonUserClasses.Comment));
 			hwComment.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Left);
 			hwComment.Set(NWidget.VerticalPlacementProperty, ENVerticalPlacement.Top);
 			hwComment.Set(NBoxElement.MinWidthProperty, 600.0, true);

@@ -15,7 +15,7 @@ namespace Renvenor.Entrapass.Web.UI
 
         protected virtual void CreateEventTheme()
         {
-            NThemeRule eventImageCell = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(DefaultThemeConstants.EventImage));
+            NThemeRule eventImageCell = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(ThemeClasses.Event.EventImage));
             NBorder eventImageCellBorder = new NBorder();
             eventImageCellBorder.Fill = new NColorFill(NColor.Black);
             // A radius of 52 on a box fixed at 105 by 105 is about half the side, so the black
@@ -32,7 +32,7 @@ namespace Renvenor.Entrapass.Web.UI
             eventImageCell.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Fit);
             eventImageCell.Set(NWidget.VerticalPlacementProperty, ENVerticalPlacement.Center);
 
-            NThemeRule eventImageCellDemi = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(DefaultThemeConstants.EventImageDemi));
+            NThemeRule eventImageCellDemi = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(ThemeClasses.Event.EventImageDemi));
             NBorder eventImageCellBorderDemi = new NBorder();
             eventImageCellBorderDemi.Fill = new NColorFill(NColor.Black);
             // A radius of 22 on a 45 by 45 box, just under half the side, keeps the smaller photo
@@ -46,7 +46,7 @@ namespace Renvenor.Entrapass.Web.UI
             eventImageCellDemi.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Fit);
             eventImageCellDemi.Set(NWidget.VerticalPlacementProperty, ENVerticalPlacement.Center);
 
-            NThemeRule eventImageCellQuarter = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(DefaultThemeConstants.EventImageQuarter));
+            NThemeRule eventImageCellQuarter = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(ThemeClasses.Event.EventImageQuarter));
             NBorder eventImageCellBorderQuarter = new NBorder();
             eventImageCellBorderQuarter.Fill = new NColorFill(NColor.Black);
             // A radius of 10 against a preferred size of 24 keeps this frame near round only while
@@ -66,34 +66,34 @@ namespace Renvenor.Entrapass.Web.UI
                 sb.ValueEquals(NRow.IsCurrentProperty, true);
             });
 
-            NThemeRule eventImageCellColumn = GetRule(NCell.NCellSchema, CreateUserClassContext(DefaultThemeConstants.EventImageCell));
+            NThemeRule eventImageCellColumn = GetRule(NCell.NCellSchema, CreateUserClassContext(ThemeClasses.Event.EventImageCell));
             eventImageCellColumn.Set(NBoxElement.PaddingProperty, new NMargins(3), true);
 
             // This adds the row and the state to the same user class. Being more specific, it
             // replaces the plain 3 padding for cells in a row that matches the state.
             NThemeRule eventImageCellColumnWhenNotCurrent = GetRule(NCell.NCellSchema,
-                CreateUserClassContext(DefaultThemeConstants.EventImageCell),
+                CreateUserClassContext(ThemeClasses.Event.EventImageCell),
                 CreateDescendantOfTypeContext(NRow.NRowSchema),
                 removedPadding);
             // Only the left side keeps 3 here, and the top, right and bottom go to zero.
             eventImageCellColumnWhenNotCurrent.Set(NBoxElement.PaddingProperty, new NMargins(3, 0, 0, 0), true);
 
-            NThemeRule eventColorCellColumn = GetRule(NCell.NCellSchema, CreateUserClassContext(DefaultThemeConstants.EventColorCell));
+            NThemeRule eventColorCellColumn = GetRule(NCell.NCellSchema, CreateUserClassContext(ThemeClasses.Event.ColorCell));
             eventColorCellColumn.Set(NBoxElement.PaddingProperty, NMargins.Zero, true);
 
             // Both rules give zero, so colour cells have no padding whether or not the row state
             // matches.
             NThemeRule eventColorCellColumnWhenNotCurrent = GetRule(NCell.NCellSchema,
-                CreateUserClassContext(DefaultThemeConstants.EventColorCell),
+                CreateUserClassContext(ThemeClasses.Event.ColorCell),
                 CreateDescendantOfTypeContext(NRow.NRowSchema),
                 removedPadding);
             eventColorCellColumnWhenNotCurrent.Set(NBoxElement.PaddingProperty,  NMargins.Zero, true);
 
-            NThemeRule eventIconsCellColumn = GetRule(NCell.NCellSchema, CreateUserClassContext(DefaultThemeConstants.EventIconsCell));
+            NThemeRule eventIconsCellColumn = GetRule(NCell.NCellSchema, CreateUserClassContext(ThemeClasses.Event.EventIconsCell));
             eventIconsCellColumn.Set(NBoxElement.PaddingProperty, new NMargins(8), true);
 
             NThemeRule eventIconsCellColumnWhenNotCurrent = GetRule(NCell.NCellSchema,
-                CreateUserClassContext(DefaultThemeConstants.EventIconsCell),
+                CreateUserClassContext(ThemeClasses.Event.EventIconsCell),
                 CreateDescendantOfTypeContext(NRow.NRowSchema),
                 removedPadding);
             // This two-value form replaces the uniform 8 padding for icon cells in a matching row.
@@ -101,25 +101,25 @@ namespace Renvenor.Entrapass.Web.UI
 
 
             NThemeRule descriptionCellWidth = null;
-            descriptionCellWidth = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(DefaultThemeConstants.DescriptionCellWidth));
+            descriptionCellWidth = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(ThemeClasses.Event.DescriptionCellWidth));
             // Equal minimum and maximum fix the description cell at 700 units wide.
             MinimumWidth(descriptionCellWidth, 700, false);
             MaximumWidth(descriptionCellWidth, 700, false);
 
             NThemeRule eventCellWidth = null;
-            eventCellWidth = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(DefaultThemeConstants.EventCellWidth));
+            eventCellWidth = GetRule(NWidget.NWidgetSchema, CreateUserClassContext(ThemeClasses.Event.EventCellWidth));
             // Equal minimum and maximum fix the event cell at 330 units wide.
             MinimumWidth(eventCellWidth, 330, false);
             MaximumWidth(eventCellWidth, 330, false);
 
-            NThemeRule eventTimeLabel = GetRule(NLabel.NLabelSchema, CreateUserClassContext(DefaultThemeConstants.EventTimeLabel));
+            NThemeRule eventTimeLabel = GetRule(NLabel.NLabelSchema, CreateUserClassContext(ThemeClasses.Event.TimeLabel));
             eventTimeLabel.Set(NBoxElement.TextFillProperty, new NColorFill(ThemeColors.Grey));
             double size = 40;
             NBorder border = new NBorder();
             // A radius of half of 40, which is 20, gives a 40-unit-high button fully rounded ends.
             border.SetRadiuses(size / 2);
 
-            NThemeRule newEvents = GetRule(NBoxElement.NBoxElementSchema, CreateUserClassContext(DefaultThemeConstants.NewEventsButtonOverlay));
+            NThemeRule newEvents = GetRule(NBoxElement.NBoxElementSchema, CreateUserClassContext(ThemeClasses.Event.NewEventsButtonOverlay));
             // An alpha of 175 out of 255 lets the list show through the overlay button. The text
             // uses a 210 alpha.
             newEvents.Set(NBoxElement.BackgroundFillProperty, new NColorFill(new NColor(ThemeColors.Primary, 175)), true);
@@ -129,24 +129,24 @@ namespace Renvenor.Entrapass.Web.UI
 
         private void CreateExpandCollapseTheme()
         {
-            NThemeRule CFSExpandCollapsePanelTheme = GetRule(NAccordion.NAccordionSchema, CreateUserClassContext(DefaultThemeConstants.ExpandCollapseMainControl));
+            NThemeRule CFSExpandCollapsePanelTheme = GetRule(NAccordion.NAccordionSchema, CreateUserClassContext(ThemeClasses.ExpandCollapse.MainControl));
             Background(CFSExpandCollapsePanelTheme, new NColorFill(ThemeColors.LightestGrey));
 
-            NThemeRule CFSExpandCollapseHeaderTheme = GetRule(NExpandableSectionHeader.NExpandableSectionHeaderSchema, CreateUserClassContext(DefaultThemeConstants.ExpandCollapseSectionHeader));
+            NThemeRule CFSExpandCollapseHeaderTheme = GetRule(NExpandableSectionHeader.NExpandableSectionHeaderSchema, CreateUserClassContext(ThemeClasses.ExpandCollapse.SectionHeader));
             Padding(CFSExpandCollapseHeaderTheme, NMargins.Zero);
 
-            NThemeRule expandCollapseImageRule = GetRule(NImageBox.NImageBoxSchema, CreateUserClassContext(DefaultThemeConstants.ExpandCollapseToggleImageBox));
+            NThemeRule expandCollapseImageRule = GetRule(NImageBox.NImageBoxSchema, CreateUserClassContext(ThemeClasses.ExpandCollapse.ToggleImageBox));
             expandCollapseImageRule.Set(NPanel.VerticalPlacementProperty, ENVerticalPlacement.Center);
             // The toggle image is sized to the normal font size, so it scales with the header
             // text.
             expandCollapseImageRule.Set(NImageBox.PreferredWidthProperty, NormalFontSize);
             expandCollapseImageRule.Set(NImageBox.PreferredHeightProperty, NormalFontSize);
 
-            NThemeRule expandCollapsePairBoxRule = GetRule(NPairBox.NPairBoxSchema, CreateUserClassContext(DefaultThemeConstants.ExpandCollapseToggleHeaderPairBox));
+            NThemeRule expandCollapsePairBoxRule = GetRule(NPairBox.NPairBoxSchema, CreateUserClassContext(ThemeClasses.ExpandCollapse.HeaderPairBox));
             expandCollapsePairBoxRule.Set(NPairBox.SpacingProperty, 3d);
 
             NThemingState inExpandCollapseHeader = CreateState((NSelectorBuilder sb) => {
-                sb.UserClass(DefaultThemeConstants.ExpandCollapseSectionHeader);
+                sb.UserClass(ThemeClasses.ExpandCollapse.SectionHeader);
             });
             NThemeSkin skin = GetSkin(NSymbolBox.NSymbolBoxSchema);
             // This style has no state and holds the default padding. The state-specific styles
@@ -172,7 +172,7 @@ namespace Renvenor.Entrapass.Web.UI
         }
         protected virtual void CreateFullStatusTheme()
         {
-            NThemingContext fullStatusContext = CreateUserClassContext(DefaultThemeConstants.FullStatusContent);
+            NThemingContext fullStatusContext = CreateUserClassContext(ThemeClasses.FullStatus.FullStatusContent);
             NThemeRule fullStatusDockPanelRule = GetRule(NDockPanel.NDockPanelSchema, fullStatusContext);
 
             fullStatusDockPanelRule.Set(NDockPanel.VerticalSpacingProperty, 5.0);
@@ -182,7 +182,7 @@ namespace Renvenor.Entrapass.Web.UI
         }
         protected virtual void CreateGenericErrorWindowTheme()
         {
-            NThemingContext genericOptionalMainPanel = CreateUserClassContext(DefaultThemeConstants.GenericErrorWindowMainPanel);
+            NThemingContext genericOptionalMainPanel = CreateUserClassContext(ThemeClasses.GenericErrorWindow.GenericErrorWindowMainPanel);
             NThemeRule genericOptionalMainPanelRule = GetRule(NDockPanel.NDockPanelSchema, genericOptionalMainPanel);
 
             genericOptionalMainPanelRule.Set(NDockPanel.HorizontalPlacementProperty, ENHorizontalPlacement.Fit);
@@ -190,7 +190,7 @@ namespace Renvenor.Entrapass.Web.UI
 
             // This covers pair boxes at any depth under the main panel, not only its direct
             // children.
-            NThemingContext innerPairBoxContext = CreateDescendantOfUserClassContext(DefaultThemeConstants.GenericErrorWindowMainPanel);
+            NThemingContext innerPairBoxContext = CreateDescendantOfUserClassContext(ThemeClasses.GenericErrorWindow.GenericErrorWindowMainPanel);
             NThemeRule innerPairBox = GetRule(NPairBox.NPairBoxSchema, innerPairBoxContext);
             innerPairBox.Set(NPairBox.SpacingProperty, SystemLargeSpacing);
             // The bottom margin uses the small font size instead of the large spacing used on the
@@ -210,7 +210,7 @@ namespace Renvenor.Entrapass.Web.UI
         }
         private void CreateGenericOptionalDialogStyle()
         {
-            NThemingContext genericOptionalMainPanel = CreateUserClassContext(DefaultThemeConstants.GenericOptionalDialog);
+            NThemingContext genericOptionalMainPanel = CreateUserClassContext(ThemeClasses.GenericErrorWindow.OptionalDialog);
             NThemeRule genericOptionalMainPanelRule = GetRule(NPairBox.NPairBoxSchema, genericOptionalMainPanel);
 
             genericOptionalMainPanelRule.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Fit);
@@ -221,7 +221,7 @@ namespace Renvenor.Entrapass.Web.UI
 
             // This matches only direct children of the dialog's pair box. Both the label rule and
             // the nested pair-box rule below use it.
-            NThemingContext labelInPairBox = CreateChildOfUserClassContext(DefaultThemeConstants.GenericOptionalDialog);
+            NThemingContext labelInPairBox = CreateChildOfUserClassContext(ThemeClasses.GenericErrorWindow.OptionalDialog);
             NThemeRule labelInPairBoxRule = GetRule(Entrapass.Web.UI.Controls.CFSLabel.CFSLabelSchema, labelInPairBox);
             labelInPairBoxRule.Set(NPairBox.HorizontalPlacementProperty, ENHorizontalPlacement.Center);
             labelInPairBoxRule.Set(NPairBox.VerticalPlacementProperty, ENVerticalPlacement.Fit);

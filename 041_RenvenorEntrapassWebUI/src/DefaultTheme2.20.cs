@@ -1,10 +1,8 @@
 using Nevron.Nov;
-using Renvenor.Core;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.Web.Core;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Shared;
 

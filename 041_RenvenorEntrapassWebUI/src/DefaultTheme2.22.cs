@@ -121,7 +121,7 @@ namespace Renvenor.Entrapass.Web.UI
             NThemeRule operatorTopBarRule = GetRule(NDockPanel.NDockPanelSchema, NormalLookState, operatorTopBarContext);
             // The bar height goes through Px2Dip while the logo cap below is a plain 55.0; the two
             // match only when that conversion leaves 55 unchanged.
-            PreferredHeight(operatorTopBarRule, Int32Extensions.Px2Dip(55));
+            PreferredHeight(operatorTopBarRule, DipExtensions.Px2Dip(55));
             this.Background(operatorTopBarRule, NColor.White);
             this.Border(operatorTopBarRule, NBorder.CreateFilledBorder(ThemeColors.LighterGrey));
             // Only the top edge gets a 1 unit border, drawing a single divider line above the bar.

@@ -26,7 +26,7 @@ namespace Renvenor.Entrapass.Web.UI
             {
                 NThemeRule rule = GetRule(
                     NSymbolButton.NSymbolButtonSchema,
-                    CreateUserClassContext(nameof(QuickFilterButton))
+                    CreateUserClassContext(ThemeClasses.QuickFilter.QuickFilterButton)
                     );
                 rule.Set(NSymbolButton.MinHeightProperty, SystemLargeSpacing);
                 rule.Set(NSymbolButton.PreferredHeightProperty, SystemLargeSpacing);
@@ -43,7 +43,7 @@ namespace Renvenor.Entrapass.Web.UI
                 // Descendant context reaches labels nested at any depth inside the button, unlike
                 // the child contexts used for the stack panel and symbol.
                 NThemeRule rule = GetRule(NLabel.NLabelSchema,
-                    CreateDescendantOfUserClassContext(nameof(QuickFilterButton)),
+                    CreateDescendantOfUserClassContext(ThemeClasses.QuickFilter.QuickFilterButton),
                     DisabledState);
 
                 TextFill(rule, ThemeColors.White70Percent);
@@ -55,14 +55,14 @@ namespace Renvenor.Entrapass.Web.UI
                 NThemeRule rule = GetRule(NSymbolButton.NSymbolButtonSchema,
                     IsMouseOverState,
                     EnabledState,
-                    CreateUserClassContext(nameof(QuickFilterButton)));
+                    CreateUserClassContext(ThemeClasses.QuickFilter.QuickFilterButton));
 
                 Background(rule, hightLightedBackground);
             }
 
             // stack panel "sta"
             {
-                NThemingContext context = CreateChildOfUserClassContext(nameof(QuickFilterButton));
+                NThemingContext context = CreateChildOfUserClassContext(ThemeClasses.QuickFilter.QuickFilterButton);
                 NThemeRule rule = GetRule(NStackPanel.NStackPanelSchema, context);
                 rule.Set(NStackPanel.HorizontalSpacingProperty, 5.Px2Dip());
 
@@ -73,7 +73,7 @@ namespace Renvenor.Entrapass.Web.UI
 
             // symbol "sym"
             {
-                NThemingContext context = CreateChildOfUserClassContext(nameof(QuickFilterButton));
+                NThemingContext context = CreateChildOfUserClassContext(ThemeClasses.QuickFilter.QuickFilterButton);
                 NThemeRule rule = GetRule(NSymbolBox.NSymbolBoxSchema, context);
                 rule.Set(NSymbolBox.SymbolProperty, NSymbol.Create(ENSymbolShape.TriangleDown,
                     new NSize(8, 6),
@@ -84,7 +84,7 @@ namespace Renvenor.Entrapass.Web.UI
             {
                 // Same shape and size as the enabled arrow; only the colour changes, so the button
                 // does not shift when disabled.
-                NThemingContext context = CreateChildOfUserClassContext(nameof(QuickFilterButton));
+                NThemingContext context = CreateChildOfUserClassContext(ThemeClasses.QuickFilter.QuickFilterButton);
                 NThemeRule rule = GetRule(NSymbolBox.NSymbolBoxSchema, context, DisabledState);
                     rule.Set(NSymbolBox.SymbolProperty, NSymbol.Create(ENSymbolShape.TriangleDown,
                     new NSize(8, 6),

@@ -47,7 +47,7 @@ namespace Renvenor.Entrapass.Web.UI
 
 			// Px2Dip converts the 20-pixel gap into device-independent units, so the space above
 			// the text box scales with display density.
-			rule.Set(NWidget.MarginsProperty, new NMargins(0, Int32Extensions.Px2Dip(20), 0, 0));
+			rule.Set(NWidget.MarginsProperty, new NMargins(0, DipExtensions.Px2Dip(20), 0, 0));
 
 			//associatedSection
 			rule = GetRule(NStackPanel.NStackPanelSchema, associationSection);
@@ -68,7 +68,7 @@ namespace Renvenor.Entrapass.Web.UI
 			rule = GetRule(NStackPanel.NStackPanelSchema, activationSection);
 			// Spacing is given in pixels and converted with Px2Dip. The association section above
 			// uses a raw 100 instead.
-			rule.Set(NStackPanel.HorizontalSpacingProperty, Int32Extensions.Px2Dip(45));
+			rule.Set(NStackPanel.HorizontalSpacingProperty, DipExtensions.Px2Dip(45));
 
 			// Left placement keeps masked text boxes and combo boxes in the activation section
 			// from stretching, so they stay at their own or pinned width.

@@ -8,8 +8,6 @@ using static Nevron.Nov.Graphics.NColor;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.Constants.URL;
 using static Renvenor.Entrapass.Web.Constants.Attribute;
-using static Renvenor.Entrapass.Web.UI.Controls.ApplicationVersionDetailsBox;
-using Renvenor.Entrapass.Web.Core;
 
 
 namespace Renvenor.Entrapass.Web.UI 

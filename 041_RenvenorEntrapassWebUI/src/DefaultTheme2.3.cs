@@ -6,7 +6,6 @@ using Nevron.Nov.Text;
 using Nevron.Nov.UI;
 using System;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Controls.BadgeLayout;
 
 namespace Renvenor.Entrapass.Web.UI
 {

@@ -92,7 +92,7 @@ namespace Renvenor.Entrapass.Web.UI
 			double panelSize = 125.0;
 			controllerConfigImageStyle.Set(NBoxElement.PreferredHeightProperty, panelSize);
 			controllerConfigImageStyle.Set(NBoxElement.PreferredWidthProperty, panelSize);
-			controllerConfigImagePairStyle.Set(NPairBox.SpacingProperty, 5.0);
+			controllerImagePairStyle.Set(NPairBox.SpacingProperty, 5.0);
 		}
 		
 		

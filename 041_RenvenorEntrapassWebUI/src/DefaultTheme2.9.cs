@@ -43,7 +43,7 @@ namespace Renvenor.Entrapass.Web.UI
                 state.OuterCornerRadius = outerCornerRadius;
                 // Padding is converted from pixels with Px2Dip: 10 px horizontally and 5 px
                 // vertically.
-                state.Padding = new NMargins(Int32Extensions.Px2Dip(10), Int32Extensions.Px2Dip(5));
+                state.Padding = new NMargins(DipExtensions.Px2Dip(10), DipExtensions.Px2Dip(5));
                 state.TextColor = primaryButtonTextColor;
             }
 
@@ -351,7 +351,7 @@ namespace Renvenor.Entrapass.Web.UI
 
             // The diameter is 49 px converted to dips. A corner radius of half the diameter,
             // together with a square preferred size, makes the button a circle.
-            double buttonDiameter = Int32Extensions.Px2Dip(49);
+            double buttonDiameter = DipExtensions.Px2Dip(49);
 
             var border = new NBorder();
             border.SetRadiuses(buttonDiameter / 2);

@@ -4,7 +4,6 @@ using System.Globalization;
 using Nevron.Nov.Graphics;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Maps;
-using Renvenor.Entrapass.Web.UI.Theme;
 
 namespace Renvenor.Entrapass.Web.UI.Converters
 {

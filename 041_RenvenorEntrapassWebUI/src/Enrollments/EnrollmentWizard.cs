@@ -8,10 +8,8 @@ using Newtonsoft.Json.Linq;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Hardware;
-using Renvenor.Entrapass.Web.UI.Assets.Controls.PictureView;
 
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Events;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers;
 

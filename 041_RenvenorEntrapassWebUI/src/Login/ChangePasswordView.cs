@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.Web.NOV;
-using Renvenor.Entrapass.Web.UI.App;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;

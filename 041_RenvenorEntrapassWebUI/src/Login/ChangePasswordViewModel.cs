@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.Web.UI.App;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 
 namespace Renvenor.Entrapass.Web.UI.Login

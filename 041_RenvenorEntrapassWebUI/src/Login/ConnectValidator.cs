@@ -3,9 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FluentValidation;
 using Renvenor.Entrapass.SmartService.Client;
-using Renvenor.Entrapass.Web.UI.App;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Support;
 
 namespace Renvenor.Entrapass.Web.UI.Login
 {

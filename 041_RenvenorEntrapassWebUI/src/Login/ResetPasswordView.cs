@@ -118,7 +118,7 @@ namespace Renvenor.Entrapass.Web.UI.Login
             emailTextBox = new CTextBox() { Hint = SR.EmailAddress };
 
             // Email row
-            emailPairBox = new NPairBox(emailLabel, emailTextBox) { UserClass = UserClasses.SystemForm };
+            emailPairBox = new NPairBox(emailLabel, emailTextBox) { UserClass = ThemeClasses.System.Form };
             CenterPanel.Add(emailPairBox);
 
             // success text prefix image

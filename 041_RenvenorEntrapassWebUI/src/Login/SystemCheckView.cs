@@ -3,7 +3,6 @@ using Nevron.Nov.UI;
 using System;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Dialogs;
 using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
@@ -175,7 +174,7 @@ namespace Renvenor.Entrapass.Web.UI.Login
             };
             FullWidthInnerPanel.Add(communicationFailedIcon);
 
-            communicationFailedLabel = new NLabel(SR.ConnectionFailed) { UserClass = UserClasses.SystemConnectionFailedLabel };
+            communicationFailedLabel = new NLabel(SR.ConnectionFailed) { UserClass = ThemeClasses.System.ConnectionFailedLabel };
             FullWidthInnerPanel.Add(communicationFailedLabel);
 
             versionMismatchErrorLabel = new NLabel(SR.SystemVersionMismatchTitle)

@@ -139,8 +139,8 @@ namespace Renvenor.Entrapass.Web.UI.Main
         {
             mainPanel = new NStackPanel
             {
-                MinWidth = Int32Extensions.Px2Dip(397),
-                Margins = new NMargins(Int32Extensions.Px2Dip(14), 10),
+                MinWidth = DipExtensions.Px2Dip(397),
+                Margins = new NMargins(DipExtensions.Px2Dip(14), 10),
             };
 
             mainPanelContent = new NStackPanel

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Renvenor.Entrapass.Web.Business.Models;
-using Renvenor.Entrapass.Web.Core;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 
 namespace Renvenor.Entrapass.Web.UI.NativeWindow;

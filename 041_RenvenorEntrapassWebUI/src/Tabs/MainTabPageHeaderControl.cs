@@ -4,7 +4,6 @@ using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Themes;
 using Renvenor.Entrapass.Web.NOV;
 using Nevron.Nov;
 using Nevron.Nov.Graphics;
@@ -16,8 +15,6 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
 {
   using Nevron.Nov.Dom;
   using Nevron.Nov.Graphics;
-  using Renvenor.Entrapass.Web.UI.Behaviors;
-  using Renvenor.Entrapass.Web.UI.Plugins;
 
   public class MainTabPageHeaderControl : ControlBase
 	{

@@ -2,7 +2,7 @@ using System.Linq;
 using Nevron.Nov.Layout;
 using Renvenor.Entrapass.Web.Business.Models;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
-using Renvenor.StringExtensions;
+using static Renvenor.StringExtensions;
 
 namespace Renvenor.Entrapass.Web.UI.Tabs
 {

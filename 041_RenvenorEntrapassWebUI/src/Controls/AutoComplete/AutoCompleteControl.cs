@@ -349,14 +349,14 @@ namespace Renvenor.Entrapass.Web.UI.Controls.AutoComplete
 
         private void AutoCompleteBox_FocusOut(NFocusChangeEventArgs arg)
         {
-            autocompleteBoxComponantPanel.RemoveUserClass(CE2EUserClasses.Active);
+            autocompleteBoxComponantPanel.RemoveUserClass(CommonUserClasses.Active);
         }
 
         private void AutoCompleteBox_FocusIn(NFocusChangeEventArgs arg)
         {
             // The Active user class is only a style marker for focus and is removed again on focus
             // out.
-            autocompleteBoxComponantPanel.AddUserClass(CE2EUserClasses.Active, false);
+            autocompleteBoxComponantPanel.AddUserClass(CommonUserClasses.Active, false);
         }
     }
 }

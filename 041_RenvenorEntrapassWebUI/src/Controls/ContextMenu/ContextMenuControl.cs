@@ -6,7 +6,6 @@ using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.NOV;
-using Renvenor.Entrapass.Web.UI.Controls.Editor;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 

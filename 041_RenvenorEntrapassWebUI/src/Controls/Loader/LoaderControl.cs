@@ -2,7 +2,6 @@ using System;
 
 namespace Renvenor.Entrapass.Web.UI.Controls.Loader
 {
-    using NOV.Nodes;
 
     using Nevron.Nov;
     using Nevron.Nov.DataStructures;

@@ -7,7 +7,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Renvenor.Core.Extensions;
 using Renvenor.Entrapass.Web.Business.Models;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;

@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
-using Renvenor.Entrapass.Web.UI.Operation.Portal;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Converters.Inputs

@@ -2,32 +2,22 @@ using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using ImageControl = Renvenor.Entrapass.Web.UI.Controls.CImage;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Nevron.Nov.Host.Tasks;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Renvenor.Entrapass.Web.NOV;
-using Renvenor.Entrapass.Web.NOV.ExtensionMethods.Forms;
 using Nevron.Nov.Animation;
 using System.Linq;
 using Renvenor.Entrapass.Web.Business.Services;
-using Renvenor.Entrapass.Web.UI.Wizards;
-using Renvenor.Entrapass.Web.UI.Tabbing;
-using Renvenor.Entrapass.Web.UI.Messages;
-using Renvenor.Entrapass.Web.UI.NativeDialog;
 using Nevron.Nov.DataFormats;
 using Renvenor.Entrapass.Web.Business.Services.System;
 using Renvenor.Entrapass.Web.Business.Enums.Integrations;
 using Nevron.Nov.UI.STime;
-using Renvenor.Entrapass.Web.UI.Controls.HardwareList;
 using Renvenor.Entrapass.Web.Business.Enums.DeviceGroup;
 using Renvenor.Entrapass.SmartService.Client;
-using Renvenor.Entrapass.Web.Core.Configuration;
 
 
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.ExtensionMethods.None;
-using Renvenor.Entrapass.Web.UI.Controls.Tables;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 

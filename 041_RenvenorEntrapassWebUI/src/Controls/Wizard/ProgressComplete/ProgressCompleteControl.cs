@@ -2,7 +2,6 @@ using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Controls.Wizard.ProgressComplete
 {
-    using NOV.Nodes;
 
     using Nevron.Nov;
     using Nevron.Nov.Graphics;

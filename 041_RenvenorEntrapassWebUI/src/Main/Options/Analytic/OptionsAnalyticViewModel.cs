@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using Renvenor.Entrapass.Web.UI.App;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 
 namespace Renvenor.Entrapass.Web.UI.Main.Options.Analytic

@@ -8,7 +8,6 @@ using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.UI.Services.Interfaces;
 
 namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
 

@@ -1,9 +1,7 @@
 using System;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
-using Renvenor.Entrapass.Web.UI.ApplicationServices;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.UI.Services.Interfaces;
 
 namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
 

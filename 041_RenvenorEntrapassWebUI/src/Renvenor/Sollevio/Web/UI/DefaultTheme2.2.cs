@@ -4,9 +4,9 @@ using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.Text;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls;
 
-namespace Renvenor.Sollevio.Web.UI
+namespace Renvenor.Entrapass.Web.UI
 {
     public partial class DefaultTheme2 : NWindows8Theme
     {

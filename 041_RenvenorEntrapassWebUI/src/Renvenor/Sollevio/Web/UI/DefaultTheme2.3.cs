@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI
+namespace Renvenor.Entrapass.Web.UI
 {
 	using Nevron.Nov.Dom;
 	using Nevron.Nov.Editors;
@@ -7,11 +7,8 @@ namespace Renvenor.Sollevio.Web.UI
 	using Nevron.Nov.Primitives;
 	using Nevron.Nov.Text;
 	using Nevron.Nov.UI;
-	using Renvenor.Sollevio.Web.Core;
-	using Renvenor.Sollevio.Web.UI.Controls;
-	using Renvenor.Sollevio.Web.UI.Formatters;
-	using Renvenor.Sollevio.Web.UI.Notifications;
-	using Renvenor.Sollevio.Web.UI.Resources;
+	using Renvenor.Entrapass.Web.UI.Controls;
+	using Renvenor.Entrapass.Web.UI.Resources;
 
 	/// <summary>
 	/// Defines the Nevron Open Source default Adminstrator theme

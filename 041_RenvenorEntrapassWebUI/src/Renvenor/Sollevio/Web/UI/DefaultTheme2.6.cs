@@ -2,9 +2,9 @@ using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls;
 
-namespace Renvenor.Sollevio.Web.UI
+namespace Renvenor.Entrapass.Web.UI
 {
   /// <summary>
   /// DefaultTheme2 class
@@ -259,7 +259,7 @@ namespace Renvenor.Sollevio.Web.UI
       CreateDefaultFont(H2Size);
       // The diameter is given in pixels and converted to device-independent units, so the badge
       // keeps the same size on screen at any scaling.
-      var diameter = Int32Extensions.Px2Dip(20);
+      var diameter = DipExtensions.Px2Dip(20);
       var rounded = new NBorder();
       // A radius of half the diameter turns the square into a circle. For example, 20 px gives a
       // radius of 10 px.
@@ -302,7 +302,7 @@ namespace Renvenor.Sollevio.Web.UI
 
       // The icon holder is 44 px in diameter, converted to device-independent units. With a radius
       // of half that, 22 px, it renders as a circle.
-      var diameter = Int32Extensions.Px2Dip(44);
+      var diameter = DipExtensions.Px2Dip(44);
       var rounded = new NBorder();
       rounded.SetRadiuses(diameter / 2);
 

@@ -3,9 +3,9 @@ using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Nevron.Nov.Dom;
-using Renvenor.Sollevio.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls;
 
-namespace Renvenor.Sollevio.Web.UI
+namespace Renvenor.Entrapass.Web.UI
 {
     public partial class DefaultTheme2 : NWindows8Theme
     {

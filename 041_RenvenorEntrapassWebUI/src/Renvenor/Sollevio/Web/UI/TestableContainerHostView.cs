@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI;
+namespace Renvenor.Entrapass.Web.UI;
 
 using System;
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ using Controls;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.NOV;
+using Renvenor.Entrapass.Web.NOV;
 
 public class TestableContainerHostView : ViewBase
 {

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Shows an element only when the rights equal Total_Control; any other value, including null,

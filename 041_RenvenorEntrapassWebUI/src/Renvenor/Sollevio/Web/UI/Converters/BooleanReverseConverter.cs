@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Globalization;
 
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Two-way negation for a bool property; null is read as false, so null becomes true in both

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Maps LockedIn to true and every other lock mode to false; going back, true gives LockedIn

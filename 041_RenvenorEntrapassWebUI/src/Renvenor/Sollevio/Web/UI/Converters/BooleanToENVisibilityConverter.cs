@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Maps a bool to Visible, or to Collapsed or Hidden depending on setVisibilityToCollapsed,

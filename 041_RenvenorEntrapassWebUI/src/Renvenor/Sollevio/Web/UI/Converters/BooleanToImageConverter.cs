@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Chooses between two placeholder images; true gives the second variant, false and null the

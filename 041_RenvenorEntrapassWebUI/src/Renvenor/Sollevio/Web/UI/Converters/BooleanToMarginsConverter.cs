@@ -3,7 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Delegates margin choice to the caller's function; null input is passed to it as false.

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Inverts the bound flag in both directions; null is read as false, so it maps to true.

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Globalization;
 using Nevron.Nov.UI;
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Picks a splitter mode from a bool; by default true gives Near and false gives Far.

@@ -3,7 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 
-namespace Renvenor.Sollevio.Web.UI.Converters
+namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
     /// Turns a byte array property into an NImage; only byte[] properties qualify.

@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Enrollments;
-using Renvenor.Sollevio.Web.UI.Mvvm;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 
-namespace Renvenor.Sollevio.Web.UI.Enrollments
+namespace Renvenor.Entrapass.Web.UI.Enrollments
 {
 	/// <summary>
 	/// Tracks the enrollments not yet assigned and their count for the indicator, and keeps the

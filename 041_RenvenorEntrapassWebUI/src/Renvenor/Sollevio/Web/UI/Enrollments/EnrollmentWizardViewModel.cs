@@ -1,8 +1,8 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Enrollments;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
 
-namespace Renvenor.Sollevio.Web.UI.Enrollments
+namespace Renvenor.Entrapass.Web.UI.Enrollments
 {
     /// <summary>
     /// Holds the controller being enrolled for the wizard and sends it to the enrollment service

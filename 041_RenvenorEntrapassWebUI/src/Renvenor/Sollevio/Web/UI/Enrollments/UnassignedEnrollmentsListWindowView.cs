@@ -7,15 +7,15 @@ using Nevron.Nov.Graphics;
 using Nevron.Nov.Grid;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Enrollments;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.TableListView;
-using Renvenor.Sollevio.Web.UI.Helpers;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.NativeWindow;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.TableListView;
+using Renvenor.Entrapass.Web.UI.Helpers;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Enrollments
+namespace Renvenor.Entrapass.Web.UI.Enrollments
 {
     /// <summary>
     /// Modal list of unassigned enrollments; the selection lives on the shared indicator view

@@ -8,15 +8,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Renvenor.Sollevio.Web.Business.Models;
-using Renvenor.Sollevio.Web.NOV;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.ContextMenu;
-using Renvenor.Sollevio.Web.UI.NativeWindow;
-using Renvenor.Sollevio.Web.UI.Navigation;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.Web.Business.Models;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Tabs
+namespace Renvenor.Entrapass.Web.UI.Tabs
 {
     public class MainTabControl : ControlBase, ITabManager
     {
@@ -151,7 +150,7 @@ namespace Renvenor.Sollevio.Web.UI.Tabs
             foreach (var tabItem in tabsEnumerable)
             {
                 var menuItem = ApplicationContext.Current.Menu.GetMenuItem(tabItem.FirstMenuItemId);
-                if(menuItem.OperatorRight == Renvenor.Sollevio.SmartService.Client.Business.Models.AccessSimpleRights.None)
+                if(menuItem.OperatorRight == Renvenor.Entrapass.SmartService.Client.Business.Models.AccessSimpleRights.None)
                 {
                     ignoreTab.Add(menuItem.Id);
                 }
@@ -1271,7 +1270,7 @@ namespace Renvenor.Sollevio.Web.UI.Tabs
             {
                 NormalImageAlpha30 = CResources.Image_Various_align_left_normal_30_png,
                 UserClass = "TabSwitchButton",
-                Enabled = ApplicationContext.Current.SmartService.Operator.SwitchAccountRight == Renvenor.Sollevio.SmartService.Client.Business.Models.AccessSimpleRights.All
+                Enabled = ApplicationContext.Current.SmartService.Operator.SwitchAccountRight == Renvenor.Entrapass.SmartService.Client.Business.Models.AccessSimpleRights.All
             };
             switchAccountButton.Click += SwitchAccountButton_Click;
             nearWidget.Add(this.switchAccountButton);

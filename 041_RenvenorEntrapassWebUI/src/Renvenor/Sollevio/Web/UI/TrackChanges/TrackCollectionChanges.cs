@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Collections.Specialized;
 using System.Linq;
 
-namespace Renvenor.Sollevio.Web.UI.TrackChanges
+namespace Renvenor.Entrapass.Web.UI.TrackChanges
 {
     /// <summary>
     /// Keeps a collection flagged as changed when items are added, removed or reordered, or when a

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-namespace Renvenor.Sollevio.Web.UI.TrackChanges
+namespace Renvenor.Entrapass.Web.UI.TrackChanges
 {
     /// <summary>
     /// Tracks changes in the model's property values.

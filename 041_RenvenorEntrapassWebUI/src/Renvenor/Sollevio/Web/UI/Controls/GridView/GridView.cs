@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.NOV;
+using Renvenor.Entrapass.Web.NOV;
 
-namespace Renvenor.Sollevio.Web.UI.Controls.GridView
+namespace Renvenor.Entrapass.Web.UI.Controls.GridView
 {
     public class GridView : ControlBase
     {

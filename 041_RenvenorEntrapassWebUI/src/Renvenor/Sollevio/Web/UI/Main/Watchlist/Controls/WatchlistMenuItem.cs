@@ -1,14 +1,14 @@
 using Nevron.Nov;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Main.Watchlist.Views;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.NativeWindow;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Main.Watchlist.Views;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Main.Watchlist.Controls
+namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
 {
 	/// <summary>
 	/// Menu-bar entry for the watch list: an eye icon with a pill showing the new-event count, both

@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI.Main.Watchlist.Controls
+namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
 {
 	/// <summary>
 	/// Holds the event count for the menu item and derives its visibility from it.

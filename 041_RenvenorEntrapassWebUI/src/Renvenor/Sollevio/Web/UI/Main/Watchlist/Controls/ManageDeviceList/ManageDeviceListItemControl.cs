@@ -2,15 +2,15 @@ using System.Threading.Tasks;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.NativeWindow;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Main.Watchlist.Controls.ManageDeviceList
+namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.ManageDeviceList
 {
 	/// <summary>
 	/// One row of the monitored-device list: device name on the left, remove and e-mail buttons on

@@ -1,6 +1,6 @@
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
 
-namespace Renvenor.Sollevio.Web.UI.Main.Watchlist.Controls.ManageDeviceList
+namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.ManageDeviceList
 {
 	/// <summary>
 	/// Row state for one monitored device. DeviceId is passed to both the e-mail service and the

@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI.Main.Watchlist.Controls.WatchlistMenuItemControl
+namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.WatchlistMenuItemControl
 {
 	using Nevron.Nov.Presentation;
 
