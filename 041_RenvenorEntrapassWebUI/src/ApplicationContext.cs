@@ -503,7 +503,7 @@ namespace Renvenor.Entrapass.Web.UI
             // empty or non-numeric value, or no operator, falls back to the default theme.
             if (SmartService.Operator != null && !string.IsNullOrEmpty(SmartService.Operator.WebDefaultColor) && int.TryParse(SmartService.Operator.WebDefaultColor, NumberStyles.Any, CultureInfo.InvariantCulture, out int rgb))
             {
-                Nevron.Nov.NApplication.ApplyTheme(new DefaultTheme2(ColorHelper.GetNColorFromInt(rgb)));
+                Nevron.Nov.UI.NApplication.ApplyTheme(new DefaultTheme2(ColorHelper.GetNColorFromInt(rgb)));
             }
             else
             {
@@ -516,7 +516,7 @@ namespace Renvenor.Entrapass.Web.UI
         public void ApplyDefaultTheme()
         {
             // A null colour passed to DefaultTheme2 selects the theme's own default colours.
-            Nevron.Nov.NApplication.ApplyTheme(new DefaultTheme2(null));
+            Nevron.Nov.UI.NApplication.ApplyTheme(new DefaultTheme2(null));
         }
         /// <summary>
         /// Handles all exceptions thrown during the application run

@@ -118,7 +118,7 @@ namespace Renvenor.Entrapass.Web.UI
             var calendarRule = GetRule(NCalendar.NCalendarSchema);
             ClearBorderAndBorderThickness(calendarRule);
             Background(calendarRule, headerBackground);
-            DefaultFont(calendarRule, ENFontStyle.Bold);
+            DefaultFont(calendarRule, fontStyle: ENFontStyle.Bold);
             Padding(calendarRule, new NMargins(0, 0));
 
             //Customize the calendar header

@@ -117,13 +117,13 @@ namespace Renvenor.Entrapass.Web.UI
             Background(menuItemRule, NColor.White);
             
             menuItemRule = GetRule(NCheckableMenuItem.NCheckableMenuItemSchema, new NThemeSelectorPart[] { CheckedState, popupWindowDescendantContext2 });
-            DefaultFont(menuItemRule, ENFontStyle.Bold);
+            DefaultFont(menuItemRule, fontStyle: ENFontStyle.Bold);
 
             // The combined checked-and-hover state needs its own rule to keep the bold font of the
             // checked state while taking on the hover colours.
             menuItemRule = GetRule(NCheckableMenuItem.NCheckableMenuItemSchema, new NThemeSelectorPart[] { CheckedAndIsMouseOverState, popupWindowDescendantContext2 });
             Background(menuItemRule, lightBlue);
-            DefaultFont(menuItemRule, ENFontStyle.Bold);
+            DefaultFont(menuItemRule, fontStyle: ENFontStyle.Bold);
             TextFill(menuItemRule, Colors.Control);
 
             // The check mark is the last child symbol box of a checked checkable item. Its colour

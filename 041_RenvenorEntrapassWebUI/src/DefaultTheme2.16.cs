@@ -25,8 +25,8 @@ namespace Renvenor.Entrapass.Web.UI
 
             // Passing includeChildren also pushes the spacing to nested elements. The gap between
             // cards tracks SmallFontSize, so it scales with the small font setting.
-            gridViewRule.Set(NWrapFlowPanel.HorizontalSpacingProperty, SmallFontSize, includeChildren: true);
-            gridViewRule.Set(NWrapFlowPanel.VerticalSpacingProperty, SmallFontSize, includeChildren: true);
+            gridViewRule.Set(NWrapFlowPanel.HorizontalSpacingProperty, SmallFontSize, true);
+            gridViewRule.Set(NWrapFlowPanel.VerticalSpacingProperty, SmallFontSize, true);
             gridViewRule.Set(NWrapFlowPanel.HorizontalPlacementProperty, ENHorizontalPlacement.Fit);
             gridViewRule.Set(NWrapFlowPanel.VerticalPlacementProperty, ENVerticalPlacement.Fit);
             gridViewRule.Set(NWrapFlowPanel.PaddingProperty, new NMargins(SystemMediumSpacing));
@@ -34,8 +34,8 @@ namespace Renvenor.Entrapass.Web.UI
             // Device Report gridview
             var gridViewReportRule = this
                     .GetRule(NWrapFlowPanel.NWrapFlowPanelSchema, gridViewContext, CreateUserClassContext("GridView.ChooseReportGridView"));
-            gridViewReportRule.Set(NWrapFlowPanel.HorizontalSpacingProperty, SystemLargeSpacing, includeChildren: true);
-            gridViewReportRule.Set(NWrapFlowPanel.VerticalSpacingProperty, 5d, includeChildren: true);
+            gridViewReportRule.Set(NWrapFlowPanel.HorizontalSpacingProperty, SystemLargeSpacing, true);
+            gridViewReportRule.Set(NWrapFlowPanel.VerticalSpacingProperty, 5d, true);
 
             // Device item panel
             var gradient = new NLinearGradientFill() { GradientStops = new NGradientStopCollection() };
@@ -89,12 +89,12 @@ namespace Renvenor.Entrapass.Web.UI
             statusIconPanelRule.Set(NWrapFlowPanel.VerticalSpacingProperty, SmallFontSize);
             // Min, preferred and max are all 50 by 87, and includeChildren applies them to every
             // icon as well. Each icon cell is therefore fixed; change all six together.
-            statusIconPanelRule.Set(NBoxElement.MinWidthProperty, 50d, includeChildren: true);
-            statusIconPanelRule.Set(NBoxElement.MinHeightProperty, 87d, includeChildren: true);
-            statusIconPanelRule.Set(NBoxElement.PreferredWidthProperty, 50d, includeChildren: true);
-            statusIconPanelRule.Set(NBoxElement.PreferredHeightProperty, 87d, includeChildren: true);
-            statusIconPanelRule.Set(NBoxElement.MaxWidthProperty, 50d, includeChildren: true);
-            statusIconPanelRule.Set(NBoxElement.MaxHeightProperty, 87d, includeChildren: true);
+            statusIconPanelRule.Set(NBoxElement.MinWidthProperty, 50d, true);
+            statusIconPanelRule.Set(NBoxElement.MinHeightProperty, 87d, true);
+            statusIconPanelRule.Set(NBoxElement.PreferredWidthProperty, 50d, true);
+            statusIconPanelRule.Set(NBoxElement.PreferredHeightProperty, 87d, true);
+            statusIconPanelRule.Set(NBoxElement.MaxWidthProperty, 50d, true);
+            statusIconPanelRule.Set(NBoxElement.MaxHeightProperty, 87d, true);
 
             var descriptionRule = this.GetRule(NLabel.NLabelSchema, CreateUserClassContext("GridView.DeviceDescription"));
             // The 80 unit height applies in every font state. The state rules below change only
@@ -184,11 +184,11 @@ namespace Renvenor.Entrapass.Web.UI
                  .GetRule(NLabel.NLabelSchema, InParentContext, userInfoPanelChildContext);
             // Zero margin, padding and minimum height stack the user info labels tightly, since
             // the panel's own vertical spacing is 0.
-            userLabelRule.Set(NWidget.MarginsProperty, NMargins.Zero, includeChildren: true);
-            userLabelRule.Set(NBoxElement.PaddingProperty, NMargins.Zero, includeChildren: true);
-            userLabelRule.Set(NBoxElement.MinHeightProperty, 0d, includeChildren: true);
-            userLabelRule.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Left, includeChildren: true);
-            userLabelRule.Set(NBoxElement.FontProperty, this.CreateDefaultFont(H5Size, ENFontStyle.Regular), includeChildren: true);
+            userLabelRule.Set(NWidget.MarginsProperty, NMargins.Zero, true);
+            userLabelRule.Set(NBoxElement.PaddingProperty, NMargins.Zero, true);
+            userLabelRule.Set(NBoxElement.MinHeightProperty, 0d, true);
+            userLabelRule.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Left, true);
+            userLabelRule.Set(NBoxElement.FontProperty, this.CreateDefaultFont(H5Size, ENFontStyle.Regular), true);
 
             var userH5LabelRule = this.GetRule(Controls.CH5Label.CH5LabelSchema, userInfoPanelChildContext);
             userH5LabelRule.Set(NWidget.MarginsProperty, NMargins.Zero);
@@ -247,21 +247,21 @@ namespace Renvenor.Entrapass.Web.UI
 
             var userNoImageChildContext = CreateChildOfUserClassContext("UserNoProfilPanel");
             var userNoImageLabelRule = this.GetRule(NLabel.NLabelSchema, userNoImageChildContext);
-            userNoImageLabelRule.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Center, includeChildren: true);
+            userNoImageLabelRule.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Center, true);
             // Fit placement stretches the initials label to the full circle height, while its text
             // stays centered horizontally.
-            userNoImageLabelRule.Set(NWidget.VerticalPlacementProperty, ENVerticalPlacement.Fit, includeChildren: true);
+            userNoImageLabelRule.Set(NWidget.VerticalPlacementProperty, ENVerticalPlacement.Fit, true);
 
             var viewModePanelContext = CreateChildOfUserClassContext("ViewModePanel");
             // This matches an active button whose parent is a ViewModePanel.
             var viewModePanelRule = this.GetRule(NButton.NButtonSchema, ActiveState, viewModePanelContext);
-            viewModePanelRule.Set(NBoxElement.BackgroundFillProperty, new NColorFill(ThemeColors.PrimaryDark), includeChildren: true);
+            viewModePanelRule.Set(NBoxElement.BackgroundFillProperty, new NColorFill(ThemeColors.PrimaryDark), true);
             viewModePanelRule.Set(Controls.CImageButton.ImageStateProperty, ImageState.NormalHover);
 
             // The hover rule repeats the active values so that hover styling does not override an
             // active view-mode button.
             var viewModePanelHoverRule = this.GetRule(NButton.NButtonSchema, IsMouseOverState, ActiveState, viewModePanelContext);
-            viewModePanelHoverRule.Set(NBoxElement.BackgroundFillProperty, new NColorFill(ThemeColors.PrimaryDark), includeChildren: true);
+            viewModePanelHoverRule.Set(NBoxElement.BackgroundFillProperty, new NColorFill(ThemeColors.PrimaryDark), true);
             viewModePanelHoverRule.Set(Controls.CImageButton.ImageStateProperty, ImageState.NormalHover);
 
             var dockPanelContext = CreateChildOfUserClassContext("DockPanel");

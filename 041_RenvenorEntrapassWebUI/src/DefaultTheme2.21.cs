@@ -231,8 +231,8 @@ namespace Renvenor.Entrapass.Web.UI {
       NThemeRule labelWidthForExpandCollapseControlRule = GetRule(NLabel.NLabelSchema, labelWidthForExpandCollapseControlContainer);
       // The label is fixed at SystemXLargeSpacing wide. dontCascade limits the value to the
       // matched label itself.
-      labelWidthForExpandCollapseControlRule.Set(NBoxElement.MinWidthProperty, SystemXLargeSpacing, dontCascade: true);
-      labelWidthForExpandCollapseControlRule.Set(NBoxElement.MaxWidthProperty, SystemXLargeSpacing, dontCascade: true);
+      labelWidthForExpandCollapseControlRule.Set(NBoxElement.MinWidthProperty, SystemXLargeSpacing, true);
+      labelWidthForExpandCollapseControlRule.Set(NBoxElement.MaxWidthProperty, SystemXLargeSpacing, true);
 
       // LabelMagrinsMedium
       NThemingContext labelMagrinsMediumContainer = CreateUserClassContext("LabelMarginsMedium");
@@ -262,14 +262,14 @@ namespace Renvenor.Entrapass.Web.UI {
       // The preferred width and maximum width are both 980.0, so the panel asks for its full width
       // rather than shrinking to fit its content. dontCascade keeps these widths off nested
       // panels.
-      reportCollapsableContainerStickPanel.Set(NBoxElement.PreferredWidthProperty, 980.0, dontCascade: true);
-      reportCollapsableContainerStickPanel.Set(NBoxElement.MaxWidthProperty, 980.0, dontCascade: true);
+      reportCollapsableContainerStickPanel.Set(NBoxElement.PreferredWidthProperty, 980.0, true);
+      reportCollapsableContainerStickPanel.Set(NBoxElement.MaxWidthProperty, 980.0, true);
 
       //ReportCollapsableContent Title
       NThemingContext reportCollapsableContainerTitle = CreateUserClassContext("ReportCollapsableContentTitleMargins");
       NThemeRule reportCollapsableContainerTitleRule = GetRule(NLabel.NLabelSchema, reportCollapsableContainerTitle);
       // Padding of SmallFontSize is added only on the right side of the title.
-      reportCollapsableContainerTitleRule.Set(NBoxElement.PaddingProperty, new NMargins(0, 0, SmallFontSize, 0), dontCascade: true);
+      reportCollapsableContainerTitleRule.Set(NBoxElement.PaddingProperty, new NMargins(0, 0, SmallFontSize, 0), true);
 
       // ComboBoxWidth
       NThemingContext ComboBoxWidthContainer = CreateUserClassContext("ComboBoxWidth");

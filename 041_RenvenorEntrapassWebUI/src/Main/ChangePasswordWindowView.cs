@@ -161,7 +161,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
             mainPanelContent.Add(mainPanelTitle);
 
             okCancelStrip = new COkCancel();
-            okCancelStrip.OkButton.Content.Text = SR.Change;
+            okCancelStrip.OkButton.Content = new NLabel(SR.Change);
 
             oldPasswordTextBox = new CTextBox
             {

@@ -224,7 +224,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
             // CreateMenuSection adds them.
             var moreButton = (NButton)menuSection.GetChildAt(1); // more button widget
 
-            var visibleMenuChildren = section.GetChildren(new VisibilityFilter(ENVisibility.Visible))?.ToArray<NWidget>();
+            var visibleMenuChildren = section.GetChildren(new VisibilityFilter(ENVisibility.Visible))?.Cast<NWidget>().ToArray();
             double neededWidth = 0;
             visibleMenuChildren?.ForEach(b => neededWidth += b.DesiredWidth);
             // The More button's width is counted even while it is hidden, which leaves room for it

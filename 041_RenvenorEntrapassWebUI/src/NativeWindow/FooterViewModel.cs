@@ -19,7 +19,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
             this.nativeWindowViewModel = nativeWindowViewModel;
 
             OkCancel = new COkCancel(SR.Ok);
-            OkCancel.Alignment = Nevron.Nov.ENRelativeAlignment.Near;
+            OkCancel.Alignment = Nevron.Nov.Layout.ENRelativeAlignment.Near;
 
             OkCancel.Visibility = Nevron.Nov.UI.ENVisibility.Collapsed;
             OkCancel.CancelButton.Click += CancelButton_Click;

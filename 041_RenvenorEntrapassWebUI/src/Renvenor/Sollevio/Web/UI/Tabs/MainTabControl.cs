@@ -948,7 +948,7 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
             }
 
             moreContextMenu.MenuItems = moreContextMenuItems.Concat(dockedTabMenuItems);
-            moreContextMenu.ShowContextMenuOnObject(arg.CurrentTargetNode, ContextMenuControl.ContextMenuPositionEnum.Right);
+            moreContextMenu.ShowContextMenuOnObject((NWidget)arg.CurrentTargetNode, ContextMenuControl.ContextMenuPositionEnum.Right);
         }
 
         private void MoreContextMenu_Click(object sender, ContextMenuEventArgs e)
