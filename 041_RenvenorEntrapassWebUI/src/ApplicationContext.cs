@@ -11,6 +11,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.Web.Business.Models;
 using Renvenor.Entrapass.Web.Business.Services;
 using Renvenor.Entrapass.Web.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Renvenor.Entrapass.Web.Server.Business.Models;
 using Renvenor.Entrapass.Web.UI.Analytics;
 using Renvenor.Entrapass.Web.UI.Enrollments;

@@ -62,7 +62,7 @@ namespace Renvenor.Entrapass.Web.UI
 				});
 
 			treeViewItemRule.Set(NBoxElement.TextFillProperty, new NColorFill(ThemeColors.Primary) );
-			treeViewItemRule.Set(NBoxElement.BackgroundFillProperty, new NColorFill( new NColorFill( ThemeColors.LightestGrey)));
+			treeViewItemRule.Set(NBoxElement.BackgroundFillProperty, new NColorFill( ThemeColors.LightestGrey));
 			Padding(treeViewItemRule, padding);
 			TextFill(treeViewItemRule, ThemeColors.Primary);
 

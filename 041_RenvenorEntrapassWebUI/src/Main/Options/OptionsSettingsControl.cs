@@ -73,7 +73,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Options
 
         private void ResetOperatorSettings_Click()
         {
-            ISmartWindow context = ApplicationContext.Current.WindowManager.ShowOkCancelConfirmation(null, SR.ResetOperatorSettings, SR.ResetOperatorSettingsText, true);
+            NativeWindowViewModel context = ApplicationContext.Current.WindowManager.ShowOkCancelConfirmation(null, SR.ResetOperatorSettings, SR.ResetOperatorSettingsText, true);
             if (context.WindowResult == ENWindowResult.OK)
             {
                 this.viewModel.ResetOperatorSettings();
@@ -82,7 +82,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Options
 
         private void ResetWarnings_Click()
         {
-            ISmartWindow context = ApplicationContext.Current.WindowManager.ShowOkCancelConfirmation(null, SR.ResetWarningDialogs, SR.ResetWarningDialogsText, true);
+            NativeWindowViewModel context = ApplicationContext.Current.WindowManager.ShowOkCancelConfirmation(null, SR.ResetWarningDialogs, SR.ResetWarningDialogsText, true);
             if (context.WindowResult == ENWindowResult.OK) 
             {
                 this.viewModel.ResetWarningDialogs();

@@ -3,6 +3,7 @@ using Nevron.Nov;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI.VideoApi;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Video.Controls
 {
