@@ -302,7 +302,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
             {
                 NativeWindowViewModel windowViewModel =
                     ApplicationContext.Current.WindowManager.ShowWarningConfirmation(null, SR.SwitchAccount,
-                        SR.SwitchAccountConfirmationMessage, SR.Yes, SR.No, hasDontShowAgain: true,
+                        SR.SwitchAccountConfirmationMessage, SR.Yes, SR.No, showDontShowAgainCheckBox: true,
                         hasYesNoFooterButtons: true);
 
                 if (windowViewModel.WindowResult == ENWindowResult.Yes)

@@ -27,7 +27,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
 
         #region Constructors
 
-        public DetailedErrorWindowView(string title, string errorDescription, Exception ex) : base()
+        public DetailedErrorWindowView(string title, string errorDescription, Exception ex) : base(title)
         {
             sb = new StringBuilder();
             Title = title;

@@ -15,7 +15,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
         private readonly string description;
 
         #region Constructors
-        public GenericConfirmationView(object icon, string title, string description) : base()
+        public GenericConfirmationView(object icon, string title, string description) : base(title)
         {
             this.Icon = icon;
             this.Title = title;

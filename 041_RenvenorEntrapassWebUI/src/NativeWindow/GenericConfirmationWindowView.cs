@@ -14,7 +14,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
         private readonly string description;
 
         #region Constructors
-        public GenericConfirmationWindowView(object icon, string title, string description) : base()
+        public GenericConfirmationWindowView(object icon, string title, string description) : base(title)
         {
             this.Icon = icon;
             this.Title = title;

@@ -17,7 +17,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
 
         bool isWarning = false;
         #region Constructors
-        public GenericMessageView(string title, string description, NImage symbol) : base()
+        public GenericMessageView(string title, string description, NImage symbol) : base(title)
         { 
             // Must be assigned before InitializeComponents, which builds the image box from it.
             this.symbol = symbol;

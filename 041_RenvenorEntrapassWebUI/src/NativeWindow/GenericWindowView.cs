@@ -10,7 +10,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
         private readonly NWidget content;
 
         #region Constructors
-        public GenericWindowView(object icon, string title, NWidget content) : base()
+        public GenericWindowView(object icon, string title, NWidget content) : base(title)
         {
             this.Icon = icon;
             this.content = content;
