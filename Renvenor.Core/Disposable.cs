@@ -11,14 +11,22 @@ namespace Renvenor
 
         public void Dispose()
         {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
             if (disposed)
             {
                 return;
             }
 
             disposed = true;
-            DisposeManagedResources();
-            GC.SuppressFinalize(this);
+            if (disposing)
+            {
+                DisposeManagedResources();
+            }
         }
 
         protected virtual void DisposeManagedResources()

@@ -120,14 +120,14 @@ namespace Renvenor.Entrapass.Web.UI
         /// <summary>
         /// Static and replaced in Clear, so the menu is shared by all code and rebuilt per session.
         /// </summary>
-        private static System.Lazy<global::Menu> menuInstance = new System.Lazy<global::Menu>(() => new global::Menu());
+        private static System.Lazy<Menu> menuInstance = new System.Lazy<Menu>(() => new Menu());
 
         private static System.Lazy<ControllersProperties> controllersPropertiesInstance = new System.Lazy<ControllersProperties>(() => new ControllersProperties());
 
         /// <summary>
         /// Gets the main menu
         /// </summary>
-        public global::Menu Menu { get { return menuInstance.Value; } }
+        public Menu Menu { get { return menuInstance.Value; } }
 
         /// <summary>
         /// Gets or sets the main tab
@@ -463,7 +463,7 @@ namespace Renvenor.Entrapass.Web.UI
         {
             // Replacing the lazy holder makes the next Menu access build a fresh Menu instead of
             // returning the previous operator's one.
-            menuInstance = new Lazy<global::Menu>(() => new global::Menu());
+            menuInstance = new Lazy<Menu>(() => new Menu());
             // Cancel the old source before replacing it, so loads still running with its token
             // stop, while every later load reads the new token through
             // cancellationTokenSource.Token.

@@ -6,8 +6,6 @@ using Nevron.Nov.UI;
 using Nevron.Nov.Dom;
 using static Nevron.Nov.Graphics.NColor;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.Constants.URL;
-using static Renvenor.Entrapass.Web.Constants.Attribute;
 
 
 namespace Renvenor.Entrapass.Web.UI 

@@ -206,7 +206,7 @@ namespace Renvenor.Entrapass.Web.UI
 
             // The 50 is converted once with Px2Dip and then cast to double for MinHeightProperty.
             // The int conversion can truncate the result.
-            int defaultHeaderHeight = ((int)50).Px2Dip();
+            int defaultHeaderHeight = (int)((int)50).Px2Dip();
 
             // Set the stack panel styles
             NThemeRule rule = GetRule(NStackPanel.NStackPanelSchema, headerContext);

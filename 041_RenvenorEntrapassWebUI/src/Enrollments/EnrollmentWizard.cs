@@ -322,7 +322,7 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
     /// Checks the door names. The first door always needs a primary name, and the second only for
     /// KT-2.
     /// </summary>
-    public class EnrollmentWizardStep2Validator : FluentValidation.AbstractValidator<EnrollmentWizard>
+    public class EnrollmentWizardStep2Validator : ValidatorBase<EnrollmentWizard>
     {
         public EnrollmentWizardStep2Validator()
         {
@@ -348,7 +348,7 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
     /// Checks the controller card: a billing postal code in one case, and the site or connection
     /// choice.
     /// </summary>
-    public class EnrollmentWizardStep1Validator : FluentValidation.AbstractValidator<EnrollmentWizard>
+    public class EnrollmentWizardStep1Validator : ValidatorBase<EnrollmentWizard>
     {
         public EnrollmentWizardStep1Validator()
         {

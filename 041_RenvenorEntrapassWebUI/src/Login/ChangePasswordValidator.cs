@@ -8,7 +8,7 @@ namespace Renvenor.Entrapass.Web.UI.Login
     /// Checks the change-password fields; with useNew true it uses one custom rule that reports a
     /// single combined failure.
     /// </summary>
-    public class ChangePasswordValidator : AbstractValidator<ChangePasswordViewModel>
+    public class ChangePasswordValidator : ValidatorBase<ChangePasswordViewModel>
     {
         public ChangePasswordValidator( bool useNew = false )
         {

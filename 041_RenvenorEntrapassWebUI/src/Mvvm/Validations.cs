@@ -26,7 +26,7 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
                 return true;
             }
 
-            var validationResult = await model.Validator.ValidateAsync(model.Source, cancellationToken);
+            var validationResult = await model.Validator.ValidateAsync(new FluentValidation.ValidationContext<object>(model.Source), cancellationToken);
 
             var modelType = model.Source.GetType();
 

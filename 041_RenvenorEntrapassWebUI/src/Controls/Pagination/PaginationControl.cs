@@ -94,16 +94,16 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Pagination
             {
                 this.viewModel.CurrentPage -= 1;
                 // The view model has already clamped CurrentPage, so the direction reflects the
-                // page actually reached; landing on page 1 reports Start rather than Backward.
-                args.Direction = this.viewModel.CurrentPage <= 1 ? PaginationDirection.Start : PaginationDirection.Backward;
+                // page actually reached; landing on page 1 reports FirstPage rather than Backward.
+                args.Direction = this.viewModel.CurrentPage <= 1 ? PaginationDirection.FirstPage : PaginationDirection.Backward;
             }
             else if (clickedButton == this.nextPageButton)
             {
                 args.Direction = PaginationDirection.Forward;
                 this.viewModel.CurrentPage += 1;
                 // Overwrites the provisional Forward set above: reaching MaxPage after the clamp
-                // reports End.
-                args.Direction = (this.viewModel.CurrentPage >= this.viewModel.MaxPage) ? PaginationDirection.End : PaginationDirection.Forward;
+                // reports LastPage.
+                args.Direction = (this.viewModel.CurrentPage >= this.viewModel.MaxPage) ? PaginationDirection.LastPage : PaginationDirection.Forward;
             }
 
             // Raised on every click, even when clamping left the page unchanged.

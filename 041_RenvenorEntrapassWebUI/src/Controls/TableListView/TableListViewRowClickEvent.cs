@@ -20,7 +20,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TableListView
 
         private void Widget_RowClick(object sender, object e)
         {
-            ExecuteEvent();
+            ExecuteEvent(null);
         }
 
         protected override void DisposeManagedResources()

@@ -1,0 +1,25 @@
+using System;
+using FluentValidation;
+using FluentValidation.Results;
+
+namespace Renvenor.Entrapass.Web.UI
+{
+    /// <summary>
+    /// A validator with whole-object rules: each rule returns its failure, or null when the object
+    /// passes it.
+    /// </summary>
+    public abstract class ValidatorBase<T> : AbstractValidator<T>
+    {
+        protected void Custom(Func<T, ValidationFailure> rule)
+        {
+            RuleFor(x => x).Custom((instance, context) =>
+            {
+                var failure = rule(instance);
+                if (failure != null)
+                {
+                    context.AddFailure(failure);
+                }
+            });
+        }
+    }
+}
