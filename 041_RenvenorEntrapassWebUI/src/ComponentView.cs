@@ -151,7 +151,7 @@ namespace Renvenor.Entrapass.Web.UI
             // nothing to replace.
             if (this.checkBoxPanel.Count > 5)
             {
-                var relatedHolder = this.checkbox.Related;
+                var relatedHolder = (System.Collections.Generic.IList<NCheckBox>)this.checkbox.Related;
                 // The counter only grows, so labels stay unique even after removals, e.g. starting
                 // at 2 the next added box is "Check 3".
                 checkCount++;

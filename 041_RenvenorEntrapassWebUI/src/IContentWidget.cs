@@ -27,7 +27,7 @@ namespace Renvenor.Entrapass.Web.UI
         /// <summary>
         /// Called when the widget shows again, with the result and data of the window that closed.
         /// </summary>
-        void Resume(ENWindowResult windowResult, object data);
+        void Resume(ENWindowResult windowResult, object data = null);
         /// <summary>
         /// With recreateToken a new token replaces the cancelled one, so the widget can keep
         /// working.

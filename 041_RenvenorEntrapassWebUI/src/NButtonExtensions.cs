@@ -24,7 +24,7 @@ namespace Renvenor.Entrapass.Web.UI
             };
 
             // The symbol is always added first, so it sits to the left of any existing content.
-            contentPanel.Add(new NLabel(symbol).FontSymbol(size: 14, color: color));
+            contentPanel.Add(new NLabel(symbol).FontSymbol(size: 14, textColor: color));
 
             if (button.Content is { } content)
             {

@@ -60,7 +60,7 @@ namespace Renvenor.Entrapass.Web.UI.Home
 
         private void SetBindings()
         {
-            ObjectBindingBuilder binder;
+            ObjectBindingBuilder<OperatorDockPanelViewModel> binder;
 
             binder = this.Binding<OperatorDockPanelViewModel, string>(this.operatorDockPanelViewModel, m => m.OperatorName);
 

@@ -122,7 +122,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
             // Changing one without the other inverts the visibility.
             this.Binding(this.alarmViewModel, aMV => !aMV.IsCommentMandatory)
                 .On(this.commentTextBox, commentTB => commentTB.Visibility)
-                .Converter(new BooleanToENVisibilityConverter(true), isReversed: false)
+                .Converter(new BooleanToENVisibilityConverter(true), false)
                 .OneWay();
 
             // This binding and CommentBoxValueChanged both write acknowledge.Enabled, so a later
@@ -132,12 +132,12 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
 
             this.Binding(this.alarmViewModel, aMV => aMV.IsVideoAvailable)
                 .On(this.videoButton, videoButton => videoButton.Visibility)
-                .Converter(new BooleanToENVisibilityConverter(), isReversed: false)
+                .Converter(new BooleanToENVisibilityConverter(), false)
                 .OneWay();
 
             this.Binding(this.alarmViewModel, aMV => aMV.IsMapAvailable)
                 .On(this.mapButton, mapButton => mapButton.Visibility)
-                .Converter(new BooleanToENVisibilityConverter(), isReversed: false)
+                .Converter(new BooleanToENVisibilityConverter(), false)
                 .OneWay();
 
             // The heading and the text use the same condition and converter, so the instructions
@@ -146,13 +146,13 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
                .On(this.instructionText, model => model.Visibility)
               .Converter(
                       new BooleanToENVisibilityConverter(true),
-                      isReversed: false)
+                      false)
                .OneWay();
             this.Binding(this.alarmViewModel, aMV => !aMV.IsInstructionAvailable)
              .On(this.instructionHeading, model => model.Visibility)
              .Converter(
                      new BooleanToENVisibilityConverter(true),
-                     isReversed: false)
+                     false)
               .OneWay();
 
         }

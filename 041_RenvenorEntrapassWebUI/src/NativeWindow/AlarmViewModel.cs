@@ -1,8 +1,6 @@
 using System;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Models;
-using Renvenor.Entrapass.Web.UI.Models.Events;
 
 namespace Renvenor.Entrapass.Web.UI.NativeWindow
 {

@@ -1,7 +1,5 @@
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Models;
-using Renvenor.Entrapass.Web.UI.Models.Events;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.NativeWindow

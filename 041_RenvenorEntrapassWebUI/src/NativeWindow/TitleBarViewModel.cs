@@ -37,7 +37,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
         {
             // Defaults to true, so a close button is shown unless a caller turns it off; the other
             // button flags default to null.
-            get { return GetProperty<bool?>(initialValue: true); }
+            get { return GetProperty<bool?>(defaultValue: true); }
             set { SetProperty(value); }
         }
 
@@ -57,7 +57,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
         {
             // The first read supplies an empty list, so callers can add widgets without creating
             // the collection.
-            get { return GetProperty<ICollection<object>>(initialValue: new List<object>()); }
+            get { return GetProperty<ICollection<object>>(defaultValue: new List<object>()); }
             set { SetProperty(value); }
         }
 

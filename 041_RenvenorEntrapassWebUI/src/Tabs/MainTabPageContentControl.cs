@@ -233,11 +233,11 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
             Command(viewModel, vm => vm.SwitchSplitDirection).ClickOn(firstPanelSwitchButton);
             // Not queued, so the close runs at once inside the click; CloseCurrentSplit and
             // CloseOtherSplit rely on DoClick finishing the destroy before they return.
-            Command(viewModel, vm => () => Destroy(vm.FirstItem)).ClickOn(firstPanelCloseButton, queued: false);
+            Command(viewModel, vm => () => Destroy(vm.FirstItem)).ClickOn(firstPanelCloseButton, activeLoader: false);
 
             Command(() => viewModel.SelectedItem = viewModel.SecondItem).MouseDownOn(splitter.Pane2);
             Command(viewModel, vm => vm.SwitchSplitDirection).ClickOn(secondPanelSwitchButton);
-            Command(viewModel, vm => () => Destroy(vm.SecondItem)).ClickOn(secondPanelCloseButton, queued: false);
+            Command(viewModel, vm => () => Destroy(vm.SecondItem)).ClickOn(secondPanelCloseButton, activeLoader: false);
         }
 
         private void Destroy(MainTabPageItemViewModel item)
