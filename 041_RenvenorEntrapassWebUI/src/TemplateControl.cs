@@ -24,5 +24,12 @@ namespace Renvenor.Entrapass.Web.UI
         {
             
         }
+
+        private readonly NStackPanel mainPanel = new NStackPanel();
+
+        public override NWidget GetWidget()
+        {
+            return mainPanel;
+        }
     }
 }

@@ -14,5 +14,12 @@ namespace Renvenor.Entrapass.Web.UI
         private void InitializeComponent()
         {
         }
+
+        private readonly Nevron.Nov.UI.NStackPanel mainPanel = new Nevron.Nov.UI.NStackPanel();
+
+        protected override Nevron.Nov.UI.NWidget GetContentWidget()
+        {
+            return mainPanel;
+        }
     }
 }
