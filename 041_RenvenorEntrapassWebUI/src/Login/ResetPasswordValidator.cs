@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using FluentValidation;
 using FluentValidation.Validators;
-using Renvenor.Entrapass.Web.Configuration.Settings.Extensions;
 using Renvenor.Entrapass.Web.UI.Resources;
 using SR = Renvenor.Entrapass.Web.UI.Resources.SR;
 
