@@ -11,6 +11,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.Web.Business.Models;
 using Renvenor.Entrapass.Web.Business.Services;
 using Renvenor.Entrapass.Web.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Renvenor.Entrapass.Web.Server.Business.Models;
 using Renvenor.Entrapass.Web.UI.Analytics;
 using Renvenor.Entrapass.Web.UI.Enrollments;
@@ -119,14 +120,14 @@ namespace Renvenor.Entrapass.Web.UI
         /// <summary>
         /// Static and replaced in Clear, so the menu is shared by all code and rebuilt per session.
         /// </summary>
-        private static System.Lazy<global::Menu> menuInstance = new System.Lazy<global::Menu>(() => new global::Menu());
+        private static System.Lazy<Menu> menuInstance = new System.Lazy<Menu>(() => new Menu());
 
         private static System.Lazy<ControllersProperties> controllersPropertiesInstance = new System.Lazy<ControllersProperties>(() => new ControllersProperties());
 
         /// <summary>
         /// Gets the main menu
         /// </summary>
-        public global::Menu Menu { get { return menuInstance.Value; } }
+        public Menu Menu { get { return menuInstance.Value; } }
 
         /// <summary>
         /// Gets or sets the main tab
@@ -462,7 +463,7 @@ namespace Renvenor.Entrapass.Web.UI
         {
             // Replacing the lazy holder makes the next Menu access build a fresh Menu instead of
             // returning the previous operator's one.
-            menuInstance = new Lazy<global::Menu>(() => new global::Menu());
+            menuInstance = new Lazy<Menu>(() => new Menu());
             // Cancel the old source before replacing it, so loads still running with its token
             // stop, while every later load reads the new token through
             // cancellationTokenSource.Token.
@@ -503,7 +504,7 @@ namespace Renvenor.Entrapass.Web.UI
             // empty or non-numeric value, or no operator, falls back to the default theme.
             if (SmartService.Operator != null && !string.IsNullOrEmpty(SmartService.Operator.WebDefaultColor) && int.TryParse(SmartService.Operator.WebDefaultColor, NumberStyles.Any, CultureInfo.InvariantCulture, out int rgb))
             {
-                Nevron.Nov.NApplication.ApplyTheme(new DefaultTheme2(ColorHelper.GetNColorFromInt(rgb)));
+                Nevron.Nov.UI.NApplication.ApplyTheme(new DefaultTheme2(ColorHelper.GetNColorFromInt(rgb)));
             }
             else
             {
@@ -516,7 +517,7 @@ namespace Renvenor.Entrapass.Web.UI
         public void ApplyDefaultTheme()
         {
             // A null colour passed to DefaultTheme2 selects the theme's own default colours.
-            Nevron.Nov.NApplication.ApplyTheme(new DefaultTheme2(null));
+            Nevron.Nov.UI.NApplication.ApplyTheme(new DefaultTheme2(null));
         }
         /// <summary>
         /// Handles all exceptions thrown during the application run
