@@ -32,14 +32,6 @@ namespace Renvenor
             return value != null && (value.Trim() == "1" || string.Equals(value.Trim(), bool.TrueString, StringComparison.OrdinalIgnoreCase));
         }
 
-        /// <summary>
-        /// The enum value of that name, in any case; text that names none throws.
-        /// </summary>
-        public static T ToEnum<T>(this string value) where T : struct
-        {
-            return (T)Enum.Parse(typeof(T), value, true);
-        }
-
         public static bool ContainsIgnore(this string value, string part)
         {
             return value != null && part != null && value.IndexOf(part, StringComparison.OrdinalIgnoreCase) >= 0;
