@@ -16,21 +16,8 @@ namespace Renvenor.Entrapass.Web.UI
 	/// schema plus selector parts, so a rule only applies where every listed state and context
 	/// matches.
 	/// </summary>
-	public class DefaultTheme2 : NWindows8Theme
+	public partial class DefaultTheme2 : NWindows8Theme
     {
-        protected const double H1Size = 17;
-        protected const double SmallFontSize = 10;
-
-        protected ThemeColors ThemeColors { get; } 
-
-        protected NThemingState FooterState { get; } 
-
-        protected NThemingState SeparatorState { get; }
-
-        protected NThemingState SeparatorTopState { get; }
-
-        protected NThemingContext InFooterContext { get; } 
- 
         protected virtual void CreatePopupWindowStyles()
         {
             NColor lightBlue = ThemeColors.Primary;
@@ -61,7 +48,7 @@ namespace Renvenor.Entrapass.Web.UI
             Background(footerRule, NColor.Transparent);
             // Px2Dip converts 10 pixels to device-independent units before they are used as footer
             // padding.
-            Padding(footerRule, new NMargins(Int32Extensions.Px2Dip(10)));
+            Padding(footerRule, new NMargins(DipExtensions.Px2Dip(10)));
             // OK/Cancel inside a popup footer is pushed to the far side.
             GetRule(COkCancel.COkCancelSchema, new NThemeSelectorPart[] { InFooterContext, popupWindowDescendantContext2 }).Set(COkCancel.AlignmentProperty, ENRelativeAlignment.Far);
             
@@ -130,13 +117,13 @@ namespace Renvenor.Entrapass.Web.UI
             Background(menuItemRule, NColor.White);
             
             menuItemRule = GetRule(NCheckableMenuItem.NCheckableMenuItemSchema, new NThemeSelectorPart[] { CheckedState, popupWindowDescendantContext2 });
-            DefaultFont(menuItemRule, ENFontStyle.Bold);
+            DefaultFont(menuItemRule, fontStyle: ENFontStyle.Bold);
 
             // The combined checked-and-hover state needs its own rule to keep the bold font of the
             // checked state while taking on the hover colours.
             menuItemRule = GetRule(NCheckableMenuItem.NCheckableMenuItemSchema, new NThemeSelectorPart[] { CheckedAndIsMouseOverState, popupWindowDescendantContext2 });
             Background(menuItemRule, lightBlue);
-            DefaultFont(menuItemRule, ENFontStyle.Bold);
+            DefaultFont(menuItemRule, fontStyle: ENFontStyle.Bold);
             TextFill(menuItemRule, Colors.Control);
 
             // The check mark is the last child symbol box of a checked checkable item. Its colour
