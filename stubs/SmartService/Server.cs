@@ -187,6 +187,11 @@ namespace SmartService
                 }
             }
 
+            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
+            {
+                return GenericList(parameters);
+            }
+
             if (segments.Count == 0)
             {
                 return Fault(HttpStatusCode.NotFound, "NotFound", "No resource was named.");
@@ -345,6 +350,35 @@ namespace SmartService
 
             store[id] = element;
             return method == "POST" || answersId ? IntResult(id) : CommandResult();
+        }
+
+        /// <summary>
+        /// The generic lists answer the rows of the resource whose Component attribute names the
+        /// component type asked (componentId by number, ComponentType by name); an owner id other
+        /// than 0 keeps the bodies whose ParentId is that owner. OBJECT is the type's name.
+        /// </summary>
+        private Answer GenericList(List<KeyValuePair<string, string>> parameters)
+        {
+            string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value;
+            var component = Param("componentId") ?? Param("ComponentType");
+            var resource = resources.Values.FirstOrDefault(r => ((string)r.Attribute("Component") ?? string.Empty).Split(' ').Any(c => Is(c, component)));
+            if (resource == null)
+            {
+                return Xml(new XElement("ArrayOfSmartLinkDataRow"));
+            }
+
+            var name = ((string)resource.Attribute("Component")).Split(' ').First(c => !long.TryParse(c, out _));
+            var owner = Param("ownerID");
+            lock (gate)
+            {
+                var rows = Store((string)resource.Attribute("Path"))
+                    .OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
+                    .Select(p => p.Value).OfType<XElement>()
+                    .Where(i => owner == null || owner == "0" || (string)i.Element("ParentId") == owner)
+                    .Select(i => new XElement(i.Name, i.Elements(), i.Element("Object") == null ? new XElement("Object", name) : null))
+                    .Select(ToRow);
+                return Xml(new XElement("ArrayOfSmartLinkDataRow", rows));
+            }
         }
 
         /// <summary>

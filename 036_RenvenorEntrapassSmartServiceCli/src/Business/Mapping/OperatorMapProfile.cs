@@ -4,8 +4,10 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Operators;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Operators.Ldap;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 using Renvenor;
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
 {
@@ -64,6 +66,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // DTO's Site value into the model's Site member. That would silently put connection
             // data where site data belongs.
             CreateMap<OperatorDto, OperatorModel>()
+                .BeforeMap((s, d) => RightsMapper.Value.Map(s, d))
                 .ForMember(s => s.SiteRight, c => c.MapFrom(m=>m.ClusterRight))
                 .ForMember(s => s.DeviceConnectionRight, c => c.MapFrom(m=>m.DeviceSiteRight))
                 .ForMember(s => s.HardwareSetupConnection, c => c.MapFrom(m=>m.HardwareSetupSite))
@@ -112,12 +115,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(s => s.SiteInfo19, c => c.MapFrom(m => m.ClusterInfo19))
                 .ForMember(s => s.SiteInfo20, c => c.MapFrom(m => m.ClusterInfo20))
                 .ForMember(s => s.PreviousAccount, c => c.Ignore())
-                .ForMember(s => s.LanguageCode, c => c.MapFrom(m => ToModelLaguageCode(m)));
+                .ForMember(s => s.LanguageCode, c => c.MapFrom(m => ToModelLaguageCode(m)))
+                .ForAllOtherMembers(c => { if (IsRight(c.DestinationMember)) c.Ignore(); });
 
             // This uses the same Site-to-Connection and Cluster-to-Site shift as the operator map.
             // Both maps must be changed together so account settings and operators read the old
             // fields the same way.
             CreateMap<AccountSettingsDto, AccountSettingsModel>()
+                .BeforeMap((s, d) => RightsMapper.Value.Map(s, d))
                 .ForMember(s => s.SiteRight, c => c.MapFrom(m=>m.ClusterRight))
                 .ForMember(s => s.DeviceConnectionRight, c => c.MapFrom(m=>m.DeviceSiteRight))
                 .ForMember(s => s.HardwareSetupConnection, c => c.MapFrom(m=>m.HardwareSetupSite))
@@ -166,13 +171,31 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(s => s.SiteInfo19, c => c.MapFrom(m => m.ClusterInfo19))
                 .ForMember(s => s.SiteInfo20, c => c.MapFrom(m => m.ClusterInfo20))
                 .ForMember(s => s.PreviousAccount, c => c.Ignore())
-                .ForMember(s => s.LanguageCode, c => c.MapFrom(m => ToModelLaguageCode(m)));
+                .ForMember(s => s.LanguageCode, c => c.MapFrom(m => ToModelLaguageCode(m)))
+                .ForAllOtherMembers(c => { if (IsRight(c.DestinationMember)) c.Ignore(); });
         }
 
         /// <summary>
         /// Only the exact value "zhcn" is rewritten, to "zh-Hans". Every other code, including
         /// null, passes through unchanged.
         /// </summary>
+        /// <summary>
+        /// The operator's rights of these kinds are mapped by a plan of their own, before the rest:
+        /// Mono (arm64) aborts when it frees the code of one plan as large as the whole operator
+        /// map, in a domain unload or at exit. Rights named otherwise on the DTO are then mapped
+        /// again by the main plan.
+        /// </summary>
+        private static readonly Type[] RightTypes = { typeof(AccessSimpleRights?), typeof(VisibilityRights?), typeof(LoginCardInfoTypes?) };
+
+        private static readonly Lazy<IMapper> RightsMapper = new Lazy<IMapper>(() => new MapperConfiguration(c =>
+        {
+            c.AddProfile<GeneralMapProfile>();
+            c.CreateMap<OperatorDto, OperatorModel>().ForAllMembers(m => { if (!IsRight(m.DestinationMember)) m.Ignore(); });
+            c.CreateMap<AccountSettingsDto, AccountSettingsModel>().ForAllMembers(m => { if (!IsRight(m.DestinationMember)) m.Ignore(); });
+        }).CreateMapper());
+
+        private static bool IsRight(MemberInfo member) => member is PropertyInfo property && RightTypes.Contains(property.PropertyType);
+
         static object ToModelLaguageCode(OperatorDto dto)
         {
             return dto.LanguageCode == "zhcn"
