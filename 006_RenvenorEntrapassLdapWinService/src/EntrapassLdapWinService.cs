@@ -45,7 +45,7 @@ namespace Renvenor.Entrapass.Ldap.WinService
 
         private void InitializeComponent()
         {
-            ServiceName = "EntrapassLdapWinService";
+            ServiceName = "EpServiceLDAP";
         }
     }
 }

@@ -1,4 +1,6 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Renvenor.Entrapass.Client.ActiveDirectory.Clients;
 using Renvenor.Entrapass.Client.ActiveDirectory.Interfaces;
 

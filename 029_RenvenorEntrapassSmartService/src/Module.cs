@@ -1,7 +1,9 @@
 namespace Renvenor.Entrapass.SmartService
 {
     using System.Reactive.Linq;
-	using Microsoft.Practices.Unity;
+	using Unity;
+	using Unity.Injection;
+	using Unity.Lifetime;
 	using Client.Services;
     using ApplicationFramework.Web;
 	using Client.Web.Services;

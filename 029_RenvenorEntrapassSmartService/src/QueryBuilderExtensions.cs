@@ -2,6 +2,7 @@ namespace Renvenor.Entrapass.SmartService
 {
     using System;
     using ApplicationFramework.Web;
+    using Indeed.Query;
 
     public static class QueryBuilderExtensions
     {

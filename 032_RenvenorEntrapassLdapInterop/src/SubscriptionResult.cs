@@ -7,6 +7,9 @@ namespace Renvenor.Entrapass.Ldap.Interop
         /// </summary>
         AlreadySubscribed,
         Success,
-        Rejected
+        Rejected,
+        AlreadyRegistered = AlreadySubscribed,
+        Registered = Success,
+        Subscribed = Success
     }
 }

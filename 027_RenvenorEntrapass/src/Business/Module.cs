@@ -1,5 +1,7 @@
 using ApplicationFramework.EntityMapping;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.EntityMapping;
 using Renvenor.Entrapass.SmartService.Entities;

@@ -9,7 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using ApplicationFramework.Extensions;
 using Renvenor.Entrapass.Client.ActiveDirectory.Extensions;
-using Renvenor.Entrapass.Client.ActiveDirectory.Helpers;
+
 using Renvenor.Entrapass.Client.ActiveDirectory.Interfaces;
 using Renvenor.Entrapass.Client.ActiveDirectory.Models;
 using Renvenor.Entrapass.Entities;

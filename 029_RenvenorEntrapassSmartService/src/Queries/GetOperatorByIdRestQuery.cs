@@ -8,6 +8,8 @@ namespace Renvenor.Entrapass.SmartService.Queries
 
     using ApplicationFramework.Web;
 
+    using Indeed.Query;
+
     /// <summary>
     /// Reads one operator by numeric id, appended as an extra path segment.
     /// </summary>

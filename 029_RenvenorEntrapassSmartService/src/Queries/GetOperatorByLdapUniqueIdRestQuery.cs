@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Entities;
 using ApplicationFramework.Web;
+using Indeed.Query;
 
 namespace Renvenor.Entrapass.SmartService.Queries
 {

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using ApplicationFramework;
 using ApplicationFramework.Web;
+using Indeed.Query;
 using Renvenor.Entrapass.SmartService.Entities;
 
 namespace Renvenor.Entrapass.SmartService.Queries

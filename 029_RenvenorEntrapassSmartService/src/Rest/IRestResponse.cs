@@ -3,6 +3,15 @@ using System.Net;
 
 namespace Renvenor.Entrapass.SmartService.Rest
 {
+    public interface IRestResponse
+    {
+    }
+
+    public interface IErrorRestResponse
+    {
+        string Message { get; }
+    }
+
     /// <summary>
     /// Covariant, so a response of a derived type can be read as one of its base.
     /// </summary>

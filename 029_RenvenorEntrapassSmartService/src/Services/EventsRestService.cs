@@ -7,12 +7,10 @@ using ApplicationFramework.Web;
 using Renvenor.Entrapass.Client.Web.Services;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.SmartService.Queries.Events;
-using Renvenor.Entrapass.SmartService.Queries.System;
+using Renvenor.Entrapass.SmartService.Queries.SystemInfo;
 using Renvenor.Entrapass.SmartService.Commands.Events;
 using Renvenor.Entrapass.SmartService.Rest;
-using Renvenor.Entrapass.SmartService.Queries.Service;
 using Renvenor.Entrapass.SmartService.Entities;
-using Renvenor.Entrapass.Ldap.Entities;
 
 namespace Renvenor.Entrapass.SmartService.Services
 {

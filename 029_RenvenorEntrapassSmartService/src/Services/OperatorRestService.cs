@@ -59,7 +59,7 @@ namespace Renvenor.Entrapass.SmartService.Services
             return Command(() => new ModifyOperatorByLdapUniqueIdRestCommand(operatorEntity, sessionKey).Execute(ct, SmartServiceConfig.Endpoint));
         }
 
-        public Task DeleteOperator(CancellationToken ct, int idOperator, Guid sessionKey)
+        public Task DeleteOperator(CancellationToken ct, Guid sessionKey, int idOperator)
         {
             return Command(() => new DeleteOperatorRestCommand(idOperator, sessionKey).Execute(ct, SmartServiceConfig.Endpoint));
         }

@@ -6,9 +6,7 @@ using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.SmartService.Entities;
 using Renvenor.Entrapass.SmartService.Rest;
 using Renvenor.Entrapass.SmartService.Queries;
-using Renvenor.Entrapass.SmartService.Queries.System;
-using Renvenor.Entrapass.SmartService.Queries.Service;
-using Renvenor.Entrapass.Ldap.Entities;
+using Renvenor.Entrapass.SmartService.Queries.SystemInfo;
 
 namespace Renvenor.Entrapass.SmartService.Services
 {

@@ -2,7 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.SmartService.Entities;
-using Renvenor.Entrapass.SmartService.Queries.System;
+using Renvenor.Entrapass.SmartService.Queries.SystemInfo;
 
 namespace Renvenor.Entrapass.SmartService.Services
 {

@@ -7,9 +7,6 @@ namespace Renvenor.Entrapass.Entities.Enums
 	{
 		Unknown = 0,
 		Connected = 1,
-		Failed = 2,
-		Succeeded = Connected,
-		Success = Connected,
-		Fail = Failed
+		Failed = 2
 	}
 }

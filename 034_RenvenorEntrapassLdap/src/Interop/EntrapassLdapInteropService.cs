@@ -228,13 +228,11 @@ namespace Renvenor.Entrapass.Ldap.Interop
             switch (state)
             {
                 case SynchronizationState.Undefined:
-                case SynchronizationState.Initializing:
                     throw new ArgumentOutOfRangeException("state", state, "Not supported NotificationState.");
 
                 // Starting and Started both map to Started, so DistinctUntilChanged sends only one
                 // notification across that transition.
                 case SynchronizationState.Starting:
-                case SynchronizationState.Started:
                     return NotificationState.Started;
 
                 case SynchronizationState.Stopped:

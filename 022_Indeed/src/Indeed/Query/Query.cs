@@ -78,6 +78,10 @@ namespace Indeed.Query
                     // Rewinds so the copy below sends from the start.
                     builderStream.Seek(0,SeekOrigin.Begin);
                 }
+
+                // Set even for an empty body: without it Mono sends no Content-Length, and the
+                // server refuses a body-less PUT or POST (411).
+                request.ContentLength = builderStream.Length - builderStream.Position;
                 return
                     request.AsObservableRequest()
                         .SubscribeOn(Scheduler.ThreadPool)

@@ -1,6 +1,4 @@
 using System.Threading.Tasks;
-using Renvenor.Entrapass.Entities.Identity;
-using Renvenor.Entrapass.Entities.Identity.Abstract;
 
 namespace Renvenor.Entrapass.Business.Contexts
 {

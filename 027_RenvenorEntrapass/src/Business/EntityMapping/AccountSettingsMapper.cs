@@ -1,7 +1,6 @@
 using System;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.SmartService.Entities;
-using Renvenor.Entrapass.Entities.Identity;
 using ApplicationFramework.EntityMapping;
 
 namespace Renvenor.Entrapass.Business.EntityMapping

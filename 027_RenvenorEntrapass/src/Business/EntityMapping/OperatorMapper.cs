@@ -1,6 +1,5 @@
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.SmartService.Entities;
-using Renvenor.Entrapass.Entities.Identity;
 using ApplicationFramework.EntityMapping;
 
 namespace Renvenor.Entrapass.Business.EntityMapping

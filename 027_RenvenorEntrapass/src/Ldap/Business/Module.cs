@@ -1,6 +1,8 @@
 using ApplicationFramework;
 using ApplicationFramework.Services;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Renvenor.Entrapass.Ldap.Business.Models;
 using Renvenor.Entrapass.Ldap.Business.Services;
 using Renvenor.Entrapass.Ldap.Business.Services.Workers;

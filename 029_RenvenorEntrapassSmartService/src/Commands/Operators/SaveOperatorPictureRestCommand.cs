@@ -6,7 +6,8 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using ApplicationFramework.Web;
-using ApplicationFramework.Web.RestExceptions;
+
+using Indeed.Query;
 
 using Renvenor.Entrapass.SmartService.Entities;
 

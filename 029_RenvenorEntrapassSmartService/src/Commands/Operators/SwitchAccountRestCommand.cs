@@ -4,7 +4,7 @@ using System.Threading;
 
 using System.Threading.Tasks;
 using ApplicationFramework.Web;
-using ApplicationFramework.Web.RestExceptions;
+using Indeed.Query;
 
 using Renvenor.Entrapass.SmartService.Entities;
 

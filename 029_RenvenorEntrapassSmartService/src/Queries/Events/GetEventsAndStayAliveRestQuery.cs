@@ -5,6 +5,7 @@ namespace Renvenor.Entrapass.SmartService.Queries.Events
     using System.Threading.Tasks;
     using Entities;
     using ApplicationFramework.Web;
+    using Indeed.Query;
 
     /// <summary>
     /// Polls the event endpoint; the call also keeps the session alive, so it must repeat within

@@ -9,6 +9,8 @@ namespace Renvenor.Entrapass.SmartService.Queries.Ldap
 
     using ApplicationFramework.Web;
 
+    using Indeed.Query;
+
     /// <summary>
     /// Fetches pending async commands for a session; every request carries the session key as a
     /// query parameter.

@@ -5,6 +5,8 @@ namespace Renvenor.Entrapass.SmartService.Queries.Ldap
     using System.Threading.Tasks;
 
     using ApplicationFramework.Web;
+
+    using Indeed.Query;
     using Entities;
     using Entities.Arrays;
 

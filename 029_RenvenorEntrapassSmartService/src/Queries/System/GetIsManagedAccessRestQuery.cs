@@ -1,9 +1,10 @@
 using System.Threading;
 using System.Threading.Tasks;
 using ApplicationFramework.Web;
+using Indeed.Query;
 using Renvenor.Entrapass.SmartService.Entities;
 
-namespace Renvenor.Entrapass.SmartService.Queries.System
+namespace Renvenor.Entrapass.SmartService.Queries.SystemInfo
 {
     internal class GetIsManagedAccessRestQuery : BaseEntrapassRest<SmartLinkDataRowDTO>
     {

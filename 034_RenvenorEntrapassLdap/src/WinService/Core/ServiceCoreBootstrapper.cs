@@ -12,7 +12,9 @@ using ApplicationFramework.Logging;
 using ApplicationFramework.Serialization;
 using ApplicationFramework.Services;
 using ApplicationFramework.Web;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Renvenor.Entrapass.Business;
 using Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.Business.Extensions;
@@ -52,6 +54,8 @@ namespace Renvenor.Entrapass.Ldap.WinService.Core
             try
             {
                 RegisterLoggingServices(_container);
+                // Resolved here so the catch below has Logging.Instance to report through.
+                _container.Resolve<Logging>();
                 RegisterServices(_container);
                 // Initialization runs asynchronously so Start returns at once. The scheduled work
                 // is added to the subscriptions, so disposing them cancels an initialization that
@@ -235,9 +239,9 @@ namespace Renvenor.Entrapass.Ldap.WinService.Core
 
             // Each watcher is built by a factory so it gets the named logger it writes to. Without
             // the factory the default ILogger would be resolved instead.
-            container.RegisterType<IFileLoggingWatcher, Renvenor.Entrapass.Ldap.Business.Services.OperatorFileLoggingWatcher>("EnterpriseLibraryLogger", new ContainerControlledLifetimeManager(), new InjectionFactory((c) => new Renvenor.Entrapass.Ldap.Business.Services.OperatorFileLoggingWatcher(c.Resolve<ILoggingService>(), c.Resolve<ILogger>("EnterpriseLibraryLogger"))));
-            container.RegisterType<IGenericLoggingWatcher, ApplicationFramework.Logging.GenericLoggingWatcher>("DevelopperFileLogger", new ContainerControlledLifetimeManager(), new InjectionFactory((c) => new ApplicationFramework.Logging.GenericLoggingWatcher(c.Resolve<ILoggingService>(), c.Resolve<ILogger>("DevelopperFileLogger"))));
-            container.RegisterType<IGenericLoggingWatcher, ApplicationFramework.Logging.GenericLoggingWatcher>("DevelopperOutputLogger", new ContainerControlledLifetimeManager(), new InjectionFactory((c) => new ApplicationFramework.Logging.GenericLoggingWatcher(c.Resolve<ILoggingService>(), c.Resolve<ILogger>("DevelopperOutputLogger"))));
+            container.RegisterType<IFileLoggingWatcher>("EnterpriseLibraryLogger", new ContainerControlledLifetimeManager(), new InjectionFactory((c) => new Renvenor.Entrapass.Ldap.Business.Services.OperatorFileLoggingWatcher(c.Resolve<ILoggingService>(), c.Resolve<ILogger>("EnterpriseLibraryLogger"))));
+            container.RegisterType<IGenericLoggingWatcher>("DevelopperFileLogger", new ContainerControlledLifetimeManager(), new InjectionFactory((c) => new ApplicationFramework.Logging.GenericLoggingWatcher(c.Resolve<ILoggingService>(), c.Resolve<ILogger>("DevelopperFileLogger"))));
+            container.RegisterType<IGenericLoggingWatcher>("DevelopperOutputLogger", new ContainerControlledLifetimeManager(), new InjectionFactory((c) => new ApplicationFramework.Logging.GenericLoggingWatcher(c.Resolve<ILoggingService>(), c.Resolve<ILogger>("DevelopperOutputLogger"))));
             container.RegisterType<ICloudLoggingWatcher, Renvenor.Entrapass.Ldap.Business.Services.CloudLoggingWatcher>("LogEventLogger", new ContainerControlledLifetimeManager());
             container.RegisterType<ICloudLoggingWatcher, Renvenor.Entrapass.Ldap.Business.Services.LdapSyncOverviewWatcher>("LdapInformationsLogger", new ContainerControlledLifetimeManager());
         }
@@ -280,6 +284,8 @@ namespace Renvenor.Entrapass.Ldap.WinService.Core
             System.Threading.Thread.Sleep(TimeSpan.FromSeconds(5));
 
             synchronizationService.StartSchedules(true);
+
+            container.Resolve<IServiceStateNotifier>().RaiseServiceStarted();
         }
     }
 }

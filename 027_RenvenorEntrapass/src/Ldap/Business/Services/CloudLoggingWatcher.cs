@@ -9,6 +9,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
     using ApplicationFramework.Entity;
     using ApplicationFramework.Extensions;
     using ApplicationFramework.Logging;
+    using ApplicationFramework.Models;
     using ApplicationFramework.Services;
 
     using Renvenor.Entrapass.Business.Services;
@@ -81,8 +82,8 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
             // both sources is sent twice.
             return _loggingService.ObserveLogs()
                    .OfType<ILogEntry<RenvenorLogCategory>>()
-                   .Where(l => (l.Category & RenvenorLogCategory.CloudService) == RenvenorLogCategory.CloudService && (l.LoggingLevel & LogLevel.Technical) != LogLevel.Technical && (l.LoggingLevel & LogLevel.Development) != LogLevel.Development)
-                   .Merge(_loggingService.ObserveLogs().OfType<ILogEntry>().Where(l => (l.LoggingLevel & LogLevel.Development) == LogLevel.Development || (l.LoggingLevel & LogLevel.Technical) == LogLevel.Technical))
+                   .Where(l => (l.Category & RenvenorLogCategory.CloudService) == RenvenorLogCategory.CloudService && (l.LoggingLevel & LoggingLevelType.Technical) != LoggingLevelType.Technical && (l.LoggingLevel & LoggingLevelType.Development) != LoggingLevelType.Development)
+                   .Merge(_loggingService.ObserveLogs().OfType<ILogEntry>().Where(l => (l.LoggingLevel & LoggingLevelType.Development) == LoggingLevelType.Development || (l.LoggingLevel & LoggingLevelType.Technical) == LoggingLevelType.Technical))
                    .SelectMany(InnerLogTask)
                    .SubscribeWithErrorLog(
                        ApplicationFrameworkLogCategory.BackgroundMessageError,

@@ -13,7 +13,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
     /// Keeps sync statistics per active directory in memory only, so every count and date starts
     /// again when the process restarts.
     /// </summary>
-    public class InMemoryLdapSyncHistoryService: IInMemoryLdapSyncHistoryService
+    public class InMemoryLdapSyncHistoryService: IInMemoryLdapSyncHistoryService, IInitializable, IDisposable
     {
         /// <summary>
         /// Holds at most one overview per active directory id; lookups scan the set linearly by id,
@@ -45,7 +45,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
             overview.CurrentConnectionState = state;
             switch (state)
             {
-                case ConnectionState.Succeeded:
+                case ConnectionState.Connected:
                     // The date argument is ignored; the recorded time is always the local clock at
                     // the moment of the call.
                     overview.LastSucceededConnectionDate = DateTime.Now;

@@ -6,7 +6,6 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Microsoft.Practices.ObjectBuilder2;
 using Renvenor.Entrapass.Business.Extensions;
 using Renvenor.Entrapass.Business.Services;
 using Renvenor.Entrapass.Entities;
@@ -80,7 +79,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
             // A null batch is treated as empty, and one sync is requested per matching command, so
             // a directory listed twice is synced twice.
             infos.Safe().Where(info => info.SyncType == LdapAsyncCommandInfoActionType.SingleUpdate)
-                .ForEach(info =>
+                .ToList().ForEach(info =>
                 {
                     _ldapSynchronizationService.SynchronizeNow(info.ActiveDirectoryId);
                 });

@@ -22,7 +22,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
     /// Publishes the current set of directory configurations, with passwords decrypted, to every
     /// subscriber through a replay of the latest value.
     /// </summary>
-    public class LdapConfigurationService : ILdapConfigurationService
+    public class LdapConfigurationService : ILdapConfigurationService, IInitializable, IDisposable
     {
         private const int RestErrorRetryWaitInSeconds = 5;
         private readonly IAuthenticationService<EntrapassLdapIdentity> _authService;

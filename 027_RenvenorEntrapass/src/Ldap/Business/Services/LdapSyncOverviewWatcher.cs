@@ -162,7 +162,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
 
             _ldapSyncHistoryService.UpdateConnectionState(
                 notif.ActiveDirectoryId,
-                notif.State == SynchronizationState.Success ? ConnectionState.Success : ConnectionState.Fail,
+                notif.State == SynchronizationState.Success ? ConnectionState.Connected : ConnectionState.Failed,
                 DateTime.Now);
         }
 

@@ -4,7 +4,6 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using ApplicationFramework.Extensions;
 using ApplicationFramework.Logging;
-using Microsoft.Practices.ObjectBuilder2;
 using Renvenor.Entrapass.Business.Extensions;
 using Renvenor.Entrapass.Entities.Logs;
 using Renvenor.Entrapass.Ldap.Business.Interfaces;
@@ -92,7 +91,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
 		{
 			// Dropping the workers of any previous start before subscribing means each directory
 			// has only one worker running.
-			_innerSchedulesSubscription.DisposeWith(Disposable.Empty);
+			Disposable.Empty.DisposeWith(_innerSchedulesSubscription);
 
 			// Each configuration emission builds a whole new worker set; assigning it to the
 			// serial slot disposes the previous set, stopping and disposing the old workers first.
@@ -109,10 +108,10 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
 		public void StopSchedules()
 		{
 			// Dispose the configuration subscription.
-			_schedulesSubscription.DisposeWith(Disposable.Empty);
+			Disposable.Empty.DisposeWith(_schedulesSubscription);
 
 			// Dispose the inner subscription.
-			_innerSchedulesSubscription.DisposeWith(Disposable.Empty);
+			Disposable.Empty.DisposeWith(_innerSchedulesSubscription);
 		}
 
 	    public void SynchronizeNow(int activeDirectoryId)
@@ -131,7 +130,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
         public void SynchronizeAllNow()
 	    {
 	        Logging.Instance.LogInformation(RenvenorLogCategory.Information, $"SynchronizeAllNow, {_workers.Safe().Count()} workers active");
-            _workers.Safe().ForEach(w => w.SynchronizeNow());
+            _workers.Safe().ToList().ForEach(w => w.SynchronizeNow());
 		}
 
         /// <summary>

@@ -7,7 +7,6 @@ using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Ldap.Business.Extensions;
 using Renvenor.Entrapass.Ldap.Business.Interfaces;
 using Renvenor.Entrapass.Ldap.Business.Models;
-using Renvenor.Entrapass.Ldap.Entities;
 using Renvenor.Entrapass.SmartService;
 
 namespace Renvenor.Entrapass.Ldap.Business.Services

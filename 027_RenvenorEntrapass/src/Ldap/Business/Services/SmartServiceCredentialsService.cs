@@ -5,7 +5,6 @@ using System.Globalization;
 using Renvenor.Entrapass.Ldap.Business.Helpers;
 using Renvenor.Entrapass.Ldap.Business.Interfaces;
 using Renvenor.Entrapass.Ldap.Business.Models;
-using Renvenor.Entrapass.Ldap.Entities;
 
 namespace Renvenor.Entrapass.Ldap.Business.Services
 {

@@ -3,13 +3,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using ApplicationFramework;
 using ApplicationFramework.Logging;
-using Renvenor.Sollevio.Business.Contexts;
-using Renvenor.Sollevio.Business.Extensions;
-using Renvenor.Sollevio.Client.Web.Services;
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Entities.Logs;
+using Renvenor.Entrapass.Business.Contexts;
+using Renvenor.Entrapass.Business.Extensions;
+using Renvenor.Entrapass.Client.Web.Services;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Entities.Logs;
 
-namespace Renvenor.Sollevio.Business.Services
+namespace Renvenor.Entrapass.Business.Services
 {
 	/// <summary>
 	/// Thin wrapper that forwards each call to the LDAP REST service with the operator's session
