@@ -202,6 +202,12 @@ namespace SmartService
             lock (gate)
             {
                 var store = Store(path);
+                if (id != null && Guid.TryParse(id, out _) && !store.ContainsKey(id) && (method == "PUT" || method == "DELETE"))
+                {
+                    id = store.FirstOrDefault(p => p.Value is XElement e && e.Elements().Any(c => !c.HasElements && Is(c.Value, id))).Key
+                        ?? (method == "PUT" ? NextId(store) : id);
+                }
+
                 switch (method)
                 {
                     case "GET":
@@ -290,7 +296,7 @@ namespace SmartService
             var creates = method == "POST" && (id == null || id == "0");
             if (creates)
             {
-                id = (store.Keys.Select(k => long.TryParse(k, out var n) ? n : 0).DefaultIfEmpty(0).Max() + 1).ToString();
+                id = NextId(store);
             }
 
             if (contentType != null && contentType.IndexOf("octet-stream", StringComparison.OrdinalIgnoreCase) >= 0)
@@ -413,6 +419,19 @@ namespace SmartService
             return new Answer(HttpStatusCode.OK, "application/octet-stream", File.ReadAllBytes(file)) { FileName = Path.GetFileName(file) };
         }
 
+        private static string NextId(Dictionary<string, object> store)
+        {
+            return (store.Keys.Select(k => long.TryParse(k, out var n) ? n : 0).DefaultIfEmpty(0).Max() + 1).ToString();
+        }
+
+        /// <summary>
+        /// Whether the operator of that user name holds a session (is logged in).
+        /// </summary>
+        public bool HasSession(string userName)
+        {
+            return sessions.Values.Any(op => Is((string)op.Element("UserName"), userName));
+        }
+
         private Dictionary<string, object> Store(string path)
         {
             if (!stores.TryGetValue(path, out var store))
@@ -426,7 +445,8 @@ namespace SmartService
 
         /// <summary>
         /// A GUID that is no key of the store (such as an LDAP unique id) finds the object holding
-        /// it as a value.
+        /// it as a value; so do PUT (which creates the object under a new id when none holds it)
+        /// and DELETE.
         /// </summary>
         private static object Find(Dictionary<string, object> store, string id)
         {
