@@ -32,7 +32,7 @@ namespace Renvenor.Entrapass.Business
 
             // The watcher is a container singleton, so the interval delegate is evaluated only
             // once. It receives the container passed to Init, not the resolving container c.
-            container.RegisterType<IEventsWatcher, EventsWatcher>(new ContainerControlledLifetimeManager(),
+            container.RegisterType<IEventsWatcher>(new ContainerControlledLifetimeManager(),
                 new InjectionFactory(c => new EventsWatcher(c.Resolve<IEventsRestService>(), eventsPullingIntervalInSeconds(container))));
             // Each service is a container-controlled singleton, so every resolve from this
             // container returns the same instance.

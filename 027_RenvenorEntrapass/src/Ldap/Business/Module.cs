@@ -29,7 +29,7 @@ namespace Renvenor.Entrapass.Ldap.Business
 
             // The sync history file path is resolved lazily, inside the factory, so it is computed
             // on first resolve of the state service.
-            container.RegisterType<IStateService<LdapLastSyncInfo[]>, LdapPersistentSyncStatusService>(
+            container.RegisterType<IStateService<LdapLastSyncInfo[]>>(
                 new ContainerControlledLifetimeManager(),
                 new InjectionFactory(c => new LdapPersistentSyncStatusService(c.Resolve<ISerializer>(), ldapSyncDateHistoryFile(c)))
             );
