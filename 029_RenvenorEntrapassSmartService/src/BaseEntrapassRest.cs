@@ -35,8 +35,9 @@ namespace Renvenor.Entrapass.SmartService
             {
                 throw Fault(httpResponse.GetResponseStream(), (int)httpResponse.StatusCode, requestUrl, requestContent, ex);
             }
-            catch (Exception ex) when (ex is WebException || ex is TimeoutException)
+            catch (Exception ex)
             {
+                // No answer: refused, timed out, or (with CatchExceptions) a null response.
                 throw new RestResponseException<ExceptionRestResponse>(ex.Message, RestResponse<T>.Exception(ex, 0));
             }
 
