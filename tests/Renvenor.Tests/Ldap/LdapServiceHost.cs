@@ -10,7 +10,6 @@ using System.Threading;
 using System.Xml.Linq;
 using ApplicationFramework;
 using Microsoft.Win32;
-using Renvenor.Entrapass.Ldap.WinService;
 using Server = smartservice::SmartService.Server;
 
 namespace Renvenor.Tests.Ldap
@@ -18,7 +17,7 @@ namespace Renvenor.Tests.Ldap
     /// <summary>
     /// The LDAP service as it runs on a server: slapd on a free loopback port seeded with a small
     /// Active Directory (Directory/), the SmartService stand-in holding one directory configuration,
-    /// the INI file and log folder the service reads, and the service itself, started by OnStart.
+    /// the INI file and log folder the service reads, and the service program itself.
     /// The test's own calls to the server go in as admin; the service logs in as ldap.
     /// </summary>
     public sealed class LdapServiceHost : IDisposable
@@ -49,8 +48,7 @@ namespace Renvenor.Tests.Ldap
         private readonly string _slapdConfig;
         private readonly Process _slapd;
         private readonly string _registryPath;
-        private readonly AppDomain _domain;
-        private readonly ServiceRunner _service;
+        private readonly Process _service;
         private string _sessionKey;
 
         /// <param name="enabled">EnableDirectoryService of the server's configuration.</param>
@@ -95,8 +93,7 @@ namespace Renvenor.Tests.Ldap
                 key.SetValue("InstallPath", _folder);
             }
 
-            // The service's settings (its App.config) for this run; the service runs in its own
-            // application domain, which reads them.
+            // The service's settings (its App.config) for this run.
             var settings = new XElement("appSettings",
                 new[]
                 {
@@ -108,15 +105,19 @@ namespace Renvenor.Tests.Ldap
                     new[] { "CE64Bits", _registryPath }, new[] { "CE32Bits", _registryPath },
                     new[] { "RegKeyName", "InstallPath" }
                 }.Select(pair => new XElement("add", new XAttribute("key", pair[0]), new XAttribute("value", pair[1]))));
-            new XElement("configuration", settings).Save(Path.Combine(_folder, "service.config"));
-            _domain = AppDomain.CreateDomain("LdapService" + address.Port, null, new AppDomainSetup
+            // The service program (006) runs under mono-service from a folder of its own, beside its
+            // settings; the rest of its assemblies come from the tests' folder.
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var program = Path.Combine(_folder, "Renvenor.Entrapass.Ldap.WinService.exe");
+            File.Copy(Path.Combine(bin, "Renvenor.Entrapass.Ldap.WinService.exe"), program);
+            new XElement("configuration", settings).Save(program + ".config");
+            var start = new ProcessStartInfo("mono", "/usr/lib/mono/4.5/mono-service.exe -d:" + _folder + " -l:" + Path.Combine(_folder, "service.lock") + " " + program)
             {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                ConfigurationFile = Path.Combine(_folder, "service.config")
-            });
-            _service = (ServiceRunner)_domain.CreateInstanceAndUnwrap(typeof(ServiceRunner).Assembly.FullName, typeof(ServiceRunner).FullName);
+                UseShellExecute = false
+            };
+            start.EnvironmentVariables["MONO_PATH"] = bin;
+            _service = Process.Start(start);
             LastSyncFile = Path.Combine(_folder, "LastSync.cfg");
-            _service.Start(LastSyncFile);
         }
 
         public int LdapPort { get; }
@@ -127,9 +128,16 @@ namespace Renvenor.Tests.Ldap
 
         public string LogFolder => Path.Combine(_folder, "Data", "LDAP_LOG");
 
+        /// <summary>
+        /// Ends the service as mono-service does on a TERM signal: OnStop, then the process exits.
+        /// </summary>
         public void StopService()
         {
-            _service.Stop();
+            if (!_service.HasExited)
+            {
+                Run("/bin/kill", _service.Id.ToString());
+                _service.WaitForExit(60000);
+            }
         }
 
         /// <summary>
@@ -207,13 +215,10 @@ namespace Renvenor.Tests.Ldap
 
         public void Dispose()
         {
-            _service.Stop();
-            try
+            StopService();
+            if (!_service.HasExited)
             {
-                AppDomain.Unload(_domain);
-            }
-            catch (CannotUnloadAppDomainException)
-            {
+                _service.Kill();
             }
 
             Server.Dispose();
@@ -221,42 +226,6 @@ namespace Renvenor.Tests.Ldap
             _slapd.WaitForExit();
             Registry.LocalMachine.DeleteSubKeyTree(_registryPath, false);
             Directory.Delete(_folder, true);
-        }
-
-        /// <summary>
-        /// Runs the service in the application domain that holds its settings.
-        /// </summary>
-        private sealed class ServiceRunner : MarshalByRefObject
-        {
-            private Service _service;
-
-            public void Start(string lastSyncFilePath)
-            {
-                _service = new Service(lastSyncFilePath);
-                _service.Start();
-            }
-
-            public void Stop()
-            {
-                _service.Stop();
-            }
-        }
-
-        private sealed class Service : EntrapassLdapWinService
-        {
-            public Service(string lastSyncFilePath) : base(lastSyncFilePath)
-            {
-            }
-
-            public void Start()
-            {
-                OnStart(new string[0]);
-            }
-
-            public void Stop()
-            {
-                OnStop();
-            }
         }
     }
 }

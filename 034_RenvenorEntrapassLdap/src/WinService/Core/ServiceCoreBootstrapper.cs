@@ -145,15 +145,24 @@ namespace Renvenor.Entrapass.Ldap.WinService.Core
 
         private void Logout()
         {
+            // The pool thread stops being foreground at the logout's first await, so this
+            // foreground thread waits until the call has returned.
+            var loggedOut = new ManualResetEventSlim();
             System.Reactive.Concurrency.Scheduler.Default.ScheduleAsync(
                    async (scheduler, ct) =>
                    {
-                    // This marks the pool thread as foreground while the logout runs, so the
-                    // process does not exit before the call returns.
                     System.Threading.Thread.CurrentThread.IsBackground = false;
                        var authService = _container.Resolve<IAuthenticationService<EntrapassLdapIdentity>>();
-                       await authService.Logout(ct);
+                       try
+                       {
+                           await authService.Logout(ct);
+                       }
+                       finally
+                       {
+                           loggedOut.Set();
+                       }
                    });
+            loggedOut.Wait();
         }
 
 
