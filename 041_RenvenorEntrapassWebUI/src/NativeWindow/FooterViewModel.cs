@@ -1,7 +1,5 @@
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Models;
-using Renvenor.Entrapass.Web.UI.Models.Events;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.NativeWindow
@@ -19,7 +17,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
             this.nativeWindowViewModel = nativeWindowViewModel;
 
             OkCancel = new COkCancel(SR.Ok);
-            OkCancel.Alignment = Nevron.Nov.ENRelativeAlignment.Near;
+            OkCancel.Alignment = Nevron.Nov.Layout.ENRelativeAlignment.Near;
 
             OkCancel.Visibility = Nevron.Nov.UI.ENVisibility.Collapsed;
             OkCancel.CancelButton.Click += CancelButton_Click;
