@@ -1,4 +1,4 @@
-extern alias smartservice;
+extern alias StandIn;
 
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,7 @@ using Unity;
 using Unity.Injection;
 using Unity.Lifetime;
 using Xunit;
-using Server = smartservice::SmartService.Server;
+using Server = StandIn::SmartService.Server;
 
 namespace Renvenor.Tests.Ldap
 {

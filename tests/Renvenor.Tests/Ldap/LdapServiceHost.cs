@@ -1,4 +1,4 @@
-extern alias smartservice;
+extern alias StandIn;
 
 using System;
 using System.Diagnostics;
@@ -10,7 +10,7 @@ using System.Threading;
 using System.Xml.Linq;
 using ApplicationFramework;
 using Microsoft.Win32;
-using Server = smartservice::SmartService.Server;
+using Server = StandIn::SmartService.Server;
 
 namespace Renvenor.Tests.Ldap
 {
