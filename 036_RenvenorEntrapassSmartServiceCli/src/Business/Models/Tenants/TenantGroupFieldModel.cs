@@ -35,7 +35,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants
         /// <summary>
         /// Tenant List
         /// </summary>
-        TenantList = 64
+        TenantList = 64,
+        All = ParentId | Description | TenantIdLength | PinLength | WiegandDisplayFormat | TenantListCount | TenantList
     }
 
     /// <summary>
