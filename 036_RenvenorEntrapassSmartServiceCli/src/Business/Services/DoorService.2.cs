@@ -30,7 +30,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             => await CommandHandler.ExecuteGetAsync(new ActivateOutputCommandQuery(outputId.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
 
         /// <summary>
-        /// When force is false the flag is passed as null instead of "0", unlike ArmDoorAsync,
+        /// When force is false the flag is passed as null instead of "0", unlike ArmAsync,
         /// where a false value goes through ToNullableOneZero.
         /// </summary>
         public async Task<bool> EnableReaderAsync(int doorId, bool force, CancellationToken cancellationToken)
