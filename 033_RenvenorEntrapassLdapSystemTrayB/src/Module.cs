@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Renvenor.Entrapass.Ldap.SystemTray.Business.Notifications;
 
 namespace Renvenor.Entrapass.Ldap.SystemTray.Business

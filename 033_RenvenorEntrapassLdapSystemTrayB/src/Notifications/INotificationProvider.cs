@@ -29,7 +29,7 @@ namespace Renvenor.Entrapass.Ldap.SystemTray.Business.Notifications
         Task StopListener( CancellationToken ct );
 
         /// <summary>
-        /// Ask the WCF service to resend the last synchronization status to this client.
+        /// Ask the WCF service for a full synchronization.
         /// </summary>
         /// <returns></returns>
         Task ForceNotification( CancellationToken ct );

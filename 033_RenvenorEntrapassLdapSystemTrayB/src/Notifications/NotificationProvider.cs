@@ -187,7 +187,7 @@ namespace Renvenor.Entrapass.Ldap.SystemTray.Business.Notifications
         }
 
         /// <summary>
-        /// Force the last known notification to be send to all the subscribers of the synchronizer.
+        /// Ask the WCF service for a full synchronization, starting the listener first if it is not started.
         /// </summary>
         public async Task ForceNotification( CancellationToken ct )
         {

@@ -11,11 +11,13 @@ using ApplicationFramework.Extensions;
 using ApplicationFramework.Logging;
 using ApplicationFramework.Services;
 using ApplicationFramework.Web;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
+using Unity.ServiceLocation;
 using Renvenor.Entrapass.Ldap.SystemTray.Business.Notifications;
 using Renvenor.Entrapass.Ldap.Business.Services;
 using Renvenor.Entrapass.Ldap.Configuration;
-using Renvenor.Entrapass.Ldap.Entities;
 using Renvenor.Entrapass.Ldap.SystemTray.Business;
 using Renvenor.Entrapass.Ldap.SystemTray.ViewModels;
 using Renvenor.Entrapass.SmartService;
@@ -121,11 +123,11 @@ namespace Renvenor.Entrapass.Ldap.SystemTray
 
       // Each watcher pairs the shared logging service with the logger registered under the same
       // name.
-      container.RegisterType<IGenericLoggingWatcher, GenericLoggingWatcher>("DevelopperFileLogger",
+      container.RegisterType<IGenericLoggingWatcher>("DevelopperFileLogger",
         new ContainerControlledLifetimeManager(),
         new InjectionFactory(c => new GenericLoggingWatcher(c.Resolve<ILoggingService>(), c.Resolve<ILogger>("DevelopperFileLogger"))));
 
-      container.RegisterType<IGenericLoggingWatcher, GenericLoggingWatcher>("DevelopperOutputLogger",
+      container.RegisterType<IGenericLoggingWatcher>("DevelopperOutputLogger",
         new ContainerControlledLifetimeManager(),
         new InjectionFactory(c => new GenericLoggingWatcher(c.Resolve<ILoggingService>(), c.Resolve<ILogger>("DevelopperOutputLogger"))));
     }

@@ -9,7 +9,7 @@ using System.Windows;
 using System.Windows.Input;
 using ApplicationFramework.Extensions;
 using ApplicationFramework.Logging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Renvenor.Entrapass.Ldap.Business.Interfaces;
 using Renvenor.Entrapass.Ldap.Interop;
 using Renvenor.Entrapass.Ldap.SystemTray.Business.Notifications;
@@ -148,7 +148,6 @@ namespace Renvenor.Entrapass.Ldap.SystemTray.ViewModels
             switch (newState)
             {
                 case NotificationState.ListenerStopped:
-                case NotificationState.ListeneningStopped:
                 case NotificationState.ConnectionLost:
                     return true;
                 case NotificationState.Heartbeat:

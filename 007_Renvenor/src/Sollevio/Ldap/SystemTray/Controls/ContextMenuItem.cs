@@ -1,6 +1,6 @@
 using System.Windows.Input;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Controls
+namespace Renvenor.Entrapass.Ldap.SystemTray.Controls
 {
     /// <summary>
     /// Pairs a menu caption with the command it runs; both stay settable after construction.

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Controls
+namespace Renvenor.Entrapass.Ldap.SystemTray.Controls
 {
     /// <summary>
     /// Immutable balloon-tip description; Duration is in milliseconds, as filled from

@@ -2,9 +2,9 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Data;
-using Renvenor.Sollevio.Ldap.Interop;
+using Renvenor.Entrapass.Ldap.Interop;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Converters
+namespace Renvenor.Entrapass.Ldap.SystemTray.Converters
 {
     /// <summary>
     /// Maps a notification state to a tray icon loaded from one of four file paths set in XAML.

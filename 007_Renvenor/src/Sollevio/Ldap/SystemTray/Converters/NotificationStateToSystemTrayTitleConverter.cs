@@ -2,10 +2,10 @@ using System;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Data;
-using Renvenor.Sollevio.Ldap.Interop;
-using Renvenor.Sollevio.Ldap.SystemTray.Extensions;
+using Renvenor.Entrapass.Ldap.Interop;
+using Renvenor.Entrapass.Ldap.SystemTray.Extensions;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Converters
+namespace Renvenor.Entrapass.Ldap.SystemTray.Converters
 {
     /// <summary>
     /// Produces the tray title; every state currently yields the assembly title.

@@ -2,10 +2,10 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Forms;
-using Renvenor.Sollevio.Ldap.Interop;
-using Renvenor.Sollevio.Ldap.SystemTray.Controls;
+using Renvenor.Entrapass.Ldap.Interop;
+using Renvenor.Entrapass.Ldap.SystemTray.Controls;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Converters
+namespace Renvenor.Entrapass.Ldap.SystemTray.Converters
 {
     /// <summary>
     /// Turns a NotificationStatus into a balloon tip, or null when no tip should be shown.

@@ -1,7 +1,7 @@
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity.ServiceLocation;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Extensions
+namespace Renvenor.Entrapass.Ldap.SystemTray.Extensions
 {
     /// <summary>
     /// Access to the Unity service locator kept in application resources.

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Extensions
+namespace Renvenor.Entrapass.Ldap.SystemTray.Extensions
 {
     public static class FrameworkElementExtensions
     {

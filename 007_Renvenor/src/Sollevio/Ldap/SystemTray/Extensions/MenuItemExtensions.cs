@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Windows.Input;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Extensions
+namespace Renvenor.Entrapass.Ldap.SystemTray.Extensions
 {
     /// <summary>
     /// Lets a Windows Forms menu item be bound to a WPF-style ICommand.

@@ -1,6 +1,6 @@
 using System.Diagnostics;
 
-namespace Renvenor.Sollevio.Ldap.SystemTray.Interop
+namespace Renvenor.Entrapass.Ldap.SystemTray.Interop
 {
     /// <summary>
     /// Runs a command line through cmd with the elevation verb, so Windows may prompt for
