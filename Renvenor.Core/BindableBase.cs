@@ -17,40 +17,40 @@ namespace Renvenor
         /// <summary>
         /// A property never set gives the default value, which is not stored.
         /// </summary>
-        protected T GetProperty<T>(T defaultValue = default(T), [CallerMemberName] string propertyName = null)
+        protected T GetProperty<T>(T defaultValue = default(T), [CallerMemberName] string name = null)
         {
-            return values.TryGetValue(propertyName, out var value) ? (T)value : defaultValue;
+            return values.TryGetValue(name, out var value) ? (T)value : defaultValue;
         }
 
-        protected T GetProperty<T>(string propertyName)
+        protected T GetProperty<T>(string name)
         {
-            return GetProperty(default(T), propertyName);
+            return GetProperty(default(T), name);
         }
 
         /// <summary>
         /// The first read of a property never set stores what the factory returns, so later reads
         /// give the same instance.
         /// </summary>
-        protected T GetProperty<T>(System.Func<T> getter, [CallerMemberName] string propertyName = null)
+        protected T GetProperty<T>(System.Func<T> getter, [CallerMemberName] string name = null)
         {
-            if (!values.TryGetValue(propertyName, out var value))
+            if (!values.TryGetValue(name, out var value))
             {
                 value = getter();
-                values[propertyName] = value;
+                values[name] = value;
             }
 
             return (T)value;
         }
 
-        protected void SetProperty<T>(T value, [CallerMemberName] string propertyName = null)
+        protected void SetProperty<T>(T value, [CallerMemberName] string name = null)
         {
-            if (values.TryGetValue(propertyName, out var old) && EqualityComparer<T>.Default.Equals((T)old, value))
+            if (values.TryGetValue(name, out var old) && EqualityComparer<T>.Default.Equals((T)old, value))
             {
                 return;
             }
 
-            values[propertyName] = value;
-            OnPropertyChanged(propertyName);
+            values[name] = value;
+            OnPropertyChanged(name);
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

@@ -129,6 +129,8 @@ namespace System.DirectoryServices.AccountManagement
 
         public string SamAccountName => Text("sAMAccountName");
 
+        public Guid? Guid => _result.Properties["objectGUID"].Cast<object>().FirstOrDefault() is byte[] guid ? new Guid(guid) : (Guid?)null;
+
         public string DistinguishedName => _result.Path.Substring(_result.Path.IndexOf('/', "LDAP://".Length) + 1);
 
         internal IEnumerable<string> Values(string name)
@@ -156,6 +158,12 @@ namespace System.DirectoryServices.AccountManagement
         internal UserPrincipal(PrincipalContext context, SearchResult result) : base(context, result)
         {
         }
+
+        /// <summary>
+        /// The domain user the program runs as. Programs here run under a local logon, never a
+        /// domain one, so there is none to give.
+        /// </summary>
+        public static UserPrincipal Current => throw new InvalidOperationException("The current user is not a domain user.");
 
         public static UserPrincipal FindByIdentity(PrincipalContext context, string identityValue)
         {

@@ -41,6 +41,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<DoorAccessLevelModel, DoorAccessLevelDto>();
             CreateMap<DoorAccessLevelItemDto, DoorAccessLevelItemModel>().ReverseMap();
             CreateMap<SaltoDBPPDDoorDto, SaltoDBPPDDoorModel>();
+            CreateMap<SaltoAppDto, SaltoAppModel>();
             CreateMap<EncoderItemListDto, EncoderItemListModel>();
             CreateMap<DoorItemListDto, DoorItemListModel>();
             CreateMap<SaltoPPDConfigurationModel, SaltoPPDConfigurationDto>();

@@ -28,6 +28,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public string SmartServiceVersion { get => GetProperty<string>(); set => SetProperty(value); }
 
+        public System.Collections.Generic.IEnumerable<Operators.LightAccountModel> TechnicianLoginAccounts { get => GetProperty<System.Collections.Generic.IEnumerable<Operators.LightAccountModel>>(); set => SetProperty(value); }
+
         public string SystemID { get => GetProperty<string>(); set => SetProperty(value); }
 
         public SystemNames SystemName { get => GetProperty<SystemNames>(); set => SetProperty(value); }

@@ -188,6 +188,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             }
         }
 
+        public async Task<SaltoAppModel> GetSaltoAppRunningStatusAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var result = await CommandHandler.ExecuteGetAsync(new GetSaltoSpecialDataCommandQuery(option.ToStringInvariant(), data.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
+            using (var stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(result.Result ?? string.Empty)))
+            {
+                return Map<SaltoAppModel>(stream.DeserializeXml<SaltoAppDto>());
+            }
+        }
+
         public async Task<bool> SetSaltoDBPPDDoorListAsync(int option, SaltoPPDConfigurationModel configuration, CancellationToken cancellationToken = default(CancellationToken))
         {
             using (var reader = new System.IO.StreamReader(Map<SaltoPPDConfigurationDto>(configuration).ToXmlStream()))

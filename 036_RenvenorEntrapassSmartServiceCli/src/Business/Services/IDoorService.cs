@@ -82,6 +82,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         Task<bool> ModifyScheduleAsync(int doorId, int scheduleId, CancellationToken cancellationToken = default(CancellationToken));
 
         /// <summary>
+        /// The Salto data of the given option (5: whether the Salto application runs).
+        /// </summary>
+        Task<SaltoAppModel> GetSaltoAppRunningStatusAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken));
+
+        /// <summary>
         /// The Salto data of the given option (4: the PPD encoders and their doors).
         /// </summary>
         Task<SaltoDBPPDDoorModel> GetSaltoDBPPDDoorListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken));

@@ -158,15 +158,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string DoorAccess
+        public DoorTypes? DoorAccess
         {
-            get => GetProperty<string>();
+            get => GetProperty<DoorTypes?>();
             set => SetProperty(value);
         }
 
-        public string ElevatorCab
+        public bool ElevatorCab
         {
-            get => GetProperty<string>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
@@ -488,9 +488,18 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string KtType
+        public KTTypes? KtType
         {
-            get => GetProperty<string>();
+            get => GetProperty<KTTypes?>();
+            set => SetProperty(value);
+        }
+
+        /// <summary>
+        /// Not in the door record that GetAsync reads; stays null there.
+        /// </summary>
+        public bool? ExternalDoor
+        {
+            get => GetProperty<bool?>();
             set => SetProperty(value);
         }
 

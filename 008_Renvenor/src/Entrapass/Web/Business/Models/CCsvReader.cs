@@ -31,7 +31,7 @@ namespace Renvenor.Entrapass.Web.Business.Models
         {
             if (validator == null)
             {
-                throw new ValidationException("Validator not set");
+                throw new FluentValidation.ValidationException("Validator not set");
             }
             // Replaces the reader field, so the reader passed to the constructor is no longer held
             // here.

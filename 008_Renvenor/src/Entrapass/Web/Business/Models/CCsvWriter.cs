@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CsvHelper;
-using Renvenor.Entrapass.Web.Business.Models.CsvMaps;
 using CsvHelper.Configuration;
 using System.Threading.Tasks;
 using System.Threading;

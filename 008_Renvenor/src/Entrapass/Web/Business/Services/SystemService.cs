@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.SmartService.Client.Business;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Operators;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
@@ -288,9 +289,8 @@ namespace Renvenor.Entrapass.Web.Business.Services
             if (string.IsNullOrEmpty(localFileName) || localFileName == "." || localFileName == "..")
                 throw new InvalidOperationException("The server did not provide a valid file name for the package.");
 
-            // Built with a backslash, so the path is in Windows form; an existing file of the same
-            // name is handled by the downloader.
-            string fileInstallation = downloadsFolder + "\\" + localFileName;
+            // An existing file of the same name is handled by the downloader.
+            string fileInstallation = Path.Combine(downloadsFolder, localFileName);
             await http.DownloadAsync(downloadInstallationUri, fileInstallation, cancellationToken, progress);
 
             return fileInstallation;

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client;
-using Renvenor.Sollevio.SmartService.Client.Business;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.SmartService.Client.Business;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
 
-namespace Renvenor.Sollevio.Web.Business.Services
+namespace Renvenor.Entrapass.Web.Business.Services
 {
 	/// <summary>
 	/// Passes component status and serial device requests straight to the shared service client,

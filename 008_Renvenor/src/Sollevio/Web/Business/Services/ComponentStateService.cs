@@ -1,18 +1,18 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client;
-using Renvenor.Sollevio.SmartService.Client.Business;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Panels;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Connections;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Controllers;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Doors;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Inputs;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Relays;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.ComponentStates;
+using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.SmartService.Client.Business;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Panels;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
 
-namespace Renvenor.Sollevio.Web.Business.Services
+namespace Renvenor.Entrapass.Web.Business.Services
 {
 	/// <summary>
 	/// Each overload passes a different field model type to the client's GetAsync, so the element

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client;
-using Renvenor.Sollevio.SmartService.Client.Business;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Connections;
+using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.SmartService.Client.Business;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
 
-namespace Renvenor.Sollevio.Web.Business.Services
+namespace Renvenor.Entrapass.Web.Business.Services
 {
 	/// <summary>
 	/// Passes connection records and info labels to the shared service client, keeping its

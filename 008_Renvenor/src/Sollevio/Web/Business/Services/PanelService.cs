@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Panels;
+using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Panels;
 
-namespace Renvenor.Sollevio.Web.Business.Services
+namespace Renvenor.Entrapass.Web.Business.Services
 {
     /// <summary>
     /// Thin pass-through over the backend client: every method forwards its arguments unchanged and

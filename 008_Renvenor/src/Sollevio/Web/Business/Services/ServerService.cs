@@ -1,11 +1,11 @@
-namespace Renvenor.Sollevio.Web.Business.Services
+namespace Renvenor.Entrapass.Web.Business.Services
 {
     using global::System.Threading;
     using global::System.Threading.Tasks;
 
-    using Renvenor.Sollevio.SmartService.Client;
-    using Renvenor.Sollevio.SmartService.Client.Infrastructure;
-    using Renvenor.Sollevio.Web.Server.Business.Models;
+    using Renvenor.Entrapass.SmartService.Client;
+    using Renvenor.Entrapass.SmartService.Client.Infrastructure;
+    using Renvenor.Entrapass.Web.Server.Business.Models;
 
     /// <summary>
     /// Holds the user-space store and service context it was given.

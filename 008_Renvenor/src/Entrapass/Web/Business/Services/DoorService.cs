@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
+using Renvenor.Entrapass.Web.Business.Models;
+
+namespace Renvenor.Entrapass.Web.Business.Services
+{
+    /// <summary>
+    /// Service to access doors
+    /// </summary>
+    public class DoorService
+    {
+        private readonly ISmartServiceContext context;
+
+        public DoorService(ISmartServiceContext context)
+        {
+            this.context = context;
+        }
+
+        public async Task<DoorModel> GetAsync(int doorId, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetAsync(doorId, cancellationToken);
+        }
+
+        public async Task<IEnumerable<DoorFieldModel>> GetListOwnerAsync(int ownerId, bool includeUndefined, DoorExtraFieldType extraFields, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetListOwnerAsync(ownerId, includeUndefined, extraFields, cancellationToken);
+        }
+
+        public async Task<IEnumerable<DoorFieldModel>> GetListBySiteAsync(int siteId, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetListBySiteAsync(siteId, cancellationToken: cancellationToken);
+        }
+
+        public async Task<IEnumerable<DoorLastAccessModel>> GetLastAccessAsync(int doorId, DoorTypes doorAccessType, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetLastAccessAsync(doorId, doorAccessType, cancellationToken);
+        }
+
+        public async Task<IEnumerable<ScheduleFieldModel>> GetScheduleListAsync(DoorFieldModel door, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetScheduleListAsync(door.Id, cancellationToken: cancellationToken);
+        }
+
+        public async Task<DoorAccessLevelModel> GetAccessLevelDoorAsync(int doorId, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetAccessLevelAsync(doorId, cancellationToken);
+        }
+
+        public async Task<DoorAccessLevelModel> SetAccessLevelDoorAsync(int doorId, DoorAccessLevelModel doorAccessLevel, CancellationToken cancellationToken)
+        {
+            return await context.Door.SetAccessLevelDoorAsync(doorId, doorAccessLevel, cancellationToken);
+        }
+
+        /// <summary>
+        /// Which fields the door's screen shows, from its controller type and access.
+        /// </summary>
+        public DoorFieldVisibilityViewModel GetProperties(DoorModel door, CancellationToken cancellationToken)
+        {
+            return new DoorFieldVisibilityViewModel(door);
+        }
+
+        public async Task<bool> UpdateAsync(DoorModel door, CancellationToken cancellationToken)
+        {
+            return await context.Door.UpdateAsync(door, cancellationToken);
+        }
+
+        public async Task<bool> DeleteAsync(int doorId, CancellationToken cancellationToken)
+        {
+            return await context.Door.DeleteAsync(doorId, cancellationToken);
+        }
+
+        /// <summary>
+        /// Unlocks each door in turn; a refused door stops the rest with its fault.
+        /// </summary>
+        public async Task UnlockAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+        {
+            foreach (int doorId in doors)
+            {
+                await context.Door.UnlockAsync(doorId, cancellationToken);
+            }
+        }
+
+        public async Task<SaltoAppModel> GetSaltoAppRunningStatusAsync(int option, int data, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetSaltoAppRunningStatusAsync(option, data, cancellationToken);
+        }
+
+        public async Task<SaltoDBPPDDoorModel> GetSaltoDBPPDDoorListAsync(int option, int data, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetSaltoDBPPDDoorListAsync(option, data, cancellationToken);
+        }
+
+        public async Task<bool> SetSaltoDBPPDDoorListAsync(int option, SaltoPPDConfigurationModel configuration, CancellationToken cancellationToken)
+        {
+            return await context.Door.SetSaltoDBPPDDoorListAsync(option, configuration, cancellationToken);
+        }
+    }
+}
