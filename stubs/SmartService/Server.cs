@@ -561,7 +561,9 @@ namespace SmartService
                 }
             }
 
-            fields.AddRange(body.Elements().Where(e => !e.HasElements).Select(e => new KeyValuePair<string, string>(e.Name.LocalName, e.Value)));
+            // A row's keys differ by more than case: an element named like an alias comes once.
+            fields.AddRange(body.Elements().Where(e => !e.HasElements && !fields.Any(f => string.Equals(f.Key, e.Name.LocalName, StringComparison.OrdinalIgnoreCase)))
+                .Select(e => new KeyValuePair<string, string>(e.Name.LocalName, e.Value)).ToList());
 
             return new XElement("SmartLinkDataRow", fields.Select(f => new XElement("item",
                 new XElement("key", new XElement("string", f.Key)),
