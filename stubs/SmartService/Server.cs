@@ -12,6 +12,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
+using ApplicationFramework;
 
 namespace SmartService
 {
@@ -406,8 +407,8 @@ namespace SmartService
 
                 try
                 {
-                    return Encryption.Decrypt(Param("password"), password) == password
-                        && Is(Encryption.Decrypt(Param("username"), password), username);
+                    return EncryptionHelper.Decrypt(Param("password"), password) == password
+                        && Is(EncryptionHelper.Decrypt(Param("username"), password), username);
                 }
                 catch (Exception)
                 {
