@@ -12,10 +12,6 @@ namespace ActiveDs
 
     public class LargeInteger : IADsLargeInteger
     {
-        public LargeInteger()
-        {
-        }
-
         public LargeInteger(long value)
         {
             HighPart = (int)(value >> 32);

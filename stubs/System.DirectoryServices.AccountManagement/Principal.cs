@@ -8,29 +8,16 @@ namespace System.DirectoryServices.AccountManagement
 {
     public enum ContextType
     {
-        Machine = 0,
-        Domain = 1,
-        ApplicationDirectory = 2
+        Domain = 1
     }
 
     public enum IdentityType
     {
-        SamAccountName = 0,
-        Name = 1,
-        UserPrincipalName = 2,
-        DistinguishedName = 3,
-        Sid = 4,
-        Guid = 5
+        DistinguishedName = 3
     }
 
     public enum MatchType
     {
-        Equals = 0,
-        NotEquals = 1,
-        GreaterThan = 2,
-        GreaterThanOrEquals = 3,
-        LessThan = 4,
-        LessThanOrEquals = 5
     }
 
     /// <summary>
@@ -41,14 +28,11 @@ namespace System.DirectoryServices.AccountManagement
     {
         public PrincipalContext(ContextType contextType, string name, string userName, string password)
         {
-            ContextType = contextType;
             Name = name;
             UserName = userName;
             Password = password;
             Container = Entry(null).Dn;
         }
-
-        public ContextType ContextType { get; }
 
         public string Name { get; }
 
@@ -73,10 +57,7 @@ namespace System.DirectoryServices.AccountManagement
             else
             {
                 var value = Escape(identityValue);
-                var match = identityType == IdentityType.SamAccountName ? "(sAMAccountName=" + value + ")"
-                    : identityType == IdentityType.Name ? "(cn=" + value + ")"
-                    : identityType == IdentityType.UserPrincipalName ? "(userPrincipalName=" + value + ")"
-                    : "(|(sAMAccountName=" + value + ")(cn=" + value + ")(userPrincipalName=" + value + "))";
+                var match = "(|(sAMAccountName=" + value + ")(cn=" + value + ")(userPrincipalName=" + value + "))";
                 searcher = new DirectorySearcher(Entry(null), "(&(objectClass=" + objectClass + ")" + match + ")", null);
             }
 
@@ -130,8 +111,6 @@ namespace System.DirectoryServices.AccountManagement
         public string SamAccountName => Text("sAMAccountName");
 
         public Guid? Guid => _result.Properties["objectGUID"].Cast<object>().FirstOrDefault() is byte[] guid ? new Guid(guid) : (Guid?)null;
-
-        public string DistinguishedName => _result.Path.Substring(_result.Path.IndexOf('/', "LDAP://".Length) + 1);
 
         internal IEnumerable<string> Values(string name)
         {
@@ -187,11 +166,6 @@ namespace System.DirectoryServices.AccountManagement
             return (GroupPrincipal)context.Find("group", null, identityValue);
         }
 
-        public static GroupPrincipal FindByIdentity(PrincipalContext context, IdentityType identityType, string identityValue)
-        {
-            return (GroupPrincipal)context.Find("group", identityType, identityValue);
-        }
-
         /// <summary>
         /// The direct members (users and groups) named by the group's member attribute.
         /// </summary>
@@ -207,8 +181,6 @@ namespace System.DirectoryServices.AccountManagement
         {
             _principals = principals;
         }
-
-        public int Count => _principals.Count;
 
         public IEnumerator<Principal> GetEnumerator()
         {
@@ -230,10 +202,7 @@ namespace System.DirectoryServices.AccountManagement
 
         protected internal AdvancedFilters(Principal p)
         {
-            Principal = p;
         }
-
-        internal Principal Principal { get; }
 
         protected void AdvancedFilterSet(string attribute, object value, Type objectType, MatchType mt)
         {

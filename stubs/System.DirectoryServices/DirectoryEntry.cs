@@ -18,23 +18,12 @@ namespace System.DirectoryServices
     [Flags]
     public enum AuthenticationTypes
     {
-        None = 0,
-        Secure = 1,
-        Encryption = 2,
-        SecureSocketsLayer = 2,
-        ReadonlyServer = 4,
-        Anonymous = 16,
-        FastBind = 32,
-        Signing = 64,
-        Sealing = 128,
-        Delegation = 256,
-        ServerBind = 512
+        Secure = 1
     }
 
     public enum SearchScope
     {
         Base = 0,
-        OneLevel = 1,
         Subtree = 2
     }
 
@@ -47,17 +36,8 @@ namespace System.DirectoryServices
         private PropertyCollection _properties;
         private string _dn;
 
-        public DirectoryEntry(string path) : this(path, null, null)
-        {
-        }
-
-        public DirectoryEntry(string path, string username, string password) : this(path, username, password, AuthenticationTypes.Secure)
-        {
-        }
-
         public DirectoryEntry(string path, string username, string password, AuthenticationTypes authenticationType)
         {
-            Path = path;
             Username = username;
             Password = password;
             AuthenticationType = authenticationType;
@@ -70,8 +50,6 @@ namespace System.DirectoryServices
             Host = colon < 0 ? server : server.Substring(0, colon);
             Port = colon < 0 ? LdapConnection.DEFAULT_PORT : int.Parse(server.Substring(colon + 1), CultureInfo.InvariantCulture);
         }
-
-        public string Path { get; }
 
         public string Username { get; set; }
 
@@ -131,10 +109,6 @@ namespace System.DirectoryServices
         internal Server Open()
         {
             return new Server(this);
-        }
-
-        public void Close()
-        {
         }
 
         public void Dispose()
@@ -229,31 +203,18 @@ namespace System.DirectoryServices
             {
                 if (!_values.TryGetValue(propertyName, out var values))
                 {
-                    values = new PropertyValueCollection(propertyName);
+                    values = new PropertyValueCollection();
                     _values[propertyName] = values;
                 }
 
                 return values;
             }
         }
-
-        public ICollection PropertyNames => _values.Where(p => p.Value.Count > 0).Select(p => p.Key).ToList();
     }
 
     public class PropertyValueCollection : IEnumerable
     {
         private readonly List<object> _values = new List<object>();
-
-        internal PropertyValueCollection(string propertyName)
-        {
-            PropertyName = propertyName;
-        }
-
-        public string PropertyName { get; }
-
-        public int Count => _values.Count;
-
-        public object this[int index] => _values[index];
 
         /// <summary>
         /// Null with no value, the value itself with one, and an object[] with more.

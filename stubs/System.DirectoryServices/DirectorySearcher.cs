@@ -90,10 +90,6 @@ namespace System.DirectoryServices
             _results = results;
         }
 
-        public int Count => _results.Count;
-
-        public SearchResult this[int index] => _results[index];
-
         public IEnumerator GetEnumerator()
         {
             return _results.GetEnumerator();
@@ -135,13 +131,6 @@ namespace System.DirectoryServices
         public ResultPropertyValueCollection this[string name] =>
             _values.TryGetValue(name, out var values) ? values : new ResultPropertyValueCollection(new object[0]);
 
-        public ICollection PropertyNames => _values.Keys.Select(k => k.ToLowerInvariant()).ToList();
-
-        public bool Contains(string propertyName)
-        {
-            return _values.ContainsKey(propertyName);
-        }
-
         internal void Add(string name, object[] values)
         {
             _values[name] = new ResultPropertyValueCollection(values);
@@ -156,10 +145,6 @@ namespace System.DirectoryServices
         {
             _values = values;
         }
-
-        public int Count => _values.Length;
-
-        public object this[int index] => _values[index];
 
         public IEnumerator GetEnumerator()
         {
