@@ -15,7 +15,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
         {
             Categories = new List<string> { "General" };
             Severity = TraceEventType.Information;
-            TimeStamp = DateTime.UtcNow;
         }
 
         public string Message { get; set; }
@@ -25,8 +24,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
         public TraceEventType Severity { get; set; }
 
         public int EventId { get; set; }
-
-        public DateTime TimeStamp { get; set; }
 
         public override string ToString()
         {
@@ -72,11 +69,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
         public SourceLevels Level { get; private set; }
 
         public bool AutoFlush { get; private set; }
-
-        public IList<TraceListener> Listeners
-        {
-            get { return _listeners; }
-        }
 
         /// <summary>
         /// Adds the listener behind a buffer of bufferSize entries that a background thread writes.

@@ -46,11 +46,6 @@ namespace Telerik.Windows.Controls
         {
             return (RadContextMenu)element.GetValue(ContextMenuProperty);
         }
-
-        public static void SetContextMenu(DependencyObject element, RadContextMenu value)
-        {
-            element.SetValue(ContextMenuProperty, value);
-        }
     }
 
     public class RadMaskedTextBox : Control

@@ -16,11 +16,6 @@ namespace Telerik.Windows.Controls
 
         public event EventHandler<WindowClosedEventArgs> Closed;
 
-        public void Show()
-        {
-            isOpen = true;
-        }
-
         public void ShowDialog()
         {
             isOpen = true;
