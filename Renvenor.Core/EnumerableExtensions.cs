@@ -26,13 +26,5 @@ namespace Renvenor
         {
             return string.Join(", ", source.Where(s => !string.IsNullOrEmpty(s)));
         }
-
-        public static void AddNoNull<T>(this ICollection<T> collection, T item)
-        {
-            if (item != null)
-            {
-                collection.Add(item);
-            }
-        }
     }
 }

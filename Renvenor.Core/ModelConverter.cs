@@ -15,11 +15,6 @@ namespace Renvenor
             return value.ToString(DateTimeFormat, CultureInfo.InvariantCulture);
         }
 
-        public static string DateTimeToString(this DateTime? value)
-        {
-            return value?.DateTimeToString();
-        }
-
         /// <summary>
         /// Empty or unreadable text gives DateTime.MinValue.
         /// </summary>

@@ -144,11 +144,6 @@ namespace System.DirectoryServices.AccountManagement
         /// </summary>
         public static UserPrincipal Current => throw new InvalidOperationException("The current user is not a domain user.");
 
-        public static UserPrincipal FindByIdentity(PrincipalContext context, string identityValue)
-        {
-            return (UserPrincipal)context.Find("user", null, identityValue);
-        }
-
         public static UserPrincipal FindByIdentity(PrincipalContext context, IdentityType identityType, string identityValue)
         {
             return (UserPrincipal)context.Find("user", identityType, identityValue);
