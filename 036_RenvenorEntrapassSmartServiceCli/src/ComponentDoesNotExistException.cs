@@ -7,10 +7,6 @@ namespace Renvenor.Entrapass.SmartService.Client
     /// </summary>
     public class ComponentDoesNotExistException : SmartServiceExceptionBase
     {
-        public ComponentDoesNotExistException()
-        {
-        }
-
         public ComponentDoesNotExistException(IStandardFault standardFault) : base(standardFault)
         {
         }

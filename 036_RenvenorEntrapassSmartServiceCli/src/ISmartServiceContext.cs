@@ -14,8 +14,6 @@ namespace Renvenor.Entrapass.SmartService.Client
     {
         ISmartService SmartService { get; }
 
-        IAuthenticationService Authentication { get; }
-
         IAccessLevelService AccessLevel { get; }
 
         IActionSchedulerService ActionScheduler { get; }
@@ -43,8 +41,6 @@ namespace Renvenor.Entrapass.SmartService.Client
         IGatewayService Gateway { get; }
 
         IGroupService Group { get; }
-
-        IGuardTourService GuardTour { get; }
 
         IHidService Hid { get; }
 

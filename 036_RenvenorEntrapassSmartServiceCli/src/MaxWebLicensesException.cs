@@ -7,10 +7,6 @@ namespace Renvenor.Entrapass.SmartService.Client
     /// </summary>
     public class MaxWebLicensesException : SmartServiceExceptionBase
     {
-        public MaxWebLicensesException()
-        {
-        }
-
         public MaxWebLicensesException(IStandardFault standardFault) : base(standardFault)
         {
         }

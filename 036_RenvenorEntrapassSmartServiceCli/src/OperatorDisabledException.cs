@@ -7,10 +7,6 @@ namespace Renvenor.Entrapass.SmartService.Client
     /// </summary>
     public class OperatorDisabledException : SmartServiceExceptionBase
     {
-        public OperatorDisabledException()
-        {
-        }
-
         public OperatorDisabledException(IStandardFault standardFault) : base(standardFault)
         {
         }

@@ -7,10 +7,6 @@ namespace Renvenor.Entrapass.SmartService.Client
     /// </summary>
     public class OperatorExpiredException : SmartServiceExceptionBase
     {
-        public OperatorExpiredException()
-        {
-        }
-
         public OperatorExpiredException(IStandardFault standardFault) : base(standardFault)
         {
         }

@@ -7,10 +7,6 @@ namespace Renvenor.Entrapass.SmartService.Client
     /// </summary>
     public class SecurityRestrictedException : SmartServiceExceptionBase
     {
-        public SecurityRestrictedException()
-        {
-        }
-
         public SecurityRestrictedException(IStandardFault standardFault) : base(standardFault)
         {
         }

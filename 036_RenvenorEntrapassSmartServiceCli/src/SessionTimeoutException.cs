@@ -7,10 +7,6 @@ namespace Renvenor.Entrapass.SmartService.Client
     /// </summary>
     public class SessionTimeoutException : SmartServiceExceptionBase
     {
-        public SessionTimeoutException()
-        {
-        }
-
         public SessionTimeoutException(IStandardFault standardFault) : base(standardFault)
         {
         }

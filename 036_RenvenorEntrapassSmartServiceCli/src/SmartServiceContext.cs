@@ -43,7 +43,6 @@ namespace Renvenor.Entrapass.SmartService.Client
             Event = new EventService(smartService);
             Gateway = new GatewayService(smartService);
             Group = new GroupService(smartService);
-            GuardTour = new GuardTourService(smartService);
             Hid = new HidService(smartService);
             Holiday = new HolidayService(smartService);
             Input = new InputService(smartService);
@@ -98,8 +97,6 @@ namespace Renvenor.Entrapass.SmartService.Client
         public IGatewayService Gateway { get; }
 
         public IGroupService Group { get; }
-
-        public IGuardTourService GuardTour { get; }
 
         public IHidService Hid { get; }
 
