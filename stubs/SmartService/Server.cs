@@ -209,7 +209,10 @@ namespace SmartService
             lock (gate)
             {
                 var store = Store(path);
-                if (id != null && Guid.TryParse(id, out _) && !store.ContainsKey(id) && (method == "PUT" || method == "DELETE"))
+
+                // A GUID that is no key of the store (such as an LDAP unique id) names the object holding
+                // it as a value; PUT creates the object under a new id when none holds it.
+                if (id != null && Guid.TryParse(id, out _) && !store.ContainsKey(id) && method != "POST")
                 {
                     id = store.FirstOrDefault(p => p.Value is XElement e && e.Elements().Any(c => !c.HasElements && Is(c.Value, id))).Key
                         ?? (method == "PUT" ? NextId(store) : id);
@@ -243,7 +246,7 @@ namespace SmartService
         {
             if (id != null)
             {
-                var found = Find(store, id);
+                store.TryGetValue(id, out var found);
                 if (found is Blob blob)
                 {
                     if (blob.PictureType == null)
@@ -477,21 +480,6 @@ namespace SmartService
             }
 
             return store;
-        }
-
-        /// <summary>
-        /// A GUID that is no key of the store (such as an LDAP unique id) finds the object holding
-        /// it as a value; so do PUT (which creates the object under a new id when none holds it)
-        /// and DELETE.
-        /// </summary>
-        private static object Find(Dictionary<string, object> store, string id)
-        {
-            if (store.TryGetValue(id, out var found) || long.TryParse(id, out _))
-            {
-                return found;
-            }
-
-            return store.Values.OfType<XElement>().FirstOrDefault(e => e.Elements().Any(c => !c.HasElements && Is(c.Value, id)));
         }
 
         private static string LastName(IEnumerable<string> segments)
