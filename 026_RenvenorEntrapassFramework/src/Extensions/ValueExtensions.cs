@@ -1,7 +1,4 @@
 using System;
-using System.Globalization;
-using System.IO;
-using System.Xml.Serialization;
 using Renvenor.Entrapass.Framework.Enums;
 
 namespace Renvenor.Entrapass.Framework.Extensions
@@ -26,28 +23,6 @@ namespace Renvenor.Entrapass.Framework.Extensions
                 default:
                     return comparison >= 0;
             }
-        }
-
-        /// <summary>
-        /// A copy that shares nothing with the original, made through its XML form.
-        /// </summary>
-        public static T DeepCopy<T>(this T item)
-        {
-            var serializer = new XmlSerializer(typeof(T));
-            using (var stream = new MemoryStream())
-            {
-                serializer.Serialize(stream, item);
-                stream.Position = 0;
-                return (T)serializer.Deserialize(stream);
-            }
-        }
-
-        /// <summary>
-        /// A missing number reads as 0.
-        /// </summary>
-        public static int ToInt32NotNullable(this string value)
-        {
-            return string.IsNullOrEmpty(value) ? 0 : int.Parse(value, CultureInfo.InvariantCulture);
         }
     }
 }
