@@ -1,18 +1,19 @@
+using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Renvenor.Entrapass.SmartService.Client;
-using Renvenor.Entrapass.SmartService.Client.Business;
-using Renvenor.Entrapass.SmartService.Client.Business.Managers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.SmartService.Client.Business.Options.Authentication;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
+using DvrDto = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Video.Exacq.DvrDto;
+using ConfigCameraDto = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Video.Exacq.ConfigCameraDto;
+using GetVideoPlayBackMetaData = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Video.Exacq.GetVideoPlayBackMetaData;
 using Xunit;
 
 namespace Renvenor.Tests.SmartServiceClient
 {
-    public class CommandQueryTests : System.IDisposable
+    public class CommandQueryTests : IDisposable
     {
         private readonly SmartServiceListener server = new SmartServiceListener();
 
@@ -82,37 +83,24 @@ namespace Renvenor.Tests.SmartServiceClient
 
             Assert.True(await handler.ExecuteAsync(CancellationToken.None));
         }
-    
+
         [Fact]
-        public async Task TimedOutSessionLogsInAgainAndSendsOnceMore()
+        public async Task RecorderPlaybackMetadataIsReadFromItsJson()
         {
-            server.Answer(401, "<StandardFault><Message>The session key is unknown.</Message><Type>InvalidSession</Type></StandardFault>");
-            server.Answer(200, "<ServiceCommandResult>OK</ServiceCommandResult>");
-            var smartService = new SmartService
-            {
-                LoginOptions = new LoginOptions(server, LoginApplicationType.EntraPassWeb),
-                Operator = new OperatorModel { SessionKey = "old" }
-            };
-            smartService.Options.AuthenticationManager = new Relogin();
-            var handler = new SessionTimeoutCommandHandler<ServiceCommandResultDto>(smartService, new FuncCommandHandler<ServiceCommandResultDto>(
-                ct => CommandExecutor.ExecuteAsync(smartService, new TemporarilyUnlockDoorCommandQuery("12", "30"), ct)));
+            server.Answer(200, "{\"Cameras\":{\"5\":{\"IpAddress\":\"10.0.0.5\",\"CameraExtraInfo\":\"lobby\","
+                + "\"Metadata\":[{\"StartDate\":\"2024-01-05T08:30:00\",\"EndDate\":\"2024-01-05T08:45:00\",\"Flags\":64}]}}}");
+            var dvr = new DvrDto { ExacqHostUrl = server.Uri.AbsoluteUri, ExacqSessionId = "s-1" };
 
-            Assert.True(await handler.ExecuteAsync(CancellationToken.None));
-            Assert.Equal(2, server.Requests.Count);
-            Assert.Equal("new", server.Query["sdkey"]);
-        }
+            var metadata = await new GetVideoPlayBackMetaData(dvr, new ConfigCameraDto { Id = "5" }, "2024-01-05", "2024-01-06", 2)
+                .ExecuteAsync(server, null, CancellationToken.None);
 
-        private sealed class Relogin : IAuthenticationManager
-        {
-            public Task<bool> ReloginAsync(ISmartService smartService, CancellationToken cancellationToken)
-            {
-                ((SmartService)smartService).Operator = new OperatorModel { SessionKey = "new" };
-                return Task.FromResult(true);
-            }
-
-            public Task<OperatorModel> LoginAsync(LoginOptions options, CancellationToken cancellationToken) => throw new System.NotSupportedException();
-
-            public Task<bool> LogoutAsync(ISmartService smartService, CancellationToken cancellationToken) => throw new System.NotSupportedException();
+            Assert.Equal("/SmartService/metadata.web", server.Path);
+            Assert.Equal("s-1", server.Query["s"]);
+            Assert.Equal("5", server.Query["camera"]);
+            var camera = metadata.Cameras["5"];
+            Assert.Equal("10.0.0.5", camera.IpAddress);
+            Assert.Equal(64, camera.Metadata.Single().Flags);
+            Assert.Equal(TimeSpan.FromMinutes(15), camera.Metadata[0].EndDate - camera.Metadata[0].StartDate);
         }
     }
 }

@@ -81,7 +81,17 @@ namespace Renvenor.Tests.SmartServiceClient
         public async Task CardHolderWithACardIsAddedReadBackAndDeleted()
         {
             await LoginAsync();
-            var card = new CardModel { UserName = "John Smith", CardNumber = "00012:34567", CardInfo1 = "Lobby" };
+            var card = new CardModel
+            {
+                UserName = "John Smith",
+                CardNumber = "00012:34567",
+                CardInfo1 = "Lobby",
+                EndDate = new DateTime(2030, 1, 31, 8, 30, 0),
+                Trace = true,
+                WaitForKeypad = false,
+                CardState = CardStateType.StolenLost,
+                CardAccessLevels = new[] { new CardAccessLevelModel { GatewaySiteId = "1", AccessLevelId = "4" } }
+            };
 
             Assert.True(await context.Card.AddAsync(card));
             var read = await context.Card.GetAsync(card.Id);
@@ -89,6 +99,11 @@ namespace Renvenor.Tests.SmartServiceClient
             Assert.Equal("John Smith", read.UserName);
             Assert.Equal("00012:34567", read.CardNumber);
             Assert.Equal("Lobby", read.CardInfo1);
+            Assert.Equal(card.EndDate, read.EndDate);
+            Assert.True(read.Trace);
+            Assert.False(read.WaitForKeypad);
+            Assert.Equal(CardStateType.StolenLost, read.CardState);
+            Assert.Equal("4", read.CardAccessLevels.Single().AccessLevelId);
             Assert.True(await context.Card.DeleteAsync(card.Id));
             await Assert.ThrowsAsync<ComponentDoesNotExistException>(() => context.Card.GetAsync(card.Id));
             Assert.True(await context.Card.DeleteAsync(card.Id));
