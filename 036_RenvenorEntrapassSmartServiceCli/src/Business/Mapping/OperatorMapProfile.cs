@@ -176,10 +176,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         }
 
         /// <summary>
-        /// Only the exact value "zhcn" is rewritten, to "zh-Hans". Every other code, including
-        /// null, passes through unchanged.
-        /// </summary>
-        /// <summary>
         /// The operator's rights of these kinds are mapped by a plan of their own, before the rest:
         /// Mono (arm64) aborts when it frees the code of one plan as large as the whole operator
         /// map, in a domain unload or at exit. Rights named otherwise on the DTO are then mapped
@@ -196,6 +192,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
 
         private static bool IsRight(MemberInfo member) => member is PropertyInfo property && RightTypes.Contains(property.PropertyType);
 
+        /// <summary>
+        /// Only the exact value "zhcn" is rewritten, to "zh-Hans". Every other code, including
+        /// null, passes through unchanged.
+        /// </summary>
         static object ToModelLaguageCode(OperatorDto dto)
         {
             return dto.LanguageCode == "zhcn"
