@@ -17,16 +17,12 @@ namespace ApplicationFramework.Extensions
         public static void LogException(this ILoggingService instance, ApplicationFrameworkLogCategory category,
             Exception ex, string message, params object[] formatParams)
         {
-            if (message == null) throw new ArgumentNullException("message");
-
             instance.InnerLogException(category, ex, false, message, formatParams);
         }
 
         public static void LogException(this ILoggingService instance, ApplicationFrameworkLogCategory category,
             Exception ex, bool isCritical, string message, params object[] formatParams)
         {
-            if (message == null) throw new ArgumentNullException("message");
-
             instance.InnerLogException(category, ex, isCritical, message, formatParams);
         }
 
@@ -41,8 +37,6 @@ namespace ApplicationFramework.Extensions
         public static void LogWarning(this ILoggingService instance, ApplicationFrameworkLogCategory category,
             string message, params object[] formatParams)
         {
-            if (message == null) throw new ArgumentNullException("message");
-
             instance.Log(new ApplicationFrameworkSimpleTextLogEntry(LoggingLevelType.Warning, category,
                 string.Format(CultureInfo.InvariantCulture, message, formatParams), StackFrameDepth));
         }
@@ -50,8 +44,6 @@ namespace ApplicationFramework.Extensions
         public static void LogInformation(this ILoggingService instance, ApplicationFrameworkLogCategory category,
             string message, params object[] formatParams)
         {
-            if (message == null) throw new ArgumentNullException("message");
-
             instance.Log(new ApplicationFrameworkSimpleTextLogEntry(LoggingLevelType.Information, category,
                 string.Format(CultureInfo.InvariantCulture, message, formatParams), StackFrameDepth));
         }
