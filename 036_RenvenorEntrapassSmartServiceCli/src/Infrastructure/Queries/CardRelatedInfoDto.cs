@@ -32,7 +32,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
         }
 
         [XmlElement(ElementName = "PrintCardState")]
-        public EnumSerializer<PrintCardStates>? PrintCardState { get; set; }
+        public EnumSerializer<PrintCardStateType>? PrintCardState { get; set; }
         public bool ShouldSerializePrintCardState()
         {
             return PrintCardState != null;

@@ -202,9 +202,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
             set => SetProperty(value);
         }
 
-        public PrintCardStates? PrintCardState
+        public PrintCardStateType? PrintCardState
         {
-            get => GetProperty<PrintCardStates?>();
+            get => GetProperty<PrintCardStateType?>();
             set => SetProperty(value);
         }
 

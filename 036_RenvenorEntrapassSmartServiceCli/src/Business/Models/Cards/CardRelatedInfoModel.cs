@@ -8,7 +8,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
 
         public int? Badging { get => GetProperty<int?>(); set => SetProperty(value); }
 
-        public PrintCardStates? PrintCardState { get => GetProperty<PrintCardStates?>(); set => SetProperty(value); }
+        public PrintCardStateType? PrintCardState { get => GetProperty<PrintCardStateType?>(); set => SetProperty(value); }
 
         public string BadgeCredentialState { get => GetProperty<string>(); set => SetProperty(value); }
 

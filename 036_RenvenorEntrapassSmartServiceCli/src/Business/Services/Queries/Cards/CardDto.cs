@@ -109,7 +109,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Cards
         public BooleanXmlSerializable? SignatureDefined { get; set; }
 
         [XmlElement("PrintCardState")]
-        public PrintCardStates? PrintCardState { get; set; }
+        public PrintCardStateType? PrintCardState { get; set; }
 
         [XmlElement("UsingCardCount")]
         public BooleanXmlSerializable? UsingCardCount { get; set; }
