@@ -31,7 +31,7 @@ namespace System.DirectoryServices.AccountManagement
             Name = name;
             UserName = userName;
             Password = password;
-            Container = Entry(null).Dn;
+            _ = Entry(null).Dn;
         }
 
         public string Name { get; }
@@ -39,8 +39,6 @@ namespace System.DirectoryServices.AccountManagement
         public string UserName { get; }
 
         internal string Password { get; }
-
-        public string Container { get; }
 
         internal DirectoryEntry Entry(string dn)
         {
