@@ -126,8 +126,6 @@ namespace Renvenor.Tests.Ldap
 
         public string LastSyncFile { get; }
 
-        public string LogFolder => Path.Combine(_folder, "Data", "LDAP_LOG");
-
         /// <summary>
         /// Ends the service as mono-service does on a TERM signal: OnStop, then the process exits.
         /// </summary>
