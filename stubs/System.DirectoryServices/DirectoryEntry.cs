@@ -133,12 +133,29 @@ namespace System.DirectoryServices
 
             private readonly LdapSchema _schema;
 
+            /// <summary>
+            /// Bound connections kept for the process, by server and account. Novell's Disconnect closes the
+            /// stream under its reader thread, whose ObjectDisposedException then ends the process (Mono).
+            /// </summary>
+            private static readonly Dictionary<string, LdapConnection> Connections = new Dictionary<string, LdapConnection>();
+
             public Server(DirectoryEntry entry)
             {
-                Connection = new LdapConnection();
-                Connection.Connect(entry.Host, entry.Port);
-                Connection.Bind(LdapConnection.Ldap_V3, entry.Username ?? string.Empty, entry.Password ?? string.Empty);
                 var key = entry.Host + ":" + entry.Port;
+                var account = key + "/" + entry.Username + "/" + entry.Password;
+                lock (Connections)
+                {
+                    if (!Connections.TryGetValue(account, out var connection) || !connection.Connected)
+                    {
+                        connection = new LdapConnection();
+                        connection.Connect(entry.Host, entry.Port);
+                        connection.Bind(LdapConnection.Ldap_V3, entry.Username ?? string.Empty, entry.Password ?? string.Empty);
+                        Connections[account] = connection;
+                    }
+
+                    Connection = connection;
+                }
+
                 lock (Schemas)
                 {
                     if (!Schemas.TryGetValue(key, out _schema))
@@ -188,7 +205,6 @@ namespace System.DirectoryServices
 
             public void Dispose()
             {
-                Connection.Disconnect();
             }
         }
     }
