@@ -300,16 +300,19 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
 
         /// <summary>
         /// Reads the same PKDATA, OBJECT and DESCRIPTION columns as the other row converters. The
-        /// list is built eagerly, and null Items gives an empty sequence.
+        /// rows without a MasterAccount value are the master accounts; each holds the rows whose
+        /// MasterAccount names it. The list is built eagerly, and null Items gives an empty sequence.
         /// </summary>
         private static IEnumerable<MasterAccountFieldModel> ToMasterAccountFieldModel(ArrayOfSmartLinkDataRowDto dto)
         {
-            return dto.Items?.Select(item =>
+            var accounts = ToAccountFieldModel(dto);
+            return dto.Items?.Where(item => item.GetItemValue("MasterAccount").ToNullableInt32() == null).Select(item =>
                 new MasterAccountFieldModel()
                 {
                     Id = item.GetItemValue("PKDATA").ToInt32(),
                     Component = item.GetItemValue("OBJECT").From(),
-                    Description = item.GetItemValue("DESCRIPTION")
+                    Description = item.GetItemValue("DESCRIPTION"),
+                    Accounts = accounts.Where(a => a.MasterAccountId == item.GetItemValue("PKDATA").ToInt32()).ToList()
 
                 }).ToList() ?? Enumerable.Empty<MasterAccountFieldModel>();
         }

@@ -77,6 +77,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         Task = 133,
         TroubleTroubleInput = 134,
         Video = 135,
-        VideoServer = 136
+        VideoServer = 136,
+        SiteSetting = 137
     }
 }

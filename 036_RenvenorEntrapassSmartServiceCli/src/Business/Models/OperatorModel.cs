@@ -184,9 +184,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public AccessSimpleRights? WEBLiveVideo { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessSimpleRights? WEBPlaybackVideo { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
+        public AccessSimpleRights? WebPlaybackVideo { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessSimpleRights? WEBTools { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
+        public AccessSimpleRights? WebTools { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
         public AccessVideoRights? WEBVideo { get => GetProperty<AccessVideoRights?>(); set => SetProperty(value); }
 
@@ -286,7 +286,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public string MaxWEBMessages { get => GetProperty<string>(); set => SetProperty(value); }
 
-        public string WEBDefaultColor { get => GetProperty<string>(); set => SetProperty(value); }
+        public string WebDefaultColor { get => GetProperty<string>(); set => SetProperty(value); }
 
         public string WEBLogoVersion { get => GetProperty<string>(); set => SetProperty(value); }
 
@@ -795,5 +795,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         public string ConnectionInfo19 { get => GetProperty<string>(); set => SetProperty(value); }
 
         public string ConnectionInfo20 { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public bool IsSaltoConfigured { get => GetProperty<bool>(); set => SetProperty(value); }
+
+        public string SaltoEncoderSelected { get => GetProperty<string>(); set => SetProperty(value); }
     }
 }

@@ -77,5 +77,25 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
         [XmlElement(ElementName = "BillingZipId")]
         public String BillingZipId { get; set; }
         public bool ShouldSerializeBillingZipId() => BillingZipId != null;
+
+        [XmlElement(ElementName = "SecondDescription1")]
+        public String SecondDescription1 { get; set; }
+        public bool ShouldSerializeSecondDescription1() => SecondDescription1 != null;
+
+        [XmlElement(ElementName = "SecondDescription2")]
+        public String SecondDescription2 { get; set; }
+        public bool ShouldSerializeSecondDescription2() => SecondDescription2 != null;
+
+        [XmlElement(ElementName = "SecondDoorContact")]
+        public String SecondDoorContact { get; set; }
+        public bool ShouldSerializeSecondDoorContact() => SecondDoorContact != null;
+
+        [XmlElement(ElementName = "SecondRexContact")]
+        public String SecondRexContact { get; set; }
+        public bool ShouldSerializeSecondRexContact() => SecondRexContact != null;
+
+        [XmlElement(ElementName = "SecondEnableExitReader")]
+        public String SecondEnableExitReader { get; set; }
+        public bool ShouldSerializeSecondEnableExitReader() => SecondEnableExitReader != null;
 	}
 }

@@ -8,5 +8,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
         public int CardInfoId { get => GetProperty<int>(); set => SetProperty(value); }
 
         public string Label { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string PrimaryName { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string SecondaryName { get => GetProperty<string>(); set => SetProperty(value); }
     }
 }

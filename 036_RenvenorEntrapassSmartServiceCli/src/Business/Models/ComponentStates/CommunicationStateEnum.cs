@@ -9,6 +9,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         Ok = 0,
         /// <summary>Communication Fail
         /// </summary>
-        Failure = 1
+        Failure = 1,
+        Bad
     }
 }

@@ -12,6 +12,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         Yes = 1,
         /// <summary>state disable
         /// </summary>
-        Disable = 2
+        Disable = 2,
+        Batlow,
+        LocalValidReaders,
+        NetworkValidReaders
     }
 }

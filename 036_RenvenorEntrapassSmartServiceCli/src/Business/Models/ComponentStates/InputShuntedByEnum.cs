@@ -27,6 +27,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         ExitDelay = 6,
         /// <summary>None
         /// </summary>
-        None = 7
+        None = 7,
+        Operator,
+        Reader
     }
 }

@@ -21,7 +21,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         Activated = 4,
         /// <summary>Input is activated but not supervised.
         /// </summary>
-        ActivatedNotSupervised = 5
+        ActivatedNotSupervised = 5,
+        Active,
+        Open,
+        Reset,
+        Shorted,
+        Shunt,
+        ShutDownTamper,
+        Tamper,
+        Trouble
     }
 
     /// <summary>State of the input supervision aka Supervision.
@@ -39,6 +47,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         None = 2,
         /// <summary>Reverse.
         /// </summary>
-        Reverse = 3
+        Reverse = 3,
+        Noneol
     }
 }

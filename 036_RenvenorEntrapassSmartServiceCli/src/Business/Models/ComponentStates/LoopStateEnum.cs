@@ -7,6 +7,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
     {
         Ok,
         Trouble,
-        Failure
+        Failure,
+        AlarmTriggered,
+        Warning
     }
 }

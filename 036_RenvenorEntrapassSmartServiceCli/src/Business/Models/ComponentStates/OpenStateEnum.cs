@@ -10,6 +10,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         OpenTooLong,
         PreAlarmOpenTooLong,
         StillOpen,
-        Open
+        Open,
+        DoorOpenTooLongAlarm,
+        DoorOpenTooLongPreAlarm,
+        ForcedOpen,
+        HardwareError,
+        PostAlarm,
+        PreAlarm,
+        Propped,
+        RelockFailure,
+        Undefined
     }
 }

@@ -13,4 +13,7 @@ public enum OverlayEnum
     BatteryLow = 5,
     MustBeUpdated = 6,
     StateNotSet = 7,
+    BatteryFull,
+    MustUpdate,
+    RecentlyPunched
 }

@@ -21,6 +21,22 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         ActivateAlarmSystemPreventArming,
         ActivateAlarmSystemAlarm1,
         ActivateAlarmSystemAlarm2,
-        ActivateAlarmSystemBell
+        ActivateAlarmSystemBell,
+        Comm_failure,
+        Force_close,
+        Force_open,
+        Force_secure,
+        Intrusion,
+        Locked,
+        Normal,
+        Penalty,
+        Perm_unlocked,
+        Secured,
+        Unlocked,
+        With_area,
+        With_event,
+        With_input,
+        With_operator,
+        With_schedule
     }
 }

@@ -11,6 +11,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
         KtIp = 3,
         Kt400Ip = 4,
         KtesIp = 5,
-        KtOneIp = 6
+        KtOneIp = 6,
+        Bosch,
+        HID,
+        Line,
+        PassThroughPM,
+        PassThroughWG,
+        RS485RS232Converter,
+        RS485RS422Converter,
+        Tcp
     }
 }

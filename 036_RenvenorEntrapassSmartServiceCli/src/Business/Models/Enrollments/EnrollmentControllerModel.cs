@@ -143,5 +143,36 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments
             get => GetProperty<string>(nameof(BillingZipId));
             set => SetProperty(value, nameof(BillingZipId));
         }
+    
+
+        public string SecondDescription1
+        {
+            get => GetProperty<string>(nameof(SecondDescription1));
+            set => SetProperty(value, nameof(SecondDescription1));
+        }
+
+        public string SecondDescription2
+        {
+            get => GetProperty<string>(nameof(SecondDescription2));
+            set => SetProperty(value, nameof(SecondDescription2));
+        }
+
+        public bool SecondDoorContact
+        {
+            get => GetProperty<bool>(nameof(SecondDoorContact));
+            set => SetProperty(value, nameof(SecondDoorContact));
+        }
+
+        public bool SecondRexContact
+        {
+            get => GetProperty<bool>(nameof(SecondRexContact));
+            set => SetProperty(value, nameof(SecondRexContact));
+        }
+
+        public bool SecondEnableExitReader
+        {
+            get => GetProperty<bool>(nameof(SecondEnableExitReader));
+            set => SetProperty(value, nameof(SecondEnableExitReader));
+        }
     }
 }

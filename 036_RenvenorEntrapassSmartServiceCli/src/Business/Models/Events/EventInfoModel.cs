@@ -208,6 +208,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Events
         /// <summary>
         /// Gets or sets a value indicating whether the alarm has to be acknowledged.
         /// </summary>
+        public string Instructions
+        {
+            get => GetProperty<string>(nameof(Instructions));
+            set => SetProperty(value, nameof(Instructions));
+        }
+
         public ToBeAcknowledgeDisplayType ToBeAcknowledge
         {
             get => GetProperty<ToBeAcknowledgeDisplayType>(nameof(ToBeAcknowledge));

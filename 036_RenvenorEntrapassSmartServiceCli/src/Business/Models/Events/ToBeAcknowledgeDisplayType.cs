@@ -7,6 +7,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Events
     {
         None,
         Ending,
-        Done
+        Done,
+        AlarmInstructionAndCommentMandatory,
+        CommentMandatory
     }
 }

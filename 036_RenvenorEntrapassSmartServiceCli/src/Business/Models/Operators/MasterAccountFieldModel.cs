@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators
 {
     public class MasterAccountFieldModel : ModelBase
@@ -17,6 +19,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators
         public string Description
         {
             get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public IEnumerable<AccountFieldModel> Accounts
+        {
+            get => GetProperty<IEnumerable<AccountFieldModel>>();
             set => SetProperty(value);
         }
     }

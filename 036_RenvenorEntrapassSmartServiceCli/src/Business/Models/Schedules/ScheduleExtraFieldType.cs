@@ -12,6 +12,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
         SiteId = 4,
         ConnectionId = 8,
         AllValid = 16,
-        All = Standard | Description | ParentId | SiteId | ConnectionId | AllValid
+        All = Standard | Description | ParentId | SiteId | ConnectionId | AllValid,
+        SCHEDULE = 32
     }
 }
