@@ -463,5 +463,10 @@ namespace Nevron.Nov.Graphics
 
         public static NSymbol Create(ENSymbolShape shape, NSize size, NFill fill) =>
             new NSymbol { Shape = shape, Size = size, Fill = fill };
+
+        public NStroke Stroke { get; set; }
+
+        public static NSymbol Create(ENSymbolShape shape, NSize size, NFill fill, NStroke stroke) =>
+            new NSymbol { Shape = shape, Size = size, Fill = fill, Stroke = stroke };
     }
 }

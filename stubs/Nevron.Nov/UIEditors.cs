@@ -687,4 +687,43 @@ namespace Nevron.Nov.UI
 
         public NSymbolBox SymbolBox { get; } = new NSymbolBox();
     }
+
+    /// <summary>A header above a content widget that is shown only while the section is expanded.</summary>
+    public class NExpandableSection : NWidget
+    {
+        public static readonly NSchema NExpandableSectionSchema = NSchema.Create(typeof(NExpandableSection), NWidgetSchema);
+        public static readonly NProperty ExpandedProperty = NExpandableSectionSchema.AddSlot("Expanded", typeof(bool), false);
+
+        NWidget content;
+
+        static NExpandableSection()
+        {
+            ExpandedProperty.Changed = (node, data) => ((NExpandableSection)node).UpdateContent();
+        }
+
+        public NExpandableSection()
+        {
+            AppendChild(Header);
+        }
+
+        public NExpandableSectionHeader Header { get; } = new NExpandableSectionHeader();
+
+        public NWidget Content
+        {
+            get => content;
+            set
+            {
+                ReplaceChild(content, value);
+                content = value;
+                UpdateContent();
+            }
+        }
+
+        public bool Expanded { get => (bool)GetValue(ExpandedProperty); set => SetValue(ExpandedProperty, value); }
+
+        void UpdateContent()
+        {
+            if (content != null) content.Visibility = Expanded ? ENVisibility.Visible : ENVisibility.Collapsed;
+        }
+    }
 }

@@ -126,6 +126,9 @@ namespace Nevron.Nov.UI
         public static NBorder CreateFilledBorder(NColor color, double outerRadius, double innerRadius) =>
             CreateFilledBorder(new NColorFill(color), null, null, outerRadius, innerRadius);
 
+        public static NBorder CreateFilledBorder(NFill fill, double outerRadius, double innerRadius) =>
+            CreateFilledBorder(fill, null, null, outerRadius, innerRadius);
+
         public static NBorder CreateFilledBorder(NFill fill, NStroke outerStroke, NStroke innerStroke, double outerRadius, double innerRadius)
         {
             var border = new NBorder { Fill = fill, OuterStroke = outerStroke, InnerStroke = innerStroke };
