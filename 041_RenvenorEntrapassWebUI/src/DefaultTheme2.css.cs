@@ -8,7 +8,6 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.Text;
 
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Controls.Configuration;
 using Nevron.Nov.DataStructures;
 
 

@@ -144,60 +144,134 @@ namespace Renvenor.Entrapass.Web.UI
             OperationCardholdersMenu = this.CreateMenuItem(new MenuItem(110, Resources.CResources.Image_Menu_cardholder_normal_png, Resources.CResources.Image_Menu_cardholder_inverse_png,
                 Model.OperationUserMenu, Resources.SR.Cardholder,
                 MenuItemState.Normal, 
+#if !NO_OPERATION
                 () => ViewManager.Create(() => { return new Operation.CardHolder.CardholderMainView(); })));
+#else
+                null));
+#endif
             OperationEventMenu = this.CreateMenuItem(new MenuItem(120, Resources.CResources.Image_Menu_event_normal_png, Resources.CResources.Image_Menu_event_inverse_png,
                 Model.OperationEventMenu, Resources.SR.Event,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Operation.Event.EventView(); })));
+                MenuItemState.Normal,
+#if !NO_OPERATION
+                () => ViewManager.Create(() => { return new Operation.Event.EventView(); })));
+#else
+                null));
+#endif
             OperationVideoMenu = this.CreateMenuItem(new MenuItem(130, Resources.CResources.Image_Menu_video_normal_png, Resources.CResources.Image_Menu_video_inverse_png,
                 Model.OperationVideoMenu, Resources.SR.Video,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Operation.Video.VideoView(); })));
+                MenuItemState.Normal,
+#if !NO_OPERATION
+                () => ViewManager.Create(() => { return new Operation.Video.VideoView(); })));
+#else
+                null));
+#endif
             OperationMapMenu = this.CreateMenuItem(new MenuItem(140, Resources.CResources.Image_Menu_map_normal_png, Resources.CResources.Image_Menu_map_inverse_png,
                 Model.OperationMapMenu, Resources.SR.Map,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Operation.Maps.MapView(); })));
+                MenuItemState.Normal,
+#if !NO_OPERATION
+                () => ViewManager.Create(() => { return new Operation.Maps.MapView(); })));
+#else
+                null));
+#endif
 
             // The right is derived with AnyAccess rather than taken from a single model flag.
             OperationDevicesMenu = this.CreateMenuItem(new MenuItem(150, Resources.CResources.Image_Menu_devices_normal_png, Resources.CResources.Image_Menu_devices_inverse_png,
                 this.AnyAccess(Model.OperationDoorMenu, Model.OperationRelayMenu, Model.OperationInputMenu,Model.OperationDoorElevatorMenu), Resources.SR.Operations,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Operation.Device.DeviceMainView(); })));
+                MenuItemState.Normal,
+#if !NO_OPERATION
+                () => ViewManager.Create(() => { return new Operation.Device.DeviceMainView(); })));
+#else
+                null));
+#endif
             // Intrusion is enabled only when an integrated panel exists and its menu right is
             // Enable. The existence check comes first, so the right is not consulted without a
             // panel.
             OperationIntrusionsMenu = this.CreateMenuItem(new MenuItem(160, Resources.CResources.Image_Menu_Intrusion_normal_png, Resources.CResources.Image_Menu_Intrusion_inverse_png,
-                Model.ExistIntegratedPanel && Model.OperationIntegratedPanelMenu == AccessSimpleRights.Enable ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.Intrusion,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Operation.Intrusion.IntrusionMainView(); })));
+                Model.ExistIntegratedPanel == true && Model.OperationIntegratedPanelMenu == AccessSimpleRights.Enable ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.Intrusion,
+                MenuItemState.Normal,
+#if !NO_OPERATION
+                () => ViewManager.Create(() => { return new Operation.Intrusion.IntrusionMainView(); })));
+#else
+                null));
+#endif
             OperationReportMenu = this.CreateMenuItem(new MenuItem(170, Resources.CResources.Image_Menu_reports_normal_png, Resources.CResources.Image_Menu_reports_inverse_png,
                 Model.OperationReportMenu, Resources.SR.Report,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Operation.Report.ChooseReportView(); })));
+                MenuItemState.Normal,
+#if !NO_OPERATION
+                () => ViewManager.Create(() => { return new Operation.Report.ChooseReportView(); })));
+#else
+                null));
+#endif
             OperationActionSchedulerMenu = this.CreateMenuItem(new MenuItem(180, Resources.CResources.Image_Menu_action_scheduler_normal_png, Resources.CResources.Image_Menu_action_scheduler_inverse_png,
                 Model.OperationActionSchedulerMenu, Resources.SR.ActionScheduler,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Operation.ActionScheduler.ActionSchedulerListView(); })));
+                MenuItemState.Normal,
+#if !NO_OPERATION
+                () => ViewManager.Create(() => { return new Operation.ActionScheduler.ActionSchedulerListView(); })));
+#else
+                null));
+#endif
              
             ConfigurationAccessLevelMenu = this.CreateMenuItem(new MenuItem(210, Resources.CResources.Image_Menu_access_level_normal_png, Resources.CResources.Image_Menu_access_level_inverse_png,
                 Model.ConfigurationAccessLevelMenu, Resources.SR.AccessLevelTitle,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Configuration.AccessLevel.AccessLevelView(); })));
+                MenuItemState.Normal,
+#if !NO_CONFIGURATION
+                () => ViewManager.Create(() => { return new Configuration.AccessLevel.AccessLevelView(); })));
+#else
+                null));
+#endif
             ConfigurationScheduleMenu = this.CreateMenuItem(new MenuItem(220, Resources.CResources.Image_Menu_schedule_normal_png, Resources.CResources.Image_Menu_schedule_inverse_png,
                 Model.ConfigurationScheduleMenu, Resources.SR.Schedule,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Operation.Schedule.ScheduleMainView(); })));
+                MenuItemState.Normal,
+#if !NO_OPERATION
+                () => ViewManager.Create(() => { return new Operation.Schedule.ScheduleMainView(); })));
+#else
+                null));
+#endif
             ConfigurationHolidayMenu = this.CreateMenuItem(new MenuItem(230, Resources.CResources.Image_Menu_holiday_normal_png, Resources.CResources.Image_Menu_holiday_inverse_png,
                 Model.ConfigurationHolidayMenu, Resources.SR.Holiday,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Configuration.Holiday.HolidayView(); })));
+                MenuItemState.Normal,
+#if !NO_CONFIGURATION
+                () => ViewManager.Create(() => { return new Configuration.Holiday.HolidayView(); })));
+#else
+                null));
+#endif
             ConfigurationOperatorMenu = this.CreateMenuItem(new MenuItem(240, Resources.CResources.Image_Menu_operator_normal_png, Resources.CResources.Image_Menu_operator_inverse_png,
                 Model.ConfigurationOperatorMenu, Resources.SR.Operator,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Configuration.Operator.OperatorMainView(); })));
+                MenuItemState.Normal,
+#if !NO_CONFIGURATION
+                () => ViewManager.Create(() => { return new Configuration.Operator.OperatorMainView(); })));
+#else
+                null));
+#endif
             ConfigurationTenantListMenu = this.CreateMenuItem(new MenuItem(250, Resources.CResources.Image_Menu_tenants_normal_png, Resources.CResources.Image_Menu_tenants_inverse_png,
                 Model.ConfigurationTenantListMenu, Resources.SR.TenantListMenu,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Configuration.Tenant.TenantView(); })));
+                MenuItemState.Normal,
+#if !NO_CONFIGURATION
+                () => ViewManager.Create(() => { return new Configuration.Tenant.TenantView(); })));
+#else
+                null));
+#endif
             // Site info requires ConfigurationSiteMenu to be Enable and SiteAssignationProperty to
             // be other than ReadWrite. It reads the operator through ApplicationContext, which is
             // the same object Model returns.
             ConfigurationSiteInfoMenu = this.CreateMenuItem(new MenuItem(260, Resources.CResources.Image_Menu_site_info_normal_png, Resources.CResources.Image_Menu_site_info_inverse_png,
                 Model.ConfigurationSiteMenu == AccessSimpleRights.Enable 
                     && ApplicationContext.Current.SmartService.Operator.SiteAssignationProperty != SiteAssignationProperties.ReadWrite ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.SiteInfo,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Configuration.SiteInfo.Views.SiteInfoView(); })));
+                MenuItemState.Normal,
+#if !NO_CONFIGURATION
+                () => ViewManager.Create(() => { return new Configuration.SiteInfo.Views.SiteInfoView(); })));
+#else
+                null));
+#endif
 
             HardwareSetupMenu = this.CreateMenuItem(new MenuItem(310, Resources.CResources.Image_Menu_hardware_setup_normal_png, Resources.CResources.Image_Menu_hardware_setup_inverse_png,
                 Model.HardwareSetupMenu, Resources.SR.HardwareSetup,
-                MenuItemState.Normal, () => ViewManager.Create(() => { return new Installation.HardwareSetup.HardwareSetupView(); })));
+                MenuItemState.Normal,
+#if !NO_INSTALLATION
+                () => ViewManager.Create(() => { return new Installation.HardwareSetup.HardwareSetupView(); })));
+#else
+                null));
+#endif
         }
 
         /// <summary>
@@ -219,7 +293,7 @@ namespace Renvenor.Entrapass.Web.UI
             // Devices is reachable if the operator may open any one of doors, relays, inputs or
             // door elevators. The same four rights are used in InitMenuItems.
             this.OperationDevicesMenu.OperatorRight = this.AnyAccess(Model.OperationDoorMenu, Model.OperationRelayMenu, Model.OperationInputMenu,Model.OperationDoorElevatorMenu);
-            this.OperationIntrusionsMenu.OperatorRight = Model.ExistIntegratedPanel && Model.OperationIntegratedPanelMenu == AccessSimpleRights.Enable ? AccessSimpleRights.Enable : AccessSimpleRights.Disable;
+            this.OperationIntrusionsMenu.OperatorRight = Model.ExistIntegratedPanel == true && Model.OperationIntegratedPanelMenu == AccessSimpleRights.Enable ? AccessSimpleRights.Enable : AccessSimpleRights.Disable;
             this.OperationReportMenu.OperatorRight = Model.OperationReportMenu;
             this.OperationActionSchedulerMenu.OperatorRight = Model.OperationActionSchedulerMenu;
 

@@ -22,7 +22,7 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
     {
         public ControllerConfigurationControlViewModel()
         {
-            Hattrix = ApplicationContext.SmartService.Operator.Hattrix;
+            Hattrix = ApplicationContext.SmartService.Operator.Hattrix == true;
         }
 
         public bool Hattrix
@@ -133,11 +133,11 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
                     case Enrollments.SelectedRadioButtonIndex.NewSite:
                         // A new site also creates its connection, hence Both. A new connection on
                         // its own uses ConnectionOnly.
-                        NewSiteConnectionType = NewSiteConnectionTypes.Both;
+                        NewSiteConnectionType = NewSiteConnectionTypes.NewConnectionInNewSite;
                         CreateSiteRadioButtonChecked = true;
                         break;
                     case Enrollments.SelectedRadioButtonIndex.NewConnection:
-                        NewSiteConnectionType = NewSiteConnectionTypes.ConnectionOnly;
+                        NewSiteConnectionType = NewSiteConnectionTypes.NewConnection;
                         CreateConnectionRadioButtonChecked = true;
                         break;
                 }
@@ -447,7 +447,7 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
             DisplayCreateConnectionSingleRow = false;
             DisplaySelectConnectionSingleRow = false;
 
-            if (PassedThroughMaster == PassedThroughMaster.MasterSite)
+            if (PassedThroughMaster == PassedThroughMaster.Master)
             {
                 // If SiteAssignation is null or matches no case, no rows are shown, apart from
                 // whatever preselection follows.

@@ -7,7 +7,6 @@ using Nevron.Nov.UI;
 using Newtonsoft.Json.Linq;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Hardware;
 
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
@@ -156,8 +155,10 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
                 ApplicationContext.Current.MainTab.CloseCurrentTabPageOrUndockedTab();
 
                 //create the hardware view tab
+#if !NO_INSTALLATION
                 ApplicationContext.Current.MainTab.AddTabPage(ApplicationContext.Current.Menu.HardwareSetupMenu, () =>
                     new Installation.HardwareSetup.HardwareSetupView(wizardViewModel.EnrollmentController));
+#endif
             }
         }
 
@@ -401,11 +402,11 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
                     // Any other NewSiteConnectionType value requires no description.
                     switch (vm.NewSiteConnectionType)
                     {
-                        case NewSiteConnectionTypes.Connection:
+                        case NewSiteConnectionTypes.NewConnection:
                             if (string.IsNullOrWhiteSpace(vm.ConnectionDescription1))
                                 return new FluentValidation.Results.ValidationFailure(nameof(vm.ConnectionDescription1), SR.MandatoryField);
                             break;
-                        case NewSiteConnectionTypes.Site:
+                        case NewSiteConnectionTypes.NewConnectionInNewSite:
                             if (string.IsNullOrWhiteSpace(vm.SiteDescription1))
                                 return new FluentValidation.Results.ValidationFailure(nameof(vm.SiteDescription1), SR.MandatoryField);
                             break;

@@ -51,7 +51,7 @@ namespace Renvenor.Entrapass.Web.UI.Home
         public async Task LoadOperatorPicture(CancellationToken cancellationToken)
         {
             // The picture is fetched for the operator currently signed in to the smart service.
-            var picture = await Renvenor.Entrapass.Web.UI.ApplicationContext.Current.OperatorService.GetPictureAsync(Renvenor.Entrapass.Web.UI.ApplicationContext.Current.SmartService.Operator.OperatorId, cancellationToken);
+            var picture = await Renvenor.Entrapass.Web.UI.ApplicationContext.Current.OperatorService.GetPictureAsync(Renvenor.Entrapass.Web.UI.ApplicationContext.Current.SmartService.Operator.OperatorID, cancellationToken);
             // A null result shows the placeholder and leaves the previous picture unchanged. A
             // non-null result hides the placeholder before the new picture is set.
             if (picture != null)

@@ -192,10 +192,10 @@ namespace Renvenor.Entrapass.Web.UI.Main
                 // reach at least one master account with a sub-account other than the operator's
                 // own account; every other case raises SwitchAccountEmpty and leaves the tree
                 // empty.
-                if (ApplicationContext.Current.SmartService.Operator.Hattrix)
+                if (ApplicationContext.Current.SmartService.Operator.Hattrix == true)
                 {
                     if (this.accountsList.Any(a =>
-                        a.Id != ApplicationContext.Current.SmartService.Operator.AccountId && a.Accounts.Any(aa => aa.Id != ApplicationContext.Current.SmartService.Operator.AccountId)))
+                        a.Id != ApplicationContext.Current.SmartService.Operator.AccountID.ToNullableInt32() && a.Accounts.Any(aa => aa.Id != ApplicationContext.Current.SmartService.Operator.AccountID.ToNullableInt32())))
                     {
                         foreach (MasterAccountFieldModel masterAccount in this.accountsList)
                         {

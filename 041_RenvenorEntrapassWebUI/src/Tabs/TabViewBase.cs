@@ -6,7 +6,9 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
+#if !NO_HARDWARESETUP
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
+#endif
 
 namespace Renvenor.Entrapass.Web.UI.Tabs
 {
@@ -22,7 +24,9 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
         public delegate void NEventHandler<NEventArgs>(NEventArgs args);
 
         private readonly Lazy<NWidget> contentWidget;
+#if !NO_HARDWARESETUP
         private readonly Lazy<ContextMenus> contextMenus;
+#endif
         private CScrollContent scrollContent;
         private CScrollContent topScrollContent;
         private NWidget scrollToTarget;
@@ -33,11 +37,15 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
         protected TabViewBase(string analyticViewName) : base(analyticViewName)
         {
             ContentWidget = new Lazy<NWidget>(CreateContentWidget);
+#if !NO_HARDWARESETUP
             ViewContextMenus = new Lazy<ContextMenus>();
+#endif
         }
 
         protected Lazy<NWidget> ContentWidget { get; set; }
+#if !NO_HARDWARESETUP
         protected Lazy<ContextMenus> ViewContextMenus { get; set; }
+#endif
         private ContentPanelWidget leftWidget;
         private ContentPanelWidget rightWidget;
         private ContentPanelWidget topWidget;
@@ -286,12 +294,14 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
             return ContentWidget.Value;
         }
 
+#if !NO_HARDWARESETUP
         #region Context Menu
         public ContextMenus GetContextMenus()
         {
             return ViewContextMenus.Value;
         }
         #endregion
+#endif
         
         public abstract NWidget GetCenterWidget();
 

@@ -54,7 +54,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.NamingControl
                     case MaxLengthType.Unlimited:
                         return Int32.MaxValue;
                     default:
-                        return this.ApplicationContext.SmartService.Operator.MaxNameChar;
+                        return this.ApplicationContext.SmartService.Operator.MaxNameChar.GetValueOrDefault();
                 }
             }
         }

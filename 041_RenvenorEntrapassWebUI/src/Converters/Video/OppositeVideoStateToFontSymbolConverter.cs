@@ -38,7 +38,7 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Video
                     // Paused or stopped video shows the play image so the button resumes playback.
                     return playRunImage;
 
-                case VideoState.Running:
+                case VideoState.IsPlaying:
                 // Running and any other state show the pause image.
                 default:
                     return pauseRunImage;

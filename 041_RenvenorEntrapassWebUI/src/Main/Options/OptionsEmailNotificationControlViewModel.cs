@@ -117,7 +117,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Options
         {
             try
             {
-                var operatorId = ApplicationContext.Current.SmartService.Operator.OperatorId;
+                var operatorId = ApplicationContext.Current.SmartService.Operator.OperatorID.GetValueOrDefault();
                 this.SchedulesModel = (await this.GetScheduleListOwnerAsync(operatorId, cancellationToken)).ToList();
                 this.EmailsModel = await this.GetEmailsAsync(cancellationToken);
                 // The server may return no model; in that case EmailsModel becomes null and the

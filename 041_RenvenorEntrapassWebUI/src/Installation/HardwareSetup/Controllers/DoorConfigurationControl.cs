@@ -6,6 +6,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Converters.Controllers;
+using Renvenor.Entrapass.Web.UI.Converters.Doors;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;

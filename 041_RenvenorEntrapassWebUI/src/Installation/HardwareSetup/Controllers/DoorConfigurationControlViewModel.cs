@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.Web.Core;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
 {

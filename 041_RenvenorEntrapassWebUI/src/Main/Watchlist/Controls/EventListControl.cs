@@ -129,7 +129,9 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
             
             EventListItemViewModel eventListItemViewModel = new EventListItemViewModel()
             {
+#if !NO_HARDWARESETUP
                 ContextMenus = watchlistViewModel.ContextMenus,
+#endif
                 EventInfoModel = eventmodel,
                 TimeElapsed = DateTime.Now - ApplicationContext.Current.EventsViewModel.TimeCreated[eventmodel],
             };

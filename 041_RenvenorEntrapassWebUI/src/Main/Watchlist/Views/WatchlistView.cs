@@ -65,7 +65,9 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Views
 
             viewModel = new WatchlistViewModel
             {
+#if !NO_HARDWARESETUP
                 ContextMenus = GetContextMenus()
+#endif
             };
             
             manageControl.Add(CreateControl(() => new ManageEventsControl(viewModel)));

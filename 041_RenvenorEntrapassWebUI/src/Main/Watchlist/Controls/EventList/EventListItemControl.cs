@@ -50,7 +50,9 @@ public class EventListItemControl : ControlBase
 	{
 		// The shared event-list menu is updated for this row's event on every mouse-up, before the
 		// right-button check, so it always reflects the row last clicked.
+#if !NO_HARDWARESETUP
 		viewModel.ContextMenus.EventListContextMenu.Update(viewModel.EventInfoModel);
+#endif
 		if (arg.Button == ENMouseButtons.Right)
 		{
 			contextMenu.ShowContextMenuOnRightClick(arg);
@@ -81,15 +83,19 @@ public class EventListItemControl : ControlBase
 
 	private void InitializeContextMenu()
 	{
+#if !NO_HARDWARESETUP
 		contextMenu = this.CreateControl(() => new ContextMenuControl(viewModel.ContextMenus.EventListContextMenu.ContextMenu, false, true));
 		contextMenu.Click += ContextMenu_Click;
+#endif
 	}
 
 	private async void ContextMenu_Click(object sender, ContextMenuEventArgs e)
 	{
 		// The menu item's Tag must hold an EventListCommandType; any other tag type throws on this
 		// cast inside an async void handler.
+#if !NO_HARDWARESETUP
 		await viewModel.ContextMenus.EventListContextMenu.ExecuteCommandAsync(viewModel.EventInfoModel, (HardwareSetup.ContextMenus.EventListCommandType)e.Item.Tag, CancellationToken);
+#endif
 	}
 
 	private void RemoveFromEventList(object sender, EventArgs e)

@@ -1,6 +1,8 @@
 using System;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
+#if !NO_HARDWARESETUP
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
+#endif
 using Renvenor.Entrapass.Web.UI.Mvvm;
 
 namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
@@ -9,7 +11,9 @@ public class EventListItemViewModel : ViewModelBase
 {
 	public EventHandler EventExpired { get; set; }
 
+#if !NO_HARDWARESETUP
 	public ContextMenus ContextMenus { get; set; }
+#endif
 
 	public EventInfoModel EventInfoModel { get; set; }
 

@@ -99,7 +99,7 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
 		{
 			if (HasAccess)
 			{
-				EnrollmentCount = ApplicationContext.Current.SmartService.Operator.EnrollmentCount;
+				EnrollmentCount = ApplicationContext.Current.SmartService.Operator.EnrollmentCount.GetValueOrDefault();
 			}
 			else
 			{

@@ -1,0 +1,23 @@
+namespace Renvenor.Entrapass.Web.UI.Controls.ExpandCollapse
+{
+    using Nevron.Nov.Dom;
+    using Nevron.Nov.UI;
+
+    /// <summary>
+    /// A titled section whose content shows only while it is expanded.
+    /// </summary>
+    public class ExpandCollapseControl : ControlBase
+    {
+        private readonly NExpandableSection section;
+
+        public ExpandCollapseControl(string title, NNode content, bool expanded)
+        {
+            this.section = new NExpandableSection { Content = (NWidget)content, Expanded = expanded };
+            this.section.Header.Content = new NLabel(title);
+        }
+
+        public bool Expanded => this.section.Expanded;
+
+        public override NWidget GetWidget() => this.section;
+    }
+}
