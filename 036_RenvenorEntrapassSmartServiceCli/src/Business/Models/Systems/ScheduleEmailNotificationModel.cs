@@ -2,7 +2,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Systems
 {
     public class ScheduleEmailNotificationModel : DataComponentModel
     {
-        public string FKEmailNotificationSchedule { get => GetProperty<string>(); set => SetProperty(value); }
+        public int FKEmailNotificationSchedule { get => GetProperty<int>(); set => SetProperty(value); }
 
         public string EmailNotification { get => GetProperty<string>(); set => SetProperty(value); }
 
