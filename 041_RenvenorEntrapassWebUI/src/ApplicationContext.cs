@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.Web.Business.Models;
 using Renvenor.Entrapass.Web.Business.Services;

@@ -327,6 +327,7 @@ namespace Nevron.Nov.UI
             CreateSplitterStyles();
             CreateProgressBarStyles();
             CreateWindowStyles();
+            CreateCalendarStyles();
         }
 
         protected virtual void CreateWidgetStyles()
@@ -357,6 +358,8 @@ namespace Nevron.Nov.UI
         protected virtual void CreateProgressBarStyles() => Background(GetRule(NProgressBar.NProgressBarSchema), Colors.Control);
 
         protected virtual void CreateWindowStyles() => Background(GetRule(NWindow.NWindowSchema), Colors.Control);
+
+        protected virtual void CreateCalendarStyles() => ControlBackground(GetRule(NCalendar.NCalendarSchema));
 
         protected NFont CreateDefaultFont(double size, ENFontStyle style = ENFontStyle.Regular) => new NFont(Fonts.Default.Name, size, style);
 

@@ -692,7 +692,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Camera
                 Visibility = ENVisibility.Collapsed,
                 BackgroundFill = new NColorFill(OverlayFillColor),
                 Border = new NBorder(),
-                BorderThickness = new NMargins(Int32Extensions.Px2Dip(1)),
+                BorderThickness = new NMargins(DipExtensions.Px2Dip(1)),
             };
 
             this.drawSelectBox.Border.Fill = new NColorFill(OverlayStrokeColor);

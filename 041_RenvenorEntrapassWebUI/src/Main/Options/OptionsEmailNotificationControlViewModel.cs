@@ -6,6 +6,7 @@ using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Groups;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
 using Renvenor.Entrapass.Web.UI.Helpers;
