@@ -392,7 +392,7 @@ namespace Renvenor.Entrapass.Web.UI
         /// <returns></returns>
         public async Task LoadOperatorSpace()
         {
-            var space = await OperatorService.GetOperatorSpaceAsync(SmartService.Operator.OperatorID, cancellationTokenSource.Token);
+            var space = await OperatorService.GetOperatorSpaceAsync(SmartService.Operator.OperatorID.GetValueOrDefault(), cancellationTokenSource.Token);
             // A null result from the server is replaced by an empty model, so OperatorSpace is
             // non-null after a successful load.
             OperatorSpace = space ?? new OperatorSpaceModel();

@@ -10,10 +10,7 @@ using Nevron.Nov.Animation;
 using System.Linq;
 using Renvenor.Entrapass.Web.Business.Services;
 using Nevron.Nov.DataFormats;
-using Renvenor.Entrapass.Web.Business.Services.System;
-using Renvenor.Entrapass.Web.Business.Enums.Integrations;
 using Nevron.Nov.UI.STime;
-using Renvenor.Entrapass.Web.Business.Enums.DeviceGroup;
 using Renvenor.Entrapass.SmartService.Client;
 
 

@@ -1,8 +1,6 @@
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.Business;
-using Renvenor.Entrapass.Web.Business.Enums.Timezone;
 using Renvenor.Entrapass.Web.Business.Services;
-using Renvenor.Entrapass.Web.Business.Services.System;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 
 namespace Renvenor.Entrapass.Web.UI.Main.Options
