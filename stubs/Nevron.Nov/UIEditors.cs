@@ -166,24 +166,33 @@ namespace Nevron.Nov.UI
     public class NAutoCompleteBox : NWidget
     {
         public static readonly NSchema NAutoCompleteBoxSchema = NSchema.Create(typeof(NAutoCompleteBox), NWidgetSchema);
+        public static readonly NChild ListBoxChild = NAutoCompleteBoxSchema.AddChild("ListBox", typeof(NListBox));
         public static readonly NChild PairBoxChild = NAutoCompleteBoxSchema.AddChild("PairBox", typeof(NPairBox));
 
+        readonly NPairBox pairBox;
+
+        /// <summary>Child 0 is the drop-down list (shown while the popup is open), child 1 the pair
+        /// box whose first box is the text box; callers may put a text box of their own there.</summary>
         public NAutoCompleteBox()
         {
-            TextBox = new NTextBox();
-            ListBox = new NSearchableListBox();
-            SetChild(PairBoxChild, new NPairBox(TextBox, null));
-            TextBox.TextChanged += args => TextChanged?.Invoke(args);
+            ListBox = new NSearchableListBox { Visibility = ENVisibility.Collapsed };
+            SetChild(ListBoxChild, ListBox);
+            pairBox = new NPairBox(new NTextBox(), null);
+            SetChild(PairBoxChild, pairBox);
         }
 
-        public NTextBox TextBox { get; }
+        public NTextBox TextBox => (NTextBox)pairBox.Box1;
         public NListBox ListBox { get; }
         public string Text { get => TextBox.Text; set => TextBox.Text = value; }
         public bool CaseSensitive { get; set; }
         public ENStringMatchMode StringMatchMode { get; set; }
         public bool IsPopupOpen { get; private set; }
 
-        public event Function<NValueChangeEventArgs> TextChanged;
+        public event Function<NValueChangeEventArgs> TextChanged
+        {
+            add => TextBox.TextChanged += value;
+            remove => TextBox.TextChanged -= value;
+        }
 
         public void InitAutoComplete<T>(INIterable<T> dataSource) => InitAutoComplete(dataSource, null);
 
@@ -204,12 +213,14 @@ namespace Nevron.Nov.UI
         {
             if (IsPopupOpen || !OnPopupOpening() || !ShouldShowPopup(ListBox)) return;
             IsPopupOpen = true;
+            ListBox.Visibility = ENVisibility.Visible;
         }
 
         public void ClosePopup()
         {
             if (!IsPopupOpen) return;
             IsPopupOpen = false;
+            ListBox.Visibility = ENVisibility.Collapsed;
             OnPopupClosed();
         }
 

@@ -257,6 +257,16 @@ namespace SmartService
                         new XElement("ImageLength", blob.Data.Length)));
                 }
 
+                if (found == null && (string)resource?.Attribute("Files") == "true")
+                {
+                    return new Answer(HttpStatusCode.OK, "application/octet-stream", new byte[0]);
+                }
+
+                if (found == null && (string)resource?.Attribute("Pictures") == "true")
+                {
+                    return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
+                }
+
                 return found is XElement element
                     ? Xml(element)
                     : Fault(HttpStatusCode.NotFound, "NotFound", name + " " + id + " does not exist.");
@@ -264,6 +274,10 @@ namespace SmartService
 
             var items = store.OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
                 .Select(p => p.Value).OfType<XElement>().ToList();
+            if (items.Count == 0 && (string)resource?.Attribute("Pictures") == "true")
+            {
+                return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
+            }
             var list = (string)resource?.Attribute("List");
             if ((string)resource?.Attribute("Single") == "true")
             {

@@ -1,4 +1,3 @@
-using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Nevron.Nov.Graphics;
@@ -60,12 +59,10 @@ namespace Renvenor.Entrapass.Web.UI.Main
                 OperatorPictureSymbolLabelVisibility = ENVisibility.Collapsed;
             }
 
-            // The logo comes as base64 text in the result buffer.
             var logo = await ApplicationContext.SystemService.GetLogoAsync(cancellationToken);
-            var logoText = logo?.ResultBuffer?.ToString();
-            if (!string.IsNullOrWhiteSpace(logoText))
+            if (logo?.ImageBuffer != null)
             {
-                CompanyLogo = NImage.FromBytes(Convert.FromBase64String(logoText));
+                CompanyLogo = NImage.FromBytes(logo.ImageBuffer);
             }
         }
     }

@@ -1,0 +1,73 @@
+using System.IO;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The Web UI's jobs from its start, one after the other on one running program: add the
+    /// first system and connect to it, log in, the main shell, switch account, log out.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class WebUiStartTests : IClassFixture<WebUiHost>
+    {
+        private readonly WebUiHost host;
+
+        public WebUiStartTests(WebUiHost host)
+        {
+            this.host = host;
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        [Fact]
+        public void Job1_TheFirstSystemIsAddedCheckedAndOffersTheLogin()
+        {
+            host.WaitFor(form => Current(form) is SystemView);
+
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+
+            // The one system of the list is checked at once (same version as the server) and
+            // then asks for the operator's name and password.
+            host.WaitFor(form => Current(form) is LoginView);
+            var saved = File.ReadAllText(Path.Combine(host.ConfigHome, "Renvenor", "EntraPass Web", "systems", "systems.json"));
+            Assert.Contains(host.Server.BaseAddress.TrimEnd('/'), saved);
+        }
+
+        [Fact]
+        public void Job2_TheLoginRefusesAWrongPasswordThenOpensTheMainShell()
+        {
+            host.WaitFor(form => Current(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "admin" });
+            host.Run(Type, new[] { "passwordTextBox", "wrong" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => WebUiHost.Field<NLabel>(Current(form), "summaryErrorLabel").Text == SR.SystemLoginInvalidCredentials);
+
+            host.Run(Type, new[] { "passwordTextBox", "admin" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null);
+
+            Assert.True(host.Run(form => form.Context.MainTab == form.MainTab));
+            Assert.Equal("Administrator", host.Run(form => form.Context.SmartService.Operator.OperatorName));
+            Assert.True(host.Server.HasSession("admin"));
+        }
+    }
+}
