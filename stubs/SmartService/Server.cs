@@ -185,6 +185,11 @@ namespace SmartService
                     sessions.TryRemove(key, out _);
                     return CommandResult();
                 }
+
+                if (segments.Count == 1 && Is(segments[0], "SwitchAccount"))
+                {
+                    return SwitchAccount(sessions[key], parameters);
+                }
             }
 
             if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
@@ -440,6 +445,24 @@ namespace SmartService
             answer.Elements("Password").Remove();
             answer.Elements("SessionKey").Remove();
             answer.Add(new XElement("SessionKey", key.ToString()));
+            return Xml(answer);
+        }
+
+        /// <summary>
+        /// The operator's settings in the account asked (its AccountID and, from the Accounts
+        /// resource, its name).
+        /// </summary>
+        private Answer SwitchAccount(XElement sessionOperator, List<KeyValuePair<string, string>> parameters)
+        {
+            var accountId = parameters.FirstOrDefault(p => Is(p.Key, "accountID")).Value ?? "0";
+            var answer = new XElement("AccountSettings", sessionOperator.Elements().Where(e => !Is(e.Name.LocalName, "Password") && !Is(e.Name.LocalName, "SessionKey")));
+            answer.SetElementValue("AccountID", accountId);
+            lock (gate)
+            {
+                var account = Find(Store("Accounts"), accountId) as XElement;
+                answer.SetElementValue("AccountName", (string)account?.Element("Description"));
+            }
+
             return Xml(answer);
         }
 

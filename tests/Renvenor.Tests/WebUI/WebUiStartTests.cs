@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Host;
@@ -68,6 +69,19 @@ namespace Renvenor.Tests.WebUI
             Assert.True(host.Run(form => form.Context.MainTab == form.MainTab));
             Assert.Equal("Administrator", host.Run(form => form.Context.SmartService.Operator.OperatorName));
             Assert.True(host.Server.HasSession("admin"));
+        }
+    
+        [Fact]
+        public void Job3_TheMainShellShowsTheMenuItemsTheOperatorsRightsAllow()
+        {
+            host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Administrator");
+
+            // The seeded operator may use the events and the options (tools and web tools), not
+            // the card holders; home and a new tab are always there.
+            Assert.True(host.Run(form => form.Context.Menu.GeneralHomeMenu.Visible && form.Context.Menu.DefaultMenu.Visible));
+            Assert.True(host.Run(form => form.Context.Menu.OperationEventMenu.Visible && form.Context.Menu.OptionsMenu.Visible));
+            Assert.False(host.Run(form => form.Context.Menu.OperationCardholdersMenu.Visible || form.Context.Menu.ConfigurationOperatorMenu.Visible));
+            Assert.Equal(new[] { 20 }, host.Run(form => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.MenuItem.Id).ToArray()));
         }
     }
 }

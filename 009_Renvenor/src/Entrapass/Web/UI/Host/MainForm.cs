@@ -130,8 +130,8 @@ namespace Renvenor.Entrapass.Web.UI.Host
 
             rootPanel.RemoveAllChildren();
             rootPanel.Add(mainTopPanel.GetWidget(), ENDockArea.Top);
+            // The tab control's switch account panel loads the operator's tabs into it.
             rootPanel.Add(mainTab.GetWidget(), ENDockArea.Center);
-            mainTab.LoadOperatorSpace(Context.OperatorSpace.Tabs);
         }
 
         private async void MainTopPanel_LogOut(object sender, EventArgs e)

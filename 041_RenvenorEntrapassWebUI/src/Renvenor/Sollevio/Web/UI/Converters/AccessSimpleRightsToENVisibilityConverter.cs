@@ -6,7 +6,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models;
 namespace Renvenor.Entrapass.Web.UI.Converters
 {
     /// <summary>
-    /// Shows an element only when the rights equal Total_Control; any other value, including null,
+    /// Shows an element only when the rights equal Enable; any other value, including null,
     /// collapses it.
     /// </summary>
     public class AccessSimpleRightsToENVisibilityConverter : TypeConverter
@@ -27,8 +27,8 @@ namespace Renvenor.Entrapass.Web.UI.Converters
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            // Null falls back to 0, which is then compared against Total_Control.
-            return ((AccessSimpleRights?)value ?? 0) == AccessSimpleRights.Total_Control ? Nevron.Nov.UI.ENVisibility.Visible : Nevron.Nov.UI.ENVisibility.Collapsed;
+            // Null falls back to 0, which is then compared against Enable.
+            return ((AccessSimpleRights?)value ?? 0) == AccessSimpleRights.Enable ? Nevron.Nov.UI.ENVisibility.Visible : Nevron.Nov.UI.ENVisibility.Collapsed;
         }
     }
 }
