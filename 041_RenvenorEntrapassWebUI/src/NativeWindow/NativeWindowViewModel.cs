@@ -41,7 +41,7 @@ public class NativeWindowViewModel : ViewModelBase
     public FooterViewModel Footer
     {
         // On first read, creates a footer bound to this window.
-        get => GetProperty(new FooterViewModel(this));
+        get => GetProperty(() => new FooterViewModel(this));
         set => SetProperty(value);
     }
 

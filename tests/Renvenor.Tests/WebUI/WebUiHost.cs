@@ -54,28 +54,38 @@ namespace Renvenor.Tests.WebUI
         /// <summary>
         /// Waits until the condition, read on the program's UI thread, holds.
         /// </summary>
-        public void WaitFor(Func<MainForm, bool> condition) => WaitFor(() => driver.Run(condition));
-
-        public void WaitFor<TArgument>(Func<MainForm, TArgument, bool> condition, TArgument argument) => WaitFor(() => driver.Run(condition, argument));
-
-        private void WaitFor(Func<bool> condition)
+        public void WaitFor(Func<MainForm, bool> condition)
         {
             var until = DateTime.Now + Timeout;
-            while (!condition())
+            while (!driver.Run(condition))
             {
-                var error = driver.Error;
-                if (error != null)
-                {
-                    throw new InvalidOperationException("The Web UI failed: " + error);
-                }
-
-                if (DateTime.Now > until)
-                {
-                    throw new TimeoutException("The Web UI did not reach the expected state.");
-                }
-
-                Thread.Sleep(50);
+                Pause(until);
             }
+        }
+
+        public void WaitFor(Func<MainForm, string, bool> condition, string argument)
+        {
+            var until = DateTime.Now + Timeout;
+            while (!driver.Run(condition, argument))
+            {
+                Pause(until);
+            }
+        }
+
+        private void Pause(DateTime until)
+        {
+            var error = driver.Error;
+            if (error != null)
+            {
+                throw new InvalidOperationException("The Web UI failed: " + error);
+            }
+
+            if (DateTime.Now > until)
+            {
+                throw new TimeoutException("The Web UI did not reach the expected state.");
+            }
+
+            Thread.Sleep(50);
         }
 
         public static T Field<T>(object owner, string name)

@@ -1,9 +1,12 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Main;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
 
@@ -82,6 +85,56 @@ namespace Renvenor.Tests.WebUI
             Assert.True(host.Run(form => form.Context.Menu.OperationEventMenu.Visible && form.Context.Menu.OptionsMenu.Visible));
             Assert.False(host.Run(form => form.Context.Menu.OperationCardholdersMenu.Visible || form.Context.Menu.ConfigurationOperatorMenu.Visible));
             Assert.Equal(new[] { 20 }, host.Run(form => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.MenuItem.Id).ToArray()));
+        }
+    
+        private static NTreeViewItem Account(MainForm form, string name)
+        {
+            var tree = WebUiHost.Field<NTreeView>(WebUiHost.Field<SwitchAccountControl>(form.MainTab, "switchAccountPanel"), "accountsTreeView");
+            return tree.Items.SelectMany(master => master.Items).FirstOrDefault(a => ((NLabel)a.Header.Content).Text == name);
+        }
+
+        [Fact]
+        public void Job4_ADoubleClickOnAnAccountSwitchesToItOnceConfirmed()
+        {
+            host.WaitFor((form, name) => Account(form, name) != null, "Tenant B");
+
+            // The double click asks first (a modal window); the test answers it, as the operator would.
+            host.Run((form, name) =>
+            {
+                var account = Account(form, name);
+                var handler = typeof(SwitchAccountControl).GetMethod("AccountItem_MouseDownAsync", BindingFlags.Instance | BindingFlags.NonPublic);
+                form.BeginInvoke(new Action(() => handler.Invoke(WebUiHost.Field<SwitchAccountControl>(form.MainTab, "switchAccountPanel"),
+                    new object[] { new NMouseButtonEventArgs { Clicks = 2, CurrentTargetNode = account } })));
+                return true;
+            }, "Tenant B");
+            host.WaitFor(form => form.Context.WindowManager.GetSelectedWindowModel() != null);
+            host.Run(form =>
+            {
+                form.Context.WindowManager.GetSelectedWindowModel().Footer.OkCancel.OkButton.DoClick();
+                return true;
+            });
+
+            host.WaitFor(form => form.Context.OperatorDockPanelViewModel.AccountName == "Tenant B");
+            Assert.Equal(12, host.Run(form => form.Context.OperatorService.Workspaces.ActiveAccount));
+            Assert.Equal("12", host.Run(form => form.Context.SmartService.Operator.AccountID));
+            Assert.Null(host.Run(form => form.Context.WindowManager.GetSelectedWindowModel()));
+        }
+    
+        [Fact]
+        public void Job5_LoggingOutEndsTheSessionAndReturnsToTheSystemList()
+        {
+            host.WaitFor(form => form.MainTopPanel != null);
+
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButton>(WebUiHost.Field<OperatorDockPanelControl>(form.MainTopPanel, "operatorDockPanel"), "logoutButton").DoClick();
+                return true;
+            });
+
+            // The list holds the one system again, which is checked and asks for the login.
+            host.WaitFor(form => form.MainTab == null && Current(form) is LoginView);
+            Assert.False(host.Server.HasSession("admin"));
+            Assert.Null(host.Run(form => form.Context.MainTab));
         }
     }
 }

@@ -27,8 +27,7 @@ namespace Renvenor.Entrapass.Web.UI.Host
         private readonly NNovWidgetHost widgetHost;
         private SystemFlowViewModel systemFlow;
         private IView systemListView;
-        private MainTopPanelControl mainTopPanel;
-        private MainTabControl mainTab;
+        private MainShellView mainShell;
 
         public MainForm()
         {
@@ -56,9 +55,9 @@ namespace Renvenor.Entrapass.Web.UI.Host
 
         public SystemFlowViewModel SystemFlow => systemFlow;
 
-        public MainTopPanelControl MainTopPanel => mainTopPanel;
+        public MainTopPanelControl MainTopPanel => mainShell?.MainTopPanel;
 
-        public MainTabControl MainTab => mainTab;
+        public MainTabControl MainTab => mainShell?.MainTab;
 
         /// <summary>
         /// Loads the app configuration and shows the system list.
@@ -115,33 +114,24 @@ namespace Renvenor.Entrapass.Web.UI.Host
             systemListView.Dispose();
             systemListView = null;
 
-            mainTab = new MainTabControl();
-            Context.MainTab = mainTab;
-            mainTopPanel = new MainTopPanelControl();
-            mainTopPanel.LogOut += MainTopPanel_LogOut;
-            mainTopPanel.ApplicationClose += (s, e) => Close();
-            mainTab.AccountChanged += (s, e) => mainTopPanel.UpdateAccountName(e.AccountName);
-            mainTopPanel.Created();
-            mainTab.Created();
+            mainShell = ViewManager.Create(() => new MainShellView());
+            mainShell.MainTopPanel.LogOut += MainTopPanel_LogOut;
+            mainShell.MainTopPanel.ApplicationClose += (s, e) => Close();
             if (accountName != null)
             {
-                mainTopPanel.UpdateAccountNameFromTechField(accountName);
+                mainShell.MainTopPanel.UpdateAccountNameFromTechField(accountName);
             }
 
             rootPanel.RemoveAllChildren();
-            rootPanel.Add(mainTopPanel.GetWidget(), ENDockArea.Top);
-            // The tab control's switch account panel loads the operator's tabs into it.
-            rootPanel.Add(mainTab.GetWidget(), ENDockArea.Center);
+            rootPanel.Add(mainShell.GetWidget(), ENDockArea.Center);
         }
 
         private async void MainTopPanel_LogOut(object sender, EventArgs e)
         {
             await Context.SystemService.LogoutAsync(CancellationToken.None);
             Context.Clear();
-            mainTab.Dispose();
-            mainTopPanel.Dispose();
-            mainTab = null;
-            mainTopPanel = null;
+            mainShell.Dispose();
+            mainShell = null;
             ShowSystemList();
         }
     }
