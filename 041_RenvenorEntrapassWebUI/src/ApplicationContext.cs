@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.Web.Business.Models;
 using Renvenor.Entrapass.Web.Business.Services;
@@ -391,7 +392,7 @@ namespace Renvenor.Entrapass.Web.UI
         /// <returns></returns>
         public async Task LoadOperatorSpace()
         {
-            var space = await OperatorService.GetOperatorSpaceAsync(SmartService.Operator.OperatorId, cancellationTokenSource.Token);
+            var space = await OperatorService.GetOperatorSpaceAsync(SmartService.Operator.OperatorID.GetValueOrDefault(), cancellationTokenSource.Token);
             // A null result from the server is replaced by an empty model, so OperatorSpace is
             // non-null after a successful load.
             OperatorSpace = space ?? new OperatorSpaceModel();

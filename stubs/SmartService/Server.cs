@@ -186,6 +186,11 @@ namespace SmartService
                     sessions.TryRemove(key, out _);
                     return CommandResult();
                 }
+
+                if (segments.Count == 1 && Is(segments[0], "SwitchAccount"))
+                {
+                    return SwitchAccount(sessions[key], parameters);
+                }
             }
 
             if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
@@ -261,6 +266,16 @@ namespace SmartService
                         new XElement("ImageLength", blob.Data.Length)));
                 }
 
+                if (found == null && (string)resource?.Attribute("Files") == "true")
+                {
+                    return new Answer(HttpStatusCode.OK, "application/octet-stream", new byte[0]);
+                }
+
+                if (found == null && (string)resource?.Attribute("Pictures") == "true")
+                {
+                    return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
+                }
+
                 return found is XElement element
                     ? Xml(element)
                     : Fault(HttpStatusCode.NotFound, "NotFound", name + " " + id + " does not exist.");
@@ -268,6 +283,10 @@ namespace SmartService
 
             var items = store.OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
                 .Select(p => p.Value).OfType<XElement>().ToList();
+            if (items.Count == 0 && (string)resource?.Attribute("Pictures") == "true")
+            {
+                return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
+            }
             var list = (string)resource?.Attribute("List");
             if ((string)resource?.Attribute("Single") == "true")
             {
@@ -430,6 +449,24 @@ namespace SmartService
             answer.Elements("Password").Remove();
             answer.Elements("SessionKey").Remove();
             answer.Add(new XElement("SessionKey", key.ToString()));
+            return Xml(answer);
+        }
+
+        /// <summary>
+        /// The operator's settings in the account asked (its AccountID and, from the Accounts
+        /// resource, its name).
+        /// </summary>
+        private Answer SwitchAccount(XElement sessionOperator, List<KeyValuePair<string, string>> parameters)
+        {
+            var accountId = parameters.FirstOrDefault(p => Is(p.Key, "accountID")).Value ?? "0";
+            var answer = new XElement("AccountSettings", sessionOperator.Elements().Where(e => !Is(e.Name.LocalName, "Password") && !Is(e.Name.LocalName, "SessionKey")));
+            answer.SetElementValue("AccountID", accountId);
+            lock (gate)
+            {
+                var account = Find(Store("Accounts"), accountId) as XElement;
+                answer.SetElementValue("AccountName", (string)account?.Element("Description"));
+            }
+
             return Xml(answer);
         }
 

@@ -6,6 +6,7 @@ using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Groups;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
 using Renvenor.Entrapass.Web.UI.Helpers;
@@ -117,7 +118,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Options
         {
             try
             {
-                var operatorId = ApplicationContext.Current.SmartService.Operator.OperatorId;
+                var operatorId = ApplicationContext.Current.SmartService.Operator.OperatorID.GetValueOrDefault();
                 this.SchedulesModel = (await this.GetScheduleListOwnerAsync(operatorId, cancellationToken)).ToList();
                 this.EmailsModel = await this.GetEmailsAsync(cancellationToken);
                 // The server may return no model; in that case EmailsModel becomes null and the
