@@ -463,7 +463,8 @@ namespace SmartService
             answer.SetElementValue("AccountID", accountId);
             lock (gate)
             {
-                var account = Find(Store("Accounts"), accountId) as XElement;
+                Store("Accounts").TryGetValue(accountId, out var found);
+                var account = found as XElement;
                 answer.SetElementValue("AccountName", (string)account?.Element("Description"));
             }
 

@@ -24,7 +24,6 @@ namespace Renvenor.Tests.LdapTray
         private readonly string _path = Environment.GetEnvironmentVariable("PATH");
         private readonly Server _server = new Server();
         private readonly string _registryPath;
-        private readonly AppDomain _domain;
 
         public TrayHost()
         {
@@ -60,11 +59,11 @@ namespace Renvenor.Tests.LdapTray
             Process.Start("chmod", "+x " + explorer).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", _folder + ":" + _path);
 
-            _domain = AppDomain.CreateDomain("LDAP tray", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = configFile });
+            var domain = AppDomain.CreateDomain("LDAP tray", null, new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = configFile });
             // Mono looks for a client endpoint's contract through the types of the loaded assemblies in
             // their order, and the tray's own types don't load without WPF: the contract's comes first.
-            _domain.Load(typeof(NotificationState).Assembly.GetName());
-            Program = (TrayProgram)_domain.CreateInstanceAndUnwrap(typeof(TrayProgram).Assembly.FullName, typeof(TrayProgram).FullName);
+            domain.Load(typeof(NotificationState).Assembly.GetName());
+            Program = (TrayProgram)domain.CreateInstanceAndUnwrap(typeof(TrayProgram).Assembly.FullName, typeof(TrayProgram).FullName);
         }
 
         public TrayProgram Program { get; }
@@ -89,8 +88,9 @@ namespace Renvenor.Tests.LdapTray
 
         public void Dispose()
         {
+            // The domain stays loaded: on Mono (aarch64) a Unity container built in a domain made after
+            // another was unloaded crashes the runtime.
             Program.Dispose();
-            AppDomain.Unload(_domain);
             Environment.SetEnvironmentVariable("PATH", _path);
             _server.Dispose();
             Registry.LocalMachine.DeleteSubKeyTree(_registryPath, false);
