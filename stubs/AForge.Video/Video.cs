@@ -69,12 +69,9 @@ namespace AForge.Video.DirectShow
     {
         public VideoCaptureDevice(string deviceMoniker)
         {
-            Source = deviceMoniker;
         }
 
         public event NewFrameEventHandler NewFrame;
-
-        public string Source { get; }
 
         public VideoCapabilities[] VideoCapabilities { get; } = new VideoCapabilities[0];
 

@@ -16,7 +16,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.ExpandCollapse
             this.section.Header.Content = new NLabel(title);
         }
 
-        public bool Expanded => this.section.Expanded;
+        public bool Expanded { get => this.section.Expanded; set => this.section.Expanded = value; }
 
         public override NWidget GetWidget() => this.section;
     }
