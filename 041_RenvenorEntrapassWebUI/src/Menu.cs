@@ -152,11 +152,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationEventMenu = this.CreateMenuItem(new MenuItem(120, Resources.CResources.Image_Menu_event_normal_png, Resources.CResources.Image_Menu_event_inverse_png,
                 Model.OperationEventMenu, Resources.SR.Event,
                 MenuItemState.Normal,
-#if !NO_OPERATION
                 () => ViewManager.Create(() => { return new Operation.Event.EventView(); })));
-#else
-                null));
-#endif
             OperationVideoMenu = this.CreateMenuItem(new MenuItem(130, Resources.CResources.Image_Menu_video_normal_png, Resources.CResources.Image_Menu_video_inverse_png,
                 Model.OperationVideoMenu, Resources.SR.Video,
                 MenuItemState.Normal,

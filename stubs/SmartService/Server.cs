@@ -26,6 +26,8 @@ namespace SmartService
         private readonly Dictionary<string, Dictionary<string, object>> stores = new Dictionary<string, Dictionary<string, object>>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, XElement> resources = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
         private readonly ConcurrentDictionary<Guid, XElement> sessions = new ConcurrentDictionary<Guid, XElement>();
+        private readonly ConcurrentDictionary<string, long> readMarks = new ConcurrentDictionary<string, long>(StringComparer.OrdinalIgnoreCase);
+        private readonly ConcurrentDictionary<string, int> requestCounts = new ConcurrentDictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         private readonly List<XElement> operators;
         private readonly XElement settings;
         private readonly string seedFolder;
@@ -158,6 +160,8 @@ namespace SmartService
             }
 
             var method = request.HttpMethod.ToUpperInvariant();
+            requestCounts.AddOrUpdate(LastName(segments), 1, (_, count) => count + 1);
+            var key = Guid.Empty;
             if (segments.Count == 2 && Is(segments[0], "Api") && Is(segments[1], "Settings"))
             {
                 return Settings();
@@ -176,7 +180,7 @@ namespace SmartService
             if (!(segments.Count == 1 && (Is(segments[0], "GetPublicKey") || Is(segments[0], "IsMac"))))
             {
                 var sdkey = parameters.FirstOrDefault(p => Is(p.Key, "sdkey")).Value;
-                if (!Guid.TryParse(sdkey, out var key) || !sessions.ContainsKey(key))
+                if (!Guid.TryParse(sdkey, out key) || !sessions.ContainsKey(key))
                 {
                     return Fault(HttpStatusCode.Unauthorized, "InvalidSession", "The session key is unknown or has expired.");
                 }
@@ -226,7 +230,7 @@ namespace SmartService
                 switch (method)
                 {
                     case "GET":
-                        return Get(store, resource, name, id);
+                        return Get(store, resource, name, id, key);
                     case "DELETE":
                         if (id == null)
                         {
@@ -238,6 +242,11 @@ namespace SmartService
                         }
 
                         return CommandResult();
+                    case "POST" when (string)resource?.Attribute("Action") == "true":
+                        store[NextId(store)] = new XElement(name,
+                            parameters.Where(p => !Is(p.Key, "sdkey")).Select(p => new XElement(p.Key, p.Value)),
+                            body.Length > 0 ? ParseXml(body) : null);
+                        return CommandResult();
                     case "POST":
                     case "PUT":
                         return Save(store, resource, method, id, body, request.ContentType, parameters);
@@ -247,7 +256,7 @@ namespace SmartService
             }
         }
 
-        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id)
+        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id, Guid session)
         {
             if (id != null)
             {
@@ -281,8 +290,16 @@ namespace SmartService
                     : Fault(HttpStatusCode.NotFound, "NotFound", name + " " + id + " does not exist.");
             }
 
-            var items = store.OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
-                .Select(p => p.Value).OfType<XElement>().ToList();
+            var ordered = store.OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue).ToList();
+            if ((string)resource?.Attribute("Queue") == "true")
+            {
+                // Each session reads the bodies queued since its last read (ids above its mark).
+                var mark = readMarks.TryGetValue(session + "/" + name, out var read) ? read : 0;
+                ordered = ordered.Where(p => long.TryParse(p.Key, out var n) && n > mark).ToList();
+                readMarks[session + "/" + name] = ordered.Select(p => long.Parse(p.Key)).DefaultIfEmpty(mark).Max();
+            }
+
+            var items = ordered.Select(p => p.Value).OfType<XElement>().ToList();
             if (items.Count == 0 && (string)resource?.Attribute("Pictures") == "true")
             {
                 return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
@@ -499,6 +516,41 @@ namespace SmartService
         private static string NextId(Dictionary<string, object> store)
         {
             return (store.Keys.Select(k => long.TryParse(k, out var n) ? n : 0).DefaultIfEmpty(0).Max() + 1).ToString();
+        }
+
+        /// <summary>
+        /// Queues a body on the resource path while the server runs, as a POST would (for a Queue
+        /// resource, the sessions read it on their next read). Answers its id.
+        /// </summary>
+        public string Add(string path, XElement body)
+        {
+            lock (gate)
+            {
+                var store = Store(path);
+                var id = NextId(store);
+                store[id] = new XElement(body);
+                return id;
+            }
+        }
+
+        /// <summary>
+        /// What the path's store holds, in id order (for an Action resource, the calls received).
+        /// </summary>
+        public IList<XElement> Stored(string path)
+        {
+            lock (gate)
+            {
+                return Store(path).OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
+                    .Select(p => p.Value).OfType<XElement>().Select(e => new XElement(e)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// How many requests named that resource (the last path segment that is no id).
+        /// </summary>
+        public int RequestCount(string name)
+        {
+            return requestCounts.TryGetValue(name, out var count) ? count : 0;
         }
 
         /// <summary>

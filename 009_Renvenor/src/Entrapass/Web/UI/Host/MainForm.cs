@@ -19,7 +19,8 @@ namespace Renvenor.Entrapass.Web.UI.Host
     /// <summary>
     /// The main window. It registers the platform services, creates the application context and
     /// shows the system list; once the operator is connected it shows the main shell (the operator
-    /// bar and menu above the tabs), and after a log out the system list again.
+    /// bar and menu above the tabs) and starts reading the session's events, and after a log out
+    /// the system list again.
     /// </summary>
     public class MainForm : Form, INovWidgetHostManager
     {
@@ -107,6 +108,7 @@ namespace Renvenor.Entrapass.Web.UI.Host
             Context.LoadSystemLanguage();
             Context.ApplyTheme();
             ShowMainShell(e.AccountName);
+            Context.EventsViewModel.Start();
         }
 
         private void ShowMainShell(string accountName)
