@@ -122,8 +122,11 @@ namespace Renvenor.Tests.WebUI
         {
             LogIn();
 
+            // An alarm already acknowledged (done) opens no window.
+            host.Server.Add(Reads, Event("Door closed", "2", "alarm-6"));
             host.Server.Add(Reads, Event("Door held open", "1", "alarm-7"));
             host.WaitFor(form => AlarmWindow() != null);
+            Assert.Equal(1, host.Run(form => Application.OpenForms.OfType<NativeWindowForm>().Count(w => w.WindowModel.Content is AlarmView)));
             Assert.Equal("Door held open", host.Run(form => WebUiHost.Field<AlarmViewModel>(AlarmWindow().WindowModel.Content, "alarmViewModel").eventInfoModel.EventText));
 
             host.Run(form =>
@@ -145,7 +148,7 @@ namespace Renvenor.Tests.WebUI
         public void Job3_TheEventMenuOpensTheEventViewListingTheEventsNewestFirst()
         {
             LogIn();
-            host.WaitFor(form => form.Context.EventsViewModel.Events.Count == 3);
+            host.WaitFor(form => form.Context.EventsViewModel.Events.Count == 4);
 
             host.Run(form =>
             {
@@ -154,7 +157,7 @@ namespace Renvenor.Tests.WebUI
             });
 
             host.WaitFor(form => form.Context.MainTab.CurrentTabOrUndockedTab.SelectedItem.View?.Navigation.PeekView() is EventView);
-            Assert.Equal(new[] { "Door held open", "Door forced open", "Access granted" }, host.Run(form =>
+            Assert.Equal(new[] { "Door held open", "Door closed", "Door forced open", "Access granted" }, host.Run(form =>
                 WebUiHost.Field<TableListView>(form.Context.MainTab.CurrentTabOrUndockedTab.SelectedItem.View.Navigation.PeekView(), "eventTable")
                     .DataSource.Cast<EventListItemViewModel>().Select(e => e.EventInfoModel.EventText).ToArray()));
 
