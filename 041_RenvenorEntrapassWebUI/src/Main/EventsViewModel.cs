@@ -147,6 +147,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
                     NewEventCount++;
                 }
 
+                // None asks for no acknowledgement; Done is acknowledged already.
                 if (newEvent.ToBeAcknowledge != ToBeAcknowledgeDisplayType.None && newEvent.ToBeAcknowledge != ToBeAcknowledgeDisplayType.Done)
                 {
                     ShowAlarm(newEvent);
