@@ -98,7 +98,7 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
                                 continue;
                             }
 
-                            if (propertyName != binding.SourceProperty.ToString())
+                            if (!IsSourcePath(binding, propertyName))
                             {
                                 continue;
                             }
@@ -140,6 +140,27 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
             // Passes model.Widget as ContentWidgetBase; GetAllBindings iterates its Controls, so a
             // widget of another type is not handled here.
             GetAllBindings(model.Widget as ContentWidgetBase).ForEach(RemoveError);
+        }
+
+        /// <summary>
+        /// Whether a property name such as "Model.Name" is the binding's source path: the same
+        /// last property, on the object that the name's path leads to from the binding's Source.
+        /// </summary>
+        private static bool IsSourcePath(BindingModel binding, string propertyName)
+        {
+            var names = propertyName.Split('.');
+            if (names.Length != binding.SourceProperty.Count || names[names.Length - 1] != binding.SourceProperty.ToString())
+            {
+                return false;
+            }
+
+            object owner = binding.Source;
+            for (int i = 0; i < names.Length - 1 && owner != null; i++)
+            {
+                owner = owner.GetType().GetProperty(names[i])?.GetValue(owner);
+            }
+
+            return owner != null && ReferenceEquals(owner, binding.SourceProperty.GetLastObjectInstance(binding.Source));
         }
 
         private static void RemoveError(BindingModel binding)

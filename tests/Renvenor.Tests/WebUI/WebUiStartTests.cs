@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Login;
@@ -45,15 +46,23 @@ namespace Renvenor.Tests.WebUI
         {
             host.WaitFor(form => Current(form) is SystemView);
 
-            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            // Saved without a name, the system is refused: the name's label is marked and the
+            // form's message shows, and nothing is saved.
             host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => WebUiHost.Field<NLabel>(Current(form), "nameLabel").HasUserClass("WidgetError"));
+            Assert.Equal(SR.PleaseVerifyTheFieldsBelow, host.Run(form => WebUiHost.Field<NLabel>(Current(form), "errorMessageLabel").Text));
+            Assert.Equal(ENVisibility.Visible, host.Run(form => WebUiHost.Field<NLabel>(Current(form), "errorMessageLabel").Visibility));
+            var systems = Path.Combine(host.ConfigHome, "Renvenor", "EntraPass Web", "systems", "systems.json");
+            Assert.DoesNotContain(host.Server.BaseAddress.TrimEnd('/'), File.ReadAllText(systems));
+
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
             host.Run(Click, "okButton");
 
             // The one system of the list is checked at once (same version as the server) and
             // then asks for the operator's name and password.
             host.WaitFor(form => Current(form) is LoginView);
-            var saved = File.ReadAllText(Path.Combine(host.ConfigHome, "Renvenor", "EntraPass Web", "systems", "systems.json"));
-            Assert.Contains(host.Server.BaseAddress.TrimEnd('/'), saved);
+            Assert.Contains(host.Server.BaseAddress.TrimEnd('/'), File.ReadAllText(systems));
         }
 
         [Fact]
