@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Ldap.Resources {
+namespace Renvenor.Entrapass.Ldap.Resources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace Renvenor.Sollevio.Ldap.Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Renvenor.Sollevio.Ldap.Resources.Lsr", typeof(Lsr).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Renvenor.Entrapass.Ldap.Resources.Lsr", typeof(Lsr).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,11 +1,11 @@
-namespace Renvenor.Sollevio.Ldap.Business
+namespace Renvenor.Entrapass.Ldap.Business
 {
     using System;
     using System.Threading.Tasks;
 
-    using Renvenor.Sollevio.Ldap.Business.Models;
-    using Renvenor.Sollevio.SmartService.Client;
-    using Renvenor.Sollevio.SmartService.Client.Business.Models.Ldap;
+    using Renvenor.Entrapass.Ldap.Business.Models;
+    using Renvenor.Entrapass.SmartService.Client;
+    using Renvenor.Entrapass.SmartService.Client.Business.Models.Ldap;
 
     public interface ISynchronizer
     {
@@ -24,7 +24,7 @@ namespace Renvenor.Sollevio.Ldap.Business
     }
 }
 
-namespace Renvenor.Sollevio.Ldap.Business.Models
+namespace Renvenor.Entrapass.Ldap.Business.Models
 {
     public interface ICommonConfig
     {
@@ -51,14 +51,14 @@ namespace Renvenor.Sollevio.Ldap.Business.Models
 
 }
 
-namespace Renvenor.Sollevio.Ldap.Business.Services
+namespace Renvenor.Entrapass.Ldap.Business.Services
 {
     using System;
     using System.Threading.Tasks;
 
-    using Renvenor.Sollevio.Ldap.Business.Models;
-    using Renvenor.Sollevio.SmartService.Client;
-    using Renvenor.Sollevio.SmartService.Client.Business.Models.Ldap;
+    using Renvenor.Entrapass.Ldap.Business.Models;
+    using Renvenor.Entrapass.SmartService.Client;
+    using Renvenor.Entrapass.SmartService.Client.Business.Models.Ldap;
 
     public interface IIniFileService
     {
@@ -114,7 +114,7 @@ namespace Renvenor.Sollevio.Ldap.Business.Services
 
 }
 
-namespace Renvenor.Sollevio.Ldap.Business.Models
+namespace Renvenor.Entrapass.Ldap.Business.Models
 {
     public enum SystemType
     {

@@ -1,6 +1,7 @@
-namespace Renvenor.Sollevio.Ldap.Communication
+namespace Renvenor.Entrapass.Ldap.Communication
 {
     using System.ServiceModel;
+    using Renvenor.Entrapass.Ldap.Interop;
 
     public interface ILdapCallbackService : ICallback
     {

@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Ldap.Communication
+namespace Renvenor.Entrapass.Ldap.Communication
 {
     /// <summary>
     /// Lifecycle states pushed to subscribers through NotifyCallback.

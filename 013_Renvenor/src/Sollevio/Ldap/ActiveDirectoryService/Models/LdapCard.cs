@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Ldap.ActiveDirectoryService.Models
+namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.Models
 {
     using System;
 

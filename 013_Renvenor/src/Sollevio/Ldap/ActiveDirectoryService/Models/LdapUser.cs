@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Ldap.ActiveDirectoryService.Models
+namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.Models
 {
     /// <summary>
     /// Minimal account view; IsMapped records whether it matched a local entry.

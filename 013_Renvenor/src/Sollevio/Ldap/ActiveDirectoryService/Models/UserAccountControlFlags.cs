@@ -1,6 +1,7 @@
-namespace Renvenor.Sollevio.Ldap.ActiveDirectoryService.Models
+namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.Models
 {
     using System;
+    using Renvenor.Entrapass.Client.ActiveDirectory.Models;
 
     public static class UserAccountControlFlags
     {

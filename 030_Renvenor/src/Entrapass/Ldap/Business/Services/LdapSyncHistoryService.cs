@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.Reflection;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Ldap;
@@ -52,9 +53,9 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
             // Duration is only recorded for online passes. LastConnection was set by
             // BeginSyncTransaction and again by ConnectionSucceeded, so this measures from the
             // connection check onward.
-            if (history.ConnectionState == ConnectionStateType.Online)
+            if (history.ConnectionState == ConnectionStates.Connected)
             {
-                history.LastConnectionTime = !history.LastConnection.HasValue ? TimeSpan.Zero : DateTime.Now.Subtract(history.LastConnection.Value);
+                history.LastConnectionTime = history.LastConnection == DateTime.MinValue ? TimeSpan.Zero : DateTime.Now.Subtract(history.LastConnection);
             }
         }
 
@@ -76,7 +77,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
         {
             LdapInformationModel history = this.GetHistory(activeDirectoryId);
 
-            history.ConnectionState = ConnectionStateType.Online;
+            history.ConnectionState = ConnectionStates.Connected;
             history.LastConnection = DateTime.Now;
         }
 
@@ -84,7 +85,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
         {
             LdapInformationModel history = this.GetHistory(activeDirectoryId);
 
-            history.ConnectionState = ConnectionStateType.Offline;
+            history.ConnectionState = ConnectionStates.Failed;
             history.LastFailedConnectionDateTime = DateTime.Now;
         }
 
@@ -94,9 +95,9 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
         public void InvalidateSync(int activeDirectoryId)
         {
             LdapInformationModel history = this.GetHistory(activeDirectoryId);
-            history.LastConnection = null;
-            history.LastFailedConnectionDateTime = null;
-            history.ConnectionState = ConnectionStateType.NeverConnected;
+            history.LastConnection = DateTime.MinValue;
+            history.LastFailedConnectionDateTime = DateTime.MinValue;
+            history.ConnectionState = ConnectionStates.Unknown;
         }
 
         /// <summary>
@@ -114,9 +115,9 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
                 activeDirectoryId,
                 id => new LdapInformationModel
                 {
-                    UniqueId = id,
+                    UniqueId = id.ToString(CultureInfo.InvariantCulture),
                     Version = Assembly.GetExecutingAssembly().GetName().Version.ToString(),
-                    ConnectionState = ConnectionStateType.NeverConnected,
+                    ConnectionState = ConnectionStates.Unknown,
                     Startup = this.startUp,
                     NumberOfTransactionsAtLastConnection = 0,
                     NumberOfTransactionsSucceededAtLastConnection = 0,

@@ -6,6 +6,7 @@ namespace Renvenor.Entrapass.Ldap.Communication.Client
     using System.ServiceModel;
     using System.ServiceModel.Configuration;
     using System.Timers;
+    using Renvenor.Entrapass.Ldap.Interop;
 
     public class ClientController : LdapCallbackService, IClientController, IDisposable
     {

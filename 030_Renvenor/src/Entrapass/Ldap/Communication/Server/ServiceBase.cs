@@ -4,6 +4,7 @@ namespace Renvenor.Entrapass.Ldap.Communication.Server
     using System;
     using System.Collections.Generic;
     using System.ServiceModel;
+    using Renvenor.Entrapass.Ldap.Interop;
 
     public abstract class ServiceBase
     {

@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Ldap.Business.Models
+namespace Renvenor.Entrapass.Ldap.Business.Models
 {
     using global::System;
     using global::System.Linq;

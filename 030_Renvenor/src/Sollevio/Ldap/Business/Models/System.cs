@@ -1,8 +1,8 @@
-namespace Renvenor.Sollevio.Ldap.Business.Models
+namespace Renvenor.Entrapass.Ldap.Business.Models
 {
     using global::System;
 
-    using Renvenor.Sollevio.SmartService.Client;
+    using Renvenor.Entrapass.SmartService.Client;
 
     /// <summary>
     /// The system.

@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Ldap.Business.Models
+namespace Renvenor.Entrapass.Ldap.Business.Models
 {
     /// <summary>
     /// Describes the installed system edition and its directories.

@@ -1,6 +1,7 @@
-namespace Renvenor.Sollevio.Ldap.Communication.Client
+namespace Renvenor.Entrapass.Ldap.Communication.Client
 {
     using System;
+    using Renvenor.Entrapass.Ldap.Interop;
 
     /// <summary>
     /// Client side of the duplex contract, which both receives callbacks and calls the service.

@@ -1,6 +1,7 @@
-namespace Renvenor.Sollevio.Ldap.Communication.Server
+namespace Renvenor.Entrapass.Ldap.Communication.Server
 {
     using System;
+    using Renvenor.Entrapass.Ldap.Interop;
 
     public interface IHostController : ILdapService, ILdapCallbackService, ICallback
     {
