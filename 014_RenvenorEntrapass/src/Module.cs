@@ -13,7 +13,7 @@ namespace Renvenor.Entrapass
         public static void Initialize(App app)
         {
             DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new PermanentStorage());
-            DataStorageRepository.Instance.Register(DataStorageType.Memory, () => new MemoryStorage());
+            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
             Framework.Module.Initialize();
             Framework.Module.InitializeWindowService<Renvenor.Entrapass.ViewModels.Enums.WindowType>();
         }

@@ -1,7 +1,8 @@
 // Stands for Telerik's RadWindow (Telerik.Windows.Controls), a window hosted by the Telerik
-// window manager. This one holds its content, owner and open state; ShowDialog opens it without
+// window manager. This one holds its content, owner, resize mode and open state; ShowDialog opens it without
 // blocking, and Close raises Closed with the dialog result.
 using System;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace Telerik.Windows.Controls
@@ -13,6 +14,8 @@ namespace Telerik.Windows.Controls
         public ContentControl Owner { get; set; }
 
         public bool? DialogResult { get; set; }
+
+        public ResizeMode ResizeMode { get; set; }
 
         public event EventHandler<WindowClosedEventArgs> Closed;
 

@@ -6,14 +6,20 @@ namespace Renvenor.Entrapass.Framework.Enums
 		/// Cancel is explicitly zero, so a default WindowResult means Cancel.
 		/// </summary>
 		Cancel = 0,
-		OK
+		OK,
+		Ok = OK,
+		Yes,
+		No
 	}
 
 	public enum RelativeProportion
 	{
 		All,
-		Some,
-		None
+		Partial,
+		None,
+		Minimal,
+		Medium,
+		Big
 	}
 
 	public enum ComparisonPredicate

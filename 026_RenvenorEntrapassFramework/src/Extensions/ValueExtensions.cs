@@ -1,4 +1,7 @@
 using System;
+using System.Globalization;
+using System.IO;
+using System.Xml.Serialization;
 using Renvenor.Entrapass.Framework.Enums;
 
 namespace Renvenor.Entrapass.Framework.Extensions
@@ -23,6 +26,37 @@ namespace Renvenor.Entrapass.Framework.Extensions
                 default:
                     return comparison >= 0;
             }
+        }
+
+        /// <summary>
+        /// A copy that shares nothing with the original, made through its XML form.
+        /// </summary>
+        public static T DeepCopy<T>(this T item)
+        {
+            var serializer = new XmlSerializer(typeof(T));
+            using (var stream = new MemoryStream())
+            {
+                serializer.Serialize(stream, item);
+                stream.Position = 0;
+                return (T)serializer.Deserialize(stream);
+            }
+        }
+
+        /// <summary>
+        /// A missing number reads as 0.
+        /// </summary>
+        public static int ToInt32NotNullable(this string value)
+        {
+            return string.IsNullOrEmpty(value) ? 0 : int.Parse(value, CultureInfo.InvariantCulture);
+        }
+    
+        /// <summary>
+        /// The enum member named by the text (case ignored); a missing or unknown name gives the default.
+        /// </summary>
+        public static T ToEnum<T>(this string value, T defaultValue = default(T)) where T : struct
+        {
+            T result;
+            return Enum.TryParse(value, true, out result) ? result : defaultValue;
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Renvenor.Entrapass.Framework.Services
             factories[key] = factory;
         }
 
-        public IAsyncData<WindowResultArgs> ShowDialogWindow<TViewModel>(TWindow window, TViewModel viewModel, Window owner = null, bool supportMultiWindows = true) where TViewModel : IChildWindowViewModelBase
+        public IAsyncData<WindowResultArgs> ShowDialogWindow<TViewModel>(TWindow window, TViewModel viewModel, Window owner = null, bool supportMultiWindows = true, bool canResize = false) where TViewModel : IChildWindowViewModelBase
         {
             if (!supportMultiWindows && openWindows.Contains(window))
             {
@@ -32,6 +32,7 @@ namespace Renvenor.Entrapass.Framework.Services
             var radWindow = factories[window]();
             radWindow.DataContext = viewModel;
             radWindow.Owner = owner;
+            radWindow.ResizeMode = canResize ? ResizeMode.CanResize : ResizeMode.NoResize;
             var closedByFrame = Observable.FromEventPattern<WindowClosedEventArgs>(h => radWindow.Closed += h, h => radWindow.Closed -= h)
                 .Select(_ => new WindowResultArgs());
             var result = viewModel.OnClose.Merge(closedByFrame)

@@ -5,6 +5,6 @@ namespace Renvenor.Entrapass.Business.Models
     /// </summary>
     public class DockViewInfo
     {
-        public string Id { get; set; }
+        public string DockViewId { get; set; }
     }
 }

@@ -22,7 +22,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.DockViews
         {
             var stream = SerializeWithoutNamespaces(dockView);
             var builder = QueryBuilder.Create(endPoint)
-                .FormatedEndpoint("DockViews/{0}", dockView.Id)
+                .FormatedEndpoint("DockViews/{0}", dockView.DockViewId)
                 .ContentType("application/xml")
                 .Put(stream)
                 .SessionKey(sdKey)

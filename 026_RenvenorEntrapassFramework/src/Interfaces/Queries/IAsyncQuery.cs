@@ -11,4 +11,11 @@ namespace Renvenor.Entrapass.Framework.Interfaces.Queries
 
     IAsyncData<TResponse> Execute();
   }
+
+  /// <summary>
+  /// A query on a context that answers the server's response as it came.
+  /// </summary>
+  public interface IAsyncQuery<out TContext> : IAsyncQuery<TContext, Rest.IRestResponse>
+  {
+  }
 }

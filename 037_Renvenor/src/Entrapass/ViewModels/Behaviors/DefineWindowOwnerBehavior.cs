@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interactivity;
-using Renvenor.Entrapass.Framework.ViewModels;
 
 namespace Renvenor.Entrapass.ViewModels.Behaviors
 {

@@ -2,13 +2,11 @@ using System;
 using System.Reactive.Linq;
 using System.Runtime.CompilerServices;
 using Indeed;
-using Renvenor.Entrapass.Business.Commands.Reports;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Exceptions;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.Framework.Interfaces.Queries;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.ViewModels.Commands.Reports;
 using Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier;
 
 namespace Renvenor.Entrapass.ViewModels.Commands

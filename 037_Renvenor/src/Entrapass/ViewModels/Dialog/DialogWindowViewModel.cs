@@ -1,49 +1,21 @@
 using System.Windows;
 
-using Indeed.ViewModels.Enums;
 
 using Renvenor.Entrapass.Business;
-using Renvenor.Entrapass.Business.Queries.GetSet;
-using Renvenor.Entrapass.Configuration.Enums;
-using Renvenor.Entrapass.Entities.Attributes;
-using Renvenor.Entrapass.Framework.Questions;
 using Renvenor.Entrapass.Framework.Contexts;
-using Renvenor.Entrapass.Framework.Dialog;
-using Renvenor.Entrapass.Resources.Languages;
-using Renvenor.Entrapass.Framework.Managers;
-using Renvenor.Entrapass.Framework.Managers.SiteCredentials;
-using Renvenor.Entrapass.Framework.Notifications;
 using Renvenor.Entrapass.Framework.Resources;
 using Renvenor.Entrapass.Framework.Services;
-using Renvenor.Entrapass.Business.DataManagers;
-using Renvenor.Entrapass.Entities.Services;
-using Renvenor.Entrapass.Business.Queries.Loads;
-using Renvenor.Entrapass.ViewModels.Reader;
-using Renvenor.Entrapass.ViewModels.Site;
-using Renvenor.Entrapass.ViewModels.Main;
-using Renvenor.Entrapass.Business.Models.FctModels;
-using Renvenor.Entrapass.Business.Managers;
-using Renvenor.Entrapass.Framework.Managers.Paging;
 using Renvenor.Entrapass.ViewModels.Enums;
-using Renvenor.Entrapass.Framework.Notifier;
-using Renvenor.Entrapass.Entities.Enums;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Entities;
-using Renvenor.Entrapass.Framework.Telerik;
 using System.Reactive.Threading.Tasks;
 using System.Reactive.Linq;
 using Indeed.Services;
-using Renvenor.Entrapass.Framework.Notifications.Base;
-using Renvenor.Entrapass.Entities.Extensions;
 using System.Reactive.Disposables;
 
-using Renvenor.Entrapass.Entities.Forms.BSM9800Forms;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Framework.Helpers;
 using Indeed.Commands;
-using Indeed.Routing;
-using Indeed.Interfaces;
-using Renvenor.Entrapass.ViewModels.Special;
 
 
 

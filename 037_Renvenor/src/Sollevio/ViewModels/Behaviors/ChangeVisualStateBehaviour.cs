@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.ViewModels.Behaviors
+namespace Renvenor.Entrapass.ViewModels.Behaviors
 {
     using System.Windows;
     using System.Windows.Controls;

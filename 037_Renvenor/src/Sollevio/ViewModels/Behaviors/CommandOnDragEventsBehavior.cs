@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Input;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Views.Controls;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Views.Controls;
 using System.Windows.Interactivity;
 using System.Windows;
 
-namespace Renvenor.Sollevio.ViewModels.Behaviors
+namespace Renvenor.Entrapass.ViewModels.Behaviors
 {
     /// <summary>
     /// Forwards drag start and end on the timeline marker to view-model commands.

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interactivity;
-namespace Renvenor.Sollevio.ViewModels.Behaviors
+namespace Renvenor.Entrapass.ViewModels.Behaviors
 {
 
     /// <summary>

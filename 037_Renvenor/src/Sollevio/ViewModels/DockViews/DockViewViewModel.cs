@@ -4,11 +4,11 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Windows.Input;
 using Indeed.Commands;
-using Renvenor.Sollevio.Framework.Services;
-using Renvenor.Sollevio.Business.Models;
-using Renvenor.Sollevio.Business.Extensions;
+using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.Business.Extensions;
 
-namespace Renvenor.Sollevio.ViewModels.DockViews
+namespace Renvenor.Entrapass.ViewModels.DockViews
 {
     public class DockViewViewModel : ChildWindowViewModelBase, IExternalWindowDataContext
     {

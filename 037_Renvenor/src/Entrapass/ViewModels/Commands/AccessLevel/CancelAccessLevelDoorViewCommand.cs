@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Telerik.Windows.Controls;
-using Renvenor.Entrapass.ViewModels.Configuration.AccessLevel;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.AccessLevel
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using Telerik.Windows.Controls;
-using Renvenor.Entrapass.ViewModels.Configuration.AccessLevel;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.AccessLevel
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
-using Indeed.Model;
 using Indeed.Services;
 using Indeed.Utils;
 using Renvenor.Entrapass.Business.Contexts;

@@ -1,11 +1,8 @@
 using System.Reactive.Linq;
 using System.Windows;
-using Renvenor.Entrapass.Business.Common;
 using Renvenor.Entrapass.Business.Exceptions;
 using Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Business.Queries.Cards;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.Views.Controls;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Cards
 {

@@ -1,16 +1,16 @@
 using Indeed;
 using Indeed.Handlers;
 using Indeed.Services;
-using Renvenor.Sollevio.Business.Queries.Doors;
-using Renvenor.Sollevio.Framework.Interfaces.Commands;
-using Renvenor.Sollevio.ViewModels.Dialog;
-using Renvenor.Sollevio.ViewModels.Enums;
-using Renvenor.Sollevio.ViewModels.Operation.Doors;
-using Renvenor.Sollevio.Framework;
+using Renvenor.Entrapass.Business.Queries.Doors;
+using Renvenor.Entrapass.Framework.Interfaces.Commands;
+using Renvenor.Entrapass.ViewModels.Dialog;
+using Renvenor.Entrapass.ViewModels.Enums;
+using Renvenor.Entrapass.ViewModels.Operation.Doors;
+using Renvenor.Entrapass.Framework;
 using System.Windows;
-using Renvenor.Sollevio.Framework.Services;
+using Renvenor.Entrapass.Framework.Services;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Doors
+namespace Renvenor.Entrapass.ViewModels.Commands.Doors
 {
     /// <summary>
     /// Tells the user that a door's video cannot be shown. The returned result only reports how the

@@ -5,17 +5,17 @@ using System.Reactive.Linq;
 using Indeed;
 using Indeed.Handlers;
 using Indeed.Services;
-using Renvenor.Sollevio.Business.Commands.Doors;
-using Renvenor.Sollevio.Business.Contexts;
-using Renvenor.Sollevio.Business.Enums;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Interfaces.Commands;
-using Renvenor.Sollevio.Framework.Resources;
-using Renvenor.Sollevio.Framework.Services;
-using Renvenor.Sollevio.ViewModels.Dialog;
-using Renvenor.Sollevio.ViewModels.Enums;
+using Renvenor.Entrapass.Business.Commands.Doors;
+using Renvenor.Entrapass.Business.Contexts;
+using Renvenor.Entrapass.Business.Enums;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Interfaces.Commands;
+using Renvenor.Entrapass.Framework.Resources;
+using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.ViewModels.Dialog;
+using Renvenor.Entrapass.ViewModels.Enums;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Doors
+namespace Renvenor.Entrapass.ViewModels.Commands.Doors
 {
     public class DisplayLastDoorAccessCommand : IModelCommand<ViewModelBase>
     {

@@ -2,14 +2,14 @@ using System.Reactive;
 using System.Reactive.Linq;
 using Indeed;
 using Indeed.Handlers;
-using Renvenor.Sollevio.Business.Queries.Enrollment;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Enums;
-using Renvenor.Sollevio.Framework.Interfaces.Commands;
-using Renvenor.Sollevio.ViewModels.Dialog;
-using Renvenor.Sollevio.ViewModels.Enums;
+using Renvenor.Entrapass.Business.Queries.Enrollment;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Enums;
+using Renvenor.Entrapass.Framework.Interfaces.Commands;
+using Renvenor.Entrapass.ViewModels.Dialog;
+using Renvenor.Entrapass.ViewModels.Enums;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Enrollment
+namespace Renvenor.Entrapass.ViewModels.Commands.Enrollment
 {
     /// <summary>
     /// Asks for confirmation first, then deletes the enrollment of the controller with the given

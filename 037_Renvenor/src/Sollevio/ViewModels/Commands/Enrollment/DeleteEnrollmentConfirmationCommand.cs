@@ -1,12 +1,12 @@
 using System.Windows;
 using Indeed.Services;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Interfaces.Commands;
-using Renvenor.Sollevio.Framework.Services;
-using Renvenor.Sollevio.ViewModels.Dialog;
-using Renvenor.Sollevio.ViewModels.Enums;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Interfaces.Commands;
+using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.ViewModels.Dialog;
+using Renvenor.Entrapass.ViewModels.Enums;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Enrollment
+namespace Renvenor.Entrapass.ViewModels.Commands.Enrollment
 {
     /// <summary>
     /// Shows the warning dialog keyed "DeleteEnrollmentWindow", owned by the model's window. The

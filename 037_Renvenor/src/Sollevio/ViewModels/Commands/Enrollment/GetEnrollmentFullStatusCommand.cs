@@ -4,16 +4,16 @@ using System.Reactive.Linq;
 using Indeed;
 using Indeed.Handlers;
 using Indeed.Services;
-using Renvenor.Sollevio.Business.Queries.Enrollment;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Contexts;
-using Renvenor.Sollevio.Framework.Interfaces.Commands;
-using Renvenor.Sollevio.Framework.Resources;
-using Renvenor.Sollevio.Framework.Services;
-using Renvenor.Sollevio.ViewModels.Dialog;
-using Renvenor.Sollevio.ViewModels.Enums;
+using Renvenor.Entrapass.Business.Queries.Enrollment;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Contexts;
+using Renvenor.Entrapass.Framework.Interfaces.Commands;
+using Renvenor.Entrapass.Framework.Resources;
+using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.ViewModels.Dialog;
+using Renvenor.Entrapass.ViewModels.Enums;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Enrollment
+namespace Renvenor.Entrapass.ViewModels.Commands.Enrollment
 {
 
     public class GetEnrollmentFullStatusCommand: IAsyncModelCommand<ViewModelBase,Unit>

@@ -1,15 +1,15 @@
 using Indeed;
 using Indeed.Services;
-using Renvenor.Sollevio.Business.Models;
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Entities.Public;
-using Renvenor.Sollevio.Framework.Extensions;
-using Renvenor.Sollevio.Framework.Interfaces.Commands;
-using Renvenor.Sollevio.Framework.Services;
-using Renvenor.Sollevio.ViewModels.Configuration.Holidays;
-using Renvenor.Sollevio.ViewModels.Enums;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Entities.Public;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Interfaces.Commands;
+using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.ViewModels.Configuration.Holidays;
+using Renvenor.Entrapass.ViewModels.Enums;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Holidays
+namespace Renvenor.Entrapass.ViewModels.Commands.Holidays
 {
     /// <summary>
     /// Clone Holiday model command

@@ -1,12 +1,12 @@
-using Renvenor.Sollevio.Framework.Interfaces.Commands;
+using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Indeed;
 using Indeed.Services;
-using Renvenor.Sollevio.ViewModels.Configuration.Holidays;
-using Renvenor.Sollevio.ViewModels.Dialog;
-using Renvenor.Sollevio.ViewModels.Enums;
-using Renvenor.Sollevio.Framework.Services;
+using Renvenor.Entrapass.ViewModels.Configuration.Holidays;
+using Renvenor.Entrapass.ViewModels.Dialog;
+using Renvenor.Entrapass.ViewModels.Enums;
+using Renvenor.Entrapass.Framework.Services;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Holidays
+namespace Renvenor.Entrapass.ViewModels.Commands.Holidays
 {    
     /// <summary>
     /// Delete Holiday confirmation command

@@ -1,9 +1,9 @@
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Rest;
-using Renvenor.Sollevio.ViewModels.Configuration.Holidays;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Rest;
+using Renvenor.Entrapass.ViewModels.Configuration.Holidays;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Holidays
+namespace Renvenor.Entrapass.ViewModels.Commands.Holidays
 {
     /// <summary>
     /// Handle Delete Holiday response command

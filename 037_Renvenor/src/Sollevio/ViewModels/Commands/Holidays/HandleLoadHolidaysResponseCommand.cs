@@ -1,13 +1,13 @@
 using System.Linq;
-using Renvenor.Sollevio.Entities.Arrays;
-using Renvenor.Sollevio.Entities.Public;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Rest;
-using Renvenor.Sollevio.Business.Models;
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.ViewModels.Configuration.Holidays;
+using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Entities.Public;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Rest;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.ViewModels.Configuration.Holidays;
  
-namespace Renvenor.Sollevio.ViewModels.Commands.Holidays
+namespace Renvenor.Entrapass.ViewModels.Commands.Holidays
 {    
     internal class HandleLoadHolidaysResponseCommand : BaseResponseModelCommand<ArrayOfLightComponentOfHoliday, HolidaysViewModel>
     {

@@ -1,22 +1,22 @@
-using Renvenor.Sollevio.Configuration;
-using Renvenor.Sollevio.Configuration.Resources;
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Entities.Public;
-using Renvenor.Sollevio.Exceptions.Public.UserExceptions;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Navigation;
-using Renvenor.Sollevio.Framework.Navigation.Segments;
-using Renvenor.Sollevio.Framework.Rest;
-using Renvenor.Sollevio.Utilities;
-using Renvenor.Sollevio.ViewModels.Commands.DialogWindows;
-using Renvenor.Sollevio.ViewModels.Commands.PageNavigation;
-using Renvenor.Sollevio.ViewModels.Configuration;
-using Renvenor.Sollevio.ViewModels.Configuration.LockEditors;
-using Renvenor.Sollevio.ViewModels.Dialog;
-using Renvenor.Sollevio.ViewModels.Enums;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Configuration.Resources;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Entities.Public;
+using Renvenor.Entrapass.Exceptions.Public.UserExceptions;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Navigation;
+using Renvenor.Entrapass.Framework.Navigation.Segments;
+using Renvenor.Entrapass.Framework.Rest;
+using Renvenor.Entrapass.Utilities;
+using Renvenor.Entrapass.ViewModels.Commands.DialogWindows;
+using Renvenor.Entrapass.ViewModels.Commands.PageNavigation;
+using Renvenor.Entrapass.ViewModels.Configuration;
+using Renvenor.Entrapass.ViewModels.Configuration.LockEditors;
+using Renvenor.Entrapass.ViewModels.Dialog;
+using Renvenor.Entrapass.ViewModels.Enums;
 
 
-namespace Renvenor.Sollevio.ViewModels.Commands.ObjectDescriptions
+namespace Renvenor.Entrapass.ViewModels.Commands.ObjectDescriptions
 {    
     internal class HandleLoadAccessLevelObjectDescriptionResponseCommand : BaseResponseModelCommand<ObjectDescriptionsDTO, Configuration.AccessLevel.AccessLevelDetailsViewModel>
     {

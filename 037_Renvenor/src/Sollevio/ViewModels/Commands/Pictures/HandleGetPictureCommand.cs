@@ -1,12 +1,12 @@
 using System.IO;
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Rest;
-using Renvenor.Sollevio.ViewModels.Commands.Component;
-using Renvenor.Sollevio.ViewModels.Operation.Cards;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Rest;
+using Renvenor.Entrapass.ViewModels.Commands.Component;
+using Renvenor.Entrapass.ViewModels.Operation.Cards;
 using Telerik.Windows.Media.Imaging;
 using System.Windows;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Pictures
+namespace Renvenor.Entrapass.ViewModels.Commands.Pictures
 {
     /// <summary>
     /// Command to handle the picture response

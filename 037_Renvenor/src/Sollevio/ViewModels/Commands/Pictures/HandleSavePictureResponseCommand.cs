@@ -1,10 +1,10 @@
-using Renvenor.Sollevio.Framework;
-using Renvenor.Sollevio.Framework.Rest;
-using Renvenor.Sollevio.ViewModels.Commands.Component;
-using Renvenor.Sollevio.ViewModels.Operation.Cards;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Rest;
+using Renvenor.Entrapass.ViewModels.Commands.Component;
+using Renvenor.Entrapass.ViewModels.Operation.Cards;
 using System.Windows.Controls;
 
-namespace Renvenor.Sollevio.ViewModels.Commands.Pictures
+namespace Renvenor.Entrapass.ViewModels.Commands.Pictures
 {    
     internal class HandleSavePictureResponseCommand : BaseResponseModelCommand<IRestResponse, ChangePictureViewModel>
     {

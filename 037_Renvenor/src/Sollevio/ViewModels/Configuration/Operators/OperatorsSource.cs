@@ -2,14 +2,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
 using Indeed.Silverlight.MVVM.ViewModels;
-using Renvenor.Sollevio.Business;
-using Renvenor.Sollevio.Entities;
+using Renvenor.Entrapass.Business;
+using Renvenor.Entrapass.Entities;
 using System;
 using System.Linq.Expressions;
 using System.Reactive.Disposables;
 using Telerik.Windows.Data;
 
-namespace Renvenor.Sollevio.ViewModels.Configuration.Operators
+namespace Renvenor.Entrapass.ViewModels.Configuration.Operators
 {
     public class OperatorsSource : ViewModelBase
     {

@@ -1,15 +1,15 @@
 using System;
-using Renvenor.Sollevio.Entities.CardSetup;
-using Renvenor.Sollevio.Entities.HardwareSetup;
+using Renvenor.Entrapass.Entities.CardSetup;
+using Renvenor.Entrapass.Entities.HardwareSetup;
 using System.Reactive.Linq;
-using Renvenor.Sollevio.Framework.DataTypes;
-using Renvenor.Sollevio.Framework.ViewModels;
-using Renvenor.Sollevio.Framework.Views;
-using Renvenor.Sollevio.Views.Controls;
-using Renvenor.Sollevio.ViewModels.HardwareSetup.HCPNetworkSetup;
-using Renvenor.Sollevio.Business.Enums;
+using Renvenor.Entrapass.Framework.DataTypes;
+using Renvenor.Entrapass.Framework.ViewModels;
+using Renvenor.Entrapass.Framework.Views;
+using Renvenor.Entrapass.Views.Controls;
+using Renvenor.Entrapass.ViewModels.HardwareSetup.HCPNetworkSetup;
+using Renvenor.Entrapass.Business.Enums;
 
-namespace Renvenor.Sollevio.ViewModels.HardwareSetup.Door
+namespace Renvenor.Entrapass.ViewModels.HardwareSetup.Door
 {
     /// <summary>
     /// Screen model for one door; every property is kept in the base class's value store, so

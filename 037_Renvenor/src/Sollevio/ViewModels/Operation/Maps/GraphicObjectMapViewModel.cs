@@ -1,14 +1,14 @@
-namespace Renvenor.Sollevio.ViewModels.Operation.Maps
+namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 {
     using System.Linq;
 
-    using Renvenor.Sollevio.Business.Models;
-    using Renvenor.Sollevio.Entities;
-    using Renvenor.Sollevio.Entities.Client;
-    using Renvenor.Sollevio.Entities.Enums;
-    using Renvenor.Sollevio.Framework;
-    using Renvenor.Sollevio.Framework.Services;
-    using Renvenor.Sollevio.ViewModels.Screens;
+    using Renvenor.Entrapass.Business.Models;
+    using Renvenor.Entrapass.Entities;
+    using Renvenor.Entrapass.Entities.Client;
+    using Renvenor.Entrapass.Entities.Enums;
+    using Renvenor.Entrapass.Framework;
+    using Renvenor.Entrapass.Framework.Services;
+    using Renvenor.Entrapass.ViewModels.Screens;
 
     using Indeed;
 

@@ -1,17 +1,17 @@
-namespace Renvenor.Sollevio.ViewModels.Operation.Maps
+namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 {
     using System;
     using System.Reactive.Linq;
 
-    using Renvenor.Sollevio.Business.Queries.Doors;
-    using Renvenor.Sollevio.Business.Queries.Gateways.Elevators;
-    using Renvenor.Sollevio.Entities;
-    using Renvenor.Sollevio.Framework;
-    using Renvenor.Sollevio.Framework.Interfaces.Commands;
-    using Renvenor.Sollevio.Framework.Services;
-    using Renvenor.Sollevio.ViewModels.Commands;
-    using Renvenor.Sollevio.ViewModels.Enums;
-    using Renvenor.Sollevio.ViewModels.Operation.Doors;
+    using Renvenor.Entrapass.Business.Queries.Doors;
+    using Renvenor.Entrapass.Business.Queries.Gateways.Elevators;
+    using Renvenor.Entrapass.Entities;
+    using Renvenor.Entrapass.Framework;
+    using Renvenor.Entrapass.Framework.Interfaces.Commands;
+    using Renvenor.Entrapass.Framework.Services;
+    using Renvenor.Entrapass.ViewModels.Commands;
+    using Renvenor.Entrapass.ViewModels.Enums;
+    using Renvenor.Entrapass.ViewModels.Operation.Doors;
 
     using Indeed;
     using Indeed.Services;

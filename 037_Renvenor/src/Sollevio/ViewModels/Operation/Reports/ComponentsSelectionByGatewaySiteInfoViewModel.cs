@@ -4,11 +4,11 @@ using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
 using System.ComponentModel;
-using Renvenor.Sollevio.Business.Models;
-using Renvenor.Sollevio.ViewModels.Commands;
-using Renvenor.Sollevio.ViewModels.Operation.Reports.Components;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.ViewModels.Commands;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
 
-namespace Renvenor.Sollevio.ViewModels.Operation.Reports
+namespace Renvenor.Entrapass.ViewModels.Operation.Reports
 {
     /// <summary>
     /// Base for a wizard step that selects components of type T grouped by gateway site; subclasses

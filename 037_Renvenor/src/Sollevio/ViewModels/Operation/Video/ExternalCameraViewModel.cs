@@ -1,13 +1,13 @@
 using System.Linq.Expressions;
-using Renvenor.Sollevio.Business.Video;
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Framework;
+using Renvenor.Entrapass.Business.Video;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework;
 
-namespace Renvenor.Sollevio.ViewModels.Operation.Video {
+namespace Renvenor.Entrapass.ViewModels.Operation.Video {
     /// <summary>
     /// View model for a single camera's live view shown in a separate window.
     /// </summary>
-    public class ExternalCameraViewModel : ChildWindowViewModelBase, Renvenor.Sollevio.Framework.Services.IExternalWindowDataContext {
+    public class ExternalCameraViewModel : ChildWindowViewModelBase, Renvenor.Entrapass.Framework.Services.IExternalWindowDataContext {
         DisplayCameraDTO cameraDTO;
 
         const string KEY = "ExternalCamera";

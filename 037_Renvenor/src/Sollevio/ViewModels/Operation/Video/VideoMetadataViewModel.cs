@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Renvenor.Sollevio.Business.Models;
+using Renvenor.Entrapass.Business.Models;
 using System.Reactive.Linq;
 
-namespace Renvenor.Sollevio.ViewModels.Operation.Video {
+namespace Renvenor.Entrapass.ViewModels.Operation.Video {
     /// <summary>
     /// Recorded-video metadata for one camera: time range, current position, and motion, alarm and
     /// other events.

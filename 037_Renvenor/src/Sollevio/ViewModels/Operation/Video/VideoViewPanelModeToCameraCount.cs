@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Renvenor.Sollevio.ViewModels.Operation.Video
+namespace Renvenor.Entrapass.ViewModels.Operation.Video
 {
     /// <summary>
     /// Mapping between views to camera count.

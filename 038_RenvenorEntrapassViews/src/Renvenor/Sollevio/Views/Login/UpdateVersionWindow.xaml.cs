@@ -4,7 +4,7 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 
-namespace Renvenor.Sollevio.Views.Login
+namespace Renvenor.Entrapass.Views.Login
 {
     public partial class UpdateVersionWindow : ChildWindow
     {

@@ -2,7 +2,6 @@ using System.Windows.Input;
 using Indeed;
 using Indeed.Commands;
 using Renvenor.Entrapass.Framework;
-using Renvenor.Entrapass.Framework.Commands;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Framework.Extensions;

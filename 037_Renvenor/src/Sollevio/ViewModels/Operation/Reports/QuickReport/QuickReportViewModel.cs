@@ -9,29 +9,29 @@ using System.Windows;
 using System.Windows.Input;
 using Indeed.Commands;
 using Indeed.Utils;
-using Renvenor.Sollevio.Business.Caching;
-using Renvenor.Sollevio.Business.Commands.Reports;
-using Renvenor.Sollevio.Business.Enums;
-using Renvenor.Sollevio.Business.Events;
-using Renvenor.Sollevio.Business.Models;
-using Renvenor.Sollevio.Business.Queries.Cards;
-using Renvenor.Sollevio.Entities;
-using Renvenor.Sollevio.Framework.Contexts;
-using Renvenor.Sollevio.Framework.Extensions;
-using Renvenor.Sollevio.Framework.Resources;
-using Renvenor.Sollevio.Framework.Rest;
-using Renvenor.Sollevio.Framework.Services;
-using Renvenor.Sollevio.Framework.Views;
-using Renvenor.Sollevio.Views.Commands.Reports;
-using Renvenor.Sollevio.Views.ViewModels.Common;
-using Renvenor.Sollevio.ViewModels.Commands;
-using Renvenor.Sollevio.ViewModels.Commands.Reports;
-using Renvenor.Sollevio.ViewModels.Operation.Reports.Components;
-using Renvenor.Sollevio.ViewModels.Operation.Reports.SubViews;
+using Renvenor.Entrapass.Business.Caching;
+using Renvenor.Entrapass.Business.Commands.Reports;
+using Renvenor.Entrapass.Business.Enums;
+using Renvenor.Entrapass.Business.Events;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.Business.Queries.Cards;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Contexts;
+using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Resources;
+using Renvenor.Entrapass.Framework.Rest;
+using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.Framework.Views;
+using Renvenor.Entrapass.Views.Commands.Reports;
+using Renvenor.Entrapass.Views.ViewModels.Common;
+using Renvenor.Entrapass.ViewModels.Commands;
+using Renvenor.Entrapass.ViewModels.Commands.Reports;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.SubViews;
 
 #endregion
 
-namespace Renvenor.Sollevio.ViewModels.Operation.Reports.QuickReport {
+namespace Renvenor.Entrapass.ViewModels.Operation.Reports.QuickReport {
     public class QuickReportViewModel : ChildWindowViewModelBase, IExternalWindowDataContext {
         private const int MAX_REPORT_ENTRIES = 1000;
 

@@ -1,0 +1,23 @@
+namespace Renvenor.Entrapass.Business.Models
+{
+    /// <summary>
+    /// The signed-in operator as the client shows it: identity, session and the notices shown at login.
+    /// </summary>
+    public class Operator
+    {
+        /// <summary>
+        /// The operator of a context where no one is signed in.
+        /// </summary>
+        public static readonly Operator Empty = new Operator();
+
+        public string OperatorId { get; set; }
+
+        public string SystemLoginMessage { get; set; }
+
+        public string MasterAccountLoginMessage { get; set; }
+
+        public string AccountLoginMessage { get; set; }
+
+        public string OperatorLoginMessage { get; set; }
+    }
+}
