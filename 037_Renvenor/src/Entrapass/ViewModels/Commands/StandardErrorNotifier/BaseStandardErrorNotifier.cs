@@ -1,6 +1,7 @@
 using System;
 using System.Reactive.Linq;
 using Indeed.Services;
+using Indeed.Utils;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Helpers;
@@ -20,24 +21,14 @@ namespace Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier
     {
         /// <summary>
         /// With hideIsBusy the view model stops being busy on an error; callerName names the request
-        /// in the log.
+        /// in the log. The dialog is opened through the dispatcher, as the view models open theirs.
         /// </summary>
         public static Action<IRestResponse> HandleRestResponse(ViewModelBase viewModel, RenvenorContext context, bool hideIsBusy, string callerName)
         {
             return response =>
             {
-                string message;
-                var standardError = response as StandardErrorDTO;
-                var exceptionResponse = response as ExceptionRestResponse;
-                if (standardError != null)
-                {
-                    message = standardError.Message;
-                }
-                else if (exceptionResponse != null)
-                {
-                    message = exceptionResponse.Value != null ? exceptionResponse.Value.Message : exceptionResponse.StatusCode.ToString();
-                }
-                else
+                var dialog = ErrorDialog(response);
+                if (dialog == null)
                 {
                     return;
                 }
@@ -47,17 +38,38 @@ namespace Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier
                     viewModel.IsBusy = false;
                 }
 
-                if (LogHelper.IsOpened)
-                {
-                    LogHelper.WriteLog(callerName + " : " + message);
-                }
-
-                ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>()
-                    .ShowDialogWindow(WindowType.DialogWindow,
-                                      new DialogWindowViewModel(DialogWindowMode.Error, message, "StandardErrorDTOWindow", null, standardError != null ? standardError.ErrorDescription : ""),
-                                      viewModel.Owner)
-                    .SilentSubscribe();
+                LogHelper.WriteLog(callerName + " : " + dialog.Content);
+                DispatcherHelper.SafeDispatch(() => ShowError(viewModel, dialog));
             };
+        }
+
+        /// <summary>
+        /// The error dialog for an error answer, null for any other answer: the server's message (or
+        /// the exception's) with its description as details.
+        /// </summary>
+        public static DialogWindowViewModel ErrorDialog(IRestResponse response)
+        {
+            var standardError = response as StandardErrorDTO;
+            if (standardError != null)
+            {
+                return new DialogWindowViewModel(DialogWindowMode.Error, standardError.Message, "StandardErrorDTOWindow", null, standardError.ErrorDescription);
+            }
+
+            var exceptionResponse = response as ExceptionRestResponse;
+            if (exceptionResponse != null)
+            {
+                var message = exceptionResponse.Value != null ? exceptionResponse.Value.Message : exceptionResponse.StatusCode.ToString();
+                return new DialogWindowViewModel(DialogWindowMode.Error, message, "StandardErrorDTOWindow");
+            }
+
+            return null;
+        }
+
+        private static void ShowError(ViewModelBase viewModel, DialogWindowViewModel dialog)
+        {
+            ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>()
+                .ShowDialogWindow(WindowType.DialogWindow, dialog, viewModel.Owner)
+                .SilentSubscribe();
         }
     }
 }
