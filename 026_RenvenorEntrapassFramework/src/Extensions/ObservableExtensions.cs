@@ -1,5 +1,6 @@
 using System;
 using System.Reactive.Linq;
+using Indeed.Utils;
 
 namespace Renvenor.Entrapass.Framework.Extensions
 {
@@ -20,6 +21,15 @@ namespace Renvenor.Entrapass.Framework.Extensions
         public static IObservable<T> OnErrorDo<T>(this IObservable<T> source, Action<Exception> onError)
         {
             return source.Do(_ => { }, onError);
+        }
+
+        /// <summary>
+        /// Runs the action for each value on the UI dispatcher; an error ends the subscription
+        /// without being thrown.
+        /// </summary>
+        public static IDisposable SafeSubscribe<T>(this IObservable<T> source, Action<T> action)
+        {
+            return source.Subscribe(value => DispatcherHelper.SafeDispatch(() => action(value)), error => { });
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 
 namespace System.Linq
@@ -44,6 +45,22 @@ namespace System.Linq
             return collection.Any()
                 ? collection.ElementAt(Indeed.Helpers.MathHelper.GetRandom(0, collection.Count()))
                 : default(T);
+        }
+
+        /// <summary>
+        ///     The number of items of an untyped collection (such as a control's ItemsSource).
+        /// </summary>
+        public static int Count(this IEnumerable collection)
+        {
+            return collection.Cast<object>().Count();
+        }
+
+        /// <summary>
+        ///     Whether an untyped collection holds any item.
+        /// </summary>
+        public static bool Any(this IEnumerable collection)
+        {
+            return collection.Cast<object>().Any();
         }
     }
 }

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Reactive;
 using System.Reactive.Linq;
+using System.Windows.Media;
 
 namespace System.Windows
 {
@@ -19,6 +21,27 @@ namespace System.Windows
                     h => element.Unloaded += h,
                     h => element.Unloaded -= h)
                 .Select(_ => Unit.Default);
+        }
+
+        /// <summary>
+        /// The element's descendants in the visual tree that are of the type, depth first.
+        /// </summary>
+        public static IEnumerable<T> GetChildrenOfType<T>(this FrameworkElement element) where T : DependencyObject
+        {
+            var children = new List<T>();
+            AddChildrenOfType(element, children);
+            return children;
+        }
+
+        private static void AddChildrenOfType<T>(DependencyObject parent, List<T> children) where T : DependencyObject
+        {
+            for (var i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                var child = VisualTreeHelper.GetChild(parent, i);
+                if (child is T)
+                    children.Add((T)child);
+                AddChildrenOfType(child, children);
+            }
         }
     }
 }

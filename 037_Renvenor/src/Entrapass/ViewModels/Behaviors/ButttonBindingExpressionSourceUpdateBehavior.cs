@@ -6,7 +6,6 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
     using System.Windows.Controls;
     using System.Windows.Interactivity;
 
-    using Renvenor.Entrapass.Views.Controls;
 
     using ComboBox = Renvenor.Entrapass.Views.Controls.ComboBox;
 

@@ -3,8 +3,8 @@ using System.Windows.Controls;
 using System.Windows.Interactivity;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Resources;
-using Renvenor.Entrapass.Views.Controls;
 using Telerik.Windows.Controls;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace Renvenor.Entrapass.ViewModels.Behaviors
 {
