@@ -50,7 +50,19 @@ namespace Renvenor.Entrapass.Configuration
 			return defaultValue;
 		}
 
+		/// <summary>
+		/// Settings of the server's start (off when not given) under which the update window offers
+		/// the classic client.
+		/// </summary>
+		public static bool QAModeEnabled
+		{
+			get { return Get(ServerConfigKeys.QAModeEnabled, false); }
+		}
 
+		public static bool V7ModeEnabled
+		{
+			get { return Get(ServerConfigKeys.V7ModeEnabled, false); }
+		}
 	}
 
 	public class ServerConfigKeys
@@ -89,5 +101,7 @@ namespace Renvenor.Entrapass.Configuration
 		public static readonly string CacheDeleteAfterInvalidationTime = "CacheDeleteAfterInvalidationTime";
 		public static readonly string CacheTimerLengthTime = "CacheTimerLengthTime";
 		public static readonly string LastColor = "LastColor";
+		public static readonly string QAModeEnabled = "QAModeEnabled";
+		public static readonly string V7ModeEnabled = "V7ModeEnabled";
 	}
 }

@@ -102,6 +102,8 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("Site")]
     public class SiteDTO : DataComponentDTO
     {
+        public string GatewayID { get; set; }
+        public string ClusterId { get; set; }
     }
 
     [XmlRoot("Tenant")]

@@ -11,6 +11,10 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("DoorFeatures")]
     public class DoorFeaturesDTO : IRestResponse
     {
+        public string DoorID { get; set; }
+        public string GatewayId { get; set; }
+        public string SiteId { get; set; }
+        public string ClusterId { get; set; }
     }
 
     [XmlRoot("DoorsFeatures")]
@@ -21,6 +25,10 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("InputFeatures")]
     public class InputFeaturesDTO : IRestResponse
     {
+        public string InputID { get; set; }
+        public string GatewayId { get; set; }
+        public string SiteId { get; set; }
+        public string ClusterId { get; set; }
     }
 
     [XmlRoot("InputsFeatures")]
@@ -31,6 +39,10 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("RelayFeatures")]
     public class RelayFeaturesDTO : IRestResponse
     {
+        public string RelayID { get; set; }
+        public string GatewayId { get; set; }
+        public string SiteId { get; set; }
+        public string ClusterId { get; set; }
     }
 
     [XmlRoot("RelaysFeatures")]

@@ -53,6 +53,8 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("ObjectDescription")]
     public class ObjectDescriptionsDTO : IRestResponse
     {
+        public string PrimaryName { get; set; }
+        public string SecondaryName { get; set; }
     }
 
     [XmlRoot("OperationInfos")]

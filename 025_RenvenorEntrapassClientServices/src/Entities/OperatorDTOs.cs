@@ -38,6 +38,9 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("AccountSettings")]
     public class AccountSettingsDTO : IRestResponse
     {
+        public string AccountId { get; set; }
+        public string Languagecode { get; set; }
+        public string IsHattrix { get; set; }
     }
 
     [XmlRoot("OperatorSpaces")]
