@@ -51,5 +51,10 @@ namespace Indeed.Commands
          }
          return commands[commandName];
       }
+
+      ICommand ICommandProvider.GetAsync(Func<IAsyncCommandBuilder<object>, IAsyncCommandBuilder<object>> commandBuilder, string commandName)
+      {
+         return ((ICommandProvider)this).GetAsync<object>(commandName, commandBuilder);
+      }
    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 
 namespace Indeed.Commands
 {
@@ -11,5 +12,9 @@ namespace Indeed.Commands
       System.Windows.Input.ICommand Get<T>(string commandName, Action<T> action);
       System.Windows.Input.ICommand Get(string commandName, Func<ICommandBuilder,ICommandBuilder> builder);
       System.Windows.Input.ICommand GetAsync<TResult>(string commandName, Func<IAsyncCommandBuilder<TResult>,IAsyncCommandBuilder<TResult>> builder);
+      /// <summary>
+      /// An asynchronous command of any result, named after the calling member (the command's property).
+      /// </summary>
+      System.Windows.Input.ICommand GetAsync(Func<IAsyncCommandBuilder<object>,IAsyncCommandBuilder<object>> builder, [CallerMemberName] string commandName = null);
    }
 }
