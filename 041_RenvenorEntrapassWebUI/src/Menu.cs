@@ -144,7 +144,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationCardholdersMenu = this.CreateMenuItem(new MenuItem(110, Resources.CResources.Image_Menu_cardholder_normal_png, Resources.CResources.Image_Menu_cardholder_inverse_png,
                 Model.OperationUserMenu, Resources.SR.Cardholder,
                 MenuItemState.Normal, 
-#if !NO_OPERATION
+#if !NO_CARDHOLDERS
                 () => ViewManager.Create(() => { return new Operation.CardHolder.CardholderMainView(); })));
 #else
                 null));
@@ -152,7 +152,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationEventMenu = this.CreateMenuItem(new MenuItem(120, Resources.CResources.Image_Menu_event_normal_png, Resources.CResources.Image_Menu_event_inverse_png,
                 Model.OperationEventMenu, Resources.SR.Event,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_EVENTS
                 () => ViewManager.Create(() => { return new Operation.Event.EventView(); })));
 #else
                 null));
@@ -160,7 +160,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationVideoMenu = this.CreateMenuItem(new MenuItem(130, Resources.CResources.Image_Menu_video_normal_png, Resources.CResources.Image_Menu_video_inverse_png,
                 Model.OperationVideoMenu, Resources.SR.Video,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_VIDEO_MAPS
                 () => ViewManager.Create(() => { return new Operation.Video.VideoView(); })));
 #else
                 null));
@@ -168,7 +168,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationMapMenu = this.CreateMenuItem(new MenuItem(140, Resources.CResources.Image_Menu_map_normal_png, Resources.CResources.Image_Menu_map_inverse_png,
                 Model.OperationMapMenu, Resources.SR.Map,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_VIDEO_MAPS
                 () => ViewManager.Create(() => { return new Operation.Maps.MapView(); })));
 #else
                 null));
@@ -178,7 +178,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationDevicesMenu = this.CreateMenuItem(new MenuItem(150, Resources.CResources.Image_Menu_devices_normal_png, Resources.CResources.Image_Menu_devices_inverse_png,
                 this.AnyAccess(Model.OperationDoorMenu, Model.OperationRelayMenu, Model.OperationInputMenu,Model.OperationDoorElevatorMenu), Resources.SR.Operations,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_W1
                 () => ViewManager.Create(() => { return new Operation.Device.DeviceMainView(); })));
 #else
                 null));
@@ -189,7 +189,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationIntrusionsMenu = this.CreateMenuItem(new MenuItem(160, Resources.CResources.Image_Menu_Intrusion_normal_png, Resources.CResources.Image_Menu_Intrusion_inverse_png,
                 Model.ExistIntegratedPanel == true && Model.OperationIntegratedPanelMenu == AccessSimpleRights.Enable ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.Intrusion,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_W1
                 () => ViewManager.Create(() => { return new Operation.Intrusion.IntrusionMainView(); })));
 #else
                 null));
@@ -197,7 +197,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationReportMenu = this.CreateMenuItem(new MenuItem(170, Resources.CResources.Image_Menu_reports_normal_png, Resources.CResources.Image_Menu_reports_inverse_png,
                 Model.OperationReportMenu, Resources.SR.Report,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_REPORTS
                 () => ViewManager.Create(() => { return new Operation.Report.ChooseReportView(); })));
 #else
                 null));
@@ -205,7 +205,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationActionSchedulerMenu = this.CreateMenuItem(new MenuItem(180, Resources.CResources.Image_Menu_action_scheduler_normal_png, Resources.CResources.Image_Menu_action_scheduler_inverse_png,
                 Model.OperationActionSchedulerMenu, Resources.SR.ActionScheduler,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_REPORTS
                 () => ViewManager.Create(() => { return new Operation.ActionScheduler.ActionSchedulerListView(); })));
 #else
                 null));
@@ -222,7 +222,7 @@ namespace Renvenor.Entrapass.Web.UI
             ConfigurationScheduleMenu = this.CreateMenuItem(new MenuItem(220, Resources.CResources.Image_Menu_schedule_normal_png, Resources.CResources.Image_Menu_schedule_inverse_png,
                 Model.ConfigurationScheduleMenu, Resources.SR.Schedule,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_CONFIGURATION
                 () => ViewManager.Create(() => { return new Operation.Schedule.ScheduleMainView(); })));
 #else
                 null));
@@ -258,7 +258,7 @@ namespace Renvenor.Entrapass.Web.UI
                 Model.ConfigurationSiteMenu == AccessSimpleRights.Enable 
                     && ApplicationContext.Current.SmartService.Operator.SiteAssignationProperty != SiteAssignationProperties.ReadWrite ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.SiteInfo,
                 MenuItemState.Normal,
-#if !NO_CONFIGURATION
+#if !NO_HARDWARESETUP
                 () => ViewManager.Create(() => { return new Configuration.SiteInfo.Views.SiteInfoView(); })));
 #else
                 null));
@@ -267,7 +267,7 @@ namespace Renvenor.Entrapass.Web.UI
             HardwareSetupMenu = this.CreateMenuItem(new MenuItem(310, Resources.CResources.Image_Menu_hardware_setup_normal_png, Resources.CResources.Image_Menu_hardware_setup_inverse_png,
                 Model.HardwareSetupMenu, Resources.SR.HardwareSetup,
                 MenuItemState.Normal,
-#if !NO_INSTALLATION
+#if !NO_HARDWARESETUP
                 () => ViewManager.Create(() => { return new Installation.HardwareSetup.HardwareSetupView(); })));
 #else
                 null));

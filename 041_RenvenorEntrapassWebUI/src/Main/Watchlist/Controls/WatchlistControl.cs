@@ -125,7 +125,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
         /// </summary>
         public void Initialize()
         {
-#if !NO_HARDWARESETUP
+#if !NO_W1
             this.viewModel = new WatchlistViewModel { ContextMenus = new HardwareSetup.ContextMenus.ContextMenus() };
 #else
             this.viewModel = new WatchlistViewModel();

@@ -11,7 +11,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Views
             WatchSystemEvent = ApplicationContext.Current.OperatorSpace.WatchSystemEvent;
         }
 
-#if !NO_HARDWARESETUP
+#if !NO_W1
         public HardwareSetup.ContextMenus.ContextMenus ContextMenus { get; set; }
 #endif
 

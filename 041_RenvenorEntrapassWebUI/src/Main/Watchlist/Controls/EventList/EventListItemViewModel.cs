@@ -1,6 +1,6 @@
 using System;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
-#if !NO_HARDWARESETUP
+#if !NO_W1
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
 #endif
 using Renvenor.Entrapass.Web.UI.Mvvm;
@@ -11,7 +11,7 @@ public class EventListItemViewModel : ViewModelBase
 {
 	public EventHandler EventExpired { get; set; }
 
-#if !NO_HARDWARESETUP
+#if !NO_W1
 	public ContextMenus ContextMenus { get; set; }
 #endif
 
