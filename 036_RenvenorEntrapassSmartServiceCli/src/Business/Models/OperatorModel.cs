@@ -104,11 +104,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public AccessSimpleRights? EnrollmentRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? AccessLevelRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights AccessLevelRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? ActionSchedulerRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights ActionSchedulerRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? CardRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights CardRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? ChangeAccountLabel { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
@@ -118,7 +118,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public AccessSimpleRights? ChangeSiteLabel { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? DeviceControllerRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights DeviceControllerRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? ReloadFirmwareRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
@@ -130,35 +130,35 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public AccessSimpleRights? DoorOperationRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? DeviceDoorRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights DeviceDoorRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? DoorRightUnlockSchedule { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
         public AccessSimpleRights? ElevatorOperationRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? HolidayRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights HolidayRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? InputOperationRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? DeviceInputRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights DeviceInputRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? DeviceOutputRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights DeviceOutputRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? DeviceRelayRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights DeviceRelayRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? EmailNotification { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? GatewayRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights GatewayRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? GraphicRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights GraphicRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? LastTransactionRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? OperatorRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights OperatorRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? PanelComponentRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights PanelComponentRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? PanelRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights PanelRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? PrintBadgeRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
@@ -166,11 +166,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public AccessSimpleRights? ReportRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? ScheduleRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights ScheduleRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? SwitchAccountRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? TenantListRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights TenantListRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? URLRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
@@ -178,7 +178,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public AccessSimpleRights? ViewDoorAccessList { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? VideoViewRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights VideoViewRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? WEBExportVideo { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
@@ -732,11 +732,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public bool? BypassREXMessageScheduleActivated { get => GetProperty<bool?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? DeviceAssociationRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights DeviceAssociationRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? ReportTemplateRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights ReportTemplateRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? CommissioningRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights CommissioningRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? ControllerOperationRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
@@ -748,9 +748,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public AccessSimpleRights? HIDMobileAccessRight { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? SiteRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights SiteRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
-        public AccessExtendedRights? DeviceConnectionRight { get => GetProperty<AccessExtendedRights?>(); set => SetProperty(value); }
+        public AccessExtendedRights DeviceConnectionRight { get => GetProperty<AccessExtendedRights>(); set => SetProperty(value); }
 
         public AccessSimpleRights? HardwareSetupConnection { get => GetProperty<AccessSimpleRights?>(); set => SetProperty(value); }
 

@@ -1,6 +1,7 @@
 using Nevron.Nov.Layout;
 using Nevron.Nov.Text;
 using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Renvenor.Entrapass.Web.UI.Resources;
 using static Renvenor.Entrapass.Web.UI.Tabs.TabViewBase;

@@ -1,10 +1,7 @@
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Devices;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Converters.Relays;
-using Renvenor.Entrapass.Web.UI.Models;
-using Renvenor.Entrapass.Web.UI.Models.Events;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Nevron.Nov;

@@ -1,6 +1,5 @@
 namespace Renvenor.Entrapass.Web.UI.Controls.TabularContent
 {
-    using NOV.Nodes;
     using System.Collections.Generic;
     using System.Linq;
 

@@ -12,6 +12,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
         Finish,
 
         Cancel,
+
+        LastStep,
     }
  
     public enum WizardNumberStyle

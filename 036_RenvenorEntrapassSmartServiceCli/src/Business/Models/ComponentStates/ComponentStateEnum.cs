@@ -187,6 +187,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
                 case "NONE":
                     return InputSupervisionEnum.None;
 
+                case "TEMPORARY":
+                    return InputSupervisionEnum.Temporary;
+
                 case "REVERSE":
                     return InputSupervisionEnum.Reverse;
 

@@ -44,6 +44,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         public bool? ReaderArmed2 => Properties.GetValueOrDefault("READERARMED2").ToNullableBoolean();
 
         /// <summary>
+        /// The bits of the wireless (Salto) door's icon overlay, numbered as the overlay enum.
+        /// </summary>
+        public int? Overlay => Properties.GetValueOrDefault("OVERLAY").ToNullableInt32();
+
+        /// <summary>
         /// Wireless is read from the EXTERNALDOOR key.
         /// </summary>
         public bool? Wireless => Properties.GetValueOrDefault("EXTERNALDOOR").ToNullableBoolean();

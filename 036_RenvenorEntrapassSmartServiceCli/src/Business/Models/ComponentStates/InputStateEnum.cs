@@ -48,6 +48,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         /// <summary>Reverse.
         /// </summary>
         Reverse = 3,
-        Noneol
+        Noneol,
+        /// <summary>No supervision for a while, then back to normal.
+        /// </summary>
+        Temporary
     }
 }

@@ -17,6 +17,16 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         Armed_stay,
         Armed_stay_zero_delay,
         Armed_away_zero_delay,
-        NA
+        NA,
+        Normal,
+        Armed_Stay,
+        Armed_Away,
+        Disarm,
+        Armed_Zero_Entry_Stay,
+        Armed_Zero_Entry_Away,
+        Forced_away,
+        Triggered,
+        Fire,
+        Comm_Failure
     }
 }

@@ -15,6 +15,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         Trouble,
         Omitted,
         Alarm_in_Memory,
-        NA
+        NA,
+        Normal,
+        Alarmed,
+        Fire_Alarm,
+        Tampered,
+        Supervisory,
+        Fire_Supervision
     }
 }

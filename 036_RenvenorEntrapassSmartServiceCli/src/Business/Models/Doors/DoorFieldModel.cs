@@ -56,9 +56,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string KtType
+        public KTTypes? KtType
         {
-            get => GetProperty<string>();
+            get => GetProperty<KTTypes?>();
             set => SetProperty(value);
         }
 
@@ -201,6 +201,24 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
         }
 
         public int? TripleSwipeActionRelayId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public DoorTypes? DoorAccess
+        {
+            get => GetProperty<DoorTypes?>();
+            set => SetProperty(value);
+        }
+
+        public bool? ElevatorCab
+        {
+            get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
+
+        public int? ExternalType
         {
             get => GetProperty<int?>();
             set => SetProperty(value);

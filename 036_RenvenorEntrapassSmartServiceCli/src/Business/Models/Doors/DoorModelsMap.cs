@@ -44,7 +44,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
                 Status = fields.GetValueOrDefault("Status"),
                 DoorNumber =
                     int.Parse(fields.GetValueOrDefault("Info3", "0"), NumberStyles.Any, CultureInfo.InvariantCulture),
-                KtType = fields.GetValueOrDefault("KTType"),
+                KtType = fields.GetValueOrDefault("KTType").ToNullableEnum<KTTypes>(),
                 SubType = fields.GetValueOrDefault("SubType"),
                 RexContactId = int.Parse(fields.GetValueOrDefault("FkRexContact", "0"), NumberStyles.Any, CultureInfo.InvariantCulture),
                 DoorContactId = int.Parse(fields.GetValueOrDefault("FkDataDoorContact", "0"), NumberStyles.Any, CultureInfo.InvariantCulture),
@@ -69,6 +69,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
                 RelayLockingDeviceId = fields.GetValueOrDefault("FkRelayLockingDevice").ToNullableInt32(),
                 DoubleSwipeActionRelayId = fields.GetValueOrDefault("FkDoubleSwipeActionRelay").ToNullableInt32(),
                 TripleSwipeActionRelayId = fields.GetValueOrDefault("FkTripleSwipeActionRelay").ToNullableInt32(),
+                DoorAccess = fields.GetValueOrDefault("DoorAccess").ToNullableEnum<DoorTypes>(),
+                ElevatorCab = fields.GetValueOrDefault("ElevatorCab").ToNullableBoolean(),
+                ExternalType = fields.GetValueOrDefault("ExternalType").ToNullableInt32(),
             };
         }
 
