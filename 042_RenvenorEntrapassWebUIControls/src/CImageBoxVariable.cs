@@ -99,6 +99,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                     };
                     break;
                 case ImageType.edit:
+                case ImageType.Edit:
                     imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_edit_normal_small_png)
                     {
                         InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_edit_inverse_small_png,
@@ -168,6 +169,50 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                     imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_card_view_normal_small_lowquality_png)
                     {
                         InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_card_view_inverse_small_lowquality_png,
+                    };
+                    break;
+                case ImageType.FullStatus:
+                case ImageType.StatusFullscreen:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_full_status_normal_small_png)
+                    {
+                        InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_full_status_inverse_small_png,
+                    };
+                    break;
+                case ImageType.Map:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_map_normal_small_png)
+                    {
+                        InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_map_inverse_small_png,
+                    };
+                    break;
+                case ImageType.Video:
+                case ImageType.PlayVideo:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_take_video_normal_small_png)
+                    {
+                        InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_take_video_inverse_small_png,
+                    };
+                    break;
+                case ImageType.Play:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_play_normal_small_png)
+                    {
+                        InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_play_inverse_small_png,
+                    };
+                    break;
+                case ImageType.Temporarily:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Devices_Status_hourglass_normal_small_png)
+                    {
+                        InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Devices_Status_hourglass_inverse_small_png,
+                    };
+                    break;
+                case ImageType.Hide:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_eye_open_normal_30_small_png)
+                    {
+                        InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_eye_open_inverse_small_30_png,
+                    };
+                    break;
+                case ImageType.Warning:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_warning_warning_small_png)
+                    {
+                        InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_warning_warning_small_png,
                     };
                     break;
             }

@@ -6,9 +6,7 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
-#if !NO_W1
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
-#endif
 
 namespace Renvenor.Entrapass.Web.UI.Tabs
 {
@@ -24,9 +22,7 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
         public delegate void NEventHandler<NEventArgs>(NEventArgs args);
 
         private readonly Lazy<NWidget> contentWidget;
-#if !NO_W1
         private readonly Lazy<ContextMenus> contextMenus;
-#endif
         private CScrollContent scrollContent;
         private CScrollContent topScrollContent;
         private NWidget scrollToTarget;
@@ -37,15 +33,11 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
         protected TabViewBase(string analyticViewName) : base(analyticViewName)
         {
             ContentWidget = new Lazy<NWidget>(CreateContentWidget);
-#if !NO_W1
             ViewContextMenus = new Lazy<ContextMenus>();
-#endif
         }
 
         protected Lazy<NWidget> ContentWidget { get; set; }
-#if !NO_W1
         protected Lazy<ContextMenus> ViewContextMenus { get; set; }
-#endif
         private ContentPanelWidget leftWidget;
         private ContentPanelWidget rightWidget;
         private ContentPanelWidget topWidget;
@@ -294,14 +286,12 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
             return ContentWidget.Value;
         }
 
-#if !NO_W1
         #region Context Menu
         public ContextMenus GetContextMenus()
         {
             return ViewContextMenus.Value;
         }
         #endregion
-#endif
         
         public abstract NWidget GetCenterWidget();
 

@@ -37,13 +37,14 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus {
         {
             if (commandType == CameraCommandType.Display)
             {
-
+#if !NO_VIDEO_MAPS
                 ApplicationContext.Current.MainTab.AddTabPage(
                     ApplicationContext.Current.Menu.OperationVideoMenu, () =>
                     {
                         var videoView = new VideoView(id, CameraMode.Live, default(DateTime?), CVideoDataObject.DataType.Camera);
                         return videoView;
                     });
+#endif
             }
         }
      

@@ -11,7 +11,9 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Helpers;
+#if !NO_HARDWARESETUP
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input;
+#endif
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
@@ -172,7 +174,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                         siteId = controllerModel.ParentId.GetValueOrDefault();
                     }
 
+#if !NO_HARDWARESETUP
                     ApplicationContext.Current.MainTab.AddTabPage(ApplicationContext.Current.Menu.HardwareSetupMenu, () => new InputView(inputModel.Id, siteId, controllerId, controllerModel.PrimaryName, connectionId));
+#endif
 
                     break;
             }

@@ -78,7 +78,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
 
                 // Only these two password statuses trigger a retry; any other nonzero status is
                 // reported once.
-                if (status == (int)ApiStatusCode.PasswordExpired || status == (int)ApiStatusCode.InvalidPassword)
+                if (status == (int)KeypadStatusCodes.PasswordExpired || status == (int)KeypadStatusCodes.InvalidPassword)
                 {
                     await RetryKeypadAsync(id, cancellationToken);
 

@@ -6,6 +6,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
     public enum KeypadStatusCodes
     {
         Ok = 0,
-        InUse = 94
+        InUse = 94,
+        PasswordExpired,
+        InvalidPassword
     }
 }

@@ -10,7 +10,9 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Helpers;
+#if !NO_HARDWARESETUP
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay;
+#endif
 using Renvenor.Entrapass.Web.UI.Resources;
 using System;
 namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
@@ -214,7 +216,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
           if (siteId < 0)
             siteId = controllerModel.ParentId.GetValueOrDefault();
           // The factory runs when the tab is created and captures the values resolved above.
+#if !NO_HARDWARESETUP
           ApplicationContext.Current.MainTab.AddTabPage(ApplicationContext.Current.Menu.HardwareSetupMenu, () => new RelayView(relayModel.Id, controllerModel.PrimaryName, siteId, connectionId));
+#endif
           break;
       }
     }

@@ -66,7 +66,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
         return;
       // Opens a live view with no start time, treating the id as a saved view rather than a
       // camera.
+#if !NO_VIDEO_MAPS
       ApplicationContext.Current.MainTab.AddTabPage(ApplicationContext.Current.Menu.OperationVideoMenu, () => new VideoView(id, CameraMode.Live, default(DateTime?), CVideoDataObject.DataType.View));
+#endif
     }
   }
 }

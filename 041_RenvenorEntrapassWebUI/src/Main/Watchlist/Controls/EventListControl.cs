@@ -129,9 +129,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
             
             EventListItemViewModel eventListItemViewModel = new EventListItemViewModel()
             {
-#if !NO_W1
                 ContextMenus = watchlistViewModel.ContextMenus,
-#endif
                 EventInfoModel = eventmodel,
                 TimeElapsed = DateTime.Now - ApplicationContext.Current.EventsViewModel.TimeCreated[eventmodel],
             };

@@ -125,11 +125,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
         /// </summary>
         public void Initialize()
         {
-#if !NO_W1
             this.viewModel = new WatchlistViewModel { ContextMenus = new HardwareSetup.ContextMenus.ContextMenus() };
-#else
-            this.viewModel = new WatchlistViewModel();
-#endif
             this.manageControl?.Dispose();
             this.eventControl?.Dispose();
             this.managePanel?.Clear();

@@ -65,9 +65,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Views
 
             viewModel = new WatchlistViewModel
             {
-#if !NO_W1
                 ContextMenus = GetContextMenus()
-#endif
             };
             
             manageControl.Add(CreateControl(() => new ManageEventsControl(viewModel)));

@@ -11,9 +11,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Views
             WatchSystemEvent = ApplicationContext.Current.OperatorSpace.WatchSystemEvent;
         }
 
-#if !NO_W1
         public HardwareSetup.ContextMenus.ContextMenus ContextMenus { get; set; }
-#endif
 
         /// <summary>
         /// Defaults to true, so the no-device state shows until something sets it to false.

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
@@ -84,6 +85,54 @@ namespace Renvenor.Entrapass.Web.Business.Services
                 await context.Door.UnlockAsync(doorId, cancellationToken);
             }
         }
+
+        /// <summary>
+        /// Sends one command to each door in turn, as UnlockAsync does; a refused door stops the rest
+        /// with its fault.
+        /// </summary>
+        private static async Task ForEachDoorAsync(IEnumerable<int> doors, Func<int, Task<bool>> command)
+        {
+            foreach (int doorId in doors)
+            {
+                await command(doorId);
+            }
+        }
+
+        public Task LockAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.LockAsync(id, cancellationToken));
+
+        public Task UnlockTemporaryAsync(IEnumerable<int> doors, TimeSpan duration, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.UnlockTemporaryAsync(id, duration, cancellationToken));
+
+        public Task OneTimeAccessAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.OneTimeAccessAsync(id, cancellationToken));
+
+        public Task BackToScheduleAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.DoorBackToScheduleAsync(id, cancellationToken));
+
+        /// <summary>
+        /// Takes the doors off their unlock schedule (schedule 0).
+        /// </summary>
+        public Task ClearUnlockScheduleAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.ModifyScheduleAsync(id, 0, cancellationToken));
+
+        public Task ArmAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.ArmAsync(id, null, cancellationToken));
+
+        public Task DisarmAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.DisarmAsync(id, null, cancellationToken));
+
+        public Task EnableReaderAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.EnableReaderAsync(id, false, cancellationToken));
+
+        public Task DisableReaderAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.DisableReaderAsync(id, false, cancellationToken));
+
+        public Task DoorContactDisableAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.DoorContactDisableAsync(id, cancellationToken));
+
+        public Task DoorContactBackToScheduleAsync(IEnumerable<int> doors, CancellationToken cancellationToken)
+            => ForEachDoorAsync(doors, id => context.Door.DoorContactBackToScheduleAsync(id, cancellationToken));
 
         public async Task<SaltoAppModel> GetSaltoAppRunningStatusAsync(int option, int data, CancellationToken cancellationToken)
         {

@@ -50,9 +50,7 @@ public class EventListItemControl : ControlBase
 	{
 		// The shared event-list menu is updated for this row's event on every mouse-up, before the
 		// right-button check, so it always reflects the row last clicked.
-#if !NO_W1
 		viewModel.ContextMenus.EventListContextMenu.Update(viewModel.EventInfoModel);
-#endif
 		if (arg.Button == ENMouseButtons.Right)
 		{
 			contextMenu.ShowContextMenuOnRightClick(arg);
@@ -83,19 +81,15 @@ public class EventListItemControl : ControlBase
 
 	private void InitializeContextMenu()
 	{
-#if !NO_W1
 		contextMenu = this.CreateControl(() => new ContextMenuControl(viewModel.ContextMenus.EventListContextMenu.ContextMenu, false, true));
 		contextMenu.Click += ContextMenu_Click;
-#endif
 	}
 
 	private async void ContextMenu_Click(object sender, ContextMenuEventArgs e)
 	{
 		// The menu item's Tag must hold an EventListCommandType; any other tag type throws on this
 		// cast inside an async void handler.
-#if !NO_W1
 		await viewModel.ContextMenus.EventListContextMenu.ExecuteCommandAsync(viewModel.EventInfoModel, (HardwareSetup.ContextMenus.EventListCommandType)e.Item.Tag, CancellationToken);
-#endif
 	}
 
 	private void RemoveFromEventList(object sender, EventArgs e)

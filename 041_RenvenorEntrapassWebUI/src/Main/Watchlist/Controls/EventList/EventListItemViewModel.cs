@@ -1,8 +1,6 @@
 using System;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
-#if !NO_W1
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
-#endif
 using Renvenor.Entrapass.Web.UI.Mvvm;
 
 namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
@@ -11,9 +9,7 @@ public class EventListItemViewModel : ViewModelBase
 {
 	public EventHandler EventExpired { get; set; }
 
-#if !NO_W1
 	public ContextMenus ContextMenus { get; set; }
-#endif
 
 	public EventInfoModel EventInfoModel { get; set; }
 

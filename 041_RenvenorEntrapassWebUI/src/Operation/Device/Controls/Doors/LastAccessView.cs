@@ -107,7 +107,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device.Controls.Doors
             contentPanel = new NStackPanel { Direction = Nevron.Nov.Layout.ENHVDirection.LeftToRight, UserClass = "LastAccessPanel" };
 
             // Wrapping is off, so each line of the message keeps its own line.
-            messageLabel = new CH5Label { TextWrapMode = Nevron.Nov.Graphics.ENTextWrapMode.None, TextAlignment = Nevron.Nov.ENContentAlignment.TopLeft, UserClass = "LastAccessMessageLabel" };
+            messageLabel = new CH5Label { TextWrapMode = Nevron.Nov.Graphics.ENTextWrapMode.None, TextAlignment = ENContentAlignment.TopLeft, UserClass = "LastAccessMessageLabel" };
 
             this.contentPanel.Add(this.messageLabel);
 
