@@ -178,22 +178,14 @@ namespace Renvenor.Entrapass.Web.UI
             OperationDevicesMenu = this.CreateMenuItem(new MenuItem(150, Resources.CResources.Image_Menu_devices_normal_png, Resources.CResources.Image_Menu_devices_inverse_png,
                 this.AnyAccess(Model.OperationDoorMenu, Model.OperationRelayMenu, Model.OperationInputMenu,Model.OperationDoorElevatorMenu), Resources.SR.Operations,
                 MenuItemState.Normal,
-#if !NO_W1
                 () => ViewManager.Create(() => { return new Operation.Device.DeviceMainView(); })));
-#else
-                null));
-#endif
             // Intrusion is enabled only when an integrated panel exists and its menu right is
             // Enable. The existence check comes first, so the right is not consulted without a
             // panel.
             OperationIntrusionsMenu = this.CreateMenuItem(new MenuItem(160, Resources.CResources.Image_Menu_Intrusion_normal_png, Resources.CResources.Image_Menu_Intrusion_inverse_png,
                 Model.ExistIntegratedPanel == true && Model.OperationIntegratedPanelMenu == AccessSimpleRights.Enable ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.Intrusion,
                 MenuItemState.Normal,
-#if !NO_W1
                 () => ViewManager.Create(() => { return new Operation.Intrusion.IntrusionMainView(); })));
-#else
-                null));
-#endif
             OperationReportMenu = this.CreateMenuItem(new MenuItem(170, Resources.CResources.Image_Menu_reports_normal_png, Resources.CResources.Image_Menu_reports_inverse_png,
                 Model.OperationReportMenu, Resources.SR.Report,
                 MenuItemState.Normal,

@@ -66,6 +66,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                                       NumberStyles.Any,
                                       CultureInfo.InvariantCulture),
                        Description = fields.GetItemValue("DESCRIPTION"),
+                       Component = ComponentTypeExtensions.TryFrom(fields.GetItemValue("OBJECT")),
                        Description1 = fields.GetItemValue("Description1"),
                        Description2 = fields.GetItemValue("Description2"),
                        InputNumber = fields.GetItemValueOrDefault("Info3", null).ToNullableInt32(),

@@ -211,6 +211,25 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         /// and the gateway come from typed properties, and the remaining fields come from the item
         /// bag.
         /// </summary>
+        /// <summary>
+        /// The field model of the light component's kind (partition, zone, virtual keypad, by TYPE),
+        /// or a plain panel component.
+        /// </summary>
+        public static PanelComponentFieldModel ToKindModel(LightComponentOfPanelComponentDto dto)
+        {
+            switch (SubComponentTypeExtensions.From(dto.GetItemValue("TYPE")))
+            {
+                case SubComponentType.Partition:
+                    return ToModel<PartitionFieldModel>(dto);
+                case SubComponentType.Zone:
+                    return ToModel<ZoneFieldModel>(dto);
+                case SubComponentType.VirtualKeypad:
+                    return ToModel<VirtualKeypadFieldModel>(dto);
+                default:
+                    return ToModel<PanelComponentFieldModel>(dto);
+            }
+        }
+
         public static TPanelComponentField ToModel<TPanelComponentField>(LightComponentOfPanelComponentDto dto)
             where TPanelComponentField : IPanelComponentFieldModel, new()
         {

@@ -62,6 +62,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             {
                 Id = int.Parse(fields.GetItemValue("PKDATA"), NumberStyles.Any, CultureInfo.InvariantCulture),
                 Description = fields.GetItemValue("DESCRIPTION"),
+                Component = ComponentTypeExtensions.TryFrom(fields.GetItemValue("OBJECT")),
                 Description1 = fields.GetItemValueOrDefault("Description1", string.Empty),
                 Description2 = fields.GetItemValueOrDefault("Description2", string.Empty),
                 CommissioningState = CommissioningStateTypeExtensions.From(fields.GetItemValueOrDefault("CommissioningState", string.Empty)),

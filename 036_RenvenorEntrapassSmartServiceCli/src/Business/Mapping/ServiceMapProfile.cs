@@ -48,7 +48,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<ArrayOfLightComponentOfWorkspaceDto, IEnumerable<WorkspacesFieldModel>>()
                 .ConvertUsing(s => (s.Items ?? new LightComponentOfWorkspaceDto[0]).Select(i => new WorkspacesFieldModel { Id = i.Id, Description = i.Description, Component = i.Component }).ToList());
             CreateMap<ArrayOfLightComponentOfPanelComponentDto, IEnumerable<PanelComponentFieldModel>>()
-                .ConvertUsing(s => (s.Items ?? new LightComponentOfPanelComponentDto[0]).Select(PanelMapProfile.ToModel<PanelComponentFieldModel>).ToList());
+                .ConvertUsing(s => (s.Items ?? new LightComponentOfPanelComponentDto[0]).Select(PanelMapProfile.ToKindModel).ToList());
             CreateMap<ReportStateInfoDto, ReportStateModel>();
             CreateMap<ClusterDto, SiteModel>();
             CreateMap<DealerInformationsDto, DealerInformationModel>();

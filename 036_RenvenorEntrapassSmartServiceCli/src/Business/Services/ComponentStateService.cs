@@ -53,14 +53,40 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             var query = new GetMultipleComponentsStatesCommandQuery(ids, componentStateModel.StatusId?.ToStringInvariant());
             foreach (var fields in (await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false)).ToDictionary())
             {
-                var item = new TItem { Properties = fields };
-                var component = componentStateModel.ComponentStates.Keys.FirstOrDefault(c => c.Id == item.Id);
-                if (component != null)
+                var id = fields.GetValueOrDefault("UNIQUEID").ToNullableInt32();
+                var component = componentStateModel.ComponentStates.Keys.FirstOrDefault(c => c.Id == id);
+                // A component's state item is kept and refilled, so what is bound to it follows the
+                // new state; asked as plain components, each state comes as the item of its
+                // component's type.
+                var item = component != null ? componentStateModel.ComponentStates[component] : null;
+                if (item == null)
                 {
-                    componentStateModel.ComponentStatesInternal[component] = item;
+                    item = typeof(TItem) == typeof(ComponentStateItemModel) ? (TItem)NewItem(component) : new TItem();
+                    if (component != null)
+                    {
+                        componentStateModel.ComponentStatesInternal[component] = item;
+                    }
                 }
 
+                item.Properties = fields;
+
                 componentStateModel.StatusId = item.StatusId ?? componentStateModel.StatusId;
+            }
+        }
+
+        private static ComponentStateItemModel NewItem(IComponent component)
+        {
+            switch (component?.Component)
+            {
+                case ComponentType.Door:
+                    return new DoorStateItemModel();
+                case ComponentType.Relay:
+                case ComponentType.Output:
+                    return new RelayStateItemModel();
+                case ComponentType.Input:
+                    return new InputStateItemModel();
+                default:
+                    return new ComponentStateItemModel();
             }
         }
 

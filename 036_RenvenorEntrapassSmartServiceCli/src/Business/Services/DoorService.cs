@@ -161,6 +161,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         public Task<IEnumerable<DoorFieldModel>> GetUnassignedAsync(int? controllerId = null, DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, bool? includeExitDoors = null, CancellationToken cancellationToken = default(CancellationToken))
             => GetDoorsAsync(controllerId ?? 0, includeExitDoors ?? true, false, extraFields, cancellationToken);
 
+        /// <summary>
+        /// The list row of one door; null when there is none.
+        /// </summary>
+        public async Task<DoorFieldModel> GetAsync(int doorId, DoorExtraFieldType extraFields, CancellationToken cancellationToken = default(CancellationToken))
+            => Map<IEnumerable<DoorFieldModel>>(await CommandHandler.ExecuteGetAsync(new GetListCommandQuery(new ListOptions(ComponentType.Door) { FieldId = doorId, ExtraFields = extraFields.ToStringArray() }), cancellationToken).ConfigureAwait(false)).FirstOrDefault();
+
         public async Task<DoorModel> GetAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
             => DoorModelsMap.ToModel(await CommandHandler.ExecuteAsync(new Queries.Doors.GetDoorCommandQuery(SmartService.LoginOptions.System, doorId), cancellationToken).ConfigureAwait(false));
 

@@ -49,6 +49,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
 
         Task<DoorAccessLevelModel> SetAccessLevelDoorAsync(int doorId, DoorAccessLevelModel doorAccessLevel, CancellationToken cancellationToken = default(CancellationToken));
 
+        Task<DoorFieldModel> GetAsync(int doorId, DoorExtraFieldType extraFields, CancellationToken cancellationToken = default(CancellationToken));
+
         Task<bool> UpdateAsync(DoorModel door, CancellationToken cancellationToken = default(CancellationToken));
 
         Task<bool> DeleteAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken));

@@ -48,7 +48,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
                 : new ListOwnerOptions(ComponentType.PanelComponent, options.OwnerId) { IncludeUndefined = options.IncludeUndefined, DeviceAssociation = options.DeviceAssociation };
             listOptions.ExtraFields = extraFields.ToStringArray();
             ICommandQuery<ArrayOfSmartLinkDataRowDto> query = listOptions is ListOwnerOptions ownerOptions ? (ICommandQuery<ArrayOfSmartLinkDataRowDto>)new GetListOwnerCommandQuery(ownerOptions) : new GetListCommandQuery(listOptions);
-            return (await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false)).ToDictionary().Select(PanelComponentModelsMap.ToModel<PanelComponentFieldModel>).ToList();
+            return (await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false)).ToDictionary().Select(PanelComponentModelsMap.ToKindModel).ToList();
         }
 
         public async Task<PanelComponentModel> GetComponentAsync(int componentId, CancellationToken cancellationToken = default(CancellationToken))
@@ -60,7 +60,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         public async Task<PanelComponentFieldModel> GetPanelComponentAsync(int panelComponentId, PanelComponentExtraFieldType extraFields = PanelComponentExtraFieldType.Standard, CancellationToken cancellationToken = default(CancellationToken))
         {
             var options = new ListOptions(ComponentType.PanelComponent) { FieldId = panelComponentId, ExtraFields = extraFields.ToStringArray() };
-            return (await CommandHandler.ExecuteGetAsync(new GetListCommandQuery(options), cancellationToken).ConfigureAwait(false)).ToDictionary().Select(PanelComponentModelsMap.ToModel<PanelComponentFieldModel>).FirstOrDefault();
+            return (await CommandHandler.ExecuteGetAsync(new GetListCommandQuery(options), cancellationToken).ConfigureAwait(false)).ToDictionary().Select(PanelComponentModelsMap.ToKindModel).FirstOrDefault();
         }
 
         public async Task<IEnumerable<PanelFieldModel>> GetListAsync(PanelExtraFieldType extraFields = PanelExtraFieldType.Standard, CancellationToken cancellationToken = default(CancellationToken))

@@ -67,10 +67,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
             switch (commandType)
             {
                 case EventListCommandType.DisplayDevice:
-#if !NO_W1
                     context.MainTab.AddTabPage(context.Menu.OperationDevicesMenu,
                         () => new Operation.Device.DeviceMainView(eventInfo.Parameter1Id.GetValueOrDefault(), eventInfo.Parameter1Component));
-#endif
                     break;
                 case EventListCommandType.DisplayCardholder:
 #if !NO_CARDHOLDERS

@@ -26,7 +26,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
   using Renvenor.Entrapass.Web.UI.Controls;
   using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
   using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
+#if !NO_DOORS
   using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
+#endif
   using Renvenor.Entrapass.Web.UI.Controls.GridView;
   using Renvenor.Entrapass.Web.UI.Converters;
   using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
@@ -1456,8 +1458,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
     /// <summary>
     /// The SetContextMenuItems.
     /// </summary>
-    /// <param name="e">The e<see cref="ModelBase"/>.</param>
-    private void SetContextMenuItems(ModelBase e)
+    /// <param name="e">The e<see cref="IComponent"/>.</param>
+    private void SetContextMenuItems(IComponent e)
     {
       var selectedGridItem = this.gridView.SelectedItems.Select(d => d);
 
@@ -2134,7 +2136,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
     /// <param name="arg">The arg<see cref="NEventArgs"/>.</param>
     private void SaltoButton_Click(NEventArgs arg)
     {
+#if !NO_DOORS
       PPDEncoderWindowView.OpenPPDEncoderWindow();
+#endif
     }
 
     /// <summary>

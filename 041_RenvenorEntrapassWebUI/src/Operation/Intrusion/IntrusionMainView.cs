@@ -250,7 +250,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
         protected override void DisposeManagedResources()
         {
             // First stop asynchronous operations which may conflict with disposing the widget - if any started during this view's lifetime.
-            Cancel(cancelImmediately: false);
+            Cancel(false);
 
             if (this.refreshComponentStates != null)
             {
@@ -1242,7 +1242,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
                 {
                     // Other exceptions from the version check are swallowed, so a failing check
                     // does not block the view.
-                    if (ex is IVirtualKeypadException vkEx && vkEx.Status == VirtualKeypadStatus.FunctionalityNotAvailable)
+                    if (ex is IVirtualKeypadException vkEx && vkEx.Status == Operation.Video.VirtualKeypadDllStatus.VIRTUAL_KEYPAD_NOTINSTALLED)
                     {
                         ApplicationContext.Current.WindowManager.ShowWarning(SR.VirtualKeyboardPackage,
                             SR.FunctionalityIsNotInstalled);

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Core.Extensions;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Panels;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
-using Renvenor.Entrapass.Web.Core;
-using Renvenor.Entrapass.Web.UI.DataFilters;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion;

@@ -1,6 +1,7 @@
 using System.Linq.Expressions;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.Intrusion.GridViewItems;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion

@@ -44,6 +44,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         public bool? ReaderArmed2 => Properties.GetValueOrDefault("READERARMED2").ToNullableBoolean();
 
         /// <summary>
+        /// The bits of the wireless (Salto) door's commands offered, numbered as the Salto door
+        /// commands.
+        /// </summary>
+        public int? OperationMenu => Properties.GetValueOrDefault("OPERATIONMENU").ToNullableInt32();
+
+        /// <summary>
         /// The bits of the wireless (Salto) door's icon overlay, numbered as the overlay enum.
         /// </summary>
         public int? Overlay => Properties.GetValueOrDefault("OVERLAY").ToNullableInt32();

@@ -223,5 +223,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             get => GetProperty<int?>();
             set => SetProperty(value);
         }
+
+        public int? SiteId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -72,6 +72,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
                 DoorAccess = fields.GetValueOrDefault("DoorAccess").ToNullableEnum<DoorTypes>(),
                 ElevatorCab = fields.GetValueOrDefault("ElevatorCab").ToNullableBoolean(),
                 ExternalType = fields.GetValueOrDefault("ExternalType").ToNullableInt32(),
+                SiteId = fields.GetValueOrDefault("Cluster").ToNullableInt32(),
             };
         }
 

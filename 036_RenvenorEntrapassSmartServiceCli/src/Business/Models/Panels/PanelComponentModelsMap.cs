@@ -35,6 +35,25 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Panels
             return item;
         }
 
+        /// <summary>
+        /// The field model of the component's kind (partition, zone, virtual keypad, by Info4), or a
+        /// plain panel component.
+        /// </summary>
+        public static PanelComponentFieldModel ToKindModel(IDictionary<string, string> dto)
+        {
+            switch (dto.ContainsKey("Info4") ? SubComponentTypeExtensions.From(dto["Info4"]) : SubComponentType.None)
+            {
+                case SubComponentType.Partition:
+                    return ToModel<PartitionFieldModel>(dto);
+                case SubComponentType.Zone:
+                    return ToModel<ZoneFieldModel>(dto);
+                case SubComponentType.VirtualKeypad:
+                    return ToModel<VirtualKeypadFieldModel>(dto);
+                default:
+                    return ToModel<PanelComponentFieldModel>(dto);
+            }
+        }
+
         public static PanelComponentModel ToModel(PanelComponentDto dto)
         {
             PanelComponentModel item =

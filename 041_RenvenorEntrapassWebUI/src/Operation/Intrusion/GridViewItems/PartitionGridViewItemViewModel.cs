@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
 using Renvenor.Entrapass.Web.UI.Resources;
 

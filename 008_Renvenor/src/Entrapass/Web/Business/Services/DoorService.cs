@@ -27,6 +27,11 @@ namespace Renvenor.Entrapass.Web.Business.Services
             return await context.Door.GetAsync(doorId, cancellationToken);
         }
 
+        public async Task<DoorFieldModel> GetAsync(int doorId, DoorExtraFieldType extraFields, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetAsync(doorId, extraFields, cancellationToken);
+        }
+
         public async Task<IEnumerable<DoorFieldModel>> GetListOwnerAsync(int ownerId, bool includeUndefined, DoorExtraFieldType extraFields, CancellationToken cancellationToken)
         {
             return await context.Door.GetListOwnerAsync(ownerId, includeUndefined, extraFields, cancellationToken);
