@@ -210,6 +210,10 @@ namespace SmartService
             var name = LastName(pathSegments);
             resources.TryGetValue(name, out var resource);
             var body = ReadBody(request);
+            if (resource?.Attribute("Sets") != null)
+            {
+                return SetState(resource, parameters);
+            }
 
             lock (gate)
             {
@@ -264,6 +268,13 @@ namespace SmartService
                         new XElement("ImageBuffer", Convert.ToBase64String(blob.Data)),
                         new XElement("PictureType", blob.PictureType),
                         new XElement("ImageLength", blob.Data.Length)));
+                }
+
+                // Default="true": every id answers the resource's first body, unless one is stored
+                // under that id.
+                if (found == null && (string)resource?.Attribute("Default") == "true")
+                {
+                    found = store.Values.OfType<XElement>().FirstOrDefault();
                 }
 
                 if (found == null && (string)resource?.Attribute("Files") == "true")
@@ -382,6 +393,29 @@ namespace SmartService
         }
 
         /// <summary>
+        /// A command on a component (Sets="store"): the body of that store keyed by the component's
+        /// id (the IdParameter, "id" by default) gets its Field set to Value, or to the value of the
+        /// ValueParameter, as the controller would report the component's new state.
+        /// </summary>
+        private Answer SetState(XElement resource, List<KeyValuePair<string, string>> parameters)
+        {
+            string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value;
+            var id = Param((string)resource.Attribute("IdParameter") ?? "id");
+            var value = (string)resource.Attribute("Value") ?? Param((string)resource.Attribute("ValueParameter"));
+            lock (gate)
+            {
+                if (id == null || !Store((string)resource.Attribute("Sets")).TryGetValue(id, out var found) || !(found is XElement state))
+                {
+                    return Fault(HttpStatusCode.NotFound, "NotFound", "Component " + id + " has no state.");
+                }
+
+                state.SetElementValue((string)resource.Attribute("Field"), value);
+            }
+
+            return CommandResult();
+        }
+
+        /// <summary>
         /// The generic lists answer the rows of the resource whose Component attribute names the
         /// component type asked (componentId by number, ComponentType by name); an owner id other
         /// than 0 keeps the bodies whose ParentId is that owner. OBJECT is the type's name.
@@ -398,10 +432,12 @@ namespace SmartService
 
             var name = ((string)resource.Attribute("Component")).Split(' ').First(c => !long.TryParse(c, out _));
             var owner = Param("ownerID");
+            var fieldId = Param("FieldID");
             lock (gate)
             {
                 var rows = Store((string)resource.Attribute("Path"))
                     .OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
+                    .Where(p => string.IsNullOrEmpty(fieldId) || p.Key == fieldId)
                     .Select(p => p.Value).OfType<XElement>()
                     .Where(i => owner == null || owner == "0" || (string)i.Element("ParentId") == owner)
                     .Select(i => new XElement(i.Name, i.Elements(), i.Element("Object") == null ? new XElement("Object", name) : null))

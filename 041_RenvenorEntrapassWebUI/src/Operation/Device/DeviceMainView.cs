@@ -2190,22 +2190,22 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
       };
       this.deviceComboBox.SelectedIndexChanged += this.DeviceComboBox_SelectedIndexChanged;
 
-      // Each type starts checked only when the operator has that menu right, and cannot be toggled
-      // otherwise.
+      // Each type starts checked only when the operator has that menu right (Enable, as the menu reads
+      // it), and cannot be toggled otherwise.
       this.doorToggleCheckbox = new CCheckbox(SR.Doors)
       {
-        Checked = this.deviceViewModel.Operator.OperationDoorMenu == AccessSimpleRights.Allowed,
-        Enabled = this.deviceViewModel.Operator.OperationDoorMenu == AccessSimpleRights.Allowed,
+        Checked = this.deviceViewModel.Operator.OperationDoorMenu == AccessSimpleRights.Enable,
+        Enabled = this.deviceViewModel.Operator.OperationDoorMenu == AccessSimpleRights.Enable,
       };
       this.relayToggleCheckbox = new CCheckbox(SR.Relays)
       {
-        Checked = this.deviceViewModel.Operator.OperationRelayMenu == AccessSimpleRights.Allowed,
-        Enabled = this.deviceViewModel.Operator.OperationRelayMenu == AccessSimpleRights.Allowed,
+        Checked = this.deviceViewModel.Operator.OperationRelayMenu == AccessSimpleRights.Enable,
+        Enabled = this.deviceViewModel.Operator.OperationRelayMenu == AccessSimpleRights.Enable,
       };
       this.inputToggleCheckbox = new CCheckbox(SR.Inputs)
       {
-        Checked = this.deviceViewModel.Operator.OperationInputMenu == AccessSimpleRights.Allowed,
-        Enabled = this.deviceViewModel.Operator.OperationInputMenu == AccessSimpleRights.Allowed,
+        Checked = this.deviceViewModel.Operator.OperationInputMenu == AccessSimpleRights.Enable,
+        Enabled = this.deviceViewModel.Operator.OperationInputMenu == AccessSimpleRights.Enable,
       };
 
       // Gridview

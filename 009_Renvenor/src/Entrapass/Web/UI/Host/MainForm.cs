@@ -104,6 +104,7 @@ namespace Renvenor.Entrapass.Web.UI.Host
         private async void SystemFlow_Connected(object sender, ConnectedEventArgs e)
         {
             await Context.LoadOperatorSpace();
+            await Context.ControllersProperties.LoadAsync(CancellationToken.None);
             Context.LoadSystemLanguage();
             Context.ApplyTheme();
             ShowMainShell(e.AccountName);

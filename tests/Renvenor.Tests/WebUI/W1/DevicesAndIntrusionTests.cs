@@ -1,0 +1,246 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Panels;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
+using Renvenor.Entrapass.Web.UI.Controls.GridView;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls;
+using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
+using Renvenor.Entrapass.Web.UI.Operation.Device;
+using Renvenor.Entrapass.Web.UI.Operation.Intrusion;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI.W1
+{
+    /// <summary>
+    /// The devices screen, the intrusion screen and the watch list's event list menu, run from the
+    /// program's start by the seeded operator guard (doors, relays, inputs and intrusion rights).
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class DevicesAndIntrusionTests : IClassFixture<WebUiHost>
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+        private readonly WebUiHost host;
+
+        public DevicesAndIntrusionTests(WebUiHost host)
+        {
+            this.host = host;
+            LogIn();
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView")?.Navigation.PeekView();
+
+        private void LogIn()
+        {
+            if (host.Run(form => form.MainTab != null))
+            {
+                return;
+            }
+
+            host.WaitFor(form => Current(form) is SystemView || Current(form) is LoginView);
+            if (host.Run(form => Current(form) is SystemView))
+            {
+                host.Run((form, address) =>
+                {
+                    WebUiHost.Field<NTextBox>(Current(form), "nameTextBox").Text = "Stand-in";
+                    WebUiHost.Field<NTextBox>(Current(form), "attachedServerTextBox").Text = address;
+                    WebUiHost.Field<NButtonBase>(Current(form), "okButton").DoClick();
+                    return true;
+                }, host.Server.BaseAddress);
+                host.WaitFor(form => Current(form) is LoginView);
+            }
+
+            host.Run(form =>
+            {
+                WebUiHost.Field<NTextBox>(Current(form), "usernameTextBox").Text = "guard";
+                WebUiHost.Field<NTextBox>(Current(form), "passwordTextBox").Text = "guard";
+                WebUiHost.Field<NButtonBase>(Current(form), "okButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => form.MainTab != null);
+        }
+
+        private static T Screen<T>(MainForm form) where T : class
+            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
+
+        private static GridView Grid(object screen) => WebUiHost.Field<GridView>(screen, "gridView");
+
+        private static DeviceGridViewItem Tile(object screen, string description)
+            => Grid(screen)?.Items?.OfType<DeviceGridViewItem>().FirstOrDefault(i => i.Description == description);
+
+        private static DeviceViewModel Devices(MainForm form) => WebUiHost.Field<DeviceViewModel>(Screen<DeviceMainView>(form), "deviceViewModel");
+
+        private static LockStateEnum? LockState(MainForm form, int doorId)
+            => Devices(form).AllDoorsStates.FirstOrDefault(s => s.Key.Id == doorId).Value?.LockState;
+
+        /// <summary>
+        /// A click on the context menu item, as the menu control reports it.
+        /// </summary>
+        private static void ClickMenu(ContextMenuControl menu, ContextMenuItemModel item)
+        {
+            var click = (EventHandler<ContextMenuEventArgs>)typeof(ContextMenuControl).GetField("Click", Private).GetValue(menu);
+            click(menu, new ContextMenuEventArgs(item));
+        }
+
+        private static void RightClick(object screen, GridViewItem tile)
+            => screen.GetType().GetMethod("GridViewItem_RightButtonClicked", Private).Invoke(screen, new object[] { tile, new NMouseButtonEventArgs { Button = ENMouseButtons.Right } });
+
+        [Fact]
+        public void Job1_TheDevicesAreListedWithTheirStatesAndADoorCommandReachesTheServer()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationDevicesMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<DeviceMainView>(form) != null && Devices(form).AllComponentsStates != null && LockState(form, 1) != null);
+
+            Assert.Equal(new[] { "Front door", "Back door", "Lobby lights", "Lobby motion" },
+                host.Run(form => Grid(Screen<DeviceMainView>(form)).Items.OfType<DeviceGridViewItem>().Select(i => i.Description).ToArray()));
+            Assert.Equal(LockStateEnum.Lock, host.Run(form => LockState(form, 1)));
+            Assert.Equal(RelayStateEnum.Deactivate, host.Run(form => Devices(form).AllRelaysStates.Single().Value.State));
+            Assert.Equal(InputSupervisionEnum.Normal, host.Run(form => Devices(form).AllInputsStates.Single().Value.Supervision));
+
+            // The front door is selected, then unlocked from its context menu.
+            host.Run(form =>
+            {
+                var screen = Screen<DeviceMainView>(form);
+                var tile = Tile(screen, "Front door");
+                tile.SelectItem();
+                RightClick(screen, tile);
+                return true;
+            });
+            host.WaitFor(form => form.Context.MainTab != null && WebUiHost.Field<ContextMenus>(Screen<DeviceMainView>(form), "contextMenus").DoorContextMenu.UnlockDoor.Enabled);
+            host.Run(form =>
+            {
+                var screen = Screen<DeviceMainView>(form);
+                var menu = WebUiHost.Field<ContextMenuControl>(Tile(screen, "Front door"), "contextMenu");
+                ClickMenu(menu, WebUiHost.Field<ContextMenus>(screen, "contextMenus").DoorContextMenu.UnlockDoor);
+                return true;
+            });
+
+            // The server's new state comes back into the state shown and the menu offers the lock.
+            host.WaitFor(form => LockState(form, 1) == LockStateEnum.UnlockOperator);
+            host.WaitFor(form => WebUiHost.Field<ContextMenus>(Screen<DeviceMainView>(form), "contextMenus").DoorContextMenu.LockDoor.Enabled);
+
+            // Back to schedule, from the action bar.
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(Screen<DeviceMainView>(form), "backToScheduleDoorButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => LockState(form, 1) == LockStateEnum.Lock);
+        }
+
+        private static IntrusionMainViewModel Intrusion(MainForm form) => WebUiHost.Field<IntrusionMainViewModel>(Screen<IntrusionMainView>(form), "viewModel");
+
+        private static PanelComponentStateDescriptionForPartitionType? PartitionState(MainForm form)
+            => Intrusion(form).AllPartitionsStates?.Values.SingleOrDefault()?.PanelComponentStatePartitionDescription;
+
+        [Fact]
+        public void Job2_ThePartitionsAndZonesAreListedAndAPartitionIsArmedFromItsContextMenu()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationIntrusionsMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<IntrusionMainView>(form) != null && PartitionState(form) != null);
+
+            Assert.Equal(new[] { "Ground floor", "Lobby zone" },
+                host.Run(form => Grid(Screen<IntrusionMainView>(form)).Items.OfType<DeviceGridViewItem>().Select(i => i.Description).ToArray()));
+            Assert.Equal(PanelComponentStateDescriptionForPartitionType.Disarm, host.Run(PartitionState));
+            Assert.Equal(PanelComponentStateDescriptionForZoneType.Normal, host.Run(form => Intrusion(form).AllZonesStates.Values.Single().PanelComponentStateZoneDescription));
+
+            // The partition's context menu offers the panel's operations for it.
+            host.Run(form =>
+            {
+                var screen = Screen<IntrusionMainView>(form);
+                var tile = Tile(screen, "Ground floor");
+                tile.SelectItem();
+                RightClick(screen, tile);
+                return true;
+            });
+            host.WaitFor(form => WebUiHost.Field<ContextMenus>(Screen<IntrusionMainView>(form), "contextMenus").IntrusionPartitionContextMenu.ContextMenu.Count == 3);
+            host.Run(form =>
+            {
+                var screen = Screen<IntrusionMainView>(form);
+                var arm = WebUiHost.Field<ContextMenus>(screen, "contextMenus").IntrusionPartitionContextMenu.ContextMenu
+                    .OfType<ContextMenuItemModel>().Single(i => i.Text == "Arm away");
+                ClickMenu(WebUiHost.Field<ContextMenuControl>(Tile(screen, "Ground floor"), "contextMenu"), arm);
+                return true;
+            });
+
+            host.WaitFor(form => PartitionState(form) == PanelComponentStateDescriptionForPartitionType.Armed_Away);
+        }
+
+        [Fact]
+        public void Job3_AWatchedAccessEventsContextMenuOpensItsDoorWhichIsThenUnlocked()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationDevicesMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<DeviceMainView>(form) != null && Tile(Screen<DeviceMainView>(form), "Front door") != null);
+
+            // The operator opens the watch list and watches the front door (its side button), then
+            // an access event on it comes.
+            host.Run(form =>
+            {
+                typeof(Renvenor.Entrapass.Web.UI.Tabs.MainTabControl).GetMethod("WatchlistButton_Click", Private).Invoke(form.MainTab, new object[] { null, EventArgs.Empty });
+                var tile = Tile(Screen<DeviceMainView>(form), "Front door");
+                if (!tile.Monitored)
+                {
+                    var button = WebUiHost.Field<NButton>(tile, "monitoredButton");
+                    Screen<DeviceMainView>(form).GetType().GetMethod("DeviceGridViewItem_SideElementClicked", Private)
+                        .Invoke(Screen<DeviceMainView>(form), new object[] { new NMouseButtonEventArgs { CurrentTargetNode = button } });
+                }
+
+                var access = new EventInfoModel
+                {
+                    EventDateTime = DateTime.Now.AddSeconds(1),
+                    EventText = "Access granted",
+                    Parameter1Component = ComponentType.Door,
+                    Parameter1Id = 1,
+                    Parameter1Text = "Front door",
+                    WatchList = 1,
+                    Color = "65280",
+                };
+                form.Context.EventsViewModel.TimeCreated[access] = DateTime.Now;
+                form.Context.EventsViewModel.Events.Add(access);
+                return true;
+            });
+
+            host.Run(form =>
+            {
+                var watchlist = WebUiHost.Field<WatchlistControl>(form.MainTab, "watchlistPanel");
+                var item = WebUiHost.Field<EventListControl>(watchlist, "eventControl").Controls.OfType<EventListItemControl>().Last();
+                typeof(EventListItemControl).GetMethod("MainPanel_MouseUp", Private).Invoke(item, new object[] { new NMouseButtonEventArgs { Button = ENMouseButtons.Right } });
+                var displayDevice = WebUiHost.Field<EventListItemViewModel>(item, "viewModel").ContextMenus.EventListContextMenu.DisplayDevice;
+                Assert.True(displayDevice.Enabled);
+                ClickMenu(WebUiHost.Field<ContextMenuControl>(item, "contextMenu"), displayDevice);
+                return true;
+            });
+
+            // The devices screen opens on the event's door, selected; the operator unlocks it.
+            host.WaitFor(form => WebUiHost.Field<bool>(Screen<DeviceMainView>(form), "selectComponentOnLoad")
+                && Devices(form).SelectedDoors.Any(d => d.Id == 1) && LockState(form, 1) != null);
+            host.WaitFor(form => WebUiHost.Field<NButtonBase>(Screen<DeviceMainView>(form), "unlockButton").Enabled);
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(Screen<DeviceMainView>(form), "unlockButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => LockState(form, 1) == LockStateEnum.UnlockOperator);
+        }
+    }
+}
