@@ -28,6 +28,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.GridView
         {
             this.InitializeDeviceComponents();
             this.Binding(this.viewModel, vm => vm.Description).On(this.descriptionLabel, l => l.Text).OneWay();
+            this.PinnedChanged += (sender, item) => this.pinButton.UserClass = this.Pinned ? "Active" : string.Empty;
         }
 
         /// <summary>
