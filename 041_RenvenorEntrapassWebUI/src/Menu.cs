@@ -144,7 +144,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationCardholdersMenu = this.CreateMenuItem(new MenuItem(110, Resources.CResources.Image_Menu_cardholder_normal_png, Resources.CResources.Image_Menu_cardholder_inverse_png,
                 Model.OperationUserMenu, Resources.SR.Cardholder,
                 MenuItemState.Normal, 
-#if !NO_OPERATION
+#if !NO_CARDHOLDERS
                 () => ViewManager.Create(() => { return new Operation.CardHolder.CardholderMainView(); })));
 #else
                 null));
@@ -156,7 +156,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationVideoMenu = this.CreateMenuItem(new MenuItem(130, Resources.CResources.Image_Menu_video_normal_png, Resources.CResources.Image_Menu_video_inverse_png,
                 Model.OperationVideoMenu, Resources.SR.Video,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_VIDEO_MAPS
                 () => ViewManager.Create(() => { return new Operation.Video.VideoView(); })));
 #else
                 null));
@@ -164,7 +164,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationMapMenu = this.CreateMenuItem(new MenuItem(140, Resources.CResources.Image_Menu_map_normal_png, Resources.CResources.Image_Menu_map_inverse_png,
                 Model.OperationMapMenu, Resources.SR.Map,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_VIDEO_MAPS
                 () => ViewManager.Create(() => { return new Operation.Maps.MapView(); })));
 #else
                 null));
@@ -174,26 +174,18 @@ namespace Renvenor.Entrapass.Web.UI
             OperationDevicesMenu = this.CreateMenuItem(new MenuItem(150, Resources.CResources.Image_Menu_devices_normal_png, Resources.CResources.Image_Menu_devices_inverse_png,
                 this.AnyAccess(Model.OperationDoorMenu, Model.OperationRelayMenu, Model.OperationInputMenu,Model.OperationDoorElevatorMenu), Resources.SR.Operations,
                 MenuItemState.Normal,
-#if !NO_OPERATION
                 () => ViewManager.Create(() => { return new Operation.Device.DeviceMainView(); })));
-#else
-                null));
-#endif
             // Intrusion is enabled only when an integrated panel exists and its menu right is
             // Enable. The existence check comes first, so the right is not consulted without a
             // panel.
             OperationIntrusionsMenu = this.CreateMenuItem(new MenuItem(160, Resources.CResources.Image_Menu_Intrusion_normal_png, Resources.CResources.Image_Menu_Intrusion_inverse_png,
                 Model.ExistIntegratedPanel == true && Model.OperationIntegratedPanelMenu == AccessSimpleRights.Enable ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.Intrusion,
                 MenuItemState.Normal,
-#if !NO_OPERATION
                 () => ViewManager.Create(() => { return new Operation.Intrusion.IntrusionMainView(); })));
-#else
-                null));
-#endif
             OperationReportMenu = this.CreateMenuItem(new MenuItem(170, Resources.CResources.Image_Menu_reports_normal_png, Resources.CResources.Image_Menu_reports_inverse_png,
                 Model.OperationReportMenu, Resources.SR.Report,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_REPORTS
                 () => ViewManager.Create(() => { return new Operation.Report.ChooseReportView(); })));
 #else
                 null));
@@ -201,7 +193,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationActionSchedulerMenu = this.CreateMenuItem(new MenuItem(180, Resources.CResources.Image_Menu_action_scheduler_normal_png, Resources.CResources.Image_Menu_action_scheduler_inverse_png,
                 Model.OperationActionSchedulerMenu, Resources.SR.ActionScheduler,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_REPORTS
                 () => ViewManager.Create(() => { return new Operation.ActionScheduler.ActionSchedulerListView(); })));
 #else
                 null));
@@ -218,7 +210,7 @@ namespace Renvenor.Entrapass.Web.UI
             ConfigurationScheduleMenu = this.CreateMenuItem(new MenuItem(220, Resources.CResources.Image_Menu_schedule_normal_png, Resources.CResources.Image_Menu_schedule_inverse_png,
                 Model.ConfigurationScheduleMenu, Resources.SR.Schedule,
                 MenuItemState.Normal,
-#if !NO_OPERATION
+#if !NO_CONFIGURATION
                 () => ViewManager.Create(() => { return new Operation.Schedule.ScheduleMainView(); })));
 #else
                 null));
@@ -254,7 +246,7 @@ namespace Renvenor.Entrapass.Web.UI
                 Model.ConfigurationSiteMenu == AccessSimpleRights.Enable 
                     && ApplicationContext.Current.SmartService.Operator.SiteAssignationProperty != SiteAssignationProperties.ReadWrite ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.SiteInfo,
                 MenuItemState.Normal,
-#if !NO_CONFIGURATION
+#if !NO_HARDWARESETUP
                 () => ViewManager.Create(() => { return new Configuration.SiteInfo.Views.SiteInfoView(); })));
 #else
                 null));
@@ -263,7 +255,7 @@ namespace Renvenor.Entrapass.Web.UI
             HardwareSetupMenu = this.CreateMenuItem(new MenuItem(310, Resources.CResources.Image_Menu_hardware_setup_normal_png, Resources.CResources.Image_Menu_hardware_setup_inverse_png,
                 Model.HardwareSetupMenu, Resources.SR.HardwareSetup,
                 MenuItemState.Normal,
-#if !NO_INSTALLATION
+#if !NO_HARDWARESETUP
                 () => ViewManager.Create(() => { return new Installation.HardwareSetup.HardwareSetupView(); })));
 #else
                 null));

@@ -1,6 +1,6 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Panels
 {
-    public class VirtualKeypadFieldModel : ModelBase, IPanelComponentFieldModel
+    public class VirtualKeypadFieldModel : PanelComponentFieldModel, IPanelComponentFieldModel
     {
         public int Id
         {
