@@ -5,10 +5,10 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
-using Renvenor.Entrapass.SmartService.Client.Infrastructure.Commands.Video;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video.CalraNia;
 using static Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video.CalraNia.Constant;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Video;
+using Exacq = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Video.Exacq;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -133,10 +133,10 @@ namespace Renvenor.Entrapass.Web.UI
                     {
                         if (VendorType == VideoVendorType.NVR)
                             throw new FormatException("NVR");
-                        cameraObject.VideoExportFormat = ((int)VideoExportFormat.VIDEO_EXPORT_FORMAT_AVI).ToString();
+                        cameraObject.VideoExportFormat = ((int)TVideoExportFormat.vexAVI).ToString();
                     }
                     else
-                        cameraObject.VideoExportFormat = ((int)VideoExportFormat.VIDEO_EXPORT_FORMAT_NATIVE).ToString();
+                        cameraObject.VideoExportFormat = ((int)TVideoExportFormat.vexNative).ToString();
 
                 }
 
@@ -242,8 +242,8 @@ namespace Renvenor.Entrapass.Web.UI
             foreach (var preset in presetList)
             {
                 IPtzPreset Preset = new PtzPreset();
-                Preset.Name = preset.name;
-                Preset.Number = Convert.ToInt32(preset.id);
+                Preset.Name = preset.Name;
+                Preset.Number = Convert.ToInt32(preset.Id);
                 Preset.CopyNumber = 0;
                 presets.Add(Preset);
             }
@@ -456,7 +456,7 @@ namespace Renvenor.Entrapass.Web.UI
                        Enum.TryParse(direction, out camDirection);
                        // The NVR takes a zero-based camera index, and the speed is floored, so 3.7
                        // becomes 3. An unknown direction string leaves the default enum value.
-                       string response = await ApplicationContext.Current.VideoService.MoveADCamera(DvrModel, viewModel.CameraNumber - 1, camDirection, Convert.ToInt32(Math.Floor(viewModel.PtzSpeed)), CancellationToken.None);
+                       string response = (await ApplicationContext.Current.VideoService.MoveADCamera(DvrModel, viewModel.CameraNumber - 1, camDirection, Convert.ToInt32(Math.Floor(viewModel.PtzSpeed)), CancellationToken.None)).Value;
                        // The NVR reports success as the string "1".
                        if (response.ToString().Equals("1"))
                        {
@@ -1096,7 +1096,7 @@ namespace Renvenor.Entrapass.Web.UI
             {
                 result = true;
             }
-            else if ((cameraCommand == CameraCommands.DELETE_PTZ_PRESET) && string.IsNullOrWhiteSpace(setPreset))
+            else if ((cameraCommand == CameraCommands.DeletePreset) && string.IsNullOrWhiteSpace(setPreset))
             {
                 ApplicationContext.Current.WindowManager.ShowError(SR.Error, SR.PresetNotDeleted);
             }

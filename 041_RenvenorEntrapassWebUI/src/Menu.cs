@@ -160,15 +160,11 @@ namespace Renvenor.Entrapass.Web.UI
             OperationVideoMenu = this.CreateMenuItem(new MenuItem(130, Resources.CResources.Image_Menu_video_normal_png, Resources.CResources.Image_Menu_video_inverse_png,
                 Model.OperationVideoMenu, Resources.SR.Video,
                 MenuItemState.Normal,
-#if !NO_VIDEO_MAPS
                 () => ViewManager.Create(() => { return new Operation.Video.VideoView(); })));
-#else
-                null));
-#endif
             OperationMapMenu = this.CreateMenuItem(new MenuItem(140, Resources.CResources.Image_Menu_map_normal_png, Resources.CResources.Image_Menu_map_inverse_png,
                 Model.OperationMapMenu, Resources.SR.Map,
                 MenuItemState.Normal,
-#if !NO_VIDEO_MAPS
+#if !NO_MAPS
                 () => ViewManager.Create(() => { return new Operation.Maps.MapView(); })));
 #else
                 null));

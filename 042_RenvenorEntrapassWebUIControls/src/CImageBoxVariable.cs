@@ -170,6 +170,12 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_card_view_inverse_small_lowquality_png,
                     };
                     break;
+                case ImageType.PlayGreen:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_play_normal_small_png)
+                    {
+                        InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_play_inverse_small_png,
+                    };
+                    break;
             }
             return imageBox;
         }

@@ -13,8 +13,8 @@ using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
 using Renvenor.Entrapass.Web.UI.Helpers;
-#if !NO_VIDEO_MAPS
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent;
+#if !NO_MAPS
 using Renvenor.Entrapass.Web.UI.Operation.Maps;
 #endif
 using Renvenor.Entrapass.Web.UI.Operation.Video;
@@ -165,9 +165,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
             // A missing VideoId becomes 0 through GetValueOrDefault. Replay is requested at the
             // event's own date and time. Being async void, any exception from Show does not reach
             // the click caller.
-#if !NO_VIDEO_MAPS
             await VideoReplayModalView.Show(this.alarmViewModel.eventInfoModel.VideoId.GetValueOrDefault(), CameraMode.Replay, this.alarmViewModel.eventInfoModel.EventDateTime, true);
-#endif
         }
 
         private void MapButtonClicked(NEventArgs arg)
@@ -178,7 +176,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
                 // GraphicId is read with .Value, which throws when it is null, so the event must
                 // carry a graphic id by the time this factory runs. The id is read when AddTabPage
                 // invokes the factory, not at click time.
-#if !NO_VIDEO_MAPS
+#if !NO_MAPS
                 return new MapView(this.alarmViewModel.eventInfoModel.GraphicId.Value);
 #else
                 return null;

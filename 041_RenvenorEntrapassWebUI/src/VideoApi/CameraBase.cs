@@ -23,7 +23,7 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi
         /// Default dates and durations are zero values, so an implementation cannot tell an omitted
         /// start from an explicit one.
         /// </summary>
-        public abstract void Play(bool playback, List<DvrModel> dvrModels, bool replay, DateTime startDate = new DateTime(), TimeSpan duration = new TimeSpan());
+        public abstract void Play(bool playback, List<DvrModel> dvrModels, bool replay = false, DateTime startDate = new DateTime(), TimeSpan duration = new TimeSpan());
         public abstract void Stop(bool fullRelease);
 
         #endregion

@@ -112,7 +112,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         {
             var login = ToLoginOptions(dvr);
             var session = await CommandHandler.ExecuteAsync(new OldExacq.LoginCommandQuery(new OldExacq.LoginOptions { Protocol = login.Protocol, Host = login.Host, Port = login.Port, Username = login.Username, Password = login.Password, ServerId = login.ServerId }), cancellationToken).ConfigureAwait(false);
-            return new DvrDto { ExacqHostUrl = session.ExacqHostUrl, ExacqServerId = session.ExacqServerId, ExacqSessionId = session.ExacqSessionId };
+            var connected = new DvrDto { ExacqHostUrl = session.ExacqHostUrl, ExacqServerId = session.ExacqServerId, ExacqSessionId = session.ExacqSessionId };
+            dvr.ConnectedObject = connected;
+            return connected;
         }
 
         public async Task<CameraImageModel> GetCameraImageAsync(DvrModel dvr, int cameraId, CameraImageOptions options, CancellationToken cancellationToken = default(CancellationToken))
@@ -124,7 +126,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         }
 
         public Task<CameraImageModel> GetCameraImageAsync(DvrModel dvr, DvrCameraModel camera, CameraImageOptions options, CancellationToken cancellationToken = default(CancellationToken))
-            => GetCameraImageAsync(dvr, int.Parse(camera.CameraNumber, System.Globalization.CultureInfo.InvariantCulture), options, cancellationToken);
+            => GetCameraImageAsync(dvr, camera.CameraNumber, options, cancellationToken);
 
         /// <summary>
         /// The recorder is the one the display record names.
@@ -146,7 +148,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         public async Task<IEnumerable<PtzPresetModel>> GetptzPresetAsync(DvrModel dvr, DvrCameraModel camera, CancellationToken cancellationToken = default(CancellationToken))
         {
             var session = await LoginAsync(dvr, cancellationToken).ConfigureAwait(false);
-            var presets = await CommandHandler.ExecuteGetAsync(new GetCameraPresetCommandQuery(session, new ConfigCameraDto { Id = camera.CameraNumber }), cancellationToken).ConfigureAwait(false);
+            var presets = await CommandHandler.ExecuteGetAsync(new GetCameraPresetCommandQuery(session, new ConfigCameraDto { Id = camera.CameraNumber.ToStringInvariant() }), cancellationToken).ConfigureAwait(false);
             return Map<IEnumerable<PtzPresetModel>>(presets?.Presets);
         }
 

@@ -2,6 +2,8 @@ using Renvenor.Entrapass.Web.UI.Mvvm;
 using Nevron.Nov;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
+using Nevron.Nov.Dom;
+using Nevron.Nov.Layout;
 using Renvenor.Entrapass.Web.UI.Shared;
 using System;
 

@@ -86,7 +86,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.NamingControl
 		/// Returns the window result once Show returns. A failed validation resets it to None, so
 		/// only a valid save reports OK.
 		/// </summary>
-		public static ENWindowResult ShowModal(Func<Renvenor.Entrapass.Web.UI.Controls.NamingControl.NamingControl> namingControl, string primaryName, string secondaryName, string title)
+		public static ENWindowResult ShowModal(Func<Renvenor.Entrapass.Web.UI.Controls.NamingControl.NamingControl> namingControl, string primaryName = null, string secondaryName = null, string title = null)
 		{
 			Renvenor.Entrapass.Web.UI.Controls.NamingControl.NamingView view = ViewManager.Create(() => new Renvenor.Entrapass.Web.UI.Controls.NamingControl.NamingView(namingControl, primaryName, secondaryName, title));
 			NativeWindow.NativeWindowViewModel nativeWindowViewModel = new NativeWindow.NativeWindowViewModel(view);

@@ -20,8 +20,6 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
     using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
     using Renvenor.Entrapass.Web.UI.Mvvm;
     using Renvenor.Entrapass.Web.UI.Resources;
-    using Renvenor.Entrapass.Web.UI.Shared.ErrorHandling;
-    using Renvenor.Entrapass.Web.UI.Shared.Helpers;
     using Renvenor.Entrapass.Web;
 
     public class MapControl : ControlBase

@@ -22,7 +22,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
     {
         Live,
         PlayBack,
-        Replay
+        Replay,
+        Clip
     }
 
     public enum CameraScreenState

@@ -3,7 +3,6 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
     using Nevron.Nov.DataStructures;
     using Nevron.Nov.Layout;
     using Nevron.Nov.UI;
-    using Renvenor.Entrapass.Web.UI.Dialogs;
     using Renvenor.Entrapass.Web.UI.PlatformDependent;
 
     public class PresetView : ViewBase

@@ -17,7 +17,6 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
     using Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader;
     using Renvenor.Entrapass.Web.UI.Operation.Video.VideoSideBar;
     using Renvenor.Entrapass.Web.UI.PlatformDependent;
-    using Renvenor.Entrapass.Web.UI.Properties;
     using Renvenor.Entrapass.Web.UI.Resources;
     using Renvenor.Entrapass.Web.UI.Tabs;
 

@@ -113,10 +113,10 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
             if (apiCall != null)
             {
                 int result = apiCall();
-                if (result == (int)PtzErrorCode.SESSION_TERMINATED)
+                if (result == (int)VideoApiStatus.VERROR_PTZ_SESSION_TIMEOUT)
                 {   // allocate a new ptz session and retry
                     sessionHandle = PTZCreateSession(libraryHandle, paneIndex);
-                    // If the new session could not be created, the original SESSION_TERMINATED
+                    // If the new session could not be created, the original VERROR_PTZ_SESSION_TIMEOUT
                     // result is returned.
                     if (sessionHandle != IntPtr.Zero)
                         result = apiCall();

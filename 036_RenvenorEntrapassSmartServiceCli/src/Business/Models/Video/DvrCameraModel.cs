@@ -20,27 +20,27 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
             set => SetProperty(value);
         }
 
-        public string CameraNumber
+        public int CameraNumber
         {
-            get => GetProperty<string>();
+            get => GetProperty<int>();
             set => SetProperty(value);
         }
 
-        public string CameraType
+        public int CameraType
         {
-            get => GetProperty<string>();
+            get => GetProperty<int>();
             set => SetProperty(value);
         }
 
-        public string CameraIcon
+        public int CameraIcon
         {
-            get => GetProperty<string>();
+            get => GetProperty<int>();
             set => SetProperty(value);
         }
 
-        public string CameraState
+        public int CameraState
         {
-            get => GetProperty<string>();
+            get => GetProperty<int>();
             set => SetProperty(value);
         }
 

@@ -26,7 +26,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
             set => SetProperty(value);
         }
 
-        public string DomainName
+        public string DomainAddress
         {
             get => GetProperty<string>();
             set => SetProperty(value);
@@ -44,21 +44,21 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
             set => SetProperty(value);
         }
 
-        public string DvrLocalTimeToUtcDelta
+        public float? DvrLocalTimeToUtcDelta
         {
-            get => GetProperty<string>();
+            get => GetProperty<float?>();
             set => SetProperty(value);
         }
 
-        public string IpPort
+        public int? IpPort
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string CommPort
+        public int? CommPort
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -80,9 +80,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
             set => SetProperty(value);
         }
 
-        public string Online
+        public bool Online
         {
-            get => GetProperty<string>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
@@ -107,6 +107,45 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
         public string ServerSerialNumber
         {
             get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string AlternateDomainAddress
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string AlternateIpAddress
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public int? AlternateWebServicePort
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public string AlternateSecureConnection
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public int? AlternateCommPort
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        /// <summary>
+        /// The recorder's session once logged in (for an Exacq recorder its DvrDto); null before.
+        /// </summary>
+        public object ConnectedObject
+        {
+            get => GetProperty<object>();
             set => SetProperty(value);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Globalization;
+using Renvenor;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
 {
@@ -45,16 +46,21 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
                     Description = dto.Description,
                     IpAddress = dto.IpAddress,
                     DvrVendor = dto.DvrVendor,
-                    DomainName = dto.DomainName,
+                    DomainAddress = dto.DomainName,
                     LoginName = dto.LoginName,
                     Password = dto.Password,
-                    DvrLocalTimeToUtcDelta = dto.DvrLocalTimeToUtcDelta,
-                    IpPort = dto.IpPort,
-                    CommPort = dto.CommPort,
+                    DvrLocalTimeToUtcDelta = float.TryParse(dto.DvrLocalTimeToUtcDelta, NumberStyles.Any, CultureInfo.InvariantCulture, out var delta) ? delta : (float?)null,
+                    IpPort = dto.IpPort.ToNullableInt32(),
+                    CommPort = dto.CommPort.ToNullableInt32(),
                     CameraCount = Int32.Parse(dto.CameraCount, NumberStyles.Any, CultureInfo.InvariantCulture),
                     WanMode = dto.WanMode,
                     SecureConnection = dto.SecureConnection,
-                    Online = dto.Online,
+                    Online = dto.Online.ToBoolean(),
+                    AlternateDomainAddress = dto.AlternateDomainAddress,
+                    AlternateIpAddress = dto.AlternateIpAddress,
+                    AlternateWebServicePort = dto.AlternateWebServicePort.ToNullableInt32(),
+                    AlternateSecureConnection = dto.AlternateSecureConnection,
+                    AlternateCommPort = dto.AlternateCommPort.ToNullableInt32(),
                     WebServicePort = dto.WebServicePort,
                     WebServiceProtocol = dto.WebServiceProtocol,
                     WebServiceAddress = dto.WebServiceAddress,
@@ -108,10 +114,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
                     Id = Int32.Parse(dto.CameraId, NumberStyles.Any, CultureInfo.InvariantCulture),
                     CameraDescription = dto.CameraDescription,
                     ExtraInfo = dto.ExtraInfo,
-                    CameraNumber = dto.CameraNumber,
-                    CameraType = dto.CameraType,
-                    CameraIcon = dto.CameraIcon,
-                    CameraState = dto.CameraState,
+                    CameraNumber = dto.CameraNumber.ToNullableInt32() ?? 0,
+                    CameraType = dto.CameraType.ToNullableInt32() ?? 0,
+                    CameraIcon = dto.CameraIcon.ToNullableInt32() ?? 0,
+                    CameraState = dto.CameraState.ToNullableInt32() ?? 0,
                     PresetCount = dto.PresetCount,
                     SequenceCount = dto.SequenceCount,
                 };

@@ -19,6 +19,16 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Video
         public int? PkGraphic { get { return GetProperty<int?>(); } set { SetProperty(value); } }
         public int? HScroll { get { return GetProperty<int?>(); } set { SetProperty(value); } }
         public int? VScroll { get { return GetProperty<int?>(); } set { SetProperty(value); } }
+
+        /// <summary>
+        /// The operator session the view is saved under.
+        /// </summary>
+        public string Session { get { return GetProperty<string>(); } set { SetProperty(value); } }
+
+        /// <summary>
+        /// Whether the entry is new or changed when the view is saved (not the component state).
+        /// </summary>
+        public new DataComponentState State { get { return GetProperty<DataComponentState>(); } set { SetProperty(value); } }
         #endregion
     }
 }

@@ -217,6 +217,16 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
         }
 
         /// <summary>
+        /// The operator session the view is saved under.
+        /// </summary>
+        public string Session { get { return GetProperty<string>(); } set { SetProperty(value); } }
+
+        /// <summary>
+        /// Whether the entry is new or changed when the view is saved (not the component state).
+        /// </summary>
+        public new DataComponentState State { get { return GetProperty<DataComponentState>(); } set { SetProperty(value); } }
+
+        /// <summary>
         /// SetProperty gets the collection reference, so adding or removing items in it afterwards
         /// does not go through SetProperty.
         /// </summary>

@@ -1,5 +1,4 @@
 using Renvenor.Entrapass.Web.UI.PlatformDependent;
-using Renvenor.Entrapass.Web.UI.Operation.Video.VideoPlayback;
 using System;
 using System.Collections.Generic;
 using System.Linq;

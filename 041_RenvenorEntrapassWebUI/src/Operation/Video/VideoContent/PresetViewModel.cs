@@ -1,6 +1,5 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Common;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Common;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent

@@ -7,7 +7,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Renvenor.Entrapass.SmartService.Client;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Common;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent.VideoExport;
 using Renvenor.Entrapass.Web.UI.Resources;

@@ -6,7 +6,6 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Video;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Converters.Video;

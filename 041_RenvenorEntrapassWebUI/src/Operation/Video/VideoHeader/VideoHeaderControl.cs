@@ -13,8 +13,6 @@ using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout;
-using Renvenor.Entrapass.Web.Server.Core;
-using Renvenor.Entrapass.Web.UI.Resources.Localization;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader
 {
@@ -85,13 +83,13 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader
                 var selectedLayoutButton = layoutButtons.FirstOrDefault(w => viewModel.CameraLayout == (CameraLayoutEnum)(w.Tag));
                 layoutButtons.Where(b => b != selectedLayoutButton).ForEach(b =>
                 {
-                    if (b.HasUserClass(HtmlClass.Active))
+                    if (b.HasUserClass(CommonUserClasses.Active))
                     {
-                        b.RemoveUserClass(HtmlClass.Active);
+                        b.RemoveUserClass(CommonUserClasses.Active);
                     }
                 });
 
-                selectedLayoutButton.AddUserClass(HtmlClass.Active);
+                selectedLayoutButton.AddUserClass(CommonUserClasses.Active);
 
                 viewModel.ActiveCameraViewModelList.ForEach(c => c.IsSelected = false);
 
@@ -105,7 +103,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader
                 // grid keeps no hidden streams. The list is neither shortened nor reordered.
                 viewModel.ActiveCameraViewModelList.Skip((int)viewModel.CameraLayout).ForEach(c =>
                 {
-                    c.InitializeEmptyCamera(mode: CameraMode.Live);
+                    c.InitializeEmptyCamera(cameraMode: CameraMode.Live);
                 });
 
                 // Relaunch video
@@ -349,13 +347,13 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader
             {
                 layoutButtons.Where(b => b != layoutButton).ForEach(b =>
                 {
-                    if (b.HasUserClass(HtmlClass.Active))
+                    if (b.HasUserClass(CommonUserClasses.Active))
                     {
-                        b.RemoveUserClass(HtmlClass.Active);
+                        b.RemoveUserClass(CommonUserClasses.Active);
                     }
                 });
 
-                layoutButton.AddUserClass(HtmlClass.Active);
+                layoutButton.AddUserClass(CommonUserClasses.Active);
                 // Setting CameraLayout raises PropertyChanged, and ViewModel_PropertyChanged then
                 // trims panes and relaunches video before the grid below is built.
                 this.viewModel.CameraLayout = (CameraLayoutEnum)layoutButton.Tag;
@@ -563,7 +561,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader
                 FitMode = ENStackFitMode.Last,
             };
 
-            this.mainPanel.AddUserClass(HtmlClass.VideoHeader);
+            this.mainPanel.AddUserClass(ThemeClasses.Video.Header);
             this.mainPanel.Add(playBackButton);
             this.mainPanel.Add(onScreenDisplayButton);
             this.mainPanel.Add(fullScreenButton);

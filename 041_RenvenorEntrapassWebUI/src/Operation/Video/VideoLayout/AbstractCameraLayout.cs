@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.Web.UI.Operation.Video.VideoWindow;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout
 {

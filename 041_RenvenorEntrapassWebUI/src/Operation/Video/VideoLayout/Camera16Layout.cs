@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.Web.UI.Operation.Video.VideoWindow;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout
 {

@@ -16,7 +16,6 @@ using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Controls.Loader;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.UI.Operation.Search.PositiveSearchSideBar.Validation;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoSideBar
@@ -95,10 +94,10 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoSideBar
                 };
                 var deleteMenuItem = new ContextMenuItemModel(SR.Delete)
                 {
-                    Icon = CImageBoxVariable.CreateImageBox(ImageType.Delete),
+                    Icon = CImageBoxVariable.CreateImageBox(ImageType.bin),
                     Enabled = ApplicationContext.Current.SmartService.Operator.VideoViewRight.HasFlag(AccessExtendedRights.Delete)
                 };
-                var contextMenu = new ContextMenuControl(new List<ContextMenuItemModelBase>() { deleteMenuItem }, withIcons: true);
+                var contextMenu = new ContextMenuControl(new List<ContextMenuItemModelBase>() { deleteMenuItem });
 
                 // Only Delete is ever added to this menu, so the Play branch runs only if other
                 // code adds a Play item.
@@ -328,7 +327,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoSideBar
                 Icon = CImageBoxVariable.CreateImageBox(ImageType.PlayGreen),
                 Enabled = ApplicationContext.Current.SmartService.Operator.VideoViewRight.HasFlag(AccessExtendedRights.View)
             };
-            var contextMenuMac = new ContextMenuControl(new List<ContextMenuItemModelBase>() { playMenuItem }, withIcons: true);
+            var contextMenuMac = new ContextMenuControl(new List<ContextMenuItemModelBase>() { playMenuItem });
 
             contextMenuMac.Click += (object o, ContextMenuEventArgs e) =>
             {

@@ -40,7 +40,7 @@ namespace Renvenor.Entrapass.Web.Business.Services
             return context.Video.GetListOwnerByAsync(ownerId, includeUndefined, associateGroup, extraFields, cancellationToken);
         }
 
-        public Task<IEnumerable<DvrModel>> GetDvrListAsync(BrandType brandType,CancellationToken cancellationToken = default)
+        public Task<IEnumerable<DvrModel>> GetDvrListAsync(BrandType brandType = BrandType.All,CancellationToken cancellationToken = default)
         {
             return context.Video.GetDvrListAsync(brandType, cancellationToken);
         }
@@ -113,7 +113,7 @@ namespace Renvenor.Entrapass.Web.Business.Services
         /// Dates, format and file name are passed as strings; their format is whatever the recorder
         /// client expects.
         /// </summary>
-        public Task<VideoExport> GetVideoExportIDAsync(DvrModel dvr, int camera, string startDate, string endDate, string format, string fileName, CancellationToken cancellationToken)
+        public Task<VideoExport> GetVideoExportIDAsync(DvrModel dvr, int camera, string startDate, string endDate, string format, string fileName, CancellationToken cancellationToken = default)
         {
             return context.Video.GetVideoExportIDAsync(dvr, camera, startDate, endDate, format, fileName, cancellationToken);
         }

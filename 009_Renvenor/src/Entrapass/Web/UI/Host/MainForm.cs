@@ -90,6 +90,7 @@ namespace Renvenor.Entrapass.Web.UI.Host
             services.AddSingleton<IThreadManager>(new ThreadManager(this));
             services.AddSingleton<INovWidgetHostManager>(this);
             services.AddSingleton<IAnalytics>(new AnalyticsManager(ConfigurationManager.AppSettings["AnalyticsTrackingId"] ?? string.Empty));
+            services.AddSingleton<ICameraManager>(new CameraManager());
         }
 
         private void ShowSystemList()

@@ -55,6 +55,21 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Video
         [XmlElement(ElementName = "Online")]
         public string Online { get; set; }
 
+        [XmlElement(ElementName = "AlternateDomainAddress")]
+        public string AlternateDomainAddress { get; set; }
+
+        [XmlElement(ElementName = "AlternateIpAddress")]
+        public string AlternateIpAddress { get; set; }
+
+        [XmlElement(ElementName = "AlternateWebServicePort")]
+        public string AlternateWebServicePort { get; set; }
+
+        [XmlElement(ElementName = "AlternateSecureConnection")]
+        public string AlternateSecureConnection { get; set; }
+
+        [XmlElement(ElementName = "AlternateCommPort")]
+        public string AlternateCommPort { get; set; }
+
         [XmlElement(ElementName = "WebServicePort")]
         public string WebServicePort { get; set; }
 

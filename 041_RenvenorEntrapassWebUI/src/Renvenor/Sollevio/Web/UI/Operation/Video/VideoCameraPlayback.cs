@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI.Operation.Video
+namespace Renvenor.Entrapass.Web.UI.Operation.Video
 {
     using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI.Operation.Video
+namespace Renvenor.Entrapass.Web.UI.Operation.Video
 {
     using System;
     using System.Collections.Generic;
@@ -8,8 +8,8 @@ namespace Renvenor.Sollevio.Web.UI.Operation.Video
     using Nevron.Nov.Graphics;
     using Nevron.Nov.UI;
     using Newtonsoft.Json;
-    using Renvenor.Sollevio.SmartService.Client.Business.Models;
-    using Renvenor.Sollevio.SmartService.Client.Business.Models.Video;
+    using Renvenor.Entrapass.SmartService.Client.Business.Models;
+    using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
 
     public class VideoCameraViewModel : ViewModelBase
     {
@@ -625,7 +625,7 @@ namespace Renvenor.Sollevio.Web.UI.Operation.Video
             this.CameraName = dataModel.CameraName;
             this.ServerName = dataModel.ServerName;
             this.EnablePTZControls = dataModel.IsPTZCamera;
-            this.CameraType = dataModel.IsPTZCamera ? CameraTypeEnum.PTZ : CameraTypeEnum.Standard;
+            this.CameraType = dataModel.IsPTZCamera ? CameraTypeEnum.PTZ : CameraTypeEnum.Default;
             // Assigned through the property, so a changed id releases the camera under the
             // IpAddress still held from before, which is set only below.
             this.Id = dataModel.Id;

@@ -4,16 +4,15 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Video;
-using Renvenor.Sollevio.SmartService.Client.Infrastructure.NewQueries.Video;
-using Renvenor.Sollevio.Web.UI.ApplicationContextDomains;
-using Renvenor.Sollevio.Web.UI.Operation.Video.VideoLayout;
-using Renvenor.Sollevio.Web.UI.Resources;
-using VideoViewQueryModel = Renvenor.Sollevio.SmartService.Client.Infrastructure.NewQueries.Video.VideoViewModel;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
+using Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video;
+using Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout;
+using Renvenor.Entrapass.Web.UI.Resources;
+using VideoViewQueryModel = Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video.VideoViewModel;
 
 
-namespace Renvenor.Sollevio.Web.UI.Operation.Video
+namespace Renvenor.Entrapass.Web.UI.Operation.Video
 {
     public class VideoViewModel : ViewModelBase
     {

@@ -4,11 +4,11 @@ using Nevron.Nov.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Operation.Video.VideoLayout;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.Video.PlayBack
+namespace Renvenor.Entrapass.Web.UI.Operation.Video.PlayBack
 {
     public class PlayBackLayoutControl : ControlBase
     {
