@@ -49,10 +49,13 @@ namespace Nevron.Nov.UI
 
         public event Function<NEventArgs> Click;
 
-        /// <summary>Raises Click as a user click would (when enabled).</summary>
+        /// <summary>
+        /// Raises Click as a click by code, whether or not the button is enabled (041's video header
+        /// clicks its still disabled layout button to build the first layout).
+        /// </summary>
         public void DoClick()
         {
-            if (Enabled) OnClick();
+            OnClick();
         }
 
         protected virtual void OnClick() => RaiseClick();

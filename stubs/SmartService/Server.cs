@@ -226,7 +226,7 @@ namespace SmartService
                 switch (method)
                 {
                     case "GET":
-                        return Get(store, resource, name, id);
+                        return Get(store, resource, name, id, parameters);
                     case "DELETE":
                         if (id == null)
                         {
@@ -247,7 +247,7 @@ namespace SmartService
             }
         }
 
-        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id)
+        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id, List<KeyValuePair<string, string>> parameters)
         {
             if (id != null)
             {
@@ -282,7 +282,7 @@ namespace SmartService
             }
 
             var items = store.OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
-                .Select(p => p.Value).OfType<XElement>().ToList();
+                .Select(p => p.Value).OfType<XElement>().Where(i => Kept(resource, i, parameters)).ToList();
             if (items.Count == 0 && (string)resource?.Attribute("Pictures") == "true")
             {
                 return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
@@ -312,6 +312,18 @@ namespace SmartService
                 case var listName:
                     return Xml(new XElement(listName, items));
             }
+        }
+
+        /// <summary>
+        /// Filter="brand=Brand": a list asked with the parameter brand keeps the bodies whose element
+        /// Brand holds its value (bodies without that element are kept).
+        /// </summary>
+        private static bool Kept(XElement resource, XElement item, List<KeyValuePair<string, string>> parameters)
+        {
+            var filter = ((string)resource?.Attribute("Filter"))?.Split('=');
+            var value = filter?.Length == 2 ? parameters.FirstOrDefault(p => Is(p.Key, filter[0])).Value : null;
+            var element = value == null ? null : item.Element(filter[1]);
+            return element == null || Is(element.Value, value);
         }
 
         private Answer Save(Dictionary<string, object> store, XElement resource, string method, string id, byte[] body, string contentType, List<KeyValuePair<string, string>> parameters)

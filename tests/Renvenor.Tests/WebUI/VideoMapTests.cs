@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Nevron.Nov.DataStructures;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Operation.Video;
+using Renvenor.Entrapass.Web.UI.Operation.Video.PlayBack;
+using Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent;
+using Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The Web UI's video and map jobs (041 group W5) from the program's start, logged in as the
+    /// seeded operator "guard" whose rights open Video and Map. The vendor's video library is the
+    /// native stand-in stubs/epSLVideoLibrary; its request log (EPSL_VIDEO_LOG) shows what reached it.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class VideoMapTests : IClassFixture<WebUiHost>
+    {
+        private static readonly string VideoLog = Path.Combine(Path.GetTempPath(), "epsl-video-" + Guid.NewGuid().ToString("N") + ".log");
+        private readonly WebUiHost host;
+
+        public VideoMapTests(WebUiHost host)
+        {
+            this.host = host;
+            Environment.SetEnvironmentVariable("EPSL_VIDEO_LOG", VideoLog);
+            LogIn();
+        }
+
+        private static IView SystemView(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(SystemView(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(SystemView(form), button).DoClick();
+            return true;
+        }
+
+        private void LogIn()
+        {
+            if (host.Run(form => form.MainTab != null))
+            {
+                return;
+            }
+
+            host.WaitFor(form => SystemView(form) is SystemView);
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => SystemView(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "guard" });
+            host.Run(Type, new[] { "passwordTextBox", "guard" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null && form.Context.Menu.OperationVideoMenu != null);
+        }
+
+        private static IView CurrentView(MainForm form) => form.MainTab.GetTabViewModels().Last().FirstItem.CurrentView;
+
+        private static VideoView OpenVideo(MainForm form)
+        {
+            if (!(CurrentView(form) is VideoView))
+            {
+                form.Context.MainTab.AddTabPage(form.Context.Menu.OperationVideoMenu);
+            }
+
+            return CurrentView(form) as VideoView;
+        }
+
+        private static bool VideoLoaded(MainForm form) => OpenVideo(form)?.ViewModel.ViewFieldModelList != null;
+
+        private string[] Requests() => File.Exists(VideoLog) ? File.ReadAllLines(VideoLog) : new string[0];
+
+        /// <summary>
+        /// Drops the seeded view on the camera grid, as the operator drags it from the side bar.
+        /// </summary>
+        private static bool DropLobbyView(MainForm form)
+        {
+            var view = OpenVideo(form);
+            var data = new NDataObject();
+            data.SetData(CVideoDataObject.DataFormat, new CVideoDataObject { VideoDataType = CVideoDataObject.DataType.View, ViewId = 1 });
+            var drop = new NDragActionEventArgs();
+            typeof(NDragActionEventArgs).GetField("<DataObject>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(drop, data);
+            var content = WebUiHost.Field<VideoContentControl>(view, "contentControl");
+            typeof(VideoContentControl).GetMethod("MainPanel_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(content, new object[] { drop });
+            return true;
+        }
+
+        private static bool LobbyViewPlaying(MainForm form)
+        {
+            var cameras = OpenVideo(form).ViewModel.CurrentLiveCameraViewModelList;
+            return cameras.Count == 2 && cameras.All(c => !c.IsBusy && form.Context.CameraManager.GetCameraViewModel(c.Id) == c);
+        }
+
+        [Fact]
+        public void Video1_TheRecordersCamerasAndViewsAreListed()
+        {
+            host.WaitFor(VideoLoaded);
+
+            var cameras = host.Run(form => OpenVideo(form).ViewModel.CameraViewModelList
+                .Select(c => c.ServerName + "/" + c.CameraName + "/" + c.CameraType + "/" + c.DvrVendor).OrderBy(c => c).ToArray());
+            Assert.Equal(new[] { "Lobby recorder/Entrance camera/Default/3", "Lobby recorder/Lobby dome/PTZ/3" }, cameras);
+            Assert.Equal(new[] { "Lobby view" }, host.Run(form => OpenVideo(form).ViewModel.ViewFieldModelList.Select(v => v.Description).ToArray()));
+            Assert.Equal("Front door", host.Run(form => OpenVideo(form).ViewModel.CameraViewModelList.Single(c => c.CameraType == CameraTypeEnum.PTZ).Model.Presets.Single().Description));
+        }
+
+        [Fact]
+        public void Video2_OpeningAViewLaunchesItsCamerasThroughTheVideoLibrary()
+        {
+            host.WaitFor(VideoLoaded);
+            host.Run(DropLobbyView);
+            host.WaitFor(LobbyViewPlaying);
+
+            // One live view per NVR camera, each told to the library with its camera; the library
+            // reported each pane started (no picture), which ended the panes' waiting.
+            var displays = Requests().Where(r => r.StartsWith("VideoLiveDisplayView")).ToArray();
+            Assert.Contains(displays, r => r.Contains("<PkCamera>101</PkCamera>") && r.Contains("<IPAddress>127.0.0.1</IPAddress>"));
+            Assert.Contains(displays, r => r.Contains("<PkCamera>102</PkCamera>"));
+            Assert.Equal(CameraLayoutEnum.Camera4, host.Run(form => OpenVideo(form).ViewModel.CameraLayout));
+            Assert.All(host.Run(form => OpenVideo(form).ViewModel.CurrentLiveCameraViewModelList.Select(c => c.ErrorMessage).ToArray()), Assert.Null);
+        }
+
+        [Fact]
+        public void Video3_APlaybackSearchOverAPeriodGivesTheLibrarysRecordedPeriods()
+        {
+            host.WaitFor(VideoLoaded);
+            if (!host.Run(LobbyViewPlaying))
+            {
+                host.Run(DropLobbyView);
+                host.WaitFor(LobbyViewPlaying);
+            }
+
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(WebUiHost.Field<VideoHeaderControl>(OpenVideo(form), "headerControl"), "playBackButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => CurrentView(form) is PlayBackView);
+            var start = new DateTime(2024, 1, 5, 8, 0, 0, DateTimeKind.Local);
+            host.Run((form, at) =>
+            {
+                var playBack = (PlayBackView)CurrentView(form);
+                playBack.ViewModel.StartDate = DateTime.Parse(at);
+                playBack.ViewModel.Duration = TimeSpan.FromMinutes(30);
+                WebUiHost.Field<NButton>(playBack, "playBackButton").DoClick();
+                return true;
+            }, start.ToString("o"));
+
+            host.WaitFor(form => ((PlayBackView)CurrentView(form)).ViewModel.ActivePlayBackCameraControlList.All(c => c.PlaybackMetada != null));
+            var periods = host.Run(form => ((PlayBackView)CurrentView(form)).ViewModel.ActivePlayBackCameraControlList
+                .Select(c => c.CameraNumber + ":" + c.PlaybackMetada.Metadata.Single().StartOADateTime + "-" + c.PlaybackMetada.Metadata.Single().EndOADateTime)
+                .OrderBy(p => p).ToArray());
+            var utc = start.ToUniversalTime();
+            Assert.Equal(new[] { "1:" + utc.ToOADate() + "-" + utc.AddMinutes(30).ToOADate(), "2:" + utc.ToOADate() + "-" + utc.AddMinutes(30).ToOADate() }, periods);
+            Assert.Contains(Requests(), r => r.StartsWith("VideoPlaybackDisplay") && r.Contains("<CameraNumber>2</CameraNumber>"));
+        }
+    }
+}
