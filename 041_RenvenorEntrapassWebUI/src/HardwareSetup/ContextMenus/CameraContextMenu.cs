@@ -37,7 +37,6 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus {
         {
             if (commandType == CameraCommandType.Display)
             {
-
                 ApplicationContext.Current.MainTab.AddTabPage(
                     ApplicationContext.Current.Menu.OperationVideoMenu, () =>
                     {

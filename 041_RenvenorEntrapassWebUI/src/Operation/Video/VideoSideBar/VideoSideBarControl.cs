@@ -324,7 +324,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoSideBar
         {
             var playMenuItem = new ContextMenuItemModel(SR.Play)
             {
-                Icon = CImageBoxVariable.CreateImageBox(ImageType.PlayGreen),
+                Icon = CImageBoxVariable.CreateImageBox(ImageType.Play),
                 Enabled = ApplicationContext.Current.SmartService.Operator.VideoViewRight.HasFlag(AccessExtendedRights.View)
             };
             var contextMenuMac = new ContextMenuControl(new List<ContextMenuItemModelBase>() { playMenuItem });
