@@ -77,7 +77,7 @@ namespace Renvenor.Tests.WebUI
         [Fact]
         public void Job3_TheMainShellShowsTheMenuItemsTheOperatorsRightsAllow()
         {
-            host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Administrator");
+            host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Administrator" && form.MainTab.GetTabViewModels().Any());
 
             // The seeded operator may use the events and the options (tools and web tools), not
             // the card holders; home and a new tab are always there.

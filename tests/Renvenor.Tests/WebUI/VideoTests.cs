@@ -16,17 +16,17 @@ using Xunit;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The Web UI's video and map jobs (041 group W5) from the program's start, logged in as the
-    /// seeded operator "guard" whose rights open Video and Map. The vendor's video library is the
+    /// The Web UI's video jobs (041 group W5) from the program's start, logged in as the seeded
+    /// operator "guard" whose rights open Video and Map. The vendor's video library is the
     /// native stand-in stubs/epSLVideoLibrary; its request log (EPSL_VIDEO_LOG) shows what reached it.
     /// </summary>
     [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
-    public class VideoMapTests : IClassFixture<WebUiHost>
+    public class VideoTests : IClassFixture<WebUiHost>
     {
         private static readonly string VideoLog = Path.Combine(Path.GetTempPath(), "epsl-video-" + Guid.NewGuid().ToString("N") + ".log");
         private readonly WebUiHost host;
 
-        public VideoMapTests(WebUiHost host)
+        public VideoTests(WebUiHost host)
         {
             this.host = host;
             Environment.SetEnvironmentVariable("EPSL_VIDEO_LOG", VideoLog);
@@ -49,23 +49,22 @@ namespace Renvenor.Tests.WebUI
 
         private void LogIn()
         {
-            if (host.Run(form => form.MainTab != null))
+            if (host.Run(form => form.MainTab == null))
             {
-                return;
+                host.WaitFor(form => SystemView(form) is SystemView);
+                host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+                host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+                host.Run(Click, "okButton");
+                host.WaitFor(form => SystemView(form) is LoginView);
+                host.Run(Type, new[] { "usernameTextBox", "guard" });
+                host.Run(Type, new[] { "passwordTextBox", "guard" });
+                host.Run(Click, "okButton");
             }
 
-            host.WaitFor(form => SystemView(form) is SystemView);
-            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
-            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-            host.Run(Click, "okButton");
-            host.WaitFor(form => SystemView(form) is LoginView);
-            host.Run(Type, new[] { "usernameTextBox", "guard" });
-            host.Run(Type, new[] { "passwordTextBox", "guard" });
-            host.Run(Click, "okButton");
-            host.WaitFor(form => form.MainTab != null && form.Context.Menu.OperationVideoMenu != null);
+            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
-        private static IView CurrentView(MainForm form) => form.MainTab.GetTabViewModels().Last().FirstItem.CurrentView;
+        private static IView CurrentView(MainForm form) => form.MainTab.GetTabViewModels().LastOrDefault()?.FirstItem.CurrentView;
 
         private static VideoView OpenVideo(MainForm form)
         {
