@@ -234,7 +234,7 @@ namespace SmartService
                 switch (method)
                 {
                     case "GET":
-                        return Get(store, resource, name, id, key);
+                        return Get(store, resource, name, id, key, parameters);
                     case "DELETE":
                         if (id == null)
                         {
@@ -260,7 +260,7 @@ namespace SmartService
             }
         }
 
-        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id, Guid session)
+        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id, Guid session, List<KeyValuePair<string, string>> parameters)
         {
             if (id != null)
             {
@@ -310,7 +310,7 @@ namespace SmartService
                 readMarks[session + "/" + name] = ordered.Select(p => long.Parse(p.Key)).DefaultIfEmpty(mark).Max();
             }
 
-            var items = ordered.Select(p => p.Value).OfType<XElement>().ToList();
+            var items = ordered.Select(p => p.Value).OfType<XElement>().Where(i => Kept(resource, i, parameters)).ToList();
             if (items.Count == 0 && (string)resource?.Attribute("Pictures") == "true")
             {
                 return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
@@ -340,6 +340,18 @@ namespace SmartService
                 case var listName:
                     return Xml(new XElement(listName, items));
             }
+        }
+
+        /// <summary>
+        /// Filter="brand=Brand": a list asked with the parameter brand keeps the bodies whose element
+        /// Brand holds its value (bodies without that element are kept).
+        /// </summary>
+        private static bool Kept(XElement resource, XElement item, List<KeyValuePair<string, string>> parameters)
+        {
+            var filter = ((string)resource?.Attribute("Filter"))?.Split('=');
+            var value = filter?.Length == 2 ? parameters.FirstOrDefault(p => Is(p.Key, filter[0])).Value : null;
+            var element = value == null ? null : item.Element(filter[1]);
+            return element == null || Is(element.Value, value);
         }
 
         private Answer Save(Dictionary<string, object> store, XElement resource, string method, string id, byte[] body, string contentType, List<KeyValuePair<string, string>> parameters)

@@ -6,10 +6,8 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Resources;
-#if !NO_VIDEO_MAPS
 using Renvenor.Entrapass.Web.UI.Operation.Video;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent;
-#endif
 
 namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
 {
@@ -76,17 +74,13 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
 #endif
                     break;
                 case EventListCommandType.DisplayPlayback:
-#if !NO_VIDEO_MAPS
                     await VideoReplayModalView.Show(eventInfo.VideoId.GetValueOrDefault(), CameraMode.Replay, eventInfo.EventDateTime, true);
-#endif
                     break;
                 case EventListCommandType.DisplayLive:
-#if !NO_VIDEO_MAPS
                     await VideoReplayModalView.Show(eventInfo.VideoId.GetValueOrDefault(), CameraMode.Live, eventInfo.EventDateTime, true);
-#endif
                     break;
                 case EventListCommandType.DisplayMap:
-#if !NO_VIDEO_MAPS
+#if !NO_MAPS
                     context.MainTab.AddTabPage(context.Menu.OperationMapMenu, () => new Operation.Maps.MapView(eventInfo.GraphicId.GetValueOrDefault()));
 #endif
                     break;
