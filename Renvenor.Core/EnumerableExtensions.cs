@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -12,6 +13,24 @@ namespace Renvenor
             {
                 action(item);
             }
+        }
+
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> source)
+        {
+            return source == null || !source.Any();
+        }
+
+        /// <summary>
+        /// Whether the sequence holds an item; a null sequence throws.
+        /// </summary>
+        public static bool Any(IEnumerable source)
+        {
+            if (source == null)
+            {
+                throw new ArgumentNullException(nameof(source));
+            }
+
+            return source.GetEnumerator().MoveNext();
         }
 
         public static IEnumerable<T> OrEmptyIfNull<T>(this IEnumerable<T> source)

@@ -197,19 +197,11 @@ namespace Renvenor.Entrapass.Web.UI
             OperationReportMenu = this.CreateMenuItem(new MenuItem(170, Resources.CResources.Image_Menu_reports_normal_png, Resources.CResources.Image_Menu_reports_inverse_png,
                 Model.OperationReportMenu, Resources.SR.Report,
                 MenuItemState.Normal,
-#if !NO_REPORTS
                 () => ViewManager.Create(() => { return new Operation.Report.ChooseReportView(); })));
-#else
-                null));
-#endif
             OperationActionSchedulerMenu = this.CreateMenuItem(new MenuItem(180, Resources.CResources.Image_Menu_action_scheduler_normal_png, Resources.CResources.Image_Menu_action_scheduler_inverse_png,
                 Model.OperationActionSchedulerMenu, Resources.SR.ActionScheduler,
                 MenuItemState.Normal,
-#if !NO_REPORTS
                 () => ViewManager.Create(() => { return new Operation.ActionScheduler.ActionSchedulerListView(); })));
-#else
-                null));
-#endif
              
             ConfigurationAccessLevelMenu = this.CreateMenuItem(new MenuItem(210, Resources.CResources.Image_Menu_access_level_normal_png, Resources.CResources.Image_Menu_access_level_inverse_png,
                 Model.ConfigurationAccessLevelMenu, Resources.SR.AccessLevelTitle,

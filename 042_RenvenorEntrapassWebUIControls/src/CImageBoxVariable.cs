@@ -98,7 +98,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Devices_Status_hourglass_inverse_small_png,
                     };
                     break;
-                case ImageType.edit:
+                case ImageType.Edit:
                     imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_edit_normal_small_png)
                     {
                         InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_edit_inverse_small_png,
@@ -128,7 +128,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Devices_Status_reset_inverse_small_png,
                     };
                     break;
-                case ImageType.bin:
+                case ImageType.Delete:
                     imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_bin_normal_small_png)
                     {
                         InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_bin_inverse_small_png,

@@ -3145,6 +3145,12 @@ namespace Renvenor.Entrapass.Web.UI.Resources {
             }
         }
         
+        public static string PleaseSelectAtLeastOneComponent {
+            get {
+                return ResourceManager.GetString("PleaseSelectAtLeastOneComponent", resourceCulture);
+            }
+        }
+        
         public static string PleaseSelectOneDevice {
             get {
                 return ResourceManager.GetString("PleaseSelectOneDevice", resourceCulture);
@@ -4729,9 +4735,21 @@ namespace Renvenor.Entrapass.Web.UI.Resources {
             }
         }
         
+        public static string TheEndDateMustBeSuperior {
+            get {
+                return ResourceManager.GetString("TheEndDateMustBeSuperior", resourceCulture);
+            }
+        }
+        
         public static string TheExtendedTalkTimeValueShouldBeBetween0010And5959 {
             get {
                 return ResourceManager.GetString("TheExtendedTalkTimeValueShouldBeBetween0010And5959", resourceCulture);
+            }
+        }
+        
+        public static string TheMaximumYear {
+            get {
+                return ResourceManager.GetString("TheMaximumYear", resourceCulture);
             }
         }
         

@@ -5,7 +5,7 @@ using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Helpers
 {
-    public class EnumHelper
+    public static class EnumHelper
     {
         /// <summary>
         /// Keys are the translated names, so two members sharing a translation, or with no resource
@@ -50,7 +50,7 @@ namespace Renvenor.Entrapass.Web.UI.Helpers
         /// <summary>
         /// Returns null when T is not an enum, so callers must check HasValue.
         /// </summary>
-        public static KeyValuePair<T, string>? ToKeyValue<T>(T key) where T : struct
+        public static KeyValuePair<T, string>? ToKeyValue<T>(this T key) where T : struct
         {
 
             if (typeof(T).IsEnum == true)

@@ -58,5 +58,10 @@ namespace Renvenor.Entrapass.Web.UI.PlatformDependent
         IEnumerable<WindowCustomization> GetFloatingWindowOperatorSpace();
 
         void LoadOperatorSpaceFloatingWindows(IEnumerable<WindowCustomization> floatingWindows);
+
+        /// <summary>
+        /// Asks where to save the PDF, then writes the export there.
+        /// </summary>
+        void SavePdfFileDialog(ExportModel exportModel, bool isLandscape);
     }
 }

@@ -31,6 +31,8 @@ namespace Renvenor.Entrapass.Web.UI.PlatformDependent
 
         public abstract void LoadOperatorSpaceFloatingWindows(IEnumerable<WindowCustomization> floatingWindows);
 
+        public abstract void SavePdfFileDialog(ExportModel exportModel, bool isLandscape);
+
         public virtual IWindow GetSelectedWindow()
         {
             return NativeWindowList.FirstOrDefault(w => w.IsActive && !w.IsClosed);

@@ -1,6 +1,9 @@
+using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
@@ -31,7 +34,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(d => d.ActionComponent5Id, o => o.MapFrom(s => s.FKActionComponent5))
                 .ForMember(d => d.ActionComponent6Id, o => o.MapFrom(s => s.FKActionComponent6))
                 .ForMember(d => d.ActionComponent7Id, o => o.MapFrom(s => s.FKActionComponent7))
-                .ForMember(d => d.ActionComponent8Id, o => o.MapFrom(s => s.FKActionComponent8));
+                .ForMember(d => d.ActionComponent8Id, o => o.MapFrom(s => s.FKActionComponent8))
+                .ForMember(d => d.Recurring, o => o.MapFrom(s => s.Recurring == 1))
+                .ForMember(d => d.RecurringType, o => o.MapFrom(s => RecurringTypeOf(s)))
+                .ForMember(d => d.DeleteWhenExpired, o => o.MapFrom(s => s.DeleteWhenExpired == 1))
+                .ForMember(d => d.Delay, o => o.MapFrom(s => string.IsNullOrEmpty(s.Delay) ? (TimeSpan?)null : TimeSpan.Parse(s.Delay, CultureInfo.InvariantCulture)));
 
             // The ID and component fields mirror the reverse map above and should be kept in step
             // with it.
@@ -48,7 +55,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(d => d.FKActionComponent7, o => o.MapFrom(s => s.ActionComponent7Id))
                 .ForMember(d => d.FKActionComponent8, o => o.MapFrom(s => s.ActionComponent8Id))
                 .ForMember(d => d.StartTime, o => o.MapFrom(s => s.StartDate == null ? null : s.StartDate.Value.ToString("HH:mm:ss")))
-                .ForMember(d => d.EndTime, o => o.MapFrom(s => s.EndDate == null ? null : s.EndDate.Value.ToString("HH:mm:ss")));
+                .ForMember(d => d.EndTime, o => o.MapFrom(s => s.EndDate == null ? null : s.EndDate.Value.ToString("HH:mm:ss")))
+                .ForMember(d => d.Recurring, o => o.MapFrom(s => s.Recurring ? 1 : 0))
+                .ForMember(d => d.DeleteWhenExpired, o => o.MapFrom(s => s.DeleteWhenExpired ? 1 : 0))
+                .ForMember(d => d.Delay, o => o.MapFrom(s => s.Delay == null ? null : s.Delay.Value.ToString(@"hh\:mm\:ss", CultureInfo.InvariantCulture)));
 
             CreateMap<ActionSchedulerDto, ActionSchedulerFieldModel>()
                 .ForMember(d => d.Id, o => o.MapFrom(s => s.ActionSchedulerID))
@@ -65,7 +75,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(d => d.ActionComponent5Id, o => o.MapFrom(s => s.FKActionComponent5))
                 .ForMember(d => d.ActionComponent6Id, o => o.MapFrom(s => s.FKActionComponent6))
                 .ForMember(d => d.ActionComponent7Id, o => o.MapFrom(s => s.FKActionComponent7))
-                .ForMember(d => d.ActionComponent8Id, o => o.MapFrom(s => s.FKActionComponent8));
+                .ForMember(d => d.ActionComponent8Id, o => o.MapFrom(s => s.FKActionComponent8))
+                .ForMember(d => d.Recurring, o => o.MapFrom(s => s.Recurring == null ? (bool?)null : s.Recurring == 1))
+                .ForMember(d => d.RecurringType, o => o.MapFrom(s => RecurringTypeOf(s)));
+        }
+
+        private static RecurringType? RecurringTypeOf(ActionSchedulerDto dto)
+        {
+            return dto.RecurringType.HasValue ? dto.RecurringType.Value.Value : (RecurringType?)null;
         }
 
         private static IEnumerable<ActionSchedulerModel> ToModel(ActionSchedulersDto arg)

@@ -2,6 +2,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 {
     public enum RecurringType
     {
-        Yearly = 0
+        Daily,
+        Weekly,
+        Monthly,
+        Yearly
     }
 }

@@ -2,6 +2,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 {
     public enum SystemNames
     {
-        Global = 0
+        Global = 0,
+        AEOS
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Reports;
@@ -22,15 +23,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             => Map<IEnumerable<ReportModel>>(await CommandHandler.ExecuteGetAsync(new GetReportsCommandQuery(), cancellationToken).ConfigureAwait(false));
 
         public async Task<int> SendQuickReportByMailAsync(ReportOptions model, CancellationToken cancellationToken = default(CancellationToken))
-            => await CommandHandler.ExecuteAsync(new SendQuickReportByMailCommandQuery(model.EventSelection, model.EventType, Date(model.StartDate), Time(model.StartDate), Date(model.EndDate), Time(model.EndDate),
-                model.Email, model.ReportFormat, model.CardFilter, model.CardFilterLowerBound, model.CardFilterUpperBound, model.FilterIds), cancellationToken).ConfigureAwait(false);
+            => await CommandHandler.ExecuteAsync(new SendQuickReportByMailCommandQuery(Selection(model.EventSelection), ((int)model.EventType).ToStringInvariant(), Date(model.StartDate), Time(model.StartDate), Date(model.EndDate), Time(model.EndDate),
+                model.Email, model.ReportFormat, model.CardFilter.ToStringInvariant(), model.CardFilterLowerBound, model.CardFilterUpperBound, string.Join(",", model.FilterIds ?? new List<string>())), cancellationToken).ConfigureAwait(false);
 
         public async Task<int> SendReportByMailAsync(ReportOptions model, CancellationToken cancellationToken = default(CancellationToken))
             => await CommandHandler.ExecuteAsync(new SendReportByMailCommandQuery(model.Id.ToStringInvariant(), Date(model.StartDate), Time(model.StartDate), Date(model.EndDate), Time(model.EndDate), model.Email, model.ReportFormat), cancellationToken).ConfigureAwait(false);
 
         public async Task<int> GetQuickReportMessageAsync(ReportOptions model, CancellationToken cancellationToken = default(CancellationToken))
-            => await CommandHandler.ExecuteGetAsync(new GetQuickReportMessageCommandQuery(model.EventSelection, model.EventType, Date(model.StartDate), Time(model.StartDate), Date(model.EndDate), Time(model.EndDate),
-                model.CardFilter, model.CardFilterLowerBound, model.CardFilterUpperBound, model.FilterIds), cancellationToken).ConfigureAwait(false);
+            => await CommandHandler.ExecuteGetAsync(new GetQuickReportMessageCommandQuery(Selection(model.EventSelection), ((int)model.EventType).ToStringInvariant(), Date(model.StartDate), Time(model.StartDate), Date(model.EndDate), Time(model.EndDate),
+                model.CardFilter.ToStringInvariant(), model.CardFilterLowerBound, model.CardFilterUpperBound, string.Join(",", model.FilterIds ?? new List<string>())), cancellationToken).ConfigureAwait(false);
 
         public async Task<int> GetReportMessageAsync(ReportOptions model, CancellationToken cancellationToken = default(CancellationToken))
             => await CommandHandler.ExecuteGetAsync(new GetReportMessageCommandQuery(model.Id, Date(model.StartDate), Time(model.StartDate), Date(model.EndDate), Time(model.EndDate)), cancellationToken).ConfigureAwait(false);
@@ -39,8 +40,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         /// The quick report asked with a PUT, for long filter lists.
         /// </summary>
         public async Task<int> UpdateQuickReportMessageAsync(ReportOptions model, CancellationToken cancellationToken = default(CancellationToken))
-            => await CommandHandler.ExecuteUpdateAsync(new GetQuickReportMessageWithPUTCommandQuery(model.EventSelection, model.EventType, Date(model.StartDate), Time(model.StartDate), Date(model.EndDate), Time(model.EndDate),
-                model.CardFilter, model.CardFilterLowerBound, model.CardFilterUpperBound, model.FilterIds), cancellationToken).ConfigureAwait(false);
+            => await CommandHandler.ExecuteUpdateAsync(new GetQuickReportMessageWithPUTCommandQuery(Selection(model.EventSelection), ((int)model.EventType).ToStringInvariant(), Date(model.StartDate), Time(model.StartDate), Date(model.EndDate), Time(model.EndDate),
+                model.CardFilter.ToStringInvariant(), model.CardFilterLowerBound, model.CardFilterUpperBound, string.Join(",", model.FilterIds ?? new List<string>())), cancellationToken).ConfigureAwait(false);
 
         public async Task<bool> CancelReportAsync(string reportTag, string reportFlush, CancellationToken cancellationToken = default(CancellationToken))
             => await CommandHandler.ExecuteUpdateAsync(new CancelReportCommandQuery(reportTag, reportFlush), cancellationToken).ConfigureAwait(false);
@@ -64,6 +65,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             => Map<ReportStateModel>(await CommandHandler.ExecuteGetAsync(new GetReportStateCommandQuery(reportTag), cancellationToken).ConfigureAwait(false));
 
         private static string Ids(IEnumerable<int> ids) => string.Join(",", ids);
+
+        private static string Selection(IEnumerable<EventSelection> selection) => Ids((selection ?? new List<EventSelection>()).Select(s => (int)s));
 
         private static string Date(DateTime dateTime) => dateTime.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 

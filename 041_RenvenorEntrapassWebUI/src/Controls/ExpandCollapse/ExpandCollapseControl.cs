@@ -10,11 +10,16 @@ namespace Renvenor.Entrapass.Web.UI.Controls.ExpandCollapse
     {
         private readonly NExpandableSection section;
 
-        public ExpandCollapseControl(string title, NNode content, bool expanded)
+        /// <summary>
+        /// The header is a title or a widget of its own.
+        /// </summary>
+        public ExpandCollapseControl(object header, NNode content, bool expanded)
         {
             this.section = new NExpandableSection { Content = (NWidget)content, Expanded = expanded };
-            this.section.Header.Content = new NLabel(title);
+            this.section.Header.Content = NWidget.FromObject(header);
         }
+
+        public NExpandableSectionHeader SectionHeader => this.section.Header;
 
         public bool Expanded { get => this.section.Expanded; set => this.section.Expanded = value; }
 

@@ -93,7 +93,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
                     differenceBetweenDates = ((DateTime.Now.Year - this.Model.StartDate.GetValueOrDefault().Year) * 12) + DateTime.Now.Month - this.Model.StartDate.GetValueOrDefault().Month;
                     this.SetRecurringCount((int)differenceBetweenDates);
                     break;
-                case RecurringTypes.Annually:
+                case RecurringTypes.Yearly:
                     // Years are counted by calendar year only, so any date in the next year counts
                     // as one elapsed period.
                     differenceBetweenDates = DateTime.Now.Year - this.Model.StartDate.GetValueOrDefault().Year;
@@ -152,7 +152,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
                 case RecurringTypes.Weekly:
                     this.RecurringType = SR.Weekly;
                     break;
-                case RecurringTypes.Annually:
+                case RecurringTypes.Yearly:
                     this.RecurringType = SR.Annually;
                     break;
                 default:

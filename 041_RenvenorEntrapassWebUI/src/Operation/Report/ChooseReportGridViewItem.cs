@@ -59,7 +59,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report
 			reportNameLabel = new CH3Label(reportNameText) { UserClass = "ReportButtonLabel" };
 
 			// The description does not wrap, so long text is not split across lines.
-			textLabel = new CH5Label(reportDescriptionText) { UserClass = "Ch5LabelGreyText", TextWrapMode = ENTextWrapMode.NoWrap, TextAlignment = Nevron.Nov.ENContentAlignment.MiddleCenter };
+			textLabel = new CH5Label(reportDescriptionText) { UserClass = "Ch5LabelGreyText", TextWrapMode = ENTextWrapMode.NoWrap, TextAlignment = Nevron.Nov.UI.ENContentAlignment.MiddleCenter };
 
 			imageStackPanel.Add(imageBox);
 

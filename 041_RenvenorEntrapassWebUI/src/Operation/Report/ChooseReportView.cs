@@ -11,6 +11,8 @@ using Renvenor.Entrapass.Web.UI.Analytics;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
 using Renvenor.Entrapass.Web.UI.Controls.GridView;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder;
 using Renvenor.Entrapass.Web.UI.Operation.Report.Component;

@@ -4,10 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Reports;
-using Renvenor.Entrapass.Web.UI.Properties;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Shared.Enums;
-using Renvenor.Entrapass.Web.UI.Shared.MIAD;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Report
 {

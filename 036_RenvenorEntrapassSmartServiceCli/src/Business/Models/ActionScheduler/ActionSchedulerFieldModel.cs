@@ -22,6 +22,36 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler
             set => SetProperty(value);
         }
 
+        public string Description
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public string GroupDescription
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public bool? Recurring
+        {
+            get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
+
+        public RecurringType? RecurringType
+        {
+            get => GetProperty<RecurringType?>();
+            set => SetProperty(value);
+        }
+
+        public int? RecurringCount
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
         public string OperatorName
         {
             get => GetProperty<string>();

@@ -112,9 +112,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler
             set => SetProperty(value);
         }
 
-        public int? Recurring
+        public bool Recurring
         {
-            get => GetProperty<int?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
@@ -136,9 +136,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler
             set => SetProperty(value);
         }
 
-        public int DeleteWhenExpired
+        public bool DeleteWhenExpired
         {
-            get => GetProperty<int>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
@@ -148,9 +148,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler
             set => SetProperty(value);
         }
 
-        public string Delay
+        public TimeSpan? Delay
         {
-            get => GetProperty<string>();
+            get => GetProperty<TimeSpan?>();
             set => SetProperty(value);
         }
     }

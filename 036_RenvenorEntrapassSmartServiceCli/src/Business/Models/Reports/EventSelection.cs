@@ -15,14 +15,16 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Reports
         Input,
         Operator,
         ManualOperation,
-        Database,
+        DBUpdate,
         AlarmSystem,
-        GuardTour,
-        TimeAndAttendance,
+        Guard,
+        Time,
         Server,
-        Login,
+        SystemLogin,
         Area,
         Matrix,
-        Camera
+        Camera,
+        KTESTransaction,
+        Video
     }
 }

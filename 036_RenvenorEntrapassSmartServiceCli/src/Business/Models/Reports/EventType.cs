@@ -1,13 +1,13 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Reports
 {
     /// <summary>
-    /// Normal is 0; All is 2, not 0, so it is not the default.
+    /// Normal is 0; NormalAndAbnormal is 2, not 0, so it is not the default.
     /// </summary>
     public enum EventType
     {
         Normal,
         Abnormal,
-        All,
+        NormalAndAbnormal,
         Custom,
         Watchable
     }

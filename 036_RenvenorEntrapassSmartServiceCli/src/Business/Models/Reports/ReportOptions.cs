@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Reports
 {
@@ -9,9 +10,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Reports
     {
         public int Id { get; set; }
 
-        public string EventSelection { get; set; }
+        public List<EventSelection> EventSelection { get; set; }
 
-        public string EventType { get; set; }
+        public EventType EventType { get; set; }
 
         public DateTime StartDate { get; set; }
 
@@ -21,12 +22,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Reports
 
         public string ReportFormat { get; set; }
 
-        public string CardFilter { get; set; }
+        public int CardFilter { get; set; }
 
         public string CardFilterLowerBound { get; set; }
 
         public string CardFilterUpperBound { get; set; }
 
-        public string FilterIds { get; set; }
+        public List<string> FilterIds { get; set; }
     }
 }

@@ -8,6 +8,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Options.Generic
         OperatorValue,
         Before,
         After,
-        None
+        None,
+        Virtual
     }
 }

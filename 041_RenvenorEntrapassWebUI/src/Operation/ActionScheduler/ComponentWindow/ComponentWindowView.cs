@@ -364,12 +364,12 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.ComponentWindow
             this.noComponentsLabel = new CH4Label(Renvenor.Entrapass.Web.UI.Resources.SR.ThereAreNoComponentsInTheSystem)
             {
                 TextWrapMode = Nevron.Nov.Graphics.ENTextWrapMode.Truncate,
-                TextAlignment = Nevron.Nov.ENContentAlignment.MiddleLeft
+                TextAlignment = Nevron.Nov.UI.ENContentAlignment.MiddleLeft
             };
             this.noResultsFoundLabel = new CH4Label(Renvenor.Entrapass.Web.UI.Resources.SR.NoResultsFound)
             {
                 TextWrapMode = Nevron.Nov.Graphics.ENTextWrapMode.Truncate,
-                TextAlignment = Nevron.Nov.ENContentAlignment.MiddleLeft
+                TextAlignment = Nevron.Nov.UI.ENContentAlignment.MiddleLeft
             };
 
             this.headerPanel.Add(this.remainingComponentLabel);

@@ -53,7 +53,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView
 
     private COkCancel oKCancelButton;
 
-    private NamingControl.NamingControl namingControl;
+    private Controls.NamingControl.NamingControl namingControl;
 
     private CH3Label scheduleLabel;
     private CH3Label componentHeaderLabel;
@@ -661,7 +661,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView
       namingControlPanel.AddUserClass("Dark");
 
       namingControl = CreateControl(() =>
-        new NamingControl.NamingControl(ComponentType.ActionScheduler, ENHVDirection.LeftToRight)
+        new Controls.NamingControl.NamingControl(ComponentType.ActionScheduler, ENHVDirection.LeftToRight)
         {
           ShowTitle = false,
         });

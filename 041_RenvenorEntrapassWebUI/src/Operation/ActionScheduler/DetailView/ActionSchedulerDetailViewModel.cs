@@ -6,16 +6,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView
     using System.Threading.Tasks;
     using Nevron.Nov.UI;
     using Renvenor.Entrapass.Web.Collections.Generic;
-    using Renvenor.Entrapass.Web.UI.Shared.Controls;
     using Renvenor.Entrapass.SmartService.Client.Business.Models;
     using Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler;
     using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
     using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
     using Renvenor.Entrapass.SmartService.Client.Business.Models.Task;
-    using Renvenor.Entrapass.Web.UI.ApplicationContext;
+    using static Renvenor.Entrapass.Web.UI.ApplicationContext;
     using Renvenor.Entrapass.Web.UI.Resources;
     using Renvenor.Entrapass.Web.UI.Shared;
-    using Renvenor.Entrapass.Web.UI.Shared.Services.ActionSchedulers;
 
     public class ActionSchedulerDetailViewModel : ViewModelBase
     {

@@ -19,8 +19,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder
         /// </summary>
         public CardHolderReportViewModel()
         {
-            ReportType = ReportType.CardHolderEntireDatabaseReport;
-            PreviousReportType = ReportType.CardHolderReport;
+            ReportType = Report.ReportType.CardHolderEntireDatabaseReport;
+            PreviousReportType = Report.ReportType.CardHolderReport;
         }
         #region Properties
         public IEnumerable<SmartService.Client.Business.Models.CardStates> CardHolderStateFilters { get; set; }
@@ -86,27 +86,27 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder
             set => SetProperty(value);
         }
 
-        public override ReportType ReportType
+        public override Report.ReportType ReportType
         {
-            get => GetProperty<ReportType>();
+            get => GetProperty<Report.ReportType>();
             set
             {
                 SetProperty(value);
 
                 // The report type choice panel is hidden only for the entire-database report. Each
                 // selector panel is shown only for its own report type.
-                ReportTypeVisibility = value == ReportType.CardHolderEntireDatabaseReport ? ENVisibility.Collapsed : ENVisibility.Visible;
-                DoorReportTypeVisibility = value == ReportType.CardHolderDoorReport ? ENVisibility.Visible : ENVisibility.Collapsed;
-                CardTypeReportTypeVisibility = value == ReportType.CardHolderCardTypeReport ? ENVisibility.Visible : ENVisibility.Collapsed;
-                AccessLevelReportTypeVisibility = value == ReportType.CardHolderAccessLevelReport ? ENVisibility.Visible : ENVisibility.Collapsed;
+                ReportTypeVisibility = value == Report.ReportType.CardHolderEntireDatabaseReport ? ENVisibility.Collapsed : ENVisibility.Visible;
+                DoorReportTypeVisibility = value == Report.ReportType.CardHolderDoorReport ? ENVisibility.Visible : ENVisibility.Collapsed;
+                CardTypeReportTypeVisibility = value == Report.ReportType.CardHolderCardTypeReport ? ENVisibility.Visible : ENVisibility.Collapsed;
+                AccessLevelReportTypeVisibility = value == Report.ReportType.CardHolderAccessLevelReport ? ENVisibility.Visible : ENVisibility.Collapsed;
 
-                if (value == ReportType.CardHolderCardTypeReport)
+                if (value == Report.ReportType.CardHolderCardTypeReport)
                     IsCardTypeReport = true;
                 else
                     IsCardTypeReport = false;
             }
         }
-        public ReportType PreviousReportType { get; set; }
+        public Report.ReportType PreviousReportType { get; set; }
         public ENVisibility ReportTypeVisibility
         {
             get => GetProperty<ENVisibility>();
@@ -142,14 +142,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder
         {
             switch (ReportType)
             {
-                case ReportType.CardHolderDoorReport:
+                case Report.ReportType.CardHolderDoorReport:
                     if (CheckedDoorsBySites.Any(s => s.Value.Any(d => d.Value)))
                         EnableNextButton = true;
                     else
                         EnableNextButton= false;
                     break;
 
-                case ReportType.CardHolderCardTypeReport:
+                case Report.ReportType.CardHolderCardTypeReport:
 
                     if (CheckedCardTypes.Any(c => c.Value))
                         EnableNextButton = true;
@@ -158,14 +158,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder
 
                     break;
 
-                case ReportType.CardHolderAccessLevelReport:
+                case Report.ReportType.CardHolderAccessLevelReport:
                     if (CheckedAccessLevelsBySites.Any(s => s.Value.Any(a => a.Value)))
                         EnableNextButton = true;
                     else
                         EnableNextButton = false;
 
                     break;
-                case ReportType.CardHolderEntireDatabaseReport:
+                case Report.ReportType.CardHolderEntireDatabaseReport:
                     EnableNextButton = true;
                     break;
             }
@@ -177,16 +177,16 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder
             {
                 switch (ReportType)
                 {
-                    case ReportType.CardHolderEntireDatabaseReport:
+                    case Report.ReportType.CardHolderEntireDatabaseReport:
                         await GenerateEntireDatabaseReport(cancellationToken);
                         break;
-                    case ReportType.CardHolderDoorReport:
+                    case Report.ReportType.CardHolderDoorReport:
                         await GenerateDoorReport(cancellationToken);
                         break;
-                    case ReportType.CardHolderCardTypeReport:
+                    case Report.ReportType.CardHolderCardTypeReport:
                         await GenerateCardTypeReport(cancellationToken);
                         break;
-                    case ReportType.CardHolderAccessLevelReport:
+                    case Report.ReportType.CardHolderAccessLevelReport:
                         await GenerateAccessLevelReport(cancellationToken);
                         break;
                 }

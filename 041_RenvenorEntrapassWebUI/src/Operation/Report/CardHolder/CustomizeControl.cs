@@ -1,9 +1,7 @@
 namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder
 {
-    using global::Renvenor.Entrapass.Web.Core.Extensions.Web;
     using global::Renvenor.Entrapass.Web.NOV;
     using Nevron.Nov.UI;
-    using Renvenor.Entrapass.Web.UI.Configuration;
     using Renvenor.Entrapass.Web.UI.Controls;
     using Nevron.Nov;
     using Nevron.Nov.Dom;
@@ -12,15 +10,11 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder
     using Nevron.Nov.Layout;
     using Nevron.Nov.Text;
     using Renvenor.Entrapass.SmartService.Client;
-    using Renvenor.Entrapass.Web.Core.Localization;
-    using Renvenor.Entrapass.Web.UI.Controls.AddNewReader;
     using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
     using Renvenor.Entrapass.Web.UI.Controls.TableListView;
-    using Renvenor.Entrapass.Web.UI.Enums;
     using Renvenor.Entrapass.Web.UI.Mvvm;
     using Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls;
     using Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder.Customize;
-    using Renvenor.Entrapass.Web.UI.Operation.Report.CustomeControls;
     using Renvenor.Entrapass.Web.UI.Resources;
     using System.Collections.Generic;
 

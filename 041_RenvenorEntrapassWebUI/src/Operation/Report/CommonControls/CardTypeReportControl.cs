@@ -3,7 +3,6 @@ using System.Linq;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Controls.Layout;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Nevron.Nov.Dom;

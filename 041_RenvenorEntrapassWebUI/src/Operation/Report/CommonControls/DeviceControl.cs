@@ -13,13 +13,12 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Operators;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
+using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ExpandCollapse;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Shared.Controls;
-using Renvenor.Entrapass.Web.UI.ViewModels.Global;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
 {

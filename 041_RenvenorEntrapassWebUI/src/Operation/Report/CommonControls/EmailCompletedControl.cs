@@ -1,16 +1,11 @@
 using Nevron.Nov.DataFormats;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
-using Renvenor.Entrapass.SmartService.Client.FieldCheck.BusinessLogic.Models;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Converters;
-using Renvenor.Entrapass.Web.UI.Emitters;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.UI.Reports.Components;
-using Renvenor.Entrapass.Web.UI.Reports.Components.State;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Visualization;
 using Renvenor.Entrapass.Web.NOV;
 using Nevron.Nov;
 using Nevron.Nov.Formatters;
@@ -18,18 +13,11 @@ using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.Table;
 using Nevron.Nov.Text;
-using Renvenor.Entrapass.Web.UI.Operation.Enrollment.Controls;
-using Renvenor.Entrapass.Web.UI.Operation.Enrollment;
-using Renvenor.Entrapass.Web.UI.Visualization.CredentialImages;
-using MimeTypes;
 using System.Net.Http;
 using Nevron.Nov.Presentation;
-using Renvenor.Entrapass.Web.UI.Reports.ReportGenerator;
-using Renvenor.Entrapass.Web.UI.Reports;
 using static Nevron.Nov.UI.NEnvironment;
 using Nevron.Nov.Host.Wpf;
 using Nevron.Nov.Diagnostics;
-using Renvenor.Entrapass.Web.UI.Reports.Business.Models;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
 {

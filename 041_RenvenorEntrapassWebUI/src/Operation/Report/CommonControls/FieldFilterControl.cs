@@ -11,7 +11,6 @@ using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.UI.Reports.Components;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Nevron.Nov.Dom;
+using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.Web.Core.DTO;
-using Renvenor.Entrapass.Web.Core.Models;
-using Renvenor.Entrapass.Web.Localization;
 using Renvenor.Entrapass.Web.NOV;
-using Renvenor.Entrapass.Web.Server.Core.Services;
-using Renvenor.Entrapass.Web.Server.Core.Services.Hosts;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
@@ -186,12 +182,12 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
         {
             mainPanel = new NStackPanel();
             mainPanel.UserClass = "QuickReportIntervalSection";
-            mainPanel.AddUserClass(UserCssClasses.Report.QuickReportVerticalSpacing15);
+            mainPanel.AddUserClass(ThemeClasses.QuickReport.QuickReportVerticalSpacing15);
             mainPanel.HorizontalPlacement = ENHorizontalPlacement.Left;
             mainPanel.VerticalPlacement = ENVerticalPlacement.Top;
 
             intervalContainer = new NStackPanel();
-            intervalContainer.UserClass = UserCssClasses.Report.QuickReportVerticalSpacing15;
+            intervalContainer.UserClass = ThemeClasses.QuickReport.QuickReportVerticalSpacing15;
 
             //Interval Container
             intervalLabel = new CH2Label(SR.Interval);
@@ -200,7 +196,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
             startDateLabel = new NLabel(SR.StartDateAndTime);
             startDateTimeBox = new CDateTimeBox()
             {
-                UserClass = UserCssClasses.Report.QuickReportDateTimeBox,
+                UserClass = ThemeClasses.QuickReport.QuickReportDateTimeBox,
                 HasSeconds = false,
                 HasClear = false
             };
@@ -210,39 +206,39 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
             startDateTimeBox.Popup.Closed += this.IntervalDateTimeBoxPopup_Closed;
             startDateTimeBox.Changed += this.DateTimeBox_Changed;
             startDatePairBox = new NPairBox(startDateLabel, startDateTimeBox, ENPairBoxRelation.Box1AboveBox2);
-            startDatePairBox.UserClass = UserCssClasses.Report.QuickReportDateTimeSpacing;
+            startDatePairBox.UserClass = ThemeClasses.QuickReport.QuickReportDateTimeSpacing;
             
             endDateLabel = new NLabel(SR.EndDateAndTime);
             endDateTimeBox = new CDateTimeBox()
             {
-                UserClass = UserCssClasses.Report.QuickReportDateTimeBox,
+                UserClass = ThemeClasses.QuickReport.QuickReportDateTimeBox,
                 HasSeconds = false,
                 HasClear = false
             };
             endDateTimeBox.Popup.Closed += this.IntervalDateTimeBoxPopup_Closed;
             endDateTimeBox.Changed += this.DateTimeBox_Changed;
             endDatePairBox = new NPairBox(endDateLabel, endDateTimeBox, ENPairBoxRelation.Box1AboveBox2);
-            endDatePairBox.UserClass = UserCssClasses.Report.QuickReportDateTimeSpacing;
+            endDatePairBox.UserClass = ThemeClasses.QuickReport.QuickReportDateTimeSpacing;
             dateTimeErrorlabel = new CErrorMessageLabel();
 
             pairBoxPanel = new NStackPanel()
             {
                 Direction = ENHVDirection.LeftToRight,
-                UserClass= UserCssClasses.Report.QuickReportHorizontalSpacing15
+                UserClass= ThemeClasses.QuickReport.QuickReportHorizontalSpacing15
             };
             pairBoxPanel.Add(startDatePairBox);
             pairBoxPanel.Add(endDatePairBox);
 
             
-            last24HoursButton = new NButton(SR.Last24Hours) { UserClass = UserCssClasses.Report.QuickReportDateTimeButton };
-            last72HoursButton = new NButton(SR.Last72Hours) { UserClass = UserCssClasses.Report.QuickReportDateTimeButton };
-            last5DaysButton = new NButton(SR.Last5Days) { UserClass = UserCssClasses.Report.QuickReportDateTimeButton };
-            last7DaysButton = new NButton(SR.Last7Days) { UserClass = UserCssClasses.Report.QuickReportDateTimeButton };
+            last24HoursButton = new NButton(SR.Last24Hours) { UserClass = ThemeClasses.QuickReport.QuickReportDateTimeButton };
+            last72HoursButton = new NButton(SR.Last72Hours) { UserClass = ThemeClasses.QuickReport.QuickReportDateTimeButton };
+            last5DaysButton = new NButton(SR.Last5Days) { UserClass = ThemeClasses.QuickReport.QuickReportDateTimeButton };
+            last7DaysButton = new NButton(SR.Last7Days) { UserClass = ThemeClasses.QuickReport.QuickReportDateTimeButton };
 
             firstRowPanel = new NStackPanel
             {
                 Direction = ENHVDirection.LeftToRight,
-                UserClass = UserCssClasses.Report.QuickReportHorizontalSpacing15
+                UserClass = ThemeClasses.QuickReport.QuickReportHorizontalSpacing15
             };
             // The buttons are laid out by column rather than in menu order: the first row holds 24
             // hours and 5 days, and the second row holds 72 hours and 7 days.
@@ -252,14 +248,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
             secondRowPanel = new NStackPanel
             {
                 Direction = ENHVDirection.LeftToRight,
-                UserClass = UserCssClasses.Report.QuickReportHorizontalSpacing15
+                UserClass = ThemeClasses.QuickReport.QuickReportHorizontalSpacing15
             };
             secondRowPanel.Add(last72HoursButton);
             secondRowPanel.Add(last7DaysButton);
 
             rowContainerPanel = new NStackPanel()
             {
-                UserClass = UserCssClasses.Report.QuickReportVerticalSpacing10
+                UserClass = ThemeClasses.QuickReport.QuickReportVerticalSpacing10
             };
 
             rowContainerPanel.Add(firstRowPanel);

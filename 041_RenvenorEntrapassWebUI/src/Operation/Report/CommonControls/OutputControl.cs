@@ -106,7 +106,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
             {
                 UserClass = "QuickReportOutputSectionContainer"
             };
-            mainPanel.AddUserClass("QuickReportVerticalSpacing15", insertPrefix: false);
+            mainPanel.AddUserClass("QuickReportVerticalSpacing15");
 
             //=====================================================================
 
@@ -114,7 +114,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
             {
                 UserClass = "QuickReportOutputInnerContainer"
             };
-            innerOutputPanel.AddUserClass("QuickReportVerticalSpacing10", insertPrefix: false);
+            innerOutputPanel.AddUserClass("QuickReportVerticalSpacing10");
 
             outputLabel = new CH2Label(SR.Output);
 

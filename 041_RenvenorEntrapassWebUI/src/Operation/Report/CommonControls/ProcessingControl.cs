@@ -91,7 +91,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
                 UserClass = "ReportLoaderContainer"
             };
 
-            mainPanel.AddUserClass("QuickReportProcessingMainContainer", insertPrefix: false);
+            mainPanel.AddUserClass("QuickReportProcessingMainContainer");
             // Ties the minimum height to the parent's desired height minus 103, so the loader
             // fills the parent with 103 units left over; with a parent of 600 the minimum is 497.
             mainPanel.SetFx(NBoxElement.MinHeightProperty, "$Parent.DesiredHeight - 103");

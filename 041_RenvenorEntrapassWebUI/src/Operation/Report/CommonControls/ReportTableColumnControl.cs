@@ -141,7 +141,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
             {
                 AllowReorderColumns = true
             };
-            tableListView.GetWidget().AddUserClass("QuickReportTableColumn", insertPrefix: false);
+            tableListView.GetWidget().AddUserClass("QuickReportTableColumn");
             tableListView.TableGrid.Changing += TableGrid_Changing;
 
             tableListView.RemoveDefaultBorder();

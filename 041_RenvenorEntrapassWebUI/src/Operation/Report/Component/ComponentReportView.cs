@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using Renvenor.Entrapass.Web.UI.Analytics;
-using Renvenor.Entrapass.Web.UI.ApplicationUI;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.Wizard;
 using Renvenor.Entrapass.Web.UI.Mvvm;

@@ -9,7 +9,6 @@ using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Reports;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Analytics;
-using Renvenor.Entrapass.Web.UI.Commands;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.Wizard;
 using Renvenor.Entrapass.Web.UI.Mvvm;

@@ -6,7 +6,6 @@ using Nevron.Nov.Grid;
 using Nevron.Nov.UI;
 using Nevron.Nov.UI.Controls;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Reports;
-using Renvenor.Entrapass.Web.UI.ApplicationModel;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Resources;
 using TableListColumnBuilder = Renvenor.Entrapass.Web.UI.Controls.TableListView.TableListColumnBuilder<Renvenor.Entrapass.Web.UI.Operation.Report.ReportFieldModel>;
@@ -26,6 +25,11 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport
       this.LocalOutput = true;
       this.RightControlPanelVisibility = ENVisibility.Collapsed;
     }
+
+    /// <summary>
+    /// The server's custom reports, as the report choice loaded them.
+    /// </summary>
+    public IEnumerable<ReportModel> CustomReportList { get; set; }
 
     /// <summary>
     /// Stored in the operator space, so the last chosen report id persists across views.

@@ -2,8 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.Web.Core.Logging;
-using Renvenor.Entrapass.Web.Core.Services;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Analytics;
 using Renvenor.Entrapass.Web.UI.Controls;
@@ -354,7 +352,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport
             customizeStep = new WizardStep(SR.Customize, customizeStepControl.GetWidget());
             // allowNext lets the processing step move forward without operator input once the run
             // is done.
-            processStep = new WizardStep(SR.Processing, processStepControl.GetWidget(), allowNext: true);
+            processStep = new WizardStep(SR.Processing, processStepControl.GetWidget(), isProcessingPage: true);
             completeStep = new WizardStep(SR.Completed, eventCompletedControl.GetWidget());
             
             // Step order here fixes the indexes used elsewhere, such as the processing step at

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.Web.UI.Operation.Report.BaseReport;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Reports;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;

@@ -50,6 +50,16 @@ namespace Renvenor.Entrapass.Web.Business.Services
             return await context.Card.GetInfoLabelListAsync(cancellationToken);
         }
 
+        public async Task<IEnumerable<CardTypesModel>> GetTypeListAsync(CancellationToken cancellationToken)
+        {
+            return await context.Card.GetTypeListAsync(cancellationToken);
+        }
+
+        public async Task<IEnumerable<CardFilterModel>> GetFilterListAsync(CancellationToken cancellationToken)
+        {
+            return await context.Card.GetFilterListAsync(cancellationToken);
+        }
+
         public async Task<IEnumerable<BarcodeModel>> GetBarcodeListAsync(CancellationToken cancellationToken)
         {
             return await context.Card.GetBarcodeListAsync(cancellationToken);

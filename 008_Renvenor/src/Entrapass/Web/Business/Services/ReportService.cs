@@ -67,5 +67,15 @@ namespace Renvenor.Entrapass.Web.Business.Services
         {
             return await context.Report.GetDoorsByCardTypeAsync(cardTypeIds, cancellationToken);
         }
+
+        public async Task<ReportStateModel> GetReportStateAsync(string reportTag, CancellationToken cancellationToken)
+        {
+            return await context.Report.GetReportStateAsync(reportTag, cancellationToken);
+        }
+
+        public async Task<bool> CancelReportAsync(string reportTag, string reportFlush, CancellationToken cancellationToken)
+        {
+            return await context.Report.CancelReportAsync(reportTag, reportFlush, cancellationToken);
+        }
     }
 }

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.Business.Models;
+using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Renvenor.Entrapass.Web.UI.PlatformDependent;
 
@@ -116,6 +118,30 @@ namespace Renvenor.Entrapass.Web.UI.Host.PlatformDependent
                     WindowState = floatingWindow.State.ToEnum<Business.Models.WindowState>()
                 });
             }
+        }
+
+        /// <summary>
+        /// The save dialog of the UI library; the PDF is written where the operator chose.
+        /// </summary>
+        public override void SavePdfFileDialog(ExportModel exportModel, bool isLandscape)
+        {
+            var saveFileDialog = new NSaveFileDialog
+            {
+                FileTypes = new[] { new NFileDialogFileType(SR.PdfFiles, "pdf") },
+                SelectedFilter = 0,
+                DefaultFileName = exportModel.Title,
+                DefaultExtension = "pdf",
+                Title = SR.Save
+            };
+            saveFileDialog.Closed += result =>
+            {
+                if (result.Result == ENCommonDialogResult.OK)
+                {
+                    exportModel.Path = result.File.Path;
+                    ApplicationContext.Current.ImportExportService.ExportToPDF(exportModel, isLandscape);
+                }
+            };
+            saveFileDialog.RequestShow();
         }
     }
 }

@@ -7,20 +7,20 @@ using Nevron.Nov.Grid;
 using Nevron.Nov.IO;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.Web.Business.Models;
-using Renvenor.Sollevio.Web.Business.Models.Export;
-using Renvenor.Sollevio.Web.UI.Analytics;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.AutoComplete;
-using Renvenor.Sollevio.Web.UI.Controls.ContextMenu;
-using Renvenor.Sollevio.Web.UI.Controls.TableListView;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Operation.ActionScheduler.DetailView;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Tabs;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.Web.Business.Models;
+using Renvenor.Entrapass.Web.Business.Models.Export;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
+using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
+using Renvenor.Entrapass.Web.UI.Controls.TableListView;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Tabs;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.ActionScheduler
+namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
 {
     public class ActionSchedulerListView : TabViewBase
     {

@@ -3,16 +3,16 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System;
 using System.Threading;
-using Renvenor.Sollevio.Web.UI.Analytics;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.Wizard;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.NativeWindow;
-using Renvenor.Sollevio.Web.UI.Operation.Report.CommonControls;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Tabs;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.Wizard;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
+using Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Tabs;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.Report.CardHolder
+namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder
 {
     /// <summary>
     /// Wizard view for a cardholder report: report type, column customization, processing (the
