@@ -213,7 +213,7 @@ namespace SmartService
 
             lock (gate)
             {
-                var store = Store(path);
+                var store = Store((string)resource?.Attribute("Store") ?? path);
 
                 // A GUID that is no key of the store (such as an LDAP unique id) names the object holding
                 // it as a value; PUT creates the object under a new id when none holds it.
@@ -366,10 +366,11 @@ namespace SmartService
 
             if (long.TryParse(id, out _))
             {
-                var idElement = element.Elements().FirstOrDefault(e => Is(e.Name.LocalName, "ID"));
+                var idName = (string)resource?.Attribute("IdElement") ?? "ID";
+                var idElement = element.Elements().FirstOrDefault(e => Is(e.Name.LocalName, idName));
                 if (idElement == null)
                 {
-                    element.AddFirst(new XElement("ID", id));
+                    element.AddFirst(new XElement(idName, id));
                 }
                 else
                 {
@@ -378,6 +379,11 @@ namespace SmartService
             }
 
             store[id] = element;
+            if ((string)resource?.Attribute("AnswersBody") == "true")
+            {
+                return Xml(element);
+            }
+
             return method == "POST" || answersId ? IntResult(id) : CommandResult();
         }
 

@@ -54,6 +54,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(d => d.FKActionComponent6, o => o.MapFrom(s => s.ActionComponent6Id))
                 .ForMember(d => d.FKActionComponent7, o => o.MapFrom(s => s.ActionComponent7Id))
                 .ForMember(d => d.FKActionComponent8, o => o.MapFrom(s => s.ActionComponent8Id))
+                .ForMember(d => d.StartDate, o => o.MapFrom(s => s.StartDate == null ? null : s.StartDate.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))
+                .ForMember(d => d.EndDate, o => o.MapFrom(s => s.EndDate == null ? null : s.EndDate.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))
                 .ForMember(d => d.StartTime, o => o.MapFrom(s => s.StartDate == null ? null : s.StartDate.Value.ToString("HH:mm:ss")))
                 .ForMember(d => d.EndTime, o => o.MapFrom(s => s.EndDate == null ? null : s.EndDate.Value.ToString("HH:mm:ss")))
                 .ForMember(d => d.Recurring, o => o.MapFrom(s => s.Recurring ? 1 : 0))

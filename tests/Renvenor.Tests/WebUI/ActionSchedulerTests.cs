@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler;
+using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The action scheduler from the program's start, as the seeded operator "reports" whose rights
+    /// open it: the seeded actions listed, one added and read back, an end before the start refused.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class ActionSchedulerTests : IClassFixture<WebUiHost>
+    {
+        private static IView listView;
+        private readonly WebUiHost host;
+
+        public ActionSchedulerTests(WebUiHost host)
+        {
+            this.host = host;
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        private static ActionSchedulerListViewModel List() => WebUiHost.Field<ActionSchedulerListViewModel>(listView, "viewModel");
+
+        [Fact]
+        public void Job1_TheActionSchedulerListsTheSeededActions()
+        {
+            host.WaitFor(form => Current(form) is SystemView);
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => Current(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "reports" });
+            host.Run(Type, new[] { "passwordTextBox", "reports" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null);
+
+            Assert.True(host.Run(form => form.Context.Menu.OperationActionSchedulerMenu.Visible && form.Context.Menu.OperationReportMenu.Visible));
+            host.Run(form =>
+            {
+                listView = form.Context.Menu.OperationActionSchedulerMenu.View();
+                return true;
+            });
+            host.WaitFor(form => List().ListItemViewModel != null);
+
+            Assert.Equal(new[] { "Front door", "Back door" }.OrderBy(d => d),
+                host.Run(form => List().ListItemViewModel.Select(i => i.Model.Description).OrderBy(d => d).ToArray()));
+        }
+
+        [Fact]
+        public void Job2_AnActionIsAddedAndReadBack()
+        {
+            host.WaitFor(form => listView != null && List().ListItemViewModel != null);
+            host.Run(form =>
+            {
+                var metaData = WebUiHost.Field<ActionSchedulerMetaDataViewModel>(listView, "metaDataViewModel");
+                var detail = new ActionSchedulerDetailViewModel(0, metaData);
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await detail.LoadAsync(CancellationToken.None);
+                    detail.ActionSchedulerModel.PrimaryName = "Unlock lobby";
+                    detail.ActionSchedulerModel.Description = "Front door";
+                    detail.ActionSchedulerModel.ActionComponent1Id = 1;
+                    detail.ActionSchedulerModel.StartDate = new DateTime(2031, 2, 1, 9, 0, 0);
+                    detail.RecurringTypeSelectedIndex = 1;
+                    await detail.SaveAsync(CancellationToken.None);
+                    await List().LoadAsync(CancellationToken.None);
+                }));
+                return true;
+            });
+            host.WaitFor(form => List().ListItemViewModel.Count == 3);
+
+            var added = host.Run(form => List().ListItemViewModel.Where(i => i.Model.Description1 == "Unlock lobby")
+                .Select(i => i.Model.ActionComponent1Id + " " + i.Model.StartDate.Value.ToString("yyyy-MM-dd HH:mm") + " " + i.Model.RecurringType + " " + i.Model.Recurring).Single());
+            Assert.Equal("1 2031-02-01 09:00 " + RecurringType.Weekly + " True", added);
+        }
+
+        [Fact]
+        public void Job3_AnEndDateBeforeTheStartIsRefused()
+        {
+            host.WaitFor(form => listView != null && List().ListItemViewModel != null);
+            var errors = host.Run(form =>
+            {
+                var metaData = WebUiHost.Field<ActionSchedulerMetaDataViewModel>(listView, "metaDataViewModel");
+                var detail = new ActionSchedulerDetailViewModel(0, metaData)
+                {
+                    ActionSchedulerModel = new Renvenor.Entrapass.SmartService.Client.Business.Models.ActionScheduler.ActionSchedulerModel
+                    {
+                        PrimaryName = "Backwards",
+                        StartDate = new DateTime(2031, 3, 2, 10, 0, 0),
+                        EndDate = new DateTime(2031, 3, 1, 10, 0, 0)
+                    },
+                    EndDatePairBoxVisibility = ENVisibility.Visible,
+                    SelectedComponentList = new System.Collections.Generic.List<ActionSchedulerComponentModel>()
+                };
+                return new ActionSchedulerValidator().Validate(detail).Errors.Select(e => e.ErrorMessage).ToArray();
+            });
+
+            Assert.Contains(SR.TheEndDateMustBeSuperior, errors);
+        }
+    }
+}
