@@ -198,6 +198,11 @@ namespace SmartService
                 return GenericList(parameters);
             }
 
+            if (segments.Count == 1 && method == "GET" && Is(segments[0], "CardsByAccessLevel"))
+            {
+                return CardsByAccessLevel(parameters);
+            }
+
             if (segments.Count == 0)
             {
                 return Fault(HttpStatusCode.NotFound, "NotFound", "No resource was named.");
@@ -302,7 +307,9 @@ namespace SmartService
                     return Xml(new XElement("ArrayOfLightComponentOf" + root, items.Select(i => new XElement("LightComponentOf" + root,
                         new XElement("ID", (string)i.Element("ID")),
                         new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1")),
-                        i.Element("Object")))));
+                        i.Element("Object"),
+                        i.Elements().Where(e => !e.HasElements && !new[] { "ID", "Description", "Object" }.Contains(e.Name.LocalName))
+                            .Select(e => Item(e.Name.LocalName, e.Value))))));
                 case "Rows":
                     return Xml(new XElement("ArrayOfSmartLinkDataRow", items.Select(ToRow)));
                 case "ArrayOf":
@@ -385,6 +392,33 @@ namespace SmartService
             }
 
             return method == "POST" || answersId ? IntResult(id) : CommandResult();
+        }
+
+        /// <summary>
+        /// The card report by access level: a row per card access level (CardAccessLevels of the stored
+        /// cards) whose AccessLevelID is among accessLevelIDs, with the level's and its site's names.
+        /// </summary>
+        private Answer CardsByAccessLevel(List<KeyValuePair<string, string>> parameters)
+        {
+            var ids = (parameters.FirstOrDefault(p => Is(p.Key, "accessLevelIDs")).Value ?? string.Empty)
+                .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            lock (gate)
+            {
+                string Named(string storeSuffix, string id) => stores.Where(p => p.Key.EndsWith(storeSuffix, StringComparison.OrdinalIgnoreCase))
+                    .Select(p => p.Value.TryGetValue(id ?? string.Empty, out var found) ? (string)(found as XElement)?.Element("Description") : null)
+                    .FirstOrDefault(d => d != null) ?? string.Empty;
+                var rows = Store("Cards").Values.OfType<XElement>()
+                    .SelectMany(card => card.Elements("CardAccessLevels").Elements("CardAccessLevel")
+                        .Where(level => ids.Contains((string)level.Element("AccessLevelID")))
+                        .Select(level => new XElement("Row",
+                            new XElement("ACCESSLEVELID", (string)level.Element("AccessLevelID")),
+                            new XElement("ACCESSLEVELDESCRIPTION", Named("AccessLevels", (string)level.Element("AccessLevelID"))),
+                            new XElement("CARDID", (string)card.Element("ID")),
+                            new XElement("USERNAME", (string)card.Element("UserName")),
+                            new XElement("DATAID", (string)level.Element("GatewaySiteID")),
+                            new XElement("DATADESCRIPTION", Named("Sites", (string)level.Element("GatewaySiteID"))))));
+                return Xml(new XElement("ArrayOfSmartLinkDataRow", rows.Select(ToRow)));
+            }
         }
 
         /// <summary>
@@ -598,9 +632,17 @@ namespace SmartService
             fields.AddRange(body.Elements().Where(e => !e.HasElements && !fields.Any(f => string.Equals(f.Key, e.Name.LocalName, StringComparison.OrdinalIgnoreCase)))
                 .Select(e => new KeyValuePair<string, string>(e.Name.LocalName, e.Value)).ToList());
 
-            return new XElement("SmartLinkDataRow", fields.Select(f => new XElement("item",
-                new XElement("key", new XElement("string", f.Key)),
-                new XElement("value", new XElement("SmartLinkDataValue", new XElement("Value", f.Value))))));
+            return new XElement("SmartLinkDataRow", fields.Select(f => Item(f.Key, f.Value)));
+        }
+
+        /// <summary>
+        /// One field of a row or a light component's extended fields.
+        /// </summary>
+        private static XElement Item(string key, string value)
+        {
+            return new XElement("item",
+                new XElement("key", new XElement("string", key)),
+                new XElement("value", new XElement("SmartLinkDataValue", new XElement("Value", value))));
         }
 
         private static Answer Xml(XElement element)
