@@ -1,6 +1,7 @@
 // Stand-in for the Nevron Open Vision library (Nevron.Nov.UI, Nevron.Nov.IO): file, print and task dialogs,
 // files and printing. Plain: no dialog is shown, so RequestShow closes the dialog at once as cancelled
-// (no file or printer was chosen); nothing is printed.
+// (no file or printer was chosen), unless the save dialog's UserChoice (set by a test, as the user's
+// answer) names a file; nothing is printed.
 using System;
 using System.IO;
 using Nevron.Nov.Dom;
@@ -45,6 +46,11 @@ namespace Nevron.Nov.UI
         public int SelectedFilter { get; set; }
         public string InitialDirectory { get; set; }
         public string Title { get; set; }
+
+        /// <summary>
+        /// The file a user would choose in a save dialog (set by tests); null closes it as cancelled.
+        /// </summary>
+        public static Func<NFileDialog, string> UserChoice { get; set; }
     }
 
     public class NOpenFileDialogResult
@@ -87,7 +93,13 @@ namespace Nevron.Nov.UI
 
         public event Function<NSaveFileDialogResult> Closed;
 
-        public void RequestShow() => Closed?.Invoke(new NSaveFileDialogResult(ENCommonDialogResult.Cancel, null));
+        public void RequestShow()
+        {
+            var path = UserChoice?.Invoke(this);
+            Closed?.Invoke(path == null
+                ? new NSaveFileDialogResult(ENCommonDialogResult.Cancel, null)
+                : new NSaveFileDialogResult(ENCommonDialogResult.OK, new NFile(path)));
+        }
     }
 
     public class NTaskDialog

@@ -657,7 +657,7 @@ namespace Nevron.Nov.UI
 
         public bool Checked { get => (bool)GetValue(CheckedProperty); set => SetValue(CheckedProperty, value); }
 
-        public NSymbol CheckedSymbol { get; set; }
+        public NSymbol CheckedSymbol { get; set; } = new NSymbol();
 
         public event Function<NValueChangeEventArgs> CheckedChanged;
     }

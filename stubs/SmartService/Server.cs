@@ -3,6 +3,7 @@
 // commands door controllers; this one keeps what it is sent in one in-memory store per resource path,
 // seeded from SmartServiceSeed.xml.
 using System;
+using System.Globalization;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,8 @@ namespace SmartService
     public sealed class Server : IDisposable
     {
         private readonly object gate = new object();
+        private readonly Dictionary<string, List<XElement>> reports = new Dictionary<string, List<XElement>>();
+        private readonly List<string> mailsSent = new List<string>();
         private readonly Dictionary<string, Dictionary<string, object>> stores = new Dictionary<string, Dictionary<string, object>>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, XElement> resources = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
         private readonly ConcurrentDictionary<Guid, XElement> sessions = new ConcurrentDictionary<Guid, XElement>();
@@ -201,6 +204,29 @@ namespace SmartService
             if (segments.Count == 1 && method == "GET" && Is(segments[0], "CardsByAccessLevel"))
             {
                 return CardsByAccessLevel(parameters);
+            }
+
+            if (segments.Count >= 1 && method == "GET" && (Is(segments[0], "QuickReportMessages") || Is(segments[0], "ReportMessages")))
+            {
+                return ReportMessage(parameters);
+            }
+
+            if (segments.Count == 1 && method == "GET" && Is(segments[0], "GetReportState"))
+            {
+                var tag = parameters.FirstOrDefault(p => Is(p.Key, "reportTag")).Value ?? string.Empty;
+                lock (gate)
+                {
+                    return Xml(new XElement("ReportStateInfo", new XElement("ReportItem", reports.TryGetValue(tag, out var items) ? items.Count : 0)));
+                }
+            }
+
+            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "SendReportByEmail") || Is(segments[0], "SendQuickReportByEmail")))
+            {
+                lock (gate)
+                {
+                    mailsSent.Add(segments[0] + "?" + string.Join("&", parameters.Where(p => !Is(p.Key, "sdkey")).Select(p => p.Key + "=" + p.Value)));
+                    return IntResult(mailsSent.Count.ToString());
+                }
             }
 
             if (segments.Count == 0)
@@ -395,6 +421,53 @@ namespace SmartService
         }
 
         /// <summary>
+        /// A report run: the stored events (EventsAndStayAlive) of the period asked, kept under a new report id
+        /// that the answer gives; with filterIDs, only the events naming one of those components.
+        /// </summary>
+        private Answer ReportMessage(List<KeyValuePair<string, string>> parameters)
+        {
+            string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
+            DateTime When(string date, string time) => DateTime.ParseExact(Param(date) + " " + Param(time), "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            var start = When("startDate", "startTime");
+            var end = When("endDate", "endTime");
+            var ids = Param("filterIDs").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            lock (gate)
+            {
+                var items = Store("EventsAndStayAlive").Values.OfType<XElement>()
+                    .Where(e => DateTime.TryParse((string)e.Element("DT"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var at) && at >= start && at <= end)
+                    .Where(e => ids.Length == 0 || new[] { "P1ID", "P2ID", "P3ID", "P4ID" }.Any(p => ids.Contains((string)e.Element(p))))
+                    .ToList();
+                var id = (reports.Count + 1).ToString();
+                reports[id] = items;
+                return IntResult(id);
+            }
+        }
+
+        /// <summary>
+        /// The events of a report run (DT, ETXT and P1TXT of each, separated by '|').
+        /// </summary>
+        public IList<string> ReportItems(int reportId)
+        {
+            lock (gate)
+            {
+                return reports.TryGetValue(reportId.ToString(), out var items)
+                    ? items.Select(e => (string)e.Element("DT") + "|" + (string)e.Element("ETXT") + "|" + (string)e.Element("P1TXT")).ToList()
+                    : new List<string>();
+            }
+        }
+
+        /// <summary>
+        /// The report e-mails asked (the call and its parameters but the session key).
+        /// </summary>
+        public IList<string> ReportMailsSent()
+        {
+            lock (gate)
+            {
+                return mailsSent.ToList();
+            }
+        }
+
+        /// <summary>
         /// The card report by access level: a row per card access level (CardAccessLevels of the stored
         /// cards) whose AccessLevelID is among accessLevelIDs, with the level's and its site's names.
         /// </summary>
@@ -440,7 +513,7 @@ namespace SmartService
             var owner = Param("ownerID");
             lock (gate)
             {
-                var rows = Store((string)resource.Attribute("Path"))
+                var rows = Store((string)resource.Attribute("Store") ?? (string)resource.Attribute("Path"))
                     .OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
                     .Select(p => p.Value).OfType<XElement>()
                     .Where(i => owner == null || owner == "0" || (string)i.Element("ParentId") == owner)

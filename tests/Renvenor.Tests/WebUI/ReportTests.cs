@@ -9,6 +9,13 @@ using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Operation.Report;
 using Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder;
+using Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport;
+using Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport.CustomizeStep;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
+using Nevron.Nov.IO;
+using OfficeOpenXml;
 using Xunit;
 
 namespace Renvenor.Tests.WebUI
@@ -22,6 +29,7 @@ namespace Renvenor.Tests.WebUI
     {
         private static ChooseReportView choice;
         private static bool done;
+        private static QuickReportView quick;
         private readonly WebUiHost host;
 
         public ReportTests(WebUiHost host)
@@ -103,6 +111,94 @@ namespace Renvenor.Tests.WebUI
             var rows = host.Run(form => WebUiHost.Field<CardHolderReportViewModel>(choice.Navigation.PeekView(), "viewModel").ReportResults
                 .Select(r => r.CardFieldModel.UserName + " / " + r.CardByAccessLevelModel.AccessLevelDescription).ToArray());
             Assert.Equal(new[] { "John Roe / All doors" }, rows);
+        }
+
+        private static QuickReportViewModel Quick() => WebUiHost.Field<QuickReportViewModel>(quick, "viewModel");
+
+        [Fact]
+        public void Job3_AQuickReportOfADoorOverAPeriodListsItsEventsAndIsSavedAsPdfAndExcel()
+        {
+            host.WaitFor(form => choice != null);
+            host.Run(form =>
+            {
+                choice.Navigation.PopView();
+                return ClickTile(form, "quickReportControl");
+            });
+            host.WaitFor(form => (quick = choice.Navigation.PeekView() as QuickReportView) != null && Quick().DataRoots != null);
+
+            // The filter step: the door category only, over the 5th of January 2024.
+            host.Run(form =>
+            {
+                var filter = WebUiHost.Field<Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport.FilterStep.FilterStepControl>(quick, "filterStepControl");
+                WebUiHost.Field<NCheckBox>(filter, "allCheckBox").Checked = false;
+                WebUiHost.Field<NCheckBox>(filter, "doorCheckBox").Checked = true;
+                Quick().StartDateTime = new DateTime(2024, 1, 5, 0, 0, 0);
+                Quick().EndDateTime = new DateTime(2024, 1, 5, 23, 59, 0);
+                done = false;
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await Quick().LoadStep2Data(CancellationToken.None);
+                    done = true;
+                }));
+                return true;
+            });
+            host.WaitFor(form => done && Quick().EnableNextButton);
+
+            // The customize step: the front door ticked; then the run, as Next does.
+            host.Run(form =>
+            {
+                var doors = Quick().CheckedDoorsBySites.Single().Value;
+                doors[doors.Keys.Single(d => ((Renvenor.Entrapass.SmartService.Client.Business.Models.Doors.DoorFieldModel)d).Description == "Front door")] = true;
+                var customize = WebUiHost.Field<CustomizeStepControl>(quick, "customizeStepControl");
+                Quick().ColumnDisplayOrder = customize.GetColumnDisplayOrder();
+                Quick().LoadExcelHeader();
+                Quick().SelectedColumnsToShow = customize.GetMenuItems();
+                done = false;
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await Quick().ExecuteReportQueryAsync(CancellationToken.None);
+                    Quick().LoadResultInfo();
+                    done = true;
+                }));
+                return true;
+            });
+            host.WaitFor(form => Quick().ReportId > 0);
+
+            // The report's events reach the report's list as the events feed brings them.
+            var items = host.Server.ReportItems(host.Run(form => Quick().ReportId));
+            host.Run((form, rows) =>
+            {
+                form.Context.EventsViewModel.ReportItemList[Quick().ReportId].AddRange(rows.Select(r => r.Split('|')).Select(r =>
+                    new EventInfoModel { EventDateTime = DateTime.Parse(r[0], System.Globalization.CultureInfo.InvariantCulture), EventText = r[1], Parameter1Text = r[2] }));
+                return true;
+            }, items.ToArray());
+            host.WaitFor(form => done);
+
+            Assert.Equal(new[] { "Access granted / Front door" },
+                host.Run(form => Quick().ReportResults.Select(r => r.ReportTableFieldModel.EventText + " / " + r.ReportTableFieldModel.Description).ToArray()));
+
+            // Saved where the operator chooses: as PDF (the window manager's dialog), as Excel (the completed step's).
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "w4-report-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            host.Run((form, path) =>
+            {
+                NFileDialog.UserChoice = dialog => System.IO.Path.Combine(path, "report." + ((NSaveFileDialog)dialog).DefaultExtension);
+                Quick().ExportToPdf();
+                var completed = WebUiHost.Field<CompletedControl>(WebUiHost.Field<EventCompletedControl>(quick, "eventCompletedControl"), "completedControl");
+                typeof(CompletedControl).GetMethod("ExportExcelButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(completed, null);
+                NFileDialog.UserChoice = null;
+                return true;
+            }, folder);
+
+            Assert.StartsWith("%PDF", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "report.pdf")));
+            using (var package = new ExcelPackage(new System.IO.FileInfo(System.IO.Path.Combine(folder, "report.xlsx"))))
+            {
+                var sheet = package.Workbook.Worksheets[1];
+                Assert.Equal(SR.Date, sheet.Cells[1, 1].Text);
+                Assert.Equal("Access granted", sheet.Cells[2, 3].Text);
+            }
+
+            System.IO.Directory.Delete(folder, true);
         }
     }
 }
