@@ -10,6 +10,8 @@ using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Operation.Report;
 using Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder;
 using Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls;
+using Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport;
+using Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport.ReportSelectionStep;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport;
 using Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport.CustomizeStep;
@@ -30,6 +32,7 @@ namespace Renvenor.Tests.WebUI
         private static ChooseReportView choice;
         private static bool done;
         private static QuickReportView quick;
+        private static CustomReportView custom;
         private readonly WebUiHost host;
 
         public ReportTests(WebUiHost host)
@@ -124,7 +127,8 @@ namespace Renvenor.Tests.WebUI
                 choice.Navigation.PopView();
                 return ClickTile(form, "quickReportControl");
             });
-            host.WaitFor(form => (quick = choice.Navigation.PeekView() as QuickReportView) != null && Quick().DataRoots != null);
+            host.WaitFor(form => (quick = choice.Navigation.PeekView() as QuickReportView) != null
+                && WebUiHost.Field<CustomizeStepControl>(quick, "customizeStepControl").GetColumnDisplayOrder().Any());
 
             // The filter step: the door category only, over the 5th of January 2024.
             host.Run(form =>
@@ -199,6 +203,76 @@ namespace Renvenor.Tests.WebUI
             }
 
             System.IO.Directory.Delete(folder, true);
+        }
+
+        private static CustomReportViewModel Custom() => WebUiHost.Field<CustomReportViewModel>(custom, "viewModel");
+
+        private static NListBox CustomReports() => WebUiHost.Field<NListBox>(WebUiHost.Field<ReportSelectionStepControl>(custom, "reportSelectionStepControl"), "reportListBox");
+
+        private static bool OpenCustomReports(MainForm form, string unused)
+        {
+            choice.Navigation.PopView();
+            ClickTile(form, "customReportControl");
+            custom = choice.Navigation.PeekView() as CustomReportView;
+            return custom != null;
+        }
+
+        [Fact]
+        public void Job4_ACustomReportChosenIsRunAgainFromTheListAndSentByEmail()
+        {
+            host.WaitFor(form => choice != null && quick != null);
+            Assert.True(host.Run(OpenCustomReports, string.Empty));
+
+            // The report chosen in the list is kept for the next time; run for the 5th of January 2024.
+            host.Run(form =>
+            {
+                var list = CustomReports();
+                list.Selection.SingleSelect(list.Items.Cast<NListBoxItem>().Single(i => ((Renvenor.Entrapass.SmartService.Client.Business.Models.Reports.ReportModel)i.Tag).Description == "Daily access"));
+                Custom().ReportItemSelection = list.Selection;
+                Custom().StartDateTime = new DateTime(2024, 1, 5, 0, 0, 0);
+                Custom().EndDateTime = new DateTime(2024, 1, 5, 23, 59, 0);
+                done = false;
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await Custom().ExecuteReportQueryAsync(CancellationToken.None);
+                    done = true;
+                }));
+                return true;
+            });
+            host.WaitFor(form => Custom().ReportId > 0);
+            var items = host.Server.ReportItems(host.Run(form => Custom().ReportId));
+            host.Run((form, rows) =>
+            {
+                form.Context.EventsViewModel.ReportItemList[Custom().ReportId].AddRange(rows.Select(r => r.Split('|')).Select(r =>
+                    new EventInfoModel { EventDateTime = DateTime.Parse(r[0], System.Globalization.CultureInfo.InvariantCulture), EventText = r[1], Parameter1Text = r[2] }));
+                return true;
+            }, items.ToArray());
+            host.WaitFor(form => done);
+            Assert.Equal(new[] { "Access granted" }, host.Run(form => Custom().ReportResults.Select(r => r.ReportTableFieldModel.EventText).ToArray()));
+
+            // Opened again, the list has the report chosen before; sent by e-mail this time.
+            Assert.True(host.Run(OpenCustomReports, string.Empty));
+            Assert.Equal(new[] { "Daily access" }, host.Run(form => CustomReports().Selection.SelectedItems.Cast<NListBoxItem>()
+                .Select(i => ((Renvenor.Entrapass.SmartService.Client.Business.Models.Reports.ReportModel)i.Tag).Description).ToArray()));
+            host.Run(form =>
+            {
+                Custom().ReportItemSelection = CustomReports().Selection;
+                Custom().LocalOutput = false;
+                Custom().EmailAddresses = "ops@example.com";
+                done = false;
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await Custom().ExecuteReportQueryAsync(CancellationToken.None);
+                    done = true;
+                }));
+                return true;
+            });
+            host.WaitFor(form => done);
+
+            var sent = host.Server.ReportMailsSent().Single();
+            Assert.StartsWith("SendReportByEmail?", sent);
+            Assert.Contains("reportID=1", sent);
+            Assert.Contains("ops@example.com", sent);
         }
     }
 }
