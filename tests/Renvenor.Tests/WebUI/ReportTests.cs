@@ -76,7 +76,8 @@ namespace Renvenor.Tests.WebUI
             host.Run(Type, new[] { "usernameTextBox", "reports" });
             host.Run(Type, new[] { "passwordTextBox", "reports" });
             host.Run(Click, "okButton");
-            host.WaitFor(form => form.MainTab != null);
+            host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Reports"
+                && form.MainTab.GetTabViewModels().Any(t => t.FirstItem.View != null));
 
             host.Run(form =>
             {
