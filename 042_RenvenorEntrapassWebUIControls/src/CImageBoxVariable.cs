@@ -130,6 +130,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                     };
                     break;
                 case ImageType.bin:
+                case ImageType.Delete:
                     imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_bin_normal_small_png)
                     {
                         InverseImage = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_bin_inverse_small_png,

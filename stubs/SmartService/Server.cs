@@ -3,6 +3,7 @@
 // commands door controllers; this one keeps what it is sent in one in-memory store per resource path,
 // seeded from SmartServiceSeed.xml.
 using System;
+using System.Globalization;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,8 @@ namespace SmartService
     public sealed class Server : IDisposable
     {
         private readonly object gate = new object();
+        private readonly Dictionary<string, List<XElement>> reports = new Dictionary<string, List<XElement>>();
+        private readonly List<string> mailsSent = new List<string>();
         private readonly Dictionary<string, Dictionary<string, object>> stores = new Dictionary<string, Dictionary<string, object>>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, XElement> resources = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
         private readonly ConcurrentDictionary<Guid, XElement> sessions = new ConcurrentDictionary<Guid, XElement>();
@@ -202,6 +205,34 @@ namespace SmartService
                 return GenericList(parameters);
             }
 
+            if (segments.Count == 1 && method == "GET" && Is(segments[0], "CardsByAccessLevel"))
+            {
+                return CardsByAccessLevel(parameters);
+            }
+
+            if (segments.Count >= 1 && method == "GET" && (Is(segments[0], "QuickReportMessages") || Is(segments[0], "ReportMessages")))
+            {
+                return ReportMessage(parameters);
+            }
+
+            if (segments.Count == 1 && method == "GET" && Is(segments[0], "GetReportState"))
+            {
+                var tag = parameters.FirstOrDefault(p => Is(p.Key, "reportTag")).Value ?? string.Empty;
+                lock (gate)
+                {
+                    return Xml(new XElement("ReportStateInfo", new XElement("ReportItem", reports.TryGetValue(tag, out var items) ? items.Count : 0)));
+                }
+            }
+
+            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "SendReportByEmail") || Is(segments[0], "SendQuickReportByEmail")))
+            {
+                lock (gate)
+                {
+                    mailsSent.Add(segments[0] + "?" + string.Join("&", parameters.Where(p => !Is(p.Key, "sdkey")).Select(p => p.Key + "=" + p.Value)));
+                    return IntResult(mailsSent.Count.ToString());
+                }
+            }
+
             if (segments.Count == 0)
             {
                 return Fault(HttpStatusCode.NotFound, "NotFound", "No resource was named.");
@@ -221,7 +252,7 @@ namespace SmartService
 
             lock (gate)
             {
-                var store = Store(path);
+                var store = Store((string)resource?.Attribute("Store") ?? path);
 
                 // A GUID that is no key of the store (such as an LDAP unique id) names the object holding
                 // it as a value; PUT creates the object under a new id when none holds it.
@@ -330,7 +361,9 @@ namespace SmartService
                     return Xml(new XElement("ArrayOfLightComponentOf" + root, items.Select(i => new XElement("LightComponentOf" + root,
                         new XElement("ID", (string)i.Element("ID")),
                         new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1")),
-                        i.Element("Object")))));
+                        i.Element("Object"),
+                        i.Elements().Where(e => !e.HasElements && !new[] { "ID", "Description", "Object" }.Contains(e.Name.LocalName))
+                            .Select(e => Item(e.Name.LocalName, e.Value))))));
                 case "Rows":
                     return Xml(new XElement("ArrayOfSmartLinkDataRow", items.Select(ToRow)));
                 case "ArrayOf":
@@ -406,10 +439,11 @@ namespace SmartService
 
             if (long.TryParse(id, out _))
             {
-                var idElement = element.Elements().FirstOrDefault(e => Is(e.Name.LocalName, "ID"));
+                var idName = (string)resource?.Attribute("IdElement") ?? "ID";
+                var idElement = element.Elements().FirstOrDefault(e => Is(e.Name.LocalName, idName));
                 if (idElement == null)
                 {
-                    element.AddFirst(new XElement("ID", id));
+                    element.AddFirst(new XElement(idName, id));
                 }
                 else
                 {
@@ -418,6 +452,11 @@ namespace SmartService
             }
 
             store[id] = element;
+            if ((string)resource?.Attribute("AnswersBody") == "true")
+            {
+                return Xml(element);
+            }
+
             return method == "POST" || answersId ? IntResult(id) : CommandResult();
         }
 
@@ -445,6 +484,80 @@ namespace SmartService
         }
 
         /// <summary>
+        /// A report run: the stored events (EventsAndStayAlive) of the period asked, kept under a new report id
+        /// that the answer gives; with filterIDs, only the events naming one of those components.
+        /// </summary>
+        private Answer ReportMessage(List<KeyValuePair<string, string>> parameters)
+        {
+            string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
+            DateTime When(string date, string time) => DateTime.ParseExact(Param(date) + " " + Param(time), "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            var start = When("startDate", "startTime");
+            var end = When("endDate", "endTime");
+            var ids = Param("filterIDs").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            lock (gate)
+            {
+                var items = Store("EventsAndStayAlive").Values.OfType<XElement>()
+                    .Where(e => DateTime.TryParse((string)e.Element("DT"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var at) && at >= start && at <= end)
+                    .Where(e => ids.Length == 0 || new[] { "P1ID", "P2ID", "P3ID", "P4ID" }.Any(p => ids.Contains((string)e.Element(p))))
+                    .ToList();
+                var id = (reports.Count + 1).ToString();
+                reports[id] = items;
+                return IntResult(id);
+            }
+        }
+
+        /// <summary>
+        /// The events of a report run (DT, ETXT and P1TXT of each, separated by '|').
+        /// </summary>
+        public IList<string> ReportItems(int reportId)
+        {
+            lock (gate)
+            {
+                return reports.TryGetValue(reportId.ToString(), out var items)
+                    ? items.Select(e => (string)e.Element("DT") + "|" + (string)e.Element("ETXT") + "|" + (string)e.Element("P1TXT")).ToList()
+                    : new List<string>();
+            }
+        }
+
+        /// <summary>
+        /// The report e-mails asked (the call and its parameters but the session key).
+        /// </summary>
+        public IList<string> ReportMailsSent()
+        {
+            lock (gate)
+            {
+                return mailsSent.ToList();
+            }
+        }
+
+        /// <summary>
+        /// The card report by access level: a row per card access level (CardAccessLevels of the stored
+        /// cards) whose AccessLevelID is among accessLevelIDs, with the level's and its site's names.
+        /// </summary>
+        private Answer CardsByAccessLevel(List<KeyValuePair<string, string>> parameters)
+        {
+            var ids = (parameters.FirstOrDefault(p => Is(p.Key, "accessLevelIDs")).Value ?? string.Empty)
+                .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            lock (gate)
+            {
+                string Named(string storeSuffix, string id) => stores.Where(p => p.Key.EndsWith(storeSuffix, StringComparison.OrdinalIgnoreCase))
+                    .Select(p => p.Value.TryGetValue(id ?? string.Empty, out var found) ? (string)(found as XElement)?.Element("Description") : null)
+                    .FirstOrDefault(d => d != null) ?? string.Empty;
+                var rows = Store("Cards").Values.OfType<XElement>()
+                    .SelectMany(card => card.Elements("CardAccessLevels").Elements("CardAccessLevel")
+                        .Where(level => ids.Contains((string)level.Element("AccessLevelID")))
+                        .Select(level => new XElement("Row",
+                            new XElement("ACCESSLEVELID", (string)level.Element("AccessLevelID")),
+                            new XElement("ACCESSLEVELDESCRIPTION", Named("AccessLevels", (string)level.Element("AccessLevelID"))),
+                            new XElement("CARDID", (string)card.Element("ID")),
+                            new XElement("USERNAME", (string)card.Element("UserName")),
+                            new XElement("DATAID", (string)level.Element("GatewaySiteID")),
+                            new XElement("DATADESCRIPTION", Named("Sites", (string)level.Element("GatewaySiteID"))))));
+                return Xml(new XElement("ArrayOfSmartLinkDataRow", rows.Select(ToRow)));
+            }
+        }
+
+        /// <summary>
         /// The generic lists answer the rows of the resource whose Component attribute names the
         /// component type asked (componentId by number, ComponentType by name); an owner id other
         /// than 0 keeps the bodies whose ParentId is that owner. OBJECT is the type's name.
@@ -464,7 +577,7 @@ namespace SmartService
             var fieldId = Param("FieldID");
             lock (gate)
             {
-                var rows = Store((string)resource.Attribute("Path"))
+                var rows = Store((string)resource.Attribute("Store") ?? (string)resource.Attribute("Path"))
                     .OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
                     .Where(p => string.IsNullOrEmpty(fieldId) || p.Key == fieldId)
                     .Select(p => p.Value).OfType<XElement>()
@@ -692,9 +805,17 @@ namespace SmartService
             fields.AddRange(body.Elements().Where(e => !e.HasElements && !fields.Any(f => string.Equals(f.Key, e.Name.LocalName, StringComparison.OrdinalIgnoreCase)))
                 .Select(e => new KeyValuePair<string, string>(e.Name.LocalName, e.Value)).ToList());
 
-            return new XElement("SmartLinkDataRow", fields.Select(f => new XElement("item",
-                new XElement("key", new XElement("string", f.Key)),
-                new XElement("value", new XElement("SmartLinkDataValue", new XElement("Value", f.Value))))));
+            return new XElement("SmartLinkDataRow", fields.Select(f => Item(f.Key, f.Value)));
+        }
+
+        /// <summary>
+        /// One field of a row or a light component's extended fields.
+        /// </summary>
+        private static XElement Item(string key, string value)
+        {
+            return new XElement("item",
+                new XElement("key", new XElement("string", key)),
+                new XElement("value", new XElement("SmartLinkDataValue", new XElement("Value", value))));
         }
 
         private static Answer Xml(XElement element)

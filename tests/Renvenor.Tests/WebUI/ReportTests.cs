@@ -1,0 +1,279 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Controls.GridView;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Operation.Report;
+using Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder;
+using Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls;
+using Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport;
+using Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport.ReportSelectionStep;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport;
+using Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport.CustomizeStep;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
+using Nevron.Nov.IO;
+using OfficeOpenXml;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The reports from the program's start, as the seeded operator "reports": the report menu
+    /// opens the report choice, whose tiles open the report wizards.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class ReportTests : IClassFixture<WebUiHost>
+    {
+        private static ChooseReportView choice;
+        private static bool done;
+        private static QuickReportView quick;
+        private static CustomReportView custom;
+        private readonly WebUiHost host;
+
+        public ReportTests(WebUiHost host)
+        {
+            this.host = host;
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        /// <summary>
+        /// A click on a tile of the report choice, as the grid reports it.
+        /// </summary>
+        private static bool ClickTile(MainForm form, string tile)
+        {
+            var item = WebUiHost.Field<GridViewItem>(choice, tile);
+            typeof(ChooseReportView).GetMethod("GridView_SelectionClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(choice, new object[] { WebUiHost.Field<GridView>(choice, "gridView"), new[] { item } });
+            return true;
+        }
+
+        [Fact]
+        public void Job1_TheReportMenuOpensTheReportChoice()
+        {
+            host.WaitFor(form => Current(form) is SystemView);
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => Current(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "reports" });
+            host.Run(Type, new[] { "passwordTextBox", "reports" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Reports"
+                && form.MainTab.GetTabViewModels().Any(t => t.FirstItem.View != null));
+
+            host.Run(form =>
+            {
+                form.Context.Menu.SetActive(form.Context.Menu.OperationReportMenu);
+                return true;
+            });
+            host.WaitFor(form => (choice = form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View).OfType<ChooseReportView>().FirstOrDefault()) != null);
+            Assert.True(host.Run(form => choice.Navigation.PeekView() == choice));
+        }
+
+        [Fact]
+        public void Job2_ACardHolderReportListsTheHoldersOfAnAccessLevel()
+        {
+            host.WaitFor(form => choice != null);
+            host.Run(ClickTile, "cardHolderReportControl");
+            host.WaitFor(form => choice.Navigation.PeekView() is CardHolderReportView view
+                && WebUiHost.Field<CardHolderReportViewModel>(view, "viewModel").CheckedAccessLevelsBySites.Count > 0);
+
+            host.Run(form =>
+            {
+                var viewModel = WebUiHost.Field<CardHolderReportViewModel>(choice.Navigation.PeekView(), "viewModel");
+                viewModel.ReportType = ReportType.CardHolderAccessLevelReport;
+                var levels = viewModel.CheckedAccessLevelsBySites.Single().Value;
+                levels[levels.Keys.Single(l => l.Description == "All doors")] = true;
+                viewModel.CheckReportTypeNextEnabled();
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await viewModel.ExecuteReportQueryAsync(CancellationToken.None);
+                    done = true;
+                }));
+                return viewModel.EnableNextButton;
+            });
+            host.WaitFor(form => done);
+
+            var rows = host.Run(form => WebUiHost.Field<CardHolderReportViewModel>(choice.Navigation.PeekView(), "viewModel").ReportResults
+                .Select(r => r.CardFieldModel.UserName + " / " + r.CardByAccessLevelModel.AccessLevelDescription).ToArray());
+            Assert.Equal(new[] { "John Roe / All doors" }, rows);
+        }
+
+        private static QuickReportViewModel Quick() => WebUiHost.Field<QuickReportViewModel>(quick, "viewModel");
+
+        [Fact]
+        public void Job3_AQuickReportOfADoorOverAPeriodListsItsEventsAndIsSavedAsPdfAndExcel()
+        {
+            host.WaitFor(form => choice != null);
+            host.Run(form =>
+            {
+                choice.Navigation.PopView();
+                return ClickTile(form, "quickReportControl");
+            });
+            host.WaitFor(form => (quick = choice.Navigation.PeekView() as QuickReportView) != null
+                && WebUiHost.Field<CustomizeStepControl>(quick, "customizeStepControl").GetColumnDisplayOrder().Any());
+
+            // The filter step: the door category only, over the 5th of January 2024.
+            host.Run(form =>
+            {
+                var filter = WebUiHost.Field<Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport.FilterStep.FilterStepControl>(quick, "filterStepControl");
+                WebUiHost.Field<NCheckBox>(filter, "allCheckBox").Checked = false;
+                WebUiHost.Field<NCheckBox>(filter, "doorCheckBox").Checked = true;
+                Quick().StartDateTime = new DateTime(2024, 1, 5, 0, 0, 0);
+                Quick().EndDateTime = new DateTime(2024, 1, 5, 23, 59, 0);
+                done = false;
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await Quick().LoadStep2Data(CancellationToken.None);
+                    done = true;
+                }));
+                return true;
+            });
+            host.WaitFor(form => done && Quick().EnableNextButton);
+
+            // The customize step: the front door ticked; then the run, as Next does.
+            host.Run(form =>
+            {
+                var doors = Quick().CheckedDoorsBySites.Single().Value;
+                doors[doors.Keys.Single(d => ((Renvenor.Entrapass.SmartService.Client.Business.Models.Doors.DoorFieldModel)d).Description == "Front door")] = true;
+                var customize = WebUiHost.Field<CustomizeStepControl>(quick, "customizeStepControl");
+                Quick().ColumnDisplayOrder = customize.GetColumnDisplayOrder();
+                Quick().LoadExcelHeader();
+                Quick().SelectedColumnsToShow = customize.GetMenuItems();
+                done = false;
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await Quick().ExecuteReportQueryAsync(CancellationToken.None);
+                    Quick().LoadResultInfo();
+                    done = true;
+                }));
+                return true;
+            });
+            host.WaitFor(form => Quick().ReportId > 0);
+
+            // The report's events reach the report's list as the events feed brings them.
+            var items = host.Server.ReportItems(host.Run(form => Quick().ReportId));
+            host.Run((form, rows) =>
+            {
+                form.Context.EventsViewModel.ReportItemList[Quick().ReportId].AddRange(rows.Select(r => r.Split('|')).Select(r =>
+                    new EventInfoModel { EventDateTime = DateTime.Parse(r[0], System.Globalization.CultureInfo.InvariantCulture), EventText = r[1], Parameter1Text = r[2] }));
+                return true;
+            }, items.ToArray());
+            host.WaitFor(form => done);
+
+            Assert.Equal(new[] { "Access granted / Front door" },
+                host.Run(form => Quick().ReportResults.Select(r => r.ReportTableFieldModel.EventText + " / " + r.ReportTableFieldModel.Description).ToArray()));
+
+            // Saved where the operator chooses: as PDF (the window manager's dialog), as Excel (the completed step's).
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "w4-report-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            host.Run((form, path) =>
+            {
+                NFileDialog.UserChoice = dialog => System.IO.Path.Combine(path, "report." + ((NSaveFileDialog)dialog).DefaultExtension);
+                Quick().ExportToPdf();
+                var completed = WebUiHost.Field<CompletedControl>(WebUiHost.Field<EventCompletedControl>(quick, "eventCompletedControl"), "completedControl");
+                typeof(CompletedControl).GetMethod("ExportExcelButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(completed, null);
+                NFileDialog.UserChoice = null;
+                return true;
+            }, folder);
+
+            Assert.StartsWith("%PDF", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "report.pdf")));
+            using (var package = new ExcelPackage(new System.IO.FileInfo(System.IO.Path.Combine(folder, "report.xlsx"))))
+            {
+                var sheet = package.Workbook.Worksheets[1];
+                Assert.Equal(SR.Date, sheet.Cells[1, 1].Text);
+                Assert.Equal("Access granted", sheet.Cells[2, 3].Text);
+            }
+
+            System.IO.Directory.Delete(folder, true);
+        }
+
+        private static CustomReportViewModel Custom() => WebUiHost.Field<CustomReportViewModel>(custom, "viewModel");
+
+        private static NListBox CustomReports() => WebUiHost.Field<NListBox>(WebUiHost.Field<ReportSelectionStepControl>(custom, "reportSelectionStepControl"), "reportListBox");
+
+        private static bool OpenCustomReports(MainForm form, string unused)
+        {
+            choice.Navigation.PopView();
+            ClickTile(form, "customReportControl");
+            custom = choice.Navigation.PeekView() as CustomReportView;
+            return custom != null;
+        }
+
+        [Fact]
+        public void Job4_ACustomReportChosenIsRunAgainFromTheListAndSentByEmail()
+        {
+            host.WaitFor(form => choice != null && quick != null);
+            Assert.True(host.Run(OpenCustomReports, string.Empty));
+
+            // The report chosen in the list is kept for the next time; run for the 5th of January 2024.
+            host.Run(form =>
+            {
+                var list = CustomReports();
+                list.Selection.SingleSelect(list.Items.Cast<NListBoxItem>().Single(i => ((Renvenor.Entrapass.SmartService.Client.Business.Models.Reports.ReportModel)i.Tag).Description == "Daily access"));
+                Custom().ReportItemSelection = list.Selection;
+                Custom().StartDateTime = new DateTime(2024, 1, 5, 0, 0, 0);
+                Custom().EndDateTime = new DateTime(2024, 1, 5, 23, 59, 0);
+                done = false;
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await Custom().ExecuteReportQueryAsync(CancellationToken.None);
+                    done = true;
+                }));
+                return true;
+            });
+            host.WaitFor(form => Custom().ReportId > 0);
+            var items = host.Server.ReportItems(host.Run(form => Custom().ReportId));
+            host.Run((form, rows) =>
+            {
+                form.Context.EventsViewModel.ReportItemList[Custom().ReportId].AddRange(rows.Select(r => r.Split('|')).Select(r =>
+                    new EventInfoModel { EventDateTime = DateTime.Parse(r[0], System.Globalization.CultureInfo.InvariantCulture), EventText = r[1], Parameter1Text = r[2] }));
+                return true;
+            }, items.ToArray());
+            host.WaitFor(form => done);
+            Assert.Equal(new[] { "Access granted" }, host.Run(form => Custom().ReportResults.Select(r => r.ReportTableFieldModel.EventText).ToArray()));
+
+            // Opened again, the list has the report chosen before; sent by e-mail this time.
+            Assert.True(host.Run(OpenCustomReports, string.Empty));
+            Assert.Equal(new[] { "Daily access" }, host.Run(form => CustomReports().Selection.SelectedItems.Cast<NListBoxItem>()
+                .Select(i => ((Renvenor.Entrapass.SmartService.Client.Business.Models.Reports.ReportModel)i.Tag).Description).ToArray()));
+            host.Run(form =>
+            {
+                Custom().ReportItemSelection = CustomReports().Selection;
+                Custom().LocalOutput = false;
+                Custom().EmailAddresses = "ops@example.com";
+                done = false;
+                form.BeginInvoke(new Action(async () =>
+                {
+                    await Custom().ExecuteReportQueryAsync(CancellationToken.None);
+                    done = true;
+                }));
+                return true;
+            });
+            host.WaitFor(form => done);
+
+            var sent = host.Server.ReportMailsSent().Single();
+            Assert.StartsWith("SendReportByEmail?", sent);
+            Assert.Contains("reportID=1", sent);
+            Assert.Contains("ops@example.com", sent);
+        }
+    }
+}
