@@ -17,7 +17,7 @@ namespace Renvenor.Tests.WebUI
 {
     /// <summary>
     /// The Web UI's video jobs (041 group W5) from the program's start, logged in as the seeded
-    /// operator "guard" whose rights open Video and Map. The vendor's video library is the
+    /// operator "video" whose rights open Video and Map. The vendor's video library is the
     /// native stand-in stubs/epSLVideoLibrary; its request log (EPSL_VIDEO_LOG) shows what reached it.
     /// </summary>
     [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
@@ -56,8 +56,8 @@ namespace Renvenor.Tests.WebUI
                 host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
                 host.Run(Click, "okButton");
                 host.WaitFor(form => SystemView(form) is LoginView);
-                host.Run(Type, new[] { "usernameTextBox", "guard" });
-                host.Run(Type, new[] { "passwordTextBox", "guard" });
+                host.Run(Type, new[] { "usernameTextBox", "video" });
+                host.Run(Type, new[] { "passwordTextBox", "video" });
                 host.Run(Click, "okButton");
             }
 
