@@ -18,6 +18,14 @@ namespace Renvenor.Entrapass.Web.UI
         }
 
         /// <summary>
+        /// The path made of the given properties, the first one read on the root object.
+        /// </summary>
+        public PropertyInfoChain(IEnumerable<PropertyInfo> chain)
+            : this(new List<PropertyInfo>(chain))
+        {
+        }
+
+        /// <summary>
         /// The last property of the path.
         /// </summary>
         public PropertyInfo Property => chain[chain.Count - 1];

@@ -8,7 +8,6 @@ using Nevron.Nov.Graphics;
 using Nevron.Nov.Grid;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.Web.Configuration.Tenant;
 using Renvenor.Entrapass.Web.UI.Configuration.Tenant;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;

@@ -16,13 +16,10 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Groups;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Status;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Devices;
 using Renvenor.Entrapass.Web.UI.Configuration;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ExpandCollapse;
-using Renvenor.Entrapass.Web.UI.Operation.CardHolder.AccessEntryTab;
 using Renvenor.Entrapass.Web.UI.Resources;
 using static Renvenor.Entrapass.Web.UI.Operation.CardHolder.CardHolderViewModel;
 

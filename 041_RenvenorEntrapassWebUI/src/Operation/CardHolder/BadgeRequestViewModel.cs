@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
-using Renvenor.Entrapass.Web.Core.Enums;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {

@@ -2,8 +2,6 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI.Tabs;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
-using Renvenor.Entrapass.Web.UI.Widgets;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Ldap;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Nevron.Nov.Graphics;
 using Renvenor.Entrapass.Web.UI.Controls;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Nevron.Nov.Dom;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
-using Renvenor.Entrapass.Web.Core.UI;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls.GridView;
 using Renvenor.Entrapass.Web.UI.Controls.TableListView;

@@ -7,9 +7,7 @@ using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.SmartService.Client.Business.Cards;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
-using Renvenor.Entrapass.Web.Core.UI;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
@@ -17,14 +15,12 @@ using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Controls.GridView;
 using Renvenor.Entrapass.Web.UI.Controls.Pagination;
 using Renvenor.Entrapass.Web.UI.Controls.TableListView;
-using Renvenor.Entrapass.Web.UI.Operation.CommonControls;
 using Renvenor.Entrapass.Web.UI.Tabs;
 using System.Timers;
 using Renvenor.Entrapass.Web.UI.Controls.FilterSeach.QuickFilter;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.UI.Common;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {

@@ -165,9 +165,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 // Name is the default sort. Its column shows ascending sorting when no sort field
                 // is set or when sorting is by name.
                 if (this.CardOptions.FieldNameOrderBy == null || this.CardOptions.FieldNameOrderBy.Equals(UserName))
-                    tableListColumnBuilder.Create(c => c.Model.UserName, SR.CardholderName, this.useUserName, ENColumnFreezeMode.Left, orderByActive: true, sortingDirection: ENSortingDirection.Ascending);
+                    tableListColumnBuilder.Create(c => c.Model.UserName, SR.CardholderName, this.useUserName, ENColumnFreezeMode.Left, allowSorting: true, sorting: ENSortingDirection.Ascending);
                 else
-                    tableListColumnBuilder.Create(c => c.Model.UserName, SR.CardholderName, this.useUserName, ENColumnFreezeMode.Left, orderByActive: true);
+                    tableListColumnBuilder.Create(c => c.Model.UserName, SR.CardholderName, this.useUserName, ENColumnFreezeMode.Left, allowSorting: true);
 
                 tableListColumnBuilder.Create(c => c.Model.CardTypeDescription, SR.CardType, this.useFkCardType, ENColumnFreezeMode.None);
                 tableListColumnBuilder.Create(c => c.CardholderState, SR.State, this.useCardState, ENColumnFreezeMode.None);

@@ -6,23 +6,15 @@ using Nevron.Nov.UI;
 using System;
 using System.Linq;
 using Renvenor.Entrapass.Web.NOV;
-using Renvenor.Entrapass.Web.UI.Events;
 using Nevron.Nov.Editors;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Resources;
 using FluentValidation;
 using Renvenor.Entrapass.Web.UI.Tabs;
-using Renvenor.Entrapass.Web.UI.AccessRights;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.Web.UI.Operation.Devices;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using EntrapassCredential.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Controls.Scaffold;
-using Renvenor.Entrapass.Web.UI.Controls.Assets.Ipf;
-using Renvenor.Entrapass.Web.UI.CardHolders.Utils;
-using Renvenor.Entrapass.Web.UI.Events.CredentialBulkUpdate;
 
 
 

@@ -1,5 +1,4 @@
 using Nevron.Nov.Graphics;
-using Renvenor.Entrapass.SmartService.Client.Business.Interfaces.CardholderService;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Path = System.IO.Path;

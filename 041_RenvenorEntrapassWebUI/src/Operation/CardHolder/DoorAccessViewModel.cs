@@ -1,5 +1,4 @@
 using System.Collections;
-using Renvenor.Entrapass.SmartService.Client.Business.Interfaces.QueryService;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;

@@ -148,7 +148,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
         }
         // Each transaction adds three labels: date, event and description, with a 10 px gap after
         // the description.
-        foreach (CardTransactionsModel item in this.viewModel.LastTransactions.CardTransactions)
+        foreach (CardTransactionModel item in this.viewModel.LastTransactions.CardTransactions)
         {
           this.scrollContentStackPanel.AddChild(new NLabel(item.TransactionDate));
           this.scrollContentStackPanel.AddChild(new NLabel(item.EventCard));

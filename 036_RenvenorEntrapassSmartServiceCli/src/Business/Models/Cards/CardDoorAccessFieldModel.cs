@@ -10,5 +10,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
         public string Description { get => GetProperty<string>(); set => SetProperty(value); }
 
         public int? ScheduleId { get => GetProperty<int?>(); set => SetProperty(value); }
+
+        public string DoorDescription { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string ScheduleDescription { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string DataDescription { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public int? DeniedSchedule { get => GetProperty<int?>(); set => SetProperty(value); }
     }
 }

@@ -5,7 +5,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
     /// </summary>
     public class CardInfoLabelModel : ModelBase
     {
-        public int CardInfoId { get => GetProperty<int>(); set => SetProperty(value); }
+        public string CardInfoId { get => GetProperty<string>(); set => SetProperty(value); }
 
         public string Label { get => GetProperty<string>(); set => SetProperty(value); }
 

@@ -796,6 +796,18 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
             set => SetProperty(value);
         }
 
+        public string CardStateAsString
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Cards.CardSaltoDBUserDto SaltoDBUser
+        {
+            get => GetProperty<Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Cards.CardSaltoDBUserDto>();
+            set => SetProperty(value);
+        }
+
         public bool? DeleteOnExpired
         {
             get => GetProperty<bool?>();

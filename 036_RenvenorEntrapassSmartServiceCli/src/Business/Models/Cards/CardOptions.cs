@@ -13,7 +13,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
 
         public int? ListIndex { get; set; }
 
-        public int ListStartValue { get; set; }
+        public int? ListStartValue { get; set; }
 
         public string FieldNameOrderBy { get; set; }
 

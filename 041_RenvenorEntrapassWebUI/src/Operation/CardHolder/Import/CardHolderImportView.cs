@@ -60,7 +60,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import
             InitializeWizardComponent();
             InitializeBindings();
 
-            Help = Web.UI.GetHelpFilePath.ImportCards;
+            Help = GetHelpFilePath.ImportCards;
             SetActionButtons(wizardControl);
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client;
@@ -58,6 +59,11 @@ namespace Renvenor.Entrapass.Web.Business.Services
         public async Task<CommandResultModel> GetPictureAsync(int cardId, CancellationToken cancellationToken)
         {
             return await context.Card.GetCardPictureAsync(cardId, cancellationToken: cancellationToken);
+        }
+
+        public async Task<bool> SetPictureAsync(int cardId, Stream picture, string extension, CancellationToken cancellationToken)
+        {
+            return await context.Card.SetPictureAsync(cardId, picture, extension, cancellationToken);
         }
 
         public async Task<IEnumerable<CardDoorAccessFieldModel>> GetDoorAccessAsync(int cardId, CancellationToken cancellationToken)

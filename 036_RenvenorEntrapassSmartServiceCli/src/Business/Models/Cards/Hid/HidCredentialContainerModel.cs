@@ -4,6 +4,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid
 {
     public class HidCredentialContainerModel : ModelBase
     {
+        public int Id { get => GetProperty<int>(); set => SetProperty(value); }
+
+        public string Status { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string Manufacturer { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public string Model { get => GetProperty<string>(); set => SetProperty(value); }
+
         public OperatorSessionDto Session
         {
             get => GetProperty<OperatorSessionDto>();

@@ -5,9 +5,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid
 {
     public class HidUserInformationModel : ModelBase
     {
-        public string Id
+        public int Id
         {
-            get => GetProperty<string>();
+            get => GetProperty<int>();
             set => SetProperty(value);
         }
 

@@ -101,7 +101,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export.CsvModelMap
                     // Enum.TryParse accepts a member name or a numeric string. A number with no
                     // matching member still parses, while unknown names give null.
                     if (Enum.TryParse(row.GetField(46)?.Trim('"'), out CardStates cardState))
-                        return cardState;
+                        return (CardStateType?)cardState;
                     return null;
                 });
             Map(m => m.Model.CardStateAsString).Index(index++).ConvertUsing(row => row.GetField(47).Trim('"'));

@@ -4,6 +4,7 @@ using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export.ExportCompletedPage

@@ -5,6 +5,7 @@ using System;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export.ExportPage

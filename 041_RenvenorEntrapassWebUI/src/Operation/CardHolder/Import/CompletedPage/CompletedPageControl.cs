@@ -182,7 +182,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import.CompletedPage
                 x.Create(c => c.Model.Id, SR.ID);
                 x.Create(c => c.Model.BadgeCanBeRequested, SR.BadgeCanBeRequested);
                 x.Create(c => c.Model.BadgeNeedToBeActivate, SR.BadgeNeedToBeActivate);
-                x.Create(c => c.Model.CardNumberReplacement, SR.CardNumberReplacement);
+                x.Create(c => c.Model.ReplaceCardNumber, SR.CardNumberReplacement);
                 x.Create(c => c.Model.PictureVersion, SR.PictureVersion);
                 x.Create(c => c.Model.PictureDefined, SR.PictureDefined);
                 x.Create(c => c.Model.SignatureDefined, SR.SignatureDefined);

@@ -5,6 +5,7 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Nevron.Nov.UI.Controls;
 using Nevron.Nov.Grid;
+using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;

@@ -26,7 +26,7 @@ public class SelectFilePageControl : ControlBase
     
     #region UI Components
     
-        private TableListView.TableListView importTable;
+        private TableListView importTable;
         private ObservableCollection<CsvCardModel> cardModelList;
         
         private NDockPanel mainPanel;
@@ -149,7 +149,7 @@ public class SelectFilePageControl : ControlBase
     {
         importTable = CreateControl(() =>
         {
-            var table = new TableListView.TableListView();
+            var table = new TableListView();
             return table;
         });
         // This key names the table's saved view settings. Changing it detaches the table from
@@ -289,7 +289,7 @@ public class SelectFilePageControl : ControlBase
             x.Create(c => c.Model.Id, SR.ID);
             x.Create(c => c.Model.BadgeCanBeRequested, SR.BadgeCanBeRequested);
             x.Create(c => c.Model.BadgeNeedToBeActivate, SR.BadgeNeedToBeActivate);
-            x.Create(c => c.Model.CardNumberReplacement, SR.CardNumberReplacement);
+            x.Create(c => c.Model.ReplaceCardNumber, SR.CardNumberReplacement);
 
             x.Create(c => c.Model.PictureVersion, SR.PictureVersion);
             x.Create(c => c.Model.PictureDefined, SR.PictureDefined);

@@ -1,14 +1,10 @@
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client.Business.Resources;
-using Renvenor.Sollevio.SmartService.Client.Business.Services;
-using Renvenor.Sollevio.Web.NOV.Operation.CardHolder;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.ContentHeaders;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Shared.Controls;
+using Renvenor.Entrapass.SmartService.Client.Business.Services;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {
     /// <summary>
     /// Header for the access-level section: expand-all and collapse-all links plus a button that

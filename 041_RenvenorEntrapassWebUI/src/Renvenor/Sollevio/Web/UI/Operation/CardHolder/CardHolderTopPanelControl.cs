@@ -4,12 +4,11 @@ using Nevron.Nov.Graphics;
 using Nevron.Nov.Input;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.Shared;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Tabs;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Tabs;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {
     public partial class CardHolder : TabViewBase
     {

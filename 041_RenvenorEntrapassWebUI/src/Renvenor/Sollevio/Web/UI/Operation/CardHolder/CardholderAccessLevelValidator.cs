@@ -1,8 +1,8 @@
 using FluentValidation;
 using System;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {
     public class CardholderAccessLevelValidator : AbstractValidator<CardHolderViewModel.IAccessLevelItem>
     {

@@ -1,4 +1,4 @@
-namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {
     using Nevron.Nov.UI;
 

@@ -1,11 +1,11 @@
 using System.Linq.Expressions;
-using Renvenor.Sollevio.Web.UI.Controls.LazyPicture;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Controls.LazyPicture;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {
     public class CardholderListItemPictureControl : ControlBase
     {

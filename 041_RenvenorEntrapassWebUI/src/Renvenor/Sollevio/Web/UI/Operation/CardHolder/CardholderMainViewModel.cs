@@ -2,16 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.ACL;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Cards;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.ContextMenu;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Services;
-using Renvenor.Web.Core.Framework.Mvvm;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {
     /// <summary>
     /// Cardholder list screen state: operator rights decide which row menu items are enabled,
@@ -167,7 +164,7 @@ namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder
                     }
                     else
                     {
-                        Renvenor.Sollevio.Web.UI.ApplicationContext.Current.WindowManager.ShowError(SR.Error, SR.CannotDeleteLDAPUser);
+                        Renvenor.Entrapass.Web.UI.ApplicationContext.Current.WindowManager.ShowError(SR.Error, SR.CannotDeleteLDAPUser);
                     }
                 }
             }

@@ -2,12 +2,12 @@ using System;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.UI.Analytics;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.NativeWindow;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder.Controls
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Controls
 {
     public class SignatureView : WindowViewBase
     {

@@ -1,13 +1,13 @@
 using Nevron.Nov;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Cards;
-using Renvenor.Sollevio.Web.UI.Analytics;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.NativeWindow;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Operation.CardHolder.Controls
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Controls
 {
     public class SignatureViewModel : ViewModelBase
     {

@@ -1,0 +1,101 @@
+using System.Linq;
+using Nevron.Nov.Graphics;
+using Nevron.Nov.Layout;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export;
+using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Tabs;
+
+namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
+{
+    /// <summary>
+    /// The Cardholder menu's screen: the card holder list (table or picture grid, search, quick
+    /// filters, pages) with its row menu, and the import and export wizards.
+    /// </summary>
+    public class CardholderMainView : TabViewBase
+    {
+        private readonly CardholderMainViewModel viewModel;
+        private NDockPanel mainPanel;
+        private CardHolderListControl listControl;
+        private NButton importButton;
+        private NButton exportButton;
+        private bool gridViewActive = true;
+
+        public CardholderMainView()
+            : base(ViewNameHelper.CreateViewName(ViewTopSection.Operation, ViewSubSection.Cardholder))
+        {
+            Title = SR.Cardholder;
+            Help = GetHelpFilePath.CardsView;
+            IsScrollable = true;
+            viewModel = new CardholderMainViewModel();
+            // The row menu reads ReadOnly when it is built, so it is checked first.
+            viewModel.CheckHasReadOnly();
+            viewModel.DeleteSelectedRow += (sender, item) => listControl.RemoveRow(item);
+            InitializeComponents();
+        }
+
+        public CardHolderListControl ListControl => listControl;
+
+        public CardholderMainViewModel ViewModel => viewModel;
+
+        public override NWidget GetCenterWidget()
+        {
+            return mainPanel;
+        }
+
+        /// <summary>
+        /// The grid scrolls in the view, so it gets the height it needs; the table sizes itself.
+        /// </summary>
+        public void SetTabViewSize(double desiredContentHeight)
+        {
+            if (gridViewActive)
+            {
+                ForceContentSize(0, desiredContentHeight);
+            }
+            else
+            {
+                ForceContentSize(0, 0);
+            }
+        }
+
+        private async void ContextMenuClick(object sender, ContextMenuEventArgs e)
+        {
+            var item = listControl.SelectedCard;
+            if (item == null)
+            {
+                return;
+            }
+
+            switch ((RowRightClickItem)e.Item.Tag)
+            {
+                case RowRightClickItem.Delete:
+                    await viewModel.DeleteCardHolderAsync(item, CancellationToken);
+                    break;
+            }
+        }
+
+        private void InitializeComponents()
+        {
+            mainPanel = new NDockPanel { Margins = new NMargins(20, 10, 20, 20) };
+
+            listControl = CreateControl(() => new CardHolderListControl(ContextMenuClick, null, null, viewModel.GetRowRightClickList));
+            listControl.GridViewActive += (sender, active) => gridViewActive = active;
+            listControl.Initialize();
+
+            importButton = new CSecondaryButton(SR.Import);
+            importButton.Click += arg => Navigation.PushView(() => new CardHolderImportView());
+            exportButton = new CSecondaryButton(SR.Export);
+            exportButton.Click += arg => Navigation.PushView(() => new CardHolderExportView());
+            importButton.Enabled = viewModel.CanSaveAs;
+            listControl.FirstRowStackPanel.Add(importButton);
+            listControl.FirstRowStackPanel.Add(exportButton);
+
+            mainPanel.Add(listControl, ENDockArea.Center);
+        }
+    }
+}
