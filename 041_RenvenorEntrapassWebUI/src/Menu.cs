@@ -144,11 +144,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationCardholdersMenu = this.CreateMenuItem(new MenuItem(110, Resources.CResources.Image_Menu_cardholder_normal_png, Resources.CResources.Image_Menu_cardholder_inverse_png,
                 Model.OperationUserMenu, Resources.SR.Cardholder,
                 MenuItemState.Normal, 
-#if !NO_CARDHOLDERS
                 () => ViewManager.Create(() => { return new Operation.CardHolder.CardholderMainView(); })));
-#else
-                null));
-#endif
             OperationEventMenu = this.CreateMenuItem(new MenuItem(120, Resources.CResources.Image_Menu_event_normal_png, Resources.CResources.Image_Menu_event_inverse_png,
                 Model.OperationEventMenu, Resources.SR.Event,
                 MenuItemState.Normal,

@@ -5,6 +5,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         None = 0,
         ReadOnly = 1,
         Readwrite = 2,
-        Show = 3
+        Show = 3,
+        Disable = 4,
+        Hide = 5
     }
 }

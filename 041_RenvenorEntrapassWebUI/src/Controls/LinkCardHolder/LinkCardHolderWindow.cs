@@ -35,7 +35,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.LinkCardHolder
                 IsBusy = true;
                 base.Created();
 
-                await cardHolderList.Initialize();
+                cardHolderList.Initialize();
 
                 IsBusy = false;
             }

@@ -254,7 +254,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             // fires only after that command succeeds.
             this.Command(this.viewModel, m => () => { m.SelectedCard = (CardholderListItemViewModel)this.tableListView.ClickedObject; })
                 .OnRowClick(this.tableListView)
-                .ContinueWith(this.tableListView, this.TableListView_RowChanged, ExecutionMode.OnSuccess);
+                .ContinueWith(this.TableListView_RowChanged, ExecutionMode.OnSuccess);
         }
 
         public void BindButtonEnableOnCardSelect(NWidget widget)
@@ -394,7 +394,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
             //GridView
 
-            this.gridView = CreateControl(() => new GridView(showHeader: false) { PreventToggleUnselect = true });
+            this.gridView = CreateControl(() => new GridView(false) { PreventToggleUnselect = true });
             this.gridView.GetWidget().VerticalPlacement = ENVerticalPlacement.Top;
             this.gridView.SelectionChanged += this.GridView_SelectionChanged;
 

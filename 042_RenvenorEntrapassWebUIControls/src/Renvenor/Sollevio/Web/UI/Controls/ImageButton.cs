@@ -7,7 +7,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
     /// <summary>
     /// Image names used by image buttons; none is one of the values.
     /// </summary>
-    public enum ImageType {Supervise, Hourglass, edit, fullstatus, byScheduleCalendar, reset, bin, activate, deactivate, bySchedule, none, video, map, view};
+    public enum ImageType {Supervise, Hourglass, edit, fullstatus, byScheduleCalendar, reset, bin, activate, deactivate, bySchedule, none, video, map, view, Cardholder, Edit = edit};
     public enum ImageState { Normal, NormalAlpha30, Inverse, InverseAlpha30, Click, Clicked, Enabled, Hide, Hover, HoverMouseOver, Hovered, MouseOver, NormalHover, Show, State3 }
     /// <summary>
     /// A button holds four images, one for each ImageState, along with its text and image box.
