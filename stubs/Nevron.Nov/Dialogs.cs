@@ -1,6 +1,7 @@
 // Stand-in for the Nevron Open Vision library (Nevron.Nov.UI, Nevron.Nov.IO): file, print and task dialogs,
-// files and printing. Plain: no dialog is shown, so RequestShow closes the dialog at once as cancelled
-// (no file or printer was chosen); nothing is printed.
+// files and printing. Plain: no dialog is shown; RequestShow closes the dialog at once with what the
+// dialog's static Answer (the user's choice; a test sets it) gives, cancelled when none is set. A print
+// dialog answered OK prints its document: the document's page loop runs, nothing is drawn.
 using System;
 using System.IO;
 using Nevron.Nov.Dom;
@@ -75,9 +76,18 @@ namespace Nevron.Nov.UI
     {
         public bool MultiSelect { get; set; }
 
+        /// <summary>The files the user would choose in this dialog, or null to cancel.</summary>
+        public static Func<NOpenFileDialog, string[]> Answer { get; set; }
+
         public event Function<NOpenFileDialogResult> Closed;
 
-        public void RequestShow() => Closed?.Invoke(new NOpenFileDialogResult(ENCommonDialogResult.Cancel, new NFile[0]));
+        public void RequestShow()
+        {
+            var paths = Answer?.Invoke(this);
+            Closed?.Invoke(paths == null
+                ? new NOpenFileDialogResult(ENCommonDialogResult.Cancel, new NFile[0])
+                : new NOpenFileDialogResult(ENCommonDialogResult.OK, Array.ConvertAll(paths, path => new NFile(path))));
+        }
     }
 
     public class NSaveFileDialog : NFileDialog
@@ -85,9 +95,18 @@ namespace Nevron.Nov.UI
         public string DefaultExtension { get; set; }
         public string DefaultFileName { get; set; }
 
+        /// <summary>The file the user would name in this dialog, or null to cancel.</summary>
+        public static Func<NSaveFileDialog, string> Answer { get; set; }
+
         public event Function<NSaveFileDialogResult> Closed;
 
-        public void RequestShow() => Closed?.Invoke(new NSaveFileDialogResult(ENCommonDialogResult.Cancel, null));
+        public void RequestShow()
+        {
+            var path = Answer?.Invoke(this);
+            Closed?.Invoke(path == null
+                ? new NSaveFileDialogResult(ENCommonDialogResult.Cancel, null)
+                : new NSaveFileDialogResult(ENCommonDialogResult.OK, new NFile(path)));
+        }
     }
 
     public class NTaskDialog
@@ -118,6 +137,20 @@ namespace Nevron.Nov.UI
     public class NPrintDocument
     {
         public event NPrintPageEventHandler PrintPage;
+
+        /// <summary>
+        /// Asks for the pages in order until a page says there are no more.
+        /// </summary>
+        public void Print()
+        {
+            NPrintPageEventArgs args;
+            do
+            {
+                args = new NPrintPageEventArgs { PrintableArea = new NRectangle(0, 0, 827, 1169) };
+                PrintPage?.Invoke(this, args);
+            }
+            while (args.HasMorePages);
+        }
     }
 
     public class NPrintDialog
@@ -131,6 +164,16 @@ namespace Nevron.Nov.UI
         public NPrintDocument PrintDocument { get; set; }
         public ENCommonDialogResult Result { get; private set; } = ENCommonDialogResult.None;
 
-        public void RequestShow() => Result = ENCommonDialogResult.Cancel;
+        /// <summary>What the user would answer the print dialog, cancelled when none is set.</summary>
+        public static Func<NPrintDialog, ENCommonDialogResult> Answer { get; set; }
+
+        public void RequestShow()
+        {
+            Result = Answer?.Invoke(this) ?? ENCommonDialogResult.Cancel;
+            if (Result == ENCommonDialogResult.OK)
+            {
+                PrintDocument?.Print();
+            }
+        }
     }
 }

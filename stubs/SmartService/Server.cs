@@ -226,7 +226,7 @@ namespace SmartService
                 switch (method)
                 {
                     case "GET":
-                        return Get(store, resource, name, id);
+                        return Get(store, resource, name, id, parameters);
                     case "DELETE":
                         if (id == null)
                         {
@@ -247,7 +247,7 @@ namespace SmartService
             }
         }
 
-        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id)
+        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id, List<KeyValuePair<string, string>> parameters = null)
         {
             if (id != null)
             {
@@ -288,6 +288,7 @@ namespace SmartService
                 return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
             }
             var list = (string)resource?.Attribute("List");
+            items = ListOptions(items, parameters);
             if ((string)resource?.Attribute("Single") == "true")
             {
                 return items.Count == 0
@@ -312,6 +313,33 @@ namespace SmartService
                 case var listName:
                     return Xml(new XElement(listName, items));
             }
+        }
+
+        /// <summary>
+        /// The paging and search options of a list (the card list's): filter keeps the bodies with a
+        /// value holding the text (case ignored), listStartValue the ones after that id, and
+        /// numberOfCards caps how many come.
+        /// </summary>
+        private static List<XElement> ListOptions(List<XElement> items, List<KeyValuePair<string, string>> parameters)
+        {
+            string Option(string key) => parameters?.FirstOrDefault(p => Is(p.Key, key)).Value;
+            var filter = Option("filter");
+            if (!string.IsNullOrEmpty(filter))
+            {
+                items = items.Where(i => i.Elements().Any(e => !e.HasElements && e.Value.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
+            }
+
+            if (long.TryParse(Option("listStartValue"), out var start) && start > 0)
+            {
+                items = items.Where(i => long.TryParse((string)i.Element("ID"), out var n) && n > start).ToList();
+            }
+
+            if (int.TryParse(Option("numberOfCards"), out var count) && count > 0)
+            {
+                items = items.Take(count).ToList();
+            }
+
+            return items;
         }
 
         private Answer Save(Dictionary<string, object> store, XElement resource, string method, string id, byte[] body, string contentType, List<KeyValuePair<string, string>> parameters)

@@ -75,6 +75,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import
             using (var reader = new CCsvReader<CsvCardModel>(new StreamReader(path), validator))
             {
                 reader.Configuration.RegisterClassMap<CsvCardModelMap>();
+                // Columns are read by position; the export's header row is skipped below.
+                reader.Configuration.HasHeaderRecord = false;
+                reader.Configuration.MissingFieldFound = null;
                 while (await reader.ReadAsync())
                 {
                     if (reader.Context.Row == 1 && reader.GetField(0)?.Trim('"') is string first && first != "+" && first != "-")
