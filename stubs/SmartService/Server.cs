@@ -198,6 +198,11 @@ namespace SmartService
                 return GenericList(parameters);
             }
 
+            if (segments.Count == 1 && (Is(segments[0], "HIDMobileAccessGetUserInformation") || Is(segments[0], "HIDMobileAccessSendInviteAndIssueMobileId")))
+            {
+                return HidMobileAccess(Is(segments[0], "HIDMobileAccessSendInviteAndIssueMobileId"), parameters);
+            }
+
             if (segments.Count == 0)
             {
                 return Fault(HttpStatusCode.NotFound, "NotFound", "No resource was named.");
@@ -340,6 +345,40 @@ namespace SmartService
             }
 
             return items;
+        }
+
+        /// <summary>
+        /// A card holder's HID mobile access, from the HIDMobileAccessGetUserInformation store (keyed
+        /// by card id, as seeded): GET answers it; sending an invitation adds a pending invitation for
+        /// the part number to the holder's user and answers the updated information.
+        /// </summary>
+        private Answer HidMobileAccess(bool sendInvite, List<KeyValuePair<string, string>> parameters)
+        {
+            string Option(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value;
+            var cardId = Option("cardID");
+            if (cardId == null || !Store("HIDMobileAccessGetUserInformation").TryGetValue(cardId, out var stored) || !(stored is XElement information))
+            {
+                return Fault(HttpStatusCode.NotFound, "NotFound", "No HID mobile access for card " + cardId + ".");
+            }
+
+            if (sendInvite && Option("sendInvite") == "1")
+            {
+                var access = information.Element("HIDMobileAccess") ?? new XElement("HIDMobileAccess");
+                var user = access.Element("HIDUserInformation") ?? new XElement("HIDUserInformation", new XElement("UserInfo", new XElement("ID", cardId), new XElement("Status", "ACTIVE")));
+                var invitations = user.Element("UserInvitationList") ?? new XElement("UserInvitationList");
+                var number = invitations.Elements("UserInvitation").Count() + 1;
+                invitations.Add(new XElement("UserInvitation",
+                    new XElement("ID", number),
+                    new XElement("InvitationCode", Option("partNumber") + "-" + cardId + "-" + number),
+                    new XElement("Status", "PENDING"),
+                    new XElement("Sent", DateTime.Now.ToString("s")),
+                    new XElement("ExpirationDate", DateTime.Now.AddDays(7).ToString("s"))));
+                if (invitations.Parent == null) user.Add(invitations);
+                if (user.Parent == null) access.Add(user);
+                if (access.Parent == null) information.Add(access);
+            }
+
+            return Xml(information);
         }
 
         private Answer Save(Dictionary<string, object> store, XElement resource, string method, string id, byte[] body, string contentType, List<KeyValuePair<string, string>> parameters)

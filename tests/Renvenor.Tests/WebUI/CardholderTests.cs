@@ -104,6 +104,43 @@ namespace Renvenor.Tests.WebUI
             Assert.Contains(lines, l => l.Contains("John Smith") && l.Contains("00001:00002"));
         }
 
+        /// <summary>A row of the file: transaction code, card number and name, the other columns empty.</summary>
+        private static string Row(string code, string cardNumber, string name) => string.Join(",", new[] { code, cardNumber, name }.Concat(Enumerable.Repeat(string.Empty, 103))) + Environment.NewLine;
+
+        [Fact]
+        public void Job3_TheImportAddsTheCardholdersOfTheCsvFile()
+        {
+            var path = Path.Combine(host.ConfigHome, "import.csv");
+            Directory.CreateDirectory(host.ConfigHome);
+            File.WriteAllText(path, Row("+", "00002:00001", "Ann Import") + Row("+", "00002:00002", "Bob Import"));
+            var imported = host.Run((form, file) => Wait(async () =>
+            {
+                var import = new CardHolderImportViewModel();
+                await import.ValidateCSV(file);
+                await import.Import(CancellationToken.None);
+                var names = await form.Context.CardholderService.GetListAsync(Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.CardExtraFieldType.All,
+                    new Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.CardOptions { Filter = "Import" }, CancellationToken.None);
+                return names.Select(n => n.UserName).ToArray();
+            }), path);
+            Assert.Equal(new[] { "Ann Import", "Bob Import" }, imported);
+        }
+
+        [Fact]
+        public void Job3b_TheImportRefusesAFileWithATransactionCodeOtherThanPlusOrMinus()
+        {
+            var path = Path.Combine(host.ConfigHome, "bad.csv");
+            Directory.CreateDirectory(host.ConfigHome);
+            File.WriteAllText(path, Row("+", "00002:00003", "Cid Import") + Row("*", "00002:00004", "Dan Import"));
+            var error = host.Run((form, file) => Wait(async () =>
+            {
+                var import = new CardHolderImportViewModel();
+                await import.ValidateCSV(file);
+                return import.IsValid ? null : import.ErrorText;
+            }), path);
+
+            Assert.Equal("bad.csv\n" + Renvenor.Entrapass.Web.UI.Resources.SR.InvalidCSVFile, error);
+        }
+
         [Fact]
         public void Job4_ABadgePrintsFrontThenBackOnceThePrintDialogIsAnswered()
         {
@@ -132,5 +169,41 @@ namespace Renvenor.Tests.WebUI
             // The front page asks for one more page, the back page ends the job.
             Assert.Equal(new[] { true, false }, pages);
         }
+
+        [Fact]
+        public void Job5_AnHidMobileInvitationIsSentThroughTheHidService()
+        {
+            var invitations = host.Run(form => Wait(async () =>
+            {
+                var card = await form.Context.CardholderService.GetAsync(1, CancellationToken.None);
+                // The HID screen's view model is internal to the Web UI; it is reached by reflection.
+                var type = typeof(CardholderMainView).Assembly.GetType("Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID.CardHolderHidViewModel");
+                var hid = new HidScreen(Activator.CreateInstance(type, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { card }, null));
+                await hid.Call("LoadDataAsync");
+                hid.Set("SelecetedPartNumber", ((System.Collections.Generic.IEnumerable<Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid.HidPartNumberModel>)hid.Get("PartNumbers")).Single());
+                await hid.Call("SendInvitationAndIssueMobileIdAsync");
+                var sent = (System.Collections.Generic.IEnumerable<Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid.HidUserInvitationModel>)hid.Get("Invitations");
+                return sent.Select(i => i.Status + " " + i.InvitationCode).ToArray();
+            }));
+
+            Assert.Equal(new[] { "PENDING MID-SUB-T100-1-1" }, invitations);
+        }
+    }
+
+    /// <summary>Calls on an object of a type internal to the Web UI.</summary>
+    internal sealed class HidScreen
+    {
+        private readonly object target;
+
+        public HidScreen(object target)
+        {
+            this.target = target;
+        }
+
+        public Task Call(string method) => (Task)target.GetType().GetMethod(method).Invoke(target, new object[] { CancellationToken.None });
+
+        public object Get(string property) => target.GetType().GetProperty(property).GetValue(target);
+
+        public void Set(string property, object value) => target.GetType().GetProperty(property).SetValue(target, value);
     }
 }
