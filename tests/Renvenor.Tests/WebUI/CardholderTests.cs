@@ -108,6 +108,29 @@ namespace Renvenor.Tests.WebUI
         private static string Row(string code, string cardNumber, string name) => string.Join(",", new[] { code, cardNumber, name }.Concat(Enumerable.Repeat(string.Empty, 103))) + Environment.NewLine;
 
         [Fact]
+        public void Job2b_TheDoorsACardholderMayOpenExportToExcel()
+        {
+            var path = Path.Combine(host.ConfigHome, "doors.xlsx");
+            Directory.CreateDirectory(host.ConfigHome);
+            var doors = host.Run((form, file) => Wait(async () =>
+            {
+                var doorAccess = new DoorAccessViewModel();
+                doorAccess.DoorAccessModelList = await doorAccess.GetDoorAccessAsync(1, CancellationToken.None);
+                doorAccess.ExportExcel(file, CancellationToken.None);
+                return doorAccess.DoorAccessModelList.Select(d => d.DoorDescription + " " + d.ScheduleDescription).ToArray();
+            }), path);
+
+            Assert.Equal(new[] { "Front door Always", "Back door Office hours" }, doors);
+            using (var workbook = System.IO.Compression.ZipFile.OpenRead(path))
+            using (var reader = new StreamReader(workbook.GetEntry("xl/sharedStrings.xml").Open()))
+            {
+                var strings = reader.ReadToEnd();
+                Assert.Contains("Front door", strings);
+                Assert.Contains("Office hours", strings);
+            }
+        }
+
+        [Fact]
         public void Job3_TheImportAddsTheCardholdersOfTheCsvFile()
         {
             var path = Path.Combine(host.ConfigHome, "import.csv");
