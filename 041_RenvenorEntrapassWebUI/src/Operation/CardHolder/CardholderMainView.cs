@@ -73,6 +73,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
             switch ((RowRightClickItem)e.Item.Tag)
             {
+                case RowRightClickItem.LastTransactions:
+                    LastTransactionsView.Show(item.Model);
+                    break;
                 case RowRightClickItem.Delete:
                     await viewModel.DeleteCardHolderAsync(item, CancellationToken);
                     break;
