@@ -21,5 +21,17 @@ namespace Renvenor.Entrapass.Web.UI
                 }
             });
         }
+
+        protected void CustomAsync(Func<T, System.Threading.Tasks.Task<ValidationFailure>> rule)
+        {
+            RuleFor(x => x).CustomAsync(async (instance, context, cancellationToken) =>
+            {
+                var failure = await rule(instance);
+                if (failure != null)
+                {
+                    context.AddFailure(failure);
+                }
+            });
+        }
     }
 }

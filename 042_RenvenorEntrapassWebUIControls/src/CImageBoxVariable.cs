@@ -86,6 +86,9 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             CImageBoxVariable imageBox = new CImageBoxVariable();
             switch (imageType)
             {
+                case ImageType.PencilImage:
+                    imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Various_pencil_normal_small_png);
+                    break;
                 case ImageType.Supervise:
                     imageBox = new CImageBoxVariable(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Devices_Status_supervised_normal_small_png)
                     {

@@ -222,29 +222,24 @@ namespace Renvenor.Entrapass.Web.UI.Tenant
                     {
                         b.Create(p => p.Name,
                                      SR.TenantName,
-                                     canResize: true,
-                                     freezeMode: ENColumnFreezeMode.Left,
-                                     canReorder: true);
+                                     allowResize: true,
+                                     freezeMode: ENColumnFreezeMode.Left);
                         b.Create(p => p.TenantId,
                                      SR.ID,
-                                     canResize: true,
-                                     freezeMode: ENColumnFreezeMode.None,
-                                     canReorder: true);
+                                     allowResize: true,
+                                     freezeMode: ENColumnFreezeMode.None);
                         b.Create(p => p.Pin,
                                      SR.Pin,
-                                     canResize: true,
-                                     freezeMode: ENColumnFreezeMode.None,
-                                     canReorder: true);
+                                     allowResize: true,
+                                     freezeMode: ENColumnFreezeMode.None);
                         b.Create(p => p.PhoneNumber,
                                      SR.PhoneNumber,
-                                     canResize: true,
-                                     freezeMode: ENColumnFreezeMode.None,
-                                     canReorder: true);
+                                     allowResize: true,
+                                     freezeMode: ENColumnFreezeMode.None);
                         b.Create(p => p.Schedule.Description,
                                      SR.AccessSchedule,
-                                     canResize: true,
-                                     freezeMode: ENColumnFreezeMode.None,
-                                     canReorder: true);
+                                     allowResize: true,
+                                     freezeMode: ENColumnFreezeMode.None);
                     });
 
                 this.table.RowClick += this.Table_RowClick;

@@ -8,7 +8,7 @@ using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Tenant
 {
-  public class TenantValidator : AbstractValidator<TenantModel>
+  public class TenantValidator : ValidatorBase<TenantModel>
   {
     /// <summary>
     /// The tenantGroup supplies the maximum code and PIN lengths, and these are fixed when the

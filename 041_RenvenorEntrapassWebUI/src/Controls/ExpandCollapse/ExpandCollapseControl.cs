@@ -11,10 +11,17 @@ namespace Renvenor.Entrapass.Web.UI.Controls.ExpandCollapse
         private readonly NExpandableSection section;
 
         public ExpandCollapseControl(string title, NNode content, bool expanded)
+            : this(new NLabel(title), content, expanded)
+        {
+        }
+
+        public ExpandCollapseControl(NWidget header, NNode content, bool expanded)
         {
             this.section = new NExpandableSection { Content = (NWidget)content, Expanded = expanded };
-            this.section.Header.Content = new NLabel(title);
+            this.section.Header.Content = header;
         }
+
+        public NWidget Header { get => this.section.Header.Content; set => this.section.Header.Content = value; }
 
         public bool Expanded { get => this.section.Expanded; set => this.section.Expanded = value; }
 

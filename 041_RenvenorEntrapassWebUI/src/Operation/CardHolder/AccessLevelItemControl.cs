@@ -25,6 +25,8 @@ using static Renvenor.Entrapass.Web.UI.Operation.CardHolder.CardHolderViewModel;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {
+    using GatewayType = Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways.GatewayType;
+
     public class AccessLevelItemControl : ControlBase, IAccessLevelItem
     {
         public const int MaxAdditionalAccessLevels = 4;
@@ -474,10 +476,10 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             AllSchedules = new List<ScheduleFieldModel>();
 
             // Set up containing structure
-            MainPanel = new NStackPanel { Direction = ENHVDirection.LeftToRight, HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Top, HorizontalSpacing = 30, FillMode = ENStackFillMode.Last, Margins = new NMargins(0, 0, 0, Int32Extensions.Px2Dip(20)) };
+            MainPanel = new NStackPanel { Direction = ENHVDirection.LeftToRight, HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Top, HorizontalSpacing = 30, FillMode = ENStackFillMode.Last, Margins = new NMargins(0, 0, 0, DipExtensions.Px2Dip(20)) };
             LeftPanel = new NStackPanel { Direction = ENHVDirection.TopToBottom, HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Top, MinWidth = 300, MaxWidth = 300};
             MainPanel.Add(LeftPanel);
-            RightPanel = new NStackPanel { Direction = ENHVDirection.TopToBottom, HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Top, VerticalSpacing = Int32Extensions.Px2Dip(10) };
+            RightPanel = new NStackPanel { Direction = ENHVDirection.TopToBottom, HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Top, VerticalSpacing = DipExtensions.Px2Dip(10) };
             MainPanel.Add(RightPanel);
 
             // Left side controls
@@ -504,8 +506,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 Direction = ENHVDirection.TopToBottom,
                 HorizontalPlacement = ENHorizontalPlacement.Fill,
                 VerticalPlacement = ENVerticalPlacement.Top,
-                VerticalSpacing = Int32Extensions.Px2Dip(10),
-                Padding = new NMargins(Int32Extensions.Px2Dip(20), 0, 0, 0)
+                VerticalSpacing = DipExtensions.Px2Dip(10),
+                Padding = new NMargins(DipExtensions.Px2Dip(20), 0, 0, 0)
             };
 
             // Starts with a combined "none" header; RefreshAdditionalInfoLabels replaces it as
@@ -531,8 +533,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             {
                 HorizontalPlacement = ENHorizontalPlacement.Fill,
                 VerticalPlacement = ENVerticalPlacement.Top,
-                HorizontalSpacing = Int32Extensions.Px2Dip(10),
-                VerticalSpacing = Int32Extensions.Px2Dip(10)
+                HorizontalSpacing = DipExtensions.Px2Dip(10),
+                VerticalSpacing = DipExtensions.Px2Dip(10)
             });
             this.AdditionalContentPanel.Add(this.AddAdditionalAccessLevelButtonPanel = new NStackPanel
             {
@@ -543,12 +545,12 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             AddAdditionalAccessLevelButtonPanel.Add(this.AddAdditionalAccessLevelButton = new NButton(SR.Add));
 
             //Door Exception Section
-            AdditionalContentPanel.Add(this.DoorExceptionsLabel = new NLabel(SR.DoorExceptions) { Margins = new NMargins(0, Int32Extensions.Px2Dip(10), 0, 0) });
+            AdditionalContentPanel.Add(this.DoorExceptionsLabel = new NLabel(SR.DoorExceptions) { Margins = new NMargins(0, DipExtensions.Px2Dip(10), 0, 0) });
             AdditionalContentPanel.Add(this.NoDoorsFoundLabel = new NLabel(SR.NoDoorExceptionsFound)
             {
                 Font = new NFont { Italic = true },
                 TextFill = new NColorFill { Color = NColor.FromRGB(110, 110, 110) },
-                Margins = new NMargins(0, Int32Extensions.Px2Dip(10), 0, 0),
+                Margins = new NMargins(0, DipExtensions.Px2Dip(10), 0, 0),
                 Visibility = ENVisibility.Collapsed,
                 HorizontalPlacement = ENHorizontalPlacement.Left
             });
@@ -556,7 +558,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             {
                 HorizontalPlacement = ENHorizontalPlacement.Fill,
                 VerticalPlacement = ENVerticalPlacement.Top,
-                VerticalSpacing = Int32Extensions.Px2Dip(10)
+                VerticalSpacing = DipExtensions.Px2Dip(10)
             });
             this.AdditionalContentPanel.Add(this.AddDoorExceptionButtonPanel = new NStackPanel
             {

@@ -98,7 +98,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
                         // The displayed number is the field's 1-based position, which is not
                         // necessarily its CardInfoId.
-                        var leftLabel = new CLabel($"{SR.CardInformationNumber.Format(i.ToStringInvariant())}")
+                        var leftLabel = new CLabel(string.Format(SR.CardInformationNumber, i.ToStringInvariant()))
                         {
                             HorizontalPlacement = ENHorizontalPlacement.Stretch,
                             TextAlignment = ENContentAlignment.MiddleLeft,
@@ -128,7 +128,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                                 MaxLength = TextBoxMaxLength
                             };
 
-                            ((CAutoCompleteComboBox)leftContent).InitAutoComplete(this.viewModel.AllCardInfoList.Where(c => c.CardInfoId == (i)).Select(item => item.CardInfo).ToArray());
+                            ((CAutoCompleteComboBox)leftContent).InitAutoComplete(this.viewModel.AllCardInfoList.Where(c => c.CardInfoId == i.ToStringInvariant()).Select(item => item.CardInfo).ToArray());
                         }
                         else
                         {
@@ -254,7 +254,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                         // The right label shows rightIndex + 1, so numbering continues after the
                         // left column. For example, with additionalInfoMax = 10, index 10 shows as
                         // field 11.
-                        var rightLabel = new CLabel($"{SR.CardInformationNumber.Format((rightIndex + 1).ToStringInvariant())}")
+                        var rightLabel = new CLabel(string.Format(SR.CardInformationNumber, (rightIndex + 1).ToStringInvariant()))
                         {
                             HorizontalPlacement = ENHorizontalPlacement.Stretch,
                             TextAlignment = ENContentAlignment.MiddleLeft,
@@ -279,7 +279,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                                 MaxLength = TextBoxMaxLength
                             };
 
-                            ((CAutoCompleteComboBox)rightContent).InitAutoComplete(this.viewModel.AllCardInfoList.Where(c => c.CardInfoId == (i + this.additionalInfoMax)).Select(item => item.CardInfo).ToArray());
+                            ((CAutoCompleteComboBox)rightContent).InitAutoComplete(this.viewModel.AllCardInfoList.Where(c => c.CardInfoId == (i + this.additionalInfoMax).ToStringInvariant()).Select(item => item.CardInfo).ToArray());
                         }
                         else
                         {

@@ -25,7 +25,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 nstackPanels.Direction = ENHVDirection.LeftToRight;
                 nstackPanels.HorizontalPlacement = ENHorizontalPlacement.Fit;
                 nstackPanels.VerticalPlacement = ENVerticalPlacement.Top;
-                nstackPanels.Margins = new NMargins(Int32Extensions.Px2Dip(40), 0, 0, 0);
+                nstackPanels.Margins = new NMargins(DipExtensions.Px2Dip(40), 0, 0, 0);
                 this.GridPanel = nstackPanels;
                 CTableForm cTableForm = new CTableForm()
                 {
@@ -112,7 +112,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 };
                 // The grid panel is docked before the table is added to it, so the table is its
                 // first child and the width panel stacks to its right.
-                base.RightDockPanel.Add(this.GridPanel);
+                this.RightDockPanel.Add(this.GridPanel);
                 this.GridPanel.Add(this.GridTable);
 
                 // The minimum width of the panel under the table is the sum of all six column
@@ -124,7 +124,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                     + CardHolder.TopPanelControl.CardItemViewHolder.LostStolenWidth
                     + CardHolder.TopPanelControl.CardItemViewHolder.StateWidth
                     + CardHolder.TopPanelControl.CardItemViewHolder.OptionsWidth
-                    + Int32Extensions.Px2Dip(74);
+                    + DipExtensions.Px2Dip(74);
                 NStackPanel nStackPanel1 = new NStackPanel()
                 {
                     HorizontalPlacement = ENHorizontalPlacement.Left,
@@ -374,9 +374,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             {
                 public CErrorMessageLabel cardNumberErrorMessageLabel;
 
-                public static double CardNumberWidth => Int32Extensions.Px2Dip(200);
+                public static double CardNumberWidth => DipExtensions.Px2Dip(200);
 
-                public static double EndDateWidth => Int32Extensions.Px2Dip(200);
+                public static double EndDateWidth => DipExtensions.Px2Dip(200);
 
                 public CardItemViewHolder(int index)
                 {

@@ -121,7 +121,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 			{
 				MainPanel = new NStackPanel() { VerticalSpacing = 10, HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Fill };
 
-				ContentPanel = new NStackPanel() { VerticalSpacing = 10, MaxWidth = Int32Extensions.Px2Dip(1000), MinWidth = Int32Extensions.Px2Dip(1000) };
+				ContentPanel = new NStackPanel() { VerticalSpacing = 10, MaxWidth = DipExtensions.Px2Dip(1000), MinWidth = DipExtensions.Px2Dip(1000) };
 
 				linkButtonLabel = new NLabel(SR.LinkTenant);
 				LinkButton = new NButton(linkButtonLabel)
@@ -299,7 +299,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 						HorizontalPlacement = ENHorizontalPlacement.Left,
 						VerticalPlacement = ENVerticalPlacement.Top,
 						FillMode = ENStackFillMode.Last,
-						HorizontalSpacing = Int32Extensions.Px2Dip(10),
+						HorizontalSpacing = DipExtensions.Px2Dip(10),
 						Tag = TenantId
 					};
 
@@ -309,8 +309,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 					{
 						Padding = new NMargins(5, 3, 3, 3),
 						TextFill = new NColorFill(ThemeColors.Grey),
-						MinWidth = Int32Extensions.Px2Dip(450),
-						MaxWidth = Int32Extensions.Px2Dip(450),
+						MinWidth = DipExtensions.Px2Dip(450),
+						MaxWidth = DipExtensions.Px2Dip(450),
 						BorderThickness = new NMargins(1),
 						Border = NBorder.CreateFilledBorder(ThemeColors.LightGrey)
 					};
@@ -334,7 +334,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 			private CardHolderViewModel viewModel;
 			private LastTransactionsView lastTransactionsControl;
 
-			PhotoControl.PhotoControl photoControl;
+			UI.Controls.PhotoControl.PhotoControl photoControl;
 			private NLabel CardIdLabel;
 			NPairBox NamePairBox;
 			public NPairBox EmailPairBox;

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Threading.Tasks;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
@@ -22,6 +24,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
         private readonly CardholderMainViewModel viewModel;
         private NDockPanel mainPanel;
         private CardHolderListControl listControl;
+        private NButton addButton;
         private NButton importButton;
         private NButton exportButton;
         private bool gridViewActive = true;
@@ -73,6 +76,15 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
             switch ((RowRightClickItem)e.Item.Tag)
             {
+                case RowRightClickItem.View:
+                    await OpenCardHolderAsync(item.Model.Id.Value, false, true);
+                    break;
+                case RowRightClickItem.Edit:
+                    await OpenCardHolderAsync(item.Model.Id.Value, false, false);
+                    break;
+                case RowRightClickItem.Duplicate:
+                    await OpenCardHolderAsync(item.Model.Id.Value, true, false);
+                    break;
                 case RowRightClickItem.LastTransactions:
                     LastTransactionsView.Show(item.Model);
                     break;
@@ -82,19 +94,43 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             }
         }
 
+        /// <summary>
+        /// Opens the editor of the card holder read from the server, or of a new one (id 0).
+        /// </summary>
+        public async Task<CardHolder> OpenCardHolderAsync(int cardId, bool duplicating, bool readOnly)
+        {
+            var editorViewModel = new CardHolderViewModel(new CardModel { Id = cardId }, duplicating);
+            await editorViewModel.LoadAsync(CancellationToken);
+            editorViewModel.ReadOnly |= readOnly;
+            CardHolder editor = null;
+            Navigation.PushView(() => editor = new CardHolder(editorViewModel));
+            return editor;
+        }
+
+        private async void OpenSelectedCardHolder(object sender, object item)
+        {
+            if (listControl.SelectedCard != null)
+            {
+                await OpenCardHolderAsync(listControl.SelectedCard.Model.Id.Value, false, viewModel.ReadOnly);
+            }
+        }
+
         private void InitializeComponents()
         {
             mainPanel = new NDockPanel { Margins = new NMargins(20, 10, 20, 20) };
 
-            listControl = CreateControl(() => new CardHolderListControl(ContextMenuClick, null, null, viewModel.GetRowRightClickList));
+            listControl = CreateControl(() => new CardHolderListControl(ContextMenuClick, OpenSelectedCardHolder, (sender, item) => OpenSelectedCardHolder(sender, item), viewModel.GetRowRightClickList));
             listControl.GridViewActive += (sender, active) => gridViewActive = active;
             listControl.Initialize();
 
+            addButton = new CSecondaryButton(SR.AddCardholder) { Enabled = viewModel.CanSaveAs };
+            addButton.Click += async arg => await OpenCardHolderAsync(0, false, false);
             importButton = new CSecondaryButton(SR.Import);
             importButton.Click += arg => Navigation.PushView(() => new CardHolderImportView());
             exportButton = new CSecondaryButton(SR.Export);
             exportButton.Click += arg => Navigation.PushView(() => new CardHolderExportView());
             importButton.Enabled = viewModel.CanSaveAs;
+            listControl.FirstRowStackPanel.Add(addButton);
             listControl.FirstRowStackPanel.Add(importButton);
             listControl.FirstRowStackPanel.Add(exportButton);
 

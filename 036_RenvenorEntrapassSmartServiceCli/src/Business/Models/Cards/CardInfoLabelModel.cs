@@ -12,5 +12,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
         public string PrimaryName { get => GetProperty<string>(); set => SetProperty(value); }
 
         public string SecondaryName { get => GetProperty<string>(); set => SetProperty(value); }
+
+        public CardInfoTypes? CardInfoType { get => GetProperty<CardInfoTypes?>(); set => SetProperty(value); }
+
+        public bool? Mandatory { get => GetProperty<bool?>(); set => SetProperty(value); }
     }
 }

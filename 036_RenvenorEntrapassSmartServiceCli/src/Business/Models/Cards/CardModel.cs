@@ -813,5 +813,41 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
             get => GetProperty<bool?>();
             set => SetProperty(value);
         }
+
+        public CredentialTypes? CredentialType1
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType2
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType3
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType4
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType5
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CardLdapMappingModel LdapMapping
+        {
+            get => GetProperty(() => new CardLdapMappingModel());
+            set => SetProperty(value);
+        }
     }
 }

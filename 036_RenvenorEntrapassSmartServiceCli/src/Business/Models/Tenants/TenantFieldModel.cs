@@ -40,7 +40,16 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants
         /// <summary>
         /// Second Phone Number, Second Phone Schedule Id and Flag
         /// </summary>
-        SecondaryPhoneInfo = 128
+        SecondaryPhoneInfo = 128,
+        /// <summary>
+        /// The tenant's code (TenantId) comes with its information
+        /// </summary>
+        TenantCode = TenantInfo,
+        /// <summary>
+        /// Every field but the PIN
+        /// </summary>
+        AllSafe = ParentId | Description | TenantInfo | Schedule | CardInfo | CardHolderInfo | SecondaryPhoneInfo,
+        All = AllSafe | Nip
     }
 
     /// <summary>

@@ -36,7 +36,19 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants
         /// Tenant List
         /// </summary>
         TenantList = 64,
-        All = ParentId | Description | TenantIdLength | PinLength | WiegandDisplayFormat | TenantListCount | TenantList
+        All = ParentId | Description | TenantIdLength | PinLength | WiegandDisplayFormat | TenantListCount | TenantList,
+        /// <summary>
+        /// The group's id only
+        /// </summary>
+        Id = Standard,
+        /// <summary>
+        /// The group's names and lengths
+        /// </summary>
+        Base = Description | TenantIdLength | PinLength | WiegandDisplayFormat,
+        /// <summary>
+        /// The group's fields without its tenants
+        /// </summary>
+        AllSafe = ParentId | Base | TenantListCount
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Controls
             if (cardHolderViewModel.Model != null)
             {
                 // A missing UseSpecificBarcodeValue becomes "-1", which matches no list entry.
-                this.BarcodeId = cardHolderViewModel.Model.UseSpecificBarcodeValue.GetValueOrDefault(-1).ToString();
+                this.BarcodeId = cardHolderViewModel.Model.UseSpecificBarcodeValue ?? "-1";
                 this.BarcodeDescription = cardHolderViewModel.Model.BarcodeValue;
             }
 

@@ -8,7 +8,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
     {
         public CardholderAccessLevelValidator()
         {
-            RuleFor(viewModel => viewModel.AdditionalAccessLevelList).SetCollectionValidator(new CardholderAdditionalAccessLevelValidator());
+            RuleForEach(viewModel => viewModel.AdditionalAccessLevelList).SetValidator(new CardholderAdditionalAccessLevelValidator());
         }
     }
 
