@@ -211,6 +211,71 @@ namespace Renvenor.Tests.WebUI
 
             Assert.Equal(new[] { "PENDING MID-SUB-T100-1-1" }, invitations);
         }
+
+        // Set and read by code that runs in the Web UI's domain (statics are per domain).
+        private static CardHolderViewModel savedEditor;
+
+        private static T Screen<T>(MainForm form) where T : class, IView
+            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
+
+        private void OpenNewCardholder()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationCardholdersMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<CardholderMainView>(form) != null);
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(Screen<CardholderMainView>(form), "addButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => Screen<CardHolder>(form) != null);
+        }
+
+        private static bool ClickSave(MainForm form)
+        {
+            Screen<CardHolder>(form).Header.OkCancel.OkButton.DoClick();
+            return true;
+        }
+
+        [Fact]
+        public void Job6_ANewCardholderWithACardIsSavedAndReadBackFromTheServer()
+        {
+            OpenNewCardholder();
+            host.Run(form =>
+            {
+                var editor = Screen<CardHolder>(form);
+                editor.TopPanel.NameTextBox.Text = "Pat Doe";
+                ((CardHolder.TopPanelControl.CardItemViewHolder)editor.ViewModel.Cards[0]).CardNumberEditText.Text = "00002:00042";
+                savedEditor = editor.ViewModel;
+                return ClickSave(form);
+            });
+            host.WaitFor(form => Screen<CardHolder>(form) == null);
+
+            var saved = host.Run(form => Wait(async () =>
+            {
+                var card = await form.Context.CardholderService.GetAsync(savedEditor.Model.Id, CancellationToken.None);
+                return card.Id + " " + card.UserName + " " + card.CardNumber1;
+            }));
+            Assert.Matches("^[1-9][0-9]* Pat Doe 00002:00042$", saved);
+        }
+
+        [Fact]
+        public void Job6b_ACardholderWithoutANameIsRefusedWithTheFormsMessage()
+        {
+            OpenNewCardholder();
+            host.Run(ClickSave);
+
+            host.WaitFor(form => Screen<CardHolder>(form).TopPanel.NameErrorMessageLabel.Text == Renvenor.Entrapass.Web.UI.Resources.SR.NameRequired);
+            Assert.Equal(0, host.Run(form => Screen<CardHolder>(form).ViewModel.Model.Id));
+            host.Run(form =>
+            {
+                Screen<CardHolder>(form).Navigation.PopView();
+                return true;
+            });
+        }
     }
 
     /// <summary>Calls on an object of a type internal to the Web UI.</summary>

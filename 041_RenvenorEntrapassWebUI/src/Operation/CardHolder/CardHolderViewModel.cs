@@ -232,7 +232,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 Model.Id = 0;
             }
 
-            var saved = await ApplicationContext.CardholderService.AddAsync(Model, cancellationToken);
+            var saved = Model.Id == 0
+                ? await ApplicationContext.CardholderService.AddAsync(Model, cancellationToken)
+                : await ApplicationContext.CardholderService.UpdateAsync(Model, cancellationToken);
             if (saved)
             {
                 savedEmail = Model.Email;

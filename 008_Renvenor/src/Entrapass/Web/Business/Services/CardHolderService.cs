@@ -41,6 +41,11 @@ namespace Renvenor.Entrapass.Web.Business.Services
             return await context.Card.AddAsync(model, cancellationToken);
         }
 
+        public async Task<bool> UpdateAsync(CardModel model, CancellationToken cancellationToken)
+        {
+            return await context.Card.UpdateAsync(model, cancellationToken);
+        }
+
         public async Task<bool> DeleteCardAsync(int cardId, CancellationToken cancellationToken)
         {
             return await context.Card.DeleteAsync(cardId, cancellationToken);
