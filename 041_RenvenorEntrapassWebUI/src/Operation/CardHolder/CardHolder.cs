@@ -68,7 +68,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
         private void InitializeCommands()
         {
             var validator = new InlineValidator<CardHolderViewModel>();
-            validator.RuleFor(m => m.Model.UserName).NotEmpty().WithMessage(SR.NameRequired);
+            validator.RuleFor(m => m.Model.UserName).NotEmpty().WithMessage(SR.NameRequired).OverridePropertyName(nameof(CardModel.UserName));
             this.Command(viewModel, m => new Action(async () => await SaveAsync()))
                 .ClickOn(Header.OkCancel.OkButton)
                 .Validate(validator);
