@@ -319,7 +319,8 @@ namespace SmartService
                     return Xml(new XElement("ArrayOfLightComponentOf" + root, items.Select(i => new XElement("LightComponentOf" + root,
                         new XElement("ID", (string)i.Element("ID")),
                         new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1")),
-                        i.Element("Object")))));
+                        i.Element("Object"),
+                        LightItems(i)))));
                 case "Rows":
                     return Xml(new XElement("ArrayOfSmartLinkDataRow", items.Select(ToRow)));
                 case "ArrayOf":
@@ -678,6 +679,15 @@ namespace SmartService
         /// One item per leaf element under its own name; ID, Description and Object also come as
         /// PKDATA, DESCRIPTION and OBJECT, the keys the generic lists are read by.
         /// </summary>
+        /// <summary>
+        /// A light list body's other fields, as the extended fields (items) of its light component.
+        /// </summary>
+        private static IEnumerable<XElement> LightItems(XElement body)
+        {
+            var light = new[] { "ID", "Description", "Description1", "Object" };
+            return ToRow(new XElement(body.Name, body.Elements().Where(e => !light.Contains(e.Name.LocalName)))).Elements("item");
+        }
+
         private static XElement ToRow(XElement body)
         {
             var aliases = new[] { "ID", "PKDATA", "Description", "DESCRIPTION", "Object", "OBJECT" };

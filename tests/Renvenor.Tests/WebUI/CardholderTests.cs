@@ -276,6 +276,36 @@ namespace Renvenor.Tests.WebUI
                 return true;
             });
         }
+
+        [Fact]
+        public void Job7_ACardholderSelectedInTheListOpensWithItsCardsAndAccessLevel()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationCardholdersMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<CardholderMainView>(form) != null);
+            host.Run(form =>
+            {
+                var list = Screen<CardholderMainView>(form).ListControl;
+                var listViewModel = WebUiHost.Field<CardHolderListViewModel>(list, "viewModel");
+                listViewModel.SelectedCard = Wait(async () => (await listViewModel.GetListAsync(CancellationToken.None)).Single(c => c.Model.UserName == "John Smith"));
+                WebUiHost.Field<EventHandler<object>>(list, "tableDoubleClick")(list, listViewModel.SelectedCard);
+                return true;
+            });
+            host.WaitFor(form => Screen<CardHolder>(form) != null);
+
+            var shown = host.Run(form =>
+            {
+                var editor = Screen<CardHolder>(form);
+                var cards = editor.ViewModel.Cards.Cast<CardHolder.TopPanelControl.CardItemViewHolder>().Select(c => c.CardNumberEditText.Text).Where(n => !string.IsNullOrEmpty(n));
+                var levels = editor.ViewModel.AccessLevelItems.Cast<AccessLevelItemControl>().Select(a => a.SiteNameLabel.Text + ": " + a.SelectedAccessLevel?.Description);
+                editor.Navigation.PopView();
+                return string.Join(", ", cards) + " | " + string.Join(", ", levels);
+            });
+            Assert.Equal("00001:00002, 00001:00012 | Main site: Office staff", shown);
+        }
     }
 
     /// <summary>Calls on an object of a type internal to the Web UI.</summary>

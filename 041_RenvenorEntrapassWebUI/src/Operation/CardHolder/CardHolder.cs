@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using FluentValidation;
 using Nevron.Nov.Graphics;
@@ -389,9 +390,17 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             this.viewModel = viewModel;
             mainPanel = new NStackPanel { VerticalSpacing = 10 };
             mainPanel.Add(Header = CreateControl(() => new AccessLevelHeaderControl(viewModel)));
-            foreach (var item in viewModel.AccessLevelItems)
+            viewModel.AccessLevelItems.Clear();
+            foreach (var site in viewModel.Sites)
             {
-                mainPanel.Add((ControlBase)item);
+                var item = CreateControl(() => new AccessLevelItemControl(viewModel, site, null, null, new Dictionary<int, bool>()));
+                item.AllAccessLevels = viewModel.SiteAccessLevels[site.Id];
+                item.RefreshAccessLevelLists();
+                item.AccessLevelComboBox.SelectedIndex = item.AvailableAccessLevels.ToList().FindIndex(a => a.Id == viewModel.GetAccessLevelId(site.Id));
+                item.AccessLevelComboBox.SelectedIndexChanged += arg => viewModel.SetAccessLevelId(site.Id, item.SelectedAccessLevel?.Id ?? 0);
+                item.IsLoaded = true;
+                viewModel.AccessLevelItems.Add(item);
+                mainPanel.Add(item);
             }
         }
 

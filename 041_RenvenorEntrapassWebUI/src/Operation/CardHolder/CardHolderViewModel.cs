@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants;
 using Renvenor.Entrapass.Web.UI.Controls.PhotoControl;
 
@@ -134,6 +135,13 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
         public List<CardTypesModel> CardTypeList { get; private set; }
 
+        /// <summary>
+        /// The sites and, by site id, the access levels each offers.
+        /// </summary>
+        public List<DataRootModel> Sites { get; private set; } = new List<DataRootModel>();
+
+        public Dictionary<int, List<AccessLevelFieldModel>> SiteAccessLevels { get; } = new Dictionary<int, List<AccessLevelFieldModel>>();
+
         public int CardTypeIndex
         {
             get => GetProperty(-1);
@@ -184,14 +192,43 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 Model = await ApplicationContext.CardholderService.GetAsync(Model.Id, cancellationToken);
                 savedEmail = Model.Email;
 
-                var picture = await ApplicationContext.CardholderService.GetPictureAsync(Model.Id, cancellationToken);
-                if (picture != null && picture.ImageLength != 0)
+                if (Model.PictureDefined == true)
                 {
-                    PhotoViewModel.ImageData = picture.ImageBuffer;
+                    var picture = await ApplicationContext.CardholderService.GetPictureAsync(Model.Id, cancellationToken);
+                    if (picture != null && picture.ImageLength != 0)
+                    {
+                        PhotoViewModel.ImageData = picture.ImageBuffer;
+                    }
                 }
             }
 
             CardInfoLabelList = (await ApplicationContext.CardholderService.GetInfoLabelsAsync(cancellationToken))?.ToList() ?? new List<CardInfoLabelModel>();
+
+            Sites = (await ApplicationContext.SystemService.GetDataRootsAsync(cancellationToken))?.ToList() ?? new List<DataRootModel>();
+            foreach (var site in Sites)
+            {
+                SiteAccessLevels[site.Id] = (await ApplicationContext.AccessLevelService.GetListByOwnerAsync(site.Id, cancellationToken))?.ToList() ?? new List<AccessLevelFieldModel>();
+            }
+        }
+
+        /// <summary>
+        /// The card holder's access level on a site: the one chosen, or none (id 0).
+        /// </summary>
+        public int GetAccessLevelId(int siteId)
+        {
+            var level = Model.CardAccessLevels?.FirstOrDefault(a => a.GatewaySiteId == siteId.ToStringInvariant());
+            return int.TryParse(level?.AccessLevelId, out var id) ? id : 0;
+        }
+
+        public void SetAccessLevelId(int siteId, int accessLevelId)
+        {
+            var levels = (Model.CardAccessLevels ?? new CardAccessLevelModel[0]).Where(a => a.GatewaySiteId != siteId.ToStringInvariant()).ToList();
+            if (accessLevelId != 0)
+            {
+                levels.Add(new CardAccessLevelModel { GatewaySiteId = siteId.ToStringInvariant(), AccessLevelId = accessLevelId.ToStringInvariant() });
+            }
+
+            Model.CardAccessLevels = levels.ToArray();
         }
 
         public void CreateCardViewItems()
