@@ -233,6 +233,11 @@ namespace SmartService
                 }
             }
 
+            if (segments.Count == 1 && (Is(segments[0], "HIDMobileAccessGetUserInformation") || Is(segments[0], "HIDMobileAccessSendInviteAndIssueMobileId")))
+            {
+                return HidMobileAccess(Is(segments[0], "HIDMobileAccessSendInviteAndIssueMobileId"), parameters);
+            }
+
             if (segments.Count == 0)
             {
                 return Fault(HttpStatusCode.NotFound, "NotFound", "No resource was named.");
@@ -347,6 +352,7 @@ namespace SmartService
                 return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
             }
             var list = (string)resource?.Attribute("List");
+            items = ListOptions(items, parameters);
             if ((string)resource?.Attribute("Single") == "true")
             {
                 return items.Count == 0
@@ -362,8 +368,7 @@ namespace SmartService
                         new XElement("ID", (string)i.Element("ID")),
                         new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1")),
                         i.Element("Object"),
-                        i.Elements().Where(e => !e.HasElements && !new[] { "ID", "Description", "Object" }.Contains(e.Name.LocalName))
-                            .Select(e => Item(e.Name.LocalName, e.Value))))));
+                        LightItems(i)))));
                 case "Rows":
                     return Xml(new XElement("ArrayOfSmartLinkDataRow", items.Select(ToRow)));
                 case "ArrayOf":
@@ -385,6 +390,67 @@ namespace SmartService
             var value = filter?.Length == 2 ? parameters.FirstOrDefault(p => Is(p.Key, filter[0])).Value : null;
             var element = value == null ? null : item.Element(filter[1]);
             return element == null || Is(element.Value, value);
+        }
+
+        /// <summary>
+        /// The paging and search options of a list (the card list's): filter keeps the bodies with a
+        /// value holding the text (case ignored), listStartValue the ones after that id, and
+        /// numberOfCards caps how many come.
+        /// </summary>
+        private static List<XElement> ListOptions(List<XElement> items, List<KeyValuePair<string, string>> parameters)
+        {
+            string Option(string key) => parameters?.FirstOrDefault(p => Is(p.Key, key)).Value;
+            var filter = Option("filter");
+            if (!string.IsNullOrEmpty(filter))
+            {
+                items = items.Where(i => i.Elements().Any(e => !e.HasElements && e.Value.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
+            }
+
+            if (long.TryParse(Option("listStartValue"), out var start) && start > 0)
+            {
+                items = items.Where(i => long.TryParse((string)i.Element("ID"), out var n) && n > start).ToList();
+            }
+
+            if (int.TryParse(Option("numberOfCards"), out var count) && count > 0)
+            {
+                items = items.Take(count).ToList();
+            }
+
+            return items;
+        }
+
+        /// <summary>
+        /// A card holder's HID mobile access, from the HIDMobileAccessGetUserInformation store (keyed
+        /// by card id, as seeded): GET answers it; sending an invitation adds a pending invitation for
+        /// the part number to the holder's user and answers the updated information.
+        /// </summary>
+        private Answer HidMobileAccess(bool sendInvite, List<KeyValuePair<string, string>> parameters)
+        {
+            string Option(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value;
+            var cardId = Option("cardID");
+            if (cardId == null || !Store("HIDMobileAccessGetUserInformation").TryGetValue(cardId, out var stored) || !(stored is XElement information))
+            {
+                return Fault(HttpStatusCode.NotFound, "NotFound", "No HID mobile access for card " + cardId + ".");
+            }
+
+            if (sendInvite && Option("sendInvite") == "1")
+            {
+                var access = information.Element("HIDMobileAccess") ?? new XElement("HIDMobileAccess");
+                var user = access.Element("HIDUserInformation") ?? new XElement("HIDUserInformation", new XElement("UserInfo", new XElement("ID", cardId), new XElement("Status", "ACTIVE")));
+                var invitations = user.Element("UserInvitationList") ?? new XElement("UserInvitationList");
+                var number = invitations.Elements("UserInvitation").Count() + 1;
+                invitations.Add(new XElement("UserInvitation",
+                    new XElement("ID", number),
+                    new XElement("InvitationCode", Option("partNumber") + "-" + cardId + "-" + number),
+                    new XElement("Status", "PENDING"),
+                    new XElement("Sent", DateTime.Now.ToString("s")),
+                    new XElement("ExpirationDate", DateTime.Now.AddDays(7).ToString("s"))));
+                if (invitations.Parent == null) user.Add(invitations);
+                if (user.Parent == null) access.Add(user);
+                if (access.Parent == null) information.Add(access);
+            }
+
+            return Xml(information);
         }
 
         private Answer Save(Dictionary<string, object> store, XElement resource, string method, string id, byte[] body, string contentType, List<KeyValuePair<string, string>> parameters)
@@ -788,6 +854,15 @@ namespace SmartService
         /// One item per leaf element under its own name; ID, Description and Object also come as
         /// PKDATA, DESCRIPTION and OBJECT, the keys the generic lists are read by.
         /// </summary>
+        /// <summary>
+        /// A light list body's other fields, as the extended fields (items) of its light component.
+        /// </summary>
+        private static IEnumerable<XElement> LightItems(XElement body)
+        {
+            var light = new[] { "ID", "Description", "Description1", "Object" };
+            return ToRow(new XElement(body.Name, body.Elements().Where(e => !light.Contains(e.Name.LocalName)))).Elements("item");
+        }
+
         private static XElement ToRow(XElement body)
         {
             var aliases = new[] { "ID", "PKDATA", "Description", "DESCRIPTION", "Object", "OBJECT" };

@@ -187,11 +187,11 @@ namespace Renvenor.Tests.WebUI
             System.IO.Directory.CreateDirectory(folder);
             host.Run((form, path) =>
             {
-                NFileDialog.UserChoice = dialog => System.IO.Path.Combine(path, "report." + ((NSaveFileDialog)dialog).DefaultExtension);
+                NSaveFileDialog.Answer = dialog => System.IO.Path.Combine(path, "report." + dialog.DefaultExtension);
                 Quick().ExportToPdf();
                 var completed = WebUiHost.Field<CompletedControl>(WebUiHost.Field<EventCompletedControl>(quick, "eventCompletedControl"), "completedControl");
                 typeof(CompletedControl).GetMethod("ExportExcelButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(completed, null);
-                NFileDialog.UserChoice = null;
+                NSaveFileDialog.Answer = null;
                 return true;
             }, folder);
 

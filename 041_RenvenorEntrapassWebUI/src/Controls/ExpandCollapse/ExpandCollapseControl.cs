@@ -21,6 +21,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls.ExpandCollapse
 
         public NExpandableSectionHeader SectionHeader => this.section.Header;
 
+        public NWidget Header { get => this.section.Header.Content; set => this.section.Header.Content = value; }
+
         public bool Expanded { get => this.section.Expanded; set => this.section.Expanded = value; }
 
         public override NWidget GetWidget() => this.section;

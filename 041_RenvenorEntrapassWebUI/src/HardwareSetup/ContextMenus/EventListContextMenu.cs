@@ -69,9 +69,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                         () => new Operation.Device.DeviceMainView(eventInfo.Parameter1Id.GetValueOrDefault(), eventInfo.Parameter1Component));
                     break;
                 case EventListCommandType.DisplayCardholder:
-#if !NO_CARDHOLDERS
                     context.MainTab.AddTabPage(context.Menu.OperationCardholdersMenu, () => new Operation.CardHolder.CardholderMainView());
-#endif
                     break;
                 case EventListCommandType.DisplayPlayback:
                     await VideoReplayModalView.Show(eventInfo.VideoId.GetValueOrDefault(), CameraMode.Replay, eventInfo.EventDateTime, true);

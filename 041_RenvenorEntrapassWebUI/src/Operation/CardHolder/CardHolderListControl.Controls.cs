@@ -15,16 +15,12 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Linq;
 using Renvenor.Entrapass.Web.Configuration;
-using Renvenor.Entrapass.Web.UI.Core;
 using Nevron.Nov.Dom;
-using Renvenor.Entrapass.Web.UI.Extensions;
 using Nevron.Nov.Data;
-using Renvenor.Entrapass.Web.UI.Common;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Cards;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls.FilterSeach.QuickFilter;
-using Renvenor.Entrapass.Web.UI.Operation.CardholderBatchEdit;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Tabs;
@@ -258,7 +254,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             // fires only after that command succeeds.
             this.Command(this.viewModel, m => () => { m.SelectedCard = (CardholderListItemViewModel)this.tableListView.ClickedObject; })
                 .OnRowClick(this.tableListView)
-                .ContinueWith(this.tableListView, this.TableListView_RowChanged, ExecutionMode.OnSuccess);
+                .ContinueWith(this.TableListView_RowChanged, ExecutionMode.OnSuccess);
         }
 
         public void BindButtonEnableOnCardSelect(NWidget widget)
@@ -398,7 +394,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
             //GridView
 
-            this.gridView = CreateControl(() => new GridView(showHeader: false) { PreventToggleUnselect = true });
+            this.gridView = CreateControl(() => new GridView(false) { PreventToggleUnselect = true });
             this.gridView.GetWidget().VerticalPlacement = ENVerticalPlacement.Top;
             this.gridView.SelectionChanged += this.GridView_SelectionChanged;
 

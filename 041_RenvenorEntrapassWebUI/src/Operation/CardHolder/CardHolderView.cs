@@ -6,23 +6,15 @@ using Nevron.Nov.UI;
 using System;
 using System.Linq;
 using Renvenor.Entrapass.Web.NOV;
-using Renvenor.Entrapass.Web.UI.Events;
 using Nevron.Nov.Editors;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Resources;
 using FluentValidation;
 using Renvenor.Entrapass.Web.UI.Tabs;
-using Renvenor.Entrapass.Web.UI.AccessRights;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.Web.UI.Operation.Devices;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using EntrapassCredential.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Controls.Scaffold;
-using Renvenor.Entrapass.Web.UI.Controls.Assets.Ipf;
-using Renvenor.Entrapass.Web.UI.CardHolders.Utils;
-using Renvenor.Entrapass.Web.UI.Events.CredentialBulkUpdate;
 
 
 
@@ -129,7 +121,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 			{
 				MainPanel = new NStackPanel() { VerticalSpacing = 10, HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Fill };
 
-				ContentPanel = new NStackPanel() { VerticalSpacing = 10, MaxWidth = Int32Extensions.Px2Dip(1000), MinWidth = Int32Extensions.Px2Dip(1000) };
+				ContentPanel = new NStackPanel() { VerticalSpacing = 10, MaxWidth = DipExtensions.Px2Dip(1000), MinWidth = DipExtensions.Px2Dip(1000) };
 
 				linkButtonLabel = new NLabel(SR.LinkTenant);
 				LinkButton = new NButton(linkButtonLabel)
@@ -307,7 +299,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 						HorizontalPlacement = ENHorizontalPlacement.Left,
 						VerticalPlacement = ENVerticalPlacement.Top,
 						FillMode = ENStackFillMode.Last,
-						HorizontalSpacing = Int32Extensions.Px2Dip(10),
+						HorizontalSpacing = DipExtensions.Px2Dip(10),
 						Tag = TenantId
 					};
 
@@ -317,8 +309,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 					{
 						Padding = new NMargins(5, 3, 3, 3),
 						TextFill = new NColorFill(ThemeColors.Grey),
-						MinWidth = Int32Extensions.Px2Dip(450),
-						MaxWidth = Int32Extensions.Px2Dip(450),
+						MinWidth = DipExtensions.Px2Dip(450),
+						MaxWidth = DipExtensions.Px2Dip(450),
 						BorderThickness = new NMargins(1),
 						Border = NBorder.CreateFilledBorder(ThemeColors.LightGrey)
 					};
@@ -342,7 +334,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 			private CardHolderViewModel viewModel;
 			private LastTransactionsView lastTransactionsControl;
 
-			PhotoControl.PhotoControl photoControl;
+			UI.Controls.PhotoControl.PhotoControl photoControl;
 			private NLabel CardIdLabel;
 			NPairBox NamePairBox;
 			public NPairBox EmailPairBox;

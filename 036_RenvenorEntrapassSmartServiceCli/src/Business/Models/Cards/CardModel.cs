@@ -796,9 +796,57 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Cards
             set => SetProperty(value);
         }
 
+        public string CardStateAsString
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Cards.CardSaltoDBUserDto SaltoDBUser
+        {
+            get => GetProperty<Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Cards.CardSaltoDBUserDto>();
+            set => SetProperty(value);
+        }
+
         public bool? DeleteOnExpired
         {
             get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType1
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType2
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType3
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType4
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CredentialTypes? CredentialType5
+        {
+            get => GetProperty<CredentialTypes?>();
+            set => SetProperty(value);
+        }
+
+        public CardLdapMappingModel LdapMapping
+        {
+            get => GetProperty(() => new CardLdapMappingModel());
             set => SetProperty(value);
         }
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client;
@@ -40,6 +41,11 @@ namespace Renvenor.Entrapass.Web.Business.Services
             return await context.Card.AddAsync(model, cancellationToken);
         }
 
+        public async Task<bool> UpdateAsync(CardModel model, CancellationToken cancellationToken)
+        {
+            return await context.Card.UpdateAsync(model, cancellationToken);
+        }
+
         public async Task<bool> DeleteCardAsync(int cardId, CancellationToken cancellationToken)
         {
             return await context.Card.DeleteAsync(cardId, cancellationToken);
@@ -68,6 +74,11 @@ namespace Renvenor.Entrapass.Web.Business.Services
         public async Task<CommandResultModel> GetPictureAsync(int cardId, CancellationToken cancellationToken)
         {
             return await context.Card.GetCardPictureAsync(cardId, cancellationToken: cancellationToken);
+        }
+
+        public async Task<bool> SetPictureAsync(int cardId, Stream picture, string extension, CancellationToken cancellationToken)
+        {
+            return await context.Card.SetPictureAsync(cardId, picture, extension, cancellationToken);
         }
 
         public async Task<IEnumerable<CardDoorAccessFieldModel>> GetDoorAccessAsync(int cardId, CancellationToken cancellationToken)

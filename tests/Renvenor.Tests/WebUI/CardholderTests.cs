@@ -1,0 +1,327 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Main;
+using Renvenor.Entrapass.Web.UI.Operation.CardHolder;
+using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export;
+using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import;
+using Renvenor.Entrapass.Web.UI.Printing.Badge;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The card holder jobs (041 group W3) from the program's start, on one running program: the
+    /// card desk operator logs in and opens the Cardholder menu, then the list, the CSV export and
+    /// import, and the badge printing act through the screen's view models.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class CardholderTests : IClassFixture<WebUiHost>
+    {
+        private readonly WebUiHost host;
+
+        public CardholderTests(WebUiHost host)
+        {
+            this.host = host;
+            if (host.Run(form => form.MainTab == null))
+            {
+                LogIn();
+            }
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        private void LogIn()
+        {
+            host.WaitFor(form => Current(form) is SystemView);
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => Current(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "cards" });
+            host.Run(Type, new[] { "passwordTextBox", "cards" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null);
+        }
+
+        private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();
+
+        [Fact]
+        public void Job1_TheCardholderMenuOpensTheListWhichSearchesByName()
+        {
+            Assert.True(host.Run(form => form.Context.Menu.OperationCardholdersMenu.Visible));
+            Assert.True(host.Run(form => form.Context.Menu.OperationCardholdersMenu.View() is CardholderMainView));
+
+            var all = host.Run(form => Wait(async () =>
+            {
+                var list = new CardHolderListViewModel();
+                return (await list.GetListAsync(CancellationToken.None)).Select(c => c.Model.UserName).ToArray();
+            }));
+            Assert.Equal(new[] { "Jane Doe", "John Smith", "Mary Major", "John Roe" }, all);
+
+            var found = host.Run((form, text) => Wait(async () =>
+            {
+                var list = new CardHolderListViewModel();
+                list.FilterUsingTextBox(text);
+                return (await list.GetListAsync(CancellationToken.None)).Select(c => c.Model.UserName).ToArray();
+            }), "major");
+            Assert.Equal(new[] { "Mary Major" }, found);
+        }
+
+        [Fact]
+        public void Job2_TheExportWritesEveryCardholderToTheCsvFile()
+        {
+            var path = Path.Combine(host.ConfigHome, "export.csv");
+            Directory.CreateDirectory(host.ConfigHome);
+            var valid = host.Run((form, file) => Wait(async () =>
+            {
+                var export = new CardHolderExportViewModel { ExportPath = file };
+                await export.ExportCardHolder(CancellationToken.None);
+                return export.IsValid;
+            }), path);
+
+            Assert.True(valid);
+            var lines = File.ReadAllLines(path);
+            Assert.Equal(5, lines.Length);
+            Assert.Contains(lines, l => l.Contains("John Smith") && l.Contains("00001:00002"));
+        }
+
+        /// <summary>A row of the file: transaction code, card number and name, the other columns empty.</summary>
+        private static string Row(string code, string cardNumber, string name) => string.Join(",", new[] { code, cardNumber, name }.Concat(Enumerable.Repeat(string.Empty, 103))) + Environment.NewLine;
+
+        [Fact]
+        public void Job2b_TheDoorsACardholderMayOpenExportToExcel()
+        {
+            var path = Path.Combine(host.ConfigHome, "doors.xlsx");
+            Directory.CreateDirectory(host.ConfigHome);
+            var doors = host.Run((form, file) => Wait(async () =>
+            {
+                var doorAccess = new DoorAccessViewModel();
+                doorAccess.DoorAccessModelList = await doorAccess.GetDoorAccessAsync(1, CancellationToken.None);
+                doorAccess.ExportExcel(file, CancellationToken.None);
+                return doorAccess.DoorAccessModelList.Select(d => d.DoorDescription + " " + d.ScheduleDescription).ToArray();
+            }), path);
+
+            Assert.Equal(new[] { "Front door Always", "Back door Office hours" }, doors);
+            using (var workbook = System.IO.Compression.ZipFile.OpenRead(path))
+            using (var reader = new StreamReader(workbook.GetEntry("xl/sharedStrings.xml").Open()))
+            {
+                var strings = reader.ReadToEnd();
+                Assert.Contains("Front door", strings);
+                Assert.Contains("Office hours", strings);
+            }
+        }
+
+        [Fact]
+        public void Job3_TheImportAddsTheCardholdersOfTheCsvFile()
+        {
+            var path = Path.Combine(host.ConfigHome, "import.csv");
+            Directory.CreateDirectory(host.ConfigHome);
+            File.WriteAllText(path, Row("+", "00002:00001", "Ann Import") + Row("+", "00002:00002", "Bob Import"));
+            var imported = host.Run((form, file) => Wait(async () =>
+            {
+                var import = new CardHolderImportViewModel();
+                await import.ValidateCSV(file);
+                await import.Import(CancellationToken.None);
+                var names = await form.Context.CardholderService.GetListAsync(Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.CardExtraFieldType.All,
+                    new Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.CardOptions { Filter = "Import" }, CancellationToken.None);
+                return names.Select(n => n.UserName).ToArray();
+            }), path);
+            Assert.Equal(new[] { "Ann Import", "Bob Import" }, imported);
+        }
+
+        [Fact]
+        public void Job3b_TheImportRefusesAFileWithATransactionCodeOtherThanPlusOrMinus()
+        {
+            var path = Path.Combine(host.ConfigHome, "bad.csv");
+            Directory.CreateDirectory(host.ConfigHome);
+            File.WriteAllText(path, Row("+", "00002:00003", "Cid Import") + Row("*", "00002:00004", "Dan Import"));
+            var error = host.Run((form, file) => Wait(async () =>
+            {
+                var import = new CardHolderImportViewModel();
+                await import.ValidateCSV(file);
+                return import.IsValid ? null : import.ErrorText;
+            }), path);
+
+            Assert.Equal("bad.csv\n" + Renvenor.Entrapass.Web.UI.Resources.SR.InvalidCSVFile, error);
+        }
+
+        [Fact]
+        public void Job4_ABadgePrintsFrontThenBackOnceThePrintDialogIsAnswered()
+        {
+            var pages = host.Run(form =>
+            {
+                var asked = new System.Collections.Generic.List<bool>();
+                NPrintDialog.Answer = dialog =>
+                {
+                    dialog.PrintDocument.PrintPage += (document, args) => asked.Add(args.HasMorePages);
+                    return ENCommonDialogResult.OK;
+                };
+                try
+                {
+                    var control = new BadgePrintingViewModel();
+                    control.PrintBadgeBothSides(Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Placeholders_Default_png.ImageSource,
+                        Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Placeholders_Default2_png.ImageSource);
+                }
+                finally
+                {
+                    NPrintDialog.Answer = null;
+                }
+
+                return asked.ToArray();
+            });
+
+            // The front page asks for one more page, the back page ends the job.
+            Assert.Equal(new[] { true, false }, pages);
+        }
+
+        [Fact]
+        public void Job5_AnHidMobileInvitationIsSentThroughTheHidService()
+        {
+            var invitations = host.Run(form => Wait(async () =>
+            {
+                var card = await form.Context.CardholderService.GetAsync(1, CancellationToken.None);
+                // The HID screen's view model is internal to the Web UI; it is reached by reflection.
+                var type = typeof(CardholderMainView).Assembly.GetType("Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID.CardHolderHidViewModel");
+                var hid = new HidScreen(Activator.CreateInstance(type, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { card }, null));
+                await hid.Call("LoadDataAsync");
+                hid.Set("SelecetedPartNumber", ((System.Collections.Generic.IEnumerable<Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid.HidPartNumberModel>)hid.Get("PartNumbers")).Single());
+                await hid.Call("SendInvitationAndIssueMobileIdAsync");
+                var sent = (System.Collections.Generic.IEnumerable<Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid.HidUserInvitationModel>)hid.Get("Invitations");
+                return sent.Select(i => i.Status + " " + i.InvitationCode).ToArray();
+            }));
+
+            Assert.Equal(new[] { "PENDING MID-SUB-T100-1-1" }, invitations);
+        }
+
+        // Set and read by code that runs in the Web UI's domain (statics are per domain).
+        private static CardHolderViewModel savedEditor;
+
+        private static T Screen<T>(MainForm form) where T : class, IView
+            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
+
+        private void OpenNewCardholder()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationCardholdersMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<CardholderMainView>(form) != null);
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(Screen<CardholderMainView>(form), "addButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => Screen<CardHolder>(form) != null);
+        }
+
+        private static bool ClickSave(MainForm form)
+        {
+            Screen<CardHolder>(form).Header.OkCancel.OkButton.DoClick();
+            return true;
+        }
+
+        [Fact]
+        public void Job6_ANewCardholderWithACardIsSavedAndReadBackFromTheServer()
+        {
+            OpenNewCardholder();
+            host.Run(form =>
+            {
+                var editor = Screen<CardHolder>(form);
+                editor.TopPanel.NameTextBox.Text = "Pat Doe";
+                ((CardHolder.TopPanelControl.CardItemViewHolder)editor.ViewModel.Cards[0]).CardNumberEditText.Text = "00002:00042";
+                savedEditor = editor.ViewModel;
+                return ClickSave(form);
+            });
+            host.WaitFor(form => Screen<CardHolder>(form) == null);
+
+            var saved = host.Run(form => Wait(async () =>
+            {
+                var card = await form.Context.CardholderService.GetAsync(savedEditor.Model.Id, CancellationToken.None);
+                return card.Id + " " + card.UserName + " " + card.CardNumber1;
+            }));
+            Assert.Matches("^[1-9][0-9]* Pat Doe 00002:00042$", saved);
+        }
+
+        [Fact]
+        public void Job6b_ACardholderWithoutANameIsRefusedWithTheFormsMessage()
+        {
+            OpenNewCardholder();
+            host.Run(ClickSave);
+
+            host.WaitFor(form => Screen<CardHolder>(form).TopPanel.NameErrorMessageLabel.Text == Renvenor.Entrapass.Web.UI.Resources.SR.NameRequired);
+            Assert.Equal(0, host.Run(form => Screen<CardHolder>(form).ViewModel.Model.Id));
+            host.Run(form =>
+            {
+                Screen<CardHolder>(form).Navigation.PopView();
+                return true;
+            });
+        }
+
+        [Fact]
+        public void Job7_ACardholderSelectedInTheListOpensWithItsCardsAndAccessLevel()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationCardholdersMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<CardholderMainView>(form) != null);
+            host.Run(form =>
+            {
+                var list = Screen<CardholderMainView>(form).ListControl;
+                var listViewModel = WebUiHost.Field<CardHolderListViewModel>(list, "viewModel");
+                listViewModel.SelectedCard = Wait(async () => (await listViewModel.GetListAsync(CancellationToken.None)).Single(c => c.Model.UserName == "John Smith"));
+                WebUiHost.Field<EventHandler<object>>(list, "tableDoubleClick")(list, listViewModel.SelectedCard);
+                return true;
+            });
+            host.WaitFor(form => Screen<CardHolder>(form) != null);
+
+            var shown = host.Run(form =>
+            {
+                var editor = Screen<CardHolder>(form);
+                var cards = editor.ViewModel.Cards.Cast<CardHolder.TopPanelControl.CardItemViewHolder>().Select(c => c.CardNumberEditText.Text).Where(n => !string.IsNullOrEmpty(n));
+                var levels = editor.ViewModel.AccessLevelItems.Cast<AccessLevelItemControl>().Select(a => a.SiteNameLabel.Text + ": " + a.SelectedAccessLevel?.Description);
+                editor.Navigation.PopView();
+                return string.Join(", ", cards) + " | " + string.Join(", ", levels);
+            });
+            Assert.Equal("00001:00002, 00001:00012 | Main site: Office staff", shown);
+        }
+    }
+
+    /// <summary>Calls on an object of a type internal to the Web UI.</summary>
+    internal sealed class HidScreen
+    {
+        private readonly object target;
+
+        public HidScreen(object target)
+        {
+            this.target = target;
+        }
+
+        public Task Call(string method) => (Task)target.GetType().GetMethod(method).Invoke(target, new object[] { CancellationToken.None });
+
+        public object Get(string property) => target.GetType().GetProperty(property).GetValue(target);
+
+        public void Set(string property, object value) => target.GetType().GetProperty(property).SetValue(target, value);
+    }
+}
