@@ -55,6 +55,11 @@ namespace Renvenor
             return int.Parse(value.Trim(), NumberStyles.Any, CultureInfo.InvariantCulture);
         }
 
+        public static short ToInt16(this string value)
+        {
+            return short.Parse(value.Trim(), NumberStyles.Any, CultureInfo.InvariantCulture);
+        }
+
         public static DateTime ToDateTime(this string value)
         {
             return value.StringToDateTime();

@@ -30,6 +30,14 @@ namespace Renvenor.Entrapass.Web.NOV
 
 
         /// <summary>
+        /// Adds the shared Dark class.
+        /// </summary>
+        public static T DarkUserClass<T>(this T element) where T : NElement
+        {
+            return element.AddUserClass(CommonUserClasses.Dark);
+        }
+
+        /// <summary>
         /// Will remove the userClass
         /// </summary>
         /// <param name="element"></param>

@@ -258,20 +258,12 @@ namespace Renvenor.Entrapass.Web.UI
                 Model.ConfigurationSiteMenu == AccessSimpleRights.Enable 
                     && ApplicationContext.Current.SmartService.Operator.SiteAssignationProperty != SiteAssignationProperties.ReadWrite ? AccessSimpleRights.Enable : AccessSimpleRights.Disable, Resources.SR.SiteInfo,
                 MenuItemState.Normal,
-#if !NO_HARDWARESETUP
                 () => ViewManager.Create(() => { return new Configuration.SiteInfo.Views.SiteInfoView(); })));
-#else
-                null));
-#endif
 
             HardwareSetupMenu = this.CreateMenuItem(new MenuItem(310, Resources.CResources.Image_Menu_hardware_setup_normal_png, Resources.CResources.Image_Menu_hardware_setup_inverse_png,
                 Model.HardwareSetupMenu, Resources.SR.HardwareSetup,
                 MenuItemState.Normal,
-#if !NO_HARDWARESETUP
                 () => ViewManager.Create(() => { return new Installation.HardwareSetup.HardwareSetupView(); })));
-#else
-                null));
-#endif
         }
 
         /// <summary>

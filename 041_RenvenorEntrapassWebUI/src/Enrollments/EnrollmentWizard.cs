@@ -155,10 +155,8 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
                 ApplicationContext.Current.MainTab.CloseCurrentTabPageOrUndockedTab();
 
                 //create the hardware view tab
-#if !NO_HARDWARESETUP
                 ApplicationContext.Current.MainTab.AddTabPage(ApplicationContext.Current.Menu.HardwareSetupMenu, () =>
                     new Installation.HardwareSetup.HardwareSetupView(wizardViewModel.EnrollmentController));
-#endif
             }
         }
 

@@ -77,7 +77,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 Cluster = fields.GetItemValueOrDefault("Cluster", string.Empty),
                 GsiType = fields.GetItemValueOrDefault("GSIType", string.Empty),
                 ConnectionType = ConnectionTypeExtensions.From(fields.GetItemValueOrDefault("SiteConnection", string.Empty)),
-                EnableMac = fields.GetItemValue("EnableMac").ToNullableBoolean()
+                EnableMac = fields.GetItemValue("EnableMac").ToNullableBoolean(),
+                Externaltype = fields.GetItemValue("ExternalType").ToNullableInt32()
             };
         }
 

@@ -104,7 +104,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 ConnectionId = int.Parse(fields.GetItemValueOrDefault("FkParent", "0"), NumberStyles.Any, CultureInfo.InvariantCulture),
                 Description1 = fields.GetItemValueOrDefault("Description1", string.Empty),
                 Description2 = fields.GetItemValueOrDefault("Description2", string.Empty),
-                CommissioningStateAsParent = CommissioningStateTypeExtensions.From(fields.GetItemValueOrDefault("CommissioningStateAsParent", string.Empty))
+                CommissioningStateAsParent = CommissioningStateTypeExtensions.From(fields.GetItemValueOrDefault("CommissioningStateAsParent", string.Empty)),
+                Externaltype = fields.GetItemValue("ExternalType").ToNullableInt32()
             };
 
             // Enum.Parse is case-sensitive here and throws on a name or number it does not know.

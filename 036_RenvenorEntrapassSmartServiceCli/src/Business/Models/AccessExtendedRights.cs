@@ -39,6 +39,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         View = 134217728,
         ViewConnectedTenants = 268435456,
         WRITE = 536870912,
-        Write = 1073741824
+        Write = 1073741824,
+        Remove = Delete,
+        Clone = Duplicate
     }
 }

@@ -5,6 +5,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         Both = 0,
         OnlyConnection = 1,
         OnlySite = 2,
-        ReadWrite = 3
+        ReadWrite = 3,
+        Administrator = Both,
+        Manager = OnlyConnection,
+        Standard = OnlySite
     }
 }

@@ -16,7 +16,9 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
+#if !NO_DOORS
 using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
+#endif
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
@@ -542,11 +544,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
                     if (inputModel.State == StateType.NOT_PROGRAMMED)
                     {
                         hierarchyItem.NotDefined();
-                        hierarchyItem.ItemState = State.Undefined;
+                        hierarchyItem.ItemState = Hierarchy.State.Undefined;
                     }
                     else
                     {
-                        hierarchyItem.ItemState = State.Defined;
+                        hierarchyItem.ItemState = Hierarchy.State.Defined;
                     }
 
                     break;
@@ -554,11 +556,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
                     if (doorModel.State == StateType.NOT_PROGRAMMED)
                     {
                         hierarchyItem.NotDefined();
-                        hierarchyItem.ItemState = State.Undefined;
+                        hierarchyItem.ItemState = Hierarchy.State.Undefined;
                     }
                     else
                     {
-                        hierarchyItem.ItemState = State.Defined;
+                        hierarchyItem.ItemState = Hierarchy.State.Defined;
                     }
 
                     break;
@@ -566,11 +568,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
                     if (relayModel.State == StateType.NOT_PROGRAMMED)
                     {
                         hierarchyItem.NotDefined();
-                        hierarchyItem.ItemState = State.Undefined;
+                        hierarchyItem.ItemState = Hierarchy.State.Undefined;
                     }
                     else
                     {
-                        hierarchyItem.ItemState = State.Defined;
+                        hierarchyItem.ItemState = Hierarchy.State.Defined;
                     }
 
                     break;
@@ -749,8 +751,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
                         notDefined.Add(item);
                     }
 
-                    notDefined.RemoveAll(q => q.ItemState == State.Defined);
-                    defined.RemoveAll(q => q.ItemState == State.Undefined);
+                    notDefined.RemoveAll(q => q.ItemState == Hierarchy.State.Defined);
+                    defined.RemoveAll(q => q.ItemState == Hierarchy.State.Undefined);
 
                     foreach (var item in notDefined)
                     {
@@ -862,13 +864,13 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
                         switch (item.ItemType)
                         {
                             case var deviceType when deviceType == typeof(DoorFieldModel):
-                                this.buttonDeleteItem.Enabled = item.ItemState != State.Undefined && viewModel.Operator.DeviceDoorRight.HasFlag(AccessExtendedRights.Delete) && !this.CheckIsSaltoDoor((DoorFieldModel)item.Item);
+                                this.buttonDeleteItem.Enabled = item.ItemState != Hierarchy.State.Undefined && viewModel.Operator.DeviceDoorRight.HasFlag(AccessExtendedRights.Delete) && !this.CheckIsSaltoDoor((DoorFieldModel)item.Item);
                                 break;
                             case var deviceType when deviceType == typeof(InputFieldModel):
-                                this.buttonDeleteItem.Enabled = item.ItemState != State.Undefined && viewModel.Operator.DeviceInputRight.HasFlag(AccessExtendedRights.Delete);
+                                this.buttonDeleteItem.Enabled = item.ItemState != Hierarchy.State.Undefined && viewModel.Operator.DeviceInputRight.HasFlag(AccessExtendedRights.Delete);
                                 break;
                             case var deviceType when deviceType == typeof(RelayFieldModel):
-                                this.buttonDeleteItem.Enabled = item.ItemState != State.Undefined && viewModel.Operator.DeviceRelayRight.HasFlag(AccessExtendedRights.Delete);
+                                this.buttonDeleteItem.Enabled = item.ItemState != Hierarchy.State.Undefined && viewModel.Operator.DeviceRelayRight.HasFlag(AccessExtendedRights.Delete);
                                 break;
                         }
 
@@ -964,7 +966,9 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
 
         private void SaltoButton_Click(NEventArgs arg)
         {
+#if !NO_DOORS
             PPDEncoderWindowView.OpenPPDEncoderWindow();
+#endif
         }
 
         private void SaltoPPD_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -48,7 +48,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.NamingControl
 
 		#endregion
 
-		public NamingControl(ENHVDirection direction = ENHVDirection.Vertical, string title = null, bool showLabels = true, MaxLengthType maxLengthType = MaxLengthType.Auto)
+		public NamingControl(ENHVDirection direction = ENHVDirection.Vertical, string title = null, bool showLabels = true, MaxLengthType maxLengthType = MaxLengthType.Auto, bool optionalAttribute = false)
 		{
 			this.enabled = true;
 
@@ -64,6 +64,9 @@ namespace Renvenor.Entrapass.Web.UI.Controls.NamingControl
 			this.InitializeComponents();
 			this.InitializeBindings();
 			this.InitializeCommands();
+
+			// An optional name does not mark the primary name as required.
+			this.primaryNameTextbox.Required = !optionalAttribute;
 
 			this.namingFieldsStack.Direction = direction;
 

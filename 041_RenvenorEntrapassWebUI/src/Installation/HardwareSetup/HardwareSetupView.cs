@@ -16,7 +16,9 @@ using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.Views;
+#if !NO_DOORS
 using Renvenor.Entrapass.Web.UI.Operation.Door;
+#endif
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Tabs;
 
@@ -560,7 +562,9 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                     parentConnectionType = parent.ConnectionType;
                 }
 
+#if !NO_CONTROLLERS
                 Navigation.PushView(() => new ControllerWizardView(viewModel.SelectedSiteGateway, sessionControl.ItemRef, isFirstController, parentConnectionType));
+#endif
             }
         }
 
@@ -596,9 +600,9 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteConnection, SR.deleteConnectionConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
                 {
                     await viewModel.ConnectionDeleteAsync(connection.Id, CancellationToken);
-                    // refreshParents is set because removing a child can change what the parent
+                    // deletingItem is set because removing a child can change what the parent
                     // levels show.
-                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, refreshParents: true);
+                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
                 }
             }
             else if (e.SelectedItem.Item is SiteGatewayFieldModel)
@@ -610,7 +614,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteSystem, SR.CardDeleteMessage.Replace("{0}", e.SelectedItem.Name), showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
                 {
                     await viewModel.DeleteSiteAsync(site.Id, CancellationToken);
-                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, refreshParents: true);
+                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
                 }
             }
             else if (e.SelectedItem.Item is RelayFieldModel)
@@ -620,7 +624,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteRelay, SR.DeleteRelayConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
                 {
                     await viewModel.DeleteRelayAsync(relay.Id, CancellationToken);
-                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, refreshParents: true);
+                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
                 }
             }
             else if (e.SelectedItem.Item is InputFieldModel)
@@ -630,7 +634,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteInput, SR.DeleteInputConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
                 {
                     await viewModel.DeleteInputAsync(input.Id, CancellationToken);
-                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, refreshParents: true);
+                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
                 }
 
             }
@@ -641,7 +645,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteDoor, SR.DeleteDoorConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
                 {
                     await viewModel.DeleteDoorAsync(door.Id, CancellationToken);
-                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, refreshParents: true);
+                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
                 }
             }
             else if (e.SelectedItem.Item is ControllerFieldModel)
@@ -651,7 +655,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteController, SR.DeleteControllerConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
                 {
                     await viewModel.DeleteControllerAsync(controller.Id, CancellationToken);
-                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, refreshParents: true);
+                    hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
                 }
             }
         }
@@ -700,11 +704,15 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 {
                     if (siteModel.Type == SiteOrGateway.Gateway && siteModel.GSIType != GatewayType.Spot)
                     {
+#if !NO_DOORS
                         Navigation.PushView(() => new DoorView(e.SelectedItem.Item as DoorFieldModel, hierarchyControlSession.ParentHierarchySession.SelectedItem.Name, true));
+#endif
                     }
                     else
                     {
+#if !NO_DOORS
                         Navigation.PushView(() => new DoorView(e.SelectedItem.Item as DoorFieldModel, hierarchyControlSession.ParentHierarchySession.SelectedItem.Name, false));
+#endif
                     }
                 }
             }
@@ -716,11 +724,15 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 if (selectedItem.KtType == SmartService.Client.Business.Models.KTTypes.KTES)
                 {
                     var ownerId = ((SiteGatewayFieldModel)hierarchyControlSession.ParentHierarchySession.ParentHierarchySession.SelectedItem.Item).Id;
+#if !NO_CONTROLLERS
                     Navigation.PushView(() => new UI.HardwareSetup.Controllers.Views.KtesControllerView(selectedItem, ownerId));
+#endif
                     return;
                 }
 
+#if !NO_CONTROLLERS
                 Navigation.PushView(() => new UI.HardwareSetup.Controllers.Views.ControllerView(selectedItem));
+#endif
             }
             else if (e.SelectedItem.Item.GetType() == typeof(ConnectionFieldModel))
             {

@@ -1,5 +1,6 @@
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways;
+using GatewayType = Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways.GatewayType;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
 {

@@ -15,6 +15,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         Disable = 2,
         Batlow,
         LocalValidReaders,
-        NetworkValidReaders
+        NetworkValidReaders,
+        OK = No
     }
 }

@@ -22,6 +22,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
         SaltoAddress = 1024,
         SiteId = 2048,
         Status = 4096,
+        AllConnections = 8192,
         All = CommissioningStateAsParent | ConnectionType | Description1 | Description2 | EnableMac | GatewayId | GsiType | IpAddress | Name | Reader | SaltoAddress | SiteId | Status
     }
 }

@@ -89,5 +89,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
             get { return GetProperty<bool?>(); }
             set { SetProperty(value);}
         }
+
+        public int? Externaltype
+        {
+            get { return GetProperty<int?>(); }
+            set { SetProperty(value);}
+        }
     }
 }

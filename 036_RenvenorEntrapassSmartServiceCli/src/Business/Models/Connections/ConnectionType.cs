@@ -19,6 +19,18 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
         PassThroughWG,
         RS485RS232Converter,
         RS485RS422Converter,
-        Tcp
+        Tcp,
+        IPKTTWO,
+        NetDvr,
+        NetCamera,
+        Direct = DirectRs232,
+        Local = DirectRs232,
+        TCPIP = TcpIp,
+        Ip = TcpIp,
+        Network = TcpIp,
+        IpLink = KtIp,
+        IPKT400 = Kt400Ip,
+        IPKTES = KtesIp,
+        IPKTONE = KtOneIp
     }
 }

@@ -6,6 +6,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
     public enum IpAddressType
     {
         DHCP = 0,
-        Static
+        Static,
+        DhcpAutoIp = DHCP,
+        StaticIp = Static
     }
 }

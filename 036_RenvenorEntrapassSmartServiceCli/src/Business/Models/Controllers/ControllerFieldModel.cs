@@ -62,5 +62,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers {
             get { return GetProperty<Nullable<AntiPassbackTypes>>(); }
             set { SetProperty(value); }
         }
+        public Nullable<int> Externaltype {
+            get { return GetProperty<Nullable<int>>(); }
+            set { SetProperty(value); }
+        }
     }
 }

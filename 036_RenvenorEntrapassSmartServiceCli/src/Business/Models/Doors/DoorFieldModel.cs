@@ -223,5 +223,17 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             get => GetProperty<int?>();
             set => SetProperty(value);
         }
+
+        public StateType? State
+        {
+            get => GetProperty<StateType?>();
+            set => SetProperty(value);
+        }
+
+        public bool? ExternalDoor
+        {
+            get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -9,6 +9,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways
         Window,
         Multisite,
         Global,
-        KT_NCC
+        KT_NCC,
+        UgsiOnline,
+        Spot
     }
 }

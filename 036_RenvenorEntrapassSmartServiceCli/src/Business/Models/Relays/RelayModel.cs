@@ -44,27 +44,27 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Relays
             set => SetProperty(value);
         }
 
-        public string FkEnergizeSchedule
+        public int? FkEnergizeSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string ActivationPeriod
+        public int? ActivationPeriod
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkDeactivateSchedule
+        public int? FkDeactivateSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string KtType
+        public KTTypes? KtType
         {
-            get => GetProperty<string>();
+            get => GetProperty<KTTypes?>();
             set => SetProperty(value);
         }
 
@@ -86,15 +86,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Relays
             set => SetProperty(value);
         }
 
-        public string FkDeactivateScheduleAllowExtended
+        public bool? FkDeactivateScheduleAllowExtended
         {
-            get => GetProperty<string>();
+            get => GetProperty<bool?>();
             set => SetProperty(value);
         }
 
-        public string FkEnergizeScheduleAllowExtended
+        public bool? FkEnergizeScheduleAllowExtended
         {
-            get => GetProperty<string>();
+            get => GetProperty<bool?>();
             set => SetProperty(value);
         }
     }

@@ -13,6 +13,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
         ConnectionId = 8,
         AllValid = 16,
         All = Standard | Description | ParentId | SiteId | ConnectionId | AllValid,
-        SCHEDULE = 32
+        SCHEDULE = 32,
+        None = Standard
     }
 }

@@ -9,6 +9,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Sites
     public enum SiteExtraFieldType
     {
         None = 0,
-        Standard = 0
+        Standard = 0,
+        BasicControllers = 1
     }
 }

@@ -2,7 +2,6 @@ using Nevron.Nov;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System;
-using Renvenor.Core;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
 using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.ViewModels;
 using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.Views;
@@ -11,7 +10,6 @@ using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Resources.CommonSpellingTables;
 
 namespace Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.Controls
 {

@@ -3,15 +3,12 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System;
 using System.Collections.Generic;
-using Renvenor.Core;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
 using Renvenor.Entrapass.Web.NOV;
-using Renvenor.Entrapass.Web.UI.Configuration.Filters;
 using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.ViewModels;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Resources.CommonSpellingTables;
 
 namespace Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.Controls
 {

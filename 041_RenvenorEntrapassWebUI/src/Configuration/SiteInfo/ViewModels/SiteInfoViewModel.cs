@@ -4,11 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
-using Renvenor.Entrapass.SmartService.Client.Business.ViewModels.ConfigurationStatus;
-using Renvenor.Entrapass.SmartService.Client.Business.ViewModels.Sites;
-using Renvenor.Entrapass.SmartService.Client.Messaging;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
-using Renvenor.Entrapass.Web.UI.Services.SystemConfigurationStatusService;
 
 namespace Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.ViewModels
 {

@@ -41,7 +41,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
         /// Read once when the control is built, so a change of operator language shows only on a
         /// new control.
         /// </summary>
-        private Renvenor.Entrapass.SmartService.Client.Business.Models.OperatorLanguageType operatorLanguage = ApplicationContext.Current.SmartService.Operator.OperatorLanguage;
+        private Renvenor.Entrapass.SmartService.Client.Business.Models.OperatorLanguageType operatorLanguage = ApplicationContext.Current.SmartService.Operator.OperatorLanguage.GetValueOrDefault();
 
         public AdditionalInformationControl(ConnectionViewModel viewModel)
         {

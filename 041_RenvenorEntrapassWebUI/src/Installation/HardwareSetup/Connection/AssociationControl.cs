@@ -15,9 +15,6 @@ using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Maps;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
-using Renvenor.Entrapass.Web.Core.Exceptions;
-using Renvenor.Entrapass.Web.Core.Security;
-using Renvenor.Entrapass.Web.Server.Core;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection;
 using Renvenor.Entrapass.Web.UI.Mvvm;
@@ -110,7 +107,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
         /// </summary>
         private async Task InitializeMapComboBox()
         {
-            List<MapFieldModel> mapList = await ApplicationContext.Current.MapService
+            IEnumerable<MapFieldModel> mapList = await ApplicationContext.Current.MapService
                 .GetListAsync(MapExtraFieldType.Unmodeled, CancellationToken);
 
             foreach (MapFieldModel map in mapList.OrderBy(m => m.Description))

@@ -6,8 +6,6 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.Text;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client;
-using Renvenor.Entrapass.Web.Core.Exceptions;
-using Renvenor.Entrapass.Web.Server.Core;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection;
 using Renvenor.Entrapass.Web.UI.Mvvm;

@@ -1,6 +1,5 @@
 using System;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.UI.Mvvm.Core;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 {

@@ -6,11 +6,10 @@ using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Actions;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
-using Renvenor.Entrapass.Web.UI.Service;
+using Renvenor.Entrapass.Web.NOV;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 {
@@ -209,9 +208,9 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 			this.mainPanel.AddUserClass("Dark");
             this.namingControl = this.CreateControl(() => new NamingControl(
                                                                 ComponentType.Connection,
-                                                                Direction: ENHVDirection.TopToBottom,
-                                                                InputFieldLabel: SR.ConnectionName,
-                                                                showPrimaryMaxLength: true,
+                                                                direction: ENHVDirection.TopToBottom,
+                                                                title: SR.ConnectionName,
+                                                                showLabels: true,
                                                                 MaxLengthType.Auto));
 			var inputContainer = new NStackPanel()
 			{

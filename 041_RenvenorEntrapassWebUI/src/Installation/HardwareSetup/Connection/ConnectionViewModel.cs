@@ -63,7 +63,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
             this.PrimaryLanguage = this.ConnectionModel.PrimaryName;
             this.SecondaryLanguage = this.ConnectionModel.SecondaryName;
             this.BillingZip = this.ConnectionModel.BillingZipId;
-            this.BillingZipEnabled = this.ApplicationContext.SmartService.Operator.Hattrix;
+            this.BillingZipEnabled = this.ApplicationContext.SmartService.Operator.Hattrix.GetValueOrDefault();
             // Takes exactly 8 characters starting at index 9, so the stored address must be at
             // least 17 characters or this throws. The setter below rebuilds the full value as the
             // server prefix, a dash and this suffix.
@@ -117,7 +117,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
                     {
                         // Under a SiteGateway parent the connection belongs to no site, so SiteId
                         // is 0; any other gateway-type parent passes its own Id as the site.
-                        if (gatewayItem.Type == LocationType.SiteGateway)
+                        if (gatewayItem.Type == SiteOrGateway.Gateway)
                             this.ConnectionModel.SiteId = 0;
                         else
                             this.ConnectionModel.SiteId = gatewayItem.Id;
@@ -134,7 +134,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 
                 // Under a gateway of type SiteGateway, the new connection is bound to that gateway
                 // and the gateway picker is locked, so the user cannot move it elsewhere.
-                if (this.ParentModel is SiteGatewayFieldModel siteGateway && siteGateway.Type == LocationType.SiteGateway)
+                if (this.ParentModel is SiteGatewayFieldModel siteGateway && siteGateway.Type == SiteOrGateway.Gateway)
                 {
                     this.GatewayComboBoxEnable = false;
                     this.ConnectionModel.GatewayId = siteGateway.Id;

@@ -118,7 +118,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 
         private void InitializeBindings()
         {
-            ObjectBindingBuilder binder;
+            ObjectBindingBuilder<ConnectionViewModel> binder;
 
             // The override flag is bound three times: two-way to the checkbox and one-way to the
             // Enabled state of each radio button, so both choices are disabled while the override
@@ -187,7 +187,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 
         private void InitializeCommands()
         {
-            CommandBinder binder;
+            ObjectCommandBuilder<ConnectionViewModel> binder;
 
             // The command wraps the async test in an async void Action, so exceptions thrown after
             // the first await are not observed by the caller.

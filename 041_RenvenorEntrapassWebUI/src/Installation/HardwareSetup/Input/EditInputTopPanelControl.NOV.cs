@@ -3,7 +3,6 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System.Linq;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.SmartService.Client.Business.Constants;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
@@ -14,7 +13,6 @@ using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
-using Renvenor.Entrapass.Web.UI.NOV;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
 {

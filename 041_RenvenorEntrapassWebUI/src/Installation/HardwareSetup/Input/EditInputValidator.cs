@@ -10,7 +10,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
     /// <summary>
     /// Rules checked before an input is saved; the edit screen runs them when OK is clicked.
     /// </summary>
-    public class EditInputValidator : AbstractValidator<InputViewModel>
+    public class EditInputValidator : ValidatorBase<InputViewModel>
     {
         public EditInputValidator()
         {

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.SmartService.Client.Business.APIClients;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;

@@ -8,12 +8,10 @@ using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 using FluentValidation;
 using System;
-using Renvenor.Entrapass.Web.UI.Services;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Text;
 using Renvenor.Entrapass.Web.NOV;
 using Keys = Nevron.Nov.UI.Keys;
-using Renvenor.Entrapass.Web.UI.Validation;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
@@ -165,7 +163,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
 
             var inputHint = new CFieldLabel(SR.hh_mm_ss)
             {
-                UserClass = CssUserClass.Hint,
+                UserClass = CommonUserClasses.Hint,
                 VerticalPlacement = ENVerticalPlacement.Center
             };
             temporaryShuntTimerPairBox = new NPairBox(temporaryShuntTimerMaskTextBox, inputHint, ENPairBoxRelation.Horizontal)

@@ -7,12 +7,10 @@ using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 using FluentValidation;
 using System;
-using Renvenor.Entrapass.Web.UI.Services;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Text;
 using Renvenor.Entrapass.Web.NOV;
 using Keys = Nevron.Nov.UI.Keys;
-using Renvenor.Entrapass.Web.UI.Validation;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
 {
@@ -105,13 +103,13 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
                 HorizontalPlacement = ENHorizontalPlacement.Stretch,
                 Padding = new NMargins(0, 0, 0, 10)
             };
-            responseTimeLabel.AddUserClass(CssUserClass.Separator);
+            responseTimeLabel.AddUserClass(CommonUserClasses.Separator);
             NStackPanel alarmResponseStack = new NStackPanel
             {
                 Direction = ENHVDirection.Top,
             };
             alarmResLabel = new CFieldLabel(SR.AlarmResponseTime);
-            alarmResLabel.AddUserClass(CssUserClass.SeparatorTop);
+            alarmResLabel.AddUserClass(CommonUserClasses.SeparatorTop);
             // Same mask and zero prompt as the restore box, so both fields always hold three
             // two-digit groups.
             alarmResponseMaskTextBox = new NMaskedTextBox()
@@ -123,7 +121,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
             };
             var alarmResHint = new CFieldLabel(SR.mm_ss_cs)
             {
-                UserClass = CssUserClass.Hint,
+                UserClass = CommonUserClasses.Hint,
                 VerticalPlacement = ENVerticalPlacement.Center
             };
             alarmResponsePairBox = new NPairBox(alarmResponseMaskTextBox, alarmResHint, ENPairBoxRelation.Horizontal)
@@ -151,7 +149,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
             restoreResponseErrorLabel = new CErrorMessageLabel();
             var restoreResponseHint = new CFieldLabel(SR.mm_ss_cs)
             {
-                UserClass = CssUserClass.Hint,
+                UserClass = CommonUserClasses.Hint,
                 VerticalPlacement = ENVerticalPlacement.Center
             };
             // Despite its name, this pair box holds the restore response field, not the alarm one.

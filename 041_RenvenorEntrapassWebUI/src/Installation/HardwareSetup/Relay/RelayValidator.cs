@@ -5,7 +5,7 @@ using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay
 {
-	public class RelayValidator : AbstractValidator<RelayViewModel>
+	public class RelayValidator : ValidatorBase<RelayViewModel>
 	{
 		public RelayValidator(RelayViewModel relayViewModel)
 		{

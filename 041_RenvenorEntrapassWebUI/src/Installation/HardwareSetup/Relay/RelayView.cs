@@ -12,7 +12,6 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Maps;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Analytics;
-using Renvenor.Entrapass.Web.UI.Contracts.View;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
@@ -384,7 +383,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay
 
             tabularContentControl.Add(SR.Activation, activationControl, true);
             tabularContentControl.Add(SR.Association, associationControl);
-            tabularContentControl.Add(title: SR.Comments, content: commentControl, tooltip: SR.AddComment);
+            tabularContentControl.Add(SR.Comments, commentControl, false, null, SR.AddComment);
 
             return tabularContentControl;
         }

@@ -64,9 +64,9 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay
         /// Both properties read straight from RelayModel and raise no change notification, so they
         /// only reflect the model at the time they are read.
         /// </summary>
-        public bool EnergizeScheduleAllowExtended => this.RelayModel.FkEnergizeScheduleAllowExtended;
+        public bool EnergizeScheduleAllowExtended => this.RelayModel.FkEnergizeScheduleAllowExtended.GetValueOrDefault();
 
-        public bool DeactivateScheduleAllowExtended => this.RelayModel.FkDeactivateScheduleAllowExtended;
+        public bool DeactivateScheduleAllowExtended => this.RelayModel.FkDeactivateScheduleAllowExtended.GetValueOrDefault();
 
         public async Task GetRelayByIdAsync(int relayId, CancellationToken cancellationToken = default)
         {

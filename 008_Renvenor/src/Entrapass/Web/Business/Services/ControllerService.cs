@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client;
@@ -41,6 +42,17 @@ namespace Renvenor.Entrapass.Web.Business.Services
         public async Task<IEnumerable<DoorFieldModel>> GetControllerDoorsAsync(int controllerId, CancellationToken cancellationToken)
         {
             return await context.Door.GetListAsync(controllerId, cancellationToken: cancellationToken);
+        }
+
+        /// <summary>
+        /// The doors, inputs and relays of the controller (its owned lists, undefined ones included).
+        /// </summary>
+        public async Task<IEnumerable<ModelBase>> GetDevicesAsync(int controllerId, CancellationToken cancellationToken)
+        {
+            var doors = await context.Door.GetListOwnerAsync(controllerId, true, cancellationToken: cancellationToken);
+            var inputs = await context.Input.GetListOwnerAsync(controllerId, true, cancellationToken: cancellationToken);
+            var relays = await context.Relay.GetListOwnerAsync(controllerId, true, cancellationToken: cancellationToken);
+            return doors.Cast<ModelBase>().Concat(inputs).Concat(relays).ToList();
         }
 
         public async Task<IEnumerable<DoorExitReaderInfoModel>> GetDoorExitReaderInfosAsync(int controllerId, CancellationToken cancellationToken)

@@ -13,7 +13,6 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay.Activation
     using Nevron.Nov.UI.Security;
 
     using Renvenor.Entrapass.Web.NOV;
-    using Renvenor.Entrapass.Web.Resources.Converters;
     using Renvenor.Entrapass.Web.UI.Controls;
     using Renvenor.Entrapass.Web.UI.Resources;
 

@@ -10,7 +10,6 @@ using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Users;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;

@@ -10,7 +10,6 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
-using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.ViewModels;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 
@@ -27,7 +26,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.Controls
         NStackPanel firstColumn;
         NStackPanel secondColumn;
         private List<NLabel> siteInfoLabelList;
-        private readonly OperatorLanguageType operatorLanguage = ApplicationContext.Current.SmartService.Operator.OperatorLanguage;
+        private readonly OperatorLanguageType operatorLanguage = ApplicationContext.Current.SmartService.Operator.OperatorLanguage.GetValueOrDefault();
         private List<CTextBox> siteInfoTextBoxList;
         private int additionalInformationControlCount = 20;
 

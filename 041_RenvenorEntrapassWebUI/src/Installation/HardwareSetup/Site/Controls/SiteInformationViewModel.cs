@@ -1,9 +1,6 @@
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
-using Renvenor.Entrapass.Web.UI.Model;
-using Renvenor.Entrapass.Web.UI.Model.TimeAndAttendance;
-using Renvenor.Entrapass.Web.UI.Shared.Model;
 
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.Controls
 {

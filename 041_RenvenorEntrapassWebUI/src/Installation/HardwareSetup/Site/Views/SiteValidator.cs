@@ -12,10 +12,8 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.Views
     {
         public SiteValidator()
         {
-            DefaultValidatorOptions
-                .WithLocalizedMessage(
-                RuleFor(x => x.PrimaryName)
-                    .NotEmpty(), typeof(SR), nameof(SR.MandatoryField));
+            RuleFor(x => x.PrimaryName)
+                .NotEmpty().WithMessage(_ => SR.MandatoryField);
         }
     }
 }

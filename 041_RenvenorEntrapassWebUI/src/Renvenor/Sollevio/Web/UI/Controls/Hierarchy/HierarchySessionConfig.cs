@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Nevron.Nov.UI;
 
-namespace Renvenor.Sollevio.Web.UI.Controls.Hierarchy
+namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
 {
     public class HierarchySessionConfig : ViewModelBase
     {

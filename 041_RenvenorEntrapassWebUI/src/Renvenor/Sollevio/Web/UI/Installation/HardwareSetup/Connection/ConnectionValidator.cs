@@ -1,9 +1,9 @@
 using FluentValidation;
 using System.Text.RegularExpressions;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Connections;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Installation.HardwareSetup.Connection
+namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 {
     /// <summary>
     /// Validation rules for the connection view model.
