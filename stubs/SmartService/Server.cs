@@ -384,7 +384,8 @@ namespace SmartService
         /// <summary>
         /// The generic lists answer the rows of the resource whose Component attribute names the
         /// component type asked (componentId by number, ComponentType by name); an owner id other
-        /// than 0 keeps the bodies whose ParentId is that owner. OBJECT is the type's name.
+        /// than 0 keeps the bodies whose ParentId (or the element the Owner attribute names) is that
+        /// owner. OBJECT is the type's name.
         /// </summary>
         private Answer GenericList(List<KeyValuePair<string, string>> parameters)
         {
@@ -403,11 +404,25 @@ namespace SmartService
                 var rows = Store((string)resource.Attribute("Path"))
                     .OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
                     .Select(p => p.Value).OfType<XElement>()
-                    .Where(i => owner == null || owner == "0" || (string)i.Element("ParentId") == owner)
-                    .Select(i => new XElement(i.Name, i.Elements(), i.Element("Object") == null ? new XElement("Object", name) : null))
+                    .Where(i => owner == null || owner == "0" || (string)i.Element((string)resource.Attribute("Owner") ?? "ParentId") == owner)
+                    .Select(i => new XElement(i.Name, i.Elements(), Columns(resource, i), i.Element("Object") == null ? new XElement("Object", name) : null))
                     .Select(ToRow);
                 return Xml(new XElement("ArrayOfSmartLinkDataRow", rows));
             }
+        }
+
+        /// <summary>
+        /// The list columns that a resource's Columns attribute names ("DESCRIPTION=PrimaryName"…:
+        /// column=element of the body), for the bodies that hold the element and not the column.
+        /// </summary>
+        private static IEnumerable<XElement> Columns(XElement resource, XElement body)
+        {
+            return ((string)resource.Attribute("Columns") ?? string.Empty)
+                .Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(pair => pair.Split('='))
+                .Where(pair => body.Element(pair[0]) == null && body.Element(pair[1]) != null)
+                .Select(pair => new XElement(pair[0], body.Element(pair[1]).Value))
+                .ToList();
         }
 
         /// <summary>

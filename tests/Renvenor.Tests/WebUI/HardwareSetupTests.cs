@@ -1,0 +1,271 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.ViewModels;
+using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.Views;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.Views;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Main;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The hardware setup and site info jobs (041 group W7) from the program's start, on one running
+    /// program: the installer logs in, opens Hardware setup (the hierarchy of sites, connections,
+    /// controllers and devices, and the site, connection, input and relay screens it pushes) and
+    /// Site info.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class HardwareSetupTests : IClassFixture<WebUiHost>
+    {
+        private readonly WebUiHost host;
+
+        public HardwareSetupTests(WebUiHost host)
+        {
+            this.host = host;
+            if (host.Run(form => form.MainTab == null))
+            {
+                LogIn();
+            }
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        private void LogIn()
+        {
+            host.WaitFor(form => Current(form) is SystemView);
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => Current(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "installer" });
+            host.Run(Type, new[] { "passwordTextBox", "installer" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null);
+        }
+
+        private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();
+
+        /// <summary>The view on top of the last tab's navigation.</summary>
+        private static IView Top(MainForm form) => form.MainTab.GetTabViewModels().Last().FirstItem.View.Navigation.PeekView();
+
+        private static HardwareSetupView OpenHardwareSetup(MainForm form)
+        {
+            if (!(Top(form) is HardwareSetupView))
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.HardwareSetupMenu);
+            }
+
+            return (HardwareSetupView)Top(form);
+        }
+
+        /// <summary>The hierarchy's sessions, from the sites to the devices.</summary>
+        private static HierarchyControlSession[] Sessions(MainForm form)
+        {
+            var hierarchy = WebUiHost.Field<HierarchyControl>(OpenHardwareSetup(form), "hierarchyControl");
+            var sessions = (System.Collections.Generic.Dictionary<HierarchyControlSession, NWidget>)typeof(HierarchyControl)
+                .GetProperty("SessionsList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hierarchy);
+            return sessions.Keys.ToArray();
+        }
+
+        private static string[] Names(MainForm form, int level) => Sessions(form)[level].Items?.Select(i => i.Name).ToArray() ?? new string[0];
+
+        private static bool Select(MainForm form, string levelAndName)
+        {
+            var parts = levelAndName.Split('|');
+            Sessions(form)[int.Parse(parts[0])].Items.First(i => i.Name == parts[1]).ForceSelect();
+            return true;
+        }
+
+        private void SelectDown(params string[] names)
+        {
+            for (var level = 0; level < names.Length; level++)
+            {
+                host.WaitFor((form, name) => Names(form, int.Parse(name.Split('|')[0])).Contains(name.Split('|')[1]), level + "|" + names[level]);
+                host.Run(Select, level + "|" + names[level]);
+            }
+        }
+
+        [Fact]
+        public void Job1_TheHierarchyListsTheSiteItsConnectionControllerInputsAndRelays()
+        {
+            Assert.True(host.Run(form => form.Context.Menu.HardwareSetupMenu.Visible));
+            host.Run(form => OpenHardwareSetup(form) != null);
+
+            SelectDown("Head office", "Main site", "Lobby controller");
+            host.WaitFor(form => Names(form, 3).Contains("Lobby siren"));
+
+            Assert.Contains("Main gateway", host.Run(form => Names(form, 0)));
+            Assert.Equal(new[] { "Back door", "Front door", "Lobby motion", "Lobby siren" }, host.Run(form => Names(form, 3).OrderBy(n => n).ToArray()));
+        }
+
+        /// <summary>Clicks a button of a hierarchy session (its add, edit… button field).</summary>
+        private static bool ClickSession(MainForm form, string levelAndButton)
+        {
+            var parts = levelAndButton.Split('|');
+            WebUiHost.Field<NButtonBase>(Sessions(form)[int.Parse(parts[0])], parts[1]).DoClick();
+            return true;
+        }
+
+        private static bool Loaded(MainForm form, Type view) => view.IsInstanceOfType(Top(form)) && WebUiHost.Field<object>(Top(form), "viewModel") != null && !((ContentWidgetBase)Top(form)).IsBusy;
+
+        private static bool Ok(MainForm form, string okCancelField)
+        {
+            WebUiHost.Field<COkCancel>(Top(form), okCancelField).OkButton.DoClick();
+            return true;
+        }
+
+        /// <summary>Whether a label of the top view shows the text (a validation message).</summary>
+        private static bool Shows(MainForm form, string text)
+            => ((Renvenor.Entrapass.Web.UI.Tabs.TabViewBase)Top(form)).GetCenterWidget().GetDescendants().ToEnumerable().OfType<NLabel>().Any(l => l.Text == text);
+
+        [Fact]
+        public void Job2_ASiteAndAConnectionUnderItAreAddedAndReadBackAndAConnectionWithoutAddressIsRefused()
+        {
+            host.Run(form => OpenHardwareSetup(form) != null);
+            host.WaitFor(form => Names(form, 0).Contains("Head office"));
+
+            // The site session's add button pushes the site screen.
+            host.Run(ClickSession, "0|buttonAddItem");
+            host.WaitFor(form => Loaded(form, typeof(SiteView)));
+            host.Run(form =>
+            {
+                WebUiHost.Field<SiteViewModel>(Top(form), "viewModel").SiteModel.PrimaryName = "Warehouse";
+                return Ok(form, "okCancelButton");
+            });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            var sites = host.Run(form => Wait(async () => (await form.Context.SiteService.GetListAsync(SiteExtraFieldType.None, CancellationToken.None)).Select(s => s.Id + "|" + s.Description).ToArray()));
+            var siteId = int.Parse(sites.Single(s => s.EndsWith("|Warehouse")).Split('|')[0]);
+
+            // The connection, added under the new site from the connection session of a hardware
+            // setup opened again (the screen reloads its tree when a pushed view is accepted; the
+            // site screen closes with OK).
+            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.HardwareSetupMenu); return true; });
+            SelectDown("Warehouse");
+            host.Run(ClickSession, "1|buttonAddItem");
+            host.WaitFor(form => Loaded(form, typeof(ConnectionView)));
+            host.Run(form =>
+            {
+                var model = WebUiHost.Field<ConnectionViewModel>(Top(form), "viewModel");
+                model.PrimaryLanguage = "Warehouse line";
+                model.IpAddress = string.Empty;
+                return Ok(form, "okCancelButton");
+            });
+            host.WaitFor(Shows, SR.InvalidIpAddressErrorMessage);
+            Assert.True(host.Run(form => Top(form) is ConnectionView));
+
+            host.Run(form =>
+            {
+                WebUiHost.Field<ConnectionViewModel>(Top(form), "viewModel").IpAddress = "10.0.0.7";
+                return Ok(form, "okCancelButton");
+            });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            host.WaitFor(form => Names(form, 1).Contains("Warehouse line"));
+
+            var saved = host.Run((form, id) => Wait(async () =>
+                (await form.Context.ConnectionService.GetListAsync(id, ConnectionExtraFieldType.AllConnections, CancellationToken.None))
+                .Select(c => c.Description + "|" + c.SiteId).ToArray()), siteId);
+            Assert.Equal(new[] { "Warehouse line|" + siteId }, saved);
+        }
+
+        [Fact]
+        public void Job3_AnInputAndARelayAreEditedAndReadBack()
+        {
+            host.Run(form => OpenHardwareSetup(form) != null);
+            SelectDown("Head office", "Main site", "Lobby controller", "Lobby motion");
+            host.Run(ClickSession, "3|buttonEditItem");
+            host.WaitFor(form => Loaded(form, typeof(InputView)));
+            host.Run(form =>
+            {
+                var model = WebUiHost.Field<InputViewModel>(Top(form), "viewModel");
+                model.PrimaryName = "Lobby motion east";
+                model.MonitoringScheduleSuspendChecked = true;
+                return Ok(form, "okCancel");
+            });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            var input = host.Run(form => Wait(async () =>
+            {
+                var model = await form.Context.InputService.GetAsync(1, CancellationToken.None);
+                return model.PrimaryName + "|" + model.ReportNoSupervisedZone;
+            }));
+            Assert.Equal("Lobby motion east|True", input);
+
+            host.Run(Select, "3|Lobby siren");
+            host.Run(ClickSession, "3|buttonEditItem");
+            host.WaitFor(form => Loaded(form, typeof(RelayView)));
+            host.Run(form =>
+            {
+                var model = WebUiHost.Field<RelayViewModel>(Top(form), "viewModel");
+                model.RelayModel.PrimaryName = "Lobby horn";
+                model.TemporaryActivationTimer = TimeSpan.FromSeconds(30);
+                return Ok(form, "okCancel");
+            });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            var relay = host.Run(form => Wait(async () =>
+            {
+                var read = await form.Context.RelayService.GetByIdAsync(1, CancellationToken.None);
+                return read.PrimaryName + "|" + read.ActivationPeriod;
+            }));
+            Assert.Equal("Lobby horn|30", relay);
+        }
+
+        [Fact]
+        public void Job4_SiteInfoReadsAndChangesTheSitesInformation()
+        {
+            Assert.True(host.Run(form => form.Context.Menu.ConfigurationSiteInfoMenu.Visible));
+            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.ConfigurationSiteInfoMenu); return true; });
+            host.WaitFor(form => Top(form) is SiteInfoView && WebUiHost.Field<SiteInfoViewModel>(Top(form), "viewModel").SelectedSiteModel != null);
+
+            Assert.Equal("Building A", host.Run(form => WebUiHost.Field<SiteInfoViewModel>(Top(form), "viewModel").SelectedSiteModel.Info1));
+            var info = host.Run(form => Wait(async () =>
+            {
+                var model = WebUiHost.Field<SiteInfoViewModel>(Top(form), "viewModel").SelectedSiteModel;
+                model.Info1 = "Building B";
+                await form.Context.SiteService.UpdateAsync(model, CancellationToken.None);
+                return (await form.Context.SiteService.GetAsync(model.Id, CancellationToken.None)).Info1;
+            }));
+            Assert.Equal("Building B", info);
+        }
+
+        [Fact]
+        public void Job5_TheEnrollmentWizardsHardwareSetupTabOpensTheHardwareSetup()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.HardwareSetupMenu, () => new HardwareSetupView(new EnrollmentControllerModel()));
+                return true;
+            });
+            host.WaitFor(form => Top(form) is HardwareSetupView && Names(form, 0).Contains("Head office"));
+            Assert.True(host.Run(form => form.MainTab.GetTabViewModels().Last().FirstItem.MenuItem == form.Context.Menu.HardwareSetupMenu));
+        }
+    }
+}
