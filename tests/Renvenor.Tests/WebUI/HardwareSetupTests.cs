@@ -88,10 +88,10 @@ namespace Renvenor.Tests.WebUI
             return (HardwareSetupView)Top(form);
         }
 
-        /// <summary>The hierarchy's sessions, from the sites to the devices.</summary>
+        /// <summary>The sessions of the last tab's hierarchy, from the sites to the devices.</summary>
         private static HierarchyControlSession[] Sessions(MainForm form)
         {
-            var hierarchy = WebUiHost.Field<HierarchyControl>(OpenHardwareSetup(form), "hierarchyControl");
+            var hierarchy = WebUiHost.Field<HierarchyControl>(form.MainTab.GetTabViewModels().Last().FirstItem.View, "hierarchyControl");
             var sessions = (System.Collections.Generic.Dictionary<HierarchyControlSession, NWidget>)typeof(HierarchyControl)
                 .GetProperty("SessionsList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hierarchy);
             return sessions.Keys.ToArray();

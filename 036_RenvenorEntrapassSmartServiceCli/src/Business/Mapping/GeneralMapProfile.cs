@@ -91,6 +91,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<EnumSerializer<OutputTypes>?, OutputTypes?>().ConstructUsing(d => (OutputTypes?)d);
             CreateMap<OutputTypes?, EnumSerializer<OutputTypes>?>().ConstructUsing(d => (EnumSerializer<OutputTypes>?)d);
 
+            // A component's state is written as its number: the model's StateType cast to the
+            // record's DataComponentState, as the connection map does.
+            CreateMap<StateType, EnumSerializer<DataComponentState>>().ConvertUsing(s => (DataComponentState)s);
+
             // Enum.Parse is case-sensitive here and throws on null, empty or unknown names; there
             // is no fallback value.
             CreateMap<string, KTTypes>().ConvertUsing(d => (KTTypes)Enum.Parse(typeof(KTTypes), d));

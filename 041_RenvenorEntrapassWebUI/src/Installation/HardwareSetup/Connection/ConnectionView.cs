@@ -7,6 +7,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
 using Renvenor.Entrapass.Web.UI.Analytics;
 using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.TabularContent;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Tabs;
@@ -14,8 +15,8 @@ using Renvenor.Entrapass.Web.UI.Tabs;
 namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 {
     /// <summary>
-    /// Add, clone or edit screen for one connection: loads the connection, builds its sections on
-    /// the loaded model, and saves it once the connection validator passes.
+    /// Add, clone or edit screen for one connection: loads the connection, builds its top panel and
+    /// tabs on the loaded model, and saves it once the connection validator passes.
     /// </summary>
     public class ConnectionView : TabViewBase
     {
@@ -24,7 +25,9 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
         private readonly AccessExtendedRights rightsNeededToSave;
         private ConnectionViewModel viewModel;
         private COkCancel okCancelButton;
-        private CStackPanel mainPanel;
+        private NStackPanel mainPanel;
+        private NStackPanel topPanel;
+        private TabularContentControl tabContentControl;
 
         private ConnectionView(string analyticViewName, ModelBase parentModel, ConnectionFieldModel connection, AccessExtendedRights rightsNeededToSave) : base(analyticViewName)
         {
@@ -103,9 +106,12 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
                 .On(okCancelButton.OkButton, w => w.Enabled)
                 .OneWay();
 
+            // If validation fails, the tabs are also validated so each one can show its own
+            // errors.
             this.Command(this.viewModel, m => async () => await SaveClick())
                 .ClickOn(okCancelButton.OkButton, true)
-                .Validate(new ConnectionValidator());
+                .Validate(new ConnectionValidator())
+                .ContinueWith(() => tabContentControl.ValidateTabs(), ExecutionMode.OnError);
 
             this.Command(() =>
             {
@@ -140,6 +146,12 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
             finally { IsBusy = false; }
         }
 
+        public override void Resume(ENWindowResult windowResult, object data)
+        {
+            State = ContentWidgetState.Resume;
+            tabContentControl.Resume(windowResult, data);
+        }
+
         public override NWidget GetCenterWidget()
         {
             return mainPanel;
@@ -152,11 +164,18 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 
         private void InitializeComponents()
         {
-            mainPanel = new CStackPanel()
+            mainPanel = new NStackPanel()
             {
                 Direction = ENHVDirection.TopToBottom,
-                MinWidth = 800d
+                HorizontalPlacement = ENHorizontalPlacement.Fit,
+                FillMode = ENStackFillMode.EvenlyDivided
             };
+
+            topPanel = new NStackPanel();
+            tabContentControl = new TabularContentControl();
+
+            mainPanel.Add(topPanel);
+            mainPanel.Add(tabContentControl);
 
             okCancelButton = new COkCancel(SR.Save)
             {
@@ -166,12 +185,15 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 
         private void InitializeControls()
         {
-            mainPanel.Add(CreateControl(() => new ConnectionTopControl(viewModel)));
-            mainPanel.Add(CreateControl(() => new CommunicationControl(viewModel)));
-            mainPanel.Add(CreateControl(() => new GatewayControl(viewModel)));
-            mainPanel.Add(CreateControl(() => new AssociationControl(viewModel)));
-            mainPanel.Add(CreateControl(() => new AdditionalInformationControl(viewModel)));
-            mainPanel.Add(CreateControl(() => new CommentControl(viewModel)));
+            topPanel.Add(CreateControl(() => new ConnectionTopControl(viewModel)));
+
+            // The tab controls set their bindings when first resumed, that is when their tab is
+            // first shown.
+            tabContentControl.Add(SR.CommunicationPort, CreateControl(() => new CommunicationControl(viewModel)), true);
+            tabContentControl.Add(SR.Gateway, CreateControl(() => new GatewayControl(viewModel)));
+            tabContentControl.Add(SR.Association, CreateControl(() => new AssociationControl(viewModel)));
+            tabContentControl.Add(SR.AdditionalInformation, CreateControl(() => new AdditionalInformationControl(viewModel)));
+            tabContentControl.Add(SR.Comments, CreateControl(() => new CommentControl(viewModel)), false, null, SR.AddComment);
         }
     }
 }
