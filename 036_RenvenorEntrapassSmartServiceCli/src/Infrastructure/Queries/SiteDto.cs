@@ -692,8 +692,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
             return IPAddress != null;
         }
 
-        [XmlElement(ElementName = "IPAddress")]
-        public string IpAddress { get; set; }
+        /// <summary>
+        /// The IPAddress element under the name the connection map uses.
+        /// </summary>
+        [XmlIgnore]
+        public string IpAddress { get => IPAddress; set => IPAddress = value; }
 
         [XmlElement(ElementName = "IPPort")]
         public int? IPPort { get; set; }
