@@ -222,6 +222,8 @@ namespace Renvenor.Tests.WebUI
             host.Run(Select, "3|Lobby siren");
             host.Run(ClickSession, "3|buttonEditItem");
             host.WaitFor(form => Loaded(form, typeof(RelayView)));
+            // The relay screen binds its fields and its OK command once its lists are loaded.
+            host.WaitFor(form => WebUiHost.Field<System.Collections.IList>(Top(form), "commandModels").Count == 2);
             host.Run(form =>
             {
                 var model = WebUiHost.Field<RelayViewModel>(Top(form), "viewModel");

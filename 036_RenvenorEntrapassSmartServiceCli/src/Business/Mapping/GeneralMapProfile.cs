@@ -98,6 +98,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // Enum.Parse is case-sensitive here and throws on null, empty or unknown names; there
             // is no fallback value.
             CreateMap<string, KTTypes>().ConvertUsing(d => (KTTypes)Enum.Parse(typeof(KTTypes), d));
+            CreateMap<EnumSerializer<OperationModes>?, OperationModes?>().ConstructUsing(d => (OperationModes?)d);
+            CreateMap<OperationModes?, EnumSerializer<OperationModes>?>().ConstructUsing(d => (EnumSerializer<OperationModes>?)d);
+
             CreateMap<EnumSerializer<KTTypes>?, KTTypes?>().ConstructUsing(d => (KTTypes?)d);
             CreateMap<KTTypes?, EnumSerializer<KTTypes>?>().ConstructUsing(d => (EnumSerializer<KTTypes>?)d);
 

@@ -38,9 +38,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Relays
             set => SetProperty(value);
         }
 
-        public string OperationMode
+        public OperationModes? OperationMode
         {
-            get => GetProperty<string>();
+            get => GetProperty<OperationModes?>();
             set => SetProperty(value);
         }
 
