@@ -235,5 +235,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             get => GetProperty<bool?>();
             set => SetProperty(value);
         }
+
+        public int? SiteId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
     }
 }

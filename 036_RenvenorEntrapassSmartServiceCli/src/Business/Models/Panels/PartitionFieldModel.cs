@@ -1,6 +1,6 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Panels
 {
-    public class PartitionFieldModel : ModelBase, IPanelComponentFieldModel
+    public class PartitionFieldModel : PanelComponentFieldModel, IPanelComponentFieldModel
     {
         public int Id
         {

@@ -1,6 +1,6 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Panels
 {
-    public class ZoneFieldModel : ModelBase, IPanelComponentFieldModel
+    public class ZoneFieldModel : PanelComponentFieldModel, IPanelComponentFieldModel
     {
         public int Id
         {
