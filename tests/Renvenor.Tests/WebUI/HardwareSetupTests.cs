@@ -99,19 +99,38 @@ namespace Renvenor.Tests.WebUI
 
         private static string[] Names(MainForm form, int level) => Sessions(form)[level].Items?.Select(i => i.Name).ToArray() ?? new string[0];
 
+        /// <summary>Selects the item of that level once the level lists it.</summary>
         private static bool Select(MainForm form, string levelAndName)
         {
             var parts = levelAndName.Split('|');
-            Sessions(form)[int.Parse(parts[0])].Items.First(i => i.Name == parts[1]).ForceSelect();
-            return true;
+            var item = Sessions(form)[int.Parse(parts[0])].Items?.FirstOrDefault(i => i.Name == parts[1]);
+            item?.ForceSelect();
+            return item != null;
+        }
+
+        /// <summary>
+        /// Whether the hierarchy holds the controllers of the named connection (it reads every listed
+        /// connection's controllers once the connections are listed).
+        /// </summary>
+        private static bool ControllersRead(MainForm form, string connection)
+        {
+            var item = Sessions(form)[1].Items?.FirstOrDefault(i => i.Name == connection);
+            var hierarchy = WebUiHost.Field<HierarchyControl>(form.MainTab.GetTabViewModels().Last().FirstItem.View, "hierarchyControl");
+            var read = (System.Collections.IDictionary)typeof(HierarchyControl)
+                .GetProperty("ControllerHierarchyItems", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hierarchy);
+            return item != null && read.Contains(item.ItemRef);
         }
 
         private void SelectDown(params string[] names)
         {
             for (var level = 0; level < names.Length; level++)
             {
-                host.WaitFor((form, name) => Names(form, int.Parse(name.Split('|')[0])).Contains(name.Split('|')[1]), level + "|" + names[level]);
-                host.Run(Select, level + "|" + names[level]);
+                if (level == 1)
+                {
+                    host.WaitFor(ControllersRead, names[level]);
+                }
+
+                host.WaitFor(Select, level + "|" + names[level]);
             }
         }
 
@@ -122,10 +141,10 @@ namespace Renvenor.Tests.WebUI
             host.Run(form => OpenHardwareSetup(form) != null);
 
             SelectDown("Head office", "Main site", "Lobby controller");
-            host.WaitFor(form => Names(form, 3).Contains("Lobby siren"));
+            host.WaitFor(form => Names(form, 3).Contains("Lobby lights"));
 
             Assert.Contains("Main gateway", host.Run(form => Names(form, 0)));
-            Assert.Equal(new[] { "Back door", "Front door", "Lobby motion", "Lobby siren" }, host.Run(form => Names(form, 3).OrderBy(n => n).ToArray()));
+            Assert.Equal(new[] { "Back door", "Front door", "Lobby lights", "Lobby motion" }, host.Run(form => Names(form, 3).OrderBy(n => n).ToArray()));
         }
 
         /// <summary>Clicks a button of a hierarchy session (its add, edit… button field).</summary>
@@ -214,12 +233,12 @@ namespace Renvenor.Tests.WebUI
             host.WaitFor(form => Top(form) is HardwareSetupView);
             var input = host.Run(form => Wait(async () =>
             {
-                var model = await form.Context.InputService.GetAsync(1, CancellationToken.None);
+                var model = await form.Context.InputService.GetAsync(31, CancellationToken.None);
                 return model.PrimaryName + "|" + model.ReportNoSupervisedZone;
             }));
             Assert.Equal("Lobby motion east|True", input);
 
-            host.Run(Select, "3|Lobby siren");
+            host.WaitFor(Select, "3|Lobby lights");
             host.Run(ClickSession, "3|buttonEditItem");
             host.WaitFor(form => Loaded(form, typeof(RelayView)));
             // The relay screen binds its fields and its OK command once its lists are loaded.
@@ -234,7 +253,7 @@ namespace Renvenor.Tests.WebUI
             host.WaitFor(form => Top(form) is HardwareSetupView);
             var relay = host.Run(form => Wait(async () =>
             {
-                var read = await form.Context.RelayService.GetByIdAsync(1, CancellationToken.None);
+                var read = await form.Context.RelayService.GetByIdAsync(21, CancellationToken.None);
                 return read.PrimaryName + "|" + read.ActivationPeriod;
             }));
             Assert.Equal("Lobby horn|30", relay);
