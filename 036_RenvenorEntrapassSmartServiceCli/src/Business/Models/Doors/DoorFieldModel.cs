@@ -224,6 +224,18 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
+        public StateType? State
+        {
+            get => GetProperty<StateType?>();
+            set => SetProperty(value);
+        }
+
+        public bool? ExternalDoor
+        {
+            get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
+
         public int? SiteId
         {
             get => GetProperty<int?>();

@@ -10,6 +10,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways
         Multisite,
         Global,
         KT_NCC,
-        CK720
+        CK720,
+        UgsiOnline,
+        Spot
     }
 }

@@ -16,6 +16,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
         SCHEDULE = 32,
         Id = Standard,
         AllSafe = All,
-        AccessControl = SCHEDULE
+        AccessControl = SCHEDULE,
+        None = Standard
     }
 }
