@@ -28,6 +28,12 @@ namespace Renvenor.Entrapass.Client.Services
             return query.Execute(apiEndpoint);
         }
 
+        public IAsyncData<IRestResponse> EmailPassword(string email)
+        {
+            var query = new EmailPasswordRestQuery(email);
+            return query.Execute(apiEndpoint);
+        }
+
         #endregion
     }
 }

@@ -18,6 +18,15 @@ namespace Renvenor.Entrapass.Client.Services
             return query.Execute(apiEndpoint);
         }
 
+        /// <summary>
+        /// Asks the server at that address, not the configured one.
+        /// </summary>
+        public IAsyncData<IRestResponse> GetIsManagedAccess(string endPoint)
+        {
+            var query = new GetIsManagedAccessRestQuery();
+            return query.Execute(endPoint);
+        }
+
         #endregion
     }
 }

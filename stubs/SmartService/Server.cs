@@ -173,7 +173,12 @@ namespace SmartService
                 return Login(parameters);
             }
 
-            if (!(segments.Count == 1 && (Is(segments[0], "GetPublicKey") || Is(segments[0], "IsMac"))))
+            if (segments.Count == 1 && Is(segments[0], "EmailPassword"))
+            {
+                return EmailPassword(parameters);
+            }
+
+            if (!(segments.Count == 1 && (Is(segments[0], "GetPublicKey") || Is(segments[0], "IsMac") || Is(segments[0], "GetIsManagedAccess"))))
             {
                 var sdkey = parameters.FirstOrDefault(p => Is(p.Key, "sdkey")).Value;
                 if (!Guid.TryParse(sdkey, out var key) || !sessions.ContainsKey(key))
@@ -185,6 +190,11 @@ namespace SmartService
                 {
                     sessions.TryRemove(key, out _);
                     return CommandResult();
+                }
+
+                if (segments.Count == 1 && Is(segments[0], "ChangePassword"))
+                {
+                    return ChangePassword(sessions[key], parameters);
                 }
 
                 if (segments.Count == 1 && Is(segments[0], "SwitchAccount"))
@@ -450,6 +460,38 @@ namespace SmartService
             answer.Elements("SessionKey").Remove();
             answer.Add(new XElement("SessionKey", key.ToString()));
             return Xml(answer);
+        }
+
+        /// <summary>
+        /// The session operator's password becomes the new one when the old one is right; the answer
+        /// is an empty text then, else the reason as text.
+        /// </summary>
+        private Answer ChangePassword(XElement sessionOperator, List<KeyValuePair<string, string>> parameters)
+        {
+            string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
+            lock (gate)
+            {
+                if (Param("oldPassword") != (string)sessionOperator.Element("Password"))
+                {
+                    return new Answer(HttpStatusCode.OK, "text/plain", Encoding.UTF8.GetBytes("The current password is not valid."));
+                }
+
+                sessionOperator.SetElementValue("Password", Param("newPassword"));
+            }
+
+            return new Answer(HttpStatusCode.OK, "text/plain", new byte[0]);
+        }
+
+        /// <summary>
+        /// Forgotten password: the operator of that e-mail address is known (no mail is sent);
+        /// an unknown address is a fault.
+        /// </summary>
+        private Answer EmailPassword(List<KeyValuePair<string, string>> parameters)
+        {
+            var email = parameters.FirstOrDefault(p => Is(p.Key, "email")).Value;
+            return operators.Any(op => !string.IsNullOrEmpty(email) && Is((string)op.Element("Email"), email))
+                ? CommandResult()
+                : Fault(HttpStatusCode.NotFound, "NotFound", "No operator has the e-mail address " + email + ".");
         }
 
         /// <summary>

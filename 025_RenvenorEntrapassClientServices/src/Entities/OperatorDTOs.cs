@@ -23,6 +23,78 @@ namespace Renvenor.Entrapass.Entities
 
         [XmlElement("LanguageCode")]
         public string LanguageCode { get; set; }
+
+        [XmlElement("SmartServiceVersion")]
+        public string SmartServiceVersion { get; set; }
+
+        /// <summary>
+        /// The menu rights of the operator, as the server names them: "Enable" opens the menu.
+        /// </summary>
+        [XmlElement("OperationMenu")]
+        public string OperationMenu { get; set; }
+
+        [XmlElement("OperationUserMenu")]
+        public string OperationUserMenu { get; set; }
+
+        [XmlElement("OperationEventMenu")]
+        public string OperationEventMenu { get; set; }
+
+        [XmlElement("OperationVideoMenu")]
+        public string OperationVideoMenu { get; set; }
+
+        [XmlElement("OperationMapMenu")]
+        public string OperationMapMenu { get; set; }
+
+        [XmlElement("OperationDoorMenu")]
+        public string OperationDoorMenu { get; set; }
+
+        [XmlElement("OperationRelayMenu")]
+        public string OperationRelayMenu { get; set; }
+
+        [XmlElement("OperationInputMenu")]
+        public string OperationInputMenu { get; set; }
+
+        [XmlElement("OperationIntegratedPanelMenu")]
+        public string OperationIntegratedPanelMenu { get; set; }
+
+        [XmlElement("OperationReportMenu")]
+        public string OperationReportMenu { get; set; }
+
+        [XmlElement("ConfigurationMenu")]
+        public string ConfigurationMenu { get; set; }
+
+        [XmlElement("ConfigurationUserMenu")]
+        public string ConfigurationUserMenu { get; set; }
+
+        [XmlElement("ConfigurationAccessLevelMenu")]
+        public string ConfigurationAccessLevelMenu { get; set; }
+
+        [XmlElement("ConfigurationScheduleMenu")]
+        public string ConfigurationScheduleMenu { get; set; }
+
+        [XmlElement("ConfigurationHolidayMenu")]
+        public string ConfigurationHolidayMenu { get; set; }
+
+        [XmlElement("ConfigurationTenantListMenu")]
+        public string ConfigurationTenantListMenu { get; set; }
+
+        [XmlElement("HardwareSetupMenu")]
+        public string HardwareSetupMenu { get; set; }
+
+        [XmlElement("HardwareSetupSite")]
+        public string HardwareSetupSite { get; set; }
+
+        [XmlElement("HardwareSetupCluster")]
+        public string HardwareSetupCluster { get; set; }
+
+        [XmlElement("HardwareSetupDoor")]
+        public string HardwareSetupDoor { get; set; }
+
+        [XmlElement("HardwareSetupRelay")]
+        public string HardwareSetupRelay { get; set; }
+
+        [XmlElement("HardwareSetupInput")]
+        public string HardwareSetupInput { get; set; }
     }
 
     [XmlRoot("OperatorInfo")]
@@ -38,6 +110,20 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("AccountSettings")]
     public class AccountSettingsDTO : IRestResponse
     {
+    }
+
+    /// <summary>
+    /// What a server tells of itself before any login: its SmartService version and the name of
+    /// its connection.
+    /// </summary>
+    [XmlRoot("IsManagedAccess")]
+    public class IsManagedAccessDTO : IRestResponse
+    {
+        [XmlElement("SmartServiceVersion")]
+        public string SmartServiceVersion { get; set; }
+
+        [XmlElement("ConnectionName")]
+        public string ConnectionName { get; set; }
     }
 
     [XmlRoot("OperatorSpaces")]

@@ -8,14 +8,20 @@ namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
     /// Runs the SmartService stand-in on a free loopback port with this suite's seed: the
-    /// operator, a card found by the global search, its door access and an enrollment list.
+    /// operators, what the server tells of itself before login, a card found by the global search, its door access and an enrollment list.
     /// </summary>
     public sealed class SmartServiceFixture : IDisposable
     {
         private const string Seed = @"<Seed>
   <Operators>
     <Operator><ID>1</ID><OperatorID>1</OperatorID><UserName>admin</UserName><Password>admin</Password><OperatorName>Administrator</OperatorName><LanguageCode>en</LanguageCode></Operator>
+    <Operator><ID>2</ID><OperatorID>2</OperatorID><UserName>guard</UserName><Password>guard</Password><OperatorName>Guard</OperatorName><LanguageCode>en</LanguageCode><OperationMenu>Enable</OperationMenu><OperationEventMenu>Enable</OperationEventMenu><OperationDoorMenu>Enable</OperationDoorMenu><OperationUserMenu>Disable</OperationUserMenu><ConfigurationMenu>Disable</ConfigurationMenu></Operator>
+    <Operator><ID>3</ID><OperatorID>3</OperatorID><UserName>clerk</UserName><Password>clerk</Password><OperatorName>Clerk</OperatorName><LanguageCode>en</LanguageCode><Email>clerk@example.com</Email></Operator>
+    <Operator><ID>4</ID><OperatorID>4</OperatorID><UserName>night</UserName><Password>night</Password><OperatorName>Night shift</OperatorName><LanguageCode>en</LanguageCode></Operator>
   </Operators>
+  <Resource Path=""GetIsManagedAccess"" Single=""true"">
+    <IsManagedAccess><SmartServiceVersion>3.0.0.0</SmartServiceVersion><ConnectionName>Stand-in</ConnectionName></IsManagedAccess>
+  </Resource>
   <Resource Path=""GlobalFindCard"" List=""GlobalFindCards"">
     <GlobalFindCard><ID>1</ID><PKData>1</PKData><CardNumber>00001:00001</CardNumber><UserName>Jane Doe</UserName></GlobalFindCard>
   </Resource>

@@ -21,9 +21,31 @@ namespace Indeed.DataStorage
         /// <summary>
         /// In the designer, always returns an in-memory storage.
         /// </summary>
+        /// <summary>
+        /// WPF's designer check, apart so that Resolve runs where WPF's PresentationFramework cannot
+        /// load (Mono): no designer runs there.
+        /// </summary>
+        static bool IsInDesignMode()
+        {
+            try
+            {
+                return IsInWpfDesigner();
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                return false;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static bool IsInWpfDesigner()
+        {
+            return DesignerProperties.GetIsInDesignMode(new System.Windows.DependencyObject());
+        }
+
         public IDataStorage Resolve(DataStorageType type)
         {
-            if (DesignerProperties.GetIsInDesignMode(new System.Windows.DependencyObject()))
+            if (IsInDesignMode())
 				return new MemoryStorage();
 
 			// Kinds whose underlying value is 2 or less resolve to null rather than a registered

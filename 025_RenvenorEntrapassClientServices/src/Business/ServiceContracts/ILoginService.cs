@@ -9,5 +9,7 @@ namespace Renvenor.Entrapass.Business.ServiceContracts
         IAsyncData<IRestResponse> Login(string login, string password);
 
         IAsyncData<IRestResponse> TechnicianSelectAccount(Guid sdKey, string accountId);
+
+        IAsyncData<IRestResponse> EmailPassword(string email);
     }
 }

@@ -6,5 +6,7 @@ namespace Renvenor.Entrapass.Business.ServiceContracts
     public interface IServerService
     {
         IAsyncData<IRestResponse> GetNotificationMessage();
+
+        IAsyncData<IRestResponse> GetIsManagedAccess(string endPoint);
     }
 }

@@ -5,12 +5,10 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Contexts;
-using Renvenor.Entrapass.Framework.Models.NavigationArgs;
 using Renvenor.Entrapass.Framework.Resources;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.ViewModels.HardwareSetup;
 using Indeed.Navigation;
-using Indeed.Navigation.NavigationValidations;
 using System.Windows.Input;
 
 namespace Renvenor.Entrapass.ViewModels.Configuration

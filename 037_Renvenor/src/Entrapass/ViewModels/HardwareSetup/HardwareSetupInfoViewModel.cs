@@ -3,8 +3,6 @@ using System.Linq;
 using System.Windows.Input;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.ViewModels;
-using Renvenor.Entrapass.ViewModels.Core;
-using Renvenor.Entrapass.Views.Controls.Models;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Resources;
@@ -146,27 +144,27 @@ namespace Renvenor.Entrapass.ViewModels.HardwareSetup
         {
             // The string parameter is ignored. The navigation service is resolved on every run,
             // not captured when the tile is built.
-            get { return CommandProvider.Get<string>("NavigateToDoorsCommand", (s) => ViewModels.Core.NavigationExtensions.NavigateToHardwareSetupDoor(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
+            get { return CommandProvider.Get<string>("NavigateToDoorsCommand", (s) => ViewModels.NavigationExtensions.NavigateToHardwareSetupDoor(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
         }
         
         public ICommand NavigateToRelaysCommand 
         {
-            get { return CommandProvider.Get<string>("NavigateToRelaysCommand", (s) => ViewModels.Core.NavigationExtensions.NavigateToHardwareSetupRelay(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
+            get { return CommandProvider.Get<string>("NavigateToRelaysCommand", (s) => ViewModels.NavigationExtensions.NavigateToHardwareSetupRelay(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
         }
 
         public ICommand NavigateToInputsCommand 
         {
-            get { return CommandProvider.Get<string>("NavigateToInputsCommand", (s) => ViewModels.Core.NavigationExtensions.NavigateToHardwareSetupInput(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
+            get { return CommandProvider.Get<string>("NavigateToInputsCommand", (s) => ViewModels.NavigationExtensions.NavigateToHardwareSetupInput(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
         }
 
         public ICommand NavigateToConnectionCommand 
         {
-            get { return CommandProvider.Get<string>("NavigateToConnectionCommand", (s) => ViewModels.Core.NavigationExtensions.NavigateToHardwareSetupConnection(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
+            get { return CommandProvider.Get<string>("NavigateToConnectionCommand", (s) => ViewModels.NavigationExtensions.NavigateToHardwareSetupConnection(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
         }
 
         public ICommand NavigateToSiteCommand 
         {
-            get { return CommandProvider.Get<string>("NavigateToSiteCommand", (s) => ViewModels.Core.NavigationExtensions.NavigateToHardwareSetupSite(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
+            get { return CommandProvider.Get<string>("NavigateToSiteCommand", (s) => ViewModels.NavigationExtensions.NavigateToHardwareSetupSite(Indeed.Services.ServiceProvider.Instance.Resolve<Indeed.Navigation.INavigationService>())); }
         }
 
         #endregion

@@ -15,10 +15,7 @@ using Renvenor.Entrapass.Framework.Services;
 using Indeed.Commands;
 using Indeed.Services;
 using Indeed.ViewModels;
-using Renvenor.Entrapass.ViewModels.Legacy;
-using Renvenor.Entrapass.ViewModels.Login.Login;
 using Renvenor.Entrapass.Entities;
-using Renvenor.Entrapass.Views.Controls;
 using System.Windows;
 using Renvenor.Entrapass.Business.Queries.System;
 

@@ -1,0 +1,171 @@
+extern alias Desktop;
+
+using System;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Threading;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Models;
+using Indeed.DataStorage;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Enums;
+using Renvenor.Entrapass.ViewModels.Configuration;
+using Renvenor.Entrapass.ViewModels.Enums;
+using Renvenor.Entrapass.ViewModels.HardwareSetup;
+using Renvenor.Entrapass.ViewModels.Login;
+using Renvenor.Entrapass.ViewModels.Operation;
+using Xunit;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The desktop client's start as App runs it (its modules, the login window with the server
+    /// list, the menus of the main shell, the logout at exit), against the SmartService stand-in.
+    /// The windows and pages are WPF, which Mono cannot run: their view models are run here.
+    /// </summary>
+    public class StartAndLoginTests : IClassFixture<SmartServiceFixture>
+    {
+        private readonly SmartServiceFixture fixture;
+
+        public StartAndLoginTests(SmartServiceFixture fixture)
+        {
+            this.fixture = fixture;
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
+            // The server list is kept in the permanent storage; a memory one keeps the user's own
+            // list out of the tests.
+            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
+            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            RenvenorContext.Instance.Operator = Operator.Empty;
+            RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.SmartServiceAddress;
+            RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            while (!condition() && DateTime.UtcNow < deadline)
+                Thread.Sleep(20);
+            Assert.True(condition());
+        }
+
+        private static LoginInfoViewModel LogIn(string userName, string password)
+        {
+            var login = new LoginInfoViewModel { UserName = userName, Password = password };
+            login.LoginCommand.Execute(null);
+            WaitFor(() => !login.IsBusy);
+            return login;
+        }
+
+        [Fact]
+        public void ServerListAddsAServerTheStandInAccepts()
+        {
+            var login = new LoginInfoViewModel();
+            WaitFor(() => RenvenorContext.Instance.OriginalSmartServiceVersion != null);
+            var sites = login.MultiSites;
+            Assert.True(sites.SelectedEndPointAddressInfo.IsDefault);
+
+            sites.CreateEndpointCommand.Execute(null);
+            var address = new Uri(fixture.Server.BaseAddress);
+            sites.EndpointAdressText = "localhost";
+            sites.EndpointPort = address.Port.ToString();
+            sites.TestNewEndpointCommand.Execute(null);
+            WaitFor(() => !sites.IsBusy);
+
+            Assert.True(sites.CurrentEditingEndpointAddressInfo.Approved);
+            Assert.Equal("Stand-in", sites.CurrentEditingEndpointAddressInfo.DisplayName);
+            sites.SaveNewEndpointCommand.Execute(null);
+            Assert.Equal(2, sites.EndPointAddressInfos.Count);
+            Assert.Equal("http://localhost:" + address.Port + "/SmartService", sites.SelectedEndPointAddressInfo.OriginalString);
+
+            // A server that does not answer is not added.
+            sites.CreateEndpointCommand.Execute(null);
+            sites.EndpointAdressText = "127.0.0.1";
+            sites.EndpointPort = "1";
+            sites.TestNewEndpointCommand.Execute(null);
+            WaitFor(() => !sites.IsBusy);
+            Assert.True(sites.ShowEndPointNotAccessible);
+            Assert.False(sites.CurrentEditingEndpointAddressInfo.Approved);
+        }
+
+        [Fact]
+        public void LoginAsAdminPutsTheOperatorInTheContext()
+        {
+            var login = LogIn("admin", "admin");
+
+            Assert.False(login.ErrorMessageIsVisible);
+            var signedIn = RenvenorContext.Instance.Operator;
+            Assert.Equal("1", signedIn.OperatorId);
+            Assert.NotEqual(Guid.Empty, signedIn.SdKey);
+            Assert.True(signedIn.IsMenuOperationEventEnabled);
+            Assert.False(signedIn.IsMenuOperationCardEnabled);
+            Assert.True(fixture.Server.HasSession("admin"));
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefusedWithTheServersMessage()
+        {
+            var login = LogIn("admin", "wrong");
+
+            Assert.True(login.ErrorMessageIsVisible);
+            Assert.Equal("The user name or password is not valid.", login.ErrorMessage);
+            Assert.Same(Operator.Empty, RenvenorContext.Instance.Operator);
+        }
+
+        [Fact]
+        public void ChangePasswordAndForgottenPasswordReachTheServer()
+        {
+            LogIn("clerk", "clerk");
+            var change = new ChangePasswordViewModel { OldPassword = "wrong", NewPassword = "clerk2" };
+            change.ChangePasswordCommand.Execute(null);
+            WaitFor(() => !change.IsBusy);
+            Assert.True(change.ErrorMessageIsVisible);
+            Assert.Equal("The current password is not valid.", change.ErrorMessage);
+
+            WindowResult? closed = null;
+            change.OnClose.Subscribe(args => closed = args.WindowResult);
+            change.OldPassword = "clerk";
+            change.ChangePasswordCommand.Execute(null);
+            WaitFor(() => closed != null);
+            Assert.Equal(WindowResult.OK, closed);
+            Assert.False(LogIn("clerk", "clerk2").ErrorMessageIsVisible);
+
+            var forgotten = new ForgottenPasswordViewModel { Email = "nobody@example.com" };
+            forgotten.SendCommand.Execute(null);
+            WaitFor(() => !forgotten.IsBusy);
+            Assert.Equal(ForgottenWindowStateEnum.Send, forgotten.ForgottenWindowState);
+
+            forgotten.Email = "clerk@example.com";
+            forgotten.SendCommand.Execute(null);
+            WaitFor(() => forgotten.ForgottenWindowState == ForgottenWindowStateEnum.OK);
+        }
+
+        [Fact]
+        public void MenusShowWhatTheRightsAllow()
+        {
+            LogIn("guard", "guard");
+
+            var operation = new OperationInfoViewModel();
+            Assert.Equal(new[] { TypeItemInfoView.EVENT, TypeItemInfoView.DOOR }, operation.DisplayedItemInfoViews.Select(item => item.Type));
+            Assert.Empty(new ConfigurationInfoViewModel().DisplayedItemInfoViews);
+            Assert.Empty(new HardwareSetupInfoViewModel().DisplayedItemInfoViews);
+        }
+
+        [Fact]
+        public void LogoutEndsTheSession()
+        {
+            LogIn("night", "night");
+            Assert.True(fixture.Server.HasSession("night"));
+
+            new LogoutCommand(RenvenorContext.Instance).Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+
+            Assert.False(fixture.Server.HasSession("night"));
+            Assert.Same(Operator.Empty, RenvenorContext.Instance.Operator);
+        }
+    }
+}
