@@ -14,7 +14,7 @@ namespace Renvenor.Tests.DesktopClient
     {
         private const string Seed = @"<Seed>
   <Operators>
-    <Operator><ID>1</ID><OperatorID>1</OperatorID><UserName>admin</UserName><Password>admin</Password><OperatorName>Administrator</OperatorName><LanguageCode>en</LanguageCode></Operator>
+    <Operator><ID>1</ID><OperatorID>1</OperatorID><UserName>admin</UserName><Password>admin</Password><OperatorName>Administrator</OperatorName><LanguageCode>en</LanguageCode><OperationEventMenu>Enable</OperationEventMenu><OperationUserMenu>Disable</OperationUserMenu></Operator>
     <Operator><ID>2</ID><OperatorID>2</OperatorID><UserName>guard</UserName><Password>guard</Password><OperatorName>Guard</OperatorName><LanguageCode>en</LanguageCode><OperationMenu>Enable</OperationMenu><OperationEventMenu>Enable</OperationEventMenu><OperationDoorMenu>Enable</OperationDoorMenu><OperationUserMenu>Disable</OperationUserMenu><ConfigurationMenu>Disable</ConfigurationMenu></Operator>
     <Operator><ID>3</ID><OperatorID>3</OperatorID><UserName>clerk</UserName><Password>clerk</Password><OperatorName>Clerk</OperatorName><LanguageCode>en</LanguageCode><Email>clerk@example.com</Email></Operator>
     <Operator><ID>4</ID><OperatorID>4</OperatorID><UserName>night</UserName><Password>night</Password><OperatorName>Night shift</OperatorName><LanguageCode>en</LanguageCode></Operator>

@@ -42,7 +42,7 @@ namespace Renvenor.Tests.DesktopClient
             Entrapass.Client.Module.Initialize();
             Entrapass.ViewModels.Module.Initialize();
             RenvenorContext.Instance.Operator = Operator.Empty;
-            RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.SmartServiceAddress;
+            RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
         }
 
@@ -62,35 +62,37 @@ namespace Renvenor.Tests.DesktopClient
             return login;
         }
 
+        /// <summary>
+        /// The server list starts with the configured server, whose version the stand-in tells;
+        /// an address already listed or a server that does not answer is refused. (The callback of
+        /// an answering server also holds the dialog of a too old one, a WPF window, which Mono
+        /// cannot compile: that path is not run.)
+        /// </summary>
         [Fact]
-        public void ServerListAddsAServerTheStandInAccepts()
+        public void ServerListChecksTheServerAgainstTheStandIn()
         {
             var login = new LoginInfoViewModel();
             WaitFor(() => RenvenorContext.Instance.OriginalSmartServiceVersion != null);
+            Assert.Equal("3.0.0.0", RenvenorContext.Instance.OriginalSmartServiceVersion);
             var sites = login.MultiSites;
             Assert.True(sites.SelectedEndPointAddressInfo.IsDefault);
+            Assert.Same(sites.SelectedEndPointAddressInfo, RenvenorContext.Instance.CurrentEndPointAddressInfo);
 
             sites.CreateEndpointCommand.Execute(null);
             var address = new Uri(fixture.Server.BaseAddress);
-            sites.EndpointAdressText = "localhost";
-            sites.EndpointPort = address.Port.ToString();
-            sites.TestNewEndpointCommand.Execute(null);
-            WaitFor(() => !sites.IsBusy);
-
-            Assert.True(sites.CurrentEditingEndpointAddressInfo.Approved);
-            Assert.Equal("Stand-in", sites.CurrentEditingEndpointAddressInfo.DisplayName);
-            sites.SaveNewEndpointCommand.Execute(null);
-            Assert.Equal(2, sites.EndPointAddressInfos.Count);
-            Assert.Equal("http://localhost:" + address.Port + "/SmartService", sites.SelectedEndPointAddressInfo.OriginalString);
-
-            // A server that does not answer is not added.
-            sites.CreateEndpointCommand.Execute(null);
             sites.EndpointAdressText = "127.0.0.1";
+            sites.EndpointPort = address.Port.ToString();
+            sites.CurrentEditingEndpointAddressInfo.Path = "";
+            sites.TestNewEndpointCommand.Execute(null);
+            Assert.True(sites.ShowEndPointAlreadyExists);
+
             sites.EndpointPort = "1";
             sites.TestNewEndpointCommand.Execute(null);
             WaitFor(() => !sites.IsBusy);
             Assert.True(sites.ShowEndPointNotAccessible);
             Assert.False(sites.CurrentEditingEndpointAddressInfo.Approved);
+            Assert.False(sites.IsButtonSaveVisible);
+            Assert.Single(sites.EndPointAddressInfos);
         }
 
         [Fact]
@@ -151,7 +153,7 @@ namespace Renvenor.Tests.DesktopClient
             LogIn("guard", "guard");
 
             var operation = new OperationInfoViewModel();
-            Assert.Equal(new[] { TypeItemInfoView.EVENT, TypeItemInfoView.DOOR }, operation.DisplayedItemInfoViews.Select(item => item.Type));
+            Assert.Equal(new[] { TypeItemInfoView.EVENT, TypeItemInfoView.DOOR }, operation.DisplayedItemInfoViews.Select(item => item.Type).ToArray());
             Assert.Empty(new ConfigurationInfoViewModel().DisplayedItemInfoViews);
             Assert.Empty(new HardwareSetupInfoViewModel().DisplayedItemInfoViews);
         }
