@@ -5,21 +5,17 @@ using Renvenor.Entrapass.Business;
 using Renvenor.Entrapass.Client;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Helpers;
-using Renvenor.Entrapass.Framework.Localization;
-using Renvenor.Entrapass.Framework.News;
 using Renvenor.Entrapass.Framework.Performance.Timing;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels;
 using Renvenor.Entrapass.Views;
 using Indeed.Services;
-using Renvenor.Entrapass.Business.Commands.Events;
 using Renvenor.Entrapass.Business.Commands.Operators;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.Business.Video;
 using Renvenor.Entrapass.Framework.Extensions;
 using System;
-using Renvenor.Entrapass.Framework.News.Support;
 using System.Threading;
 using System.Windows.Media;
 using System.Windows.Input;
@@ -69,7 +65,7 @@ namespace Renvenor.Entrapass
                 // drives the top frame; both factories capture this master instance.
                 ServiceProvider.Instance.Register<Indeed.Navigation.INavigationService>(c => new Indeed.Navigation.PageNavigationService(master.GetFrame()));
                 ServiceProvider.Instance.RegisterNamed<Indeed.Navigation.INavigationService>("TopFrame", c => new Indeed.Navigation.PageNavigationService(master.GetTopFrame()));
-                RootVisual = master;
+                this.RootVisual = master;
             }
             else
             {

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Renvenor.Entrapass.Business;
 using Renvenor.Entrapass.Framework;
-using Renvenor.Entrapass.Framework.InstallUpdate;
 using Renvenor.Entrapass.Framework.Resources;
 
 namespace Renvenor.Entrapass

@@ -33,6 +33,17 @@ namespace System.Windows
             return children;
         }
 
+        /// <summary>
+        /// The nearest ancestor of the element in the visual tree that is of the type; null if none.
+        /// </summary>
+        public static T GetParentOfType<T>(this FrameworkElement element) where T : DependencyObject
+        {
+            var parent = VisualTreeHelper.GetParent(element);
+            while (parent != null && !(parent is T))
+                parent = VisualTreeHelper.GetParent(parent);
+            return (T)parent;
+        }
+
         private static void AddChildrenOfType<T>(DependencyObject parent, List<T> children) where T : DependencyObject
         {
             for (var i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
