@@ -1,3 +1,5 @@
+using System;
+
 namespace Renvenor.Entrapass.Business.Models
 {
     /// <summary>
@@ -11,6 +13,11 @@ namespace Renvenor.Entrapass.Business.Models
         public static readonly Operator Empty = new Operator();
 
         public string OperatorId { get; set; }
+
+        /// <summary>
+        /// The key of the operator's session, sent with every call.
+        /// </summary>
+        public Guid SdKey { get; set; }
 
         public string SystemLoginMessage { get; set; }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Serialization;
 using Renvenor.Entrapass.Framework.Rest;
 
@@ -54,9 +55,27 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// A holiday: its names, its date, its type (1 to 4, as the schedules' holiday flags name them)
+    /// and whether it comes back every year.
+    /// </summary>
     [XmlRoot("Holiday")]
     public class HolidayDTO : DataComponentDTO
     {
+        [XmlElement("Description1")]
+        public string Description1 { get; set; }
+
+        [XmlElement("Description2")]
+        public string Description2 { get; set; }
+
+        [XmlElement("HolidayDate")]
+        public DateTime? HolidayDate { get; set; }
+
+        [XmlElement("HolidayType")]
+        public int HolidayType { get; set; }
+
+        [XmlElement("EveryYear")]
+        public bool EveryYear { get; set; }
     }
 
     [XmlRoot("Input")]

@@ -50,9 +50,17 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// The names the server gives a kind of component's first and second description.
+    /// </summary>
     [XmlRoot("ObjectDescription")]
     public class ObjectDescriptionsDTO : IRestResponse
     {
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
     }
 
     [XmlRoot("OperationInfos")]

@@ -2,13 +2,11 @@ using Indeed;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Entities;
-using Renvenor.Entrapass.Entities.Public;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.ViewModels.Configuration;
 using Renvenor.Entrapass.ViewModels.Configuration.Holidays;
 using Renvenor.Entrapass.ViewModels.Enums;
-using Renvenor.Entrapass.ViewModels.Terminal;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.Holidays
 {    

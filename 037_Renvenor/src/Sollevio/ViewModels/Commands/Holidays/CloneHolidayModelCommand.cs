@@ -2,7 +2,6 @@ using Indeed;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Entities;
-using Renvenor.Entrapass.Entities.Public;
 using Renvenor.Entrapass.Framework.Extensions;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.Framework.Services;

@@ -22,7 +22,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Holidays
         {
             // Start set new dialog window
             return ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>()
-                .ShowDialogWindow(WindowType.DialogWindow, new DialogWindowViewModel(DialogWindowMode.Warning, resources: "DeleteHolidayWindow")
+                .ShowDialogWindow(WindowType.DialogWindow, new DialogWindowViewModel(DialogWindowMode.Warning, localisationKey: "DeleteHolidayWindow")
                 {                    
                 }, model.Owner);
         }

@@ -8,7 +8,6 @@ using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Framework.Extensions;
 using Renvenor.Entrapass.Entities;
-using Renvenor.Entrapass.Entities.Public;
 using Renvenor.Entrapass.Framework.Services;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.Holidays

@@ -1,6 +1,5 @@
 using System.Linq;
 using Renvenor.Entrapass.Entities.Arrays;
-using Renvenor.Entrapass.Entities.Public;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Business.Models;

@@ -1,0 +1,138 @@
+extern alias Desktop;
+extern alias StandIn;
+
+using System;
+using System.IO;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
+using System.Threading;
+using System.Threading.Tasks;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Models;
+using Indeed.Services;
+using Renvenor.Entrapass.Business.ServiceContracts;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Enums;
+using Renvenor.Entrapass.ViewModels.Configuration.Holidays;
+using Renvenor.Entrapass.ViewModels.Enums;
+using Xunit;
+using Server = StandIn::SmartService.Server;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The SmartService stand-in with the configuration screens' records: the site, the names of
+    /// the holidays' descriptions, and the holiday, schedule and tenant stores.
+    /// </summary>
+    public sealed class ConfigurationFixture : IDisposable
+    {
+        private const string Seed = @"<Seed>
+  <Operators>
+    <Operator><ID>1</ID><OperatorID>1</OperatorID><UserName>admin</UserName><Password>admin</Password><OperatorName>Administrator</OperatorName><LanguageCode>en</LanguageCode></Operator>
+  </Operators>
+  <Resource Path=""ObjectDescriptions"">
+    <ObjectDescription><ID>21</ID><PrimaryName>Holiday name</PrimaryName><SecondaryName>Second name</SecondaryName></ObjectDescription>
+  </Resource>
+  <Resource Path=""Holidays"" List=""Light"">
+    <Holiday><ID>1</ID><Description1>New Year</Description1><HolidayDate>2027-01-01T00:00:00</HolidayDate><HolidayType>1</HolidayType><EveryYear>true</EveryYear></Holiday>
+  </Resource>
+</Seed>";
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "desktop-configuration-" + Guid.NewGuid().ToString("N"));
+
+        public ConfigurationFixture()
+        {
+            Directory.CreateDirectory(folder);
+            var seedFile = Path.Combine(folder, "seed.xml");
+            File.WriteAllText(seedFile, Seed);
+            Server = new Server(seedFile);
+            Server.Start();
+        }
+
+        public Server Server { get; private set; }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            Directory.Delete(folder, true);
+        }
+    }
+
+    /// <summary>
+    /// The configuration screens' view models (holidays, schedules, tenants…) started as App does,
+    /// with the operator logged in through the login service, against the SmartService stand-in.
+    /// The windows they open go through the WPF window service, which Mono cannot load: the tests
+    /// act on the window view models the commands build.
+    /// </summary>
+    public class ConfigurationTests : IClassFixture<ConfigurationFixture>
+    {
+        public ConfigurationTests(ConfigurationFixture fixture)
+        {
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            var login = (OperatorDTO)ServiceProvider.Instance.Resolve<ILoginService>().Login("admin", "admin")
+                .Timeout(TimeSpan.FromSeconds(30)).Wait();
+            RenvenorContext.Instance.Operator = new Desktop::Renvenor.Entrapass.Business.Models.Operator { SdKey = Guid.Parse(login.SessionKey) };
+        }
+
+        private static async Task Until(Func<bool> condition)
+        {
+            for (var waited = 0; !condition(); waited += 50)
+            {
+                Assert.True(waited < 30000, "timed out");
+                await Task.Delay(50);
+            }
+        }
+
+        private static Task<WindowResultArgs> Closing(Entrapass.ViewModels.ChildWindowViewModelBase window)
+        {
+            return window.OnClose.FirstAsync().Timeout(TimeSpan.FromSeconds(30)).ToTask();
+        }
+
+        [Fact]
+        public async Task HolidayIsAddedAndListed()
+        {
+            var window = new HolidayActionsWindowViewModel(new HolidayInfo(new HolidayDTO()), ChildWindowMode.Add);
+            window.Load();
+            await Until(() => window.DescriptionPrimaryName != null);
+            Assert.Equal("Holiday name", window.DescriptionPrimaryName);
+            window.Holiday.Description1 = "Canada Day";
+            window.Holiday.HolidayDate = new DateTime(2027, 7, 1);
+            window.Holiday.HolidayType = 2;
+            var closed = Closing(window);
+
+            window.Save();
+
+            var result = await closed;
+            Assert.Equal(WindowResult.OK, result.WindowResult);
+            var holidays = new HolidaysViewModel { };
+            holidays.LoadHolidaysList();
+            await Until(() => holidays.DisplayedHolidayRows != null && holidays.DisplayedHolidayRows.Count() == 2);
+            Assert.Equal(new[] { "Canada Day", "New Year" }, holidays.DisplayedHolidayRows.Select(h => h.HolidayDataRow.Description));
+            holidays.SelectedHolidayRow = holidays.HolidayRows.First();
+            await Until(() => holidays.SelectedHolidayRow.Holiday != null);
+            Assert.Equal(new DateTime(2027, 7, 1), holidays.SelectedHolidayRow.Holiday.HolidayDate);
+            Assert.Equal(result.Value, holidays.SelectedHolidayRow.Holiday.Id);
+        }
+
+        [Fact]
+        public void HolidayWithoutDateIsRefused()
+        {
+            var window = new HolidayActionsWindowViewModel(new HolidayInfo(new HolidayDTO { Description1 = "Someday" }), ChildWindowMode.Add);
+            var closed = false;
+            window.OnClose.Subscribe(_ => closed = true);
+
+            window.Save();
+
+            Assert.Equal("The holiday needs a date.", window.ErrorMessage);
+            Assert.False(closed);
+            Assert.False(window.IsBusy);
+        }
+    }
+}
