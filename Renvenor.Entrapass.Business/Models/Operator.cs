@@ -19,6 +19,11 @@ namespace Renvenor.Entrapass.Business.Models
         /// </summary>
         public Guid SdKey { get; set; }
 
+        /// <summary>
+        /// Whether the operator's new schedules are extended (up to 20 intervals).
+        /// </summary>
+        public bool ExtendedSchedule { get; set; }
+
         public string SystemLoginMessage { get; set; }
 
         public string MasterAccountLoginMessage { get; set; }

@@ -193,7 +193,7 @@ namespace SmartService
                 }
             }
 
-            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
+            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListExt") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
             {
                 return GenericList(parameters);
             }
@@ -214,6 +214,16 @@ namespace SmartService
             lock (gate)
             {
                 var store = Store(path);
+
+                // A resource marked OwnedBy="SiteID" also answers Owner/{id}/Name: the list of its
+                // bodies whose SiteID is that id.
+                var ownedBy = (string)resource?.Attribute("OwnedBy");
+                if (ownedBy != null && method == "GET" && id == null && pathSegments.Count == 3)
+                {
+                    store = Store((string)resource.Attribute("Path"))
+                        .Where(p => p.Value is XElement e && Is((string)e.Element(ownedBy), pathSegments[1]))
+                        .ToDictionary(p => p.Key, p => p.Value);
+                }
 
                 // A GUID that is no key of the store (such as an LDAP unique id) names the object holding
                 // it as a value; PUT creates the object under a new id when none holds it.

@@ -108,9 +108,60 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// A schedule of a gateway site: its names, whether it is extended (up to 20 intervals instead
+    /// of 4) and its intervals.
+    /// </summary>
     [XmlRoot("Schedule")]
     public class ScheduleDTO : DataComponentDTO
     {
+        public ScheduleDTO()
+        {
+        }
+
+        public ScheduleDTO(string siteId, bool extended)
+        {
+            SiteID = siteId;
+            Extended = extended;
+        }
+
+        [XmlElement("Description1")]
+        public string Description1 { get; set; }
+
+        [XmlElement("Description2")]
+        public string Description2 { get; set; }
+
+        [XmlElement("SiteID")]
+        public string SiteID { get; set; }
+
+        [XmlElement("Extended")]
+        public bool Extended { get; set; }
+
+        [XmlArray("Intervals")]
+        [XmlArrayItem("ScheduleInterval")]
+        public ScheduleIntervalDTO[] Intervals { get; set; }
+    }
+
+    /// <summary>
+    /// An interval of a schedule: its times and, as "True"/"False", the days and holiday types it
+    /// applies to.
+    /// </summary>
+    public class ScheduleIntervalDTO
+    {
+        public int IntervalID { get; set; }
+        public string StartTime { get; set; }
+        public string EndTime { get; set; }
+        public string Monday { get; set; }
+        public string Tuesday { get; set; }
+        public string Wednesday { get; set; }
+        public string Thursday { get; set; }
+        public string Friday { get; set; }
+        public string Saturday { get; set; }
+        public string Sunday { get; set; }
+        public string Holiday1 { get; set; }
+        public string Holiday2 { get; set; }
+        public string Holiday3 { get; set; }
+        public string Holiday4 { get; set; }
     }
 
     [XmlRoot("ScheduleEmailNotification")]

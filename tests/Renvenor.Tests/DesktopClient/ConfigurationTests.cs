@@ -17,6 +17,7 @@ using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.ViewModels.Configuration.Holidays;
+using Renvenor.Entrapass.ViewModels.Configuration.Schedule;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Xunit;
 using Server = StandIn::SmartService.Server;
@@ -35,6 +36,13 @@ namespace Renvenor.Tests.DesktopClient
   </Operators>
   <Resource Path=""ObjectDescriptions"">
     <ObjectDescription><ID>21</ID><PrimaryName>Holiday name</PrimaryName><SecondaryName>Second name</SecondaryName></ObjectDescription>
+    <ObjectDescription><ID>52</ID><PrimaryName>Schedule name</PrimaryName><SecondaryName>Second name</SecondaryName></ObjectDescription>
+  </Resource>
+  <Resource Path=""Sites"" List=""Light"" Component=""53 Site"">
+    <Site><ID>1</ID><Description>Main site</Description></Site>
+  </Resource>
+  <Resource Path=""Schedules"" List=""Light"" OwnedBy=""SiteID"">
+    <Schedule><ID>1</ID><Description1>Always</Description1><SiteID>1</SiteID><Extended>false</Extended></Schedule>
   </Resource>
   <Resource Path=""Holidays"" List=""Light"">
     <Holiday><ID>1</ID><Description1>New Year</Description1><HolidayDate>2027-01-01T00:00:00</HolidayDate><HolidayType>1</HolidayType><EveryYear>true</EveryYear></Holiday>
@@ -133,6 +141,61 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal("The holiday needs a date.", window.ErrorMessage);
             Assert.False(closed);
             Assert.False(window.IsBusy);
+        }
+
+        [Fact]
+        public async Task ScheduleIsAddedWithItsIntervals()
+        {
+            var schedules = new SchedulesViewModel();
+            schedules.LoadGatewaySites();
+            await Until(() => schedules.Schedules != null);
+            Assert.Equal("Main site", schedules.SelectedGatewaySiteInfo.Description);
+            var window = new ScheduleWindowViewModel(new ScheduleInfo(new ScheduleDTO(schedules.SelectedGatewaySiteInfo.Id, false))
+            {
+                Description1 = "Office hours",
+                IntervalsInfos = new[] { new ScheduleIntervalInfo(1) }
+            });
+            window.ScheduleIntervals[0].SetCurrentIntervalDaysWeekdays.Execute(null);
+            window.AddIntervalCommand.Execute(null);
+            window.ScheduleIntervals[1].SetCurrentIntervalDaysAll.Execute(null);
+            window.ScheduleIntervals[1].ScheduleIntervalInfo.StartTime = "18:00";
+            var closed = Closing(window);
+
+            window.Save();
+
+            Assert.Equal(WindowResult.OK, (await closed).WindowResult);
+            schedules.LoadSchedules();
+            await Until(() => schedules.Schedules.Count() == 2);
+            schedules.SelectedSchedule = schedules.Schedules.Single(s => s.Description == "Office hours");
+            await Until(() => schedules.SelectedSchedule.Schedule != null);
+            var intervals = schedules.SelectedSchedule.Schedule.IntervalsInfos.ToList();
+            Assert.Equal(new[] { 1, 2 }, intervals.Select(i => i.IntervalID));
+            Assert.Equal(new[] { "True", "True" }, intervals.Select(i => i.Monday));
+            Assert.Equal(new[] { "False", "True" }, intervals.Select(i => i.Saturday));
+            Assert.Equal("18:00", intervals[1].StartTime);
+        }
+
+        /// <summary>
+        /// A schedule that is not extended holds 4 intervals at most; removing one renumbers those
+        /// after it.
+        /// </summary>
+        [Fact]
+        public void ScheduleIntervalsStopAtTheLimitAndAreRenumbered()
+        {
+            var window = new ScheduleWindowViewModel(new ScheduleInfo(new ScheduleDTO("1", false)) { IntervalsInfos = new[] { new ScheduleIntervalInfo(1) } });
+            for (var i = 0; i < 4; i++)
+            {
+                window.AddIntervalCommand.Execute(null);
+            }
+
+            Assert.Equal(4, window.ScheduleIntervals.Count);
+            Assert.True(window.ShowIntervalLimitError);
+
+            window.SelectedInterval = window.ScheduleIntervals[1];
+            window.RemoveIntervalCommand.Execute(null);
+
+            Assert.Equal(new[] { 1, 2, 3 }, window.ScheduleIntervals.Select(i => i.ScheduleIntervalInfo.IntervalID));
+            Assert.False(window.ShowIntervalLimitError);
         }
     }
 }

@@ -1,4 +1,3 @@
-using Renvenor.Entrapass.Business.Converters.Schedules;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.ViewModels.Configuration.Schedule;

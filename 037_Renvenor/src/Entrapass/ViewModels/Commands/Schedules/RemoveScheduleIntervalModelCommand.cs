@@ -1,5 +1,4 @@
 using System.Linq;
-using Renvenor.Entrapass.Business.Converters.Schedules;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.ViewModels.Configuration.Schedule;
 

@@ -1,0 +1,21 @@
+using Renvenor.Entrapass.Entities;
+
+namespace Renvenor.Entrapass.Business.Models
+{
+    /// <summary>
+    /// A gateway site as the site lists show it (a row of the generic list of sites): the
+    /// configuration screens list their schedules and access levels by it.
+    /// </summary>
+    public class GatewaySiteInfo
+    {
+        public GatewaySiteInfo(SmartLinkDataRow row)
+        {
+            Id = row.GetItemValue("PKDATA");
+            Description = row.GetItemValue("DESCRIPTION");
+        }
+
+        public string Id { get; private set; }
+
+        public string Description { get; private set; }
+    }
+}
