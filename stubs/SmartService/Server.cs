@@ -413,7 +413,7 @@ namespace SmartService
                 var rows = Store((string)resource.Attribute("Path"))
                     .OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
                     .Select(p => p.Value).OfType<XElement>()
-                    .Where(i => owner == null || owner == "0" || (string)i.Element("ParentId") == owner)
+                    .Where(i => owner == null || owner == "0" || (string)i.Element((string)resource.Attribute("Owner") ?? "ParentId") == owner)
                     .Select(i => new XElement(i.Name, i.Elements(), i.Element("Object") == null ? new XElement("Object", name) : null))
                     .Select(ToRow);
                 return Xml(new XElement("ArrayOfSmartLinkDataRow", rows));

@@ -174,14 +174,56 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// A tenant of a tenant group (an intercom's directory entry): its number, name, code, position
+    /// in the group, schedule and phone number.
+    /// </summary>
     [XmlRoot("Tenant")]
     public class TenantDTO : DataComponentDTO
     {
+        [XmlElement("TenantGroupID")]
+        public string TenantGroupID { get; set; }
+
+        [XmlElement("TenantID")]
+        public string TenantID { get; set; }
+
+        [XmlElement("TenantName")]
+        public string TenantName { get; set; }
+
+        [XmlElement("Nip")]
+        public string Nip { get; set; }
+
+        [XmlElement("TenantPosition")]
+        public string TenantPosition { get; set; }
+
+        [XmlElement("TenantScheduleID")]
+        public int TenantScheduleID { get; set; }
+
+        [XmlElement("FirstPhoneNumber")]
+        public string FirstPhoneNumber { get; set; }
     }
 
+    /// <summary>
+    /// A tenant group: its names, the lengths of its tenants' codes and PINs and the schedule its
+    /// new tenants get.
+    /// </summary>
     [XmlRoot("TenantGroup")]
     public class TenantGroupDTO : DataComponentDTO
     {
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
+
+        [XmlElement("TenantCodeLength")]
+        public int TenantCodeLength { get; set; }
+
+        [XmlElement("TenantPinLength")]
+        public int TenantPinLength { get; set; }
+
+        [XmlElement("TenantDefaultSchedule")]
+        public int TenantDefaultSchedule { get; set; }
     }
 
     [XmlRoot("VideoView")]

@@ -18,6 +18,7 @@ using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.ViewModels.Configuration.Holidays;
 using Renvenor.Entrapass.ViewModels.Configuration.Schedule;
+using Renvenor.Entrapass.ViewModels.Configuration.Tenants;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Xunit;
 using Server = StandIn::SmartService.Server;
@@ -37,16 +38,25 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""ObjectDescriptions"">
     <ObjectDescription><ID>21</ID><PrimaryName>Holiday name</PrimaryName><SecondaryName>Second name</SecondaryName></ObjectDescription>
     <ObjectDescription><ID>52</ID><PrimaryName>Schedule name</PrimaryName><SecondaryName>Second name</SecondaryName></ObjectDescription>
+    <ObjectDescription><ID>55</ID><PrimaryName>Group name</PrimaryName><SecondaryName>Second name</SecondaryName></ObjectDescription>
   </Resource>
   <Resource Path=""Sites"" List=""Light"" Component=""53 Site"">
     <Site><ID>1</ID><Description>Main site</Description></Site>
   </Resource>
-  <Resource Path=""Schedules"" List=""Light"" OwnedBy=""SiteID"">
+  <Resource Path=""Schedules"" List=""Light"" OwnedBy=""SiteID"" Component=""52 Schedule"">
     <Schedule><ID>1</ID><Description1>Always</Description1><SiteID>1</SiteID><Extended>false</Extended></Schedule>
   </Resource>
   <Resource Path=""Holidays"" List=""Light"">
     <Holiday><ID>1</ID><Description1>New Year</Description1><HolidayDate>2027-01-01T00:00:00</HolidayDate><HolidayType>1</HolidayType><EveryYear>true</EveryYear></Holiday>
   </Resource>
+  <Resource Path=""TenantGroups"" Component=""55 TenantGroup"">
+    <TenantGroup><ID>1</ID><PrimaryName>Lobby</PrimaryName><TenantCodeLength>3</TenantCodeLength><TenantPinLength>4</TenantPinLength><TenantDefaultSchedule>1</TenantDefaultSchedule></TenantGroup>
+  </Resource>
+  <Resource Path=""Tenants"" Component=""41 Tenant"" Owner=""TenantGroupID"">
+    <Tenant><ID>1</ID><TenantGroupID>1</TenantGroupID><TenantID>101</TenantID><TenantName>Ames</TenantName><TenantPosition>1</TenantPosition></Tenant>
+    <Tenant><ID>2</ID><TenantGroupID>1</TenantGroupID><TenantID>103</TenantID><TenantName>Baker</TenantName><TenantPosition>3</TenantPosition></Tenant>
+  </Resource>
+  <Resource Path=""KTESWiegands"" List=""KTESWiegandList"" />
 </Seed>";
 
         private readonly string folder = Path.Combine(Path.GetTempPath(), "desktop-configuration-" + Guid.NewGuid().ToString("N"));
@@ -196,6 +206,54 @@ namespace Renvenor.Tests.DesktopClient
 
             Assert.Equal(new[] { 1, 2, 3 }, window.ScheduleIntervals.Select(i => i.ScheduleIntervalInfo.IntervalID));
             Assert.False(window.ShowIntervalLimitError);
+        }
+
+        [Fact]
+        public async Task TenantGroupAndTenantAreAdded()
+        {
+            var groupWindow = new TenantGroupWindowViewModel("0", ChildWindowMode.Add);
+            groupWindow.TenantGroup.PrimaryName = "Tower A";
+            groupWindow.TenantGroup.TenantCodeLength = 4;
+            groupWindow.TenantGroup.TenantDefaultSchedule = 1;
+            var groupClosed = Closing(groupWindow);
+
+            groupWindow.Save();
+
+            var groupId = (string)(await groupClosed).Value;
+            var tenants = new TenantsViewModel();
+            tenants.LoadTenantGroups();
+            await Until(() => tenants.TenantGroups != null && tenants.Tenants != null);
+            Assert.Equal(new[] { "Lobby", "Tower A" }, tenants.TenantGroups.Select(g => g.Description));
+            tenants.SelectedTenantGroup = tenants.TenantGroups.Single(g => g.Id == groupId);
+            await Until(() => tenants.Tenants != null && !tenants.Tenants.Any());
+            var group = tenants.SelectedTenantGroup;
+            var tenantWindow = new TenantWindowViewModel(tenants.Schedules, "0", ChildWindowMode.Add, group.Id, group.TenantDefaultSchedule, group.TenantCodeLength, group.TenantPinLength, tenants.GetValidTenantPosition());
+            tenantWindow.Tenant.TenantName = "Carter";
+            tenantWindow.Tenant.Nip = "2001";
+            var tenantClosed = Closing(tenantWindow);
+
+            tenantWindow.Save();
+
+            Assert.Equal(WindowResult.OK, (await tenantClosed).WindowResult);
+            tenants.Tenants = null;
+            tenants.LoadTenants();
+            await Until(() => tenants.Tenants != null);
+            var tenant = Assert.Single(tenants.Tenants);
+            Assert.Equal("Carter", tenant.Name);
+            Assert.Equal("2001", tenant.Nip);
+            Assert.Equal(1, tenant.TenantPosition);
+            Assert.Equal(groupId, tenant.TenantGroupId);
+        }
+
+        [Fact]
+        public async Task NewTenantTakesTheFirstFreePosition()
+        {
+            var tenants = new TenantsViewModel();
+            tenants.SelectedTenantGroup = new TenantGroupInfo(new TenantGroupDTO { ID = "1", PrimaryName = "Lobby" });
+            await Until(() => tenants.Tenants != null);
+
+            Assert.Equal(new[] { 1, 3 }, tenants.Tenants.Select(t => t.TenantPosition));
+            Assert.Equal("2", tenants.GetValidTenantPosition());
         }
     }
 }
