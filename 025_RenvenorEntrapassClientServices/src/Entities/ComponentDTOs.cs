@@ -172,6 +172,8 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("Site")]
     public class SiteDTO : DataComponentDTO
     {
+        public string GatewayID { get; set; }
+        public string ClusterId { get; set; }
     }
 
     /// <summary>
