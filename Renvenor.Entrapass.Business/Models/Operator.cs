@@ -61,6 +61,10 @@ namespace Renvenor.Entrapass.Business.Models
         /// </summary>
         public Guid SdKey { get; set; }
 
+        /// <summary>
+        /// Whether the operator's new schedules are extended (up to 20 intervals).
+        /// </summary>
+        public bool ExtendedSchedule { get; set; }
         public string OperatorLoginName { get; set; }
 
         public string OperatorName { get; set; }

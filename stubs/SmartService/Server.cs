@@ -207,7 +207,7 @@ namespace SmartService
                 }
             }
 
-            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
+            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListExt") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
             {
                 return GenericList(parameters);
             }
@@ -228,6 +228,16 @@ namespace SmartService
             lock (gate)
             {
                 var store = Store(path);
+
+                // A resource marked OwnedBy="SiteID" also answers Owner/{id}/Name: the list of its
+                // bodies whose SiteID is that id.
+                var ownedBy = (string)resource?.Attribute("OwnedBy");
+                if (ownedBy != null && method == "GET" && id == null && pathSegments.Count == 3)
+                {
+                    store = Store((string)resource.Attribute("Path"))
+                        .Where(p => p.Value is XElement e && Is((string)e.Element(ownedBy), pathSegments[1]))
+                        .ToDictionary(p => p.Key, p => p.Value);
+                }
 
                 // A GUID that is no key of the store (such as an LDAP unique id) names the object holding
                 // it as a value; PUT creates the object under a new id when none holds it.
@@ -430,7 +440,7 @@ namespace SmartService
                 var rows = Store((string)resource.Attribute("Path"))
                     .OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue)
                     .Select(p => p.Value).OfType<XElement>()
-                    .Where(i => owner == null || owner == "0" || (string)i.Element("ParentId") == owner)
+                    .Where(i => owner == null || owner == "0" || (string)i.Element((string)resource.Attribute("Owner") ?? "ParentId") == owner)
                     .Select(i => new XElement(i.Name, i.Elements(), i.Element("Object") == null ? new XElement("Object", name) : null))
                     .Select(ToRow);
                 return Xml(new XElement("ArrayOfSmartLinkDataRow", rows));

@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Serialization;
 using Renvenor.Entrapass.Framework.Rest;
 
@@ -54,9 +55,27 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// A holiday: its names, its date, its type (1 to 4, as the schedules' holiday flags name them)
+    /// and whether it comes back every year.
+    /// </summary>
     [XmlRoot("Holiday")]
     public class HolidayDTO : DataComponentDTO
     {
+        [XmlElement("Description1")]
+        public string Description1 { get; set; }
+
+        [XmlElement("Description2")]
+        public string Description2 { get; set; }
+
+        [XmlElement("HolidayDate")]
+        public DateTime? HolidayDate { get; set; }
+
+        [XmlElement("HolidayType")]
+        public int HolidayType { get; set; }
+
+        [XmlElement("EveryYear")]
+        public bool EveryYear { get; set; }
     }
 
     [XmlRoot("Input")]
@@ -89,9 +108,60 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// A schedule of a gateway site: its names, whether it is extended (up to 20 intervals instead
+    /// of 4) and its intervals.
+    /// </summary>
     [XmlRoot("Schedule")]
     public class ScheduleDTO : DataComponentDTO
     {
+        public ScheduleDTO()
+        {
+        }
+
+        public ScheduleDTO(string siteId, bool extended)
+        {
+            SiteID = siteId;
+            Extended = extended;
+        }
+
+        [XmlElement("Description1")]
+        public string Description1 { get; set; }
+
+        [XmlElement("Description2")]
+        public string Description2 { get; set; }
+
+        [XmlElement("SiteID")]
+        public string SiteID { get; set; }
+
+        [XmlElement("Extended")]
+        public bool Extended { get; set; }
+
+        [XmlArray("Intervals")]
+        [XmlArrayItem("ScheduleInterval")]
+        public ScheduleIntervalDTO[] Intervals { get; set; }
+    }
+
+    /// <summary>
+    /// An interval of a schedule: its times and, as "True"/"False", the days and holiday types it
+    /// applies to.
+    /// </summary>
+    public class ScheduleIntervalDTO
+    {
+        public int IntervalID { get; set; }
+        public string StartTime { get; set; }
+        public string EndTime { get; set; }
+        public string Monday { get; set; }
+        public string Tuesday { get; set; }
+        public string Wednesday { get; set; }
+        public string Thursday { get; set; }
+        public string Friday { get; set; }
+        public string Saturday { get; set; }
+        public string Sunday { get; set; }
+        public string Holiday1 { get; set; }
+        public string Holiday2 { get; set; }
+        public string Holiday3 { get; set; }
+        public string Holiday4 { get; set; }
     }
 
     [XmlRoot("ScheduleEmailNotification")]
@@ -106,14 +176,56 @@ namespace Renvenor.Entrapass.Entities
         public string ClusterId { get; set; }
     }
 
+    /// <summary>
+    /// A tenant of a tenant group (an intercom's directory entry): its number, name, code, position
+    /// in the group, schedule and phone number.
+    /// </summary>
     [XmlRoot("Tenant")]
     public class TenantDTO : DataComponentDTO
     {
+        [XmlElement("TenantGroupID")]
+        public string TenantGroupID { get; set; }
+
+        [XmlElement("TenantID")]
+        public string TenantID { get; set; }
+
+        [XmlElement("TenantName")]
+        public string TenantName { get; set; }
+
+        [XmlElement("Nip")]
+        public string Nip { get; set; }
+
+        [XmlElement("TenantPosition")]
+        public string TenantPosition { get; set; }
+
+        [XmlElement("TenantScheduleID")]
+        public int TenantScheduleID { get; set; }
+
+        [XmlElement("FirstPhoneNumber")]
+        public string FirstPhoneNumber { get; set; }
     }
 
+    /// <summary>
+    /// A tenant group: its names, the lengths of its tenants' codes and PINs and the schedule its
+    /// new tenants get.
+    /// </summary>
     [XmlRoot("TenantGroup")]
     public class TenantGroupDTO : DataComponentDTO
     {
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
+
+        [XmlElement("TenantCodeLength")]
+        public int TenantCodeLength { get; set; }
+
+        [XmlElement("TenantPinLength")]
+        public int TenantPinLength { get; set; }
+
+        [XmlElement("TenantDefaultSchedule")]
+        public int TenantDefaultSchedule { get; set; }
     }
 
     [XmlRoot("VideoView")]
