@@ -35,6 +35,11 @@ namespace Renvenor.Entrapass.Business.Enums
         PANEL = 36,
         PANELCOMPONENT = 37,
         CLUSTER = 38,
+        Cluster = CLUSTER,
+        /// <summary>
+        /// The clusters with all their connections (the gateways and clusters list).
+        /// </summary>
+        ACCESTYCOALLCONNETION = CLUSTER,
         MUSTERREPORT = 39,
         TENANT = 41,
         CAMERA = 42,
@@ -49,6 +54,7 @@ namespace Renvenor.Entrapass.Business.Enums
         REPORT = 51,
         SCHEDULE = 52,
         SITE = 53,
+        Site = SITE,
         TIMEANDATTENDANCE = 54,
         TENANTGROUP = 55,
         MASTERACCOUNT = 56,

@@ -94,6 +94,8 @@ namespace Renvenor.Entrapass.Business.Models
         public bool IsMenuHardwareSetupRelayEnabled { get; set; }
         public bool IsMenuHardwareSetupInputEnabled { get; set; }
 
+        public PagePermissions DeviceSitePagePermissions { get; } = new PagePermissions();
+
         public string SystemLoginMessage { get; set; }
 
         public string MasterAccountLoginMessage { get; set; }

@@ -141,6 +141,16 @@ namespace System.Reactive.Linq
 			return observable.Subscribe(_ => { }, err => { }, () => { });
 		}
 
+		/// <summary>
+		/// As SilentSubscribe; the subscription is kept in the given disposables, ending with them.
+		/// </summary>
+		public static IDisposable SilentSubscribe<T>(this IObservable<T> observable, System.Reactive.Disposables.CompositeDisposable disposables)
+		{
+			var subscription = observable.SilentSubscribe();
+			disposables.Add(subscription);
+			return subscription;
+		}
+
 		public static IDisposable SubscribeWithBasicErrorHandling<T>(this IObservable<T> observable, String errorMessage)
 		{
 			return observable.SubscribeWithBasicErrorHandling(Actions<T>.Empty, Actions.Empty, errorMessage);

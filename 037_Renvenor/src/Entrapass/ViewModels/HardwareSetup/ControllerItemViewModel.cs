@@ -1,9 +1,6 @@
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Entities;
-using Renvenor.Entrapass.Entities.Extensions;
-using Renvenor.Entrapass.Framework.Interfaces.Notifiable;
-using Renvenor.Entrapass.Framework.ViewModels;
 
 namespace Renvenor.Entrapass.ViewModels.HardwareSetup
 {
@@ -29,6 +26,15 @@ namespace Renvenor.Entrapass.ViewModels.HardwareSetup
         {
             get { return GetValue(() => Type); }
             internal set { SetValue(() => Type, value); }
+        }
+
+        /// <summary>
+        /// Null until the controller's state is read.
+        /// </summary>
+        public bool? IsActivated
+        {
+            get { return GetValue(() => IsActivated); }
+            internal set { SetValue(() => IsActivated, value); }
         }
 
         public SiteItemViewModel SiteItem

@@ -9,15 +9,9 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Business.Services;
-using Renvenor.Entrapass.Entities.Base;
 using Renvenor.Entrapass.Framework.Contexts;
-using Renvenor.Entrapass.Framework.Entities;
-using Renvenor.Entrapass.Framework.Events;
 using Renvenor.Entrapass.Framework.Extensions;
 using Renvenor.Entrapass.Framework.Services;
-using Renvenor.Entrapass.ViewModels.Core;
-using Renvenor.Entrapass.Views.Controls.Messages;
 
 namespace Renvenor.Entrapass.ViewModels.HardwareSetup
 {

@@ -8,10 +8,7 @@ namespace Renvenor.Entrapass.ViewModels.HardwareSetup.Connection
 
     using Renvenor.Entrapass.Business.Contexts;
     using Renvenor.Entrapass.Business.Enums;
-    using Renvenor.Entrapass.Business.Interfaces.DataParsers;
-    using Renvenor.Entrapass.Business.Interfaces.DataProviders;
     using Renvenor.Entrapass.Business.Models;
-    using Renvenor.Entrapass.Business.Models.DataParsers;
     using Renvenor.Entrapass.Business.Queries.GenericLists;
     using Renvenor.Entrapass.Business.Queries.Gateways;
     using Renvenor.Entrapass.Entities;

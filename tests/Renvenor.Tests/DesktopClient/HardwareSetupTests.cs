@@ -1,0 +1,126 @@
+extern alias Desktop;
+extern alias StandIn;
+
+using System;
+using System.IO;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Threading.Tasks;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Models;
+using Desktop::Renvenor.Entrapass.Business.Queries.Gateways;
+using Desktop::Renvenor.Entrapass.Business.Queries.GenericLists;
+using Renvenor.Entrapass.Business.Enums;
+using Renvenor.Entrapass.Entities.Arrays;
+using Indeed.Services;
+using Renvenor.Entrapass.Business.ServiceContracts;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Enums;
+using Renvenor.Entrapass.ViewModels.HardwareSetup.Connection;
+using Xunit;
+using Server = StandIn::SmartService.Server;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The SmartService stand-in with the hardware setup's records: a gateway, a cluster with its
+    /// connection, and the connection's controller.
+    /// </summary>
+    public sealed class HardwareSetupFixture : IDisposable
+    {
+        private const string Seed = @"<Seed>
+  <Operators>
+    <Operator><ID>1</ID><OperatorID>1</OperatorID><UserName>admin</UserName><Password>admin</Password><OperatorName>Administrator</OperatorName><LanguageCode>en</LanguageCode><HardwareSetupMenu>Enable</HardwareSetupMenu><HardwareSetupSite>Enable</HardwareSetupSite></Operator>
+  </Operators>
+  <Resource Path=""Gateways"" Component=""19 Gateway"">
+    <Gateway><ID>7</ID><Description>Corporate gateway</Description><IsCorporate>1</IsCorporate></Gateway>
+  </Resource>
+  <Resource Path=""Clusters"" Component=""38 Cluster"">
+    <Cluster><ID>3</ID><Description>North campus</Description></Cluster>
+  </Resource>
+  <Resource Path=""Sites"" List=""Light"" Component=""53 Site"">
+    <Site><ID>1</ID><Description>Main connection</Description><ParentId>3</ParentId><SiteConnection>1</SiteConnection></Site>
+  </Resource>
+  <Resource Path=""Controllers"" List=""Light"" Component=""10 Controller"" Owner=""SiteID"">
+    <Controller><ID>1</ID><Description>Lobby controller</Description><SiteID>1</SiteID><KTType>5</KTType></Controller>
+  </Resource>
+</Seed>";
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "desktop-hardware-" + Guid.NewGuid().ToString("N"));
+
+        public HardwareSetupFixture()
+        {
+            Directory.CreateDirectory(folder);
+            var seedFile = Path.Combine(folder, "seed.xml");
+            File.WriteAllText(seedFile, Seed);
+            Server = new Server(seedFile);
+            Server.Start();
+        }
+
+        public Server Server { get; private set; }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            Directory.Delete(folder, true);
+        }
+    }
+
+    /// <summary>
+    /// The hardware setup's view models started as App does, with the operator logged in through
+    /// the login service, against the SmartService stand-in.
+    /// </summary>
+    public class HardwareSetupTests : IClassFixture<HardwareSetupFixture>
+    {
+        public HardwareSetupTests(HardwareSetupFixture fixture)
+        {
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            var login = (OperatorDTO)ServiceProvider.Instance.Resolve<ILoginService>().Login("admin", "admin")
+                .Timeout(TimeSpan.FromSeconds(30)).Wait();
+            RenvenorContext.Instance.Operator = new Desktop::Renvenor.Entrapass.Business.Models.Operator(login);
+        }
+
+        private static async Task Until(Func<bool> condition)
+        {
+            for (var waited = 0; !condition(); waited += 50)
+            {
+                Assert.True(waited < 30000, "timed out");
+                await Task.Delay(50);
+            }
+        }
+
+        /// <summary>
+        /// What the gateways and clusters screen lists: the gateways first, then (for an operator
+        /// who may manage sites) the clusters; a connection's controllers. The screen itself
+        /// (GatewaysAndClustersViewModel) and a source's connections read the navigation service,
+        /// whose WPF navigation events Mono cannot load, so the test runs its queries and the
+        /// connection's load.
+        /// </summary>
+        [Fact]
+        public async Task GatewaysAndClustersLoadWithTheirControllers()
+        {
+            var context = RenvenorContext.Instance;
+            Assert.True(context.Operator.IsMenuHardwareSetupSiteEnabled);
+
+            var gateways = (await new LoadGatewaysForRenvenorContextQuery(context, true, false).Execute().Timeout(TimeSpan.FromSeconds(30))).ToList();
+            var clusters = (ArrayOfSmartLinkDataRowDTO)await new LoadGenericListQuery(context, ComponentType.ACCESTYCOALLCONNETION).Execute().Timeout(TimeSpan.FromSeconds(30));
+
+            var gateway = Assert.Single(gateways);
+            Assert.Equal("Corporate gateway", gateway.Description);
+            Assert.True(new GatewayViewModel { GatewayInfo = gateway }.IsCorporate);
+            Assert.Equal(new[] { "North campus" }, clusters.Items.Select(c => new GenericInfo(c).Description));
+            var connection = new ConnectionViewModel(1);
+            connection.LoadControllerItems(false);
+            await Until(() => connection.Controllers.Any());
+            var controller = Assert.Single(connection.Controllers);
+            Assert.Equal("Lobby controller", controller.Description);
+            Assert.Equal(KTType.KT400, controller.Type);
+            Assert.Equal(RelativeProportion.None, connection.ProportionOfControllersActivated);
+        }
+    }
+}
