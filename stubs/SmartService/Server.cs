@@ -376,6 +376,14 @@ namespace SmartService
                 return Xml(new XElement("ServiceCommandResultInfo", new XElement("StatusCode", "OK"), new XElement("HasFault", "False")));
             }
 
+            if (method == "PUT" && id == null && (string)resource?.Attribute("Single") == "true")
+            {
+                // A single resource's PUT replaces its one body.
+                store.Clear();
+                store["1"] = ParseXml(body);
+                return answersId ? IntResult("1") : CommandResult();
+            }
+
             if (method == "PUT" && id == null)
             {
                 return answersId ? IntResult("0") : CommandResult();

@@ -27,6 +27,22 @@ namespace Renvenor.Entrapass.Entities
         public string Comment { get; set; }
     }
 
+    /// <summary>
+    /// A custom label of the clusters' fields: the field's id and its two names.
+    /// </summary>
+    [XmlRoot("ClusterInfoLabel")]
+    public class ClusterInfoLabelDTO
+    {
+        [XmlElement("ClusterInfoId")]
+        public string ClusterInfoId { get; set; }
+
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
+    }
+
     [XmlRoot("Controller")]
     public class ControllerDTO : DataComponentDTO
     {

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using Desktop::Renvenor.Entrapass.Business.Commands.Clusters;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Queries.Gateways;
@@ -16,8 +17,11 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Framework.Enums;
+using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.HardwareSetup.Connection;
+using Renvenor.Entrapass.ViewModels.HardwareSetup.Site;
 using Xunit;
 using Server = StandIn::SmartService.Server;
 
@@ -37,7 +41,10 @@ namespace Renvenor.Tests.DesktopClient
     <Gateway><ID>7</ID><Description>Corporate gateway</Description><IsCorporate>1</IsCorporate></Gateway>
   </Resource>
   <Resource Path=""Clusters"" Component=""38 Cluster"">
-    <Cluster><ID>3</ID><Description>North campus</Description></Cluster>
+    <Cluster><ID>3</ID><Description>North campus</Description><PrimaryName>North campus</PrimaryName></Cluster>
+  </Resource>
+  <Resource Path=""ClusterInfoLabels"" Single=""true"">
+    <ClusterInfoLabels><ClusterInfoLabel><ClusterInfoId>1</ClusterInfoId><PrimaryName>Field 1</PrimaryName><SecondaryName>Champ 1</SecondaryName></ClusterInfoLabel></ClusterInfoLabels>
   </Resource>
   <Resource Path=""Sites"" List=""Light"" Component=""53 Site"">
     <Site><ID>1</ID><Description>Main connection</Description><ParentId>3</ParentId><SiteConnection>1</SiteConnection></Site>
@@ -113,7 +120,7 @@ namespace Renvenor.Tests.DesktopClient
             var gateway = Assert.Single(gateways);
             Assert.Equal("Corporate gateway", gateway.Description);
             Assert.True(new GatewayViewModel { GatewayInfo = gateway }.IsCorporate);
-            Assert.Equal(new[] { "North campus" }, clusters.Items.Select(c => new GenericInfo(c).Description));
+            Assert.Contains("North campus", clusters.Items.Select(c => new GenericInfo(c).Description));
             var connection = new ConnectionViewModel(1);
             connection.LoadControllerItems(false);
             await Until(() => connection.Controllers.Any());
@@ -121,6 +128,38 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal("Lobby controller", controller.Description);
             Assert.Equal(KTType.KT400, controller.Type);
             Assert.Equal(RelativeProportion.None, connection.ProportionOfControllersActivated);
+        }
+
+        /// <summary>
+        /// What the site window and the label window save with: the windows' commands have a
+        /// CanExecute, which Indeed's Command moves to the WPF dispatcher (ObserveOnDispatcher, not
+        /// implemented under Mono), so the test builds the windows and runs the Business commands
+        /// their save commands run.
+        /// </summary>
+        [Fact]
+        public async Task ClusterIsAddedAndItsLabelRenamed()
+        {
+            var context = RenvenorContext.Instance;
+            var window = new HardwareSetupSiteDetailViewModel { WindowMode = ChildWindowMode.Add };
+            Assert.False(window.HandleWarning);
+            window.ClusterInfo.PrimaryName = "South campus";
+            Assert.True(window.HandleWarning);
+
+            var added = (ValueRestResponse<int>)await new AddClusterCommand(window.ClusterInfo, context).Execute().Timeout(TimeSpan.FromSeconds(30));
+
+            var clusters = ServiceProvider.Instance.Resolve<IClusterService>();
+            var cluster = (ClusterDTO)await clusters.LoadCluster(context.Operator.SdKey, added.Value.ToString()).Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal("South campus", cluster.PrimaryName);
+            var labels = (ArrayOfClusterLabelDTO)await clusters.LoadClusterCustomLabels(context.Operator.SdKey).Timeout(TimeSpan.FromSeconds(30));
+            var labelWindow = new ClusterCustomLabelWindowViewModel(labels, "1");
+            labelWindow.LabelInfo.PrimaryName = "Building";
+
+            await new UpdateClusterLabelsCommand(labels, context).Execute().Timeout(TimeSpan.FromSeconds(30));
+
+            var saved = (ArrayOfClusterLabelDTO)await clusters.LoadClusterCustomLabels(context.Operator.SdKey).Timeout(TimeSpan.FromSeconds(30));
+            var label = Assert.Single(saved.Items);
+            Assert.Equal("Building", label.PrimaryName);
+            Assert.Equal("Champ 1", label.SecondaryName);
         }
     }
 }

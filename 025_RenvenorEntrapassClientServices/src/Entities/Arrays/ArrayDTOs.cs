@@ -21,6 +21,8 @@ namespace Renvenor.Entrapass.Entities.Arrays
     [XmlRoot("ClusterInfoLabels")]
     public class ArrayOfClusterLabelDTO : IRestResponse
     {
+        [XmlElement("ClusterInfoLabel")]
+        public ClusterInfoLabelDTO[] Items { get; set; }
     }
 
     [XmlRoot("SiteInfoLabels")]

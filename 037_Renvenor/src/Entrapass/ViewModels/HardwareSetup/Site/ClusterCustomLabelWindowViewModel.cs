@@ -1,7 +1,6 @@
 using System.Linq;
 using Indeed;
 using Indeed.Commands;
-using Indeed.ObjectBuilding;
 using Renvenor.Entrapass.Business.Commands.Clusters;
 using Renvenor.Entrapass.Business.Exceptions;
 using Renvenor.Entrapass.Entities;
@@ -13,7 +12,6 @@ using Renvenor.Entrapass.Framework.Extensions;
 using System.Reactive.Linq;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.Resources;
 using System;
 
 namespace Renvenor.Entrapass.ViewModels.HardwareSetup.Site
