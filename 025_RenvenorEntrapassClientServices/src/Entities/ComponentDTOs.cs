@@ -43,6 +43,22 @@ namespace Renvenor.Entrapass.Entities
         public string SecondaryName { get; set; }
     }
 
+    /// <summary>
+    /// A custom label of the connections' (sites') fields: the field's id and its two names.
+    /// </summary>
+    [XmlRoot("SiteInfoLabel")]
+    public class ConnectionInfoLabelDTO
+    {
+        [XmlElement("SiteInfoId")]
+        public string SiteInfoId { get; set; }
+
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
+    }
+
     [XmlRoot("Controller")]
     public class ControllerDTO : DataComponentDTO
     {

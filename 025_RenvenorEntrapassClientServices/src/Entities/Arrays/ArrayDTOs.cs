@@ -28,6 +28,8 @@ namespace Renvenor.Entrapass.Entities.Arrays
     [XmlRoot("SiteInfoLabels")]
     public class ArrayOfConnectionLabelDTO : IRestResponse
     {
+        [XmlElement("SiteInfoLabel")]
+        public ConnectionInfoLabelDTO[] Items { get; set; }
     }
 
     [XmlRoot("ArrayOfDoor")]

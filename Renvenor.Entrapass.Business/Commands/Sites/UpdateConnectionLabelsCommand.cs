@@ -1,0 +1,34 @@
+using Indeed;
+using Indeed.Services;
+using Renvenor.Entrapass.Business.Contexts;
+using Renvenor.Entrapass.Business.Exceptions;
+using Renvenor.Entrapass.Business.ServiceContracts;
+using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Framework.Interfaces.Commands;
+using Renvenor.Entrapass.Framework.Rest;
+
+namespace Renvenor.Entrapass.Business.Commands.Sites
+{
+    /// <summary>
+    /// Saves the connections' custom labels (the whole set).
+    /// </summary>
+    public class UpdateConnectionLabelsCommand : IAsyncCommand<RenvenorContext>
+    {
+        private readonly ArrayOfConnectionLabelDTO labels;
+
+        public UpdateConnectionLabelsCommand(ArrayOfConnectionLabelDTO labels, RenvenorContext context)
+        {
+            this.labels = labels;
+            Context = context;
+        }
+
+        public RenvenorContext Context { get; private set; }
+
+        public IAsyncData<IRestResponse> Execute()
+        {
+            return ServiceProvider.Instance.Resolve<ISiteService>()
+                .UpdateConnectionLabelsCommand(Context.Operator.SdKey, labels)
+                .ErrorsAsExceptions();
+        }
+    }
+}
