@@ -4,7 +4,6 @@ using System.Runtime.InteropServices.Automation;
 using System.Windows;
 using System.Windows.Input;
 using Renvenor.Entrapass.Framework.Helpers;
-using Renvenor.Entrapass.Views.Controls;
 using Indeed.Utils;
 
 namespace Renvenor.Entrapass.ViewModels.Login

@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 using Renvenor.Entrapass.Configuration;
 
 namespace Renvenor.Entrapass.ViewModels.Login
