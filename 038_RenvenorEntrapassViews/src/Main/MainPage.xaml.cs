@@ -5,20 +5,22 @@ using Indeed.Navigation;
 using Indeed.Services;
 using Renvenor.Entrapass.ViewModels;
 using Renvenor.Entrapass.ViewModels.Login;
+using Renvenor.Entrapass.ViewModels.Main;
 using Renvenor.Entrapass.Views.Login;
 
 namespace Renvenor.Entrapass.Views.Main
 {
     /// <summary>
-    /// The main page once an operator is signed in: the menus (each page shows the items the
-    /// operator's rights allow) and the change of password. Its view model (MainViewModel, the
-    /// welcome message and the video package notice) is not built yet.
+    /// The main page once an operator is signed in, over MainViewModel (the welcome message and the
+    /// video package notice): the menus (each page shows the items the operator's rights allow) and
+    /// the change of password.
     /// </summary>
     public partial class MainPage : Page
     {
         public MainPage()
         {
             InitializeComponent();
+            DataContext = new MainViewModel();
         }
 
         private static INavigationService Navigation

@@ -15,6 +15,7 @@ using Renvenor.Entrapass.ViewModels.Configuration;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.HardwareSetup;
 using Renvenor.Entrapass.ViewModels.Login;
+using Renvenor.Entrapass.ViewModels.Main;
 using Renvenor.Entrapass.ViewModels.Operation;
 using Xunit;
 
@@ -159,15 +160,18 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         [Fact]
-        public void LogoutEndsTheSession()
+        public void LogoutEndsTheSessionAndTheMainPageWelcome()
         {
             LogIn("night", "night");
             Assert.True(fixture.Server.HasSession("night"));
+            var main = new MainViewModel();
+            Assert.True(main.IsWelcomeMessageVisible);
 
             new LogoutCommand(RenvenorContext.Instance).Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
 
             Assert.False(fixture.Server.HasSession("night"));
             Assert.Same(Operator.Empty, RenvenorContext.Instance.Operator);
+            Assert.False(main.IsWelcomeMessageVisible);
         }
     }
 }

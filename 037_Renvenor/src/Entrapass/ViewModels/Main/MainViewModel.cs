@@ -1,28 +1,20 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.ComponentModel;
 using System.Reactive.Linq;
 using Indeed.ViewModels;
 using Indeed.Services;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.Navigation;
 
 using Renvenor.Entrapass.Framework;
 
 using Renvenor.Entrapass.Business;
-using Renvenor.Entrapass.Business.Managers;
 using Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Business.DataManagers;
-using Renvenor.Entrapass.Framework.Managers;
-using Renvenor.Entrapass.Framework.Dialog;
-using Renvenor.Entrapass.Framework.Managers.SiteCredentials;
-using Renvenor.Entrapass.Framework.Managers.Paging;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Resources;
-using Renvenor.Entrapass.Resources.Languages;
 
-using Renvenor.Entrapass.Entities.Enums;
 
 using Renvenor.Entrapass.ViewModels.Enums;
 
@@ -30,9 +22,7 @@ using Renvenor.Entrapass.Business.Queries;
 using Renvenor.Entrapass.Business.Queries.Packages;
 
 using Renvenor.Entrapass.ViewModels.Login;
-using Renvenor.Entrapass.Configuration.Enums;
 using Renvenor.Entrapass.Business.Video;
-using Renvenor.Entrapass.Framework.Notifier;
 using Renvenor.Entrapass.ViewModels.Dialog;
 
 
