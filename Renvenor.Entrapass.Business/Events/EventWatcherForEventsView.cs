@@ -22,11 +22,6 @@ namespace Renvenor.Entrapass.Business.Events
             get { return instance.Value; }
         }
 
-        public bool IsDisposed
-        {
-            get { return subscriptions.IsDisposed; }
-        }
-
         public void Dispose()
         {
             subscriptions.Dispose();
