@@ -8,10 +8,10 @@ using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Indeed.Services;
-using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework;
@@ -81,7 +81,7 @@ namespace Renvenor.Tests.DesktopClient
 
     /// <summary>
     /// The configuration screens' view models (holidays, schedules, tenants…) started as App does,
-    /// with the operator logged in through the login service, against the SmartService stand-in.
+    /// with the operator logged in by the login command, against the SmartService stand-in.
     /// The windows they open go through the WPF window service, which Mono cannot load: the tests
     /// act on the window view models the commands build.
     /// </summary>
@@ -94,9 +94,7 @@ namespace Renvenor.Tests.DesktopClient
             Desktop::Renvenor.Entrapass.Business.Module.Initialize();
             Entrapass.Client.Module.Initialize();
             Entrapass.ViewModels.Module.Initialize();
-            var login = (OperatorDTO)ServiceProvider.Instance.Resolve<ILoginService>().Login("admin", "admin")
-                .Timeout(TimeSpan.FromSeconds(30)).Wait();
-            RenvenorContext.Instance.Operator = new Desktop::Renvenor.Entrapass.Business.Models.Operator { SdKey = Guid.Parse(login.SessionKey) };
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
         }
 
         private static async Task Until(Func<bool> condition)
