@@ -1,8 +1,5 @@
 extern alias Desktop;
-extern alias StandIn;
-
 using System;
-using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
@@ -21,7 +18,6 @@ using Renvenor.Entrapass.ViewModels.Configuration.Schedule;
 using Renvenor.Entrapass.ViewModels.Configuration.Tenants;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Xunit;
-using Server = StandIn::SmartService.Server;
 
 namespace Renvenor.Tests.DesktopClient
 {
@@ -29,7 +25,7 @@ namespace Renvenor.Tests.DesktopClient
     /// The SmartService stand-in with the configuration screens' records: the site, the names of
     /// the holidays' descriptions, and the holiday, schedule and tenant stores.
     /// </summary>
-    public sealed class ConfigurationFixture : IDisposable
+    public sealed class ConfigurationFixture : SmartServiceFixture
     {
         private const string Seed = @"<Seed>
   <Operators>
@@ -59,23 +55,9 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""KTESWiegands"" List=""KTESWiegandList"" />
 </Seed>";
 
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "desktop-configuration-" + Guid.NewGuid().ToString("N"));
-
         public ConfigurationFixture()
+            : base(Seed)
         {
-            Directory.CreateDirectory(folder);
-            var seedFile = Path.Combine(folder, "seed.xml");
-            File.WriteAllText(seedFile, Seed);
-            Server = new Server(seedFile);
-            Server.Start();
-        }
-
-        public Server Server { get; private set; }
-
-        public void Dispose()
-        {
-            Server.Dispose();
-            Directory.Delete(folder, true);
         }
     }
 

@@ -10,7 +10,7 @@ namespace Renvenor.Tests.DesktopClient
     /// Runs the SmartService stand-in on a free loopback port with this suite's seed: the
     /// operators, what the server tells of itself before login, a card found by the global search, its door access and an enrollment list.
     /// </summary>
-    public sealed class SmartServiceFixture : IDisposable
+    public class SmartServiceFixture : IDisposable
     {
         private const string Seed = @"<Seed>
   <Operators>
@@ -34,10 +34,18 @@ namespace Renvenor.Tests.DesktopClient
         private readonly string folder = Path.Combine(Path.GetTempPath(), "desktop-client-" + Guid.NewGuid().ToString("N"));
 
         public SmartServiceFixture()
+            : this(Seed)
+        {
+        }
+
+        /// <summary>
+        /// The stand-in with another suite's seed.
+        /// </summary>
+        protected SmartServiceFixture(string seed)
         {
             Directory.CreateDirectory(folder);
             var seedFile = Path.Combine(folder, "seed.xml");
-            File.WriteAllText(seedFile, Seed);
+            File.WriteAllText(seedFile, seed);
             Server = new Server(seedFile);
             Server.Start();
         }

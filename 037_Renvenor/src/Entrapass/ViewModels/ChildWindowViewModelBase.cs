@@ -3,7 +3,9 @@ using System.Windows.Input;
 using Indeed.Services;
 using System.Reactive.Subjects;
 using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier;
 using Renvenor.Entrapass.ViewModels.Dialog;
 using Renvenor.Entrapass.ViewModels.Enums;
 
@@ -26,6 +28,27 @@ namespace Renvenor.Entrapass.ViewModels
             }
 
             close.Value.OnNext(args);
+        }
+
+        /// <summary>
+        /// Sends what the window saves: an error answer goes to the standard error notifier and keeps
+        /// the window open; any other closes it with OK and the stored object's id (the new id of an add).
+        /// </summary>
+        protected void SaveAndClose(IObservable<IRestResponse> request, string id, string callerName)
+        {
+            IsBusy = true;
+            request.Subscribe(response =>
+            {
+                BaseStandardErrorNotifier.HandleRestResponse(this, RenvenorContext, true, callerName)(response);
+                if (response is IErrorRestResponse)
+                {
+                    return;
+                }
+
+                IsBusy = false;
+                var added = response as ValueRestResponse<int>;
+                Close(new WindowResultArgs(added != null ? added.Value.ToString() : id, Framework.Enums.WindowResult.OK));
+            });
         }
 
         /// <summary>

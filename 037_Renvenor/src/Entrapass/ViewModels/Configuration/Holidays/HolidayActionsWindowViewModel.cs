@@ -92,24 +92,12 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Holidays
             }
 
             ErrorMessage = null;
-            IsBusy = true;
             var service = this.Services().HolidayService;
             var sdKey = RenvenorContext.Operator.SdKey;
             var request = WindowMode == ChildWindowMode.Edit ? service.EditHoliday(sdKey, Holiday.DTO)
                 : WindowMode == ChildWindowMode.Clone ? service.CloneHoliday(sdKey, Holiday.DTO)
                 : service.AddHoliday(sdKey, Holiday.DTO);
-            request.Subscribe(response =>
-            {
-                BaseStandardErrorNotifier.HandleRestResponse(this, RenvenorContext, true, "SaveHoliday")(response);
-                if (response is IErrorRestResponse)
-                {
-                    return;
-                }
-
-                IsBusy = false;
-                var added = response as ValueRestResponse<int>;
-                Close(new WindowResultArgs(added != null ? added.Value.ToString() : Holiday.Id, WindowResult.OK));
-            });
+            SaveAndClose(request, Holiday.Id, "SaveHoliday");
         }
     }
 }

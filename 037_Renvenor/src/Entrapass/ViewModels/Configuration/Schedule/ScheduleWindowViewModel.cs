@@ -118,25 +118,13 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Schedule
 
         public void Save()
         {
-            IsBusy = true;
             CurrentSchedule.IntervalsInfos = ScheduleIntervals.Select(i => i.ScheduleIntervalInfo);
             var service = this.Services().ScheduleService;
             var sdKey = RenvenorContext.Operator.SdKey;
             var request = WindowMode == ChildWindowMode.Edit ? service.UpdateSchedule(sdKey, CurrentSchedule.DTO)
                 : WindowMode == ChildWindowMode.Clone ? service.CloneSchedule(sdKey, CurrentSchedule.DTO)
                 : service.AddSchedule(sdKey, CurrentSchedule.DTO);
-            request.Subscribe(response =>
-            {
-                BaseStandardErrorNotifier.HandleRestResponse(this, RenvenorContext, true, "SaveSchedule")(response);
-                if (response is IErrorRestResponse)
-                {
-                    return;
-                }
-
-                IsBusy = false;
-                var added = response as ValueRestResponse<int>;
-                Close(new WindowResultArgs(added != null ? added.Value : CurrentSchedule.Id, WindowResult.OK));
-            });
+            SaveAndClose(request, CurrentSchedule.Id.ToString(), "SaveSchedule");
         }
     }
 }

@@ -92,22 +92,10 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Tenants
 
         public void Save()
         {
-            IsBusy = true;
             var service = ServiceProvider.Instance.Resolve<ITenantService>();
             var sdKey = RenvenorContext.Operator.SdKey;
             var request = WindowMode == ChildWindowMode.Edit ? service.UpdateTenantGroup(sdKey, TenantGroup) : service.AddTenantGroup(sdKey, TenantGroup);
-            request.Subscribe(response =>
-            {
-                BaseStandardErrorNotifier.HandleRestResponse(this, RenvenorContext, true, "SaveTenantGroup")(response);
-                if (response is IErrorRestResponse)
-                {
-                    return;
-                }
-
-                IsBusy = false;
-                var added = response as ValueRestResponse<int>;
-                Close(new WindowResultArgs(added != null ? added.Value.ToString() : TenantGroup.ID, WindowResult.OK));
-            });
+            SaveAndClose(request, TenantGroup.ID, "SaveTenantGroup");
         }
     }
 }
