@@ -1,6 +1,9 @@
 using Indeed.Services;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.ViewModels.Enums;
+using Renvenor.Entrapass.Views.Configuration.Holidays;
+using Renvenor.Entrapass.Views.Configuration.Schedule;
+using Renvenor.Entrapass.Views.Configuration.Tenants;
 using Renvenor.Entrapass.Views.Dialog;
 
 namespace Renvenor.Entrapass.Views
@@ -13,7 +16,12 @@ namespace Renvenor.Entrapass.Views
     {
         public static void Initialize()
         {
-            ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>().Register(WindowType.DialogWindow, () => new DialogWindow());
+            var windowService = ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>();
+            windowService.Register(WindowType.DialogWindow, () => new DialogWindow());
+            windowService.Register(WindowType.HolidayActions, () => new HolidayActionsWindow());
+            windowService.Register(WindowType.ScheduleDetails, () => new ScheduleWindow());
+            windowService.Register(WindowType.Tenant, () => new TenantWindow());
+            windowService.Register(WindowType.TenantGroup, () => new TenantGroupWindow());
         }
     }
 }

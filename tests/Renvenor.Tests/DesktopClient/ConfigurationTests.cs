@@ -109,8 +109,7 @@ namespace Renvenor.Tests.DesktopClient
 
             var result = await closed;
             Assert.Equal(WindowResult.OK, result.WindowResult);
-            var holidays = new HolidaysViewModel { };
-            holidays.LoadHolidaysList();
+            var holidays = new HolidaysViewModel();
             await Until(() => holidays.DisplayedHolidayRows != null && holidays.DisplayedHolidayRows.Count() == 2);
             Assert.Equal(new[] { "Canada Day", "New Year" }, holidays.DisplayedHolidayRows.Select(h => h.HolidayDataRow.Description));
             holidays.SelectedHolidayRow = holidays.HolidayRows.First();
@@ -137,7 +136,6 @@ namespace Renvenor.Tests.DesktopClient
         public async Task ScheduleIsAddedWithItsIntervals()
         {
             var schedules = new SchedulesViewModel();
-            schedules.LoadGatewaySites();
             await Until(() => schedules.Schedules != null);
             Assert.Equal("Main site", schedules.SelectedGatewaySiteInfo.Description);
             var window = new ScheduleWindowViewModel(new ScheduleInfo(new ScheduleDTO(schedules.SelectedGatewaySiteInfo.Id, false))
@@ -201,7 +199,6 @@ namespace Renvenor.Tests.DesktopClient
 
             var groupId = (string)(await groupClosed).Value;
             var tenants = new TenantsViewModel();
-            tenants.LoadTenantGroups();
             await Until(() => tenants.TenantGroups != null && tenants.Tenants != null);
             Assert.Equal(new[] { "Lobby", "Tower A" }, tenants.TenantGroups.Select(g => g.Description));
             tenants.SelectedTenantGroup = tenants.TenantGroups.Single(g => g.Id == groupId);
@@ -229,9 +226,9 @@ namespace Renvenor.Tests.DesktopClient
         public async Task NewTenantTakesTheFirstFreePosition()
         {
             var tenants = new TenantsViewModel();
-            tenants.SelectedTenantGroup = new TenantGroupInfo(new TenantGroupDTO { ID = "1", PrimaryName = "Lobby" });
             await Until(() => tenants.Tenants != null);
 
+            Assert.Equal("Lobby", tenants.SelectedTenantGroup.Description);
             Assert.Equal(new[] { 1, 3 }, tenants.Tenants.Select(t => t.TenantPosition));
             Assert.Equal("2", tenants.GetValidTenantPosition());
         }

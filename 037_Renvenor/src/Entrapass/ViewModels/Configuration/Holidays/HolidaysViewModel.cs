@@ -99,9 +99,11 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Holidays
             }
         }
 
-        protected override void FullInitializationOnLoaded()
+        /// <summary>
+        /// The list is loaded as the screen is made.
+        /// </summary>
+        public HolidaysViewModel()
         {
-            base.FullInitializationOnLoaded();
             LoadHolidaysList();
         }
 

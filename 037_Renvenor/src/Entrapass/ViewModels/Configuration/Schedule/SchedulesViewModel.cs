@@ -84,9 +84,11 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Schedule
             }
         }
 
-        protected override void FullInitializationOnLoaded()
+        /// <summary>
+        /// The sites are loaded as the screen is made.
+        /// </summary>
+        public SchedulesViewModel()
         {
-            base.FullInitializationOnLoaded();
             LoadGatewaySites();
         }
 

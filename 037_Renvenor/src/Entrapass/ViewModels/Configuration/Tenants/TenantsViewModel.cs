@@ -162,12 +162,11 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Tenants
         }
 
         /// <summary>
-        /// The screen loads the groups, the schedules, the KTES Wiegand formats and the names of the
-        /// groups' descriptions.
+        /// The screen loads, as it is made, the groups, the schedules, the KTES Wiegand formats and
+        /// the names of the groups' descriptions.
         /// </summary>
-        protected override void FullInitializationOnLoaded()
+        public TenantsViewModel()
         {
-            base.FullInitializationOnLoaded();
             LoadTenantGroups();
             var sdKey = RenvenorContext.Operator.SdKey;
             GenericService.GetGenericComponentList(sdKey, ((int)ComponentType.SCHEDULE).ToString())
