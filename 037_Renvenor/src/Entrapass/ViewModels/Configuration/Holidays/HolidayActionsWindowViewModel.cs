@@ -4,13 +4,9 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Contexts;
-using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Framework.Resources;
-using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Commands.ObjectDescriptions;
-using Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier;
 using Renvenor.Entrapass.ViewModels.Enums;
 
 namespace Renvenor.Entrapass.ViewModels.Configuration.Holidays

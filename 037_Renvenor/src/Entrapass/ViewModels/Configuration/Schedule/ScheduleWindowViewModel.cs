@@ -6,12 +6,10 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.ServiceContracts;
-using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Commands.ObjectDescriptions;
 using Renvenor.Entrapass.ViewModels.Commands.Schedules;
-using Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier;
 using Renvenor.Entrapass.ViewModels.Enums;
 
 namespace Renvenor.Entrapass.ViewModels.Configuration.Schedule

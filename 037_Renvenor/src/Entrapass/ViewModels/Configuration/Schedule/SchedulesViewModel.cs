@@ -6,7 +6,6 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.ServiceContracts;
-using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;

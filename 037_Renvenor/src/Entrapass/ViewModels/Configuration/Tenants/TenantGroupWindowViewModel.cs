@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Entities;
-using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier;
