@@ -1,17 +1,14 @@
 extern alias Desktop;
-extern alias StandIn;
-
 using System;
-using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Indeed.Services;
-using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework;
@@ -21,7 +18,6 @@ using Renvenor.Entrapass.ViewModels.Configuration.Schedule;
 using Renvenor.Entrapass.ViewModels.Configuration.Tenants;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Xunit;
-using Server = StandIn::SmartService.Server;
 
 namespace Renvenor.Tests.DesktopClient
 {
@@ -29,7 +25,7 @@ namespace Renvenor.Tests.DesktopClient
     /// The SmartService stand-in with the configuration screens' records: the site, the names of
     /// the holidays' descriptions, and the holiday, schedule and tenant stores.
     /// </summary>
-    public sealed class ConfigurationFixture : IDisposable
+    public sealed class ConfigurationFixture : SmartServiceFixture
     {
         private const string Seed = @"<Seed>
   <Operators>
@@ -59,29 +55,15 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""KTESWiegands"" List=""KTESWiegandList"" />
 </Seed>";
 
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "desktop-configuration-" + Guid.NewGuid().ToString("N"));
-
         public ConfigurationFixture()
+            : base(Seed)
         {
-            Directory.CreateDirectory(folder);
-            var seedFile = Path.Combine(folder, "seed.xml");
-            File.WriteAllText(seedFile, Seed);
-            Server = new Server(seedFile);
-            Server.Start();
-        }
-
-        public Server Server { get; private set; }
-
-        public void Dispose()
-        {
-            Server.Dispose();
-            Directory.Delete(folder, true);
         }
     }
 
     /// <summary>
     /// The configuration screens' view models (holidays, schedules, tenants…) started as App does,
-    /// with the operator logged in through the login service, against the SmartService stand-in.
+    /// with the operator logged in by the login command, against the SmartService stand-in.
     /// The windows they open go through the WPF window service, which Mono cannot load: the tests
     /// act on the window view models the commands build.
     /// </summary>
@@ -94,9 +76,7 @@ namespace Renvenor.Tests.DesktopClient
             Desktop::Renvenor.Entrapass.Business.Module.Initialize();
             Entrapass.Client.Module.Initialize();
             Entrapass.ViewModels.Module.Initialize();
-            var login = (OperatorDTO)ServiceProvider.Instance.Resolve<ILoginService>().Login("admin", "admin")
-                .Timeout(TimeSpan.FromSeconds(30)).Wait();
-            RenvenorContext.Instance.Operator = new Desktop::Renvenor.Entrapass.Business.Models.Operator { SdKey = Guid.Parse(login.SessionKey) };
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
         }
 
         private static async Task Until(Func<bool> condition)
@@ -129,8 +109,7 @@ namespace Renvenor.Tests.DesktopClient
 
             var result = await closed;
             Assert.Equal(WindowResult.OK, result.WindowResult);
-            var holidays = new HolidaysViewModel { };
-            holidays.LoadHolidaysList();
+            var holidays = new HolidaysViewModel();
             await Until(() => holidays.DisplayedHolidayRows != null && holidays.DisplayedHolidayRows.Count() == 2);
             Assert.Equal(new[] { "Canada Day", "New Year" }, holidays.DisplayedHolidayRows.Select(h => h.HolidayDataRow.Description));
             holidays.SelectedHolidayRow = holidays.HolidayRows.First();
@@ -157,7 +136,6 @@ namespace Renvenor.Tests.DesktopClient
         public async Task ScheduleIsAddedWithItsIntervals()
         {
             var schedules = new SchedulesViewModel();
-            schedules.LoadGatewaySites();
             await Until(() => schedules.Schedules != null);
             Assert.Equal("Main site", schedules.SelectedGatewaySiteInfo.Description);
             var window = new ScheduleWindowViewModel(new ScheduleInfo(new ScheduleDTO(schedules.SelectedGatewaySiteInfo.Id, false))
@@ -221,7 +199,6 @@ namespace Renvenor.Tests.DesktopClient
 
             var groupId = (string)(await groupClosed).Value;
             var tenants = new TenantsViewModel();
-            tenants.LoadTenantGroups();
             await Until(() => tenants.TenantGroups != null && tenants.Tenants != null);
             Assert.Equal(new[] { "Lobby", "Tower A" }, tenants.TenantGroups.Select(g => g.Description));
             tenants.SelectedTenantGroup = tenants.TenantGroups.Single(g => g.Id == groupId);
@@ -249,9 +226,9 @@ namespace Renvenor.Tests.DesktopClient
         public async Task NewTenantTakesTheFirstFreePosition()
         {
             var tenants = new TenantsViewModel();
-            tenants.SelectedTenantGroup = new TenantGroupInfo(new TenantGroupDTO { ID = "1", PrimaryName = "Lobby" });
             await Until(() => tenants.Tenants != null);
 
+            Assert.Equal("Lobby", tenants.SelectedTenantGroup.Description);
             Assert.Equal(new[] { 1, 3 }, tenants.Tenants.Select(t => t.TenantPosition));
             Assert.Equal("2", tenants.GetValidTenantPosition());
         }

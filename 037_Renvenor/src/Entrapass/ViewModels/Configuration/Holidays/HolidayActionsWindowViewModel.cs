@@ -4,13 +4,9 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Contexts;
-using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Framework.Resources;
-using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Commands.ObjectDescriptions;
-using Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier;
 using Renvenor.Entrapass.ViewModels.Enums;
 
 namespace Renvenor.Entrapass.ViewModels.Configuration.Holidays
@@ -92,24 +88,12 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Holidays
             }
 
             ErrorMessage = null;
-            IsBusy = true;
             var service = this.Services().HolidayService;
             var sdKey = RenvenorContext.Operator.SdKey;
             var request = WindowMode == ChildWindowMode.Edit ? service.EditHoliday(sdKey, Holiday.DTO)
                 : WindowMode == ChildWindowMode.Clone ? service.CloneHoliday(sdKey, Holiday.DTO)
                 : service.AddHoliday(sdKey, Holiday.DTO);
-            request.Subscribe(response =>
-            {
-                BaseStandardErrorNotifier.HandleRestResponse(this, RenvenorContext, true, "SaveHoliday")(response);
-                if (response is IErrorRestResponse)
-                {
-                    return;
-                }
-
-                IsBusy = false;
-                var added = response as ValueRestResponse<int>;
-                Close(new WindowResultArgs(added != null ? added.Value.ToString() : Holiday.Id, WindowResult.OK));
-            });
+            SaveAndClose(request, Holiday.Id, "SaveHoliday");
         }
     }
 }

@@ -6,12 +6,10 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.ServiceContracts;
-using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Commands.ObjectDescriptions;
 using Renvenor.Entrapass.ViewModels.Commands.Schedules;
-using Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier;
 using Renvenor.Entrapass.ViewModels.Enums;
 
 namespace Renvenor.Entrapass.ViewModels.Configuration.Schedule
@@ -118,25 +116,13 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Schedule
 
         public void Save()
         {
-            IsBusy = true;
             CurrentSchedule.IntervalsInfos = ScheduleIntervals.Select(i => i.ScheduleIntervalInfo);
             var service = this.Services().ScheduleService;
             var sdKey = RenvenorContext.Operator.SdKey;
             var request = WindowMode == ChildWindowMode.Edit ? service.UpdateSchedule(sdKey, CurrentSchedule.DTO)
                 : WindowMode == ChildWindowMode.Clone ? service.CloneSchedule(sdKey, CurrentSchedule.DTO)
                 : service.AddSchedule(sdKey, CurrentSchedule.DTO);
-            request.Subscribe(response =>
-            {
-                BaseStandardErrorNotifier.HandleRestResponse(this, RenvenorContext, true, "SaveSchedule")(response);
-                if (response is IErrorRestResponse)
-                {
-                    return;
-                }
-
-                IsBusy = false;
-                var added = response as ValueRestResponse<int>;
-                Close(new WindowResultArgs(added != null ? added.Value : CurrentSchedule.Id, WindowResult.OK));
-            });
+            SaveAndClose(request, CurrentSchedule.Id.ToString(), "SaveSchedule");
         }
     }
 }

@@ -6,7 +6,6 @@ using Indeed.Services;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.ServiceContracts;
-using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
@@ -84,9 +83,11 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Schedule
             }
         }
 
-        protected override void FullInitializationOnLoaded()
+        /// <summary>
+        /// The sites are loaded as the screen is made.
+        /// </summary>
+        public SchedulesViewModel()
         {
-            base.FullInitializationOnLoaded();
             LoadGatewaySites();
         }
 
