@@ -13,7 +13,7 @@ namespace Renvenor.Entrapass.Business.Contexts
     /// registers it by the name "RenvenorContext", under which the view models and behaviors
     /// resolve it.
     /// </summary>
-    public class RenvenorContext : Bindable, IContext
+    public partial class RenvenorContext : Bindable, IContext
     {
         private static readonly RenvenorContext instance = new RenvenorContext();
 

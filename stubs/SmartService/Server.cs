@@ -240,7 +240,7 @@ namespace SmartService
                 switch (method)
                 {
                     case "GET":
-                        return Get(store, resource, name, id, key);
+                        return Get(store, resource, name, id, key, parameters);
                     case "DELETE":
                         if (id == null)
                         {
@@ -266,7 +266,7 @@ namespace SmartService
             }
         }
 
-        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id, Guid session)
+        private Answer Get(Dictionary<string, object> store, XElement resource, string name, string id, Guid session, List<KeyValuePair<string, string>> parameters)
         {
             if (id != null)
             {
@@ -310,6 +310,13 @@ namespace SmartService
             }
 
             var items = ordered.Select(p => p.Value).OfType<XElement>().ToList();
+
+            // A list asked for with "contains" answers the bodies that hold the text in one of their values.
+            var contains = parameters.Where(p => Is(p.Key, "contains")).Select(p => p.Value).FirstOrDefault();
+            if (!string.IsNullOrEmpty(contains))
+            {
+                items = items.Where(i => i.Descendants().Any(e => !e.HasElements && e.Value.IndexOf(contains, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
+            }
             if (items.Count == 0 && (string)resource?.Attribute("Pictures") == "true")
             {
                 return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));

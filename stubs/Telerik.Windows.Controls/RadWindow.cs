@@ -17,6 +17,9 @@ namespace Telerik.Windows.Controls
 
         public ResizeMode ResizeMode { get; set; }
 
+        /// <summary>Whether the header shows its close button.</summary>
+        public bool CanClose { get; set; } = true;
+
         public event EventHandler<WindowClosedEventArgs> Closed;
 
         public void ShowDialog()

@@ -11,6 +11,31 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("Card")]
     public class CardDTO : DataComponentDTO
     {
+        [XmlElement("UserName")]
+        public string UserName { get; set; }
+
+        [XmlElement("CardNumber")]
+        public string CardNumber { get; set; }
+
+        [XmlElement("CardType")]
+        public string CardType { get; set; }
+
+        [XmlElement("CardFilter")]
+        public string CardFilter { get; set; }
+
+        [XmlArray("CardAccessLevels")]
+        [XmlArrayItem("CardAccessLevel")]
+        public CardAccessLevelDTO[] CardAccessLevels { get; set; }
+    }
+
+    [XmlRoot("CardAccessLevel")]
+    public class CardAccessLevelDTO
+    {
+        [XmlElement("GatewaySiteID")]
+        public string GatewaySiteID { get; set; }
+
+        [XmlElement("AccessLevelID")]
+        public string AccessLevelID { get; set; }
     }
 
     [XmlRoot("Cluster")]

@@ -16,6 +16,6 @@ namespace Renvenor.Entrapass.Framework.Services
   /// Owner and supportMultiWindows are optional, defaulting to no owner and allowing several
   /// windows.
   /// </summary>
-  IAsyncData<WindowResultArgs> ShowDialogWindow<TViewModel>(TWindow window, TViewModel viewModel, Window owner = null, bool supportMultiWindows = true, bool canResize = false) where TViewModel : IChildWindowViewModelBase;
+  IAsyncData<WindowResultArgs> ShowDialogWindow<TViewModel>(TWindow window, TViewModel viewModel, Window owner = null, bool supportMultiWindows = true, bool canResize = false, bool shouldHideHeaderButtons = false) where TViewModel : IChildWindowViewModelBase;
  }
 }

@@ -22,7 +22,7 @@ namespace Renvenor.Entrapass.Framework.Services
             factories[key] = factory;
         }
 
-        public IAsyncData<WindowResultArgs> ShowDialogWindow<TViewModel>(TWindow window, TViewModel viewModel, Window owner = null, bool supportMultiWindows = true, bool canResize = false) where TViewModel : IChildWindowViewModelBase
+        public IAsyncData<WindowResultArgs> ShowDialogWindow<TViewModel>(TWindow window, TViewModel viewModel, Window owner = null, bool supportMultiWindows = true, bool canResize = false, bool shouldHideHeaderButtons = false) where TViewModel : IChildWindowViewModelBase
         {
             if (!supportMultiWindows && openWindows.Contains(window))
             {
@@ -33,6 +33,7 @@ namespace Renvenor.Entrapass.Framework.Services
             radWindow.DataContext = viewModel;
             radWindow.Owner = owner;
             radWindow.ResizeMode = canResize ? ResizeMode.CanResize : ResizeMode.NoResize;
+            radWindow.CanClose = !shouldHideHeaderButtons;
             var closedByFrame = Observable.FromEventPattern<WindowClosedEventArgs>(h => radWindow.Closed += h, h => radWindow.Closed -= h)
                 .Select(_ => new WindowResultArgs());
             var result = viewModel.OnClose.Merge(closedByFrame)

@@ -12,8 +12,6 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Cards
     using Renvenor.Entrapass.ViewModels.Enums;
     using Renvenor.Entrapass.ViewModels.Operation.Cards;
 
-    using Renvenor.Entrapass.Business.Resources;
-
     /// <summary>
     /// Asks for confirmation before a card is deleted. The model is not used; the dialog result is
     /// returned for the caller to act on.

@@ -4,7 +4,6 @@ using Indeed;
 using Indeed.ViewModels;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries.Cards;
-using Renvenor.Entrapass.Business.Queries.Format;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;

@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.Linq;
+using Renvenor.Entrapass.Entities;
+
+namespace Renvenor.Entrapass.Business.Models
+{
+    /// <summary>
+    /// A card as the card window edits it: its holder, number, type, filter and access levels.
+    /// A new card has no id.
+    /// </summary>
+    public class CardInfo
+    {
+        public CardInfo()
+        {
+            CardAccessLevels = new List<CardAccessLevelInfo>();
+        }
+
+        public CardInfo(CardDTO dto)
+        {
+            Id = dto.ID;
+            UserName = dto.UserName;
+            CardNumber = dto.CardNumber;
+            CardType = dto.CardType;
+            CardFilter = dto.CardFilter;
+            CardAccessLevels = (dto.CardAccessLevels ?? new CardAccessLevelDTO[0]).Select(level => new CardAccessLevelInfo(level)).ToList();
+        }
+
+        public string Id { get; set; }
+
+        public string UserName { get; set; }
+
+        public string CardNumber { get; set; }
+
+        public string CardType { get; set; }
+
+        public string CardFilter { get; set; }
+
+        public List<CardAccessLevelInfo> CardAccessLevels { get; set; }
+
+        public CardDTO ToDto()
+        {
+            return new CardDTO
+            {
+                ID = Id,
+                UserName = UserName,
+                CardNumber = CardNumber,
+                CardType = CardType,
+                CardFilter = CardFilter,
+                CardAccessLevels = CardAccessLevels.Select(level => level.ToDto()).ToArray()
+            };
+        }
+    }
+}
