@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Entities;
 
 namespace Renvenor.Entrapass.Business.Models
@@ -36,6 +37,11 @@ namespace Renvenor.Entrapass.Business.Models
         public string CardFilter { get; set; }
 
         public List<CardAccessLevelInfo> CardAccessLevels { get; set; }
+
+        /// <summary>
+        /// What an import does with the card.
+        /// </summary>
+        public CardImportAction ImportAction { get; set; }
 
         public CardDTO ToDto()
         {

@@ -6,17 +6,20 @@ using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Queries.Cards;
 using Indeed.DataStorage;
 using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
+using Indeed.Services;
+using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Rest;
 using Operator = Desktop::Renvenor.Entrapass.Business.Models.Operator;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.ViewModels.Enums;
-using Renvenor.Entrapass.ViewModels.Login;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
 using Xunit;
 using Server = StandIn::SmartService.Server;
@@ -24,7 +27,7 @@ using Server = StandIn::SmartService.Server;
 namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
-    /// The desktop client's cards (D3) after a login as App starts it, against the SmartService
+    /// The desktop client's cards (D3) after a login, against the SmartService
     /// stand-in: the card list page and the card window's view models (their WPF views cannot run
     /// under Mono).
     /// </summary>
@@ -62,9 +65,8 @@ namespace Renvenor.Tests.DesktopClient
             RenvenorContext.Instance.Operator = Operator.Empty;
             RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
-            var login = new LoginInfoViewModel { UserName = "admin", Password = "admin" };
-            login.LoginCommand.Execute(null);
-            WaitFor(() => !login.IsBusy && RenvenorContext.Instance.Operator != Operator.Empty);
+            // The login window's command (D2) runs this command; its window is left to D2's tests.
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Wait();
         }
 
         private static void WaitFor(Func<bool> condition)
@@ -123,6 +125,38 @@ namespace Renvenor.Tests.DesktopClient
             var level = Assert.Single(card.CardAccessLevels);
             Assert.Equal("3", level.AccessLevelId);
             Assert.Equal("1", level.GatewaySiteId);
+        }
+
+        /// <summary>
+        /// A file of cards: one added with a picture (an image file made here), the seeded one
+        /// updated, one deleted that does not exist (the server's error shows on it).
+        /// </summary>
+        [Fact]
+        public void ImportCardsFromAFile()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "d3-import-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var picture = Path.Combine(folder, "face.png");
+            using (var bitmap = new System.Drawing.Bitmap(4, 4))
+                bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            var file = Path.Combine(folder, "cards.csv");
+            File.WriteAllText(file, "Action,ID,UserName,CardNumber,Picture\n"
+                + ",,Imported Holder,00099:00001," + picture + "\n"
+                + "Update,1,Jane Doe,00001:00009,\n"
+                + "Delete,999,,,\n");
+
+            var window = new ImportCardsWindowViewModel { ImportFile = new FileInfo(file) };
+            window.ImportCommand.Execute(null);
+            WaitFor(() => window.ImportedCards != null && window.ImportedCards.All(c => c.IsResultVisible));
+
+            var results = window.ImportedCards.Select(c => c.ResultType).ToArray();
+            Assert.Equal(new[] { ImportCardActionResultType.Add, ImportCardActionResultType.Update, ImportCardActionResultType.Error }, results);
+            var added = Load(new CardsViewModel(), "Imported Holder").Single();
+            var stored = (IValueRestResponse<MemoryStream>)ServiceProvider.Instance.Resolve<IPictureService>()
+                .GetPicture(RenvenorContext.Instance.Operator.SdKey, added.ID).Wait();
+            Assert.Equal(File.ReadAllBytes(picture), stored.Value.ToArray());
+            Assert.Equal("00001:00009", Load(new CardsViewModel(), "Jane Doe").Single().CardNumber);
+            Directory.Delete(folder, true);
         }
     }
 }
