@@ -2,6 +2,7 @@ using Indeed.Services;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.Views.Dialog;
+using Renvenor.Entrapass.Views.Operation.Cards;
 
 namespace Renvenor.Entrapass.Views
 {
@@ -14,6 +15,8 @@ namespace Renvenor.Entrapass.Views
         public static void Initialize()
         {
             ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>().Register(WindowType.DialogWindow, () => new DialogWindow());
+            ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>().Register(WindowType.CardActions, () => new CardWindow());
+            ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>().Register(WindowType.ImportCards, () => new ImportCardsWindow());
         }
     }
 }

@@ -16,6 +16,7 @@ namespace Renvenor.Entrapass.ViewModels.Enums
         FloorGroupSelector,
         HardwareSetupSiteDetailWindow,
         HolidayActions,
+        ImportCards,
         MapDetails,
         OperatorActions,
         PreviewBadgePrinting,

@@ -20,8 +20,9 @@ using Renvenor.Entrapass.ViewModels.Enums;
 namespace Renvenor.Entrapass.ViewModels.Operation.Cards
 {
     /// <summary>
-    /// The cards page (Operation/Cards/CardsView): the card list filtered by a text and the card window to add or edit a card; a card is deleted after the
-    /// operator confirms.
+    /// The cards page (Operation/Cards/CardsView): the card list filtered by a text, the card
+    /// window to add or edit a card and the import window; a card is deleted after the operator
+    /// confirms.
     /// </summary>
     public class CardsViewModel : ViewModelBase
     {
@@ -101,6 +102,21 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                                 .Select(_ => result))
                             .Do(_ => LoadCards())
                             .AsAsyncData()));
+            }
+        }
+
+        /// <summary>
+        /// The list is loaded again once the import window is closed.
+        /// </summary>
+        public ICommand ImportCardsCommand
+        {
+            get
+            {
+                return CommandProvider.GetAsync<WindowResultArgs>("ImportCardsCommand",
+                    builder => builder.Execute(() => ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>()
+                        .ShowDialogWindow(WindowType.ImportCards, new ImportCardsWindowViewModel(), Owner)
+                        .Do(_ => LoadCards())
+                        .AsAsyncData()));
             }
         }
 
