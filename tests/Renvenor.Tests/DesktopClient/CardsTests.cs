@@ -104,7 +104,8 @@ namespace Renvenor.Tests.DesktopClient
             var page = new CardsViewModel();
 
             var all = Load(page, "");
-            Assert.Contains(all, c => c.UserName == "Jane Doe");
+            // The seeded card names no filter or type: empty names, not null.
+            Assert.Contains(all, c => c.UserName == "Jane Doe" && c.CardTypeName == string.Empty && c.CardFilterName == string.Empty);
             var found = Load(page, "filter hold");
             var card = Assert.Single(found);
             Assert.Equal("00042:00042", card.CardNumber);
