@@ -5,6 +5,7 @@ using Renvenor.Entrapass.Views.Configuration.Holidays;
 using Renvenor.Entrapass.Views.Configuration.Schedule;
 using Renvenor.Entrapass.Views.Configuration.Tenants;
 using Renvenor.Entrapass.Views.Dialog;
+using Renvenor.Entrapass.Views.Operation.Cards;
 
 namespace Renvenor.Entrapass.Views
 {
@@ -22,6 +23,8 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.ScheduleDetails, () => new ScheduleWindow());
             windowService.Register(WindowType.Tenant, () => new TenantWindow());
             windowService.Register(WindowType.TenantGroup, () => new TenantGroupWindow());
+            windowService.Register(WindowType.CardActions, () => new CardWindow());
+            windowService.Register(WindowType.ImportCards, () => new ImportCardsWindow());
         }
     }
 }
