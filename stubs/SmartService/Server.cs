@@ -180,7 +180,12 @@ namespace SmartService
                 return Login(parameters);
             }
 
-            if (!(segments.Count == 1 && (Is(segments[0], "GetPublicKey") || Is(segments[0], "IsMac"))))
+            if (segments.Count == 1 && Is(segments[0], "EmailPassword"))
+            {
+                return EmailPassword(parameters);
+            }
+
+            if (!(segments.Count == 1 && (Is(segments[0], "GetPublicKey") || Is(segments[0], "IsMac") || Is(segments[0], "GetIsManagedAccess"))))
             {
                 var sdkey = parameters.FirstOrDefault(p => Is(p.Key, "sdkey")).Value;
                 if (!Guid.TryParse(sdkey, out key) || !sessions.ContainsKey(key))
@@ -194,13 +199,18 @@ namespace SmartService
                     return CommandResult();
                 }
 
+                if (segments.Count == 1 && Is(segments[0], "ChangePassword"))
+                {
+                    return ChangePassword(sessions[key], parameters);
+                }
+
                 if (segments.Count == 1 && Is(segments[0], "SwitchAccount"))
                 {
                     return SwitchAccount(sessions[key], parameters);
                 }
             }
 
-            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
+            if (segments.Count == 1 && method == "GET" && (Is(segments[0], "GetList") || Is(segments[0], "GetListExt") || Is(segments[0], "GetListOwner") || Is(segments[0], "GetListOwnerBy")))
             {
                 return GenericList(parameters);
             }
@@ -258,6 +268,16 @@ namespace SmartService
             lock (gate)
             {
                 var store = Store((string)resource?.Attribute("Store") ?? path);
+
+                // A resource marked OwnedBy="SiteID" also answers Owner/{id}/Name: the list of its
+                // bodies whose SiteID is that id.
+                var ownedBy = (string)resource?.Attribute("OwnedBy");
+                if (ownedBy != null && method == "GET" && id == null && pathSegments.Count == 3)
+                {
+                    store = Store((string)resource.Attribute("Path"))
+                        .Where(p => p.Value is XElement e && Is((string)e.Element(ownedBy), pathSegments[1]))
+                        .ToDictionary(p => p.Key, p => p.Value);
+                }
 
                 // A GUID that is no key of the store (such as an LDAP unique id) names the object holding
                 // it as a value; PUT creates the object under a new id when none holds it.
@@ -347,6 +367,7 @@ namespace SmartService
             }
 
             var items = ordered.Select(p => p.Value).OfType<XElement>().Where(i => Kept(resource, i, parameters)).ToList();
+
             if (items.Count == 0 && (string)resource?.Attribute("Pictures") == "true")
             {
                 return Xml(new XElement("CommandResult", new XElement("ResultCode", 0)));
@@ -393,17 +414,17 @@ namespace SmartService
         }
 
         /// <summary>
-        /// The paging and search options of a list (the card list's): filter keeps the bodies with a
-        /// value holding the text (case ignored), listStartValue the ones after that id, and
+        /// The paging and search options of a list (the card lists'): filter (or contains) keeps the
+        /// bodies with a value holding the text (case ignored), listStartValue the ones after that id, and
         /// numberOfCards caps how many come.
         /// </summary>
         private static List<XElement> ListOptions(List<XElement> items, List<KeyValuePair<string, string>> parameters)
         {
             string Option(string key) => parameters?.FirstOrDefault(p => Is(p.Key, key)).Value;
-            var filter = Option("filter");
+            var filter = Option("filter") ?? Option("contains");
             if (!string.IsNullOrEmpty(filter))
             {
-                items = items.Where(i => i.Elements().Any(e => !e.HasElements && e.Value.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
+                items = items.Where(i => i.Descendants().Any(e => !e.HasElements && e.Value.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
             }
 
             if (long.TryParse(Option("listStartValue"), out var start) && start > 0)
@@ -476,6 +497,14 @@ namespace SmartService
 
                 store[id] = new Blob { Data = body, PictureType = parameters.FirstOrDefault(p => Is(p.Key, "pictureType")).Value };
                 return Xml(new XElement("ServiceCommandResultInfo", new XElement("StatusCode", "OK"), new XElement("HasFault", "False")));
+            }
+
+            if (method == "PUT" && id == null && (string)resource?.Attribute("Single") == "true")
+            {
+                // A single resource's PUT replaces its one body.
+                store.Clear();
+                store["1"] = ParseXml(body);
+                return answersId ? IntResult("1") : CommandResult();
             }
 
             if (method == "PUT" && id == null)
@@ -709,6 +738,38 @@ namespace SmartService
             answer.Elements("SessionKey").Remove();
             answer.Add(new XElement("SessionKey", key.ToString()));
             return Xml(answer);
+        }
+
+        /// <summary>
+        /// The session operator's password becomes the new one when the old one is right; the answer
+        /// is an empty text then, else the reason as text.
+        /// </summary>
+        private Answer ChangePassword(XElement sessionOperator, List<KeyValuePair<string, string>> parameters)
+        {
+            string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
+            lock (gate)
+            {
+                if (Param("oldPassword") != (string)sessionOperator.Element("Password"))
+                {
+                    return new Answer(HttpStatusCode.OK, "text/plain", Encoding.UTF8.GetBytes("The current password is not valid."));
+                }
+
+                sessionOperator.SetElementValue("Password", Param("newPassword"));
+            }
+
+            return new Answer(HttpStatusCode.OK, "text/plain", new byte[0]);
+        }
+
+        /// <summary>
+        /// Forgotten password: the operator of that e-mail address is known (no mail is sent);
+        /// an unknown address is a fault.
+        /// </summary>
+        private Answer EmailPassword(List<KeyValuePair<string, string>> parameters)
+        {
+            var email = parameters.FirstOrDefault(p => Is(p.Key, "email")).Value;
+            return operators.Any(op => !string.IsNullOrEmpty(email) && Is((string)op.Element("Email"), email))
+                ? CommandResult()
+                : Fault(HttpStatusCode.NotFound, "NotFound", "No operator has the e-mail address " + email + ".");
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Serialization;
 using Renvenor.Entrapass.Framework.Rest;
 
@@ -11,6 +12,31 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("Card")]
     public class CardDTO : DataComponentDTO
     {
+        [XmlElement("UserName")]
+        public string UserName { get; set; }
+
+        [XmlElement("CardNumber")]
+        public string CardNumber { get; set; }
+
+        [XmlElement("CardType")]
+        public string CardType { get; set; }
+
+        [XmlElement("CardFilter")]
+        public string CardFilter { get; set; }
+
+        [XmlArray("CardAccessLevels")]
+        [XmlArrayItem("CardAccessLevel")]
+        public CardAccessLevelDTO[] CardAccessLevels { get; set; }
+    }
+
+    [XmlRoot("CardAccessLevel")]
+    public class CardAccessLevelDTO
+    {
+        [XmlElement("GatewaySiteID")]
+        public string GatewaySiteID { get; set; }
+
+        [XmlElement("AccessLevelID")]
+        public string AccessLevelID { get; set; }
     }
 
     [XmlRoot("Cluster")]
@@ -24,6 +50,38 @@ namespace Renvenor.Entrapass.Entities
 
         [XmlElement("Comment")]
         public string Comment { get; set; }
+    }
+
+    /// <summary>
+    /// A custom label of the clusters' fields: the field's id and its two names.
+    /// </summary>
+    [XmlRoot("ClusterInfoLabel")]
+    public class ClusterInfoLabelDTO
+    {
+        [XmlElement("ClusterInfoId")]
+        public string ClusterInfoId { get; set; }
+
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
+    }
+
+    /// <summary>
+    /// A custom label of the connections' (sites') fields: the field's id and its two names.
+    /// </summary>
+    [XmlRoot("SiteInfoLabel")]
+    public class ConnectionInfoLabelDTO
+    {
+        [XmlElement("SiteInfoId")]
+        public string SiteInfoId { get; set; }
+
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
     }
 
     [XmlRoot("Controller")]
@@ -54,9 +112,27 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// A holiday: its names, its date, its type (1 to 4, as the schedules' holiday flags name them)
+    /// and whether it comes back every year.
+    /// </summary>
     [XmlRoot("Holiday")]
     public class HolidayDTO : DataComponentDTO
     {
+        [XmlElement("Description1")]
+        public string Description1 { get; set; }
+
+        [XmlElement("Description2")]
+        public string Description2 { get; set; }
+
+        [XmlElement("HolidayDate")]
+        public DateTime? HolidayDate { get; set; }
+
+        [XmlElement("HolidayType")]
+        public int HolidayType { get; set; }
+
+        [XmlElement("EveryYear")]
+        public bool EveryYear { get; set; }
     }
 
     [XmlRoot("Input")]
@@ -89,9 +165,60 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// A schedule of a gateway site: its names, whether it is extended (up to 20 intervals instead
+    /// of 4) and its intervals.
+    /// </summary>
     [XmlRoot("Schedule")]
     public class ScheduleDTO : DataComponentDTO
     {
+        public ScheduleDTO()
+        {
+        }
+
+        public ScheduleDTO(string siteId, bool extended)
+        {
+            SiteID = siteId;
+            Extended = extended;
+        }
+
+        [XmlElement("Description1")]
+        public string Description1 { get; set; }
+
+        [XmlElement("Description2")]
+        public string Description2 { get; set; }
+
+        [XmlElement("SiteID")]
+        public string SiteID { get; set; }
+
+        [XmlElement("Extended")]
+        public bool Extended { get; set; }
+
+        [XmlArray("Intervals")]
+        [XmlArrayItem("ScheduleInterval")]
+        public ScheduleIntervalDTO[] Intervals { get; set; }
+    }
+
+    /// <summary>
+    /// An interval of a schedule: its times and, as "True"/"False", the days and holiday types it
+    /// applies to.
+    /// </summary>
+    public class ScheduleIntervalDTO
+    {
+        public int IntervalID { get; set; }
+        public string StartTime { get; set; }
+        public string EndTime { get; set; }
+        public string Monday { get; set; }
+        public string Tuesday { get; set; }
+        public string Wednesday { get; set; }
+        public string Thursday { get; set; }
+        public string Friday { get; set; }
+        public string Saturday { get; set; }
+        public string Sunday { get; set; }
+        public string Holiday1 { get; set; }
+        public string Holiday2 { get; set; }
+        public string Holiday3 { get; set; }
+        public string Holiday4 { get; set; }
     }
 
     [XmlRoot("ScheduleEmailNotification")]
@@ -106,14 +233,56 @@ namespace Renvenor.Entrapass.Entities
         public string ClusterId { get; set; }
     }
 
+    /// <summary>
+    /// A tenant of a tenant group (an intercom's directory entry): its number, name, code, position
+    /// in the group, schedule and phone number.
+    /// </summary>
     [XmlRoot("Tenant")]
     public class TenantDTO : DataComponentDTO
     {
+        [XmlElement("TenantGroupID")]
+        public string TenantGroupID { get; set; }
+
+        [XmlElement("TenantID")]
+        public string TenantID { get; set; }
+
+        [XmlElement("TenantName")]
+        public string TenantName { get; set; }
+
+        [XmlElement("Nip")]
+        public string Nip { get; set; }
+
+        [XmlElement("TenantPosition")]
+        public string TenantPosition { get; set; }
+
+        [XmlElement("TenantScheduleID")]
+        public int TenantScheduleID { get; set; }
+
+        [XmlElement("FirstPhoneNumber")]
+        public string FirstPhoneNumber { get; set; }
     }
 
+    /// <summary>
+    /// A tenant group: its names, the lengths of its tenants' codes and PINs and the schedule its
+    /// new tenants get.
+    /// </summary>
     [XmlRoot("TenantGroup")]
     public class TenantGroupDTO : DataComponentDTO
     {
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
+
+        [XmlElement("TenantCodeLength")]
+        public int TenantCodeLength { get; set; }
+
+        [XmlElement("TenantPinLength")]
+        public int TenantPinLength { get; set; }
+
+        [XmlElement("TenantDefaultSchedule")]
+        public int TenantDefaultSchedule { get; set; }
     }
 
     [XmlRoot("VideoView")]

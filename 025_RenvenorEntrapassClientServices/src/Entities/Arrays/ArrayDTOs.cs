@@ -21,11 +21,15 @@ namespace Renvenor.Entrapass.Entities.Arrays
     [XmlRoot("ClusterInfoLabels")]
     public class ArrayOfClusterLabelDTO : IRestResponse
     {
+        [XmlElement("ClusterInfoLabel")]
+        public ClusterInfoLabelDTO[] Items { get; set; }
     }
 
     [XmlRoot("SiteInfoLabels")]
     public class ArrayOfConnectionLabelDTO : IRestResponse
     {
+        [XmlElement("SiteInfoLabel")]
+        public ConnectionInfoLabelDTO[] Items { get; set; }
     }
 
     [XmlRoot("ArrayOfDoor")]

@@ -1,0 +1,30 @@
+using Indeed.Services;
+using Renvenor.Entrapass.Framework.Services;
+using Renvenor.Entrapass.ViewModels.Enums;
+using Renvenor.Entrapass.Views.Configuration.Holidays;
+using Renvenor.Entrapass.Views.Configuration.Schedule;
+using Renvenor.Entrapass.Views.Configuration.Tenants;
+using Renvenor.Entrapass.Views.Dialog;
+using Renvenor.Entrapass.Views.Operation.Cards;
+
+namespace Renvenor.Entrapass.Views
+{
+    /// <summary>
+    /// Registers the windows the view models open by WindowType; the window service must be
+    /// registered first (the app's Module does it).
+    /// </summary>
+    public class Module
+    {
+        public static void Initialize()
+        {
+            var windowService = ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>();
+            windowService.Register(WindowType.DialogWindow, () => new DialogWindow());
+            windowService.Register(WindowType.HolidayActions, () => new HolidayActionsWindow());
+            windowService.Register(WindowType.ScheduleDetails, () => new ScheduleWindow());
+            windowService.Register(WindowType.Tenant, () => new TenantWindow());
+            windowService.Register(WindowType.TenantGroup, () => new TenantGroupWindow());
+            windowService.Register(WindowType.CardActions, () => new CardWindow());
+            windowService.Register(WindowType.ImportCards, () => new ImportCardsWindow());
+        }
+    }
+}
