@@ -421,7 +421,7 @@ namespace SmartService
         private static List<XElement> ListOptions(List<XElement> items, List<KeyValuePair<string, string>> parameters)
         {
             string Option(string key) => parameters?.FirstOrDefault(p => Is(p.Key, key)).Value;
-            var filter = Option("filter") ?? Option("contains");
+            var filter = new[] { Option("filter"), Option("contains") }.FirstOrDefault(f => !string.IsNullOrEmpty(f));
             if (!string.IsNullOrEmpty(filter))
             {
                 items = items.Where(i => i.Descendants().Any(e => !e.HasElements && e.Value.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();

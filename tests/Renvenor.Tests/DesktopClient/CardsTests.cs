@@ -117,11 +117,11 @@ namespace Renvenor.Tests.DesktopClient
         [Fact]
         public void AddedCardIsReadBack()
         {
-            Add("John Smith", "00007:12345");
-            var row = Load(new CardsViewModel(), "John Smith").Single();
+            Add("Joan Added", "00007:12345");
+            var row = Load(new CardsViewModel(), "Joan Added").Single();
 
             var card = new CardInfo((CardDTO)new GetCardQuery(RenvenorContext.Instance, row.ID).Execute().Wait());
-            Assert.Equal("John Smith", card.UserName);
+            Assert.Equal("Joan Added", card.UserName);
             Assert.Equal("00007:12345", card.CardNumber);
             var level = Assert.Single(card.CardAccessLevels);
             Assert.Equal("3", level.AccessLevelId);
