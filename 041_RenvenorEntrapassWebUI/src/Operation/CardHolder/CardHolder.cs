@@ -69,7 +69,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
         private void InitializeCommands()
         {
             var validator = new InlineValidator<CardHolderViewModel>();
-            validator.RuleFor(m => m.Model.UserName).NotEmpty().WithMessage(SR.NameRequired).OverridePropertyName(nameof(CardModel.UserName));
+            validator.RuleFor(m => m.Model.UserName).NotEmpty().WithMessage(SR.NameRequired);
             this.Command(viewModel, m => new Action(async () => await SaveAsync()))
                 .ClickOn(Header.OkCancel.OkButton)
                 .Validate(validator);
