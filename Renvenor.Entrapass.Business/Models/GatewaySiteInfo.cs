@@ -12,10 +12,16 @@ namespace Renvenor.Entrapass.Business.Models
         {
             Id = row.GetItemValue("PKDATA");
             Description = row.GetItemValue("DESCRIPTION");
+            IsGlobal = row.GetItemValue("ISGLOBAL") == "1";
         }
 
         public string Id { get; private set; }
 
         public string Description { get; private set; }
+
+        /// <summary>
+        /// A site of a global gateway (its row's ISGLOBAL is 1); its access levels are global.
+        /// </summary>
+        public bool IsGlobal { get; private set; }
     }
 }

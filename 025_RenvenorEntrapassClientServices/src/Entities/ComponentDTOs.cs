@@ -7,6 +7,49 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("AccessLevel")]
     public class AccessLevelDTO : DataComponentDTO
     {
+        [XmlElement("GatewaySiteID")]
+        public string GatewaySiteID { get; set; }
+
+        [XmlElement("AllSchedule")]
+        public string AllSchedule { get; set; }
+
+        [XmlElement("AllFloorGroup")]
+        public string AllFloorGroup { get; set; }
+
+        [XmlElement("AllValid")]
+        public bool AllValid { get; set; }
+
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
+
+        [XmlArray("AccessLevelItems")]
+        [XmlArrayItem("AccessLevelItem")]
+        public AccessLevelItemDTO[] AccessLevelItems { get; set; }
+    }
+
+    /// <summary>
+    /// A door of an access level, with the schedule and floor group that apply there.
+    /// </summary>
+    [XmlRoot("AccessLevelItem")]
+    public class AccessLevelItemDTO
+    {
+        [XmlElement("ID")]
+        public string ID { get; set; }
+
+        [XmlElement("DoorID")]
+        public string DoorID { get; set; }
+
+        [XmlElement("ScheduleID")]
+        public string ScheduleID { get; set; }
+
+        [XmlElement("FloorGroupID")]
+        public string FloorGroupID { get; set; }
+
+        [XmlElement("AllowExtendedSchedule")]
+        public bool AllowExtendedSchedule { get; set; }
     }
 
     [XmlRoot("Card")]

@@ -8,6 +8,28 @@ namespace Renvenor.Entrapass.Entities
     {
         [XmlElement("DoorID")]
         public string DoorId { get; set; }
+
+        [XmlArray("AccessLevelDoorItems")]
+        [XmlArrayItem("AccessLevelDoorItem")]
+        public DoorAccessLevelItemDTO[] AccessLevelItems { get; set; }
+    }
+
+    /// <summary>
+    /// An access level of a door, with the schedule and floor group it gives there.
+    /// </summary>
+    public class DoorAccessLevelItemDTO
+    {
+        [XmlElement("ID")]
+        public string ID { get; set; }
+
+        [XmlElement("AccessLevelID")]
+        public string AccessLevelID { get; set; }
+
+        [XmlElement("ScheduleID")]
+        public string ScheduleID { get; set; }
+
+        [XmlElement("FloorGroupID")]
+        public string FloorGroupID { get; set; }
     }
 
     [XmlRoot("DoorExitReaderInfos")]

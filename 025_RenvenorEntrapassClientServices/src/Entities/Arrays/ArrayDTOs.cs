@@ -6,6 +6,20 @@ namespace Renvenor.Entrapass.Entities.Arrays
     [XmlRoot("AccessLevelsTemplateList")]
     public class AccessLevelsTemplateList : IRestResponse
     {
+        [XmlElement("AccessLevelTemplate")]
+        public AccessLevelTemplateDTO[] Items { get; set; }
+    }
+
+    /// <summary>
+    /// A door that a new access level of the site gets.
+    /// </summary>
+    public class AccessLevelTemplateDTO
+    {
+        [XmlElement("DoorID")]
+        public string DoorID { get; set; }
+
+        [XmlElement("ExtendedSchedule")]
+        public bool ExtendedSchedule { get; set; }
     }
 
     [XmlRoot("AccessPanels")]
