@@ -37,6 +37,14 @@ namespace Renvenor.Entrapass.Business.Models
             set { DTO.Description1 = value; }
         }
 
+        /// <summary>
+        /// The schedule's first name (Description1), by which the lists sort it.
+        /// </summary>
+        public string PrimaryName
+        {
+            get { return DTO.Description1; }
+        }
+
         public string Description2
         {
             get { return DTO.Description2; }

@@ -387,7 +387,7 @@ namespace SmartService
                 case "Light":
                     return Xml(new XElement("ArrayOfLightComponentOf" + root, items.Select(i => new XElement("LightComponentOf" + root,
                         new XElement("ID", (string)i.Element("ID")),
-                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1")),
+                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1") ?? (string)i.Element("PrimaryName")),
                         i.Element("Object"),
                         LightItems(i)))));
                 case "Rows":

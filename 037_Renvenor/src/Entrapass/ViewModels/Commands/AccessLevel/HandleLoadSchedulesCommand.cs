@@ -9,7 +9,6 @@ using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Configuration.AccessLevel;
-using Renvenor.Entrapass.ViewModels.Models;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.AccessLevel
 {

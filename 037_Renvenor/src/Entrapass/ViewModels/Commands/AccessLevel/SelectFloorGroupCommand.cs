@@ -7,12 +7,10 @@ using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
-using Renvenor.Entrapass.Framework.Operations;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.ViewModels.Configuration.AccessLevel;
 using Renvenor.Entrapass.ViewModels.Enums;
-using Renvenor.Entrapass.ViewModels.Models;
 using Renvenor.Entrapass.ViewModels.Operation.FloorGroup;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.AccessLevel

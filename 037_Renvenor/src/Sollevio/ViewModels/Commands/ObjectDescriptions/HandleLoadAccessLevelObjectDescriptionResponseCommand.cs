@@ -1,17 +1,7 @@
 using Renvenor.Entrapass.Configuration;
-using Renvenor.Entrapass.Configuration.Resources;
 using Renvenor.Entrapass.Entities;
-using Renvenor.Entrapass.Entities.Public;
-using Renvenor.Entrapass.Exceptions.Public.UserExceptions;
 using Renvenor.Entrapass.Framework;
-using Renvenor.Entrapass.Framework.Navigation;
-using Renvenor.Entrapass.Framework.Navigation.Segments;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.Utilities;
-using Renvenor.Entrapass.ViewModels.Commands.DialogWindows;
-using Renvenor.Entrapass.ViewModels.Commands.PageNavigation;
-using Renvenor.Entrapass.ViewModels.Configuration;
-using Renvenor.Entrapass.ViewModels.Configuration.LockEditors;
 using Renvenor.Entrapass.ViewModels.Dialog;
 using Renvenor.Entrapass.ViewModels.Enums;
 

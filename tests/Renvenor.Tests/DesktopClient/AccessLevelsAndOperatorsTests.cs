@@ -1,0 +1,132 @@
+extern alias Desktop;
+using System;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
+using System.Threading.Tasks;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Enums;
+using Renvenor.Entrapass.ViewModels.Configuration.AccessLevel;
+using Renvenor.Entrapass.ViewModels.Enums;
+using Xunit;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The SmartService stand-in with the records of the access levels, operators and site
+    /// configuration screens: a site with two doors, a schedule and a template of its doors.
+    /// </summary>
+    public sealed class AccessLevelsAndOperatorsFixture : SmartServiceFixture
+    {
+        private const string Seed = @"<Seed>
+  <Operators>
+    <Operator><ID>1</ID><OperatorID>1</OperatorID><UserName>admin</UserName><Password>admin</Password><OperatorName>Administrator</OperatorName><LanguageCode>en</LanguageCode></Operator>
+  </Operators>
+  <Resource Path=""ObjectDescriptions"">
+    <ObjectDescription><ID>1</ID><PrimaryName>Access level name</PrimaryName><SecondaryName>Second name</SecondaryName></ObjectDescription>
+  </Resource>
+  <Resource Path=""Sites"" List=""Light"" Component=""53 Site"">
+    <Site><ID>1</ID><Description>Main site</Description></Site>
+  </Resource>
+  <Resource Path=""Sites/1/Doors"" List=""Light"">
+    <Door><ID>1</ID><Description>Front door</Description></Door>
+    <Door><ID>2</ID><Description>Back door</Description></Door>
+  </Resource>
+  <Resource Path=""Schedules"" List=""Light"" OwnedBy=""SiteID"" Component=""52 Schedule"">
+    <Schedule><ID>1</ID><Description1>Always</Description1><SiteID>1</SiteID><Extended>false</Extended></Schedule>
+    <Schedule><ID>2</ID><Description1>Office hours</Description1><SiteID>1</SiteID><Extended>false</Extended></Schedule>
+  </Resource>
+  <Resource Path=""FloorGroups"" List=""Light"" OwnedBy=""SiteID"" />
+  <Resource Path=""AccessLevelsTemplate"" List=""AccessLevelsTemplateList"" Filter=""dataroot=SiteID"">
+    <AccessLevelTemplate><ID>1</ID><DoorID>1</DoorID><SiteID>1</SiteID><ExtendedSchedule>false</ExtendedSchedule></AccessLevelTemplate>
+    <AccessLevelTemplate><ID>2</ID><DoorID>2</DoorID><SiteID>1</SiteID><ExtendedSchedule>false</ExtendedSchedule></AccessLevelTemplate>
+  </Resource>
+  <Resource Path=""AccessLevels"" List=""Light"" OwnedBy=""GatewaySiteID"">
+    <AccessLevel><ID>1</ID><GatewaySiteID>1</GatewaySiteID><PrimaryName>All doors</PrimaryName><AllValid>true</AllValid><AllSchedule>1</AllSchedule><AllFloorGroup>0</AllFloorGroup></AccessLevel>
+  </Resource>
+</Seed>";
+
+        public AccessLevelsAndOperatorsFixture()
+            : base(Seed)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The access level, operator and site configuration view models started as App does, with the
+    /// operator logged in by the login command, against the SmartService stand-in. The windows they
+    /// open go through the WPF window service, which Mono cannot load: the tests act on the window
+    /// view models as the screens' commands build them.
+    /// </summary>
+    public class AccessLevelsAndOperatorsTests : IClassFixture<AccessLevelsAndOperatorsFixture>
+    {
+        public AccessLevelsAndOperatorsTests(AccessLevelsAndOperatorsFixture fixture)
+        {
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+        }
+
+        private static async Task Until(Func<bool> condition)
+        {
+            for (var waited = 0; !condition(); waited += 50)
+            {
+                Assert.True(waited < 30000, "timed out");
+                await Task.Delay(50);
+            }
+        }
+
+        private static Task<WindowResultArgs> Closing(Entrapass.ViewModels.ChildWindowViewModelBase window)
+        {
+            return window.OnClose.FirstAsync().Timeout(TimeSpan.FromSeconds(30)).ToTask();
+        }
+
+        /// <summary>
+        /// A new access level gets the site's template doors (as the add command builds it); one
+        /// door is given a schedule, and the list loaded again shows it with its doors and schedule.
+        /// </summary>
+        [Fact]
+        public async Task AccessLevelWithDoorsAndScheduleIsAddedAndReadBack()
+        {
+            var accessLevels = new AccessLevelViewModel();
+            await Until(() => accessLevels.CurrentAccessLevel != null && accessLevels.SchedulesList.Count == 2 && accessLevels.Templates.Length == 2);
+            Assert.Equal("All doors", accessLevels.CurrentAccessLevel.Name);
+            Assert.Equal(new[] { "Back door", "Front door" }, accessLevels.CurrentAccessLevelItems.Select(i => i.DoorInfo.Description));
+            var site = accessLevels.SelectedGatewaySiteInfo;
+            var accessLevel = new AccessLevelInfo(site.IsGlobal) { GatewaySiteId = site.Id, PrimaryName = "Night staff" };
+            accessLevel.AccessLevelItems.AddRange(accessLevels.Templates.Select((t, i) => new AccessLevelItemInfo(site.IsGlobal)
+            {
+                Id = (i + 1).ToString(), DoorID = t.DoorId, ScheduleID = "0", FloorGroupID = "0", AllowExtendedSchedule = t.IsExtendedSchedule
+            }));
+            var window = new AccessLevelDetailsViewModel
+            {
+                CurrentAccessLevel = accessLevel, WindowMode = ChildWindowMode.Add, SchedulesList = accessLevels.SchedulesList, CurrentGatewaySiteInfo = site
+            };
+            window.Load();
+            await Until(() => window.DescriptionPrimaryName != null);
+            Assert.Equal("Access level name", window.DescriptionPrimaryName);
+            window.CurrentAccessLevel.AccessLevelItems[1].ScheduleInfo = accessLevels.SchedulesList.Single(s => s.PrimaryName == "Office hours");
+            var closed = Closing(window);
+
+            window.Save();
+
+            var result = await closed;
+            Assert.Equal(WindowResult.OK, result.WindowResult);
+            accessLevels.AutoSelectAccessLevelId = (string)result.Value;
+            accessLevels.RegenerateAccessInfoList();
+            await Until(() => accessLevels.AccessLevelInfoList.Count == 2 && accessLevels.CurrentAccessLevel.Id == (string)result.Value);
+            Assert.Equal(new[] { "All doors", "Night staff" }, accessLevels.AccessLevelInfoList.Select(a => a.PrimaryName));
+            var items = accessLevels.CurrentAccessLevelItems.ToList();
+            Assert.Equal(new[] { "Front door", "Back door" }, items.Select(i => i.DoorInfo.Description));
+            Assert.Null(items[0].ScheduleInfo);
+            Assert.Equal("Office hours", items[1].ScheduleInfo.PrimaryName);
+        }
+    }
+}
