@@ -2,8 +2,6 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Windows.Input;
 using Indeed.Commands;
-using Indeed.Controls.Navigation;
-using Indeed.Localization;
 using Indeed.Utils;
 using Renvenor.Entrapass.Business.Caching;
 using Renvenor.Entrapass.Business.Models;

@@ -30,6 +30,14 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Schedule
 
         public void LoadSchedule()
         {
+            RefreshScheduleOnDoubleClick(null);
+        }
+
+        /// <summary>
+        /// Loads the schedule again from the server, then hands it on (when it came).
+        /// </summary>
+        public void RefreshScheduleOnDoubleClick(Action<ScheduleInfo> loaded)
+        {
             this.Services().ScheduleService.GetScheduleById(RenvenorContext.Operator.SdKey, LightComponent)
                 .Subscribe(response =>
                 {
@@ -38,6 +46,7 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Schedule
                     if (schedule != null)
                     {
                         Schedule = new ScheduleInfo(schedule);
+                        loaded?.Invoke(Schedule);
                     }
                 });
         }
