@@ -47,6 +47,11 @@ namespace Renvenor.Entrapass.Business.Enums
         NTM = 44,
         OPERATOR = 45,
         OPERATORCONFIG = 46,
+
+        /// <summary>
+        /// The operators' list with their basic fields: the operator component's list.
+        /// </summary>
+        OPER_BASIC = OPERATOR,
         OUTPUT = 47,
         VIDEOTRIGGER = 48,
         RELAY = 49,

@@ -50,5 +50,11 @@ namespace Renvenor.Entrapass.Client.Services
             var @query = new SavePictureRestCommand(sdKey, imageStream, cardId, extension);
             return @query.Execute(ApiEndpoint);
         }
+
+        public IAsyncData<IRestResponse> SaveOperatorPicture(Guid sdKey, Stream imageStream, string operatorId, string extension)
+        {
+            var @query = new SaveOperatorPictureRestCommand(sdKey, imageStream, operatorId, extension);
+            return @query.Execute(ApiEndpoint);
+        }
     }
 }

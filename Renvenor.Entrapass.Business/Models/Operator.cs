@@ -96,6 +96,11 @@ namespace Renvenor.Entrapass.Business.Models
 
         public PagePermissions DeviceSitePagePermissions { get; } = new PagePermissions();
 
+        /// <summary>
+        /// The operators' page: the login answer carries no page rights, so it grants nothing.
+        /// </summary>
+        public PagePermissions OperatorPagePermissions { get; } = new PagePermissions();
+
         public string SystemLoginMessage { get; set; }
 
         public string MasterAccountLoginMessage { get; set; }

@@ -482,7 +482,8 @@ namespace SmartService
                 return answersId ? IntResult(id ?? "0") : CommandResult();
             }
 
-            var creates = method == "POST" && (id == null || id == "0");
+            // Id 0 names no stored body: POST or PUT to X/0 stores a new one.
+            var creates = (method == "POST" && (id == null || id == "0")) || (method == "PUT" && id == "0");
             if (creates)
             {
                 id = NextId(store);

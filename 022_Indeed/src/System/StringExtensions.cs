@@ -14,6 +14,14 @@ namespace System
       }
 
       /// <summary>
+      /// Whether value occurs in s, compared as comparisonType says (case ignored or not).
+      /// </summary>
+      public static bool Contains(this string s, string value, StringComparison comparisonType)
+      {
+         return s.IndexOf(value, comparisonType) >= 0;
+      }
+
+      /// <summary>
       /// Empty pieces are dropped: "a,,b" with "," gives ["a","b"].
       /// </summary>
       public static string[] Split(this string s, string separator)

@@ -105,6 +105,27 @@ namespace Renvenor.Entrapass.Entities
 
         [XmlElement("OperatorPassword")]
         public string OperatorPassword { get; set; }
+
+        [XmlElement("OperatorName")]
+        public string OperatorName { get; set; }
+
+        [XmlElement("OperatorLoginName")]
+        public string OperatorLoginName { get; set; }
+
+        [XmlElement("Email")]
+        public string Email { get; set; }
+
+        /// <summary>
+        /// The operator's security level (its operator configuration).
+        /// </summary>
+        [XmlElement("FkOperatorConfig")]
+        public string FkOperatorConfig { get; set; }
+
+        /// <summary>
+        /// The operator's workspace (its operator filter).
+        /// </summary>
+        [XmlElement("FkOperatorFilter")]
+        public string FkOperatorFilter { get; set; }
     }
 
     [XmlRoot("AccountSettings")]

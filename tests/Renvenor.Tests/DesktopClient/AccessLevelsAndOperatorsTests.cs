@@ -10,7 +10,9 @@ using Desktop::Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
+using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.ViewModels.Configuration.AccessLevel;
+using Renvenor.Entrapass.ViewModels.Configuration.Operators;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Xunit;
 
@@ -48,6 +50,18 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""AccessLevels"" List=""Light"" OwnedBy=""GatewaySiteID"">
     <AccessLevel><ID>1</ID><GatewaySiteID>1</GatewaySiteID><PrimaryName>All doors</PrimaryName><AllValid>true</AllValid><AllSchedule>1</AllSchedule><AllFloorGroup>0</AllFloorGroup></AccessLevel>
   </Resource>
+  <Resource Path=""SecurityLevels"" List=""Light"">
+    <SecurityLevel><ID>1</ID><Description>Installer</Description></SecurityLevel>
+    <SecurityLevel><ID>2</ID><Description>Guard</Description></SecurityLevel>
+  </Resource>
+  <Resource Path=""Workspaces"" List=""Light"">
+    <Workspace><ID>1</ID><Description>All</Description></Workspace>
+    <Workspace><ID>2</ID><Description>Lobby</Description></Workspace>
+  </Resource>
+  <Resource Path=""OperatorInfos"" PutAnswersId=""true"" Component=""45 Operator"" IdElement=""OperatorID"">
+    <OperatorInfo><ID>1</ID><OperatorID>1</OperatorID><OperatorName>Administrator</OperatorName><OperatorLoginName>admin</OperatorLoginName><FkOperatorConfig>1</FkOperatorConfig><FkOperatorFilter>1</FkOperatorFilter></OperatorInfo>
+  </Resource>
+  <Resource Path=""OperatorPictures"" Pictures=""true"" />
 </Seed>";
 
         public AccessLevelsAndOperatorsFixture()
@@ -96,7 +110,7 @@ namespace Renvenor.Tests.DesktopClient
         public async Task AccessLevelWithDoorsAndScheduleIsAddedAndReadBack()
         {
             var accessLevels = new AccessLevelViewModel();
-            await Until(() => accessLevels.CurrentAccessLevel != null && accessLevels.SchedulesList.Count == 2 && accessLevels.Templates.Length == 2);
+            await Until(() => accessLevels.CurrentAccessLevelItems != null && accessLevels.SchedulesList.Count == 2 && accessLevels.Templates.Length == 2);
             Assert.Equal("All doors", accessLevels.CurrentAccessLevel.Name);
             Assert.Equal(new[] { "Back door", "Front door" }, accessLevels.CurrentAccessLevelItems.Select(i => i.DoorInfo.Description));
             var site = accessLevels.SelectedGatewaySiteInfo;
@@ -121,12 +135,47 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal(WindowResult.OK, result.WindowResult);
             accessLevels.AutoSelectAccessLevelId = (string)result.Value;
             accessLevels.RegenerateAccessInfoList();
-            await Until(() => accessLevels.AccessLevelInfoList.Count == 2 && accessLevels.CurrentAccessLevel.Id == (string)result.Value);
+            await Until(() => accessLevels.AccessLevelInfoList.Count == 2 && accessLevels.CurrentAccessLevelItems != null
+                              && accessLevels.CurrentAccessLevel.Id == (string)result.Value);
             Assert.Equal(new[] { "All doors", "Night staff" }, accessLevels.AccessLevelInfoList.Select(a => a.PrimaryName));
             var items = accessLevels.CurrentAccessLevelItems.ToList();
             Assert.Equal(new[] { "Front door", "Back door" }, items.Select(i => i.DoorInfo.Description));
             Assert.Null(items[0].ScheduleInfo);
             Assert.Equal("Office hours", items[1].ScheduleInfo.PrimaryName);
+        }
+
+        /// <summary>
+        /// An operator added in the operator window with a security level and a workspace is
+        /// listed by the operators' screen and loaded with them.
+        /// </summary>
+        [Fact]
+        public async Task OperatorWithSecurityLevelAndWorkspaceIsAdded()
+        {
+            var operators = new OperatorsViewModel();
+            await Until(() => operators.OperatorRows != null && operators.SecurityLevels != null && operators.Workspaces != null);
+            Assert.Equal(new[] { "Administrator" }, operators.OperatorRows.Select(o => o.OperatorName));
+            var window = new OperatorWindowViewModel(new OperatorItemInfo(new OperatorInfoDTO()), ChildWindowMode.Add);
+            await Until(() => window.SecurityLevels != null && window.Workspaces != null);
+            window.CurrentOperator.OperatorName = "Night guard";
+            window.CurrentOperator.OperatorLoginName = "night";
+            window.CurrentOperator.OperatorPassword = "night";
+            window.CurrentOperator.FkOperatorConfig = window.SecurityLevels.Single(l => l.Description == "Guard").Id;
+            window.CurrentOperator.FkOperatorFilter = window.Workspaces.Single(w => w.Description == "Lobby").Id;
+            var closed = Closing(window);
+
+            window.Save();
+
+            Assert.Equal(WindowResult.OK, (await closed).WindowResult);
+            operators.LoadOperatorsList(true);
+            await Until(() => operators.OperatorRows.Count == 2);
+            Assert.Equal(new[] { "Administrator", "Night guard" }, operators.OperatorRows.Select(o => o.OperatorName));
+            // Selecting a row clears the operator's thumbnail (a WPF image, which Mono cannot
+            // load) before it loads the operator as below.
+            operators.LoadOperatorItem(operators.OperatorRows.Single(o => o.OperatorName == "Night guard").OperatorID.ToString());
+            await Until(() => operators.CurrentOperator != null && operators.CurrentOperator.OperatorName == "Night guard");
+            Assert.Equal("night", operators.CurrentOperator.OperatorLoginName);
+            Assert.Equal(2, operators.CurrentOperator.FkOperatorConfig);
+            Assert.Equal(2, operators.CurrentOperator.FkOperatorFilter);
         }
     }
 }

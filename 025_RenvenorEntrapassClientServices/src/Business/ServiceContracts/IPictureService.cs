@@ -14,5 +14,7 @@ namespace Renvenor.Entrapass.Business.ServiceContracts
         IAsyncData<IRestResponse> GetThumbnailPicture(Guid sdKey, string cardId);
 
         IAsyncData<IRestResponse> SavePicture(Guid sdKey, Stream imageStream, string cardId, string extension);
+
+        IAsyncData<IRestResponse> SaveOperatorPicture(Guid sdKey, Stream imageStream, string operatorId, string extension);
     }
 }

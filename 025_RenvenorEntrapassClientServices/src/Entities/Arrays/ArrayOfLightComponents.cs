@@ -87,6 +87,13 @@ namespace Renvenor.Entrapass.Entities.Arrays
         public LightComponentDTO[] Items { get; set; }
     }
 
+    [XmlRoot("ArrayOfLightComponentOfOperator")]
+    public class ArrayOfLightComponentOfOperator : IRestResponse
+    {
+        [XmlElement("LightComponentOfOperator")]
+        public LightComponentDTO[] Items { get; set; }
+    }
+
     [XmlRoot("ArrayOfLightComponentOfSchedule")]
     public class ArrayOfLightComponentOfSchedule : IRestResponse
     {

@@ -9,6 +9,7 @@ namespace Renvenor.Entrapass.ViewModels.Enums
         Information,
         None,
         Warning,
-        Validation
+        Validation,
+        OperatorWelcomeEmailOptin
     }
 }

@@ -1,3 +1,4 @@
+using System.Reactive.Linq;
 using Renvenor.Entrapass.Business.Commands.Operators;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Rest;

@@ -305,6 +305,7 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.AccessLevel
             LightComponentOfAccessLevelList.Clear();
             AccessLevelInfoPreList = new List<AccessLevelInfo>();
             AccessLevelInfoList = new ObservableCollection<AccessLevelInfo>();
+            CurrentAccessLevel = null;
             new LoadAccessLevelsForSiteQuery(SelectedGatewaySiteInfo, RenvenorContext).Execute()
                 .Subscribe(response =>
                 {

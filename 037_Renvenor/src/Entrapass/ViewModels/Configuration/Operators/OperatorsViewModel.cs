@@ -46,11 +46,11 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Operators
 
         public OperatorsViewModel()
         {
-            // The list request is asynchronous, so the filters are normally set by LoadFilters
-            // before the response arrives and its RefreshList call can read SelectedFilter.
+            // The filters are set before the list is asked, so the RefreshList of its answer can
+            // read SelectedFilter.
+            LoadFilters();
             LoadOperatorsList(true);
             InitObservableProperties();
-            LoadFilters();
             LoadSecurityLevel();
             LoadWorkspace();
         }
