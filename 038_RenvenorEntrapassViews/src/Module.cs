@@ -1,11 +1,14 @@
 using Indeed.Services;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.ViewModels.Enums;
+using Renvenor.Entrapass.Views.Configuration.AccessLevel;
 using Renvenor.Entrapass.Views.Configuration.Holidays;
+using Renvenor.Entrapass.Views.Configuration.Operators;
 using Renvenor.Entrapass.Views.Configuration.Schedule;
 using Renvenor.Entrapass.Views.Configuration.Tenants;
 using Renvenor.Entrapass.Views.Dialog;
 using Renvenor.Entrapass.Views.Operation.Cards;
+using Renvenor.Entrapass.Views.Operation.FloorGroup;
 
 namespace Renvenor.Entrapass.Views
 {
@@ -25,6 +28,10 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.TenantGroup, () => new TenantGroupWindow());
             windowService.Register(WindowType.CardActions, () => new CardWindow());
             windowService.Register(WindowType.ImportCards, () => new ImportCardsWindow());
+            windowService.Register(WindowType.AccessLevelDetails, () => new AccessLevelDetailsWindow());
+            windowService.Register(WindowType.FloorGroupSelector, () => new FloorGroupSelectorWindow());
+            windowService.Register(WindowType.ScheduleSelector, () => new ScheduleSelectorWindow());
+            windowService.Register(WindowType.OperatorActions, () => new OperatorWindow());
         }
     }
 }
