@@ -12,6 +12,21 @@ namespace Renvenor.Entrapass.Business.Models
         private string secondaryName;
         private string comment;
 
+        public ClusterInfo()
+        {
+        }
+
+        /// <summary>
+        /// The server's cluster, unchanged.
+        /// </summary>
+        public ClusterInfo(ClusterDTO dto)
+        {
+            ID = dto.ID;
+            primaryName = dto.PrimaryName;
+            secondaryName = dto.SecondaryName;
+            comment = dto.Comment;
+        }
+
         public string ID { get; set; }
 
         public string PrimaryName

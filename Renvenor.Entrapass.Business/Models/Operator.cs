@@ -96,6 +96,8 @@ namespace Renvenor.Entrapass.Business.Models
 
         public PagePermissions DeviceSitePagePermissions { get; } = new PagePermissions();
 
+        public PagePermissions ClusterPagePermissions { get; } = new PagePermissions();
+
         public string SystemLoginMessage { get; set; }
 
         public string MasterAccountLoginMessage { get; set; }

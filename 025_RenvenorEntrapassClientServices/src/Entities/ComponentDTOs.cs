@@ -231,6 +231,12 @@ namespace Renvenor.Entrapass.Entities
     {
         public string GatewayID { get; set; }
         public string ClusterId { get; set; }
+
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("ConnectionType")]
+        public string ConnectionType { get; set; }
     }
 
     /// <summary>

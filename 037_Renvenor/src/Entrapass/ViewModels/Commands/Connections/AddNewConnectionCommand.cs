@@ -36,7 +36,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Connections
                            HelpKey = "AddConnectionWindow"
                        },
                        owner: model.Owner,
-                       synchronization: true);
+                       supportMultiWindows: true);
         }
         /// <summary>
         /// Overload for adding a connection under a cluster rather than a gateway; the site carries
@@ -61,7 +61,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Connections
                            HelpKey = "AddConnectionWindow"
                        },
                        owner: owner,
-                       synchronization: true);
+                       supportMultiWindows: true);
         }
     }
 }

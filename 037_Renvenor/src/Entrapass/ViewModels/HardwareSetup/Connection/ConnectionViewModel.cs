@@ -31,6 +31,15 @@ namespace Renvenor.Entrapass.ViewModels.HardwareSetup.Connection
             private set { SetValue(() => Id, value); }
         }
 
+        /// <summary>
+        /// The connection as its window edits it; read from the server when the window opens.
+        /// </summary>
+        public SiteInfo Connection
+        {
+            get { return GetValue(() => Connection); }
+            set { SetValue(() => Connection, value); }
+        }
+
         public string Description
         {
             get { return GetValue(() => Description); }
