@@ -87,6 +87,8 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("Controller")]
     public class ControllerDTO : DataComponentDTO
     {
+        [XmlElement("MACAddress")]
+        public string MACAddress { get; set; }
     }
 
     [XmlRoot("Door")]

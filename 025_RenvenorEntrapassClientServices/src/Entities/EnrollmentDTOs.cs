@@ -21,6 +21,12 @@ namespace Renvenor.Entrapass.Entities
 
         [XmlElement("RequestDateTime")]
         public string RequestDateTime { get; set; }
+
+        /// <summary>
+        /// The controller's full status, one line each.
+        /// </summary>
+        [XmlElement("Status")]
+        public string[] Status { get; set; }
     }
 
     [XmlRoot("EnrollmentList")]

@@ -1,7 +1,6 @@
 using System.Reactive;
 using System.Reactive.Linq;
 using Indeed;
-using Indeed.Handlers;
 using Renvenor.Entrapass.Business.Queries.Enrollment;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
 using Indeed;
-using Indeed.Handlers;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Queries.Enrollment;
 using Renvenor.Entrapass.Framework;
