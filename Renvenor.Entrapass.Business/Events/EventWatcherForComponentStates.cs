@@ -1,17 +1,15 @@
 using System;
-using System.Reactive.Disposables;
 
 namespace Renvenor.Entrapass.Business.Events
 {
     /// <summary>
-    /// Watches the states of the components the screens show for the whole program (one instance); the program's exit disposes it, which
-    /// ends what it watches.
+    /// Watches the states of the components the screens show (a screen reloads a component's state
+    /// on its events) for the whole program (one instance), from the server's event stream
+    /// (EventsMonitoringTask); the program's exit disposes it, which ends what it watches.
     /// </summary>
-    public sealed class EventWatcherForComponentStates : IDisposable
+    public sealed class EventWatcherForComponentStates : EventWatcher
     {
         private static readonly Lazy<EventWatcherForComponentStates> instance = new Lazy<EventWatcherForComponentStates>(() => new EventWatcherForComponentStates());
-
-        private readonly CompositeDisposable subscriptions = new CompositeDisposable();
 
         private EventWatcherForComponentStates()
         {
@@ -20,11 +18,6 @@ namespace Renvenor.Entrapass.Business.Events
         public static EventWatcherForComponentStates Instance
         {
             get { return instance.Value; }
-        }
-
-        public void Dispose()
-        {
-            subscriptions.Dispose();
         }
     }
 }

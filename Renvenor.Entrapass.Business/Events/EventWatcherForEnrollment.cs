@@ -1,17 +1,14 @@
 using System;
-using System.Reactive.Disposables;
 
 namespace Renvenor.Entrapass.Business.Events
 {
     /// <summary>
-    /// Watches the enrollments of new controllers for the whole program (one instance); the program's exit disposes it, which
-    /// ends what it watches.
+    /// Watches the enrollments of new controllers for the whole program (one instance), from the server's event stream
+    /// (EventsMonitoringTask); the program's exit disposes it, which ends what it watches.
     /// </summary>
-    public sealed class EventWatcherForEnrollment : IDisposable
+    public sealed class EventWatcherForEnrollment : EventWatcher
     {
         private static readonly Lazy<EventWatcherForEnrollment> instance = new Lazy<EventWatcherForEnrollment>(() => new EventWatcherForEnrollment());
-
-        private readonly CompositeDisposable subscriptions = new CompositeDisposable();
 
         private EventWatcherForEnrollment()
         {
@@ -20,11 +17,6 @@ namespace Renvenor.Entrapass.Business.Events
         public static EventWatcherForEnrollment Instance
         {
             get { return instance.Value; }
-        }
-
-        public void Dispose()
-        {
-            subscriptions.Dispose();
         }
     }
 }

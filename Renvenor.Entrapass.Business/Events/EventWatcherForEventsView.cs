@@ -1,17 +1,14 @@
 using System;
-using System.Reactive.Disposables;
 
 namespace Renvenor.Entrapass.Business.Events
 {
     /// <summary>
-    /// Watches the events of the events view for the whole program (one instance); the program's exit disposes it, which
-    /// ends what it watches.
+    /// Watches the events of the events view for the whole program (one instance), from the server's event stream
+    /// (EventsMonitoringTask); the program's exit disposes it, which ends what it watches.
     /// </summary>
-    public sealed class EventWatcherForEventsView : IDisposable
+    public sealed class EventWatcherForEventsView : EventWatcher
     {
         private static readonly Lazy<EventWatcherForEventsView> instance = new Lazy<EventWatcherForEventsView>(() => new EventWatcherForEventsView());
-
-        private readonly CompositeDisposable subscriptions = new CompositeDisposable();
 
         private EventWatcherForEventsView()
         {
@@ -20,11 +17,6 @@ namespace Renvenor.Entrapass.Business.Events
         public static EventWatcherForEventsView Instance
         {
             get { return instance.Value; }
-        }
-
-        public void Dispose()
-        {
-            subscriptions.Dispose();
         }
     }
 }

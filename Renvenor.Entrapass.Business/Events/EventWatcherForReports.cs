@@ -1,17 +1,14 @@
 using System;
-using System.Reactive.Disposables;
 
 namespace Renvenor.Entrapass.Business.Events
 {
     /// <summary>
-    /// Watches the reports being built for the whole program (one instance); the program's exit disposes it, which
-    /// ends what it watches.
+    /// Watches the reports being built for the whole program (one instance), from the server's event stream
+    /// (EventsMonitoringTask); the program's exit disposes it, which ends what it watches.
     /// </summary>
-    public sealed class EventWatcherForReports : IDisposable
+    public sealed class EventWatcherForReports : EventWatcher
     {
         private static readonly Lazy<EventWatcherForReports> instance = new Lazy<EventWatcherForReports>(() => new EventWatcherForReports());
-
-        private readonly CompositeDisposable subscriptions = new CompositeDisposable();
 
         private EventWatcherForReports()
         {
@@ -20,11 +17,6 @@ namespace Renvenor.Entrapass.Business.Events
         public static EventWatcherForReports Instance
         {
             get { return instance.Value; }
-        }
-
-        public void Dispose()
-        {
-            subscriptions.Dispose();
         }
     }
 }

@@ -1,20 +1,45 @@
 using System;
-using System.Reactive.Disposables;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reactive;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
+using Indeed.Services;
+using Renvenor.Entrapass.Business.Contexts;
+using Renvenor.Entrapass.Business.Exceptions;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.Business.ServiceContracts;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Entities.Arrays;
 
 namespace Renvenor.Entrapass.Business.Events
 {
     /// <summary>
-    /// Watches the server's event stream that the watchers read for the whole program (one instance); the program's exit disposes it, which
-    /// ends what it watches.
+    /// Reads the server's event stream for the whole program (one instance) and hands each read to
+    /// the watchers: while at least one watcher listens, the session's events are polled (each poll
+    /// answers the events since the session's previous one), then again after the configured delay
+    /// (EventsDelayBetweenCallsInSeconds). The program's exit disposes it, which ends the polling.
     /// </summary>
     public sealed class EventsMonitoringTask : IDisposable
     {
         private static readonly Lazy<EventsMonitoringTask> instance = new Lazy<EventsMonitoringTask>(() => new EventsMonitoringTask());
 
-        private readonly CompositeDisposable subscriptions = new CompositeDisposable();
+        private readonly Subject<Unit> disposed = new Subject<Unit>();
+        private readonly IObservable<IList<EventInfo>> events;
 
         private EventsMonitoringTask()
         {
+            // A failed poll (such as an ended session) hands nothing on; the next poll comes after
+            // the delay as usual.
+            var pause = Observable.Defer(() => Observable.Empty<IList<EventInfo>>()
+                .Delay(TimeSpan.FromSeconds(ServerConfig.Get(ServerConfigKeys.EventsDelayBetweenCallsInSeconds, 5))));
+            events = Observable.Defer(Poll)
+                .Catch(Observable.Empty<IList<EventInfo>>())
+                .Concat(pause)
+                .Repeat()
+                .TakeUntil(disposed)
+                .Publish()
+                .RefCount();
         }
 
         public static EventsMonitoringTask Instance
@@ -22,9 +47,34 @@ namespace Renvenor.Entrapass.Business.Events
             get { return instance.Value; }
         }
 
+        /// <summary>
+        /// The events of each poll (a poll with none included), for as long as something listens.
+        /// </summary>
+        public IObservable<IList<EventInfo>> Events
+        {
+            get { return events; }
+        }
+
+        /// <summary>
+        /// One poll of the session's events (025's event service): those queued since the session's
+        /// previous poll. No session (no operator logged in) reads none.
+        /// </summary>
+        public IObservable<IList<EventInfo>> Poll()
+        {
+            var context = RenvenorContext.Instance;
+            if (context.Operator == Operator.Empty)
+            {
+                return Observable.Return<IList<EventInfo>>(new List<EventInfo>());
+            }
+
+            return ServiceProvider.Instance.Resolve<IEventsService>().GetEvents(context.Operator.SdKey)
+                .ErrorsAsExceptions()
+                .Select(response => (IList<EventInfo>)((ArrayOfSmartLinkDataRowDTO)response).Items.Select(row => new EventInfo(row)).ToList());
+        }
+
         public void Dispose()
         {
-            subscriptions.Dispose();
+            disposed.OnNext(Unit.Default);
         }
     }
 }

@@ -1,0 +1,34 @@
+using Renvenor.Entrapass.Entities;
+
+namespace Renvenor.Entrapass.Business.Models
+{
+    /// <summary>
+    /// One event of the server's event stream (a row of the Events answer): its number, its date and
+    /// time as the server wrote them (DT: "date time"), its text and the first component it names.
+    /// </summary>
+    public class EventInfo
+    {
+        public EventInfo(SmartLinkDataRow row)
+        {
+            EventNumber = row.GetItemValue("ENUM");
+            EventText = row.GetItemValue("ETXT");
+            Description = row.GetItemValue("P1TXT");
+            var at = (row.GetItemValue("DT") ?? string.Empty).Split(new[] { ' ' }, 2);
+            EventDate = at[0];
+            EventTime = at.Length > 1 ? at[1] : string.Empty;
+        }
+
+        public string EventNumber { get; private set; }
+
+        public string EventDate { get; private set; }
+
+        public string EventTime { get; private set; }
+
+        public string EventText { get; private set; }
+
+        /// <summary>
+        /// The text of the first component the event names.
+        /// </summary>
+        public string Description { get; private set; }
+    }
+}

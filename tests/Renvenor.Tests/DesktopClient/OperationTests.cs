@@ -1,0 +1,74 @@
+extern alias Desktop;
+extern alias StandIn;
+using System;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Events;
+using Renvenor.Entrapass.Configuration;
+using Xunit;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The SmartService stand-in with the operation screens' records: the event stream (Events reads
+    /// the same queue as the Web UI's EventsAndStayAlive), doors, relays, inputs and an intrusion
+    /// partition with their states and commands, maps and dock views.
+    /// </summary>
+    public sealed class OperationFixture : SmartServiceFixture
+    {
+        private const string Seed = @"<Seed>
+  <Operators>
+    <Operator><ID>1</ID><OperatorID>1</OperatorID><UserName>admin</UserName><Password>admin</Password><OperatorName>Administrator</OperatorName><LanguageCode>en</LanguageCode></Operator>
+  </Operators>
+  <Resource Path=""EventsAndStayAlive"" List=""Rows"" Queue=""true"" />
+  <Resource Path=""Events"" List=""Rows"" Queue=""true"" Store=""EventsAndStayAlive"" />
+</Seed>";
+
+        public OperationFixture()
+            : base(Seed)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The desktop client's operation screens (events, doors, relays and inputs, intrusions, maps,
+    /// dock views): their view models and Business types, with the operator logged in by the login
+    /// command, against the SmartService stand-in.
+    /// </summary>
+    public class OperationTests : IClassFixture<OperationFixture>
+    {
+        private readonly OperationFixture fixture;
+
+        public OperationTests(OperationFixture fixture)
+        {
+            this.fixture = fixture;
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+        }
+
+        [Fact]
+        public async Task QueuedEventReachesTheEventsViewWatcher()
+        {
+            fixture.Server.Add("EventsAndStayAlive", new XElement("Event",
+                new XElement("ENUM", 7), new XElement("DT", "2027-03-01 09:15:00"), new XElement("ETXT", "Door forced open"),
+                new XElement("P1OBJ", "Door"), new XElement("P1ID", 2), new XElement("P1TXT", "Back door")));
+
+            var received = await EventWatcherForEventsView.Instance.ObserveEvents
+                .FirstAsync(e => e.EventText == "Door forced open")
+                .Timeout(TimeSpan.FromSeconds(30))
+                .ToTask();
+
+            Assert.Equal("Back door", received.Description);
+            Assert.Equal("2027-03-01", received.EventDate);
+            Assert.Equal("09:15:00", received.EventTime);
+        }
+    }
+}
