@@ -1,4 +1,11 @@
 using System;
+using System.Reactive.Linq;
+using Indeed.Services;
+using Renvenor.Entrapass.Business.Contexts;
+using Renvenor.Entrapass.Business.Exceptions;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.Business.ServiceContracts;
+using Renvenor.Entrapass.Framework.Rest;
 
 namespace Renvenor.Entrapass.Business.Events
 {
@@ -17,6 +24,26 @@ namespace Renvenor.Entrapass.Business.Events
         public static EventWatcherForEnrollment Instance
         {
             get { return instance.Value; }
+        }
+
+        /// <summary>
+        /// The number of controllers waiting for enrollment (025's GetEnrollmentCount), read after
+        /// each poll of the events while a session is open, and handed on when it changes.
+        /// </summary>
+        public IObservable<int> ObserveEnrollmentCount
+        {
+            get
+            {
+                return EventsMonitoringTask.Instance.Events
+                    .Where(_ => RenvenorContext.Instance.Operator != Operator.Empty)
+                    .SelectMany(_ => ServiceProvider.Instance.Resolve<IEnrollmentService>()
+                        .GetEnrollmentCount(RenvenorContext.Instance.Operator.SdKey)
+                        .ErrorsAsExceptions()
+                        .Catch(Observable.Empty<IRestResponse>()))
+                    .OfType<ValueRestResponse<int>>()
+                    .Select(count => count.Value)
+                    .DistinctUntilChanged();
+            }
         }
     }
 }

@@ -255,6 +255,11 @@ namespace SmartService
 
             var last = segments[segments.Count - 1];
             var id = long.TryParse(last, out _) || Guid.TryParse(last, out _) ? last : null;
+            if (id == null && segments.Count == 2 && resources.TryGetValue(segments[0], out var keyed) && keyed.Attribute("Key") != null)
+            {
+                id = KeyedId(segments[0], (string)keyed.Attribute("Key"), last);
+            }
+
             var pathSegments = id == null ? segments : segments.Take(segments.Count - 1).ToList();
             var path = string.Join("/", pathSegments);
             var name = LastName(pathSegments);
@@ -263,6 +268,24 @@ namespace SmartService
             if (resource?.Attribute("Sets") != null)
             {
                 return SetState(resource, parameters);
+            }
+
+            if (resource?.Attribute("Count") != null && method == "GET")
+            {
+                lock (gate)
+                {
+                    return IntResult(Store((string)resource.Attribute("Count")).Count.ToString(CultureInfo.InvariantCulture));
+                }
+            }
+
+            // PostOwner="SiteID": a POST to Path/{id} adds a body owned by {id} (Controllers/{siteId}).
+            var postOwner = (string)resource?.Attribute("PostOwner");
+            if (postOwner != null && method == "POST" && id != null && body.Length > 0)
+            {
+                var owned = ParseXml(body);
+                owned.SetElementValue(postOwner, id);
+                body = Encoding.UTF8.GetBytes(owned.ToString());
+                id = null;
             }
 
             lock (gate)
@@ -814,6 +837,18 @@ namespace SmartService
             }
 
             return new Answer(HttpStatusCode.OK, "application/octet-stream", File.ReadAllBytes(file)) { FileName = Path.GetFileName(file) };
+        }
+
+        /// <summary>
+        /// The id of the body of that store whose Key element holds the value (Enrollments/{MAC
+        /// address}); the value itself when none does.
+        /// </summary>
+        private string KeyedId(string path, string key, string value)
+        {
+            lock (gate)
+            {
+                return Store(path).FirstOrDefault(p => p.Value is XElement e && Is((string)e.Element(key), value)).Key ?? value;
+            }
         }
 
         private static string NextId(Dictionary<string, object> store)

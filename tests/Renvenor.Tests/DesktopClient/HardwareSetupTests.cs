@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Desktop::Renvenor.Entrapass.Business.Commands.Clusters;
+using Desktop::Renvenor.Entrapass.Business.Commands.Enrollment;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Queries.Gateways;
@@ -21,6 +22,7 @@ using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.HardwareSetup.Connection;
+using Renvenor.Entrapass.ViewModels.Enrollment;
 using Renvenor.Entrapass.ViewModels.HardwareSetup.Site;
 using Xunit;
 using Server = StandIn::SmartService.Server;
@@ -40,7 +42,7 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""Gateways"" Component=""19 Gateway"">
     <Gateway><ID>7</ID><Description>Corporate gateway</Description><IsCorporate>1</IsCorporate></Gateway>
   </Resource>
-  <Resource Path=""Clusters"" Component=""38 Cluster"">
+  <Resource Path=""Clusters"" Component=""38 Cluster"" Columns=""DESCRIPTION=PrimaryName"">
     <Cluster><ID>3</ID><Description>North campus</Description><PrimaryName>North campus</PrimaryName></Cluster>
   </Resource>
   <Resource Path=""ClusterInfoLabels"" Single=""true"">
@@ -49,7 +51,11 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""Sites"" List=""Light"" Component=""53 Site"">
     <Site><ID>1</ID><Description>Main connection</Description><ParentId>3</ParentId><SiteConnection>1</SiteConnection></Site>
   </Resource>
-  <Resource Path=""Controllers"" List=""Light"" Component=""10 Controller"" Owner=""SiteID"">
+  <Resource Path=""Enrollments"" List=""EnrollmentList"" Key=""MACAddress"">
+    <Enrollment><ID>1</ID><MACAddress>00-0A-5C-00-00-01</MACAddress><Status>Online</Status></Enrollment>
+  </Resource>
+  <Resource Path=""EnrollmentCount"" Count=""Enrollments"" />
+  <Resource Path=""Controllers"" List=""Light"" Component=""10 Controller"" Owner=""SiteID"" PostOwner=""SiteID"">
     <Controller><ID>1</ID><Description>Lobby controller</Description><SiteID>1</SiteID><KTType>5</KTType></Controller>
   </Resource>
 </Seed>";
@@ -80,8 +86,11 @@ namespace Renvenor.Tests.DesktopClient
     /// </summary>
     public class HardwareSetupTests : IClassFixture<HardwareSetupFixture>
     {
+        private readonly HardwareSetupFixture fixture;
+
         public HardwareSetupTests(HardwareSetupFixture fixture)
         {
+            this.fixture = fixture;
             ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
             Entrapass.Framework.Module.Initialize();
             Desktop::Renvenor.Entrapass.Business.Module.Initialize();
@@ -160,6 +169,118 @@ namespace Renvenor.Tests.DesktopClient
             var label = Assert.Single(saved.Items);
             Assert.Equal("Building", label.PrimaryName);
             Assert.Equal("Champ 1", label.SecondaryName);
+        }
+            /// <summary>
+        /// The site list as the site configuration shows it (no connections: a cluster's connections
+        /// read Indeed's navigation service, which Mono cannot load), loaded as its page's Loaded
+        /// event does.
+        /// </summary>
+        private sealed class SiteList : HardwareSetupSitesViewModel
+        {
+            public SiteList()
+            {
+                DisplayConnections = false;
+                OnLoaded(true);
+            }
+        }
+
+        /// <summary>
+        /// The site list: the clusters sorted by name, the first selected with its names read from
+        /// the server; the name filter; a selected cluster's edit rolled back, then saved.
+        /// </summary>
+        [Fact]
+        public async Task SiteListFiltersAndItsClusterIsRolledBackAndSaved()
+        {
+            var sites = new SiteList();
+            await Until(() => sites.SelectedCluster != null && sites.SelectedCluster.ClusterInfo != null);
+            Assert.Contains("North campus", sites.DisplayedClusters.Select(c => c.Description));
+            Assert.Equal(sites.DisplayedClusters.First(), sites.SelectedCluster);
+
+            sites.FilteringCriteria = "NORTH";
+            await Until(() => sites.DisplayedClusters.All(c => c.Description.Contains("North")));
+            var cluster = sites.SelectedCluster;
+            Assert.Equal("North campus", cluster.Description);
+
+            cluster.ClusterInfo.PrimaryName = "Renamed";
+            Assert.True(cluster.HasChanged);
+            cluster.RollBackChanges();
+            Assert.Equal("North campus", cluster.ClusterInfo.PrimaryName);
+            Assert.False(cluster.HasChanged);
+
+            cluster.ClusterInfo.Comment = "Main buildings";
+            var saved = false;
+            cluster.SaveCluster(_ => saved = true, _ => { });
+            await Until(() => saved);
+            Assert.False(cluster.HasChanged);
+            var stored = (ClusterDTO)await ServiceProvider.Instance.Resolve<IClusterService>().LoadCluster(RenvenorContext.Instance.Operator.SdKey, cluster.ID).Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal("Main buildings", stored.Comment);
+        }
+
+        /// <summary>
+        /// The connection window: a connection with no name is refused with the window's message
+        /// and nothing is sent; named, it is added and the window closes; opened on it for an edit,
+        /// it reads the connection from the server, and a new name is saved.
+        /// </summary>
+        [Fact]
+        public async Task ConnectionWithoutNameIsRefusedThenAddedAndEdited()
+        {
+            var closed = 0;
+            var window = new ConnectionWindowViewModel
+            {
+                CurrentConnection = new ConnectionViewModel(0) { Connection = new SiteInfo(new SiteDTO { ClusterId = "3" }) },
+                WindowMode = ChildWindowMode.Add
+            };
+            window.OnClose.Subscribe(_ => closed++);
+            var sites = fixture.Server.RequestCount("Sites");
+
+            window.Save();
+
+            Assert.True(window.IsVisibleErrorMessage);
+            Assert.Equal("RequiredNames", window.ErrorMessage);
+            Assert.Equal(sites, fixture.Server.RequestCount("Sites"));
+
+            window.CurrentConnection.Connection.PrimaryName = "East wing";
+            window.Save();
+            await Until(() => closed == 1);
+            var added = fixture.Server.Stored("Sites").Last();
+            Assert.Equal("East wing", (string)added.Element("PrimaryName"));
+            Assert.Equal("3", (string)added.Element("ClusterId"));
+
+            var edit = new ConnectionWindowViewModel { CurrentConnection = new ConnectionViewModel(int.Parse((string)added.Element("ID"))), WindowMode = ChildWindowMode.Edit };
+            edit.OnClose.Subscribe(_ => closed++);
+            edit.Load();
+            await Until(() => edit.CurrentConnection.Connection != null);
+            Assert.Equal("East wing", edit.CurrentConnection.Connection.PrimaryName);
+            edit.CurrentConnection.Connection.PrimaryName = "West wing";
+            edit.Save();
+            await Until(() => closed == 2);
+            Assert.Equal("West wing", (string)fixture.Server.Stored("Sites").Last().Element("PrimaryName"));
+        }
+
+        /// <summary>
+        /// The unassigned controllers window lists the controllers waiting for enrollment; the
+        /// wizard adds one to a connection (the server holds it there); its enrollment is deleted.
+        /// </summary>
+        [Fact]
+        public async Task UnassignedControllerIsAssignedToAConnectionAndItsEnrollmentDeleted()
+        {
+            var window = new UnassignedControllersWindowViewModel();
+            await Until(() => window.UnassignedControllers != null && window.UnassignedControllers.Any());
+            var controller = Assert.Single(window.UnassignedControllers);
+            Assert.Equal("00-0A-5C-00-00-01", controller.MacAddress);
+
+            var wizard = new EnrollmentWizardWindowViewModel(controller);
+            await Until(() => wizard.Connections != null);
+            wizard.SelectedConnection = wizard.Connections.Single(c => c.ID == "1");
+            var closed = false;
+            wizard.OnClose.Subscribe(_ => closed = true);
+            wizard.Finish();
+            await Until(() => closed);
+            var assigned = fixture.Server.Stored("Controllers").Single(c => (string)c.Element("MACAddress") == "00-0A-5C-00-00-01");
+            Assert.Equal("1", (string)assigned.Element("SiteID"));
+
+            await new DeleteEnrollmentCommand(controller.MacAddress, RenvenorContext.Instance).Execute().Timeout(TimeSpan.FromSeconds(30));
+            Assert.Empty(fixture.Server.Stored("Enrollments"));
         }
     }
 }
