@@ -130,6 +130,8 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("Controller")]
     public class ControllerDTO : DataComponentDTO
     {
+        [XmlElement("MACAddress")]
+        public string MACAddress { get; set; }
     }
 
     [XmlRoot("Door")]
@@ -274,6 +276,12 @@ namespace Renvenor.Entrapass.Entities
     {
         public string GatewayID { get; set; }
         public string ClusterId { get; set; }
+
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("ConnectionType")]
+        public string ConnectionType { get; set; }
     }
 
     /// <summary>

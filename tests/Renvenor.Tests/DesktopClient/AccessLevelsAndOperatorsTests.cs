@@ -13,6 +13,7 @@ using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.ViewModels.Configuration.AccessLevel;
 using Renvenor.Entrapass.ViewModels.Configuration.Operators;
+using Renvenor.Entrapass.ViewModels.Configuration.Site;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Xunit;
 
@@ -62,6 +63,9 @@ namespace Renvenor.Tests.DesktopClient
     <OperatorInfo><ID>1</ID><OperatorID>1</OperatorID><OperatorName>Administrator</OperatorName><OperatorLoginName>admin</OperatorLoginName><FkOperatorConfig>1</FkOperatorConfig><FkOperatorFilter>1</FkOperatorFilter></OperatorInfo>
   </Resource>
   <Resource Path=""OperatorPictures"" Pictures=""true"" />
+  <Resource Path=""Clusters"" Component=""38 Cluster"" Columns=""DESCRIPTION=PrimaryName"">
+    <Cluster><ID>1</ID><PrimaryName>Head office</PrimaryName><SecondaryName>Siege social</SecondaryName></Cluster>
+  </Resource>
 </Seed>";
 
         public AccessLevelsAndOperatorsFixture()
@@ -176,6 +180,41 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal("night", operators.CurrentOperator.OperatorLoginName);
             Assert.Equal(2, operators.CurrentOperator.FkOperatorConfig);
             Assert.Equal(2, operators.CurrentOperator.FkOperatorFilter);
+        }
+
+        /// <summary>
+        /// The site configuration, loaded as its page's Loaded event does.
+        /// </summary>
+        private sealed class SiteConfiguration : ConfigurationSiteViewModel
+        {
+            public SiteConfiguration()
+            {
+                OnLoaded(true);
+            }
+        }
+
+        /// <summary>
+        /// The site configuration lists the sites without their connections; a site renamed there
+        /// is saved (as its save command does once the names are valid) and listed by its new name.
+        /// Its save and cancel commands' CanExecute goes through Indeed's ObserveOnDispatcher, which
+        /// Mono does not implement.
+        /// </summary>
+        [Fact]
+        public async Task SiteConfigurationIsChanged()
+        {
+            var sites = new SiteConfiguration();
+            await Until(() => sites.SelectedCluster != null && sites.SelectedCluster.ClusterInfo != null);
+            Assert.Equal(0, sites.SelectedCluster.NumberOfConnections);
+            sites.SelectedCluster.ClusterInfo.PrimaryName = "Main office";
+            Assert.True(sites.SelectedCluster.HasChanged);
+            var saved = false;
+
+            sites.SelectedCluster.SaveCluster(_ => saved = true, _ => { });
+
+            await Until(() => saved);
+            var reloaded = new SiteConfiguration();
+            await Until(() => reloaded.SelectedCluster != null);
+            Assert.Equal("Main office", reloaded.SelectedCluster.Description);
         }
     }
 }
