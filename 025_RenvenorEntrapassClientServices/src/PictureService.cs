@@ -53,7 +53,7 @@ namespace Renvenor.Entrapass.Client.Services
 
         public IAsyncData<IRestResponse> SaveOperatorPicture(Guid sdKey, Stream imageStream, string operatorId, string extension)
         {
-            var @query = new SaveOperatorPictureRestCommand(sdKey, imageStream, operatorId, extension);
+            var @query = new SavePictureRestCommand(sdKey, imageStream, operatorId, extension, "OperatorPictures/{0}");
             return @query.Execute(ApiEndpoint);
         }
     }

@@ -14,19 +14,25 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Pictures
         private readonly Stream imageStream;
         private readonly string cardId;
         private readonly string extension;
+        private readonly string endpointFormat;
 
-        internal SavePictureRestCommand(Guid sdKey, Stream imageStream, string cardId, string extension)
+        /// <summary>
+        /// endpointFormat: where the picture goes, a card's by default (an operator's is
+        /// OperatorPictures/{0}).
+        /// </summary>
+        internal SavePictureRestCommand(Guid sdKey, Stream imageStream, string cardId, string extension, string endpointFormat = "CardPictures/{0}")
         {
             this.sdKey = sdKey;
             this.imageStream = imageStream;
             this.cardId = cardId;
             this.extension = extension;
+            this.endpointFormat = endpointFormat;
         }
 
         public override IAsyncData<IRestResponse> Execute(string endPoint)
         {
             var builder = QueryBuilder.Create(endPoint)
-                .FormatedEndpoint("CardPictures/{0}", cardId)
+                .FormatedEndpoint(endpointFormat, cardId)
                 .ContentType("application/octet-stream")
                 .Post(imageStream)
                 .SessionKey(sdKey)

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Windows.Input;
 using Indeed.Services;
-using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries.AccessLevels;
 using Renvenor.Entrapass.Business.ServiceContracts;
@@ -15,6 +14,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Framework.Helpers;
+using Renvenor.Entrapass.ViewModels.Commands;
 using Renvenor.Entrapass.ViewModels.Commands.AccessLevel;
 using Renvenor.Entrapass.ViewModels.Commands.StandardErrorNotifier;
 
@@ -238,17 +238,14 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.AccessLevel
         public void LoadGatewaySites()
         {
             IsBusy = true;
-            ServiceProvider.Instance.Resolve<IGenericService>().GetGenericComponentList(RenvenorContext.Operator.SdKey, ((int)ComponentType.SITE).ToString())
-                .Subscribe(response =>
+            RenvenorContext.GetGatewaySiteInfos
+                .AttachErrorHandling(this, true, "LoadGatewaySites")
+                .Subscribe(sites =>
                 {
-                    BaseStandardErrorNotifier.HandleRestResponse(this, RenvenorContext, true, "LoadGatewaySites")(response);
-                    var rows = response as ArrayOfSmartLinkDataRowDTO;
                     IsBusy = false;
-                    GatewaySiteInfos = rows == null || rows.Items == null
-                        ? new List<GatewaySiteInfo>()
-                        : rows.Items.Select(row => new GatewaySiteInfo(row)).ToList();
-                    SelectedGatewaySiteInfo = GatewaySiteInfos.FirstOrDefault();
-                });
+                    GatewaySiteInfos = sites;
+                    SelectedGatewaySiteInfo = sites.FirstOrDefault();
+                }, error => IsBusy = false);
         }
 
         /// <summary>
