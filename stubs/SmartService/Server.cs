@@ -255,6 +255,11 @@ namespace SmartService
 
             var last = segments[segments.Count - 1];
             var id = long.TryParse(last, out _) || Guid.TryParse(last, out _) ? last : null;
+            if (id == null && segments.Count == 2 && resources.TryGetValue(segments[0], out var keyed) && keyed.Attribute("Key") != null)
+            {
+                id = KeyedId(segments[0], (string)keyed.Attribute("Key"), last);
+            }
+
             var pathSegments = id == null ? segments : segments.Take(segments.Count - 1).ToList();
             var path = string.Join("/", pathSegments);
             var name = LastName(pathSegments);
@@ -263,6 +268,24 @@ namespace SmartService
             if (resource?.Attribute("Sets") != null)
             {
                 return SetState(resource, parameters);
+            }
+
+            if (resource?.Attribute("Count") != null && method == "GET")
+            {
+                lock (gate)
+                {
+                    return IntResult(Store((string)resource.Attribute("Count")).Count.ToString(CultureInfo.InvariantCulture));
+                }
+            }
+
+            // PostOwner="SiteID": a POST to Path/{id} adds a body owned by {id} (Controllers/{siteId}).
+            var postOwner = (string)resource?.Attribute("PostOwner");
+            if (postOwner != null && method == "POST" && id != null && body.Length > 0)
+            {
+                var owned = ParseXml(body);
+                owned.SetElementValue(postOwner, id);
+                body = Encoding.UTF8.GetBytes(owned.ToString());
+                id = null;
             }
 
             lock (gate)
@@ -387,7 +410,7 @@ namespace SmartService
                 case "Light":
                     return Xml(new XElement("ArrayOfLightComponentOf" + root, items.Select(i => new XElement("LightComponentOf" + root,
                         new XElement("ID", (string)i.Element("ID")),
-                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1")),
+                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1") ?? (string)i.Element("PrimaryName")),
                         i.Element("Object"),
                         LightItems(i)))));
                 case "Rows":
@@ -482,7 +505,8 @@ namespace SmartService
                 return answersId ? IntResult(id ?? "0") : CommandResult();
             }
 
-            var creates = method == "POST" && (id == null || id == "0");
+            // Id 0 names no stored body: POST or PUT to X/0 stores a new one.
+            var creates = (method == "POST" && (id == null || id == "0")) || (method == "PUT" && id == "0");
             if (creates)
             {
                 id = NextId(store);
@@ -814,6 +838,18 @@ namespace SmartService
             }
 
             return new Answer(HttpStatusCode.OK, "application/octet-stream", File.ReadAllBytes(file)) { FileName = Path.GetFileName(file) };
+        }
+
+        /// <summary>
+        /// The id of the body of that store whose Key element holds the value (Enrollments/{MAC
+        /// address}); the value itself when none does.
+        /// </summary>
+        private string KeyedId(string path, string key, string value)
+        {
+            lock (gate)
+            {
+                return Store(path).FirstOrDefault(p => p.Value is XElement e && Is((string)e.Element(key), value)).Key ?? value;
+            }
         }
 
         private static string NextId(Dictionary<string, object> store)
