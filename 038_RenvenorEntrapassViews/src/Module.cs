@@ -5,6 +5,9 @@ using Renvenor.Entrapass.Views.Configuration.Holidays;
 using Renvenor.Entrapass.Views.Configuration.Schedule;
 using Renvenor.Entrapass.Views.Configuration.Tenants;
 using Renvenor.Entrapass.Views.Dialog;
+using Renvenor.Entrapass.Views.Enrollment;
+using Renvenor.Entrapass.Views.HardwareSetup.Connection;
+using Renvenor.Entrapass.Views.HardwareSetup.Site;
 using Renvenor.Entrapass.Views.Operation.Cards;
 
 namespace Renvenor.Entrapass.Views
@@ -25,6 +28,9 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.TenantGroup, () => new TenantGroupWindow());
             windowService.Register(WindowType.CardActions, () => new CardWindow());
             windowService.Register(WindowType.ImportCards, () => new ImportCardsWindow());
+            windowService.Register(WindowType.HardwareSetupSiteDetailWindow, () => new HardwareSetupSiteDetailWindow());
+            windowService.Register(WindowType.ConnectionDetails, () => new ConnectionWindow());
+            windowService.Register(WindowType.EnrollmentWizard, () => new EnrollmentWizardWindow());
         }
     }
 }

@@ -1,12 +1,5 @@
 using System;
-using Renvenor.Entrapass.Entities.CardSetup;
-using Renvenor.Entrapass.Entities.HardwareSetup;
 using System.Reactive.Linq;
-using Renvenor.Entrapass.Framework.DataTypes;
-using Renvenor.Entrapass.Framework.ViewModels;
-using Renvenor.Entrapass.Framework.Views;
-using Renvenor.Entrapass.Views.Controls;
-using Renvenor.Entrapass.ViewModels.HardwareSetup.HCPNetworkSetup;
 using Renvenor.Entrapass.Business.Enums;
 
 namespace Renvenor.Entrapass.ViewModels.HardwareSetup.Door
