@@ -12,6 +12,16 @@ namespace Renvenor.Entrapass.Business.Contexts
 {
     public partial class RenvenorContext
     {
+        private readonly OperatorSpacesInfo operatorSpaces = new OperatorSpacesInfo();
+
+        /// <summary>
+        /// The operator's workspace for the session (the panels the windows leave open).
+        /// </summary>
+        public OperatorSpacesInfo OperatorSpaces
+        {
+            get { return operatorSpaces; }
+        }
+
         /// <summary>
         /// The server's card filters, asked for with the operator's session at each subscription.
         /// </summary>

@@ -50,6 +50,62 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("HIDServiceInformation")]
     public class HidServiceInformationDto : IRestResponse
     {
+        [XmlElement("CardID")]
+        public string CardId { get; set; }
+
+        [XmlElement("HIDMobileAccess")]
+        public HidMobileAccessDto HidMobileAccess { get; set; }
+    }
+
+    public class HidMobileAccessDto
+    {
+        [XmlArray("PartNumberList")]
+        [XmlArrayItem("PartNumber")]
+        public PartNumberDto[] PartNumberList { get; set; }
+
+        [XmlElement("HIDUserInformation")]
+        public HidUserInformationDto HidUserInformation { get; set; }
+    }
+
+    public class PartNumberDto
+    {
+        [XmlElement("PartNumberName")]
+        public string PartNumberName { get; set; }
+
+        [XmlElement("AvailableQty")]
+        public string AvailableQty { get; set; }
+    }
+
+    public class HidUserInformationDto
+    {
+        [XmlElement("UserInfo")]
+        public HidUserInfoDto UserInfo { get; set; }
+
+        [XmlArray("UserInvitationList")]
+        [XmlArrayItem("UserInvitation")]
+        public UserInvitationDto[] UserInvitationList { get; set; }
+
+        [XmlArray("CredentialContainerList")]
+        [XmlArrayItem("CredentialContainer")]
+        public CredentialContainerDto[] CredentialContainerList { get; set; }
+    }
+
+    public class HidUserInfoDto
+    {
+        [XmlElement("ID")]
+        public string Id { get; set; }
+    }
+
+    public class UserInvitationDto
+    {
+        [XmlElement("InvitationCode")]
+        public string InvitationCode { get; set; }
+    }
+
+    public class CredentialContainerDto
+    {
+        [XmlElement("ID")]
+        public string Id { get; set; }
     }
 
     [XmlRoot("Barcodes")]

@@ -27,7 +27,7 @@ namespace Renvenor.Entrapass.Framework.Extensions
         /// </summary>
         public static IQueryBuilder Param<T>(this IQueryBuilder builder, string name, T value, Func<bool> condition)
         {
-            return builder.Param(name, Convert.ToString(value, CultureInfo.InvariantCulture), condition);
+            return IQueryBuilderExtensions.Param(builder, name, Convert.ToString(value, CultureInfo.InvariantCulture), condition);
         }
 
         public static IQueryBuilder CatchExceptions(this IQueryBuilder builder, bool catchExceptions)

@@ -43,6 +43,14 @@ namespace Renvenor.Entrapass.Framework.Extensions
         }
 
         /// <summary>
+        /// Unlike ToInt32NotNullable, a missing number throws.
+        /// </summary>
+        public static int ToInt32(this string value)
+        {
+            return int.Parse(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// A missing number reads as 0.
         /// </summary>
         public static int ToInt32NotNullable(this string value)

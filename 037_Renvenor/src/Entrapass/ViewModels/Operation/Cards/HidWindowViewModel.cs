@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Reactive.Linq;
 using System.Windows.Input;
 using Indeed.Commands;
-using Indeed.ExtensionMethods;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries.Cards;
 using Renvenor.Entrapass.Entities;

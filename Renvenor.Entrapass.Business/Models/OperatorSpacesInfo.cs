@@ -1,0 +1,17 @@
+namespace Renvenor.Entrapass.Business.Models
+{
+    /// <summary>
+    /// The operator's workspace as the screens leave it for the session: which panels of the HID
+    /// mobile access window are expanded.
+    /// </summary>
+    public class OperatorSpacesInfo
+    {
+        public bool HidPartNumberIsOpen { get; set; }
+
+        public bool InvitationIsOpen { get; set; }
+
+        public bool CredentialIsOpen { get; set; }
+
+        public bool MobileIdIsOpen { get; set; }
+    }
+}

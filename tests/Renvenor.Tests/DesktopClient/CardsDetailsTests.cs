@@ -1,0 +1,69 @@
+extern alias Desktop;
+
+using System;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Threading;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Models;
+using Indeed.DataStorage;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.ViewModels.Enums;
+using Renvenor.Entrapass.ViewModels.Operation.Cards;
+using Xunit;
+using Operator = Desktop::Renvenor.Entrapass.Business.Models.Operator;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The desktop client's card details (D3) after a login, against the SmartService stand-in with
+    /// the program's seed: the HID mobile access window, the picture, the door access list and the
+    /// global search's view models (their WPF views cannot run under Mono).
+    /// </summary>
+    public class CardsDetailsTests : IClassFixture<CardsTests.StandInWithSeed>
+    {
+        public CardsDetailsTests(CardsTests.StandInWithSeed fixture)
+        {
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
+            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
+            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            RenvenorContext.Instance.Operator = Operator.Empty;
+            RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
+            RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Wait();
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            while (!condition() && DateTime.UtcNow < deadline)
+                Thread.Sleep(20);
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// The seeded card 1 has HID mobile access with a part number in stock and no HID user yet:
+        /// the invitation is sent for that part number, and the reloaded information shows it with
+        /// the advanced menu.
+        /// </summary>
+        [Fact]
+        public void HidInvitationIsSent()
+        {
+            var window = new HidWindowViewModel(new CardInfo { Id = "1" }, ChildWindowMode.Edit);
+            WaitFor(() => !window.IsBusy && window.SelectedPartNumber != null);
+            Assert.Equal("MID-SUB-T100", window.SelectedPartNumber.PartNumberName);
+            Assert.False(window.ShowAdvancedMenu);
+
+            window.SendInvIssueCommand.Execute(null);
+            WaitFor(() => window.ShowAdvancedMenu && !window.IsBusy);
+            var invitation = Assert.Single(window.HidServiceInformation.HidMobileAccess.HidUserInformation.UserInvitationList);
+            Assert.StartsWith("MID-SUB-T100-1-", invitation.InvitationCode);
+            Assert.True(RenvenorContext.Instance.OperatorSpaces.MobileIdIsOpen);
+        }
+    }
+}
