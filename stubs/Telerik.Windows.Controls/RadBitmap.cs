@@ -1,6 +1,9 @@
 // Stands for Telerik's image editing types (Telerik.Windows.Media.Imaging): RadBitmap holds a
-// bitmap, and BmpFormatProvider writes it as BMP through WPF's encoder.
+// bitmap (an image element's is its picture at the element's size), and BmpFormatProvider writes it
+// as BMP through WPF's encoder.
 using System.IO;
+using System.Windows.Controls;
+using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
 namespace Telerik.Windows.Media.Imaging
@@ -10,6 +13,12 @@ namespace Telerik.Windows.Media.Imaging
         public RadBitmap(BitmapSource source)
         {
             Bitmap = source;
+        }
+
+        public RadBitmap(Image image)
+        {
+            var source = (BitmapSource)image.Source;
+            Bitmap = new TransformedBitmap(source, new ScaleTransform(image.Width / source.PixelWidth, image.Height / source.PixelHeight));
         }
 
         public RadBitmap(Stream stream)

@@ -1,14 +1,23 @@
 extern alias Desktop;
 
 using System;
+using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Commands.Pictures;
 using Desktop::Renvenor.Entrapass.Business.Models;
+using Desktop::Renvenor.Entrapass.Business.Queries.Pictures;
+using ImageTools;
+using ImageTools.IO;
+using ImageTools.IO.Bmp;
+using ImageTools.IO.Jpeg;
 using Indeed.DataStorage;
 using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Framework.ImageTools;
+using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
 using Xunit;
@@ -64,6 +73,43 @@ namespace Renvenor.Tests.DesktopClient
             var invitation = Assert.Single(window.HidServiceInformation.HidMobileAccess.HidUserInformation.UserInvitationList);
             Assert.StartsWith("MID-SUB-T100-1-", invitation.InvitationCode);
             Assert.True(RenvenorContext.Instance.OperatorSpaces.MobileIdIsOpen);
+        }
+
+        /// <summary>
+        /// A card's new picture, an image file made here (BMP, 1280 pixels wide): the picture
+        /// window's save re-encodes it with ImageTools (640 pixels wide, JPEG; its webcam and
+        /// Telerik bitmap are WPF types Mono cannot load, so the test runs its ImageTools steps),
+        /// the card's picture is saved and read back.
+        /// </summary>
+        [Fact]
+        public void CardPictureIsChanged()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "d3-picture-" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (var bitmap = new System.Drawing.Bitmap(1280, 960))
+                bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+            Decoders.AddDecoder<BmpDecoder>();
+            var image = new ExtendedImage();
+            using (var source = File.OpenRead(file))
+                image.SetSource(source);
+            DataFileInfo picture = null;
+            image.LoadingCompleted += (o, e) =>
+            {
+                var destination = new MemoryStream();
+                new JpegEncoder().Encode(ExtendedImage.Resize(image, 640, new NearestNeighborResizer()), destination);
+                picture = new DataFileInfo(destination, ".jpg");
+            };
+            Assert.NotNull(picture);
+
+            picture.Stream.Position = 0;
+            new SaveCardPictureCommand(RenvenorContext.Instance, picture.Stream, "3", picture.Extension).Execute().Wait();
+            var stored = (IValueRestResponse<MemoryStream>)new LoadPictureQuery("3", RenvenorContext.Instance).Execute().Wait();
+            using (var saved = System.Drawing.Image.FromStream(stored.Value))
+            {
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, saved.RawFormat.Guid);
+                Assert.Equal(640, saved.Width);
+                Assert.Equal(480, saved.Height);
+            }
+            File.Delete(file);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.IO;
 using System.Reactive.Linq;
 using System.Windows;
@@ -12,11 +13,9 @@ using ImageTools.IO.Bmp;
 using ImageTools.IO.Gif;
 using ImageTools.IO.Jpeg;
 using Indeed.Commands;
-using Indeed.Extensions;
 using Indeed.Services;
 using Indeed.Utils;
 using Telerik.Windows.Media.Imaging.FormatProviders;
-using Renvenor.Entrapass.Business.Models.Operation;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.ImageTools;
 using Renvenor.Entrapass.Framework.Services;

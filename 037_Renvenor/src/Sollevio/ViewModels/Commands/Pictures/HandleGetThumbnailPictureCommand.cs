@@ -1,7 +1,6 @@
 using System.IO;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.ViewModels.Commands.Component;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.Pictures

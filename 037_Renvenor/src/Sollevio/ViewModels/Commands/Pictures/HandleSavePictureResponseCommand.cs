@@ -1,6 +1,5 @@
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.ViewModels.Commands.Component;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
 using System.Windows.Controls;
 
