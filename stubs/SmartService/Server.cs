@@ -534,15 +534,17 @@ namespace SmartService
 
             if (long.TryParse(id, out _))
             {
-                var idName = (string)resource?.Attribute("IdElement") ?? "ID";
-                var idElement = element.Elements().FirstOrDefault(e => Is(e.Name.LocalName, idName));
-                if (idElement == null)
+                foreach (var idName in ((string)resource?.Attribute("IdElement") ?? "ID").Split(' ').Reverse())
                 {
-                    element.AddFirst(new XElement(idName, id));
-                }
-                else
-                {
-                    idElement.Value = id;
+                    var idElement = element.Elements().FirstOrDefault(e => Is(e.Name.LocalName, idName));
+                    if (idElement == null)
+                    {
+                        element.AddFirst(new XElement(idName, id));
+                    }
+                    else
+                    {
+                        idElement.Value = id;
+                    }
                 }
             }
 
