@@ -1,6 +1,7 @@
 extern alias Desktop;
 extern alias StandIn;
 using System;
+using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using System.Threading.Tasks;
@@ -8,6 +9,7 @@ using System.Xml.Linq;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
+using Renvenor.Entrapass.ViewModels.Operation.Doors;
 using Renvenor.Entrapass.Configuration;
 using Xunit;
 
@@ -26,6 +28,17 @@ namespace Renvenor.Tests.DesktopClient
   </Operators>
   <Resource Path=""EventsAndStayAlive"" List=""Rows"" Queue=""true"" />
   <Resource Path=""Events"" List=""Rows"" Queue=""true"" Store=""EventsAndStayAlive"" />
+  <Resource Path=""Doors"" List=""Light"" Component=""12 Door"">
+    <Door><ID>1</ID><Description>Front door</Description></Door>
+    <Door><ID>2</ID><Description>Back door</Description></Door>
+  </Resource>
+  <Resource Path=""ComponentsStates"" List=""Rows"">
+    <State><ID>1</ID><UNIQUEID>1</UNIQUEID><OPENSTATE>CLOSE</OPENSTATE><LOCKSTATE>LOCK</LOCKSTATE></State>
+    <State><ID>2</ID><UNIQUEID>2</UNIQUEID><OPENSTATE>OPEN</OPENSTATE><LOCKSTATE>LOCK</LOCKSTATE></State>
+  </Resource>
+  <Resource Path=""UnlockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""UNLOCKOPERATOR"" />
+  <Resource Path=""LockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""LOCK"" />
+  <Resource Path=""DoorBackToSchedule"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""SCHEDULE"" />
 </Seed>";
 
         public OperationFixture()
@@ -69,6 +82,25 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal("Back door", received.Description);
             Assert.Equal("2027-03-01", received.EventDate);
             Assert.Equal("09:15:00", received.EventTime);
+        }
+    
+        [Fact]
+        public async Task DoorListShowsStatesAndDoorCommandsReachTheServer()
+        {
+            var doors = new DoorsViewModel();
+            await doors.LoadDoors().Timeout(TimeSpan.FromSeconds(30));
+
+            Assert.Equal(new[] { "Front door", "Back door" }, doors.Doors.Select(d => d.DoorInfo.Description));
+            Assert.Equal(new[] { "CLOSE", "OPEN" }, doors.Doors.Select(d => d.State.OpenState));
+            doors.SelectedDoors = doors.Doors.Take(1).ToList();
+
+            await doors.Unlock().Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal("UNLOCKOPERATOR", doors.Doors[0].State.LockState);
+            Assert.Equal("LOCK", doors.Doors[1].State.LockState);
+            await doors.Lock().Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal("LOCK", doors.Doors[0].State.LockState);
+            await doors.BackToSchedule().Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal("SCHEDULE", doors.Doors[0].State.LockState);
         }
     }
 }
