@@ -14,6 +14,7 @@ namespace Renvenor.Entrapass.Business.Models
         public CardInfo()
         {
             CardAccessLevels = new List<CardAccessLevelInfo>();
+            CardDoorAccessList = new List<CardDoorAccessInfo>();
         }
 
         public CardInfo(CardDTO dto)
@@ -24,6 +25,8 @@ namespace Renvenor.Entrapass.Business.Models
             CardType = dto.CardType;
             CardFilter = dto.CardFilter;
             CardAccessLevels = (dto.CardAccessLevels ?? new CardAccessLevelDTO[0]).Select(level => new CardAccessLevelInfo(level)).ToList();
+            CardDoorAccessList = (dto.CardDoorAccessList ?? new CardDoorAccessDTO[0])
+                .Select(access => new CardDoorAccessInfo { SiteId = access.SiteID, DoorId = access.DoorID, ScheduleId = access.ScheduleID }).ToList();
         }
 
         public string Id { get; set; }
@@ -37,6 +40,11 @@ namespace Renvenor.Entrapass.Business.Models
         public string CardFilter { get; set; }
 
         public List<CardAccessLevelInfo> CardAccessLevels { get; set; }
+
+        /// <summary>
+        /// The doors the card is granted directly, beside its access levels.
+        /// </summary>
+        public List<CardDoorAccessInfo> CardDoorAccessList { get; private set; }
 
         /// <summary>
         /// What an import does with the card.

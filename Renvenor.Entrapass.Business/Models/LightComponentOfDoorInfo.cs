@@ -23,5 +23,10 @@ namespace Renvenor.Entrapass.Business.Models
         public string Description { get; set; }
 
         public string GetawaySiteId { get; set; }
+
+        /// <summary>
+        /// An elevator cab (unlocked by floor group) rather than a single door.
+        /// </summary>
+        public bool IsElevator { get; set; }
     }
 }

@@ -9,17 +9,17 @@ namespace Renvenor.Entrapass.Business.Models
     {
         public LightComponentOfScheduleInfo(LightComponentOfScheduleDTO dto)
         {
-            Id = dto.ID;
+            ID = dto.ID;
             Description = dto.Description;
         }
 
         public LightComponentOfScheduleInfo(SmartLinkDataRow row)
         {
-            Id = row.GetItemValue("PKDATA");
+            ID = row.GetItemValue("PKDATA");
             Description = row.GetItemValue("DESCRIPTION");
         }
 
-        public string Id { get; private set; }
+        public string ID { get; private set; }
 
         public string Description { get; private set; }
     }

@@ -374,6 +374,14 @@ namespace SmartService
             }
             var list = (string)resource?.Attribute("List");
             items = ListOptions(items, parameters);
+
+            // Item="name": the list's bodies come under that name, with the resource's Columns.
+            var item = (string)resource?.Attribute("Item");
+            if (item != null)
+            {
+                items = items.Select(i => new XElement(item, i.Elements(), Columns(resource, i))).ToList();
+            }
+
             if ((string)resource?.Attribute("Single") == "true")
             {
                 return items.Count == 0
@@ -414,14 +422,14 @@ namespace SmartService
         }
 
         /// <summary>
-        /// The paging and search options of a list (the card lists'): filter (or contains) keeps the
+        /// The paging and search options of a list (the card lists'): filter (or contains, or ListFilter) keeps the
         /// bodies with a value holding the text (case ignored), listStartValue the ones after that id, and
         /// numberOfCards caps how many come.
         /// </summary>
         private static List<XElement> ListOptions(List<XElement> items, List<KeyValuePair<string, string>> parameters)
         {
             string Option(string key) => parameters?.FirstOrDefault(p => Is(p.Key, key)).Value;
-            var filter = new[] { Option("filter"), Option("contains") }.FirstOrDefault(f => !string.IsNullOrEmpty(f));
+            var filter = new[] { Option("filter"), Option("contains"), Option("ListFilter") }.FirstOrDefault(f => !string.IsNullOrEmpty(f));
             if (!string.IsNullOrEmpty(filter))
             {
                 items = items.Where(i => i.Descendants().Any(e => !e.HasElements && e.Value.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();

@@ -30,6 +30,9 @@ namespace Renvenor.Entrapass.Entities
 
         [XmlElement("CardInfo")]
         public string CardInfo { get; set; }
+
+        [XmlElement("AccountID")]
+        public string AccountID { get; set; }
     }
 
     [XmlRoot("AllCardInfoList")]

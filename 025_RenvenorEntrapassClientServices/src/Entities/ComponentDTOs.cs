@@ -70,6 +70,26 @@ namespace Renvenor.Entrapass.Entities
         [XmlArray("CardAccessLevels")]
         [XmlArrayItem("CardAccessLevel")]
         public CardAccessLevelDTO[] CardAccessLevels { get; set; }
+
+        [XmlArray("CardDoorAccessList")]
+        [XmlArrayItem("CardDoorAccess")]
+        public CardDoorAccessDTO[] CardDoorAccessList { get; set; }
+    }
+
+    /// <summary>
+    /// A door a card is granted directly, on a site with a schedule.
+    /// </summary>
+    [XmlRoot("CardDoorAccess")]
+    public class CardDoorAccessDTO
+    {
+        [XmlElement("SiteID")]
+        public string SiteID { get; set; }
+
+        [XmlElement("DoorID")]
+        public string DoorID { get; set; }
+
+        [XmlElement("ScheduleID")]
+        public string ScheduleID { get; set; }
     }
 
     [XmlRoot("CardAccessLevel")]
@@ -78,6 +98,17 @@ namespace Renvenor.Entrapass.Entities
         [XmlElement("GatewaySiteID")]
         public string GatewaySiteID { get; set; }
 
+        [XmlElement("AccessLevelID")]
+        public string AccessLevelID { get; set; }
+
+        [XmlArray("CardSecondaryAccessLevels")]
+        [XmlArrayItem("CardSecondaryAccessLevel")]
+        public CardSecondaryAccessLevelDTO[] CardSecondaryAccessLevels { get; set; }
+    }
+
+    [XmlRoot("CardSecondaryAccessLevel")]
+    public class CardSecondaryAccessLevelDTO
+    {
         [XmlElement("AccessLevelID")]
         public string AccessLevelID { get; set; }
     }

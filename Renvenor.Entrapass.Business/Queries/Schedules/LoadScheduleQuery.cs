@@ -27,7 +27,7 @@ namespace Renvenor.Entrapass.Business.Queries.Schedules
         public IAsyncData<IRestResponse> Execute()
         {
             return ServiceProvider.Instance.Resolve<IScheduleService>()
-                .GetScheduleById(Context.Operator.SdKey, new LightComponentOfScheduleDTO { ID = schedule.Id, Description = schedule.Description });
+                .GetScheduleById(Context.Operator.SdKey, new LightComponentOfScheduleDTO { ID = schedule.ID, Description = schedule.Description });
         }
     }
 }

@@ -9,16 +9,21 @@ using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Commands.Pictures;
 using Desktop::Renvenor.Entrapass.Business.Models;
+using Desktop::Renvenor.Entrapass.Business.Queries.Cards;
 using Desktop::Renvenor.Entrapass.Business.Queries.Pictures;
 using ImageTools;
 using ImageTools.IO;
 using ImageTools.IO.Bmp;
 using ImageTools.IO.Jpeg;
 using Indeed.DataStorage;
+using Indeed.Services;
+using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.ImageTools;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Enums;
+using Renvenor.Entrapass.ViewModels.GlobalSearch;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
 using Xunit;
 using Operator = Desktop::Renvenor.Entrapass.Business.Models.Operator;
@@ -110,6 +115,34 @@ namespace Renvenor.Tests.DesktopClient
                 Assert.Equal(480, saved.Height);
             }
             File.Delete(file);
+        }
+
+        /// <summary>
+        /// A card holder granted the front door directly (on site 1, schedule Always) is found by
+        /// its card number; its details list that door with the schedule. The search window's
+        /// command goes through Indeed's ObserveOnDispatcher (its CanExecute), which Mono does not
+        /// implement: the test runs the query it runs.
+        /// </summary>
+        [Fact]
+        public void GlobalFindCardByNumber()
+        {
+            ServiceProvider.Instance.Resolve<ICardService>().AddCard(RenvenorContext.Instance.Operator.SdKey, new CardDTO
+            {
+                UserName = "Grace Direct",
+                CardNumber = "00003:00031",
+                CardDoorAccessList = new[] { new CardDoorAccessDTO { SiteID = "1", DoorID = "1", ScheduleID = "1" } }
+            }).Wait();
+
+            var found = new GetGlobalFindCardsQuery(RenvenorContext.Instance, "00003:00031", 10, "0", "0", "").Execute().Wait();
+            var card = new GlobalFindCardViewModel(Assert.Single(found));
+            card.Initialize();
+            WaitFor(() => card.CardAccessLevelItemViewModels != null && !card.IsBusy);
+
+            Assert.Equal("Grace Direct", card.CardInfo.UserName);
+            var item = Assert.Single(card.CardAccessLevelItemViewModels);
+            Assert.Equal("Front door", item.LightComponentOfDoorInfo.Description);
+            Assert.Equal("Always", item.LightComponentOfScheduleInfo.Description);
+            Assert.Equal("1", item.GatewaySiteInfo.Id);
         }
     }
 }

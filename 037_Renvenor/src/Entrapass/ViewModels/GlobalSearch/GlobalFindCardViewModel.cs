@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Globalization;
 using System.Reactive;
@@ -7,11 +8,8 @@ using System.Reactive.Linq;
 using System.Windows.Input;
 using System.Windows.Controls;
 using Indeed.Commands;
-using Indeed.DataConversions;
 using Indeed.Services;
 using Funq;
-using Renvenor.Entrapass.ViewModels.IntegrationServices;
-using Renvenor.Entrapass.ViewModels.AuditLogs;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
@@ -25,10 +23,8 @@ using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Services;
-using Renvenor.Entrapass.Localization;
 using Renvenor.Entrapass.ViewModels.Commands;
 using Renvenor.Entrapass.ViewModels.GlobalSearch;
-using Renvenor.Entrapass.ViewModels.UserControls.InputWithFilterDropdown;
 using Renvenor.Entrapass.ViewModels.Operation;
 
 namespace Renvenor.Entrapass.ViewModels.GlobalSearch
