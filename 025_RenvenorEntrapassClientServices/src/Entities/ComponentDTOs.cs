@@ -7,6 +7,49 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("AccessLevel")]
     public class AccessLevelDTO : DataComponentDTO
     {
+        [XmlElement("GatewaySiteID")]
+        public string GatewaySiteID { get; set; }
+
+        [XmlElement("AllSchedule")]
+        public string AllSchedule { get; set; }
+
+        [XmlElement("AllFloorGroup")]
+        public string AllFloorGroup { get; set; }
+
+        [XmlElement("AllValid")]
+        public bool AllValid { get; set; }
+
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlElement("SecondaryName")]
+        public string SecondaryName { get; set; }
+
+        [XmlArray("AccessLevelItems")]
+        [XmlArrayItem("AccessLevelItem")]
+        public AccessLevelItemDTO[] AccessLevelItems { get; set; }
+    }
+
+    /// <summary>
+    /// A door of an access level, with the schedule and floor group that apply there.
+    /// </summary>
+    [XmlRoot("AccessLevelItem")]
+    public class AccessLevelItemDTO
+    {
+        [XmlElement("ID")]
+        public string ID { get; set; }
+
+        [XmlElement("DoorID")]
+        public string DoorID { get; set; }
+
+        [XmlElement("ScheduleID")]
+        public string ScheduleID { get; set; }
+
+        [XmlElement("FloorGroupID")]
+        public string FloorGroupID { get; set; }
+
+        [XmlElement("AllowExtendedSchedule")]
+        public bool AllowExtendedSchedule { get; set; }
     }
 
     [XmlRoot("Card")]
@@ -27,6 +70,26 @@ namespace Renvenor.Entrapass.Entities
         [XmlArray("CardAccessLevels")]
         [XmlArrayItem("CardAccessLevel")]
         public CardAccessLevelDTO[] CardAccessLevels { get; set; }
+
+        [XmlArray("CardDoorAccessList")]
+        [XmlArrayItem("CardDoorAccess")]
+        public CardDoorAccessDTO[] CardDoorAccessList { get; set; }
+    }
+
+    /// <summary>
+    /// A door a card is granted directly, on a site with a schedule.
+    /// </summary>
+    [XmlRoot("CardDoorAccess")]
+    public class CardDoorAccessDTO
+    {
+        [XmlElement("SiteID")]
+        public string SiteID { get; set; }
+
+        [XmlElement("DoorID")]
+        public string DoorID { get; set; }
+
+        [XmlElement("ScheduleID")]
+        public string ScheduleID { get; set; }
     }
 
     [XmlRoot("CardAccessLevel")]
@@ -35,6 +98,17 @@ namespace Renvenor.Entrapass.Entities
         [XmlElement("GatewaySiteID")]
         public string GatewaySiteID { get; set; }
 
+        [XmlElement("AccessLevelID")]
+        public string AccessLevelID { get; set; }
+
+        [XmlArray("CardSecondaryAccessLevels")]
+        [XmlArrayItem("CardSecondaryAccessLevel")]
+        public CardSecondaryAccessLevelDTO[] CardSecondaryAccessLevels { get; set; }
+    }
+
+    [XmlRoot("CardSecondaryAccessLevel")]
+    public class CardSecondaryAccessLevelDTO
+    {
         [XmlElement("AccessLevelID")]
         public string AccessLevelID { get; set; }
     }
