@@ -7,6 +7,9 @@ using Renvenor.Entrapass.Views.Configuration.Operators;
 using Renvenor.Entrapass.Views.Configuration.Schedule;
 using Renvenor.Entrapass.Views.Configuration.Tenants;
 using Renvenor.Entrapass.Views.Dialog;
+using Renvenor.Entrapass.Views.Enrollment;
+using Renvenor.Entrapass.Views.HardwareSetup.Connection;
+using Renvenor.Entrapass.Views.HardwareSetup.Site;
 using Renvenor.Entrapass.Views.Operation.Cards;
 using Renvenor.Entrapass.Views.Operation.FloorGroup;
 
@@ -32,6 +35,9 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.FloorGroupSelector, () => new FloorGroupSelectorWindow());
             windowService.Register(WindowType.ScheduleSelector, () => new ScheduleSelectorWindow());
             windowService.Register(WindowType.OperatorActions, () => new OperatorWindow());
+            windowService.Register(WindowType.HardwareSetupSiteDetailWindow, () => new HardwareSetupSiteDetailWindow());
+            windowService.Register(WindowType.ConnectionDetails, () => new ConnectionWindow());
+            windowService.Register(WindowType.EnrollmentWizard, () => new EnrollmentWizardWindow());
         }
     }
 }
