@@ -40,6 +40,8 @@ namespace Renvenor.Entrapass.SmartService.Client
 
         IGatewayService Gateway { get; }
 
+        IGenericService Generic { get; }
+
         IGroupService Group { get; }
 
         IHidService Hid { get; }

@@ -42,6 +42,7 @@ namespace Renvenor.Entrapass.SmartService.Client
             Enrollment = new EnrollmentService(smartService);
             Event = new EventService(smartService);
             Gateway = new GatewayService(smartService);
+            Generic = new GenericService(smartService);
             Group = new GroupService(smartService);
             Hid = new HidService(smartService);
             Holiday = new HolidayService(smartService);
@@ -95,6 +96,8 @@ namespace Renvenor.Entrapass.SmartService.Client
         public IEventService Event { get; }
 
         public IGatewayService Gateway { get; }
+
+        public IGenericService Generic { get; }
 
         public IGroupService Group { get; }
 

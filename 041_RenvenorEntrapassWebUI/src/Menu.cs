@@ -186,43 +186,23 @@ namespace Renvenor.Entrapass.Web.UI
             ConfigurationAccessLevelMenu = this.CreateMenuItem(new MenuItem(210, Resources.CResources.Image_Menu_access_level_normal_png, Resources.CResources.Image_Menu_access_level_inverse_png,
                 Model.ConfigurationAccessLevelMenu, Resources.SR.AccessLevelTitle,
                 MenuItemState.Normal,
-#if !NO_CONFIGURATION
                 () => ViewManager.Create(() => { return new Configuration.AccessLevel.AccessLevelView(); })));
-#else
-                null));
-#endif
             ConfigurationScheduleMenu = this.CreateMenuItem(new MenuItem(220, Resources.CResources.Image_Menu_schedule_normal_png, Resources.CResources.Image_Menu_schedule_inverse_png,
                 Model.ConfigurationScheduleMenu, Resources.SR.Schedule,
                 MenuItemState.Normal,
-#if !NO_CONFIGURATION
                 () => ViewManager.Create(() => { return new Operation.Schedule.ScheduleMainView(); })));
-#else
-                null));
-#endif
             ConfigurationHolidayMenu = this.CreateMenuItem(new MenuItem(230, Resources.CResources.Image_Menu_holiday_normal_png, Resources.CResources.Image_Menu_holiday_inverse_png,
                 Model.ConfigurationHolidayMenu, Resources.SR.Holiday,
                 MenuItemState.Normal,
-#if !NO_CONFIGURATION
                 () => ViewManager.Create(() => { return new Configuration.Holiday.HolidayView(); })));
-#else
-                null));
-#endif
             ConfigurationOperatorMenu = this.CreateMenuItem(new MenuItem(240, Resources.CResources.Image_Menu_operator_normal_png, Resources.CResources.Image_Menu_operator_inverse_png,
                 Model.ConfigurationOperatorMenu, Resources.SR.Operator,
                 MenuItemState.Normal,
-#if !NO_CONFIGURATION
                 () => ViewManager.Create(() => { return new Configuration.Operator.OperatorMainView(); })));
-#else
-                null));
-#endif
             ConfigurationTenantListMenu = this.CreateMenuItem(new MenuItem(250, Resources.CResources.Image_Menu_tenants_normal_png, Resources.CResources.Image_Menu_tenants_inverse_png,
                 Model.ConfigurationTenantListMenu, Resources.SR.TenantListMenu,
                 MenuItemState.Normal,
-#if !NO_CONFIGURATION
                 () => ViewManager.Create(() => { return new Configuration.Tenant.TenantView(); })));
-#else
-                null));
-#endif
             // Site info requires ConfigurationSiteMenu to be Enable and SiteAssignationProperty to
             // be other than ReadWrite. It reads the operator through ApplicationContext, which is
             // the same object Model returns.

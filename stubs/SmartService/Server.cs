@@ -706,7 +706,7 @@ namespace SmartService
         {
             string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
             var encrypted = Param("encrypted") == "1";
-            var match = operators.FirstOrDefault(op =>
+            var match = operators.Concat(SavedOperators()).FirstOrDefault(op =>
             {
                 var password = (string)op.Element("Password");
                 var username = (string)op.Element("UserName");
@@ -738,6 +738,39 @@ namespace SmartService
             answer.Elements("SessionKey").Remove();
             answer.Add(new XElement("SessionKey", key.ToString()));
             return Xml(answer);
+        }
+
+        /// <summary>
+        /// The operators saved through OperatorInfos, as login operators: each takes the rights of
+        /// the seed operator of its security level (FkOperatorConfig), under its own id, login name,
+        /// name and password.
+        /// </summary>
+        private IEnumerable<XElement> SavedOperators()
+        {
+            List<XElement> saved;
+            lock (gate)
+            {
+                saved = Store("OperatorInfos").Values.OfType<XElement>().ToList();
+            }
+
+            foreach (var info in saved)
+            {
+                var level = operators.FirstOrDefault(op => Is((string)op.Element("SecurityLevelID"), (string)info.Element("FkOperatorConfig")));
+                if (level == null || string.IsNullOrEmpty((string)info.Element("OperatorLoginName")))
+                {
+                    continue;
+                }
+
+                var login = new XElement(level);
+                login.SetElementValue("ID", (string)info.Element("ID"));
+                login.SetElementValue("OperatorID", (string)info.Element("ID"));
+                login.SetElementValue("UserName", (string)info.Element("OperatorLoginName"));
+                login.SetElementValue("Password", (string)info.Element("OperatorPassword") ?? string.Empty);
+                login.SetElementValue("OperatorName", (string)info.Element("OperatorName"));
+                login.SetElementValue("FullName", (string)info.Element("OperatorName"));
+                login.SetElementValue("Email", (string)info.Element("Email"));
+                yield return login;
+            }
         }
 
         /// <summary>

@@ -7,11 +7,13 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
 	{
 		/// <summary>
 		/// ActiveLoader is set on the model before the click event is created, so the event already
-		/// sees the flag. It defaults to true.
+		/// sees the flag. It defaults to true. With withRevalidating the model is validated again
+		/// after the command has run.
 		/// </summary>
-		public static OptionsCommandBuilder<T, NButtonBase> ClickOn<T>(this ObjectCommandBuilder<T> builder, NButtonBase widget, bool activeLoader = true)
+		public static OptionsCommandBuilder<T, NButtonBase> ClickOn<T>(this ObjectCommandBuilder<T> builder, NButtonBase widget, bool activeLoader = true, bool withRevalidating = false)
 		{
 			builder.Model.ActiveLoader = activeLoader;
+			builder.Model.Revalidate = withRevalidating;
 			return builder.On(widget).Options(builder).Click();
 		}
 	}

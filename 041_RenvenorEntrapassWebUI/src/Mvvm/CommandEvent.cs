@@ -60,6 +60,10 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
                 if (validationResult)
                 {
                     ExecuteCoreEvent(arg);
+                    if (Model.Revalidate)
+                    {
+                        await ValidateAsync(Model, cancellationToken);
+                    }
                 }
 
                 // Actions run after the core method, and also on validation failure, so OnError

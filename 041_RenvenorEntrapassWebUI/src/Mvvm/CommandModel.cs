@@ -41,6 +41,11 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
         public bool ActiveLoader { get; set; }
 
         /// <summary>
+        /// Whether the model is validated again once the command has run.
+        /// </summary>
+        public bool Revalidate { get; set; }
+
+        /// <summary>
         /// Items are expected to be ActionModel; CommandEvent skips any other type.
         /// </summary>
         public ICollection<object> Actions { get; } = new List<object>();

@@ -30,7 +30,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         public ServiceMapProfile()
         {
             CreateMap<CommandResultDto, CommandResultModel>();
-            CreateMap<AccessLevelDto, AccessLevelModel>().ReverseMap();
+            CreateMap<AccessLevelDto, AccessLevelModel>().ForMember(d => d.AllValId, o => o.MapFrom(s => s.AllValid)).ReverseMap();
             CreateMap<AccessLevelItemDto, AccessLevelItemModel>().ReverseMap();
             CreateMap<CardInfoLabelDto, CardInfoLabelModel>().ReverseMap();
             CreateMap<AllCardInfoDto, AllCardInfoModel>();

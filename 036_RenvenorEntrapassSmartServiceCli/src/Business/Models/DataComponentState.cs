@@ -7,6 +7,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
     {
         Unchanged,
         Added,
-        Updated
+        Updated,
+        Deleted
     }
 }

@@ -94,5 +94,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         Task<SaltoDBPPDDoorModel> GetSaltoDBPPDDoorListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken));
 
         Task<bool> SetSaltoDBPPDDoorListAsync(int option, SaltoPPDConfigurationModel configuration, CancellationToken cancellationToken = default(CancellationToken));
+    
+        Task<IEnumerable<DoorFieldModel>> GetDoorGroupListOwnerAsync(int ownerId, bool includeUndefined = false, DoorExtraFieldType extraFields = DoorExtraFieldType.Standard, CancellationToken cancellationToken = default(CancellationToken));
+
+        Task<IEnumerable<DoorFieldModel>> GetDoorGroupListBySiteAsync(int siteId, CancellationToken cancellationToken = default(CancellationToken));
+
+        Task<IEnumerable<DoorFieldModel>> GetSingleDoorsByOwnerAsync(int ownerId, CancellationToken cancellationToken = default(CancellationToken));
+
+        Task<bool> AddDoorGroupAsync(DoorGroupModel doorGroup, CancellationToken cancellationToken = default(CancellationToken));
     }
 }

@@ -15,7 +15,6 @@ using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Groups;
-using TableColumn = Renvenor.Entrapass.SmartService.Client.Business.Models.TableColumn;
 
 namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
 {

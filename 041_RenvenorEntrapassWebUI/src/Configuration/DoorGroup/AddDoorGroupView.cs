@@ -10,38 +10,20 @@ using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
 using Renvenor.Entrapass.Web.UI.Analytics;
-using Renvenor.Entrapass.Web.UI.Configuration.BiometricType;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
-using Renvenor.Entrapass.Web.UI.Controls.BiometricEnrollment;
-using Renvenor.Entrapass.Web.UI.Controls.BiometricEnrollment.Commands;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
-using Renvenor.Entrapass.Web.UI.Controls.Navigation;
-using Renvenor.Entrapass.Web.UI.Controls.ValidationMessageDialog;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Tabs;
-using Renvenor.Entrapass.Web.UI.Delegates;
-using Renvenor.Entrapass.Core;
-using Renvenor.Core;
-using Renvenor.Entrapass.Web.UI.Views.Common.DateControls;
 using Nevron.Nov.Text;
-using PhysicalAccessLevelAssignModel =  Renvenor.Entrapass.SmartService.Client.Business.Models.PhysicalAccess.PhysicalAccessLevelAssignModel;
-using PhysicalAccessLevelModel = Renvenor.Entrapass.SmartService.Client.Business.Models.PhysicalAccess.PhysicalAccessLevelModel;
-using Renvenor.Entrapass.Web.UI.Properties;
-using Renvenor.Entrapass.Web.UI.Tables.DateTimeLimitationTable;
-using Renvenor.Entrapass.Web.UI.Layout;
-using ScheduleItemModel = Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules.ScheduleItemModel;
-using Renvenor.Entrapass.Web.UI.Tables;
-using Renvenor.Entrapass.Web.UI.Views.Common.Audio;
 using Nevron.Nov.UI.Picker;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Nevron.Nov.Text.Designers;
 using System.Threading;
 using System.Linq.Expressions;
-using Renvenor.Entrapass.Web.UI.Mvvm.Bindings;
 using FluentValidation;
 using NevronAlias = Nevron.Nov;
 
@@ -187,7 +169,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.DoorGroup
             {
                 // Matching is a case-insensitive substring test on the description. An empty
                 // search text matches every door.
-                if (item.Description.Contains(e.AutoSearchBoxText, CompareOptions.IgnoreCase))
+                if (item.Description.ContainsIgnore(e.AutoSearchBoxText))
                 {
                     table.Add(CreateCheckbox(item.Id.ToString()), item.Description);
                 }

@@ -323,7 +323,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Holiday
 			holidayTable.Header.Add(assignedHeader, holidayTypeHeader);
 
 			autoComplete = this.CreateControl<AutoCompleteControl>(() =>
-				new AutoCompleteControl(placeholder: SR.SearchHint));
+				new AutoCompleteControl(null, null, SR.SearchHint));
 
 			
 			NWidget WrapToAllowVerticalCenter(NWidget widget)

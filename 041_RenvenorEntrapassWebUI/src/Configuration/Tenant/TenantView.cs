@@ -3,15 +3,12 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants;
-using Renvenor.Entrapass.SmartService.Client.Business.ViewModels.ConfigurationStatus;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Analytics;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.LinkedList;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Services.SystemConfigurationStatusService;
 using Renvenor.Entrapass.Web.UI.Tabs;
 
 namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant

@@ -273,9 +273,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                     break;
                 case DoorCommandType.SetUnlockSchedule:
                     view.IsBusy = false;
-#if !NO_CONFIGURATION
                     Controls.ScheduleControl.ScheduleWindow.ScheduleWindowView.OpenDoorScheduleWindow(doors.First());
-#endif
                     break;
                 case DoorCommandType.ClearUnlockSchedule:
                     await doorService.ClearUnlockScheduleAsync(ids, cancellationToken);

@@ -82,7 +82,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 		public class TenantsContent : ControlBase
 		{
 			private CardHolderViewModel viewModel;
-			private Tenant.TenantListControl tenantListControl;
+			private UI.Tenant.TenantListControl tenantListControl;
 			private NLabel linkButtonLabel;
 
 			public TenantsContent(CardHolderViewModel viewModel)
@@ -150,7 +150,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 				// depend on one of these rights being held.
 				if (viewModel.Operator.TenantListRight.HasFlag(AccessExtendedRights.AddRemoveTenants) || viewModel.Operator.TenantListRight.HasFlag(AccessExtendedRights.ViewConnectedTenants))
 				{
-					tenantListControl = new Tenant.TenantListControl(viewModel.ReadOnly);
+					tenantListControl = new UI.Tenant.TenantListControl(viewModel.ReadOnly);
 					tenantListControl.ReturnEvent += TenantListControl_OkCancelClick;
 
 					MainPanel.Add(tenantListControl);

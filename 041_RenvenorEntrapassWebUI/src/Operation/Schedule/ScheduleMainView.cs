@@ -16,11 +16,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Schedule
     using Renvenor.Entrapass.Web.UI.Analytics;
     using Renvenor.Entrapass.Web.UI.Controls;
     using Renvenor.Entrapass.Web.UI.Controls.ScheduleControl;
-    using Renvenor.Entrapass.Web.UI.Extensions;
-    using Renvenor.Entrapass.Web.UI.Help;
     using Renvenor.Entrapass.Web.UI.Mvvm;
     using Renvenor.Entrapass.Web.UI.Tabs;
-    using Renvenor.Entrapass.Web.UI.ViewModel;
 
     public class ScheduleMainView : TabViewBase
     {
@@ -490,7 +487,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Schedule
                 if (data is ScheduleModel scheduleModel)
                 {
                     scheduleModel.Intervals = scheduleModel.Intervals
-                        .Where(i => i.State != ComponentState.Deleted).ToList();
+                        .Where(i => i.State != Renvenor.Entrapass.SmartService.Client.Business.Models.DataComponentState.Deleted).ToList();
                 }
             }
         }

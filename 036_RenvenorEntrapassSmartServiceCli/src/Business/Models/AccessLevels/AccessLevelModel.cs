@@ -4,17 +4,17 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels
 {
     public class AccessLevelModel : DataComponentModel
     {
-        public int GatewaySiteID { get => GetProperty<int>(); set => SetProperty(value); }
+        public int GatewaySiteId { get => GetProperty<int>(); set => SetProperty(value); }
 
         public int? AllSchedule { get => GetProperty<int?>(); set => SetProperty(value); }
 
         public int? AllFloorGroup { get => GetProperty<int?>(); set => SetProperty(value); }
 
-        public bool? AllValid { get => GetProperty<bool?>(); set => SetProperty(value); }
+        public bool? AllValId { get => GetProperty<bool?>(); set => SetProperty(value); }
 
-        public int? DefaultScheduleID { get => GetProperty<int?>(); set => SetProperty(value); }
+        public int? DefaultScheduleId { get => GetProperty<int?>(); set => SetProperty(value); }
 
-        public int? DefaultFloorGroupID { get => GetProperty<int?>(); set => SetProperty(value); }
+        public int? DefaultFloorGroupId { get => GetProperty<int?>(); set => SetProperty(value); }
 
         public string PrimaryName { get => GetProperty<string>(); set => SetProperty(value); }
 

@@ -665,9 +665,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkUnlockSchedule
+        public int? FkUnlockSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -815,9 +815,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkUnlockScheduleAllowExtended
+        public bool? FkUnlockScheduleAllowExtended
         {
-            get => GetProperty<string>();
+            get => GetProperty<bool?>();
             set => SetProperty(value);
         }
 

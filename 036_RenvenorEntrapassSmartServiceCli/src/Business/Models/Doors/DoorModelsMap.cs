@@ -259,7 +259,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
                 EnableMultiSwipe = dto.EnableMultiSwipe,
                 UnlockOnRex = dto.UnlockOnRex,
                 FkDoubleTripleSwipeSchedule = dto.FkDoubleTripleSwipeSchedule,
-                FkUnlockSchedule = dto.FkUnlockSchedule,
+                FkUnlockSchedule = dto.FkUnlockSchedule.ToNullableInt32(),
                 UnlockTime = dto.UnlockTime,
                 DoubleSwipeAction = dto.DoubleSwipeAction,
                 DoubleSwipeActionTempoDelay = dto.DoubleSwipeActionTempoDelay,
@@ -284,7 +284,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
                 FkPostponeScheduleAllowExtended = dto.FkPostponeScheduleAllowExtended,
                 FkrexScheduleAllowExtended = dto.FkrexScheduleAllowExtended,
                 FkSecondaryRexScheduleAllowExtended = dto.FkSecondaryRexScheduleAllowExtended,
-                FkUnlockScheduleAllowExtended = dto.FkUnlockScheduleAllowExtended,
+                FkUnlockScheduleAllowExtended = dto.FkUnlockScheduleAllowExtended.ToNullableBoolean(),
                 FkWaitSecondCardScheduleAllowExtended = dto.FkWaitSecondCardScheduleAllowExtended
             };
         }
@@ -410,7 +410,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
                 EnableMultiSwipe = model.EnableMultiSwipe,
                 UnlockOnRex = model.UnlockOnRex,
                 FkDoubleTripleSwipeSchedule = model.FkDoubleTripleSwipeSchedule,
-                FkUnlockSchedule = model.FkUnlockSchedule,
+                FkUnlockSchedule = model.FkUnlockSchedule?.ToString(System.Globalization.CultureInfo.InvariantCulture),
                 UnlockTime = model.UnlockTime,
                 DoubleSwipeAction = model.DoubleSwipeAction,
                 DoubleSwipeActionTempoDelay = model.DoubleSwipeActionTempoDelay,
@@ -435,7 +435,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
                 FkPostponeScheduleAllowExtended = model.FkPostponeScheduleAllowExtended,
                 FkrexScheduleAllowExtended = model.FkrexScheduleAllowExtended,
                 FkSecondaryRexScheduleAllowExtended = model.FkSecondaryRexScheduleAllowExtended,
-                FkUnlockScheduleAllowExtended = model.FkUnlockScheduleAllowExtended,
+                FkUnlockScheduleAllowExtended = model.FkUnlockScheduleAllowExtended?.ToString(),
                 FkWaitSecondCardScheduleAllowExtended = model.FkWaitSecondCardScheduleAllowExtended
             };
         }

@@ -67,5 +67,23 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators
             get => GetProperty<int?>();
             set => SetProperty(value);
         }
+
+        /// <summary>
+        /// The security level's description (the list shows it; the row gives its id).
+        /// </summary>
+        public string SecurityLevelName
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        /// <summary>
+        /// The workspace's description (the list shows it; the row gives its id).
+        /// </summary>
+        public string WorkspaceName
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -30,9 +30,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Operators
             set => SetProperty(value);
         }
 
-        public int? WebWelcomeEmail
+        public OperatorWelcomeEmailOpt? WebWelcomeEmail
         {
-            get => GetProperty<int?>();
+            get => GetProperty<OperatorWelcomeEmailOpt?>();
             set => SetProperty(value);
         }
 

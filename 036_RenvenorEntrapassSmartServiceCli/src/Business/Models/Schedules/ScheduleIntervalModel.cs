@@ -7,7 +7,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
     /// </summary>
     public class ScheduleIntervalModel : ModelBase
     {
-        public int IntervalID
+        public int IntervalId
         {
             get => GetProperty<int>();
             set => SetProperty(value);
@@ -25,69 +25,69 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
             set => SetProperty(value);
         }
 
-        public bool? Sunday
+        public bool Sunday
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Monday
+        public bool Monday
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Tuesday
+        public bool Tuesday
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Wednesday
+        public bool Wednesday
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Thursday
+        public bool Thursday
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Friday
+        public bool Friday
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Saturday
+        public bool Saturday
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Holiday1
+        public bool Holiday1
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Holiday2
+        public bool Holiday2
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Holiday3
+        public bool Holiday3
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public bool? Holiday4
+        public bool Holiday4
         {
-            get => GetProperty<bool?>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 

@@ -13,7 +13,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
             set => SetProperty(value);
         }
 
-        public int GatewaySiteID
+        public int GatewaySiteId
         {
             get => GetProperty<int>();
             set => SetProperty(value);
@@ -43,9 +43,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
             set => SetProperty(value);
         }
 
-        public IEnumerable<ScheduleIntervalModel> Intervals
+        public List<ScheduleIntervalModel> Intervals
         {
-            get => GetProperty<IEnumerable<ScheduleIntervalModel>>();
+            get => GetProperty<List<ScheduleIntervalModel>>();
             set => SetProperty(value);
         }
 

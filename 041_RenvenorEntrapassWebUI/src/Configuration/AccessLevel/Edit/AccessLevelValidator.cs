@@ -1,5 +1,4 @@
 using FluentValidation;
-using Renvenor.Entrapass.Web.UI.Configuration.Biometric;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.Edit

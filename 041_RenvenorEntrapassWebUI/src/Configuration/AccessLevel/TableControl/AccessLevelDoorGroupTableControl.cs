@@ -5,7 +5,6 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Events.Args;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl

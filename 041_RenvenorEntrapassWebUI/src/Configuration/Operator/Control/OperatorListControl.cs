@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.Web.Core.Extensions;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Controls.GridView;
@@ -19,7 +18,6 @@ using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.CardHolder;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Tabs;
-using Renvenor.Entrapass.Web.UI.Tabs.SettingsView.YappView;
 
 namespace Renvenor.Entrapass.Web.UI.Configuration.Operator.Control
 {

@@ -134,7 +134,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Schedule.Edit
 
         private void InitializeVariable()
         {
-            Help = Web.UI.Controls.Help.GetHelpFilePath.ScheduledItViews;
+            Help = GetHelpFilePath.ScheduledItViews;
         }
 
         public override NWidget GetCenterWidget()

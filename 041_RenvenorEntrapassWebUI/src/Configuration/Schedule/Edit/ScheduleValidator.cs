@@ -15,7 +15,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Schedule.Edit
 
             // Every interval is checked with ScheduleIntervalValidator. The custom rule below also
             // covers an empty or null list.
-            RuleFor(model => model.Schedule.Intervals).SetCollectionValidator(new ScheduleIntervalValidator());
+            RuleForEach(model => model.Schedule.Intervals).SetValidator(new ScheduleIntervalValidator());
 
             RuleFor(x => x).Custom((ScheduleEditViewModel viewModel, CustomContext context) =>
             {

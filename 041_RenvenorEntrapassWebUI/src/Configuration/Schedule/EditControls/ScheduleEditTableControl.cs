@@ -126,7 +126,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Schedule.EditControls
         {
             // The widget and control for the selected row are removed first. Listeners are told
             // about the still-selected interval before it leaves ScheduleIntervals.
-            table.Body.Remove(ViewModel.SelectedRowControl.GetWidget());
+            table.Body.Remove((CTableRow)ViewModel.SelectedRowControl.GetWidget());
             RemoveControl(ViewModel.SelectedRowControl);
             SelectedIntervalChange.Invoke(this, ViewModel.SelectedInterval);
             ViewModel.ScheduleIntervals.Remove(ViewModel.SelectedInterval);

@@ -47,9 +47,54 @@ namespace Renvenor.Entrapass.Web.Business.Services
             return await context.Door.GetLastAccessAsync(doorId, doorAccessType, cancellationToken);
         }
 
-        public async Task<IEnumerable<ScheduleFieldModel>> GetScheduleListAsync(DoorFieldModel door, CancellationToken cancellationToken)
+        /// <summary>
+        /// The door and the schedules it may take.
+        /// </summary>
+        public async Task<(DoorModel door, IEnumerable<ScheduleFieldModel> schedules)> GetScheduleListAsync(DoorFieldModel door, CancellationToken cancellationToken)
         {
-            return await context.Door.GetScheduleListAsync(door.Id, cancellationToken: cancellationToken);
+            var doorModel = await context.Door.GetAsync(door.Id, cancellationToken);
+            return (doorModel, await context.Door.GetScheduleListAsync(door.Id, cancellationToken: cancellationToken));
+        }
+
+        /// <summary>
+        /// The door groups of an owner (gateway or site), listed as doors.
+        /// </summary>
+        public async Task<IEnumerable<DoorFieldModel>> GetDoorGroupListOwnerAsync(int ownerId, bool includeUndefined, DoorExtraFieldType doorGroupExtraFieldType, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetDoorGroupListOwnerAsync(ownerId, includeUndefined, doorGroupExtraFieldType, cancellationToken);
+        }
+
+        public async Task<IEnumerable<DoorFieldModel>> GetDoorGroupListBySiteAsync(int siteId, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetDoorGroupListBySiteAsync(siteId, cancellationToken);
+        }
+
+        /// <summary>
+        /// The single doors of a connection (its owner list of single doors).
+        /// </summary>
+        public async Task<IEnumerable<DoorFieldModel>> GetListByConnectionAsync(int connectionId, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetSingleDoorsByOwnerAsync(connectionId, cancellationToken);
+        }
+
+        public async Task<bool> AddAsync(DoorGroupModel doorGroup, CancellationToken cancellationToken)
+        {
+            return await context.Door.AddDoorGroupAsync(doorGroup, cancellationToken);
+        }
+
+        /// <summary>
+        /// The rows of a generic list (list filter, component id, extra fields, include-undefined
+        /// flag, physical address type), each as its fields by name.
+        /// </summary>
+        public Task<IEnumerable<IDictionary<string, string>>> GetScheduleId(string listFilter, string componentId, string extraFields, string includeUndefined, string physicalAddress)
+        {
+            return context.Generic.GetListAsync(new SmartService.Client.Business.Options.Generic.ListOptions((ComponentType)int.Parse(componentId))
+            {
+                ListFilter = listFilter,
+                ExtraFields = extraFields.Split(','),
+                IncludeUndefined = includeUndefined == "1",
+                PhysicalAddress = (SmartService.Client.Business.Options.Generic.PhysicalAddressType)int.Parse(physicalAddress)
+            });
         }
 
         public async Task<DoorAccessLevelModel> GetAccessLevelDoorAsync(int doorId, CancellationToken cancellationToken)

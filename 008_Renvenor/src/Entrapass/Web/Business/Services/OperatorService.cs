@@ -71,6 +71,36 @@ namespace Renvenor.Entrapass.Web.Business.Services
             return await context.Operator.GetListAsync(extraFields, cancellationToken);
         }
 
+        public async Task<IEnumerable<SecurityLevelsFieldModel>> GetSecurityLevelsAsync(CancellationToken cancellationToken)
+        {
+            return await context.Operator.GetSecurityLevelsAsync(cancellationToken);
+        }
+
+        public async Task<IEnumerable<WorkspacesFieldModel>> GetWorkspacesAsync(CancellationToken cancellationToken)
+        {
+            return await context.Operator.GetWorkspacesAsync(cancellationToken);
+        }
+
+        public async Task<OperatorInfoModel> GetAsync(int operatorId, CancellationToken cancellationToken)
+        {
+            return await context.Operator.GetAsync(operatorId, cancellationToken);
+        }
+
+        public async Task<bool> AddAsync(OperatorInfoModel operatorInfo, CancellationToken cancellationToken)
+        {
+            return await context.Operator.AddAsync(operatorInfo, cancellationToken);
+        }
+
+        public async Task<bool> UpdateAsync(OperatorInfoModel operatorInfo, CancellationToken cancellationToken)
+        {
+            return await context.Operator.UpdateAsync(operatorInfo, cancellationToken);
+        }
+
+        public async Task<bool> DeleteAsync(int operatorId, CancellationToken cancellationToken)
+        {
+            return await context.Operator.DeleteAsync(operatorId, cancellationToken);
+        }
+
         public async Task<CommandResultModel> GetPictureAsync(int? operatorId, CancellationToken cancellationToken)
         {
             return await context.Operator.GetPictureAsync(operatorId, cancellationToken: cancellationToken);

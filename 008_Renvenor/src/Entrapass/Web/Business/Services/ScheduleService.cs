@@ -50,5 +50,10 @@ namespace Renvenor.Entrapass.Web.Business.Services
         {
             return await context.Schedule.UpdateAsync(schedule, cancellationToken);
         }
+
+        public async Task<bool> DeleteAsync(int scheduleId, CancellationToken cancellationToken)
+        {
+            return await context.Schedule.DeleteAsync(scheduleId, cancellationToken);
+        }
     }
 }

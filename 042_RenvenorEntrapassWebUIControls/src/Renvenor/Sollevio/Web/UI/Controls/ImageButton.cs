@@ -8,7 +8,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
     /// Image names used by image buttons; none is one of the values.
     /// </summary>
     public enum ImageType {Supervise, Hourglass, edit, fullstatus, byScheduleCalendar, reset, bin, activate, deactivate, bySchedule, none, video, map, view,
-        FullStatus, RadioButton, Edit, Confirmation, PlayVideo, Hide, Play, Pause, AccessRights, Refresh, IPv6, First, Map, Temporarily, Warning, Video, StatusFullscreen, Delete, Cardholder, PencilImage};
+        FullStatus, RadioButton, Edit, Confirmation, PlayVideo, Hide, Play, Pause, AccessRights, Refresh, IPv6, First, Map, Temporarily, Warning, Video, StatusFullscreen, Delete, Cardholder, PencilImage, DeleteOperator = Delete};
     public enum ImageState { Normal, NormalAlpha30, Inverse, InverseAlpha30, Click, Clicked, Enabled, Hide, Hover, HoverMouseOver, Hovered, MouseOver, NormalHover, Show, State3 }
     /// <summary>
     /// A button holds four images, one for each ImageState, along with its text and image box.

@@ -7,25 +7,23 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.AccessLevels;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Doors;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.FloorGroups;
-using Renvenor.Sollevio.Web.NOV;
-using Renvenor.Sollevio.Web.UI.Analytics;
-using Renvenor.Sollevio.Web.UI.Configuration.AccessLevel.Edit;
-using Renvenor.Sollevio.Web.UI.Configuration.AccessLevel.TableControl;
-using Renvenor.Sollevio.Web.UI.Configuration.DoorGroup;
-using Renvenor.Sollevio.Web.UI.Configuration.Model.ServiceTransport;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Tabs;
-using static Renvenor.Sollevio.Web.UI.Controls.CImageButton;
-using static Renvenor.Sollevio.Web.UI.Controls.CImageSecondaryButton;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.Edit;
+using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl;
+using Renvenor.Entrapass.Web.UI.Configuration.DoorGroup;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Tabs;
+using static Renvenor.Entrapass.Web.UI.Controls.CImageButton;
+using static Renvenor.Entrapass.Web.UI.Controls.CImageSecondaryButton;
 
-namespace Renvenor.Sollevio.Web.UI.Configuration.AccessLevel
+namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
 {
     /// <summary>
     /// Tab view for access-level configuration. It has two modes: an access-level view that shows

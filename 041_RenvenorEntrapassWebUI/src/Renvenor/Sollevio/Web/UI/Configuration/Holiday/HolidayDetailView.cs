@@ -5,17 +5,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.Web.Configuration;
-using Renvenor.Sollevio.Web.UI.Analytics;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.NamingControl;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Tabs;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.Web.Configuration;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Tabs;
 
-namespace Renvenor.Sollevio.Web.UI.Configuration.Holiday
+namespace Renvenor.Entrapass.Web.UI.Configuration.Holiday
 {
     /// <summary>
     /// Screen for adding, editing or duplicating one holiday. The constructor picks the view name,
@@ -42,7 +42,7 @@ namespace Renvenor.Sollevio.Web.UI.Configuration.Holiday
             Initialize(Resources.SR.AddHoliday);
         }
 
-        public HolidayDetailView(int holidayId, bool duplicate) : base(ViewNameHelper.CreateViewName(ViewTopSection.Configuration, ViewSubSection.Holiday, duplicate ? ViewOperation.Duplicate : ViewOperation.Edit))
+        public HolidayDetailView(int holidayId, bool duplicate = false) : base(ViewNameHelper.CreateViewName(ViewTopSection.Configuration, ViewSubSection.Holiday, duplicate ? ViewOperation.Duplicate : ViewOperation.Edit))
         {
             this.duplicate = duplicate;
             this.holidayId = holidayId;

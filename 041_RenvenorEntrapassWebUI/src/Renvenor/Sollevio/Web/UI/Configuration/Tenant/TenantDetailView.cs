@@ -2,21 +2,20 @@ using System;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Tenants;
-using Renvenor.Sollevio.Web.NOV;
-using Renvenor.Sollevio.Web.UI.Analytics;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.LinkCardHolder;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Helpers;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Tabs;
-using Renvenor.Sollevio.Web.UI.WindowManagement;
-using Renvenor.Sollevio.SmartService.Client;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.LinkCardHolder;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Helpers;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Tabs;
+using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
 
-namespace Renvenor.Sollevio.Web.UI.Configuration.Tenant
+namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant
 {
     /// <summary>
     /// Represents a tenant detail view

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Schedules;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Tenants;
-using Renvenor.Sollevio.Web.Collections.Generic;
-using Renvenor.Sollevio.Web.UI.Controls.LinkCardHolder;
-using Renvenor.Sollevio.Web.UI.Helpers;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants;
+using Renvenor.Entrapass.Web.Collections.Generic;
+using Renvenor.Entrapass.Web.UI.Controls.LinkCardHolder;
+using Renvenor.Entrapass.Web.UI.Helpers;
 
-namespace Renvenor.Sollevio.Web.UI.Configuration.Tenant
+namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant
 {
     /// <summary>
     /// Editor state for one tenant. Selection indexes and card fields are projections onto Tenant,
@@ -224,8 +224,8 @@ namespace Renvenor.Sollevio.Web.UI.Configuration.Tenant
                     HideTenant = false,
                     TenantGroupId = tenantGroupId,
                     StartDate = DateTime.Now,
-                    TenantProfile = Renvenor.Sollevio.SmartService.Client.Business.Models.TenantProfiles.Standard,
-                    TenantLanguage = Renvenor.Sollevio.SmartService.Client.Business.Models.Tenants.TenantLanguages.En.ToString("D")
+                    TenantProfile = Renvenor.Entrapass.SmartService.Client.Business.Models.TenantProfiles.Standard,
+                    TenantLanguage = Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants.TenantLanguages.English.ToString("D")
                 };
 
                 // A new tenant gets the first schedule flagged AllValid, or the first schedule of
@@ -240,7 +240,7 @@ namespace Renvenor.Sollevio.Web.UI.Configuration.Tenant
             // stores 0 rather than the old id.
             AccessScheduleSelectedIndex = Schedules.IndexOf(Schedules.FirstOrDefault(s => s.Id == Tenant.TenantScheduleId));
             SecondAccessScheduleSelectedIndex = Schedules.IndexOf(Schedules.FirstOrDefault(s => s.Id == Tenant.SecondPhoneSchedule));
-            AdministrationLevelSelectedIndex = TenantProfiles.IndexOf(Tenant.TenantProfile ?? Renvenor.Sollevio.SmartService.Client.Business.Models.TenantProfiles.Standard);
+            AdministrationLevelSelectedIndex = TenantProfiles.IndexOf(Tenant.TenantProfile ?? Renvenor.Entrapass.SmartService.Client.Business.Models.TenantProfiles.Standard);
             int langIndex;
             // If TenantLanguage is null or not numeric, TryParse leaves langIndex at 0, so the
             // lookup uses the enum member whose value is 0.
@@ -287,10 +287,10 @@ namespace Renvenor.Sollevio.Web.UI.Configuration.Tenant
 
         private void LoadEnums()
         {
-            TenantProfiles = EnumHelper.ToOrderedDictionary<Renvenor.Sollevio.SmartService.Client.Business.Models.TenantProfiles>();
+            TenantProfiles = EnumHelper.ToOrderedDictionary<Renvenor.Entrapass.SmartService.Client.Business.Models.TenantProfiles>();
             // FieldTechnician does not work if proper module (aiphone, intercom) is not enabled
-            TenantProfiles.Remove(Renvenor.Sollevio.SmartService.Client.Business.Models.TenantProfiles.FieldTechnician);
-            TenantLanguages = EnumHelper.ToOrderedDictionary<Renvenor.Sollevio.SmartService.Client.Business.Models.Tenants.TenantLanguages>();
+            TenantProfiles.Remove(Renvenor.Entrapass.SmartService.Client.Business.Models.TenantProfiles.FieldTechnician);
+            TenantLanguages = EnumHelper.ToOrderedDictionary<Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants.TenantLanguages>();
         }
 
         private async Task LoadReferencesAsync(CancellationToken cancellationToken)

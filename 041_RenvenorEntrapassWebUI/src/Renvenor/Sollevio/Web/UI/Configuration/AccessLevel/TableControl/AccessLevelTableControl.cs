@@ -6,15 +6,15 @@ using System.Threading.Tasks;
 using Nevron.Nov.DataFormats;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.AccessLevels;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Doors;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Groups;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Schedules;
-using Renvenor.Sollevio.Web.UI.Controls;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Groups;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
+using Renvenor.Entrapass.Web.UI.Controls;
 
-namespace Renvenor.Sollevio.Web.UI.Configuration.AccessLevel.TableControl
+namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
 {
     /// <summary>
     /// Table of access-level rows, one per door or door group, with schedule, optional floor group,

@@ -3,15 +3,15 @@ using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.Web.NOV;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.AutoComplete;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Configuration.Operator.Control
+namespace Renvenor.Entrapass.Web.UI.Configuration.Operator.Control
 {
     /// <summary>
     /// Header of the operator list: search box with field selector, clear-filters button,

@@ -1,9 +1,9 @@
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.UI.Controls.LazyPicture;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Controls.LazyPicture;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 
-namespace Renvenor.Sollevio.Web.UI.Configuration.Operator.Control
+namespace Renvenor.Entrapass.Web.UI.Configuration.Operator.Control
 {
     /// <summary>
     /// Operator picture for a list item, loaded lazily with an optional tooltip.

@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Groups;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel;
+using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.Edit;
+using Renvenor.Entrapass.Web.UI.Configuration.DoorGroup;
+using Renvenor.Entrapass.Web.UI.Configuration.Holiday;
+using Renvenor.Entrapass.Web.UI.Configuration.Operator;
+using Renvenor.Entrapass.Web.UI.Configuration.Operator.Control;
+using Renvenor.Entrapass.Web.UI.Configuration.Schedule.Edit;
+using Renvenor.Entrapass.Web.UI.Configuration.Tenant;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Operation.Schedule;
+using Renvenor.Entrapass.Web.UI.Operation.Tenant;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The configuration screens (041 group W6) from the program's start, on one running program: the
+    /// seeded operator "config", whose rights open them, logs in and opens each menu item, then the
+    /// access levels, door groups, schedules, holidays, operators and tenants act through the
+    /// screens' view models against the stand-in.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class ConfigurationTests : IClassFixture<WebUiHost>
+    {
+        private readonly WebUiHost host;
+
+        public ConfigurationTests(WebUiHost host)
+        {
+            this.host = host;
+            if (host.Run(form => form.MainTab == null))
+            {
+                LogIn();
+            }
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        private void LogIn()
+        {
+            host.WaitFor(form => Current(form) is SystemView);
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => Current(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "config" });
+            host.Run(Type, new[] { "passwordTextBox", "config" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null);
+        }
+
+        private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();
+
+        private static DataRootModel MainSite() => new DataRootModel { Id = 1, Description = "Main site" };
+
+        [Fact]
+        public void Job1_AnAccessLevelGivesADoorAScheduleIsEditedAndReadBack()
+        {
+            Assert.True(host.Run(form => form.Context.Menu.ConfigurationAccessLevelMenu.Visible));
+            Assert.True(host.Run(form => form.Context.Menu.ConfigurationAccessLevelMenu.View() is AccessLevelView));
+
+            var listed = host.Run(form => Wait(async () =>
+                (await ApplicationContext.Current.AccessLevelService.GetListByOwnerAsync(1, CancellationToken.None)).Select(a => a.Description).ToArray()));
+            Assert.Contains("All doors", listed);
+
+            var read = host.Run(form => Wait(async () =>
+            {
+                var add = new AccessLevelEditViewModel(MainSite(), new List<FloorGroupFieldModel>());
+                add.AccessLevel.PrimaryName = "Night staff";
+                add.AccessLevelItemList = new List<AccessLevelItemModel> { new AccessLevelItemModel { DoorId = 2, ScheduleId = 1, FloorGroupId = 0 } };
+                await add.SaveAsync(CancellationToken.None);
+
+                var edit = new AccessLevelEditViewModel(MainSite(), add.AccessLevel.Id, new List<FloorGroupFieldModel>());
+                await edit.LoadData(false, CancellationToken.None);
+                edit.AccessLevel.PrimaryName = "Night shift";
+                edit.AccessLevelItemList = edit.AccessLevel.AccessLevelItems
+                    .Concat(new[] { new AccessLevelItemModel { DoorId = 1, ScheduleId = 1, FloorGroupId = 0 } }).ToList();
+                await edit.SaveAsync(CancellationToken.None);
+
+                var stored = await ApplicationContext.Current.AccessLevelService.GetAsync(add.AccessLevel.Id, CancellationToken.None);
+                return new[] { stored.PrimaryName }.Concat(stored.AccessLevelItems.Select(i => i.DoorId + ":" + i.ScheduleId)).ToArray();
+            }));
+            Assert.Equal(new[] { "Night shift", "2:1", "1:1" }, read);
+        }
+
+        [Fact]
+        public void Job2_ADoorGroupOfTwoDoorsIsOfferedInTheAccessLevelEditor()
+        {
+            var offered = host.Run(form => Wait(async () =>
+            {
+                var doorGroup = new AddDoorGroupViewModel(1) { PrimaryName = "Entrances" };
+                doorGroup.DoorGroupModel.DoorGroupItems.Add(new DoorGroupItemModel { Item = "1" });
+                doorGroup.DoorGroupModel.DoorGroupItems.Add(new DoorGroupItemModel { Item = "2" });
+                await doorGroup.SaveDoorGroupAsync(CancellationToken.None);
+
+                var editor = new AccessLevelEditViewModel(MainSite(), new List<FloorGroupFieldModel>());
+                await editor.LoadDoorGroupListAsync(1, false, DoorExtraFieldType.All, CancellationToken.None);
+                return editor.DoorGroupList.Select(g => g.Description).ToArray();
+            }));
+            Assert.Contains("Entrances", offered);
+        }
+
+        [Fact]
+        public void Job3_AScheduleWithAnIntervalAndAHolidayTypeIsReadBack()
+        {
+            Assert.True(host.Run(form => form.Context.Menu.ConfigurationScheduleMenu.View() is ScheduleMainView));
+
+            var read = host.Run(form => Wait(async () =>
+            {
+                var edit = new ScheduleEditViewModel(MainSite());
+                edit.Schedule.PrimaryName = "Office hours";
+                var interval = edit.AddInterval();
+                interval.StartTime = TimeSpan.FromHours(8);
+                interval.EndTime = TimeSpan.FromHours(17);
+                interval.Monday = true;
+                interval.Holiday2 = true;
+                await edit.SaveAsync(CancellationToken.None);
+
+                var stored = await ApplicationContext.Current.ScheduleService.GetAsync(edit.Schedule.Id, CancellationToken.None);
+                var i = stored.Intervals.Single();
+                return new[] { stored.PrimaryName, i.StartTime + "-" + i.EndTime, i.Monday + " " + i.Tuesday + " " + i.Holiday2 };
+            }));
+            Assert.Equal(new[] { "Office hours", "08:00:00-17:00:00", "True False True" }, read);
+        }
+
+        [Fact]
+        public void Job4_AHolidayIsAddedOnADate()
+        {
+            Assert.True(host.Run(form => form.Context.Menu.ConfigurationHolidayMenu.View() is HolidayView));
+
+            var read = host.Run(form => Wait(async () =>
+            {
+                var detail = new HolidayDetailViewModel();
+                await detail.Initialize(null, false, CancellationToken.None);
+                detail.Holiday.PrimaryName = "Labour Day";
+                detail.Date = new DateTime(2027, 9, 6);
+                detail.SitesHolidayItems.First().Holiday2Checked = true;
+                await detail.SaveHolidayAsync(CancellationToken.None);
+
+                var screen = new HolidayViewModel();
+                await screen.LoadHolidaysAsync(CancellationToken.None);
+                await screen.LoadReferencesAsync(CancellationToken.None);
+                screen.DefaultSelection = detail.Holiday.Id;
+                await screen.LoadHolidayModelAsync(CancellationToken.None);
+                return new[] { screen.HolidayTitle, screen.HolidayModel.HolidayDate?.ToString("yyyy-MM-dd") }
+                    .Concat(screen.HolidayAssignmentRows.Select(r => r.Key + " " + r.Value)).ToArray();
+            }));
+            Assert.Equal(new[] { "Labour Day", "2027-09-06", "Main site Hol2" }, read);
+        }
+
+        [Fact]
+        public void Job4b_AHolidayWithNoNameIsRefusedWithTheMandatoryFieldMessage()
+        {
+            var messages = host.Run(form => Wait(async () =>
+            {
+                var detail = new HolidayDetailViewModel();
+                await detail.Initialize(null, false, CancellationToken.None);
+                detail.Date = new DateTime(2027, 12, 25);
+                return new HolidayDetailValidator().Validate(detail).Errors.Select(e => e.PropertyName + ": " + e.ErrorMessage).ToArray();
+            }));
+            Assert.Equal(new[] { "Holiday.PrimaryName: MandatoryField" }, messages);
+        }
+
+        [Fact]
+        public void Job5_AnOperatorWithASecurityLevelAndAWelcomeEmailCanLogIn()
+        {
+            Assert.True(host.Run(form => form.Context.Menu.ConfigurationOperatorMenu.View() is OperatorMainView));
+
+            var saved = host.Run(form => Wait(async () =>
+            {
+                var detail = new OperatorDetailViewModel { RightsNeededToSave = Entrapass.SmartService.Client.Business.Models.AccessExtendedRights.Add };
+                await detail.Initialize(null, CancellationToken.None);
+                detail.OperatorInfo.OperatorName = "Night guard";
+                detail.OperatorInfo.OperatorLoginName = "night";
+                detail.OperatorInfo.OperatorPassword = "night";
+                detail.OperatorInfo.Email = "night@example.com";
+                detail.OperatorInfo.FkOperatorConfig = detail.SecurityLevels.Single(l => l.Description == "Front desk").Id;
+                new OperatorWelcomeMessageViewModel(detail).WelcomeEmailEntraPassWeb = true;
+                await detail.SaveAsync(CancellationToken.None);
+
+                var list = new OperatorViewModel();
+                await list.LoadDataAsync(items => { }, item => { }, CancellationToken.None);
+                var row = list.OperatorList.Single(o => o.Model.OperatorLoginName == "night").Model;
+                return new[] { detail.SaveEnabled.ToString(), detail.IsEmailMandatory.ToString(), detail.OperatorInfo.WebWelcomeEmail.ToString(), row.Description, row.SecurityLevelName };
+            }));
+            Assert.Equal(new[] { "True", "True", "EntraPassWeb", "Night guard", "Front desk" }, saved);
+
+            using (var client = new WebClient())
+            {
+                var answer = client.DownloadString(host.Server.BaseAddress + "SmartService/Login?username=night&password=night");
+                Assert.Contains("<UserName>night</UserName>", answer);
+                Assert.Contains("<ConfigurationTenantListMenu>Enable</ConfigurationTenantListMenu>", answer);
+            }
+        }
+
+        [Fact]
+        public void Job6_ATenantAndATenantGroupAreAddedAndACardHolderIsLinked()
+        {
+            Assert.True(host.Run(form => form.Context.Menu.ConfigurationTenantListMenu.View() is TenantView));
+
+            var read = host.Run(form => Wait(async () =>
+            {
+                var group = new TenantListDetailViewModel();
+                await group.InitializeAsync(null, CancellationToken.None);
+                group.PrimaryName = "Tower";
+                await group.SaveAsync(true, CancellationToken.None);
+
+                var detail = new TenantDetailViewModel();
+                await detail.InitializeAsync(null, CancellationToken.None, 0, group.TenantGroupModel.Id);
+                detail.Tenant.TenantName = "Baker";
+                detail.InterfaceCardViewModel.CardHolder = await ApplicationContext.Current.CardholderService.GetAsync(2, CancellationToken.None);
+                await detail.SaveTenantAsync(CancellationToken.None);
+
+                var tenants = new TenantListControlViewModel();
+                await tenants.LoadTenantGroupsAsync(CancellationToken.None);
+                tenants.SelectTenantGroup(group.TenantGroupModel.Id);
+                await tenants.LoadTenantListAsync(CancellationToken.None);
+                var stored = await ApplicationContext.Current.TenantService.GetAsync(detail.Tenant.Id, CancellationToken.None);
+                return new[] { tenants.TenantGroupTitle, string.Join(",", tenants.Tenants.Select(t => t.Name)), stored.InterfaceCard.ToString() };
+            }));
+            Assert.Equal(new[] { "Tower", "Baker", "2" }, read);
+        }
+
+        [Fact]
+        public void Rule_AScheduleWithNoIntervalIsRefused()
+        {
+            var messages = host.Run(form =>
+            {
+                var edit = new ScheduleEditViewModel(MainSite());
+                edit.Schedule.PrimaryName = "Empty";
+                return new ScheduleValidator().Validate(edit).Errors.Select(e => e.ErrorMessage).ToArray();
+            });
+            Assert.Equal(new[] { "ErrorAtLeastOneInterval" }, messages);
+        }
+
+        [Fact]
+        public void Rule_ADoorGroupAndAnAccessLevelNeedAName()
+        {
+            var messages = host.Run(form => new DoorGroupValidator().Validate(new AddDoorGroupViewModel(1)).Errors
+                .Concat(new AccessLevelValidator().Validate(new AccessLevelEditViewModel(MainSite(), new List<FloorGroupFieldModel>())).Errors)
+                .Select(e => e.PropertyName + ": " + e.ErrorMessage).ToArray());
+            Assert.Equal(new[] { "PrimaryName: MandatoryField", "AccessLevel.PrimaryName: MandatoryField" }, messages);
+        }
+
+        [Fact]
+        public void Rule_UncheckingOneWelcomeEmailKeepsTheOther()
+        {
+            var state = host.Run(form => Wait(async () =>
+            {
+                var detail = new OperatorDetailViewModel();
+                await detail.Initialize(null, CancellationToken.None);
+                var welcome = new OperatorWelcomeMessageViewModel(detail) { WelcomeEmailEntraPassWeb = true, WelcomeEmailEntraPassGo = true };
+                welcome.WelcomeEmailEntraPassWeb = false;
+                var stillMandatory = detail.IsEmailMandatory;
+                welcome.WelcomeEmailEntraPassGo = false;
+                return new[] { stillMandatory.ToString(), detail.IsEmailMandatory.ToString(), detail.OperatorInfo.WebWelcomeEmail.ToString() };
+            }));
+            Assert.Equal(new[] { "True", "False", "None" }, state);
+        }
+    }
+}
