@@ -387,7 +387,7 @@ namespace SmartService
                 case "Light":
                     return Xml(new XElement("ArrayOfLightComponentOf" + root, items.Select(i => new XElement("LightComponentOf" + root,
                         new XElement("ID", (string)i.Element("ID")),
-                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1")),
+                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1") ?? (string)Columns(resource, i).FirstOrDefault(c => c.Name == "DESCRIPTION")),
                         i.Element("Object"),
                         LightItems(i)))));
                 case "Rows":
@@ -670,6 +670,14 @@ namespace SmartService
 
             var name = ((string)resource.Attribute("Component")).Split(' ').First(c => !long.TryParse(c, out _));
             var owner = Param("ownerID");
+
+            // Children="Tenants": the list of one of this component's bodies (an owner id other than 0)
+            // is the rows of that resource owned by it.
+            if (resource.Attribute("Children") != null && owner != null && owner != "0")
+            {
+                resource = resources[(string)resource.Attribute("Children")];
+            }
+
             var fieldId = Param("FieldID");
             lock (gate)
             {

@@ -107,14 +107,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Tenants
         public string Description { get { return GetProperty<string>(); } set { SetProperty(value); } }
         public string Description1 { get { return GetProperty<string>(); } set { SetProperty(value); } }
         public string Description2 { get { return GetProperty<string>(); } set { SetProperty(value); } }
-        /// <summary>
-        /// These getters read a non-nullable short or int while the property is nullable, so how an
-        /// unset value reads depends on GetProperty with that type.
-        /// </summary>
-        public short? TenantIdLength { get { return GetProperty<short>(); } set { SetProperty(value); } }
-        public short? PinLength { get { return GetProperty<short>(); } set { SetProperty(value); } }
-        public short? WiegandDisplayFormat { get { return GetProperty<short>(); } set { SetProperty(value); } }
-        public int? TenantListCount { get { return GetProperty<int>(); } set { SetProperty(value); } }
+        public short? TenantIdLength { get { return GetProperty<short?>(); } set { SetProperty(value); } }
+        public short? PinLength { get { return GetProperty<short?>(); } set { SetProperty(value); } }
+        public short? WiegandDisplayFormat { get { return GetProperty<short?>(); } set { SetProperty(value); } }
+        public int? TenantListCount { get { return GetProperty<int?>(); } set { SetProperty(value); } }
         public byte[] TenantList { get { return GetProperty<byte[]>(); } set { SetProperty(value); } }
 
         #endregion
