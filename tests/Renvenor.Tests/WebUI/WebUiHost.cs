@@ -102,6 +102,37 @@ namespace Renvenor.Tests.WebUI
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>
+        /// From the system list: adds the stand-in as the system, then logs in as that operator and
+        /// waits for the main shell.
+        /// </summary>
+        public void LogIn(string userName, string password)
+        {
+            WaitFor(form => Current(form) is Renvenor.Entrapass.Web.UI.Login.SystemView);
+            Run(Type, new[] { "nameTextBox", "Stand-in" });
+            Run(Type, new[] { "attachedServerTextBox", Server.BaseAddress });
+            Run(Click, "okButton");
+            WaitFor(form => Current(form) is Renvenor.Entrapass.Web.UI.Login.LoginView);
+            Run(Type, new[] { "usernameTextBox", userName });
+            Run(Type, new[] { "passwordTextBox", password });
+            Run(Click, "okButton");
+            WaitFor(form => form.MainTab != null);
+        }
+
+        private static Renvenor.Entrapass.Web.UI.IView Current(MainForm form) => Field<Renvenor.Entrapass.Web.UI.IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            Field<Nevron.Nov.UI.NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            Field<Nevron.Nov.UI.NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
         public void Dispose()
         {
             driver.Run(form =>
