@@ -418,7 +418,7 @@ namespace SmartService
                 case "Light":
                     return Xml(new XElement("ArrayOfLightComponentOf" + root, items.Select(i => new XElement("LightComponentOf" + root,
                         new XElement("ID", (string)i.Element("ID")),
-                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1") ?? (string)i.Element("PrimaryName")),
+                        new XElement("Description", (string)i.Element("Description") ?? (string)i.Element("Description1") ?? (string)Columns(resource, i).FirstOrDefault(c => c.Name == "DESCRIPTION") ?? (string)i.Element("PrimaryName")),
                         i.Element("Object"),
                         LightItems(i)))));
                 case "Rows":
@@ -704,6 +704,14 @@ namespace SmartService
 
             var name = ((string)resource.Attribute("Component")).Split(' ').First(c => !long.TryParse(c, out _));
             var owner = Param("ownerID");
+
+            // Children="Tenants": the list of one of this component's bodies (an owner id other than 0)
+            // is the rows of that resource owned by it.
+            if (resource.Attribute("Children") != null && owner != null && owner != "0")
+            {
+                resource = resources[(string)resource.Attribute("Children")];
+            }
+
             var fieldId = Param("FieldID");
             lock (gate)
             {
@@ -740,7 +748,7 @@ namespace SmartService
         {
             string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
             var encrypted = Param("encrypted") == "1";
-            var match = operators.FirstOrDefault(op =>
+            var match = operators.Concat(SavedOperators()).FirstOrDefault(op =>
             {
                 var password = (string)op.Element("Password");
                 var username = (string)op.Element("UserName");
@@ -772,6 +780,39 @@ namespace SmartService
             answer.Elements("SessionKey").Remove();
             answer.Add(new XElement("SessionKey", key.ToString()));
             return Xml(answer);
+        }
+
+        /// <summary>
+        /// The operators saved through OperatorInfos, as login operators: each takes the rights of
+        /// the seed operator of its security level (FkOperatorConfig), under its own id, login name,
+        /// name and password.
+        /// </summary>
+        private IEnumerable<XElement> SavedOperators()
+        {
+            List<XElement> saved;
+            lock (gate)
+            {
+                saved = Store("OperatorInfos").Values.OfType<XElement>().ToList();
+            }
+
+            foreach (var info in saved)
+            {
+                var level = operators.FirstOrDefault(op => Is((string)op.Element("SecurityLevelID"), (string)info.Element("FkOperatorConfig")));
+                if (level == null || string.IsNullOrEmpty((string)info.Element("OperatorLoginName")))
+                {
+                    continue;
+                }
+
+                var login = new XElement(level);
+                login.SetElementValue("ID", (string)info.Element("ID"));
+                login.SetElementValue("OperatorID", (string)info.Element("ID"));
+                login.SetElementValue("UserName", (string)info.Element("OperatorLoginName"));
+                login.SetElementValue("Password", (string)info.Element("OperatorPassword") ?? string.Empty);
+                login.SetElementValue("OperatorName", (string)info.Element("OperatorName"));
+                login.SetElementValue("FullName", (string)info.Element("OperatorName"));
+                login.SetElementValue("Email", (string)info.Element("Email"));
+                yield return login;
+            }
         }
 
         /// <summary>
