@@ -6,6 +6,8 @@ using Renvenor.Entrapass.Views.Configuration.Schedule;
 using Renvenor.Entrapass.Views.Configuration.Tenants;
 using Renvenor.Entrapass.Views.Dialog;
 using Renvenor.Entrapass.Views.Operation.Cards;
+using Renvenor.Entrapass.ViewModels.Operation.Reports;
+using Renvenor.Entrapass.Views.Operation.Reports;
 
 namespace Renvenor.Entrapass.Views
 {
@@ -25,6 +27,7 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.TenantGroup, () => new TenantGroupWindow());
             windowService.Register(WindowType.CardActions, () => new CardWindow());
             windowService.Register(WindowType.ImportCards, () => new ImportCardsWindow());
+            ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stands for Telerik's RadGridView family (Telerik.Windows.Controls, .GridView, Telerik.Windows.Data):
 // the grid holds its items source, selection, columns and sort descriptors; cells and rows hold
-// the row item. Cell events are declared for the behaviors that attach to them.
+// the row item. Cell events are declared for the behaviors that attach to them. A bound column reads
+// the item's property that its unique name names.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -42,6 +43,30 @@ namespace Telerik.Windows.Controls
 
     public class GridViewBoundColumnBase : GridViewColumn
     {
+        /// <summary>
+        /// The column's name; a bound column is bound to the item's property (or dotted path) of that name.
+        /// </summary>
+        public string UniqueName { get; set; }
+
+        public int DisplayIndex { get; set; }
+
+        /// <summary>
+        /// The value that the column shows for an item: the bound property's value, null where the path ends early.
+        /// </summary>
+        public object GetValueForItem(object item)
+        {
+            object value = item;
+            foreach (string name in (UniqueName ?? string.Empty).Split('.'))
+            {
+                if (value == null)
+                    return null;
+                var property = value.GetType().GetProperty(name);
+                if (property == null)
+                    return null;
+                value = property.GetValue(value, null);
+            }
+            return value;
+        }
     }
 
     public class GridViewColumnCollection : ObservableCollection<GridViewColumn>

@@ -25,6 +25,14 @@ namespace Renvenor.Entrapass.ViewModels
             HardDisposable = new CompositeDisposable();
         }
 
+        /// <summary>
+        /// The stored value of a property, or the given one while none is stored.
+        /// </summary>
+        protected T GetValue<T>(System.Linq.Expressions.Expression<Func<T>> expression, T defaultValue)
+        {
+            return GetValue(expression, () => defaultValue);
+        }
+
         public bool IsBusy
         {
             get { return GetValue(() => IsBusy); }

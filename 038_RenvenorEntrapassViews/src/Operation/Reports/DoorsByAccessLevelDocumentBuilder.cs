@@ -39,7 +39,7 @@ namespace Renvenor.Entrapass.Views.Operation.Reports
                 groupingTitleParagraph.Inlines.Add(new Span(groupingTitle) { FontWeight = FontWeights.Bold });
 
                 // The table takes an array, so the group is copied into one.
-                var groupedItems = x as object[] ?? x.ToArray();
+                var groupedItems = x.ToArray();
                 var table = CreateTable(groupedItems, columns);
 
                 section.Blocks.Add(groupingTitleParagraph);

@@ -40,7 +40,7 @@ namespace Renvenor.Entrapass.Views.Operation.Reports
                     var groupingTitleParagraph = new Paragraph() { FontSize = 14, SpacingBefore = 10 };
                     groupingTitleParagraph.Inlines.Add(new Span(groupingTitle) { FontWeight = FontWeights.Bold });
 
-                    var groupedItems = x as object[] ?? x.ToArray();
+                    var groupedItems = x.ToArray();
                     var table = CreateTable(groupedItems, columns);
 
                     section.Blocks.Add(groupingTitleParagraph);

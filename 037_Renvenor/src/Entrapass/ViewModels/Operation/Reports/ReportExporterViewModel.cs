@@ -116,7 +116,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports
 
             // A window whose Content is null would throw here, as DataContext is read without a
             // check.
-            Window reportWindow = Application.Current.Windows.Cast<Window>().FirstOrDefault(w => w.Content.DataContext == reportDataContext);
+            Window reportWindow = Application.Current.Windows.Cast<Window>().FirstOrDefault(w => ((FrameworkElement)w.Content).DataContext == reportDataContext);
 
             if (reportWindow==null) return;
 

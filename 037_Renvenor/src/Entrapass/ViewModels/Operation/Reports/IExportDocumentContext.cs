@@ -1,0 +1,19 @@
+namespace Renvenor.Entrapass.ViewModels.Operation.Reports
+{
+    /// <summary>
+    /// What a report's view hands to the export commands: the report's title and the builder that
+    /// makes the document from what the view shows.
+    /// </summary>
+    public interface IExportDocumentContext
+    {
+        /// <summary>
+        /// Gets the report's title.
+        /// </summary>
+        string Title { get; }
+
+        /// <summary>
+        /// Gets the builder of the report's document.
+        /// </summary>
+        IExportDocumentBuilder DocumentBuilder { get; }
+    }
+}
