@@ -585,7 +585,8 @@ namespace SmartService
         private Answer ReportMessage(List<KeyValuePair<string, string>> parameters)
         {
             string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
-            DateTime When(string date, string time) => DateTime.ParseExact(Param(date) + " " + Param(time), "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            // The web client (036) writes the dates as MM/dd/yyyy, the desktop client (025) as yyyy-MM-dd.
+            DateTime When(string date, string time) => DateTime.ParseExact(Param(date) + " " + Param(time), new[] { "MM/dd/yyyy HH:mm:ss", "yyyy-MM-dd HH:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
             var start = When("startDate", "startTime");
             var end = When("endDate", "endTime");
             var ids = Param("filterIDs").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);

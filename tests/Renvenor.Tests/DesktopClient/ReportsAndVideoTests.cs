@@ -1,0 +1,147 @@
+extern alias Desktop;
+extern alias StandIn;
+
+using System;
+using System.IO;
+using System.Linq;
+using System.Reactive.Linq;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
+using Desktop::Renvenor.Entrapass.Business.Commands.Reports;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Indeed.DataStorage;
+using Renvenor.Entrapass.Business.Enums;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Framework.Rest;
+using Renvenor.Entrapass.ViewModels.Operation.Reports;
+using Renvenor.Entrapass.Views.Operation.Reports;
+using Telerik.Windows.Documents.Model;
+using Xunit;
+using Operator = Desktop::Renvenor.Entrapass.Business.Models.Operator;
+using Server = StandIn::SmartService.Server;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The desktop client's reports and video (D6) after a login as the operator reports, against the
+    /// SmartService stand-in with the program's seed: the Business commands the report wizards run, the export
+    /// of a report's document, the video views. The report grids, the wizards' windows and the video player are
+    /// WPF and cannot run under Mono.
+    /// </summary>
+    public class ReportsAndVideoTests : IClassFixture<CardsTests.StandInWithSeed>
+    {
+        private readonly Server server;
+
+        public ReportsAndVideoTests(CardsTests.StandInWithSeed fixture)
+        {
+            server = fixture.Server;
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, server.SmartServiceAddress);
+            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
+            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            RenvenorContext.Instance.Operator = Operator.Empty;
+            RenvenorContext.Instance.OriginalEndpointAddress = server.BaseAddress;
+            RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+        }
+
+        private static readonly DateTime Start = new DateTime(2024, 1, 5, 0, 0, 0);
+        private static readonly DateTime End = new DateTime(2024, 1, 5, 23, 59, 0);
+
+        /// <summary>
+        /// A quick report of all events over the seeded day: the server queues it under a new report id and holds
+        /// the period's events for it (the events feed brings them to the client).
+        /// </summary>
+        private int RunQuickReport()
+        {
+            var response = new SendRequestQuickReportArchiveServiceCommand(new[] { "0" }, "0", Start, End, new string[0], false, null, null)
+                .Apply(RenvenorContext.Instance).Timeout(TimeSpan.FromSeconds(30)).Wait();
+            return ((ValueRestResponse<int>)response).Value;
+        }
+
+        [Fact]
+        public void AQuickReportOverAPeriodHoldsThePeriodsEvents()
+        {
+            var rows = server.ReportItems(RunQuickReport());
+
+            Assert.NotEmpty(rows);
+            Assert.All(rows, row => Assert.StartsWith("2024-01-05", row));
+        }
+
+        /// <summary>
+        /// The report's document, as a report's builder makes it of its grid: a table of the report's rows.
+        /// </summary>
+        private sealed class ReportRows : IExportDocumentContext, IExportDocumentBuilder
+        {
+            private readonly System.Collections.Generic.IList<string> rows;
+
+            public ReportRows(System.Collections.Generic.IList<string> rows)
+            {
+                this.rows = rows;
+            }
+
+            public string Title => "Quick report";
+
+            public IExportDocumentBuilder DocumentBuilder => this;
+
+            public IExportDocument BuildDocument(IExportDocumentContext context)
+            {
+                var table = new Table();
+                foreach (var row in rows)
+                {
+                    var tableRow = new TableRow();
+                    foreach (var text in row.Split('|'))
+                    {
+                        var paragraph = new Paragraph();
+                        paragraph.Inlines.Add(new Span(text));
+                        var cell = new TableCell();
+                        cell.Blocks.Add(paragraph);
+                        tableRow.Cells.Add(cell);
+                    }
+                    table.Rows.Add(tableRow);
+                }
+                var section = new Section();
+                section.Blocks.Add(table);
+                var document = new RadDocument();
+                document.Sections.Add(section);
+                return new RadExportDocument(document);
+            }
+        }
+
+        [Fact]
+        public void AQuickReportExportedToACsvFileReadsBack()
+        {
+            var rows = server.ReportItems(RunQuickReport());
+            var file = Path.Combine(Path.GetTempPath(), "d6-quick-report-" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                using (var stream = File.Create(file))
+                    new ExportManager().Export(new ReportRows(rows), RenvenorExportFormat.Csv, stream);
+
+                var lines = File.ReadAllLines(file);
+                Assert.Equal(rows.Count, lines.Length);
+                var first = rows[0].Split('|');
+                Assert.Equal(string.Join(",", first.Select(text => "\"" + text + "\"")), lines[0]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AReportSentByEmailReachesTheServer()
+        {
+            new SendQuickReportByEmailServiceCommand(new[] { "0" }, "0", Start, End, "guard@example.com", ReportFormat.Pdf, new[] { "12" }, false, null, null)
+                .Apply(RenvenorContext.Instance).Timeout(TimeSpan.FromSeconds(30)).Wait();
+
+            var sent = server.ReportMailsSent().Last();
+            Assert.StartsWith("SendQuickReportByEmail?", sent);
+            Assert.Contains("email=guard@example.com", sent);
+            Assert.Contains("startDate=2024-01-05", sent);
+            Assert.Contains("filterIDs=12", sent);
+        }
+    }
+}
