@@ -13,6 +13,7 @@ using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
+using Renvenor.Entrapass.ViewModels.Operation.Video;
 using Renvenor.Entrapass.Views.Operation.Reports;
 using Telerik.Windows.Documents.Model;
 using Xunit;
@@ -142,6 +143,17 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Contains("email=guard@example.com", sent);
             Assert.Contains("startDate=2024-01-05", sent);
             Assert.Contains("filterIDs=12", sent);
+        }
+
+        [Fact]
+        public void TheVideoViewsListHoldsTheServersViews()
+        {
+            var page = new VideosViewsViewModel();
+
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            while (page.VideoViews == null && DateTime.UtcNow < deadline)
+                System.Threading.Thread.Sleep(20);
+            Assert.Contains(page.VideoViews, view => view.ID == "1" && view.Description == "Lobby view");
         }
     }
 }

@@ -3,7 +3,6 @@ using Indeed.Services;
 using Indeed.Utils;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
-using Renvenor.Entrapass.Framework.Operations;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.ViewModels.Dialog;
 using Renvenor.Entrapass.ViewModels.Enums;
