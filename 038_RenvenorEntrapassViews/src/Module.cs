@@ -12,6 +12,8 @@ using Renvenor.Entrapass.Views.HardwareSetup.Connection;
 using Renvenor.Entrapass.Views.HardwareSetup.Site;
 using Renvenor.Entrapass.Views.Operation.Cards;
 using Renvenor.Entrapass.Views.Operation.FloorGroup;
+using Renvenor.Entrapass.ViewModels.Operation.Reports;
+using Renvenor.Entrapass.Views.Operation.Reports;
 
 namespace Renvenor.Entrapass.Views
 {
@@ -38,6 +40,7 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.HardwareSetupSiteDetailWindow, () => new HardwareSetupSiteDetailWindow());
             windowService.Register(WindowType.ConnectionDetails, () => new ConnectionWindow());
             windowService.Register(WindowType.EnrollmentWizard, () => new EnrollmentWizardWindow());
+            ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
         }
     }
 }

@@ -1,0 +1,184 @@
+extern alias Desktop;
+extern alias StandIn;
+
+using System;
+using System.IO;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
+using Desktop::Renvenor.Entrapass.Business.Commands.Reports;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Indeed.DataStorage;
+using Renvenor.Entrapass.Business.Enums;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Framework.Rest;
+using Renvenor.Entrapass.ViewModels.Operation.Reports;
+using Renvenor.Entrapass.ViewModels.Operation.Video;
+using Renvenor.Entrapass.ViewModels.Operation.Video.VideoPlaybackTabsViewModels;
+using Renvenor.Entrapass.Views.Operation.Reports;
+using Telerik.Windows.Documents.Model;
+using Xunit;
+using Operator = Desktop::Renvenor.Entrapass.Business.Models.Operator;
+using Server = StandIn::SmartService.Server;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The desktop client's reports and video (D6) after a login as the operator reports, against the
+    /// SmartService stand-in with the program's seed: the Business commands the report wizards run, the export
+    /// of a report's document, the video views. The report grids, the wizards' windows and the video player are
+    /// WPF and cannot run under Mono.
+    /// </summary>
+    public class ReportsAndVideoTests : IClassFixture<CardsTests.StandInWithSeed>
+    {
+        private readonly Server server;
+
+        public ReportsAndVideoTests(CardsTests.StandInWithSeed fixture)
+        {
+            server = fixture.Server;
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, server.SmartServiceAddress);
+            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
+            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            RenvenorContext.Instance.Operator = Operator.Empty;
+            RenvenorContext.Instance.OriginalEndpointAddress = server.BaseAddress;
+            RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+        }
+
+        private static readonly DateTime Start = new DateTime(2024, 1, 5, 0, 0, 0);
+        private static readonly DateTime End = new DateTime(2024, 1, 5, 23, 59, 0);
+
+        /// <summary>
+        /// A quick report of all events over the seeded day: the server queues it under a new report id and holds
+        /// the period's events for it (the events feed brings them to the client).
+        /// </summary>
+        private int RunQuickReport()
+        {
+            var response = new SendRequestQuickReportArchiveServiceCommand(new[] { "0" }, "0", Start, End, new string[0], false, null, null)
+                .Apply(RenvenorContext.Instance).Timeout(TimeSpan.FromSeconds(30)).Wait();
+            return ((ValueRestResponse<int>)response).Value;
+        }
+
+        [Fact]
+        public void AQuickReportOverAPeriodHoldsThePeriodsEvents()
+        {
+            var rows = server.ReportItems(RunQuickReport());
+
+            Assert.NotEmpty(rows);
+            Assert.All(rows, row => Assert.StartsWith("2024-01-05", row));
+        }
+
+        /// <summary>
+        /// The report's document, as a report's builder makes it of its grid: a table of the report's rows.
+        /// </summary>
+        private sealed class ReportRows : IExportDocumentContext, IExportDocumentBuilder
+        {
+            private readonly System.Collections.Generic.IList<string> rows;
+
+            public ReportRows(System.Collections.Generic.IList<string> rows)
+            {
+                this.rows = rows;
+            }
+
+            public string Title => "Quick report";
+
+            public IExportDocumentBuilder DocumentBuilder => this;
+
+            public IExportDocument BuildDocument(IExportDocumentContext context)
+            {
+                var table = new Table();
+                foreach (var row in rows)
+                {
+                    var tableRow = new TableRow();
+                    foreach (var text in row.Split('|'))
+                    {
+                        var paragraph = new Paragraph();
+                        paragraph.Inlines.Add(new Span(text));
+                        var cell = new TableCell();
+                        cell.Blocks.Add(paragraph);
+                        tableRow.Cells.Add(cell);
+                    }
+                    table.Rows.Add(tableRow);
+                }
+                var section = new Section();
+                section.Blocks.Add(table);
+                var document = new RadDocument();
+                document.Sections.Add(section);
+                return new RadExportDocument(document);
+            }
+        }
+
+        [Fact]
+        public void AQuickReportExportedToACsvFileReadsBack()
+        {
+            var rows = server.ReportItems(RunQuickReport());
+            var file = Path.Combine(Path.GetTempPath(), "d6-quick-report-" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                using (var stream = File.Create(file))
+                    new ExportManager().Export(new ReportRows(rows), RenvenorExportFormat.Csv, stream);
+
+                var lines = File.ReadAllLines(file);
+                Assert.Equal(rows.Count, lines.Length);
+                var first = rows[0].Split('|');
+                Assert.Equal(string.Join(",", first.Select(text => "\"" + text + "\"")), lines[0]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AReportSentByEmailReachesTheServer()
+        {
+            new SendQuickReportByEmailServiceCommand(new[] { "0" }, "0", Start, End, "guard@example.com", ReportFormat.Pdf, new[] { "12" }, false, null, null)
+                .Apply(RenvenorContext.Instance).Timeout(TimeSpan.FromSeconds(30)).Wait();
+
+            var sent = server.ReportMailsSent().Last();
+            Assert.StartsWith("SendQuickReportByEmail?", sent);
+            Assert.Contains("email=guard@example.com", sent);
+            Assert.Contains("startDate=2024-01-05", sent);
+            Assert.Contains("filterIDs=12", sent);
+        }
+
+        [Fact]
+        public void TheVideoViewsListHoldsTheServersViews()
+        {
+            var page = new VideosViewsViewModel();
+
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            while (page.VideoViews == null && DateTime.UtcNow < deadline)
+                System.Threading.Thread.Sleep(20);
+            Assert.Contains(page.VideoViews, view => view.ID == "1" && view.Description == "Lobby view");
+        }
+
+        /// <summary>
+        /// The playback screen's date and time selection and playback pane share one search (as
+        /// VideoPlaybackSearchViewModel wires them): an hour from 14:00 asks the players for 13:54 to 15:00.
+        /// </summary>
+        [Fact]
+        public void APlaybackSearchOverAPeriodReachesThePlaybackPane()
+        {
+            var search = new Subject<Desktop::Renvenor.Entrapass.Business.Models.PlaybackSearchCriteria>();
+            var playback = new VideoPlaybackViewModel(search);
+            var dateAndTime = new PlaybackDateAndTimeViewModel(search)
+            {
+                StartDate = new DateTime(2024, 1, 5),
+                StartTime = new TimeSpan(14, 0, 0),
+                Duration = TimeSpan.FromHours(1)
+            };
+
+            dateAndTime.StartButtonCommand.Execute(null);
+
+            Assert.Null(dateAndTime.ErrorMessage);
+            Assert.Equal(new DateTime(2024, 1, 5, 13, 54, 0), playback.SearchCriteria.StartTime);
+            Assert.Equal(new DateTime(2024, 1, 5, 15, 0, 0), playback.SearchCriteria.EndTime);
+        }
+    }
+}
