@@ -1,14 +1,10 @@
 using System.Reactive.Linq;
-using Renvenor.Entrapass.Business.Common;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Exceptions;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Models.Interfaces;
 using Renvenor.Entrapass.Business.Queries.Cards;
-using Renvenor.Entrapass.Framework.Communication.Interfaces;
-using Renvenor.Entrapass.Framework.Messaging;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.Framework.Rest.Extensions;
 using Renvenor.Entrapass.Framework.Resources;
 using Renvenor.Entrapass.ViewModels.Commands;
 using IRestResponse = Renvenor.Entrapass.Framework.Rest.IRestResponse;
