@@ -25,6 +25,8 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.TenantGroup, () => new TenantGroupWindow());
             windowService.Register(WindowType.CardActions, () => new CardWindow());
             windowService.Register(WindowType.ImportCards, () => new ImportCardsWindow());
+            windowService.Register(WindowType.TenantSelector, () => new TenantSelectorWindow());
+            windowService.Register(WindowType.CardTenantLinkWindow, () => new CardTenantLinkWindow());
         }
     }
 }

@@ -6,7 +6,6 @@ using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.ViewModels.Dialog;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
-using Renvenor.Entrapass.Framework.ViewModels;
 
 
 namespace Renvenor.Entrapass.ViewModels.Commands.Cards

@@ -5,7 +5,6 @@ using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
 using Renvenor.Entrapass.Framework.Services;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
-using Renvenor.Entrapass.Framework.ViewModels;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.Cards
 {
