@@ -144,5 +144,20 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal("Always", item.LightComponentOfScheduleInfo.Description);
             Assert.Equal("1", item.GatewaySiteInfo.Id);
         }
+
+        /// <summary>
+        /// The seeded card 1 opens the front door always and the back door in office hours. Its
+        /// window (CardDoorAccessListWindowViewModel) waits for D6's report exporter: the test runs
+        /// the query the window runs.
+        /// </summary>
+        [Fact]
+        public void CardDoorAccessList()
+        {
+            var doors = new LoadCardDoorAccessQuery(RenvenorContext.Instance, "1").Execute().Wait().ToArray();
+
+            Assert.Equal(new[] { "Front door", "Back door" }, doors.Select(d => d.DoorDescription));
+            Assert.Equal(new[] { "Always", "Office hours" }, doors.Select(d => d.ScheduleDescription));
+            Assert.All(doors, d => Assert.Equal("Main site", d.SiteDescription));
+        }
     }
 }

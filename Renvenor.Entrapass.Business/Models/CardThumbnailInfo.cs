@@ -1,0 +1,17 @@
+using System.IO;
+
+namespace Renvenor.Entrapass.Business.Models
+{
+    /// <summary>
+    /// A card holder's picture as shown small beside the card.
+    /// </summary>
+    public class CardThumbnailInfo
+    {
+        public CardThumbnailInfo(MemoryStream stream)
+        {
+            Stream = stream;
+        }
+
+        public MemoryStream Stream { get; private set; }
+    }
+}
