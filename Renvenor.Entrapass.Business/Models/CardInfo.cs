@@ -39,6 +39,13 @@ namespace Renvenor.Entrapass.Business.Models
 
         public string CardFilter { get; set; }
 
+        /// <summary>
+        /// The names of the card's filter and type, where the opener knows them.
+        /// </summary>
+        public string CardFilterName { get; set; }
+
+        public string CardTypeName { get; set; }
+
         public List<CardAccessLevelInfo> CardAccessLevels { get; set; }
 
         /// <summary>

@@ -1,5 +1,7 @@
 using System;
+using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Entities;
+using Renvenor.Entrapass.Framework.Extensions;
 
 namespace Renvenor.Entrapass.Business.Models
 {
@@ -52,6 +54,7 @@ namespace Renvenor.Entrapass.Business.Models
             IsMenuHardwareSetupDoorEnabled = dto.HardwareSetupDoor == Enabled;
             IsMenuHardwareSetupRelayEnabled = dto.HardwareSetupRelay == Enabled;
             IsMenuHardwareSetupInputEnabled = dto.HardwareSetupInput == Enabled;
+            HideCardType = dto.HideCardType.ToEnum<VisibilityRight>();
         }
 
         public string OperatorId { get; set; }
@@ -93,6 +96,11 @@ namespace Renvenor.Entrapass.Business.Models
         public bool IsMenuHardwareSetupDoorEnabled { get; set; }
         public bool IsMenuHardwareSetupRelayEnabled { get; set; }
         public bool IsMenuHardwareSetupInputEnabled { get; set; }
+
+        /// <summary>
+        /// Whether the operator sees the card type of a card.
+        /// </summary>
+        public VisibilityRight HideCardType { get; set; }
 
         public PagePermissions DeviceSitePagePermissions { get; } = new PagePermissions();
 

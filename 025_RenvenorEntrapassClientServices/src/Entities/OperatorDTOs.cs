@@ -21,6 +21,9 @@ namespace Renvenor.Entrapass.Entities
         [XmlElement("OperatorName")]
         public string OperatorName { get; set; }
 
+        [XmlElement("HideCardType")]
+        public string HideCardType { get; set; }
+
         [XmlElement("LanguageCode")]
         public string LanguageCode { get; set; }
 

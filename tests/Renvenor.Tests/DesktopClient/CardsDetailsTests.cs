@@ -147,8 +147,9 @@ namespace Renvenor.Tests.DesktopClient
 
         /// <summary>
         /// The seeded card 1 opens the front door always and the back door in office hours. Its
-        /// window (CardDoorAccessListWindowViewModel) waits for D6's report exporter: the test runs
-        /// the query the window runs.
+        /// window's load (CardDoorAccessListWindowViewModel.OnLoaded) shows the holder's picture
+        /// through Indeed's ObserveOnDispatcher, which Mono does not implement: the test runs the
+        /// query the window runs.
         /// </summary>
         [Fact]
         public void CardDoorAccessList()

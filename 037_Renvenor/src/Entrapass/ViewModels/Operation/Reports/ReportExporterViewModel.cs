@@ -15,7 +15,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports
     public class ReportExporterViewModel : ViewModelBase
     {
         private readonly IExportManager exportManager;
-        private Indeed.ViewModels.ViewModelPage reportDataContext;
+        private Indeed.ViewModels.ViewModelBase reportDataContext;
 
         #region Properties and Observable properties
         public IExportDocumentContext ExportDocumentContext
@@ -35,7 +35,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports
         }
         #endregion
 
-        public ReportExporterViewModel(Indeed.ViewModels.ViewModelPage reportDataContext)
+        public ReportExporterViewModel(Indeed.ViewModels.ViewModelBase reportDataContext)
         {
             exportManager = ServiceProvider.Instance.Resolve<IExportManager>();
             this.reportDataContext = reportDataContext;
