@@ -40,6 +40,8 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.HardwareSetupSiteDetailWindow, () => new HardwareSetupSiteDetailWindow());
             windowService.Register(WindowType.ConnectionDetails, () => new ConnectionWindow());
             windowService.Register(WindowType.EnrollmentWizard, () => new EnrollmentWizardWindow());
+            windowService.Register(WindowType.TenantSelector, () => new TenantSelectorWindow());
+            windowService.Register(WindowType.CardTenantLinkWindow, () => new CardTenantLinkWindow());
             ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
         }
     }
