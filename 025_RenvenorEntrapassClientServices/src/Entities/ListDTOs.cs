@@ -60,6 +60,27 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("OperationInfos")]
     public class OperationInfosDTO : IRestResponse
     {
+        [XmlElement("OperationInfo")]
+        public OperationInfoDTO[] Items { get; set; }
+    }
+
+    /// <summary>
+    /// An operation an intrusion component type offers: its action value (sent to
+    /// ExecuteActionPanelComponent), its text and the component type it applies to.
+    /// </summary>
+    public class OperationInfoDTO
+    {
+        [XmlElement("ID")]
+        public string ID { get; set; }
+
+        [XmlElement("ActionDescription")]
+        public string ActionDescription { get; set; }
+
+        [XmlElement("ActionValue")]
+        public int ActionValue { get; set; }
+
+        [XmlElement("ComponentType")]
+        public string ComponentType { get; set; }
     }
 
     [XmlRoot("IntegrationDetails")]

@@ -10,6 +10,7 @@ using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.ViewModels.Operation.Doors;
+using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
 using Renvenor.Entrapass.Configuration;
 using Xunit;
 
@@ -35,7 +36,21 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""ComponentsStates"" List=""Rows"">
     <State><ID>1</ID><UNIQUEID>1</UNIQUEID><OPENSTATE>CLOSE</OPENSTATE><LOCKSTATE>LOCK</LOCKSTATE></State>
     <State><ID>2</ID><UNIQUEID>2</UNIQUEID><OPENSTATE>OPEN</OPENSTATE><LOCKSTATE>LOCK</LOCKSTATE></State>
+    <State><ID>41</ID><UNIQUEID>41</UNIQUEID><PANELCOMPONENTSTATE>16</PANELCOMPONENTSTATE></State>
+    <State><ID>42</ID><UNIQUEID>42</UNIQUEID><PANELCOMPONENTSTATE>12</PANELCOMPONENTSTATE></State>
   </Resource>
+  <Resource Path=""Gateways"" Component=""19 Gateway"">
+    <Gateway><ID>5</ID><Description>Intrusion gateway</Description></Gateway>
+  </Resource>
+  <Resource Path=""Owners/5/PanelComponents"" List=""Light"">
+    <PanelComponent><ID>41</ID><Description>Ground floor</Description><Object>Partition</Object></PanelComponent>
+    <PanelComponent><ID>42</ID><Description>Lobby zone</Description><Object>Zone</Object></PanelComponent>
+  </Resource>
+  <Resource Path=""Owners/5/AvailablePanelComponentsOperations"" List=""OperationInfos"">
+    <OperationInfo><ID>1</ID><ActionDescription>Arm away</ActionDescription><ActionValue>15</ActionValue><ComponentType>Partition</ComponentType></OperationInfo>
+    <OperationInfo><ID>2</ID><ActionDescription>Disarm</ActionDescription><ActionValue>16</ActionValue><ComponentType>Partition</ComponentType></OperationInfo>
+  </Resource>
+  <Resource Path=""ExecuteActionPanelComponent"" Sets=""ComponentsStates"" IdParameter=""PanelComponentID"" Field=""PANELCOMPONENTSTATE"" ValueParameter=""ActionValue"" />
   <Resource Path=""UnlockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""UNLOCKOPERATOR"" />
   <Resource Path=""LockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""LOCK"" />
   <Resource Path=""DoorBackToSchedule"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""SCHEDULE"" />
@@ -101,6 +116,23 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal("LOCK", doors.Doors[0].State.LockState);
             await doors.BackToSchedule().Timeout(TimeSpan.FromSeconds(30));
             Assert.Equal("SCHEDULE", doors.Doors[0].State.LockState);
+        }
+    
+        [Fact]
+        public async Task IntrusionPartitionIsArmedAndDisarmed()
+        {
+            var intrusions = new IntrusionsViewModel();
+            await intrusions.LoadGateways().Timeout(TimeSpan.FromSeconds(30));
+            intrusions.SelectedGatewayInfo = intrusions.Gateways.Single(g => g.Description == "Intrusion gateway");
+            await intrusions.LoadIntrusions().Timeout(TimeSpan.FromSeconds(30));
+
+            Assert.Equal(new[] { "16", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
+            intrusions.SelectedPanelComponents = intrusions.PanelComponents.Where(c => c.Description == "Ground floor").ToList();
+
+            await intrusions.ExecuteIntrusionAction(intrusions.AvailableCommands.Single(c => c.ActionDescription == "Arm away")).Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal(new[] { "15", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
+            await intrusions.ExecuteIntrusionAction(intrusions.AvailableCommands.Single(c => c.ActionDescription == "Disarm")).Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal("16", intrusions.PanelComponents[0].ComponentState.PanelComponentState);
         }
     }
 }

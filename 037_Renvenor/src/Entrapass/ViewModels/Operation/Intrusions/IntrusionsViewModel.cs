@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Windows.Input;
+using Renvenor.Entrapass.Business.Commands.Intrusions;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.Business.Queries.Components;
+using Renvenor.Entrapass.Business.Queries.Gateways;
+using Renvenor.Entrapass.Business.Queries.Panels;
+using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.ViewModels.Commands;
+
+namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
+{
+    /// <summary>
+    /// The intrusion page of the operation menu: the gateways, the intrusion components of the
+    /// selected one with their states and the operations they offer; an operation (arm, disarm…)
+    /// goes to the selected components, whose states are then read again.
+    /// </summary>
+    public class IntrusionsViewModel : ViewModelBase
+    {
+        public IList<GatewayInfo> Gateways
+        {
+            get { return GetValue(() => Gateways); }
+            set { SetValue(() => Gateways, value); }
+        }
+
+        public GatewayInfo SelectedGatewayInfo
+        {
+            get { return GetValue(() => SelectedGatewayInfo); }
+            set { SetValue(() => SelectedGatewayInfo, value); }
+        }
+
+        public IList<LightComponentOfPanelComponentInfo> PanelComponents
+        {
+            get { return GetValue(() => PanelComponents); }
+            set { SetValue(() => PanelComponents, value); }
+        }
+
+        public IList<LightComponentOfPanelComponentInfo> SelectedPanelComponents
+        {
+            get { return GetValue(() => SelectedPanelComponents, () => new List<LightComponentOfPanelComponentInfo>()); }
+            set { SetValue(() => SelectedPanelComponents, value); }
+        }
+
+        /// <summary>
+        /// The operations the selected gateway's components offer.
+        /// </summary>
+        public IList<OperationInfoInfo> AvailableCommands
+        {
+            get { return GetValue(() => AvailableCommands); }
+            set { SetValue(() => AvailableCommands, value); }
+        }
+
+        public ICommand ExecuteIntrusionActionCommand
+        {
+            get { return CommandProvider.Get<OperationInfoInfo>("ExecuteIntrusionActionCommand", operation => ExecuteIntrusionAction(operation)); }
+        }
+
+        public IObservable<IEnumerable<GatewayInfo>> LoadGateways()
+        {
+            return Run(new LoadGatewaysForRenvenorContextQuery(RenvenorContext, true, false).Execute()
+                .AttachErrorHandling(this)
+                .Do(gateways => Gateways = gateways.ToList()));
+        }
+
+        /// <summary>
+        /// The selected gateway's components and operations, then the components' states.
+        /// </summary>
+        public IObservable<IList<LightComponentOfPanelComponentInfo>> LoadIntrusions()
+        {
+            var gatewayId = int.Parse(SelectedGatewayInfo.ID);
+            return Run(Observable.CombineLatest(
+                    new LoadPanelComponentsByGatewayQuery(RenvenorContext, gatewayId).Execute().AttachErrorHandling(this),
+                    new LoadOperationsInfoByGatewayQuery(RenvenorContext, gatewayId).Execute().AttachErrorHandling(this),
+                    (components, commands) =>
+                    {
+                        AvailableCommands = commands.ToList();
+                        PanelComponents = components.ToList();
+                        return PanelComponents;
+                    })
+                .SelectMany(components => LoadStates().Select(_ => components)));
+        }
+
+        /// <summary>
+        /// The operation on each selected component (of the type it applies to), then the states.
+        /// </summary>
+        public IObservable<IList<LightComponentOfPanelComponentInfo>> ExecuteIntrusionAction(OperationInfoInfo operation)
+        {
+            return Run(SelectedPanelComponents.Where(component => component.Type == operation.Type).ToList().ToObservable()
+                .SelectMany(component => new ExecuteActionPanelComponentCommand(RenvenorContext, int.Parse(component.ID), operation.ActionValue)
+                    .Execute().AttachErrorHandling(this))
+                .ToList()
+                .SelectMany(_ => LoadStates()));
+        }
+
+        private IObservable<IList<LightComponentOfPanelComponentInfo>> LoadStates()
+        {
+            var components = PanelComponents ?? new List<LightComponentOfPanelComponentInfo>();
+            return new LoadComponentStatesByIdsQuery(components.Select(component => int.Parse(component.ID)).ToList(), RenvenorContext, false).Execute()
+                .AttachErrorHandling(this)
+                .Select(responses =>
+                {
+                    var states = responses.OfType<ArrayOfSmartLinkDataRowDTO>().SelectMany(rows => rows.Items).Select(row => new ComponentStateInfo(row)).ToList();
+                    foreach (var component in components)
+                    {
+                        component.Refresh(states.FirstOrDefault(state => state.ID == component.ID) ?? component.ComponentState);
+                    }
+
+                    return components;
+                });
+        }
+
+        /// <summary>
+        /// Runs the work once (busy meanwhile); the answer is kept for every subscriber.
+        /// </summary>
+        private IObservable<T> Run<T>(IObservable<T> work)
+        {
+            IsBusy = true;
+            var running = work.Finally(() => IsBusy = false).Replay();
+            running.Connect();
+            return running;
+        }
+    }
+}

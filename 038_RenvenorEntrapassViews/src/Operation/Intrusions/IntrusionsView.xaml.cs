@@ -1,0 +1,32 @@
+using System.Linq;
+using System.Windows.Controls;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
+
+namespace Renvenor.Entrapass.Views.Operation.Intrusions
+{
+    /// <summary>
+    /// The intrusion page over IntrusionsViewModel: the gateways (loaded when the page is shown), the
+    /// chosen gateway's components with their states, and its operations on the selected components.
+    /// </summary>
+    public partial class IntrusionsView : Page
+    {
+        public IntrusionsView()
+        {
+            InitializeComponent();
+            var viewModel = new IntrusionsViewModel();
+            DataContext = viewModel;
+            Loaded += (sender, e) => viewModel.LoadGateways();
+            GatewayList.SelectionChanged += (sender, e) =>
+            {
+                viewModel.SelectedGatewayInfo = GatewayList.SelectedItem as GatewayInfo;
+                if (viewModel.SelectedGatewayInfo != null)
+                {
+                    viewModel.LoadIntrusions();
+                }
+            };
+            ComponentList.SelectionChanged += (sender, e) =>
+                viewModel.SelectedPanelComponents = ComponentList.SelectedItems.Cast<LightComponentOfPanelComponentInfo>().ToList();
+        }
+    }
+}

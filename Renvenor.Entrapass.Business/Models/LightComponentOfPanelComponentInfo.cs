@@ -1,0 +1,31 @@
+using Renvenor.Entrapass.Business.Enums;
+
+namespace Renvenor.Entrapass.Business.Models
+{
+    /// <summary>
+    /// An intrusion panel's component (partition, zone, output…) as the intrusion screen and the maps
+    /// show it, with its last read state.
+    /// </summary>
+    public class LightComponentOfPanelComponentInfo
+    {
+        public LightComponentOfPanelComponentInfo(PanelComponentType type)
+        {
+            Type = type;
+        }
+
+        public PanelComponentType Type { get; private set; }
+
+        public string ID { get; set; }
+
+        public string Description { get; set; }
+
+        public string Object { get; set; }
+
+        public ComponentStateInfo ComponentState { get; private set; }
+
+        public void Refresh(ComponentStateInfo componentStateInfo)
+        {
+            ComponentState = componentStateInfo;
+        }
+    }
+}
