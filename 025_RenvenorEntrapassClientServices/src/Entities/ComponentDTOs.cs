@@ -107,9 +107,46 @@ namespace Renvenor.Entrapass.Entities
     {
     }
 
+    /// <summary>
+    /// A map (the server's graphic): its name and the objects placed on it.
+    /// </summary>
     [XmlRoot("Graphic")]
     public class GraphicDTO : DataComponentDTO
     {
+        [XmlElement("PrimaryName")]
+        public string PrimaryName { get; set; }
+
+        [XmlArray("GraphicObjects")]
+        [XmlArrayItem("GraphicObject")]
+        public GraphicObjectDTO[] GraphicObjects { get; set; }
+    }
+
+    /// <summary>
+    /// An object placed on a map: the component it shows (id, description, type and sub-type) and
+    /// its place.
+    /// </summary>
+    public class GraphicObjectDTO
+    {
+        [XmlElement("ID")]
+        public string ID { get; set; }
+
+        [XmlElement("ComponentID")]
+        public string ComponentID { get; set; }
+
+        [XmlElement("ComponentDescription")]
+        public string ComponentDescription { get; set; }
+
+        [XmlElement("Object")]
+        public string Object { get; set; }
+
+        [XmlElement("SubObject")]
+        public string SubObject { get; set; }
+
+        [XmlElement("XPosition")]
+        public double XPosition { get; set; }
+
+        [XmlElement("YPosition")]
+        public double YPosition { get; set; }
     }
 
     /// <summary>

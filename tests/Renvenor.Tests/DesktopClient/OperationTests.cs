@@ -11,6 +11,7 @@ using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.ViewModels.Operation.Doors;
 using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
+using Renvenor.Entrapass.ViewModels.Operation.Maps;
 using Renvenor.Entrapass.Configuration;
 using Xunit;
 
@@ -51,6 +52,15 @@ namespace Renvenor.Tests.DesktopClient
     <OperationInfo><ID>2</ID><ActionDescription>Disarm</ActionDescription><ActionValue>16</ActionValue><ComponentType>Partition</ComponentType></OperationInfo>
   </Resource>
   <Resource Path=""ExecuteActionPanelComponent"" Sets=""ComponentsStates"" IdParameter=""PanelComponentID"" Field=""PANELCOMPONENTSTATE"" ValueParameter=""ActionValue"" />
+  <Resource Path=""Graphics"" Component=""18 Map GRAPHIC"" Columns=""DESCRIPTION=PrimaryName"">
+    <Graphic><ID>1</ID><PrimaryName>Ground floor</PrimaryName>
+      <GraphicObjects>
+        <GraphicObject><ID>1</ID><ComponentID>1</ComponentID><ComponentDescription>Front door</ComponentDescription><Object>Door</Object><XPosition>20</XPosition><YPosition>40</YPosition></GraphicObject>
+        <GraphicObject><ID>2</ID><ComponentID>31</ComponentID><ComponentDescription>Lobby motion</ComponentDescription><Object>Input</Object><XPosition>100</XPosition><YPosition>60</YPosition></GraphicObject>
+      </GraphicObjects>
+    </Graphic>
+    <Graphic><ID>2</ID><PrimaryName>Parking</PrimaryName></Graphic>
+  </Resource>
   <Resource Path=""UnlockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""UNLOCKOPERATOR"" />
   <Resource Path=""LockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""LOCK"" />
   <Resource Path=""DoorBackToSchedule"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""SCHEDULE"" />
@@ -133,6 +143,24 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal(new[] { "15", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
             await intrusions.ExecuteIntrusionAction(intrusions.AvailableCommands.Single(c => c.ActionDescription == "Disarm")).Timeout(TimeSpan.FromSeconds(30));
             Assert.Equal("16", intrusions.PanelComponents[0].ComponentState.PanelComponentState);
+        }
+    
+        [Fact]
+        public async Task MapListAndAMapsObjectsWithTheirComponentsStates()
+        {
+            var maps = new MapsViewModel();
+            await maps.LoadMaps().Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal(new[] { "Ground floor", "Parking" }, maps.Maps.Select(m => m.Description));
+
+            maps.SelectedMap = maps.Maps[0];
+            await maps.LoadSelectedMap().Timeout(TimeSpan.FromSeconds(30));
+
+            var door = Assert.IsType<GraphicObjectDoorViewModel>(maps.GraphicObjects[0]);
+            Assert.Equal("Front door", door.AssociatedComponent.Description);
+            Assert.Equal("CLOSE", door.State.OpenState);
+            door.SetActualXPosition(0.5);
+            Assert.Equal(10, door.ActualXPosition);
+            Assert.True(Assert.IsType<GraphicObjectNotSupportedViewModel>(maps.GraphicObjects[1]).IsNotSupported);
         }
     }
 }

@@ -4,11 +4,8 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 
     using Renvenor.Entrapass.Business.Models;
     using Renvenor.Entrapass.Entities;
-    using Renvenor.Entrapass.Entities.Client;
-    using Renvenor.Entrapass.Entities.Enums;
     using Renvenor.Entrapass.Framework;
     using Renvenor.Entrapass.Framework.Services;
-    using Renvenor.Entrapass.ViewModels.Screens;
 
     using Indeed;
 
