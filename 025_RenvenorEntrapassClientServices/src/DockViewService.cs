@@ -3,6 +3,7 @@ using System;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Client.Services.Commands.DockViews;
+using Renvenor.Entrapass.Client.Services.Queries.DockViews;
 using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Framework.Rest;
 
@@ -34,6 +35,11 @@ namespace Renvenor.Entrapass.Client.Services
         {
             var command = new AddDockViewRestCommand(sdKey, v);
             return command.Execute(apiEndpoint);
+        }
+
+        public IAsyncData<IRestResponse> GetDockview(Guid sdKey, string dockViewId)
+        {
+            return new GetDockViewRestQuery(sdKey, dockViewId).Execute(apiEndpoint);
         }
     }
 }

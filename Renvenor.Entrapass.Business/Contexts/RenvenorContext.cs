@@ -22,6 +22,7 @@ namespace Renvenor.Entrapass.Business.Contexts
         private string originalEndpointAddress;
         private EndPointAddressInfo currentEndPointAddressInfo;
         private string originalSmartServiceVersion;
+        private OperatorSpaces operatorSpaces = new OperatorSpaces();
 
         public static RenvenorContext Instance
         {
@@ -35,6 +36,12 @@ namespace Renvenor.Entrapass.Business.Contexts
         {
             get { return @operator; }
             set { SetValue(ref @operator, value, () => Operator); }
+        }
+
+        public OperatorSpaces OperatorSpaces
+        {
+            get { return operatorSpaces; }
+            set { SetValue(ref operatorSpaces, value, () => OperatorSpaces); }
         }
 
         public SelectedMenuEnum SelectedMenu

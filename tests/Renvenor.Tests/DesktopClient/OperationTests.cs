@@ -1,6 +1,7 @@
 extern alias Desktop;
 extern alias StandIn;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
@@ -9,6 +10,8 @@ using System.Xml.Linq;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.ViewModels.DockViews;
 using Renvenor.Entrapass.ViewModels.Operation.Doors;
 using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
 using Renvenor.Entrapass.ViewModels.Operation.Maps;
@@ -61,6 +64,7 @@ namespace Renvenor.Tests.DesktopClient
     </Graphic>
     <Graphic><ID>2</ID><PrimaryName>Parking</PrimaryName></Graphic>
   </Resource>
+  <Resource Path=""DockViews"" IdElement=""DockViewId"" />
   <Resource Path=""UnlockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""UNLOCKOPERATOR"" />
   <Resource Path=""LockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""LOCK"" />
   <Resource Path=""DoorBackToSchedule"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""SCHEDULE"" />
@@ -85,6 +89,7 @@ namespace Renvenor.Tests.DesktopClient
         {
             this.fixture = fixture;
             ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
+            ServerConfig.Set(ServerConfigKeys.MockEndPointServiceAddress, fixture.Server.SmartServiceAddress);
             Entrapass.Framework.Module.Initialize();
             Desktop::Renvenor.Entrapass.Business.Module.Initialize();
             Entrapass.Client.Module.Initialize();
@@ -161,6 +166,23 @@ namespace Renvenor.Tests.DesktopClient
             door.SetActualXPosition(0.5);
             Assert.Equal(10, door.ActualXPosition);
             Assert.True(Assert.IsType<GraphicObjectNotSupportedViewModel>(maps.GraphicObjects[1]).IsNotSupported);
+        }
+    
+        [Fact]
+        public async Task DockViewIsSavedAndLoadedBack()
+        {
+            var dockView = new DockViewViewModel(new DockViewInfo { PrimaryName = "Lobby watch", IsFirstEdit = true }, true);
+            Assert.True(dockView.IsEditingTitle);
+            dockView.DockWiewWindowsChangedCommand.Execute(new List<DockViewWindowInfo> { new DockViewWindowInfo { Type = "DOOR" }, new DockViewWindowInfo { Type = "MAP" } });
+            var dockViews = new MiniDockViewViewModel();
+
+            var saved = await dockViews.SaveDockView(dockView.CurrentDockView).Timeout(TimeSpan.FromSeconds(30));
+            Assert.False(string.IsNullOrEmpty(saved.DockViewId));
+            var loaded = await new MiniDockViewViewModel().LoadDockView(saved.DockViewId).Timeout(TimeSpan.FromSeconds(30));
+
+            Assert.NotSame(saved, loaded);
+            Assert.Equal("Lobby watch", loaded.PrimaryName);
+            Assert.Equal(new[] { "DOOR", "MAP" }, loaded.Windows.Select(w => w.Type));
         }
     }
 }

@@ -10,5 +10,7 @@ namespace Renvenor.Entrapass.Business.ServiceContracts
         IAsyncData<IRestResponse> UpdateDockview(Guid sdKey, DockViewInfo v);
 
         IAsyncData<IRestResponse> AddDockview(Guid sdKey, DockViewInfo v);
+
+        IAsyncData<IRestResponse> GetDockview(Guid sdKey, string dockViewId);
     }
 }
