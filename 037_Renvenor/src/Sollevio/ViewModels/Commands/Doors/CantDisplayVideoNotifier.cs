@@ -1,5 +1,4 @@
 using Indeed;
-using Indeed.Handlers;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Queries.Doors;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
 using Indeed;
-using Indeed.Handlers;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Commands.Doors;
 using Renvenor.Entrapass.Business.Contexts;
