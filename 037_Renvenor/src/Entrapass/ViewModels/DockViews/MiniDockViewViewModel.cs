@@ -6,6 +6,7 @@ using Renvenor.Entrapass.Business.Commands.DockViews;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries.DockViews;
 using Renvenor.Entrapass.ViewModels.Commands;
+using Renvenor.Entrapass.ViewModels.Operation;
 
 namespace Renvenor.Entrapass.ViewModels.DockViews
 {
@@ -23,7 +24,7 @@ namespace Renvenor.Entrapass.ViewModels.DockViews
 
         public IObservable<DockViewInfo> SaveDockView(DockViewInfo dockView)
         {
-            return Run(new SaveDockViewCommand(RenvenorContext, dockView).Execute()
+            return this.Run(new SaveDockViewCommand(RenvenorContext, dockView).Execute()
                 .AttachErrorHandling(this)
                 .Select(_ => dockView)
                 .Do(Keep));
@@ -31,7 +32,7 @@ namespace Renvenor.Entrapass.ViewModels.DockViews
 
         public IObservable<DockViewInfo> LoadDockView(string dockViewId)
         {
-            return Run(new LoadDockViewQuery(RenvenorContext, dockViewId).Execute()
+            return this.Run(new LoadDockViewQuery(RenvenorContext, dockViewId).Execute()
                 .AttachErrorHandling(this)
                 .Do(Keep));
         }
@@ -42,17 +43,6 @@ namespace Renvenor.Entrapass.ViewModels.DockViews
         private void Keep(DockViewInfo dockView)
         {
             DockViews = DockViews.Where(d => d.DockViewId != dockView.DockViewId).Concat(new[] { dockView }).ToList();
-        }
-
-        /// <summary>
-        /// Runs the work once (busy meanwhile); the answer is kept for every subscriber.
-        /// </summary>
-        private IObservable<T> Run<T>(IObservable<T> work)
-        {
-            IsBusy = true;
-            var running = work.Finally(() => IsBusy = false).Replay();
-            running.Connect();
-            return running;
         }
     }
 }

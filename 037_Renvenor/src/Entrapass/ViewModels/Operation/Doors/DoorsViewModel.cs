@@ -53,16 +53,11 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Doors
         /// </summary>
         public IObservable<IList<DoorViewModel>> LoadDoors()
         {
-            IsBusy = true;
-            var loading = new LoadDoorsQuery(RenvenorContext).Execute()
+            return this.Run(new LoadDoorsQuery(RenvenorContext).Execute()
                 .AttachErrorHandling(this)
                 .Select(doors => (IList<DoorViewModel>)doors.Select(door => new DoorViewModel(door)).ToList())
                 .Do(doors => Doors = doors)
-                .SelectMany(doors => LoadStates().Select(_ => doors))
-                .Finally(() => IsBusy = false)
-                .Replay();
-            loading.Connect();
-            return loading;
+                .SelectMany(doors => LoadStates().Select(_ => doors)));
         }
 
         /// <summary>
@@ -104,15 +99,10 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Doors
         /// </summary>
         private IObservable<IList<ComponentStateInfo>> OnSelectedDoors(Func<string, IAsyncCommand<Business.Contexts.RenvenorContext>> command)
         {
-            IsBusy = true;
-            var running = SelectedDoors.ToList().ToObservable()
+            return this.Run(SelectedDoors.ToList().ToObservable()
                 .SelectMany(door => command(door.DoorInfo.ID).Execute().AttachErrorHandling(this))
                 .ToList()
-                .SelectMany(_ => LoadStates())
-                .Finally(() => IsBusy = false)
-                .Replay();
-            running.Connect();
-            return running;
+                .SelectMany(_ => LoadStates()));
         }
     }
 }

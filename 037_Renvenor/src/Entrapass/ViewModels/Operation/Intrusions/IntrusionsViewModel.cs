@@ -60,7 +60,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
 
         public IObservable<IEnumerable<GatewayInfo>> LoadGateways()
         {
-            return Run(new LoadGatewaysForRenvenorContextQuery(RenvenorContext, true, false).Execute()
+            return this.Run(new LoadGatewaysForRenvenorContextQuery(RenvenorContext, true, false).Execute()
                 .AttachErrorHandling(this)
                 .Do(gateways => Gateways = gateways.ToList()));
         }
@@ -71,7 +71,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
         public IObservable<IList<LightComponentOfPanelComponentInfo>> LoadIntrusions()
         {
             var gatewayId = int.Parse(SelectedGatewayInfo.ID);
-            return Run(Observable.CombineLatest(
+            return this.Run(Observable.CombineLatest(
                     new LoadPanelComponentsByGatewayQuery(RenvenorContext, gatewayId).Execute().AttachErrorHandling(this),
                     new LoadOperationsInfoByGatewayQuery(RenvenorContext, gatewayId).Execute().AttachErrorHandling(this),
                     (components, commands) =>
@@ -88,7 +88,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
         /// </summary>
         public IObservable<IList<LightComponentOfPanelComponentInfo>> ExecuteIntrusionAction(OperationInfoInfo operation)
         {
-            return Run(SelectedPanelComponents.Where(component => component.Type == operation.Type).ToList().ToObservable()
+            return this.Run(SelectedPanelComponents.Where(component => component.Type == operation.Type).ToList().ToObservable()
                 .SelectMany(component => new ExecuteActionPanelComponentCommand(RenvenorContext, int.Parse(component.ID), operation.ActionValue)
                     .Execute().AttachErrorHandling(this))
                 .ToList()
@@ -110,17 +110,6 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
 
                     return components;
                 });
-        }
-
-        /// <summary>
-        /// Runs the work once (busy meanwhile); the answer is kept for every subscriber.
-        /// </summary>
-        private IObservable<T> Run<T>(IObservable<T> work)
-        {
-            IsBusy = true;
-            var running = work.Finally(() => IsBusy = false).Replay();
-            running.Connect();
-            return running;
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 
         public IObservable<IList<MapInfo>> LoadMaps()
         {
-            return Run(new LoadMapsQuery(RenvenorContext).Execute()
+            return this.Run(new LoadMapsQuery(RenvenorContext).Execute()
                 .AttachErrorHandling(this)
                 .Do(maps =>
                 {
@@ -59,7 +59,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
         public IObservable<IList<IGraphicObjectViewModel>> LoadSelectedMap()
         {
             var graphicId = SelectedMap.ID;
-            return Run(new LoadGraphicObjectsQuery(RenvenorContext, graphicId).Execute()
+            return this.Run(new LoadGraphicObjectsQuery(RenvenorContext, graphicId).Execute()
                 .AttachErrorHandling(this)
                 .Select(objects => (IList<IGraphicObjectViewModel>)objects.Select(info => Create(graphicId, info)).ToList())
                 .Do(objects => GraphicObjects = objects)
@@ -109,17 +109,6 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 
                     return objects;
                 });
-        }
-
-        /// <summary>
-        /// Runs the work once (busy meanwhile); the answer is kept for every subscriber.
-        /// </summary>
-        private IObservable<T> Run<T>(IObservable<T> work)
-        {
-            IsBusy = true;
-            var running = work.Finally(() => IsBusy = false).Replay();
-            running.Connect();
-            return running;
         }
     }
 }
