@@ -2,7 +2,7 @@ namespace Renvenor.Entrapass.Business.Models
 {
     /// <summary>
     /// The operator's workspace as the screens leave it for the session: which panels of the HID
-    /// mobile access window are expanded.
+    /// mobile access window are expanded; whether the dock views show their tutorial (off until set).
     /// </summary>
     public class OperatorSpacesInfo
     {
@@ -13,5 +13,7 @@ namespace Renvenor.Entrapass.Business.Models
         public bool CredentialIsOpen { get; set; }
 
         public bool MobileIdIsOpen { get; set; }
+
+        public bool IsTutorialEnabled { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 extern alias Desktop;
 extern alias StandIn;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
@@ -9,7 +10,11 @@ using System.Xml.Linq;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
+using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.ViewModels.DockViews;
 using Renvenor.Entrapass.ViewModels.Operation.Doors;
+using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
+using Renvenor.Entrapass.ViewModels.Operation.Maps;
 using Renvenor.Entrapass.Configuration;
 using Xunit;
 
@@ -35,7 +40,31 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""ComponentsStates"" List=""Rows"">
     <State><ID>1</ID><UNIQUEID>1</UNIQUEID><OPENSTATE>CLOSE</OPENSTATE><LOCKSTATE>LOCK</LOCKSTATE></State>
     <State><ID>2</ID><UNIQUEID>2</UNIQUEID><OPENSTATE>OPEN</OPENSTATE><LOCKSTATE>LOCK</LOCKSTATE></State>
+    <State><ID>41</ID><UNIQUEID>41</UNIQUEID><PANELCOMPONENTSTATE>16</PANELCOMPONENTSTATE></State>
+    <State><ID>42</ID><UNIQUEID>42</UNIQUEID><PANELCOMPONENTSTATE>12</PANELCOMPONENTSTATE></State>
   </Resource>
+  <Resource Path=""Gateways"" Component=""19 Gateway"">
+    <Gateway><ID>5</ID><Description>Intrusion gateway</Description></Gateway>
+  </Resource>
+  <Resource Path=""Owners/5/PanelComponents"" List=""Light"">
+    <PanelComponent><ID>41</ID><Description>Ground floor</Description><Object>Partition</Object></PanelComponent>
+    <PanelComponent><ID>42</ID><Description>Lobby zone</Description><Object>Zone</Object></PanelComponent>
+  </Resource>
+  <Resource Path=""Owners/5/AvailablePanelComponentsOperations"" List=""OperationInfos"">
+    <OperationInfo><ID>1</ID><ActionDescription>Arm away</ActionDescription><ActionValue>15</ActionValue><ComponentType>Partition</ComponentType></OperationInfo>
+    <OperationInfo><ID>2</ID><ActionDescription>Disarm</ActionDescription><ActionValue>16</ActionValue><ComponentType>Partition</ComponentType></OperationInfo>
+  </Resource>
+  <Resource Path=""ExecuteActionPanelComponent"" Sets=""ComponentsStates"" IdParameter=""PanelComponentID"" Field=""PANELCOMPONENTSTATE"" ValueParameter=""ActionValue"" />
+  <Resource Path=""Graphics"" Component=""18 Map GRAPHIC"" Columns=""DESCRIPTION=PrimaryName"">
+    <Graphic><ID>1</ID><PrimaryName>Ground floor</PrimaryName>
+      <GraphicObjects>
+        <GraphicObject><ID>1</ID><ComponentID>1</ComponentID><ComponentDescription>Front door</ComponentDescription><Object>Door</Object><XPosition>20</XPosition><YPosition>40</YPosition></GraphicObject>
+        <GraphicObject><ID>2</ID><ComponentID>31</ComponentID><ComponentDescription>Lobby motion</ComponentDescription><Object>Input</Object><XPosition>100</XPosition><YPosition>60</YPosition></GraphicObject>
+      </GraphicObjects>
+    </Graphic>
+    <Graphic><ID>2</ID><PrimaryName>Parking</PrimaryName></Graphic>
+  </Resource>
+  <Resource Path=""DockViews"" IdElement=""DockViewId"" />
   <Resource Path=""UnlockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""UNLOCKOPERATOR"" />
   <Resource Path=""LockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""LOCK"" />
   <Resource Path=""DoorBackToSchedule"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""SCHEDULE"" />
@@ -60,6 +89,7 @@ namespace Renvenor.Tests.DesktopClient
         {
             this.fixture = fixture;
             ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
+            ServerConfig.Set(ServerConfigKeys.MockEndPointServiceAddress, fixture.Server.SmartServiceAddress);
             Entrapass.Framework.Module.Initialize();
             Desktop::Renvenor.Entrapass.Business.Module.Initialize();
             Entrapass.Client.Module.Initialize();
@@ -101,6 +131,58 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal("LOCK", doors.Doors[0].State.LockState);
             await doors.BackToSchedule().Timeout(TimeSpan.FromSeconds(30));
             Assert.Equal("SCHEDULE", doors.Doors[0].State.LockState);
+        }
+    
+        [Fact]
+        public async Task IntrusionPartitionIsArmedAndDisarmed()
+        {
+            var intrusions = new IntrusionsViewModel();
+            await intrusions.LoadGateways().Timeout(TimeSpan.FromSeconds(30));
+            intrusions.SelectedGatewayInfo = intrusions.Gateways.Single(g => g.Description == "Intrusion gateway");
+            await intrusions.LoadIntrusions().Timeout(TimeSpan.FromSeconds(30));
+
+            Assert.Equal(new[] { "16", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
+            intrusions.SelectedPanelComponents = intrusions.PanelComponents.Where(c => c.Description == "Ground floor").ToList();
+
+            await intrusions.ExecuteIntrusionAction(intrusions.AvailableCommands.Single(c => c.ActionDescription == "Arm away")).Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal(new[] { "15", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
+            await intrusions.ExecuteIntrusionAction(intrusions.AvailableCommands.Single(c => c.ActionDescription == "Disarm")).Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal("16", intrusions.PanelComponents[0].ComponentState.PanelComponentState);
+        }
+    
+        [Fact]
+        public async Task MapListAndAMapsObjectsWithTheirComponentsStates()
+        {
+            var maps = new MapsViewModel();
+            await maps.LoadMaps().Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal(new[] { "Ground floor", "Parking" }, maps.Maps.Select(m => m.Description));
+
+            maps.SelectedMap = maps.Maps[0];
+            await maps.LoadSelectedMap().Timeout(TimeSpan.FromSeconds(30));
+
+            var door = Assert.IsType<GraphicObjectDoorViewModel>(maps.GraphicObjects[0]);
+            Assert.Equal("Front door", door.AssociatedComponent.Description);
+            Assert.Equal("CLOSE", door.State.OpenState);
+            door.SetActualXPosition(0.5);
+            Assert.Equal(10, door.ActualXPosition);
+            Assert.True(Assert.IsType<GraphicObjectNotSupportedViewModel>(maps.GraphicObjects[1]).IsNotSupported);
+        }
+    
+        [Fact]
+        public async Task DockViewIsSavedAndLoadedBack()
+        {
+            var dockView = new DockViewViewModel(new DockViewInfo { PrimaryName = "Lobby watch", IsFirstEdit = true }, true);
+            Assert.True(dockView.IsEditingTitle);
+            dockView.DockWiewWindowsChangedCommand.Execute(new List<DockViewWindowInfo> { new DockViewWindowInfo { Type = "DOOR" }, new DockViewWindowInfo { Type = "MAP" } });
+            var dockViews = new MiniDockViewViewModel();
+
+            var saved = await dockViews.SaveDockView(dockView.CurrentDockView).Timeout(TimeSpan.FromSeconds(30));
+            Assert.False(string.IsNullOrEmpty(saved.DockViewId));
+            var loaded = await new MiniDockViewViewModel().LoadDockView(saved.DockViewId).Timeout(TimeSpan.FromSeconds(30));
+
+            Assert.NotSame(saved, loaded);
+            Assert.Equal("Lobby watch", loaded.PrimaryName);
+            Assert.Equal(new[] { "DOOR", "MAP" }, loaded.Windows.Select(w => w.Type));
         }
     }
 }
