@@ -14,6 +14,15 @@ namespace Renvenor.Entrapass.Web.NOV
     /// </summary>
     public static class NNodeExtensions
     {
+        /// <summary>
+        /// Runs the action on the node and gives the node back (for settings in an initializer chain).
+        /// </summary>
+        public static TNode Apply<TNode>(this TNode node, Action<TNode> action) where TNode : NNode
+        {
+            action(node);
+            return node;
+        }
+
         public static void RemoveFromParent<TNode>(this TNode node) where TNode : NNode
         {
             if (node != null)

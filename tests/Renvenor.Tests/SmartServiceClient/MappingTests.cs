@@ -63,10 +63,10 @@ namespace Renvenor.Tests.SmartServiceClient
             Assert.Equal(12, door.Id);
             Assert.Equal(StateType.FUNCTIONAL, door.State);
             Assert.True(door.Defined);
-            Assert.Equal("4", door.FkDoorContactSchedule);
-            Assert.Equal("6", door.FkRexSchedule);
+            Assert.Equal(4, door.FkDoorContactSchedule);
+            Assert.Equal(6, door.FkRexSchedule);
             Assert.Equal(21, door.FkDataDoorContact);
-            Assert.Equal(5, door.VideoViewId);
+            Assert.Equal(5, door.VideoView);
             var back = DoorModelsMap.ToDto(door);
             Assert.Equal("2", back.State);
             Assert.Equal("4", back.FkDoorContactSchedule);

@@ -42,6 +42,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<DoorAccessLevelItemDto, DoorAccessLevelItemModel>().ReverseMap();
             CreateMap<SaltoDBPPDDoorDto, SaltoDBPPDDoorModel>();
             CreateMap<SaltoAppDto, SaltoAppModel>();
+            CreateMap<SaltoAutomaticChangesListDto, SaltoAutomaticChangesListModel>();
+            CreateMap<AutomaticChangeItemDto, AutomaticChangeItemModel>();
+            CreateMap<SaltoDBTimezonesDto, SaltoDBTimezonesModel>();
+            CreateMap<TimezonesListDto, TimezonesListModel>();
+            CreateMap<SaltoDBCalendarsDto, SaltoDBCalendarsModel>();
+            CreateMap<CalendarsItemListDto, CalendarsItemListModel>();
             CreateMap<EncoderItemListDto, EncoderItemListModel>();
             CreateMap<DoorItemListDto, DoorItemListModel>();
             CreateMap<SaltoPPDConfigurationModel, SaltoPPDConfigurationDto>();

@@ -800,6 +800,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public bool IsSaltoConfigured { get => GetProperty<bool>(); set => SetProperty(value); }
 
+        /// <summary>
+        /// Whether the operator may set the schedules that bypass a door's REX messages.
+        /// </summary>
+        public bool BypassRexMessageScheduleActivated { get => GetProperty<bool>(); set => SetProperty(value); }
+
         public string SaltoEncoderSelected { get => GetProperty<string>(); set => SetProperty(value); }
     }
 }

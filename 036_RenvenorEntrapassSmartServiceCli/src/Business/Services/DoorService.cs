@@ -182,24 +182,30 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         public async Task<bool> UnlockAsync(int doorId, CancellationToken cancellationToken = default(CancellationToken))
             => await CommandHandler.ExecuteGetAsync(new Infrastructure.Queries.UnlockDoorCommandQuery(doorId.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
 
+        public Task<SaltoDBPPDDoorModel> GetSaltoDBPPDDoorListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
+            => GetSaltoSpecialDataAsync<SaltoDBPPDDoorDto, SaltoDBPPDDoorModel>(option, data, cancellationToken);
+
+        public Task<SaltoAppModel> GetSaltoAppRunningStatusAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
+            => GetSaltoSpecialDataAsync<SaltoAppDto, SaltoAppModel>(option, data, cancellationToken);
+
+        public Task<SaltoAutomaticChangesListModel> GetSaltoAutomaticChangesListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
+            => GetSaltoSpecialDataAsync<SaltoAutomaticChangesListDto, SaltoAutomaticChangesListModel>(option, data, cancellationToken);
+
+        public Task<SaltoDBTimezonesModel> GetSaltoTimeZoneListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
+            => GetSaltoSpecialDataAsync<SaltoDBTimezonesDto, SaltoDBTimezonesModel>(option, data, cancellationToken);
+
+        public Task<SaltoDBCalendarsModel> GetSaltoCalendarListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
+            => GetSaltoSpecialDataAsync<SaltoDBCalendarsDto, SaltoDBCalendarsModel>(option, data, cancellationToken);
+
         /// <summary>
         /// The Salto data comes as XML text in the SpecialData result.
         /// </summary>
-        public async Task<SaltoDBPPDDoorModel> GetSaltoDBPPDDoorListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
+        private async Task<TModel> GetSaltoSpecialDataAsync<TDto, TModel>(int option, int data, CancellationToken cancellationToken)
         {
             var result = await CommandHandler.ExecuteGetAsync(new GetSaltoSpecialDataCommandQuery(option.ToStringInvariant(), data.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
             using (var stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(result.Result ?? string.Empty)))
             {
-                return Map<SaltoDBPPDDoorModel>(stream.DeserializeXml<SaltoDBPPDDoorDto>());
-            }
-        }
-
-        public async Task<SaltoAppModel> GetSaltoAppRunningStatusAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken))
-        {
-            var result = await CommandHandler.ExecuteGetAsync(new GetSaltoSpecialDataCommandQuery(option.ToStringInvariant(), data.ToStringInvariant()), cancellationToken).ConfigureAwait(false);
-            using (var stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(result.Result ?? string.Empty)))
-            {
-                return Map<SaltoAppModel>(stream.DeserializeXml<SaltoAppDto>());
+                return Map<TModel>(stream.DeserializeXml<TDto>());
             }
         }
 

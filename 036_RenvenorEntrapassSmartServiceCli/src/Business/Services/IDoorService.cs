@@ -94,5 +94,20 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         Task<SaltoDBPPDDoorModel> GetSaltoDBPPDDoorListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken));
 
         Task<bool> SetSaltoDBPPDDoorListAsync(int option, SaltoPPDConfigurationModel configuration, CancellationToken cancellationToken = default(CancellationToken));
+
+        /// <summary>
+        /// The Salto data of the given option (3: the automatic changes tables).
+        /// </summary>
+        Task<SaltoAutomaticChangesListModel> GetSaltoAutomaticChangesListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken));
+
+        /// <summary>
+        /// The Salto data of the given option (6: the time zones).
+        /// </summary>
+        Task<SaltoDBTimezonesModel> GetSaltoTimeZoneListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken));
+
+        /// <summary>
+        /// The Salto data of the given option (9: the calendars).
+        /// </summary>
+        Task<SaltoDBCalendarsModel> GetSaltoCalendarListAsync(int option, int data, CancellationToken cancellationToken = default(CancellationToken));
     }
 }

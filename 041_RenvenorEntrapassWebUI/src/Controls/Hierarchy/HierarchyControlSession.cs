@@ -16,9 +16,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
-#if !NO_DOORS
 using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
-#endif
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
@@ -966,9 +964,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
 
         private void SaltoButton_Click(NEventArgs arg)
         {
-#if !NO_DOORS
             PPDEncoderWindowView.OpenPPDEncoderWindow();
-#endif
         }
 
         private void SaltoPPD_PropertyChanged(object sender, PropertyChangedEventArgs e)

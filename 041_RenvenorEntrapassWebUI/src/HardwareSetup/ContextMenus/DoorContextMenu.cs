@@ -324,11 +324,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                     break;
                 case DoorCommandType.EditInNewTab:
                     view.IsBusy = false;
-#if !NO_DOORS
                     var door = doors.First();
                     var controller = await ApplicationContext.Current.ControllerService.GetAsync(door.ControllerId, cancellationToken);
                     ApplicationContext.Current.MainTab.AddTabPage(ApplicationContext.Current.Menu.HardwareSetupMenu, () => new Operation.Door.DoorView(door, controller?.PrimaryName));
-#endif
                     break;
                 default:
                     // Display video names no camera of the door here; nothing is sent.

@@ -16,9 +16,7 @@ using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.Views;
-#if !NO_DOORS
 using Renvenor.Entrapass.Web.UI.Operation.Door;
-#endif
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Tabs;
 
@@ -704,15 +702,11 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 {
                     if (siteModel.Type == SiteOrGateway.Gateway && siteModel.GSIType != GatewayType.Spot)
                     {
-#if !NO_DOORS
                         Navigation.PushView(() => new DoorView(e.SelectedItem.Item as DoorFieldModel, hierarchyControlSession.ParentHierarchySession.SelectedItem.Name, true));
-#endif
                     }
                     else
                     {
-#if !NO_DOORS
                         Navigation.PushView(() => new DoorView(e.SelectedItem.Item as DoorFieldModel, hierarchyControlSession.ParentHierarchySession.SelectedItem.Name, false));
-#endif
                     }
                 }
             }

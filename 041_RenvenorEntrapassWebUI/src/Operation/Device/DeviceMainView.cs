@@ -26,9 +26,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
   using Renvenor.Entrapass.Web.UI.Controls;
   using Renvenor.Entrapass.Web.UI.Controls.AutoComplete;
   using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
-#if !NO_DOORS
   using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
-#endif
   using Renvenor.Entrapass.Web.UI.Controls.GridView;
   using Renvenor.Entrapass.Web.UI.Converters;
   using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
@@ -2136,9 +2134,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
     /// <param name="arg">The arg<see cref="NEventArgs"/>.</param>
     private void SaltoButton_Click(NEventArgs arg)
     {
-#if !NO_DOORS
       PPDEncoderWindowView.OpenPPDEncoderWindow();
-#endif
     }
 
     /// <summary>

@@ -225,5 +225,20 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
             }
         }
         #endregion
+
+        /// <summary>
+        /// A rule over the whole door that gives its failure, or null when the door passes.
+        /// </summary>
+        private void Custom(Func<DoorModel, FluentValidation.Results.ValidationFailure> rule)
+        {
+            RuleFor(model => model).Custom((door, context) =>
+            {
+                var failure = rule(door);
+                if (failure != null)
+                {
+                    context.AddFailure(failure);
+                }
+            });
+        }
     }
 }

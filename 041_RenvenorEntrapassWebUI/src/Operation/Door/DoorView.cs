@@ -6,8 +6,6 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
-using Renvenor.Entrapass.SmartService.Client.Model.Common;
-using Renvenor.Entrapass.Web.Server.Core.Infrastructure.Caching;
 using Renvenor.Entrapass.Web.UI.Analytics;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.Door.Association;
@@ -21,10 +19,8 @@ using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
 using Renvenor.Entrapass.Web.UI.Controls.Door.Rex;
 using Renvenor.Entrapass.Web.UI.Controls.TabularContent;
 using Renvenor.Entrapass.Web.UI.Converters;
-using Renvenor.Entrapass.Web.UI.MultiLanguage;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Trackers;
 
 using Renvenor.Entrapass.Web.UI.Tabs;
 
@@ -53,15 +49,15 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
         /// <param name="controllerDescription">The controller description.</param>
         /// <param name="isGlobalGateway">if set to <c>true</c> [is global gateway].</param>
         public DoorView(DoorFieldModel model, string controllerDescription, bool isGlobalGateway = false)
-            : base(analytics: ViewNameHelper.CreateViewName(
-                                                        viewTopSection: ViewTopSection.Installation,
-                                                        viewSubSection: ViewSubSection.HardwareSetup,
-                                                        viewSubSectionComponent: HardwareSetupComponents.Door,
-                                                        viewOperation: ViewOperation.Edit))
+            : base(ViewNameHelper.CreateViewName(
+                                                        ViewTopSection.Installation,
+                                                        ViewSubSection.HardwareSetup,
+                                                        HardwareSetupComponents.Door,
+                                                        ViewOperation.Edit))
         {
             Title = SR.EditDoor;
             this.controllerDescription = controllerDescription;
-            viewModel = new DoorViewModel(model: model)
+            viewModel = new DoorViewModel(model)
             {
                 IsGlobalGateway = isGlobalGateway,
                 RightsNeededToSave = AccessExtendedRights.ModifySelected,
@@ -105,7 +101,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
                 // LoadGateway is called without await. Only LoadAsync is awaited before the
                 // controls are created.
                 viewModel.LoadGateway(CancellationToken);
-                await viewModel.LoadAsync(id: viewModel.DoorFieldModel.Id, cancellationToken: CancellationToken);
+                await viewModel.LoadAsync(viewModel.DoorFieldModel.Id, CancellationToken);
                 InitializeControls();
                 InitializeBindings();
                 InitializeCommands();
@@ -258,7 +254,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
         private void InitializeControls()
         {
             // Inputs
-            doorInformationControl = CreateControl(() => new DoorInformationControl(doorViewModel: viewModel));
+            doorInformationControl = CreateControl(() => new DoorInformationControl(viewModel));
 
             centerPanel.Add(doorInformationControl);
             centerPanel.Add(CreateTabularContent());
@@ -277,28 +273,28 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
             // here.
             if (viewModel.HasSaltoControl)
             {
-                var saltoControl = CreateControl(() => new SaltoControl(doorViewModel: viewModel));
-                tabularContentControl.Add(SR.Salto, saltoControl, isEnabled: false);
+                var saltoControl = CreateControl(() => new SaltoControl(viewModel));
+                tabularContentControl.Add(SR.Salto, saltoControl, false);
             }
             if (viewModel.HasDoorContactControl)
             {
-                var doorContactControl = CreateControl(() => new DoorContactControl(doorViewModel: viewModel));
-                tabularContentControl.Add(SR.Contact, doorContactControl, isEnabled: false);
+                var doorContactControl = CreateControl(() => new DoorContactControl(viewModel));
+                tabularContentControl.Add(SR.Contact, doorContactControl, false);
             }
             if (viewModel.HasDoorRexControl)
             {
-                var doorRexControl = CreateControl(() => new DoorRexControl(doorViewModel: viewModel));
-                tabularContentControl.Add(SR.DoorRex, doorRexControl, isEnabled: false);
+                var doorRexControl = CreateControl(() => new DoorRexControl(viewModel));
+                tabularContentControl.Add(SR.DoorRex, doorRexControl, false);
             }
             if (viewModel.HasDoorElevatorControl)
             {
-                var doorElevatorControl = CreateControl(() => new DoorElevatorControl(doorViewModel: viewModel));
-                tabularContentControl.Add(SR.Elevator, doorElevatorControl, isEnabled: false);
+                var doorElevatorControl = CreateControl(() => new DoorElevatorControl(viewModel));
+                tabularContentControl.Add(SR.Elevator, doorElevatorControl, false);
             }
             if (viewModel.HasDoorKeypadControl)
             {
-                var doorKeypadControl = CreateControl(() => new DoorKeypadControl(doorViewModel: viewModel));
-                tabularContentControl.Add(SR.Keypad, doorKeypadControl, isEnabled: false);
+                var doorKeypadControl = CreateControl(() => new DoorKeypadControl(viewModel));
+                tabularContentControl.Add(SR.Keypad, doorKeypadControl, false);
             }
 
 
@@ -307,26 +303,25 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
             multiSwipewitchButton = new CSwitchButton(SR.Enable, SR.Disable);
             if (viewModel.HasDoorMultiSwipeControl)
             {
-                doorMultiSwipeControl = CreateControl(() => new DoorMultiSwipeControl(doorViewModel: viewModel));
+                doorMultiSwipeControl = CreateControl(() => new DoorMultiSwipeControl(viewModel));
                 // The multi-swipe tab is the only one whose header carries an enable/disable
                 // switch.
-                tabularContentControl.Add(SR.DoorMultiSwipe, doorMultiSwipeControl, isEnabled: false, switchButton: multiSwipewitchButton);
+                tabularContentControl.Add(SR.DoorMultiSwipe, doorMultiSwipeControl, false, multiSwipewitchButton);
             }
             if (viewModel.HasDoorIntrusionControl)
             {
-                var doorIntrusionControl = CreateControl(() => new DoorIntrusionControl(doorViewModel: viewModel));
-                tabularContentControl.Add(SR.DoorIntrusion, doorIntrusionControl, isEnabled: false);
+                var doorIntrusionControl = CreateControl(() => new DoorIntrusionControl(viewModel));
+                tabularContentControl.Add(SR.DoorIntrusion, doorIntrusionControl, false);
             }
             if (viewModel.HasDoorAssociationControl)
             {
-                var doorAssociationControl = CreateControl(() => new DoorAssociationControl(doorViewModel: viewModel));
-                tabularContentControl.Add(SR.DoorAssociation, doorAssociationControl, isEnabled: false, switchButton: null);
+                var doorAssociationControl = CreateControl(() => new DoorAssociationControl(viewModel));
+                tabularContentControl.Add(SR.DoorAssociation, doorAssociationControl, false);
             }
             if (viewModel.HasDoorComment)
             {
-                var doorCommentControl = CreateControl(() => new DoorCommentControl(doorViewModel: viewModel));
-                // Only the comments tab passes an add-button title to the tab container.
-                tabularContentControl.Add(SR.Comments, doorCommentControl, isEnabled: false, switchButton: null,  addButtonTitle: SR.AddComment);
+                var doorCommentControl = CreateControl(() => new DoorCommentControl(viewModel));
+                tabularContentControl.Add(SR.Comments, doorCommentControl, false);
             }
             return tabularContentControl;
         }       

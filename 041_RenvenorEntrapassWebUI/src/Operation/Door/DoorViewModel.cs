@@ -9,6 +9,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
 using Renvenor.Entrapass.Web.Business.Models;
+using GatewayType = Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways.GatewayType;
 
 namespace Renvenor.Entrapass.Web.UI.Operation.Door
 {

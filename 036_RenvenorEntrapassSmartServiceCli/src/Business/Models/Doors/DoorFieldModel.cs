@@ -241,5 +241,17 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             get => GetProperty<int?>();
             set => SetProperty(value);
         }
+
+        public int? GatewayId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public int? ConnectionId
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
 {
     public class DoorModel : ModelBase
@@ -14,15 +16,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string AlarmOnDotl
+        public bool AlarmOnDotl
         {
-            get => GetProperty<string>();
+            get => GetProperty<bool>();
             set => SetProperty(value);
         }
 
-        public string AlarmOnDotlDelay
+        public TimeSpan? AlarmOnDotlDelay
         {
-            get => GetProperty<string>();
+            get => GetProperty<TimeSpan?>();
             set => SetProperty(value);
         }
 
@@ -194,15 +196,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string ExtendedOpenTime
+        public TimeSpan ExtendedOpenTime
         {
-            get => GetProperty<string>();
+            get => GetProperty<TimeSpan>();
             set => SetProperty(value);
         }
 
-        public string ExtendedUnlockTime
+        public TimeSpan ExtendedUnlockTime
         {
-            get => GetProperty<string>();
+            get => GetProperty<TimeSpan>();
             set => SetProperty(value);
         }
 
@@ -212,21 +214,21 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkDoorContactSchedule
+        public int? FkDoorContactSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkArmRequestInput
+        public int? FkArmRequestInput
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkArmRequestSchedule
+        public int? FkArmRequestSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -248,27 +250,27 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkElevatorGroup1
+        public int? FkElevatorGroup1
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkElevatorGroup2
+        public int? FkElevatorGroup2
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkElevatorUnlock1
+        public int? FkElevatorUnlock1
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkElevatorUnlock2
+        public int? FkElevatorUnlock2
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -362,9 +364,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkRelayLockingDevice
+        public int? FkRelayLockingDevice
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -374,9 +376,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkKeyPadSchedule
+        public int? FkKeyPadSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -434,21 +436,21 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkRexSchedule
+        public int? FkRexSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkBypassPrimaryRexMessageSchedule
+        public int? FkBypassPrimaryRexMessageSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkBypassSecondaryRexMessageSchedule
+        public int? FkBypassSecondaryRexMessageSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -464,15 +466,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public int GraphicId
+        public int? Graphic
         {
-            get => GetProperty<int>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string KeypadCodeArmRequest
+        public int? KeypadCodeArmRequest
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -503,6 +505,36 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
+        /// <summary>
+        /// The external lock system of the door (0 or none: none; 39: a Salto PPD door).
+        /// </summary>
+        public int? ExternalType
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
+
+        public string ExternalConfig
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public SaltoDBDoorModel SaltoDBDoor
+        {
+            get => GetProperty<SaltoDBDoorModel>();
+            set => SetProperty(value);
+        }
+
+        /// <summary>
+        /// Not in the door record that GetAsync reads; stays null there.
+        /// </summary>
+        public bool? ReadMiFareCard
+        {
+            get => GetProperty<bool?>();
+            set => SetProperty(value);
+        }
+
         public string Comment
         {
             get => GetProperty<string>();
@@ -527,9 +559,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string OpenTime
+        public TimeSpan OpenTime
         {
-            get => GetProperty<string>();
+            get => GetProperty<TimeSpan>();
             set => SetProperty(value);
         }
 
@@ -539,9 +571,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string ReaderKeypad
+        public int? ReaderKeypad
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -569,9 +601,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkAccessLevelArmRequest
+        public int? FkAccessLevelArmRequest
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -581,9 +613,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkSecondaryRexSchedule
+        public int? FkSecondaryRexSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -635,9 +667,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string UnlockScheduleAccessGranted
+        public bool? UnlockScheduleAccessGranted
         {
-            get => GetProperty<string>();
+            get => GetProperty<bool?>();
             set => SetProperty(value);
         }
 
@@ -647,9 +679,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string EnableMultiSwipe
+        public bool? EnableMultiSwipe
         {
-            get => GetProperty<string>();
+            get => GetProperty<bool?>();
             set => SetProperty(value);
         }
 
@@ -659,39 +691,39 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string FkDoubleTripleSwipeSchedule
+        public int? FkDoubleTripleSwipeSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string FkUnlockSchedule
+        public int? FkUnlockSchedule
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
-        public string UnlockTime
+        public TimeSpan UnlockTime
         {
-            get => GetProperty<string>();
+            get => GetProperty<TimeSpan>();
             set => SetProperty(value);
         }
 
-        public string DoubleSwipeAction
+        public DoubleSwipeAction DoubleSwipeAction
         {
-            get => GetProperty<string>();
+            get => GetProperty<DoubleSwipeAction>();
             set => SetProperty(value);
         }
 
-        public string DoubleSwipeActionTempoDelay
+        public TimeSpan DoubleSwipeActionTempoDelay
         {
-            get => GetProperty<string>();
+            get => GetProperty<TimeSpan>();
             set => SetProperty(value);
         }
 
-        public string FkDoubleSwipeActionRelay
+        public int? FkDoubleSwipeActionRelay
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -701,15 +733,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string TripleSwipeActionTempoDelay
+        public TimeSpan TripleSwipeActionTempoDelay
         {
-            get => GetProperty<string>();
+            get => GetProperty<TimeSpan>();
             set => SetProperty(value);
         }
 
-        public string FkTripleSwipeActionRelay
+        public int? FkTripleSwipeActionRelay
         {
-            get => GetProperty<string>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 
@@ -719,15 +751,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string TripleSwipeAction
+        public TripleSwipeAction TripleSwipeAction
         {
-            get => GetProperty<string>();
+            get => GetProperty<TripleSwipeAction>();
             set => SetProperty(value);
         }
 
-        public int VideoViewId
+        public int? VideoView
         {
-            get => GetProperty<int>();
+            get => GetProperty<int?>();
             set => SetProperty(value);
         }
 

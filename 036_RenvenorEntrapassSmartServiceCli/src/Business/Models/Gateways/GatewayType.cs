@@ -12,6 +12,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Gateways
         KT_NCC,
         CK720,
         UgsiOnline,
-        Spot
+        Spot,
+        IPAddresses
     }
 }

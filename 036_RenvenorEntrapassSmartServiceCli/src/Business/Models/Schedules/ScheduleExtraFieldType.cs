@@ -17,6 +17,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
         Id = Standard,
         AllSafe = All,
         AccessControl = SCHEDULE,
-        None = Standard
+        None = Standard,
+        BasicProperties = Description
     }
 }

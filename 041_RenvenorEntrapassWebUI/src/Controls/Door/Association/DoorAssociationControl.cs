@@ -3,7 +3,6 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Converters;
-using Renvenor.Entrapass.Web.UI.Handlers.Associations;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.Door;
 
@@ -73,16 +72,16 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Association
             // Each combo box is marked restricted from the stored id through the converter, one
             // way only.
             this.Binding<DoorAssociationViewModel, int?>(viewModel, m => m.DoorViewModel.DoorModel.Graphic)
-                .Converter(new ItemIdToRestrictedConverter())
                 .On(mapComboBox, t => t.Restricted)
+                .Converter(new ItemIdToRestrictedConverter())
                 .OneWay();
 
             this.Binding<DoorAssociationViewModel, NComboBoxItem>(viewModel, m => m.DisplayVideoViewSelectedItem)
                 .On(displayVideoViewComboBox, t => t.SelectedItem)
                 .TwoWay();
             this.Binding<DoorAssociationViewModel, int?>(viewModel, m => m.DoorViewModel.DoorModel.VideoView)
-                .Converter(new ItemIdToRestrictedConverter())
                 .On(displayVideoViewComboBox, t => t.Restricted)
+                .Converter(new ItemIdToRestrictedConverter())
                 .OneWay();
         }
 

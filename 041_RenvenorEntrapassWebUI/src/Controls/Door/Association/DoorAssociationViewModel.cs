@@ -8,7 +8,6 @@ using Renvenor.Entrapass.Web.UI.Operation.Door;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Entrapass.Web.UI.Extensions;
 
 // ReSharper disable once CheckNamespace
 namespace Renvenor.Entrapass.Web.UI.Controls.Door.Association
@@ -107,7 +106,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Association
             }
 
             // Display Video Views Cameras
-            var cameras = await ApplicationContext.Current.VideoService.GetListOwnerByAsync(controllerId: 0, false, true, CameraExtraFieldType.Default, cancellationToken);
+            var cameras = await ApplicationContext.Current.VideoService.GetListOwnerByAsync(0, false, true, CameraExtraFieldType.Default, cancellationToken);
             // Cameras are grouped by Component, then ordered by Description within each group.
             cameras = cameras.ToList().OrderBy(camera => camera.Component).ThenBy(camera => camera.Description);
 

@@ -9,14 +9,12 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
-using Renvenor.Entrapass.Web.Core;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.Door;
-using Renvenor.Entrapass.Web.UI.Operation.Door.Tabs;
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.Controls.Door.Information
@@ -299,7 +297,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Information
         public NStackPanel rightLayoutPanel { get; set; }
         private NStackPanel leftLayoutPanel;
         private CH4Label doorNameSectionTitleLabel;
-        private NamingControl namingControl;
+        private NamingControl.NamingControl namingControl;
         private NImageBox wifiIcon;
         private CH4Label lockInformationTitleLabel;
 
@@ -392,7 +390,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Information
 
         private void InitializeDoorNameSection()
         {
-            namingControl = this.CreateControl(() => new NamingControl(ComponentType.Door,
+            namingControl = this.CreateControl(() => new NamingControl.NamingControl(ComponentType.Door,
                  ENHVDirection.LeftToRight, SR.DoorName, true));
 
             // The wifi icon sits next to the primary name. Its visibility is bound to ExternalDoor

@@ -2,6 +2,7 @@ using Nevron.Nov.Dom;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System.Threading;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.Door;
 using Renvenor.Entrapass.Web.UI.Resources;
 

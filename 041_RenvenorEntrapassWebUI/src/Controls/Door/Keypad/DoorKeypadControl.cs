@@ -3,6 +3,7 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System.Threading;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.Door;
 using Renvenor.Entrapass.Web.UI.Resources;
 

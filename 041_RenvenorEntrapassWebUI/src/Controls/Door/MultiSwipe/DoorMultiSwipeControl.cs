@@ -5,15 +5,10 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.Collections.Generic;
 using Renvenor.Entrapass.Web.Configuration;
-using Renvenor.Entrapass.Web.Converters;
-using Renvenor.Entrapass.Web.Core;
-using Renvenor.Entrapass.Web.Mvvm;
-using Renvenor.Entrapass.Web.Server.Core;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.Door;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Utils;
 using SR = Renvenor.Entrapass.Web.UI.Resources.SR;
 
 namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe

@@ -12,8 +12,6 @@ using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Controls.KeyPad;
-using Renvenor.Entrapass.Web.UI.Controls.Operators;
 
 namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe
 {
@@ -204,7 +202,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe
                 Children =
                 {
                     new CLabel(SR.Password),
-                    passwordTextbox = new CTextBox { MinWidth = 150, PasswordChar = '*',Margins = new NMargins(10,0,0,0) },
+                    (passwordTextbox = new CTextBox { MinWidth = 150, PasswordChar = '*',Margins = new NMargins(10,0,0,0) }),
                 }
             };
 

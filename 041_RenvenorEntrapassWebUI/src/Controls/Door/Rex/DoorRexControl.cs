@@ -6,14 +6,10 @@ using Nevron.Nov.Text;
 using Nevron.Nov.UI;
 using System.Runtime.CompilerServices;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
-using Renvenor.Entrapass.Web.Authorization.Domain.Permission;
-using Renvenor.Entrapass.Web.Configuration.ScreenBoundary;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Operation.Door;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Span;
-using Renvenor.Entrapass.Web.UI.Switch;
 
 namespace Renvenor.Entrapass.Web.UI.Controls.Door.Rex
 {

@@ -1,7 +1,6 @@
 using Nevron.Nov.Graphics;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.Web.Core.Attributes;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Resources;
 

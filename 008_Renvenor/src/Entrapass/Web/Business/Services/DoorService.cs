@@ -149,6 +149,21 @@ namespace Renvenor.Entrapass.Web.Business.Services
             return await context.Door.GetSaltoDBPPDDoorListAsync(option, data, cancellationToken);
         }
 
+        public async Task<SaltoAutomaticChangesListModel> GetSaltoAutomaticChangesListAsync(int option, int data, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetSaltoAutomaticChangesListAsync(option, data, cancellationToken);
+        }
+
+        public async Task<SaltoDBTimezonesModel> GetSaltoTimeZoneListAsync(int option, int data, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetSaltoTimeZoneListAsync(option, data, cancellationToken);
+        }
+
+        public async Task<SaltoDBCalendarsModel> GetSaltoCalendarListAsync(int option, int data, CancellationToken cancellationToken)
+        {
+            return await context.Door.GetSaltoCalendarListAsync(option, data, cancellationToken);
+        }
+
         public async Task<bool> SetSaltoDBPPDDoorListAsync(int option, SaltoPPDConfigurationModel configuration, CancellationToken cancellationToken)
         {
             return await context.Door.SetSaltoDBPPDDoorListAsync(option, configuration, cancellationToken);

@@ -467,5 +467,17 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Doors
 
 		[XmlElement(ElementName="FKWaitSecondCardScheduleAllowExtended")]
 		public string FkWaitSecondCardScheduleAllowExtended { get; set; }
+
+		[XmlElement(ElementName="ExternalType")]
+		public string ExternalType { get; set; }
+
+		[XmlElement(ElementName="ExternalConfig")]
+		public string ExternalConfig { get; set; }
+
+		/// <summary>
+		/// A Salto door's lock settings; absent on other doors.
+		/// </summary>
+		[XmlElement(ElementName="SaltoDBDoor")]
+		public Infrastructure.NewQueries.DoorSaltoDBDoorDto SaltoDBDoor { get; set; }
 	}
 }

@@ -1,16 +1,16 @@
-namespace Renvenor.Sollevio.Web.UI.Controls.Door.Salto
+namespace Renvenor.Entrapass.Web.UI.Controls.Door.Salto
 {
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
-    using Renvenor.Sollevio.SmartService.Client.Business.Models;
-    using Renvenor.Sollevio.SmartService.Client.Business.Models.Doors;
-    using Renvenor.Sollevio.SmartService.Client.Business.Models.Schedules;
-    using Renvenor.Sollevio.Web.Collections.Generic;
-    using Renvenor.Sollevio.Web.UI.Helpers;
-    using Renvenor.Sollevio.Web.UI.Operation.Door;
-    using Renvenor.Sollevio.Web.UI.Resources;
+    using Renvenor.Entrapass.SmartService.Client.Business.Models;
+    using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
+    using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
+    using Renvenor.Entrapass.Web.Collections.Generic;
+    using Renvenor.Entrapass.Web.UI.Helpers;
+    using Renvenor.Entrapass.Web.UI.Operation.Door;
+    using Renvenor.Entrapass.Web.UI.Resources;
 
     public class SaltoControlViewModel : ViewModelBase
     {
