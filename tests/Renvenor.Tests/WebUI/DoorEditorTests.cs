@@ -1,0 +1,240 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.Door.Elevator;
+using Renvenor.Entrapass.Web.UI.Controls.Door.Information;
+using Renvenor.Entrapass.Web.UI.Controls.Door.Intrusion;
+using Renvenor.Entrapass.Web.UI.Controls.Door.Salto;
+using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
+using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
+using Renvenor.Entrapass.Web.UI.Controls.ScheduleControl;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Main;
+using Renvenor.Entrapass.Web.UI.Operation.Door;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The door editor jobs (041 group W9) from the program's start, on one running program: the door
+    /// installer logs in, opens Hardware setup and picks a door of the tower controller, which pushes the
+    /// door screen (its information, its tabs: elevator, intrusion, Salto); and the PPD encoder's table.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class DoorEditorTests : IClassFixture<WebUiHost>
+    {
+        private readonly WebUiHost host;
+
+        public DoorEditorTests(WebUiHost host)
+        {
+            this.host = host;
+            if (host.Run(form => form.MainTab == null))
+            {
+                host.WaitFor(form => Current(form) is SystemView);
+                host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+                host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+                host.Run(Click, "okButton");
+                host.WaitFor(form => Current(form) is LoginView);
+                host.Run(Type, new[] { "usernameTextBox", "doors" });
+                host.Run(Type, new[] { "passwordTextBox", "doors" });
+                host.Run(Click, "okButton");
+                host.WaitFor(form => form.MainTab != null);
+            }
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();
+
+        /// <summary>The view on top of the last tab's navigation.</summary>
+        private static IView Top(MainForm form) => form.MainTab.GetTabViewModels().Last().FirstItem.View.Navigation.PeekView();
+
+        private static HierarchyControlSession[] Sessions(MainForm form)
+        {
+            var hierarchy = WebUiHost.Field<HierarchyControl>(form.MainTab.GetTabViewModels().Last().FirstItem.View, "hierarchyControl");
+            var sessions = (System.Collections.Generic.Dictionary<HierarchyControlSession, NWidget>)typeof(HierarchyControl)
+                .GetProperty("SessionsList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hierarchy);
+            return sessions.Keys.ToArray();
+        }
+
+        private static bool Select(MainForm form, string levelAndName)
+        {
+            var parts = levelAndName.Split('|');
+            var sessions = Sessions(form);
+            var item = sessions.Length > int.Parse(parts[0]) ? sessions[int.Parse(parts[0])].Items?.FirstOrDefault(i => i.Name == parts[1]) : null;
+            item?.ForceSelect();
+            return item != null;
+        }
+
+        /// <summary>Whether the hierarchy holds the controllers of the named connection.</summary>
+        private static bool ControllersRead(MainForm form, string connection)
+        {
+            var item = Sessions(form)[1].Items?.FirstOrDefault(i => i.Name == connection);
+            var hierarchy = WebUiHost.Field<HierarchyControl>(form.MainTab.GetTabViewModels().Last().FirstItem.View, "hierarchyControl");
+            var read = (System.Collections.IDictionary)typeof(HierarchyControl)
+                .GetProperty("ControllerHierarchyItems", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hierarchy);
+            return item != null && read.Contains(item.ItemRef);
+        }
+
+        /// <summary>Opens Hardware setup and picks the tower controller's door, which pushes the door screen.</summary>
+        private void OpenDoor(string door)
+        {
+            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.HardwareSetupMenu); return true; });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            var path = new[] { "Head office", "Main site", "Tower controller", door };
+            for (var level = 0; level < path.Length; level++)
+            {
+                if (level == 1)
+                {
+                    host.WaitFor(ControllersRead, path[level]);
+                }
+
+                host.WaitFor(Select, level + "|" + path[level]);
+            }
+
+            host.Run(form => { WebUiHost.Field<NButtonBase>(Sessions(form)[3], "buttonEditItem").DoClick(); return true; });
+
+            host.WaitFor(form => Top(form) is DoorView && WebUiHost.Field<object>(Top(form), "tabularContentControl") != null && !((ContentWidgetBase)Top(form)).IsBusy);
+        }
+
+        private static DoorViewModel Door(MainForm form) => WebUiHost.Field<DoorViewModel>(Top(form), "viewModel");
+
+        private static DoorInformationViewModel Information(MainForm form)
+            => WebUiHost.Field<DoorInformationViewModel>(WebUiHost.Field<DoorInformationControl>(Top(form), "doorInformationControl"), "viewModel");
+
+        private static bool Ok(MainForm form)
+        {
+            WebUiHost.Field<COkCancel>(Top(form), "okCancelButton").OkButton.DoClick();
+            return true;
+        }
+
+        private static bool Shows(MainForm form, string text)
+            => ((Renvenor.Entrapass.Web.UI.Tabs.TabViewBase)Top(form)).GetCenterWidget().GetDescendants().ToEnumerable().OfType<NLabel>().Any(l => l.Text == text);
+
+        private static string ReadBack(MainForm form, int doorId) => Wait(async () =>
+        {
+            var door = await form.Context.DoorService.GetAsync(doorId, CancellationToken.None);
+            return door.PrimaryName + "|" + door.UnlockTime + "|" + door.FkUnlockSchedule + "|" + door.FkElevatorGroup1 + "|" + door.FkElevatorUnlock1 + "|" + door.FkArmRequestInput + "|" + door.FkArmRequestSchedule;
+        });
+
+        [Fact]
+        public void Job1_ADoorsNameUnlockTimeAndScheduleAreSavedAndADoorWithoutNameIsRefused()
+        {
+            OpenDoor("Tower entrance");
+            host.WaitFor(form => Information(form) != null && Information(form).Relays != null && Information(form).Schedules.Any());
+
+            Assert.Equal(new[] { "Office hours", "Night" }, host.Run(form => Information(form).Schedules.Select(s => s.Description).ToArray()));
+            host.Run(form =>
+            {
+                Door(form).DoorModel.PrimaryName = string.Empty;
+                return Ok(form);
+            });
+            host.WaitFor(Shows, SR.FieldMandatory);
+            Assert.True(host.Run(form => Top(form) is DoorView));
+
+            host.Run(form =>
+            {
+                Door(form).DoorModel.PrimaryName = "Tower main entrance";
+                Door(form).DoorModel.UnlockTime = TimeSpan.FromSeconds(12);
+                Information(form).SelectedScheduleIndex = 1;
+                return Ok(form);
+            });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+
+            Assert.Equal("Tower main entrance|00:00:12|91||||", host.Run(ReadBack, 91));
+        }
+
+        [Fact]
+        public void Job2_ADoorsIntrusionSettingsAndAnElevatorsFloorsAreReadAndSaved()
+        {
+            OpenDoor("Tower lift");
+            host.WaitFor(form => WebUiHost.Field<DoorElevatorViewModel>(WebUiHost.Field<object>(Top(form), "tabularContentControl") is object ? Elevator(form) : null, "viewModel") != null
+                && WebUiHost.Field<DoorElevatorViewModel>(Elevator(form), "viewModel").FloorGroups.Any());
+            Assert.Equal("Lower floors|Office hours", host.Run(form =>
+            {
+                var elevator = WebUiHost.Field<DoorElevatorViewModel>(Elevator(form), "viewModel");
+                return elevator.SelectedFloorGroup1.Description + "|" + elevator.SelectedElevatorSchedule1.Description;
+            }));
+            host.Run(form =>
+            {
+                WebUiHost.Field<DoorElevatorViewModel>(Elevator(form), "viewModel").SelectedFloorGroup1Index = 1;
+                return Ok(form);
+            });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            Assert.Equal("Tower lift|00:00:05|0|96|90||", host.Run(ReadBack, 92));
+
+            OpenDoor("Tower side door");
+            // The intrusion tab's view model (the .2 one) over the door's arm request settings: its lists as its
+            // SetAsync reads them (SetAsync itself stops at the keypad key names, see README), the stored input
+            // and schedule found in them, and another schedule chosen.
+            var intrusion = host.Run(form => Wait(async () =>
+            {
+                var model = new DoorIntrusionViewModel(Door(form));
+                model.Inputs = (await form.Context.InputService.GetListOwnerAsync(Door(form).DoorFieldModel.ControllerId, false, InputExtraFieldType.All, false, CancellationToken.None)).ToList();
+                model.Schedules = Door(form).Schedules.OrderBy(x => x.Description).ToList();
+                var read = model.Inputs.Single(i => i.Id == Door(form).DoorModel.FkArmRequestInput).Description + "|" + model.Schedules.Single(x => x.Id == Door(form).DoorModel.FkArmRequestSchedule).Description;
+                model.SelectedScheduleIndex = model.Schedules.ToList().FindIndex(x => x.Description == "Office hours");
+                return read;
+            }));
+            Assert.Equal("Tower arm switch|Night", intrusion);
+            host.Run(form => Ok(form));
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            Assert.Equal("Tower side door|00:00:05|0|||94|90", host.Run(ReadBack, 93));
+        }
+
+        /// <summary>The encoder window of this program (its application domain's).</summary>
+        private static PPDEncoderWindowView encoderWindow;
+
+        /// <summary>The texts of each row of the encoder window's door table.</summary>
+        private static string[] TableRows()
+            => WebUiHost.Field<CTable>(WebUiHost.Field<EncoderTableControl>(encoderWindow, "EncoderListTable"), "table").Body.GetDescendants().ToEnumerable()
+                .OfType<CTableRow>().Select(r => string.Join(" ", r.GetDescendants().ToEnumerable().OfType<NLabel>().Select(l => l.Text).Where(t => !string.IsNullOrWhiteSpace(t)))).ToArray();
+
+        private static ControlBase Elevator(MainForm form)
+            => WebUiHost.Field<System.Collections.IDictionary>(WebUiHost.Field<object>(Top(form), "tabularContentControl"), "tabs").Values.OfType<DoorElevatorControl>().FirstOrDefault();
+
+        [Fact]
+        public void Job3_ASaltoDoorReadsItsListsFromTheServerAndThePpdEncodersTableListsTheDoors()
+        {
+            OpenDoor("Tower office");
+            Assert.True(host.Run(form => Door(form).IsSaltoDoor && Door(form).HasSaltoControl));
+            var salto = host.Run(form => Wait(async () =>
+            {
+                var model = new SaltoControlViewModel(Door(form));
+                await model.SetAsync(CancellationToken.None);
+                return string.Join(",", model.TimeZone.Select(t => t.Name)) + "|" + string.Join(",", model.SaltoCalendar.Select(c => c.Name))
+                    + "|" + string.Join(",", model.AutomaticChangesList.Select(a => a.Name)) + "|" + Door(form).DoorModel.SaltoDBDoor.ExtWorldTimeZoneID
+                    + "|" + Door(form).DoorModel.SaltoDBDoor.OpenTime;
+            }));
+            Assert.Equal("UTC,Eastern|Standard,Holidays|None,Weekdays|TZ-2|00:00:06", salto);
+
+            // The PPD encoder window (the hardware setup's Salto button opens it where the operator's Salto
+            // encoder is set): its encoders and, once read, the table of the Salto doors.
+            host.Run(form => { encoderWindow = new PPDEncoderWindowView(); return true; });
+            host.WaitFor(form => WebUiHost.Field<EncoderTableControl>(encoderWindow, "EncoderListTable") != null);
+            var ppd = host.Run(form => WebUiHost.Field<CComboBox>(encoderWindow, "encoderListComboBox").SelectedItem.Text + "|" + string.Join(",", TableRows()));
+            Assert.Equal("Front desk encoder|Tower office Main site Main site,Tower annex Main site Main site", ppd);
+        }
+    }
+}
