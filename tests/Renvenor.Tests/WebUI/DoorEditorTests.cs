@@ -236,5 +236,42 @@ namespace Renvenor.Tests.WebUI
             var ppd = host.Run(form => WebUiHost.Field<CComboBox>(encoderWindow, "encoderListComboBox").SelectedItem.Text + "|" + string.Join(",", TableRows()));
             Assert.Equal("Front desk encoder|Tower office Main site Main site,Tower annex Main site Main site", ppd);
         }
+
+        [Fact]
+        public void Rule1_AKt400DoorsUnlockTimeOutsideOneTo65535SecondsIsRefusedWithItsMessage()
+        {
+            OpenDoor("Tower entrance");
+            host.WaitFor(form => Information(form) != null && Information(form).Relays != null);
+            var failures = host.Run(form =>
+            {
+                Door(form).DoorModel.UnlockTime = TimeSpan.FromSeconds(65536);
+                var tooLong = new DoorValidator(Door(form)).Validate(Door(form).DoorModel).Errors.Select(e => e.PropertyName + ": " + e.ErrorMessage).ToArray();
+                Door(form).DoorModel.UnlockTime = TimeSpan.FromSeconds(65535);
+                return tooLong.Concat(new DoorValidator(Door(form)).Validate(Door(form).DoorModel).Errors.Select(e => e.PropertyName)).ToArray();
+            });
+
+            Assert.Equal(new[] { "UnlockTime: " + SR.UnlockTimeOfTheKT1AndKT400 }, failures);
+        }
+
+        [Fact]
+        public void Rule2_ASaltoDoorsScheduleListsStartWithNoneAndNoTimeZoneClearsItsReference()
+        {
+            OpenDoor("Tower office");
+            var chosen = host.Run(form => Wait(async () =>
+            {
+                var model = new SaltoControlViewModel(Door(form));
+                await model.SetAsync(CancellationToken.None);
+                var salto = Door(form).DoorModel.SaltoDBDoor;
+                model.SelectedUnlockScheduleIndex = 2;
+                var second = salto.UnlockSchedule;
+                model.SelectedUnlockScheduleIndex = 0;
+                model.SelectedTimezoneIndex = -1;
+                model.SelectedCalendarIndex = 0;
+                return second + "|" + salto.UnlockSchedule + "|" + (salto.ExtWorldTimeZoneID ?? "none") + "|" + salto.CalendarID;
+            }));
+
+            // Index 2 is the second schedule by name (Night, Office hours): Office hours, 90.
+            Assert.Equal("90|0|none|1", chosen);
+        }
     }
 }
