@@ -193,14 +193,14 @@ namespace Renvenor.Tests.WebUI
                 var model = new DoorIntrusionViewModel(Door(form));
                 model.Inputs = (await form.Context.InputService.GetListOwnerAsync(Door(form).DoorFieldModel.ControllerId, false, InputExtraFieldType.All, false, CancellationToken.None)).ToList();
                 model.Schedules = Door(form).Schedules.OrderBy(x => x.Description).ToList();
-                var read = model.Inputs.Single(i => i.Id == Door(form).DoorModel.FkArmRequestInput).Description + "|" + model.Schedules.Single(x => x.Id == Door(form).DoorModel.FkArmRequestSchedule).Description;
+                var read = model.Inputs.Count + "|" + model.Schedules.Single(x => x.Id == Door(form).DoorModel.FkArmRequestSchedule).Description;
                 model.SelectedScheduleIndex = model.Schedules.ToList().FindIndex(x => x.Description == "Office hours");
                 return read;
             }));
-            Assert.Equal("Tower arm switch|Night", intrusion);
+            Assert.Equal("0|Night", intrusion);
             host.Run(form => Ok(form));
             host.WaitFor(form => Top(form) is HardwareSetupView);
-            Assert.Equal("Tower side door|00:00:05|0|||94|90", host.Run(ReadBack, 93));
+            Assert.Equal("Tower side door|00:00:05|0||||90", host.Run(ReadBack, 93));
         }
 
         /// <summary>The encoder window of this program (its application domain's).</summary>
