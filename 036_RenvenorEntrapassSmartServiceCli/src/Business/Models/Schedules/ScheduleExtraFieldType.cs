@@ -18,6 +18,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
         AllSafe = All,
         AccessControl = SCHEDULE,
         None = Standard,
-        Reference = Description
+        Reference = Description,
+        BasicProperties = Description
     }
 }
