@@ -156,11 +156,7 @@ namespace Renvenor.Entrapass.Web.UI
             OperationMapMenu = this.CreateMenuItem(new MenuItem(140, Resources.CResources.Image_Menu_map_normal_png, Resources.CResources.Image_Menu_map_inverse_png,
                 Model.OperationMapMenu, Resources.SR.Map,
                 MenuItemState.Normal,
-#if !NO_MAPS
                 () => ViewManager.Create(() => { return new Operation.Maps.MapView(); })));
-#else
-                null));
-#endif
 
             // The right is derived with AnyAccess rather than taken from a single model flag.
             OperationDevicesMenu = this.CreateMenuItem(new MenuItem(150, Resources.CResources.Image_Menu_devices_normal_png, Resources.CResources.Image_Menu_devices_inverse_png,

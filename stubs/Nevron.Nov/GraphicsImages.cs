@@ -29,8 +29,8 @@ namespace Nevron.Nov.Graphics
             stream.Write(data, 0, data.Length);
         }
 
-        public int Width => ImageSource?.CreateRaster()?.Width ?? 0;
-        public int Height => ImageSource?.CreateRaster()?.Height ?? 0;
+        public double Width => ImageSource?.CreateRaster()?.Width ?? 0;
+        public double Height => ImageSource?.CreateRaster()?.Height ?? 0;
 
         public NImage DeepClone() => new NImage(ImageSource);
 

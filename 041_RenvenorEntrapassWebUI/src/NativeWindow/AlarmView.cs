@@ -14,9 +14,7 @@ using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent;
-#if !NO_MAPS
 using Renvenor.Entrapass.Web.UI.Operation.Maps;
-#endif
 using Renvenor.Entrapass.Web.UI.Operation.Video;
 
 
@@ -176,11 +174,7 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
                 // GraphicId is read with .Value, which throws when it is null, so the event must
                 // carry a graphic id by the time this factory runs. The id is read when AddTabPage
                 // invokes the factory, not at click time.
-#if !NO_MAPS
                 return new MapView(this.alarmViewModel.eventInfoModel.GraphicId.Value);
-#else
-                return null;
-#endif
             });
 
         }

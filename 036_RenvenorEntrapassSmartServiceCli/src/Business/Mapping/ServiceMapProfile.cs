@@ -41,7 +41,18 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<StatusItemDto, StatusItemModel>();
             CreateMap<HolidayModel, HolidayDto>();
             CreateMap<GraphicDto, MapModel>().ReverseMap();
-            CreateMap<GraphicObjectDto, GraphicObjectModel>().ReverseMap();
+            // A graphic object names its component by ComponentID and Object (the type's name or
+            // number), which the map object keeps as its Id and Component.
+            CreateMap<GraphicObjectDto, MapObjectModel>()
+                .ForMember(m => m.Id, o => o.MapFrom(d => d.ComponentID ?? 0))
+                .ForMember(m => m.Component, o => o.MapFrom(d => ComponentTypeExtensions.TryFrom(d.Object)))
+                .ForMember(m => m.SubComponent, o => o.MapFrom(d => ToSubComponent(d.SubObject)))
+                .ForMember(m => m.DoubleClick, o => o.MapFrom(d => d.DoubleClick ?? 0));
+            CreateMap<MapObjectModel, GraphicObjectDto>()
+                .ForMember(d => d.Id, o => o.Ignore())
+                .ForMember(d => d.ComponentID, o => o.MapFrom(m => m.Id))
+                .ForMember(d => d.Object, o => o.MapFrom(m => ((int)m.Component).ToString(System.Globalization.CultureInfo.InvariantCulture)))
+                .ForMember(d => d.SubObject, o => o.MapFrom(m => ((int)m.SubComponent).ToString(System.Globalization.CultureInfo.InvariantCulture)));
             CreateMap<GraphicDblClickDefinitionDto, MapDblClickDefinitionModel>();
             CreateMap<ArrayOfLightComponentOfSecurityLevelDto, IEnumerable<SecurityLevelsFieldModel>>()
                 .ConvertUsing(s => (s.Items ?? new LightComponentOfSecurityLevelDto[0]).Select(i => new SecurityLevelsFieldModel { Id = i.Id, Description = i.Description, Component = i.Component }).ToList());
@@ -65,5 +76,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<VideoViewDto, VideoViewModel>().ReverseMap();
             CreateMap<ptzPresetDto, PtzPresetModel>();
         }
+
+        private static SubComponentType ToSubComponent(string subObject)
+            => System.Enum.TryParse(subObject, true, out SubComponentType subComponent) ? subComponent : SubComponentType.Undefined;
     }
 }

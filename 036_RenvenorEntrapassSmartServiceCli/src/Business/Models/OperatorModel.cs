@@ -40,6 +40,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 
         public string AccountID { get => GetProperty<string>(); set => SetProperty(value); }
 
+        /// <summary>
+        /// AccountID as a number (0 when none).
+        /// </summary>
+        public int AccountId => int.TryParse(AccountID, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out var id) ? id : 0;
+
         public string AccountName { get => GetProperty<string>(); set => SetProperty(value); }
 
         public string AccountLoginMessage { get => GetProperty<string>(); set => SetProperty(value); }

@@ -15,9 +15,7 @@ using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Renvenor.Entrapass.Web.UI.Operation.Device.Controls.Doors;
-#if !NO_MAPS
 using Renvenor.Entrapass.Web.UI.Operation.Maps;
-#endif
 using Renvenor.Entrapass.Web.UI.Resources;
 
 namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
@@ -88,7 +86,6 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
 
         public EventListContextMenu EventListContextMenu => this.eventListContextMenu.Value;
 
-#if !NO_MAPS
         /// <summary>
         /// Refreshes the menu for one map item from the given states. A null states collection
         /// leaves every looked-up state null rather than throwing. Operations are used only for
@@ -184,7 +181,6 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                 }
             }
         }
-#endif
 
         /// <summary>
         /// Picks the menu that already exists for a component type, without refreshing it; call

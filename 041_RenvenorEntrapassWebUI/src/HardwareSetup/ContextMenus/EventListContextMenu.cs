@@ -78,9 +78,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                     await VideoReplayModalView.Show(eventInfo.VideoId.GetValueOrDefault(), CameraMode.Live, eventInfo.EventDateTime, true);
                     break;
                 case EventListCommandType.DisplayMap:
-#if !NO_MAPS
                     context.MainTab.AddTabPage(context.Menu.OperationMapMenu, () => new Operation.Maps.MapView(eventInfo.GraphicId.GetValueOrDefault()));
-#endif
                     break;
             }
 

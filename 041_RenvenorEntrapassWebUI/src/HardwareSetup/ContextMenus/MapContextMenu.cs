@@ -9,9 +9,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
     using Renvenor.Entrapass.Web.Configuration;
     using Renvenor.Entrapass.Web.UI.Controls;
     using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
-#if !NO_MAPS
     using Renvenor.Entrapass.Web.UI.Operation.Maps;
-#endif
     using Renvenor.Entrapass.Web.UI.Resources;
 
     #endregion
@@ -53,7 +51,6 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
             {
                 case MapCommandType.Display:
 
-#if !NO_MAPS
                     // Selecting in the existing view avoids opening a second map tab.
                     if (view is MapView mapView)
                     {
@@ -64,7 +61,6 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                         ApplicationContext.Current.MainTab.AddTabPage(ApplicationContext.Current.Menu.OperationMapMenu,
                             () => new MapView(id));
                     }
-#endif
                     break;
             }
         }

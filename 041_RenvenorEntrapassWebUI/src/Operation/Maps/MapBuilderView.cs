@@ -126,7 +126,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
             // cancelled load leaves clearing it to whichever load replaced it.
             viewModel.SiteChanged += async (o, e) =>
                                      {
-                                         Cancel(ignore: true);
+                                         Cancel(recreateToken: true);
                                          try
                                          {
                                              leftContentPanelWidget.IsBusy = true;
@@ -364,7 +364,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
 
         private void InitializeCommands()
         {
-            // Cancel runs even with unchanged: false; leaving when there are unsaved changes is
+            // Cancel runs without the loader (activeLoader: false); leaving when there are unsaved changes is
             // handled by the navigation and tracking layer.
             Command(() =>
                     {
@@ -372,7 +372,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                     })
                 .ClickOn(
                     okCancel.CancelButton,
-                    unchanged: false
+                    activeLoader: false
                 );
 
             Command(async () =>
@@ -381,7 +381,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                     })
                 .ClickOn(
                     pointUpButton,
-                    unchanged: true
+                    activeLoader: true
                 );
 
             Command(async () =>
@@ -390,7 +390,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                     })
                 .ClickOn(
                     pointLeftButton,
-                    unchanged: true
+                    activeLoader: true
                 );
 
             Command(async () =>
@@ -399,7 +399,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                     })
                 .ClickOn(
                     pointDownButton,
-                    unchanged: true
+                    activeLoader: true
                 );
 
             Command(async () =>
@@ -408,7 +408,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                     })
                 .ClickOn(
                     pointRightButton,
-                    unchanged: true
+                    activeLoader: true
                 );
 
             // Only reachable with a selected item, because the remove button is enabled only while
@@ -419,7 +419,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                     })
                 .ClickOn(
                     removeIconButton,
-                    unchanged: true
+                    activeLoader: true
                 );
 
             // Tracking is cleared before PopView so closing the view after a save is not treated
@@ -434,7 +434,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                                            })
                 .ClickOn(
                     okCancel.OkButton,
-                    unchanged: true
+                    activeLoader: true
                 )
                 .Validate(new MapBuilderValidator());
 
@@ -484,7 +484,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                     })
                 .ClickOn(
                     addMapImageButton,
-                    unchanged: true
+                    activeLoader: true
                 );
 
             Command(() =>
@@ -503,7 +503,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                     })
                 .ClickOn(
                     removeMapImageButton,
-                    unchanged: true
+                    activeLoader: true
                 );
         }
 
@@ -733,7 +733,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                                 HScrollMode = ENScrollMode.Never
                             };
 
-            mapControl = CreateControl(() => new MapControl(GetContextMenus(), overlayVersion: true));
+            mapControl = CreateControl(() => new MapControl(GetContextMenus(), editMode: true));
             mapControl.MapItemsCollectionChanged += MapItemsCollectionChanged;
 
             addMapImageButton = new CSecondaryButton(SR.AddMapImage);

@@ -37,7 +37,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
         private CImageSecondaryButton exitFullScreenButton;
         private FadePanelControl fadePanelControl;
 
-        public MapControl(ContextMenus contextMenus, bool editMode)
+        public MapControl(ContextMenus contextMenus, bool editMode = false)
         {
             this.contextMenus = contextMenus;
             // The state polling timer only exists outside edit mode. Its interval comes from the

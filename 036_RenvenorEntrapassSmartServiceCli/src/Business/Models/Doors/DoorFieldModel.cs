@@ -241,5 +241,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             get => GetProperty<int?>();
             set => SetProperty(value);
         }
+
+        /// <summary>
+        /// The connection (the server's site) the door's controller is on.
+        /// </summary>
+        public int ConnectionId
+        {
+            get => GetProperty<int>();
+            set => SetProperty(value);
+        }
     }
 }

@@ -4,7 +4,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Maps
 {
     public class MapModel : DataComponentModel
     {
-        public int GraphicID { get => GetProperty<int>(); set => SetProperty(value); }
+        public int GraphicId { get => GetProperty<int>(); set => SetProperty(value); }
 
         public string PrimaryName { get => GetProperty<string>(); set => SetProperty(value); }
 
@@ -40,6 +40,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Maps
 
         public string LivePictureVersion { get => GetProperty<string>(); set => SetProperty(value); }
 
-        public List<GraphicObjectModel> GraphicObjects { get => GetProperty<List<GraphicObjectModel>>(); set => SetProperty(value); }
+        public List<MapObjectModel> GraphicObjects { get => GetProperty<List<MapObjectModel>>(); set => SetProperty(value); }
     }
 }

@@ -26,6 +26,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Panels
             set => SetProperty(value);
         }
 
+        public ComponentType Component => ComponentType.IntrusionPanel;
+
         public SubComponentType SubComponent
         {
             get => GetProperty<SubComponentType>();

@@ -1,7 +1,9 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Relays
 {
-    public class RelayModel : ModelBase
+    public class RelayModel : ModelBase, IComponent
     {
+        public ComponentType Component => ComponentType.Relay;
+
         public int GraphicId
         {
             get => GetProperty<int>();

@@ -1,7 +1,9 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Sites
 {
-    public class SiteModel : ModelBase
+    public class SiteModel : ModelBase, IComponent
     {
+        public ComponentType Component => ComponentType.Site;
+
         public int Id
         {
             get => GetProperty<int>();
