@@ -381,7 +381,7 @@ namespace SmartService
                     : Xml(list == "Rows" ? ToRow(items[0]) : items[0]);
             }
 
-            var root = items.Count > 0 ? items[0].Name.LocalName : name.TrimEnd('s');
+            var root = items.Count > 0 ? items[0].Name.LocalName : (string)resource?.Attribute("Root") ?? name.TrimEnd('s');
             switch (list)
             {
                 case "Light":
