@@ -127,7 +127,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
 			// returns to the foreground.
 			AddKeyEventToWindow();
 
-			if (windowResult == ENWindowResult.Ok)
+			if (windowResult == ENWindowResult.OK)
 			{
 				if (data is int)
 				{
