@@ -94,7 +94,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
         public async Task<DoorFieldModel> GetExitDoor(DoorFieldModel door, CancellationToken cancellationToken = default)
         {
             var ktConfig = ApplicationContext.Current.ControllersProperties.GetControllerProperties(door.KtType.GetValueOrDefault());
-            return (await ApplicationContext.Current.DoorService.GetListBySiteAsync(door.ConnectionId, cancellationToken))
+            return (await ApplicationContext.Current.DoorService.GetListBySiteAsync(door.ConnectionId.GetValueOrDefault(), cancellationToken))
                 .Where(d => d.ConnectionId == door.ConnectionId && d.ControllerId == door.ControllerId && d.DoorNumber == door.DoorNumber.GetValueOrDefault() + ktConfig.OnboardDoorMax).FirstOrDefault();
         }
     }
