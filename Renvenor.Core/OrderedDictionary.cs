@@ -12,6 +12,8 @@ namespace Renvenor.Entrapass.Web.Collections.Generic
         int IndexOf(TKey key);
 
         KeyValuePair<TKey, TValue> GetItem(int index);
+
+        void Insert(int index, TKey key, TValue value);
     }
 
     public class OrderedDictionary<TKey, TValue> : IOrderedDictionary<TKey, TValue>
@@ -90,6 +92,12 @@ namespace Renvenor.Entrapass.Web.Collections.Generic
         }
 
         public KeyValuePair<TKey, TValue> GetItem(int index) => items[index];
+
+        public void Insert(int index, TKey key, TValue value)
+        {
+            dictionary.Add(key, value);
+            items.Insert(index, new KeyValuePair<TKey, TValue>(key, value));
+        }
 
         /// <summary>
         /// Reorders the entries by value, with the default comparer of the value type.

@@ -18,6 +18,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<ArrayOfSmartLinkDataRowDto, System.Collections.Generic.IEnumerable<ControllerFieldModel>>().ConstructUsing(s => ToModel(s));
             CreateMap<DoorExitReaderInfosDto, System.Collections.Generic.IEnumerable<DoorExitReaderInfoModel>>().ConstructUsing(s => DoorExitReaderToModel(s));
             CreateMap<ModuleItemDto, System.Collections.Generic.IEnumerable<ModuleItemModel>>();
+            CreateMap<ModuleOSDPItemModel, ModuleOSDPItemDto>().ReverseMap();
+            CreateMap<ModuleIoSmartOSDPItemModel, ModuleIoSmartOSDPItemDto>().ReverseMap();
             CreateMap<ControllerItemDto, ControllerItemModel>();
             CreateMap<ControllerItemModel, ControllerItemDto>();
 

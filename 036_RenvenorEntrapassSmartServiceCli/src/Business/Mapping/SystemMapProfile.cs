@@ -109,11 +109,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
 
         public static ReaderTemplateFieldModel ToModel(LightComponentOfReaderTemplateDto dto)
         {
+            // The extended fields are there only when asked for (ReaderTemplateFieldType).
+            var templateType = dto.ExtendedFields == null ? null : dto.GetItemValue("TEMPLATETYPE");
             return new ReaderTemplateFieldModel
             {
                 Id = dto.Id,
                 Component = (ComponentType)dto.Component,
-                Description = dto.Description
+                Description = dto.Description,
+                Description1 = dto.ExtendedFields == null ? null : dto.GetItemValue("Description1"),
+                TemplateType = string.IsNullOrEmpty(templateType) ? default(int?) : int.Parse(templateType, NumberStyles.Any, CultureInfo.InvariantCulture)
             };
         }
     }

@@ -562,9 +562,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                     parentConnectionType = parent.ConnectionType;
                 }
 
-#if !NO_CONTROLLERS
                 Navigation.PushView(() => new ControllerWizardView(viewModel.SelectedSiteGateway, sessionControl.ItemRef, isFirstController, parentConnectionType));
-#endif
             }
         }
 
@@ -724,15 +722,11 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 if (selectedItem.KtType == SmartService.Client.Business.Models.KTTypes.KTES)
                 {
                     var ownerId = ((SiteGatewayFieldModel)hierarchyControlSession.ParentHierarchySession.ParentHierarchySession.SelectedItem.Item).Id;
-#if !NO_CONTROLLERS
                     Navigation.PushView(() => new UI.HardwareSetup.Controllers.Views.KtesControllerView(selectedItem, ownerId));
-#endif
                     return;
                 }
 
-#if !NO_CONTROLLERS
                 Navigation.PushView(() => new UI.HardwareSetup.Controllers.Views.ControllerView(selectedItem));
-#endif
             }
             else if (e.SelectedItem.Item.GetType() == typeof(ConnectionFieldModel))
             {

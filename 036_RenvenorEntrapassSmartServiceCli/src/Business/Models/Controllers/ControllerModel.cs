@@ -738,5 +738,47 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
 		}
 
 		#endregion
+
+		#region Readers and modules (reader protocol, OSDP and ioSmart OSDP readers, Wi-Fi)
+
+		public InputReaderCommunicationProtocolType? ReaderCommunicationProtocolType {
+			get { return GetProperty<InputReaderCommunicationProtocolType?>(nameof(ReaderCommunicationProtocolType)); }
+			set { SetProperty(value, nameof(ReaderCommunicationProtocolType)); }
+		}
+
+		public ICollection<ModuleOSDPItemModel> ModuleOSDPItems {
+			get { return GetProperty<ICollection<ModuleOSDPItemModel>>(nameof(ModuleOSDPItems)); }
+			set { SetProperty(value, nameof(ModuleOSDPItems)); }
+		}
+
+		public ICollection<ModuleIoSmartOSDPItemModel> ModuleIoSmartOSDPItems {
+			get { return GetProperty<ICollection<ModuleIoSmartOSDPItemModel>>(nameof(ModuleIoSmartOSDPItems)); }
+			set { SetProperty(value, nameof(ModuleIoSmartOSDPItems)); }
+		}
+
+		public string SmartCardReaderFirmwareVersionGen2 {
+			get { return GetProperty<string>(nameof(SmartCardReaderFirmwareVersionGen2)); }
+			set { SetProperty(value, nameof(SmartCardReaderFirmwareVersionGen2)); }
+		}
+
+		public string SSID {
+			get { return GetProperty<string>(nameof(SSID)); }
+			set { SetProperty(value, nameof(SSID)); }
+		}
+
+		public string PassPhrase {
+			get { return GetProperty<string>(nameof(PassPhrase)); }
+			set { SetProperty(value, nameof(PassPhrase)); }
+		}
+
+		/// <summary>
+		/// Whether the server encrypts the Wi-Fi settings sent with this save.
+		/// </summary>
+		public bool? ShouldEncrypt {
+			get { return GetProperty<bool?>(nameof(ShouldEncrypt)); }
+			set { SetProperty(value, nameof(ShouldEncrypt)); }
+		}
+
+		#endregion
 	}
 }

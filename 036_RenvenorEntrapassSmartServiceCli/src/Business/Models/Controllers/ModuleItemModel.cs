@@ -6,21 +6,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
     /// An expansion module's settings, held through the base class's GetProperty/SetProperty store.
     /// Equals compares modules field by field.
     /// </summary>
-    public class ModuleItemModel : DataComponentModel
+    public class ModuleItemModel : ModuleBaseModel
     {
-        public string ModuleSerialNumber
-        {
-            get { return GetProperty<string>(); }
-            set { SetProperty(value);}
-        }
-
         public int? ModuleClass { get { return GetProperty<int?>(); }
-            set { SetProperty(value); }
-        }
-        public int? ModuleType { get { return GetProperty<int?>(); }
-            set { SetProperty(value); }
-        }
-        public int? ModuleAssociatedDoorId { get { return GetProperty<int?>(); }
             set { SetProperty(value); }
         }
         public int? ModuleReaderTemplateId { get { return GetProperty<int?>(); }

@@ -34,15 +34,15 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public DoorAccessType DoorType
+        public DoorTypes DoorType
         {
-            get => GetProperty<DoorAccessType>();
+            get => GetProperty<DoorTypes>();
             set => SetProperty(value);
         }
 
-        public LockType LockType
+        public LockTypes LockType
         {
-            get => GetProperty<LockType>();
+            get => GetProperty<LockTypes>();
             set => SetProperty(value);
         }
 

@@ -24,6 +24,22 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Systems
             get => GetProperty<string>();
             set => SetProperty(value);
         }
+
+        /// <summary>
+        /// The extended fields asked with ReaderTemplateFieldType (Description1, TEMPLATETYPE: the reader protocol
+        /// whose readers take the template).
+        /// </summary>
+        public string Description1
+        {
+            get => GetProperty<string>();
+            set => SetProperty(value);
+        }
+
+        public int? TemplateType
+        {
+            get => GetProperty<int?>();
+            set => SetProperty(value);
+        }
         #endregion
     }
 }

@@ -777,7 +777,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Controllers.Information
             this.updateControllerButton = new NButton
             {
                 HorizontalPlacement = ENHorizontalPlacement.Left,
-                Enabled = this.viewModel.Operator.ReloadFirmwareRight == SmartService.Client.Business.Models.AccessSimpleRights.FullRights,
+                Enabled = this.viewModel.Operator.ReloadFirmwareRight == SmartService.Client.Business.Models.AccessSimpleRights.Full,
                 Content = new NLabel(SR.UpdateControllerFirmware) { TextWrapMode = ENTextWrapMode.None }
             };
 
@@ -838,7 +838,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Controllers.Information
             this.updateModuleButton = new NButton
             {
                 HorizontalPlacement = ENHorizontalPlacement.Left,
-                Enabled = this.viewModel.Operator.ReloadFirmwareRight == SmartService.Client.Business.Models.AccessSimpleRights.FullRights,
+                Enabled = this.viewModel.Operator.ReloadFirmwareRight == SmartService.Client.Business.Models.AccessSimpleRights.Full,
                 MinHeight = 45,
                 MaxHeight = 45,
                 Padding = new NMargins() { Left = 10, Right = 20 },

@@ -24,7 +24,6 @@ using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Controls.
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Controls.OSDPReader;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Controls.WiFiConfiguration;
 using Renvenor.Entrapass.Web.UI.Mvvm;
-using Renvenor.Entrapass.Web.UI.Properties;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Tabs;
 #endregion
@@ -163,7 +162,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
 				.ContinueWith(() =>
 					{
 						this.tabularContentControl.ValidateTabs();
-					}, execMode: ExecutionMode.Always);
+					}, ExecutionMode.Always);
 
 			// Cancel is not validated and closes without saving.
 			this.Command(this.viewModel, m => () => this.Navigation.PopView(ENWindowResult.Cancel, null))
@@ -244,7 +243,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
 			if (!isTabLoad) return;
 			// display selected protocol tab
 			//IoSmart Tab
-			if (_readerSelectedIndex == InputReaderCommunicationProtocolType.IOSmart)
+			if (_readerSelectedIndex == InputReaderCommunicationProtocolType.None)
 			{
 				// Shows the chosen protocol's tab if hidden, then hides whichever other protocol
 				// tabs are still visible, so at most one reader-protocol tab is shown.
@@ -297,7 +296,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
 				configurationControl.InitializeBaudRate();
 			}
 			//OSDPioSmart Tab
-			else if (_readerSelectedIndex == InputReaderCommunicationProtocolType.OSDPioSmart)
+			else if (_readerSelectedIndex == InputReaderCommunicationProtocolType.OSDP_IO_SMART)
 			{
 				if (!this.isOSDPioSmartSelectEnable)
 				{
@@ -508,7 +507,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
 			if (this.viewModel.HasCommentControl)
 			{
 				this.doorCommentControl = this.CreateControl(() => new CommentControl(this.viewModel));
-				this.tabularContentControl.Add(SR.Comments, this.doorCommentControl, false, tooltipText: SR.AddComment);
+				this.tabularContentControl.Add(SR.Comments, this.doorCommentControl, false);
 				indexCounter++;
 			}
 

@@ -17,7 +17,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
         {
             RuleFor(x => x.KtesModel.PrimaryName)
                 .NotEmpty()
-                .WithLocalizedMessage(typeof(SR), nameof(SR.MandatoryField));
+                .WithMessage(SR.MandatoryField);
 
             // NotEmpty rejects 0 before the range check; any value from 2 to 16 inclusive passes.
             RuleFor(x => x.KtesModel.RingNumber)

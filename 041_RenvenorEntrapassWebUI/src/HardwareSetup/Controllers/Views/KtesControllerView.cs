@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
 using Renvenor.Entrapass.Web.UI.Analytics;
-using Renvenor.Entrapass.Web.UI.ApplicationData;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesAssociation;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesComment;
@@ -128,7 +127,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
                       .ContinueWith(() =>
                       {
                           tabularContentControl.ValidateTabs();
-                      }, execute: ExecutionMode.OnError);
+                      }, ExecutionMode.OnError);
 
             this.Command(viewModel, m => () =>
                         {
@@ -246,7 +245,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
             if (viewModel.HasCommentControl)
             {
                 var controller = this.CreateControl(() => new KtesCommentControl(viewModel));
-                tabularContentControl.Add(SR.Comments, controller, toolTip: SR.AddComment);
+                tabularContentControl.Add(SR.Comments, controller);
             }
 
             return tabularContentControl;

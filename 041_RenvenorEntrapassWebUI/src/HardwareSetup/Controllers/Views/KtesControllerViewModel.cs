@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
 using Renvenor.Entrapass.Web.Business.Models;
-using Renvenor.Entrapass.Web.UI.ApplicationData;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Resources;
 

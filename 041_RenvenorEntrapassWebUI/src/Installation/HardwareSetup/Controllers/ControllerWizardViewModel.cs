@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
@@ -322,11 +323,11 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
             // 9600.
             this.BaudRates = new OrderedDictionary<BaudRate, string>
                 {
-                    { BaudRate.STR_115200, "115200" },
-                    { BaudRate.STR_57600, "57600" },
-                    { BaudRate.STR_38400, "38400" },
-                    { BaudRate.STR_19200, "19200" },
-                    { BaudRate.STR_9600, "9600" },
+                    { BaudRate.Rate115200, "115200" },
+                    { BaudRate.Rate57600, "57600" },
+                    { BaudRate.Rate38400, "38400" },
+                    { BaudRate.Rate19200, "19200" },
+                    { BaudRate.Rate9600, "9600" },
                 };
 
             // The loop stops at the first validation failure, so at most one flag is set. Doors
@@ -397,9 +398,9 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
 
                     // OSDP and ioSmart readers always run at 9600 baud, overriding any earlier
                     // choice.
-                    this.SelectedBaudRateIndex = this.BaudRates.IndexOf(BaudRate.STR_9600);
+                    this.SelectedBaudRateIndex = this.BaudRates.IndexOf(BaudRate.Rate9600);
                 }
-                else if (SelectedReaderProtocolIndex - 1 == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.IoSmartPelreria)) // ioSmart native SSP
+                else if (SelectedReaderProtocolIndex - 1 == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP_IO_SMART)) // ioSmart native SSP
                 {
                     if (this.DoorControls.Where(d => d.IsEnable && d.AddressOSDPComboBox.SelectedIndex != -1).Any(x => x.IoSmartOSDPReaderAddress == doorConfig.IoSmartOSDPReaderAddress && x.DoorNumber != doorConfig.DoorNumber))
                     {
@@ -442,7 +443,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
                         }
                     }
 
-                    this.SelectedBaudRateIndex = this.BaudRates.IndexOf(BaudRate.STR_9600);
+                    this.SelectedBaudRateIndex = this.BaudRates.IndexOf(BaudRate.Rate9600);
                 }
                 else
                 {
@@ -642,7 +643,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
                         }
                         else if (SelectedReaderProtocolIndex - 1 ==
                                  ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType
-                                     .IoSmartPelreria)) // ioSmart native SSP
+                                     .OSDP_IO_SMART)) // ioSmart native SSP
                         {
                             if (this.DoorControls
                                 .Where(d => d.IsEnable && d.AddressExitOSDPComboBox.SelectedIndex != -1 && d.IsExitDoorEnabled)

@@ -2,13 +2,13 @@ using System;
 using Nevron.Nov.Layout;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
+using Renvenor.Entrapass.Web.UI.Converters.Doors;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Nevron.Nov.Dom;
 using System.Linq.Expressions;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.Web.UI.Converters.Controllers;
-using Renvenor.Entrapass.Web.UI.Controls.CCombo;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
@@ -278,8 +278,8 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
             whitePanel = new NStackPanel() { UserClass = "ControllerDoorConfigControlInnerContainer" };
             // A separate naming control per reader. Their text is bound to the view model, not to
             // the reader controls' own naming fields.
-            leftDoorNamingControl = CreateControl(() => new NamingControl(ENHVDirection.TopToBottom, directlyConnectorComboValues: true) { ComponentType = ComponentType.Door });
-            rightDoorNamingControl = CreateControl(() => new NamingControl(ENHVDirection.TopToBottom, directlyConnectorComboValues: true) { ComponentType = ComponentType.Door });
+            leftDoorNamingControl = CreateControl(() => new NamingControl(ENHVDirection.TopToBottom) { ComponentType = ComponentType.Door });
+            rightDoorNamingControl = CreateControl(() => new NamingControl(ENHVDirection.TopToBottom) { ComponentType = ComponentType.Door });
             // Max uniform widths give both naming controls the wider one's width, so the columns
             // align.
             namingPanel = new NStackPanel()

@@ -4,6 +4,7 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using System;
 using System.Linq;
+using Renvenor.Entrapass.Web.UI.Converters.Doors;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Converters.Controllers;

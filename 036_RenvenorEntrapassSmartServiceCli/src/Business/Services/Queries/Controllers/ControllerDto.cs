@@ -1194,6 +1194,42 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Contr
         [XmlArrayItem(ElementName = @"ModuleItem")]
         public List<ModuleItemDto> ModuleItems { get; set; }
 
+        /// <summary>
+        /// The reader protocol, written by its enum name (None, OSDP, OSDP_IO_SMART...); left out when unset.
+        /// </summary>
+        [XmlElement(ElementName = @"ReaderCommunicationProtocolType")]
+        public InputReaderCommunicationProtocolType? ReaderCommunicationProtocolType { get; set; }
+
+        public bool ShouldSerializeReaderCommunicationProtocolType() => ReaderCommunicationProtocolType.HasValue;
+
+        [XmlArray(ElementName = @"ModuleOSDPItems")]
+        [XmlArrayItem(ElementName = @"ModuleOSDPItem")]
+        public List<Infrastructure.Queries.ModuleOSDPItemDto> ModuleOSDPItems { get; set; }
+
+        [XmlArray(ElementName = @"ModuleIoSmartOSDPItems")]
+        [XmlArrayItem(ElementName = @"ModuleIoSmartOSDPItem")]
+        public List<Infrastructure.Queries.ModuleIoSmartOSDPItemDto> ModuleIoSmartOSDPItems { get; set; }
+
+        [XmlElement(ElementName = @"SmartCardReaderFirmwareVersionGen2")]
+        public string SmartCardReaderFirmwareVersionGen2 { get; set; }
+
+        public bool ShouldSerializeSmartCardReaderFirmwareVersionGen2() => SmartCardReaderFirmwareVersionGen2 != null;
+
+        [XmlElement(ElementName = @"SSID")]
+        public string SSID { get; set; }
+
+        public bool ShouldSerializeSSID() => SSID != null;
+
+        [XmlElement(ElementName = @"PassPhrase")]
+        public string PassPhrase { get; set; }
+
+        public bool ShouldSerializePassPhrase() => PassPhrase != null;
+
+        [XmlElement(ElementName = @"ShouldEncrypt")]
+        public bool? ShouldEncrypt { get; set; }
+
+        public bool ShouldSerializeShouldEncrypt() => ShouldEncrypt.HasValue;
+
         private const string DescriptionIntegrationIDName = @"IntegrationID";
 
         /// <summary>

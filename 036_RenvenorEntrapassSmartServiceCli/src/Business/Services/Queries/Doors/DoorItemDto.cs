@@ -37,10 +37,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries.Doors
 		public string SecondaryName { get; set; }
 
 		[XmlElement(ElementName="DoorType")]
-		public DoorAccessType DoorType { get; set; }
+		public DoorTypes DoorType { get; set; }
 
 		[XmlElement(ElementName="LockType")]
-		public LockType LockType { get; set; }
+		public LockTypes LockType { get; set; }
 
 		/// <summary>
 		/// The wrapper handles the server's boolean text, and a null property leaves the element

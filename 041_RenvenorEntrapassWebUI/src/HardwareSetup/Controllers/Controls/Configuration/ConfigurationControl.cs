@@ -9,9 +9,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
 using Renvenor.Entrapass.Web.Collections.Generic;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
-using Renvenor.Entrapass.Web.UI.Controls.Helpers;
 using Renvenor.Entrapass.Web.UI.Converters;
-using Renvenor.Entrapass.Web.UI.Extensions;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Controls.Configuration.ReaderTypes;
@@ -388,20 +386,20 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                     case InputReaderCommunicationProtocolType.None:
                         // The key is checked before removing and before adding, so repeated calls
                         // neither fail on a missing key nor add the key twice.
-                        if (viewModel.BaudRates.ContainsKey(BaudRate.BaudRate9600))
+                        if (viewModel.BaudRates.ContainsKey(BaudRate.Rate9600))
                         {
-                            viewModel.BaudRates.Remove(BaudRate.BaudRate9600);
+                            viewModel.BaudRates.Remove(BaudRate.Rate9600);
                         }
 
                         break;
                     
                     case InputReaderCommunicationProtocolType.OSDP:
                     case InputReaderCommunicationProtocolType.OSDP_IO_SMART:
-                        if (!viewModel.BaudRates.ContainsKey(BaudRate.BaudRate9600))
+                        if (!viewModel.BaudRates.ContainsKey(BaudRate.Rate9600))
                         {
                             // Add appends, so after switching back to OSDP the 9600 entry comes
                             // last in the combo, whatever its place was in the loaded list.
-                            viewModel.BaudRates.Add(BaudRate.BaudRate9600, "9600");
+                            viewModel.BaudRates.Add(BaudRate.Rate9600, "9600");
                         }
 
                         break;
@@ -438,7 +436,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
 
                             // OSDP defaults to 9600. The case above added that key earlier in this
                             // call, so IndexOf finds it.
-                            viewModel.SelectedBaudRateIndex = viewModel.BaudRates.IndexOf(BaudRate.BaudRate9600);
+                            viewModel.SelectedBaudRateIndex = viewModel.BaudRates.IndexOf(BaudRate.Rate9600);
 
                             Binding(viewModel, m => m.SelectedBaudRateIndex)
                                 .On(baudRateCombo, combo => combo.SelectedIndex).TwoWay();
@@ -462,7 +460,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                                 exitDoorsPanel.Visibility = ENVisibility.Visible;
                             }
 
-                            viewModel.SelectedBaudRateIndex = viewModel.BaudRates.IndexOf(BaudRate.BaudRate9600);
+                            viewModel.SelectedBaudRateIndex = viewModel.BaudRates.IndexOf(BaudRate.Rate9600);
 
                             Binding(viewModel, m => m.SelectedBaudRateIndex)
                                 .On(baudRateCombo, combo => combo.SelectedIndex).TwoWay();
@@ -472,7 +470,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
 
                         break;
 
-                    // Going back to None hides the exit readers and selects BaudRate.Default. It
+                    // Going back to None hides the exit readers and selects BaudRate.Rate115200. It
                     // is blocked while any OSDP or OSDP ioSmart modules are tracked.
                     case InputReaderCommunicationProtocolType.None:
                         if (controller.TrackedOsdpModuleItemModels.Count == 0 && controller.TrackedOsdpIoSmartModuleItemModels.Count == 0)
@@ -484,10 +482,10 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                                 exitDoorsPanel.Visibility = ENVisibility.Collapsed;
                             }
 
-                            // IndexOf returns the position of BaudRate.Default in the list after
+                            // IndexOf returns the position of BaudRate.Rate115200 in the list after
                             // 9600 was removed above. This assumes Default is present in
                             // BaudRates.
-                            viewModel.SelectedBaudRateIndex = viewModel.BaudRates.IndexOf(BaudRate.Default);
+                            viewModel.SelectedBaudRateIndex = viewModel.BaudRates.IndexOf(BaudRate.Rate115200);
 
                             Binding(viewModel, m => m.SelectedBaudRateIndex)
                                 .On(baudRateCombo, combo => combo.SelectedIndex).TwoWay();

@@ -87,8 +87,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
             {
                 ModuleClass = (int)ModuleClass.DoorIOExpanded,
                 ModuleType = (int)ModuleType.None,
-                ModuleTerminal1Usage = (int)TerminalUsage.None,
-                ModuleTerminal2Usage = (int)TerminalUsage.None,
+                ModuleTerminal1Usage = (int)ModuleTerminal1Usage.Disabled,
+                ModuleTerminal2Usage = (int)ModuleTerminal2Usage.Disabled,
             };
 
             // Only enabled doors are offered; this is evaluated lazily, so it reflects door states
@@ -205,10 +205,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
 
             this.mainPanel.AddUserClass("ControllerIoSmartReader");
 
-            this.addButton = new NButton()
-            {
-                Content = SR.Add
-            };
+            this.addButton = new NButton(SR.Add);
 
             this.InitializeSmartReaderRows();
 

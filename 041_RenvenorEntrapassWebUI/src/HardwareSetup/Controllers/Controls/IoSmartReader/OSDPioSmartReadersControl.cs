@@ -16,8 +16,6 @@ using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Controls.
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Controls.OSDPioSmartReaders.OSDPioSmartReaderRow;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
-using Renvenor.Entrapass.Web.UI.Services.Resources;
-using Renvenor.Entrapass.Web.UI.Views;
 
 namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartReader
 {

@@ -23,12 +23,13 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfi
         {
             this.KtesControllerViewModel = model;
             // CardNumber and CardHolderId are the two values the link control reads and writes;
-            // UseCardHolder is passed as doNotSetProperty, and the setter stores it on the model's
-            // postal-lock selection.
+            // UseCardHolder is passed as useCardHolder, and the setter stores it on the model's
+            // postal-lock selection; no Wiegand display format is given, so the card number takes
+            // the format 0 mask.
             this.LinkCardHolderViewModel = new LinkCardHolderViewModel<KtesConfigurationViewModel, string, int?>(this,
                 m => m.CardNumber,
                 m => m.CardHolderId,
-                doNotSetProperty: UseCardHolder);
+                wiegandDisplayFormat: null, useCardHolder: UseCardHolder);
 
             // Evaluated once here: the flag is true only when a cardholder is linked or a card
             // number is set, and later edits to the link do not update it.
@@ -125,7 +126,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfi
                 // The model stores the format as its int value; only the Custom format shows the
                 // custom reader combo box.
                 KtesControllerViewModel.KtesModel.WiegandOutputFormat = (int)Readers.ElementAt(value).Key;
-                if (Readers.ElementAt(value).Key == KTESWiegandOutputFormat.Custom)
+                if (Readers.ElementAt(value).Key == KTESWiegandOutputFormat.KTES_WIEGAND_OUTPUT_FORMAT_CUSTOM)
                     this.DisplayCustomReaderComboBox = true;
                 else
                     this.DisplayCustomReaderComboBox = false;
@@ -229,9 +230,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfi
                     relayFieldModel = Relays?.FirstOrDefault(i => i.Id == controller.FKRelayPostalLock);
                     SelectedPostalLockRelayIndex = Relays?.IndexOf(relayFieldModel) ?? -1;
 
-                    // A stored null format selects HIDProx34Bit, so the setter below writes that
+                    // A stored null format selects the 34-bit (HID Prox) format, so the setter below writes that
                     // format into the model.
-                    KTESWiegandOutputFormat readerFormat = (KTESWiegandOutputFormat?)controller.WiegandOutputFormat ?? KTESWiegandOutputFormat.HIDProx34Bit;
+                    KTESWiegandOutputFormat readerFormat = (KTESWiegandOutputFormat?)controller.WiegandOutputFormat ?? KTESWiegandOutputFormat.KTES_WIEGAND_OUTPUT_FORMAT_34_BITS;
                     SelectedReaderIndex = Readers?.IndexOf(readerFormat) ?? -1;
 
                     ReaderDriverModel customReader =

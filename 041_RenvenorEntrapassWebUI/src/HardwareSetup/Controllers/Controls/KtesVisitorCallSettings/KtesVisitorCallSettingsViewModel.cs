@@ -4,7 +4,6 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.Web.Collections.Generic;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
-using Renvenor.Entrapass.Web.UI.MVVM.ViewModels;
 
 namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesVisitorCallSettings
 {

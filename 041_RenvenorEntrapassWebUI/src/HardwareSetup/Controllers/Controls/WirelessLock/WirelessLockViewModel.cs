@@ -44,7 +44,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.WirelessL
             get
             {
                 var summaryIsVisible = GetProperty<bool>();
-                return !ApplicationContext.SmartService.Operator.Hattrix && viewModel.ControllerModel.LicenseDoors.Any();
+                return ApplicationContext.SmartService.Operator.Hattrix != true && viewModel.ControllerModel.LicenseDoors.Any();
             }
             set { SetProperty(value); }
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
-using Renvenor.Entrapass.Web.Controller.Core;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Controls;

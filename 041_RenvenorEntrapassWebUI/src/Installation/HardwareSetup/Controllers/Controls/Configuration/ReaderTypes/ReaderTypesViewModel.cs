@@ -509,7 +509,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Contr
 
             // Reads the ReaderIndex property that matches the row through the expression; a row
             // outside 0 to 7 gives a null expression.
-            int index = (int)PropertyInfoChain.FromExpression(expression).GetValue(this, System.Array.Empty<object>());
+            int index = (int)PropertyInfoChain.FromExpression(expression).GetValue(this);
             return this.GetReaderName(index);
         }
 

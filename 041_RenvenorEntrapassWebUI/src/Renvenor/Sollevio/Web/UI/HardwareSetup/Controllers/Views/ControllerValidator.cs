@@ -2,11 +2,11 @@ using FluentValidation;
 using System;
 using System.Globalization;
 using System.Linq;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web;
 using System.Text.RegularExpressions;
 
-namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Views
+namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
 {
     /// <summary>
     /// Every rule runs against the whole view model and reports failures under a property name such

@@ -2,19 +2,19 @@ using System;
 using System.Threading.Tasks;
 using FluentValidation;
 using Nevron.Nov.Dom;
+using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.SmartService.Client;
-using Renvenor.Sollevio.Web.UI.Analytics;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Controllers;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Connections;
-using Renvenor.Sollevio.Web.UI.Installation.HardwareSetup.Connections;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.Wizard;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Resources;
-using Renvenor.Sollevio.Web.UI.Tabs;
+using Renvenor.Entrapass.SmartService.Client;
+using Renvenor.Entrapass.Web.UI.Analytics;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.Wizard;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Tabs;
 
-namespace Renvenor.Sollevio.Web.UI.Installation.HardwareSetup.Controllers
+namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
 {
     public class ControllerWizardStep1Validator : AbstractValidator<ControllerWizardViewModel>
     {

@@ -2,13 +2,12 @@ using Nevron.Nov.UI;
 using Nevron.Nov.Layout;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
-using Renvenor.Sollevio.Web.UI.Shared;
-using Renvenor.Sollevio.Web.Core;
-using Renvenor.Sollevio.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Shared;
+using Renvenor.Entrapass.Web.NOV;
 using System.Linq;
 using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.Installation.HardwareSetup.Controllers {
+namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers {
     public class ReviewStepControl: ControlBase {
 
         private ControllerWizardViewModel viewModel;

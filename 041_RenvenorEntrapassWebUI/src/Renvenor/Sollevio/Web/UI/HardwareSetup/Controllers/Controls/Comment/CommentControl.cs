@@ -1,12 +1,10 @@
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Controllers;
-using Renvenor.Sollevio.Web.Localization;
-using Renvenor.Sollevio.Web.UI.Common.ViewTypes;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Views;
-using Renvenor.Sollevio.Web.UI.Helpers;
-using Renvenor.Sollevio.Web.UI.Mvvm;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
+using Renvenor.Entrapass.Web.UI.Helpers;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 
-namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Comment
+namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Comment
 {
     /// <summary>
     /// Tab holding the controller's free-text comment, two-way bound to ControllerModel.Comment.

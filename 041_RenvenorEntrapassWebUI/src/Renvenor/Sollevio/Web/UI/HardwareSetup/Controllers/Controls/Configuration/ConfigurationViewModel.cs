@@ -2,17 +2,16 @@ using System;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Controllers;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Controllers.Readers.Configuration;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Systems;
-using Renvenor.Sollevio.Web.Collections.Generic;
-using Renvenor.Sollevio.Web.UI.Helpers;
-using Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Views;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
+using Renvenor.Entrapass.Web.Collections.Generic;
+using Renvenor.Entrapass.Web.UI.Helpers;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Configuration
+namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configuration
 {
     /// <summary>
     /// View model for a controller's hardware settings. Each Selected...Index property holds a
@@ -255,10 +254,10 @@ namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Configurat
 
             // Handle previous selection of Kantech
             var key1 = ReaderProtocol.GetItem(PreviousReaderProtocolIndex).Key;
-            if (key1 == InputReaderCommunicationProtocolType.Kantech)
+            if (key1 == InputReaderCommunicationProtocolType.None)
             {
                 // Check the validation of New OSDP reader
-                if ((ControllerViewModel.TrackedModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.Osdp))
+                if ((ControllerViewModel.TrackedModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP))
                     || CheckOnOffState())
                 {
                     ShowReaderCommunicationProtocolWarning(SR.Error, SR.ioSmartioModuleEnabledexitreaderAlreadyDefineMsgDescription);
@@ -267,7 +266,7 @@ namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Configurat
                 }
 
                 // Check the validation of new OSDPIoSmartReader
-                else if ((ControllerViewModel.TrackedModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OsdpIoSmart))
+                else if ((ControllerViewModel.TrackedModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP_IO_SMART))
                     || CheckOnOffState())
                 {
                     ShowReaderCommunicationProtocolWarning(SR.Error, SR.CantKantechToOSDPioSmart);
@@ -282,17 +281,17 @@ namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Configurat
             }
 
             // Handle previous selection of OSDPIoSmart
-            else if (key1 == InputReaderCommunicationProtocolType.OsdpIoSmart)
+            else if (key1 == InputReaderCommunicationProtocolType.OSDP_IO_SMART)
             {
                 // Only OsdpIoSmart modules block a move away from OsdpIoSmart. With none defined,
                 // any target is accepted.
-                if (ControllerViewModel.TrackedOsdpIoSmartModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.Kantech))
+                if (ControllerViewModel.TrackedOsdpIoSmartModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.None))
                 {
                     ShowReaderCommunicationProtocolWarning(SR.Error, SR.CantOSDPioSmartToKantech);
                     isReaderProtocolTimerEnable = false;
                     SelectedReaderProtocolIndex = PreviousReaderProtocolIndex;
                 }
-                else if (ControllerViewModel.TrackedOsdpIoSmartModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.Osdp))
+                else if (ControllerViewModel.TrackedOsdpIoSmartModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP))
                 {
                     ShowReaderCommunicationProtocolWarning(SR.Error, SR.CantOSDPioSmartToOSDP);
                     isReaderProtocolTimerEnable = false;
@@ -306,16 +305,16 @@ namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Configurat
             }
 
             // Handle previous selection of OSDP
-            else if (key1 == InputReaderCommunicationProtocolType.Osdp)
+            else if (key1 == InputReaderCommunicationProtocolType.OSDP)
             {
                 // Only OSDP modules block a move away from OSDP. Exit doors are not checked here.
-                if (ControllerViewModel.TrackedOsdpModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.Kantech))
+                if (ControllerViewModel.TrackedOsdpModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.None))
                 {
                     ShowReaderCommunicationProtocolWarning(SR.Error, SR.OsdpReaderIsDefined);
                     isReaderProtocolTimerEnable = false;
                     SelectedReaderProtocolIndex = PreviousReaderProtocolIndex;
                 }
-                else if (ControllerViewModel.TrackedOsdpModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OsdpIoSmart))
+                else if (ControllerViewModel.TrackedOsdpModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP_IO_SMART))
                 {
                     ShowReaderCommunicationProtocolWarning(SR.Error, SR.CantOSDPToOSDPioSmart);
                     isReaderProtocolTimerEnable = false;
@@ -496,9 +495,9 @@ namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Configurat
         {
             KeypadTypes = EnumHelper.ToOrderedDictionary<KeypadTypes>();
 
-            // Remove Unknown as first item
-            var kvp = EnumHelper.ToKeyValue(Renvenor.Sollevio.SmartService.Client.Business.Models.KeypadTypes.Unknown).Value;
-            // Moves Unknown to the front, so index 0 of the keypad list is always Unknown.
+            // Remove Undefined as first item
+            var kvp = EnumHelper.ToKeyValue(Renvenor.Entrapass.SmartService.Client.Business.Models.KeypadTypes.Undefined).Value;
+            // Moves Undefined (the unknown keypad) to the front, so index 0 of the keypad list is always Undefined.
             KeypadTypes.Remove(kvp.Key);
             KeypadTypes.Insert(0, kvp.Key, kvp.Value);
 
@@ -516,15 +515,15 @@ namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Configurat
             // will not be found by IndexOf.
             BaudRates = new OrderedDictionary<BaudRate, string>
             {
-                { BaudRate.BAUD_115200
+                { BaudRate.Rate115200
                     , "115200" },
-                { BaudRate.BAUD_57600
+                { BaudRate.Rate57600
                     , "57600" },
-                { BaudRate.BAUD_38400
+                { BaudRate.Rate38400
                     , "38400" },
-                { BaudRate.BAUD_19200
+                { BaudRate.Rate19200
                     , "19200" },
-                { BaudRate.BAUD_9600
+                { BaudRate.Rate9600
                     , "9600" }
             };
             VitalLEDs = EnumHelper.ToOrderedDictionary<VitalLEDsType>();
@@ -537,9 +536,9 @@ namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.Configurat
 
         private async Task LoadReaderTemplates(CancellationToken cancellationToken)
         {
-            // The list is requested with the OsdpIoSmart field type, then filtered here by the
+            // The list is requested with every extra field (the template type among them), then filtered here by the
             // controller's own protocol.
-            var items = await ApplicationContext.Current.SystemService.GetReaderTemplateListEXTAsync(ReaderTemplateFieldType.OsdpIoSmart, cancellationToken);               // initial list of templates (for OsdpIoSmart)
+            var items = await ApplicationContext.Current.SystemService.GetReaderTemplateListEXTAsync(ReaderTemplateFieldType.All, cancellationToken);               // initial list of templates (with their descriptions and template types)
 
             var templates = new OrderedDictionary<int, string>();
             templates.Add(0, SR.None);

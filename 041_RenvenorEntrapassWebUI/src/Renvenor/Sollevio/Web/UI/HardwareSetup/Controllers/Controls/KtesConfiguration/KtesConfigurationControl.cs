@@ -1,25 +1,25 @@
 using System;
 using System.Collections.Generic;
-using Renvenor.Sollevio.SmartService.Client.Business.Models;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Inputs;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Relays;
-using Renvenor.Sollevio.SmartService.Client.Business.Models.Schedules;
-using Renvenor.Sollevio.Web;
-using Renvenor.Sollevio.Web.Collections.Generic;
-using Renvenor.Sollevio.Web.Configuration;
-using Renvenor.Sollevio.Web.NOV;
-using Renvenor.Sollevio.Web.UI.Controls;
-using Renvenor.Sollevio.Web.UI.Controls.LinkCardHolder;
-using Renvenor.Sollevio.Web.UI.Converters;
-using Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Views;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Relays;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules;
+using Renvenor.Entrapass.Web;
+using Renvenor.Entrapass.Web.Collections.Generic;
+using Renvenor.Entrapass.Web.Configuration;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.LinkCardHolder;
+using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
 using Nevron.Nov;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
-using Renvenor.Sollevio.Web.UI.Mvvm;
-using Renvenor.Sollevio.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.Mvvm;
+using Renvenor.Entrapass.Web.UI.Resources;
 
-namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.KtesConfiguration
+namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfiguration
 {
    public class KtesConfigurationControl : ControlBase
    {
@@ -213,12 +213,12 @@ namespace Renvenor.Sollevio.Web.UI.HardwareSetup.Controllers.Controls.KtesConfig
       /// </summary>
       private void InitializeReaderTypeComboBoxes()
       {
-         IOrderedDictionary<Renvenor.Sollevio.SmartService.Client.Business.Models.Controllers.KTESWiegandOutputFormat, string> readers = viewModel.Readers;
+         IOrderedDictionary<Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers.KTESWiegandOutputFormat, string> readers = viewModel.Readers;
          if (readers != null)
          {
             readers.ForEach(reader => readerTypeCombo.Items.Add(new NComboBoxItem(reader.Value)));
          }
-         IList<Renvenor.Sollevio.SmartService.Client.Business.Models.Controllers.ReaderDriverModel> customReaders = viewModel.CustomReaders;
+         IList<Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers.ReaderDriverModel> customReaders = viewModel.CustomReaders;
          if (customReaders == null)
          {
             return;
