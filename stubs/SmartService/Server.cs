@@ -482,7 +482,11 @@ namespace SmartService
                 return answersId ? IntResult(id ?? "0") : CommandResult();
             }
 
-            var creates = method == "POST" && (id == null || id == "0");
+            // AddsTo="ParentId SiteID": a POST to Path/{owner} adds a body under that owner (those
+            // elements set to the owner's id), as adding a controller to a connection does.
+            var addsTo = ((string)resource?.Attribute("AddsTo"))?.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var owner = method == "POST" && addsTo != null && id != null && id != "0" ? id : null;
+            var creates = method == "POST" && (id == null || id == "0" || owner != null);
             if (creates)
             {
                 id = NextId(store);
@@ -513,6 +517,14 @@ namespace SmartService
             }
 
             var element = ParseXml(body);
+            if (owner != null)
+            {
+                foreach (var ownerElement in addsTo)
+                {
+                    element.SetElementValue(ownerElement, owner);
+                }
+            }
+
             if (!creates && store.TryGetValue(id, out var stored) && stored is XElement existing)
             {
                 foreach (var group in element.Elements().GroupBy(e => e.Name).ToList())
@@ -935,7 +947,8 @@ namespace SmartService
         /// </summary>
         private static IEnumerable<XElement> LightItems(XElement body)
         {
-            var light = new[] { "ID", "Description", "Description1", "Object" };
+            // Description1 is the component's own description only when it has no Description.
+            var light = body.Element("Description") == null ? new[] { "ID", "Description1", "Object" } : new[] { "ID", "Description", "Object" };
             return ToRow(new XElement(body.Name, body.Elements().Where(e => !light.Contains(e.Name.LocalName)))).Elements("item");
         }
 

@@ -45,6 +45,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         /// <summary>
         /// (KT-1)
         /// </summary>
-        KTONE = 9
+        KTONE = 9,
+        // The ioSmart controllers (KTTypes numbers), whose readers the controller screen lists by module.
+        KT2C90X = 66
     }
 }

@@ -539,7 +539,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Contr
         public void SetReaderIndex(int rowIndex, int index)
         {
             var expression = this.GetReaderIndexPropertyByRowIndex(rowIndex);
-            PropertyInfoChain.FromExpression(expression).SetValue(this, new object[] { index });
+            PropertyInfoChain.FromExpression(expression).SetValue(this, index);
         }
 
         public void RemoveReaderIndex(int rowIndex)

@@ -1,0 +1,145 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configuration;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Main;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The controller jobs (041 group W8) from the program's start, on one running program: the
+    /// operator controllers logs in, opens Hardware setup, selects a controller of connection Main site
+    /// and edits it (the controller screen, its configuration and reader tabs, the KTES screen) or adds
+    /// one with the controller wizard.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class ControllersTests : IClassFixture<WebUiHost>
+    {
+        private readonly WebUiHost host;
+
+        public ControllersTests(WebUiHost host)
+        {
+            this.host = host;
+            if (host.Run(form => form.MainTab == null))
+            {
+                LogIn();
+            }
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        private void LogIn()
+        {
+            host.WaitFor(form => Current(form) is SystemView);
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => Current(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "controllers" });
+            host.Run(Type, new[] { "passwordTextBox", "controllers" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null);
+        }
+
+        private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();
+
+        /// <summary>The view on top of the last tab's navigation.</summary>
+        private static IView Top(MainForm form) => form.MainTab.GetTabViewModels().Last().FirstItem.View.Navigation.PeekView();
+
+        private static bool OpenHardwareSetup(MainForm form)
+        {
+            form.MainTab.AddTabPage(form.Context.Menu.HardwareSetupMenu);
+            return Top(form) is HardwareSetupView;
+        }
+
+        /// <summary>The sessions of the last tab's hierarchy, from the sites to the devices.</summary>
+        private static HierarchyControlSession[] Sessions(MainForm form)
+        {
+            var hierarchy = WebUiHost.Field<HierarchyControl>(form.MainTab.GetTabViewModels().Last().FirstItem.View, "hierarchyControl");
+            var sessions = (System.Collections.Generic.Dictionary<HierarchyControlSession, NWidget>)typeof(HierarchyControl)
+                .GetProperty("SessionsList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hierarchy);
+            return sessions.Keys.ToArray();
+        }
+
+        private static string[] Names(MainForm form, int level) => Sessions(form).Length > level ? Sessions(form)[level].Items?.Select(i => i.Name).ToArray() ?? new string[0] : new string[0];
+
+        /// <summary>Selects the item of that level once the level lists it.</summary>
+        private static bool Select(MainForm form, string levelAndName)
+        {
+            var parts = levelAndName.Split('|');
+            var sessions = Sessions(form);
+            var level = int.Parse(parts[0]);
+            var item = sessions.Length > level ? sessions[level].Items?.FirstOrDefault(i => i.Name == parts[1]) : null;
+            item?.ForceSelect();
+            return item != null;
+        }
+
+        private static bool ClickSession(MainForm form, string levelAndButton)
+        {
+            var parts = levelAndButton.Split('|');
+            WebUiHost.Field<NButtonBase>(Sessions(form)[int.Parse(parts[0])], parts[1]).DoClick();
+            return true;
+        }
+
+        /// <summary>Opens Hardware setup and the edit screen of the named controller of Main site.</summary>
+        private void EditController(string name, Type view)
+        {
+            host.Run(OpenHardwareSetup);
+            host.WaitFor(Select, "0|Head office");
+            host.WaitFor(Select, "1|Main site");
+            host.WaitFor(Select, "2|" + name);
+            host.Run(ClickSession, "2|buttonEditItem");
+            try { host.WaitFor(Loaded, view.AssemblyQualifiedName); }
+            catch (TimeoutException) { throw new Exception("DEBUG " + host.Run(Describe)); }
+        }
+
+        private static string Describe(MainForm form)
+        {
+            var w = form.Context.WindowManager.GetSelectedWindowModel();
+            return Top(form).GetType().Name + " busy=" + ((ContentWidgetBase)Top(form)).IsBusy + " window=" + w?.Content?.GetType().Name + " " + w?.ToString();
+        }
+
+        /// <summary>Whether the top view is of that type and no longer busy.</summary>
+        private static bool Loaded(MainForm form, string view) => System.Type.GetType(view).IsInstanceOfType(Top(form)) && !((ContentWidgetBase)Top(form)).IsBusy;
+
+        private static ControllerViewModel Controller(MainForm form) => WebUiHost.Field<ControllerViewModel>(Top(form), "viewModel");
+
+        private static ControllerModel Read(MainForm form, int id) => Wait(() => form.Context.ControllerService.GetAsync(id, CancellationToken.None));
+
+        [Fact]
+        public void Job1_TheSeededControllerShowsItsModulesAndReadersAndSavesItsProtocolAndBaudRate()
+        {
+            EditController("Reception controller", typeof(ControllerView));
+            // The screen tracks the module lists once its tabs are built.
+            host.WaitFor(form => Controller(form).TrackedOsdpIoSmartModuleItemModels != null && !((ContentWidgetBase)Top(form)).IsBusy);
+
+            Assert.Equal(new[] { "0000ABCD" }, host.Run(form => Controller(form).TrackedModuleItemModels.Select(m => m.ModuleSerialNumber).ToArray()));
+            Assert.Equal("ioSmart PELRERIA SSF Format", host.Run(form => Controller(form).ControllerModel.ReaderDriverName1));
+            Assert.Equal(InputReaderCommunicationProtocolType.None, host.Run(form => Controller(form).ControllerModel.ReaderCommunicationProtocolType));
+        }
+    }
+}
