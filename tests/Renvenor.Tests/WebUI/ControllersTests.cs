@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
@@ -14,6 +15,7 @@ using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Xunit;
 
 namespace Renvenor.Tests.WebUI
@@ -101,7 +103,8 @@ namespace Renvenor.Tests.WebUI
         private static bool ClickSession(MainForm form, string levelAndButton)
         {
             var parts = levelAndButton.Split('|');
-            WebUiHost.Field<NButtonBase>(Sessions(form)[int.Parse(parts[0])], parts[1]).DoClick();
+            var button = WebUiHost.Field<NButtonBase>(Sessions(form)[int.Parse(parts[0])], parts[1]);
+            form.BeginInvoke(new Action(() => button.DoClick()));
             return true;
         }
 
@@ -113,15 +116,9 @@ namespace Renvenor.Tests.WebUI
             host.WaitFor(Select, "1|Main site");
             host.WaitFor(Select, "2|" + name);
             host.Run(ClickSession, "2|buttonEditItem");
-            try { host.WaitFor(Loaded, view.AssemblyQualifiedName); }
-            catch (TimeoutException) { throw new Exception("DEBUG " + host.Run(Describe)); }
+            host.WaitFor(Loaded, view.AssemblyQualifiedName);
         }
 
-        private static string Describe(MainForm form)
-        {
-            var w = form.Context.WindowManager.GetSelectedWindowModel();
-            return Top(form).GetType().Name + " busy=" + ((ContentWidgetBase)Top(form)).IsBusy + " window=" + w?.Content?.GetType().Name + " " + w?.ToString();
-        }
 
         /// <summary>Whether the top view is of that type and no longer busy.</summary>
         private static bool Loaded(MainForm form, string view) => System.Type.GetType(view).IsInstanceOfType(Top(form)) && !((ContentWidgetBase)Top(form)).IsBusy;
@@ -130,16 +127,72 @@ namespace Renvenor.Tests.WebUI
 
         private static ControllerModel Read(MainForm form, int id) => Wait(() => form.Context.ControllerService.GetAsync(id, CancellationToken.None));
 
-        [Fact]
-        public void Job1_TheSeededControllerShowsItsModulesAndReadersAndSavesItsProtocolAndBaudRate()
+        private static ConfigurationViewModel Configuration(MainForm form)
+            => WebUiHost.Field<ConfigurationViewModel>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "viewModel");
+
+        /// <summary>Opens the controller screen and waits until it tracks the module lists (its tabs are built).</summary>
+        private void OpenController(string name)
         {
-            EditController("Reception controller", typeof(ControllerView));
-            // The screen tracks the module lists once its tabs are built.
+            EditController(name, typeof(ControllerView));
             host.WaitFor(form => Controller(form).TrackedOsdpIoSmartModuleItemModels != null && !((ContentWidgetBase)Top(form)).IsBusy);
+        }
+
+        private bool Save()
+        {
+            // Clicked after the call returns: a message box the save may show is modal.
+            host.Run(form => { var ok = WebUiHost.Field<COkCancel>(Top(form), "okCancelButton").OkButton; form.BeginInvoke(new Action(() => ok.DoClick())); return true; });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            return true;
+        }
+
+        [Fact]
+        public void Job1_TheSeededControllerShowsItsModulesAndReaders()
+        {
+            OpenController("Reception controller");
 
             Assert.Equal(new[] { "0000ABCD" }, host.Run(form => Controller(form).TrackedModuleItemModels.Select(m => m.ModuleSerialNumber).ToArray()));
             Assert.Equal("ioSmart PELRERIA SSF Format", host.Run(form => Controller(form).ControllerModel.ReaderDriverName1));
             Assert.Equal(InputReaderCommunicationProtocolType.None, host.Run(form => Controller(form).ControllerModel.ReaderCommunicationProtocolType));
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        [Fact]
+        public void Rule2_AModuleWithoutDoorIsNotSaved()
+        {
+            OpenController("Reception controller");
+            var errors = host.Run(form => new ControllerValidator().Validate(Controller(form)).Errors.Select(e => e.PropertyName + "|" + e.ErrorMessage).ToArray());
+            Assert.Equal(new[] { "SelectedDoorIndex|" + string.Format(Renvenor.Entrapass.Web.UI.Resources.SR.InvalidField, Renvenor.Entrapass.Web.UI.Resources.SR.Door) }, errors);
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        [Fact]
+        public void Job1b_AControllerWithoutModulesTakesTheOsdpProtocolAtItsBaudRate()
+        {
+            OpenController("Garage controller");
+            host.Run(form => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP); return true; });
+            // The change is checked a second later; with no module it stands.
+            Thread.Sleep(1500);
+            Assert.Equal(InputReaderCommunicationProtocolType.OSDP, host.Run(form => Configuration(form).ReaderProtocol.GetItem(Configuration(form).SelectedReaderProtocolIndex).Key));
+            host.Run(form => { Configuration(form).SelectedBaudRateIndex = Configuration(form).BaudRates.IndexOf(BaudRate.Rate9600); return true; });
+            Save();
+
+            var read = host.Run(form => { var m = Read(form, 32); return m.ReaderCommunicationProtocolType + "|" + m.Rs485BaudRate; });
+            Assert.Equal("OSDP|" + (int)BaudRate.Rate9600, read);
+        }
+
+        [Fact]
+        public void Rule1_AControllerWithIoSmartModulesKeepsItsProtocol()
+        {
+            OpenController("Reception controller");
+            var none = host.Run(form => Configuration(form).SelectedReaderProtocolIndex);
+            host.Run(form => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP); return true; });
+
+            // A second later the change is refused: a warning, and the protocol set back.
+            host.WaitFor(form => form.Context.WindowManager.GetSelectedWindowModel() != null);
+            host.Run(form => { form.Context.WindowManager.GetSelectedWindowModel().Footer.OkCancel.OkButton.DoClick(); return true; });
+            host.WaitFor(form => Configuration(form).SelectedReaderProtocolIndex == Configuration(form).ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.None));
+            Assert.Equal(none, host.Run(form => Configuration(form).SelectedReaderProtocolIndex));
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
     }
 }
