@@ -9,6 +9,8 @@ using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
+using Renvenor.Entrapass.Web.UI.Controls.TabularContent;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfiguration;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configuration;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
 using Renvenor.Entrapass.Web.UI.Host;
@@ -194,5 +196,47 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(none, host.Run(form => Configuration(form).SelectedReaderProtocolIndex));
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
+            [Fact]
+        public void Job3_AKtesControllersConfigurationLinksACardHolderAndSaves()
+        {
+            EditController("Entry panel", typeof(KtesControllerView));
+            host.WaitFor(form => Ktes(form) != null && !((ContentWidgetBase)Top(form)).IsBusy && KtesConfiguration(form)?.LinkCardHolderViewModel != null);
+            host.Run(form =>
+            {
+                // The link window's choice: card holder 1 (Jane Doe).
+                KtesConfiguration(form).LinkCardHolderViewModel.CardHolder = Wait(() => form.Context.CardholderService.GetAsync(1, CancellationToken.None));
+                return true;
+            });
+            Save();
+
+            var read = host.Run(form => { var k = Wait(() => form.Context.ControllerService.GetKtesAsync(31, CancellationToken.None)); return k.FKCardPostalLockActive + "|" + k.PostalLockSelection; });
+            Assert.Equal("1|" + PostalLockSelections.CardHolder, read);
+        }
+
+        [Fact]
+        public void Job4_ReaderDriversAndFirmwareComeFromTheServer()
+        {
+            OpenController("Reception controller");
+
+            Assert.Equal(new[] { "IoProx PELRERIA XSF Format", "ioSmart PELRERIA SSF Format" }, host.Run(form => Controller(form).Readers.Select(r => r.ReaderDriverName).ToArray()));
+            Assert.Equal(new[] { "SmartCardReader|1.10.2", "HR16|2.04" }, host.Run(form => Wait(() => form.Context.ControllerService.GetFirmwareAsync(CancellationToken.None)).Select(f => f.ControllerType + "|" + f.FirmwareVersion).ToArray()));
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        private static KtesControllerViewModel Ktes(MainForm form) => Top(form) is KtesControllerView ? WebUiHost.Field<KtesControllerViewModel>(Top(form), "viewModel") : null;
+
+        private static KtesConfigurationViewModel KtesConfiguration(MainForm form)
+        {
+            var tabular = Top(form) is KtesControllerView ? WebUiHost.Field<TabularContentControl>(Top(form), "tabularContentControl") : null;
+            if (tabular == null)
+            {
+                return null;
+            }
+
+            var tabs = WebUiHost.Field<System.Collections.IDictionary>(tabular, "tabs");
+            var control = tabs.Values.OfType<KtesConfigurationControl>().FirstOrDefault();
+            return control == null ? null : WebUiHost.Field<KtesConfigurationViewModel>(control, "viewModel");
+        }
+
     }
 }
