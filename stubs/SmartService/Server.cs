@@ -278,16 +278,6 @@ namespace SmartService
                 }
             }
 
-            // PostOwner="SiteID": a POST to Path/{id} adds a body owned by {id} (Controllers/{siteId}).
-            var postOwner = (string)resource?.Attribute("PostOwner");
-            if (postOwner != null && method == "POST" && id != null && body.Length > 0)
-            {
-                var owned = ParseXml(body);
-                owned.SetElementValue(postOwner, id);
-                body = Encoding.UTF8.GetBytes(owned.ToString());
-                id = null;
-            }
-
             lock (gate)
             {
                 var store = Store((string)resource?.Attribute("Store") ?? path);
@@ -514,7 +504,11 @@ namespace SmartService
             }
 
             // Id 0 names no stored body: POST or PUT to X/0 stores a new one.
-            var creates = (method == "POST" && (id == null || id == "0")) || (method == "PUT" && id == "0");
+            // AddsTo="ParentId SiteID": a POST to Path/{owner} adds a body under that owner (those
+            // elements set to the owner's id), as adding a controller to a connection does.
+            var addsTo = ((string)resource?.Attribute("AddsTo"))?.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var owner = method == "POST" && addsTo != null && id != null && id != "0" ? id : null;
+            var creates = (method == "POST" && (id == null || id == "0" || owner != null)) || (method == "PUT" && id == "0");
             if (creates)
             {
                 id = NextId(store);
@@ -545,6 +539,14 @@ namespace SmartService
             }
 
             var element = ParseXml(body);
+            if (owner != null)
+            {
+                foreach (var ownerElement in addsTo)
+                {
+                    element.SetElementValue(ownerElement, owner);
+                }
+            }
+
             if (!creates && store.TryGetValue(id, out var stored) && stored is XElement existing)
             {
                 foreach (var group in element.Elements().GroupBy(e => e.Name).ToList())
@@ -1023,7 +1025,8 @@ namespace SmartService
         /// </summary>
         private static IEnumerable<XElement> LightItems(XElement body)
         {
-            var light = new[] { "ID", "Description", "Description1", "Object" };
+            // Description1 is the component's own description only when it has no Description.
+            var light = body.Element("Description") == null ? new[] { "ID", "Description1", "Object" } : new[] { "ID", "Description", "Object" };
             return ToRow(new XElement(body.Name, body.Elements().Where(e => !light.Contains(e.Name.LocalName)))).Elements("item");
         }
 

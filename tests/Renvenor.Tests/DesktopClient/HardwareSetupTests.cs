@@ -55,7 +55,7 @@ namespace Renvenor.Tests.DesktopClient
     <Enrollment><ID>1</ID><MACAddress>00-0A-5C-00-00-01</MACAddress><Status>Online</Status></Enrollment>
   </Resource>
   <Resource Path=""EnrollmentCount"" Count=""Enrollments"" />
-  <Resource Path=""Controllers"" List=""Light"" Component=""10 Controller"" Owner=""SiteID"" PostOwner=""SiteID"">
+  <Resource Path=""Controllers"" List=""Light"" Component=""10 Controller"" Owner=""SiteID"" AddsTo=""SiteID"">
     <Controller><ID>1</ID><Description>Lobby controller</Description><SiteID>1</SiteID><KTType>5</KTType></Controller>
   </Resource>
 </Seed>";

@@ -1,0 +1,242 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Nevron.Nov.UI;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.Web.NOV;
+using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
+using Renvenor.Entrapass.Web.UI.Controls.TabularContent;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfiguration;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configuration;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
+using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
+using Renvenor.Entrapass.Web.UI.Login;
+using Renvenor.Entrapass.Web.UI.Main;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
+using Xunit;
+
+namespace Renvenor.Tests.WebUI
+{
+    /// <summary>
+    /// The controller jobs (041 group W8) from the program's start, on one running program: the
+    /// operator controllers logs in, opens Hardware setup, selects a controller of connection Main site
+    /// and edits it (the controller screen, its configuration and reader tabs, the KTES screen) or adds
+    /// one with the controller wizard.
+    /// </summary>
+    [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
+    public class ControllersTests : IClassFixture<WebUiHost>
+    {
+        private readonly WebUiHost host;
+
+        public ControllersTests(WebUiHost host)
+        {
+            this.host = host;
+            if (host.Run(form => form.MainTab == null))
+            {
+                LogIn();
+            }
+        }
+
+        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
+
+        private static bool Type(MainForm form, string[] fieldAndText)
+        {
+            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
+            return true;
+        }
+
+        private static bool Click(MainForm form, string button)
+        {
+            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
+            return true;
+        }
+
+        private void LogIn()
+        {
+            host.WaitFor(form => Current(form) is SystemView);
+            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
+            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => Current(form) is LoginView);
+            host.Run(Type, new[] { "usernameTextBox", "controllers" });
+            host.Run(Type, new[] { "passwordTextBox", "controllers" });
+            host.Run(Click, "okButton");
+            host.WaitFor(form => form.MainTab != null);
+        }
+
+        private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();
+
+        /// <summary>The view on top of the last tab's navigation.</summary>
+        private static IView Top(MainForm form) => form.MainTab.GetTabViewModels().Last().FirstItem.View.Navigation.PeekView();
+
+        private static bool OpenHardwareSetup(MainForm form)
+        {
+            form.MainTab.AddTabPage(form.Context.Menu.HardwareSetupMenu);
+            return Top(form) is HardwareSetupView;
+        }
+
+        /// <summary>The sessions of the last tab's hierarchy, from the sites to the devices.</summary>
+        private static HierarchyControlSession[] Sessions(MainForm form)
+        {
+            var hierarchy = WebUiHost.Field<HierarchyControl>(form.MainTab.GetTabViewModels().Last().FirstItem.View, "hierarchyControl");
+            var sessions = (System.Collections.Generic.Dictionary<HierarchyControlSession, NWidget>)typeof(HierarchyControl)
+                .GetProperty("SessionsList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hierarchy);
+            return sessions.Keys.ToArray();
+        }
+
+        private static string[] Names(MainForm form, int level) => Sessions(form).Length > level ? Sessions(form)[level].Items?.Select(i => i.Name).ToArray() ?? new string[0] : new string[0];
+
+        /// <summary>Selects the item of that level once the level lists it.</summary>
+        private static bool Select(MainForm form, string levelAndName)
+        {
+            var parts = levelAndName.Split('|');
+            var sessions = Sessions(form);
+            var level = int.Parse(parts[0]);
+            var item = sessions.Length > level ? sessions[level].Items?.FirstOrDefault(i => i.Name == parts[1]) : null;
+            item?.ForceSelect();
+            return item != null;
+        }
+
+        private static bool ClickSession(MainForm form, string levelAndButton)
+        {
+            var parts = levelAndButton.Split('|');
+            var button = WebUiHost.Field<NButtonBase>(Sessions(form)[int.Parse(parts[0])], parts[1]);
+            form.BeginInvoke(new Action(() => button.DoClick()));
+            return true;
+        }
+
+        /// <summary>Opens Hardware setup and the edit screen of the named controller of Main site.</summary>
+        private void EditController(string name, Type view)
+        {
+            host.Run(OpenHardwareSetup);
+            host.WaitFor(Select, "0|Head office");
+            host.WaitFor(Select, "1|Main site");
+            host.WaitFor(Select, "2|" + name);
+            host.Run(ClickSession, "2|buttonEditItem");
+            host.WaitFor(Loaded, view.AssemblyQualifiedName);
+        }
+
+
+        /// <summary>Whether the top view is of that type and no longer busy.</summary>
+        private static bool Loaded(MainForm form, string view) => System.Type.GetType(view).IsInstanceOfType(Top(form)) && !((ContentWidgetBase)Top(form)).IsBusy;
+
+        private static ControllerViewModel Controller(MainForm form) => WebUiHost.Field<ControllerViewModel>(Top(form), "viewModel");
+
+        private static ControllerModel Read(MainForm form, int id) => Wait(() => form.Context.ControllerService.GetAsync(id, CancellationToken.None));
+
+        private static ConfigurationViewModel Configuration(MainForm form)
+            => WebUiHost.Field<ConfigurationViewModel>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "viewModel");
+
+        /// <summary>Opens the controller screen and waits until it tracks the module lists (its tabs are built).</summary>
+        private void OpenController(string name)
+        {
+            EditController(name, typeof(ControllerView));
+            host.WaitFor(form => Controller(form).TrackedOsdpIoSmartModuleItemModels != null && !((ContentWidgetBase)Top(form)).IsBusy);
+        }
+
+        private bool Save()
+        {
+            // Clicked after the call returns: a message box the save may show is modal.
+            host.Run(form => { var ok = WebUiHost.Field<COkCancel>(Top(form), "okCancelButton").OkButton; form.BeginInvoke(new Action(() => ok.DoClick())); return true; });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            return true;
+        }
+
+        [Fact]
+        public void Job1_TheSeededControllerShowsItsModulesAndReaders()
+        {
+            OpenController("Reception controller");
+
+            Assert.Equal(new[] { "0000ABCD" }, host.Run(form => Controller(form).TrackedModuleItemModels.Select(m => m.ModuleSerialNumber).ToArray()));
+            Assert.Equal("ioSmart PELRERIA SSF Format", host.Run(form => Controller(form).ControllerModel.ReaderDriverName1));
+            Assert.Equal(InputReaderCommunicationProtocolType.None, host.Run(form => Controller(form).ControllerModel.ReaderCommunicationProtocolType));
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        [Fact]
+        public void Rule2_AModuleWithoutDoorIsNotSaved()
+        {
+            OpenController("Reception controller");
+            var errors = host.Run(form => new ControllerValidator().Validate(Controller(form)).Errors.Select(e => e.PropertyName + "|" + e.ErrorMessage).ToArray());
+            Assert.Equal(new[] { "SelectedDoorIndex|" + string.Format(Renvenor.Entrapass.Web.UI.Resources.SR.InvalidField, Renvenor.Entrapass.Web.UI.Resources.SR.Door) }, errors);
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        [Fact]
+        public void Job1b_AControllerWithoutModulesTakesTheOsdpProtocolAtItsBaudRate()
+        {
+            OpenController("Garage controller");
+            host.Run(form => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP); return true; });
+            // The change is checked a second later; with no module it stands.
+            Thread.Sleep(1500);
+            Assert.Equal(InputReaderCommunicationProtocolType.OSDP, host.Run(form => Configuration(form).ReaderProtocol.GetItem(Configuration(form).SelectedReaderProtocolIndex).Key));
+            host.Run(form => { Configuration(form).SelectedBaudRateIndex = Configuration(form).BaudRates.IndexOf(BaudRate.Rate9600); return true; });
+            Save();
+
+            var read = host.Run(form => { var m = Read(form, 32); return m.ReaderCommunicationProtocolType + "|" + m.Rs485BaudRate; });
+            Assert.Equal("OSDP|" + (int)BaudRate.Rate9600, read);
+        }
+
+        [Fact]
+        public void Rule1_AControllerWithIoSmartModulesKeepsItsProtocol()
+        {
+            OpenController("Reception controller");
+            var none = host.Run(form => Configuration(form).SelectedReaderProtocolIndex);
+            host.Run(form => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP); return true; });
+
+            // A second later the change is refused: a warning, and the protocol set back.
+            host.WaitFor(form => form.Context.WindowManager.GetSelectedWindowModel() != null);
+            host.Run(form => { form.Context.WindowManager.GetSelectedWindowModel().Footer.OkCancel.OkButton.DoClick(); return true; });
+            host.WaitFor(form => Configuration(form).SelectedReaderProtocolIndex == Configuration(form).ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.None));
+            Assert.Equal(none, host.Run(form => Configuration(form).SelectedReaderProtocolIndex));
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+            [Fact]
+        public void Job3_AKtesControllersConfigurationLinksACardHolderAndSaves()
+        {
+            EditController("Entry panel", typeof(KtesControllerView));
+            host.WaitFor(form => Ktes(form) != null && !((ContentWidgetBase)Top(form)).IsBusy && KtesConfiguration(form)?.LinkCardHolderViewModel != null);
+            host.Run(form =>
+            {
+                // The link window's choice: card holder 1 (Jane Doe).
+                KtesConfiguration(form).LinkCardHolderViewModel.CardHolder = Wait(() => form.Context.CardholderService.GetAsync(1, CancellationToken.None));
+                return true;
+            });
+            Save();
+
+            var read = host.Run(form => { var k = Wait(() => form.Context.ControllerService.GetKtesAsync(31, CancellationToken.None)); return k.FKCardPostalLockActive + "|" + k.PostalLockSelection; });
+            Assert.Equal("1|" + PostalLockSelections.CardHolder, read);
+        }
+
+        [Fact]
+        public void Job4_ReaderDriversAndFirmwareComeFromTheServer()
+        {
+            OpenController("Reception controller");
+
+            Assert.Equal(new[] { "IoProx PELRERIA XSF Format", "ioSmart PELRERIA SSF Format" }, host.Run(form => Controller(form).Readers.Select(r => r.ReaderDriverName).ToArray()));
+            Assert.Equal(new[] { "SmartCardReader|1.10.2", "HR16|2.04" }, host.Run(form => Wait(() => form.Context.ControllerService.GetFirmwareAsync(CancellationToken.None)).Select(f => f.ControllerType + "|" + f.FirmwareVersion).ToArray()));
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        private static KtesControllerViewModel Ktes(MainForm form) => Top(form) is KtesControllerView ? WebUiHost.Field<KtesControllerViewModel>(Top(form), "viewModel") : null;
+
+        private static KtesConfigurationViewModel KtesConfiguration(MainForm form)
+        {
+            var tabular = Top(form) is KtesControllerView ? WebUiHost.Field<TabularContentControl>(Top(form), "tabularContentControl") : null;
+            if (tabular == null)
+            {
+                return null;
+            }
+
+            var tabs = WebUiHost.Field<System.Collections.IDictionary>(tabular, "tabs");
+            var control = tabs.Values.OfType<KtesConfigurationControl>().FirstOrDefault();
+            return control == null ? null : WebUiHost.Field<KtesConfigurationViewModel>(control, "viewModel");
+        }
+
+    }
+}
