@@ -1,14 +1,22 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Renvenor.Entrapass.Business.Models;
 
 namespace Renvenor.Entrapass.Business.Events
 {
     /// <summary>
     /// Watches the reports being built for the whole program (one instance), from the server's event stream
-    /// (EventsMonitoringTask); the program's exit disposes it, which ends what it watches.
+    /// (EventsMonitoringTask); the program's exit disposes it, which ends what it watches. It holds each report's
+    /// events as they come (ReportEventsReceived), tells how many a report holds (OnReportBuildingStatus) and
+    /// raises the report's state (Succeeded once the report is complete) until the wizard takes its data.
     /// </summary>
     public sealed class EventWatcherForReports : EventWatcher
     {
         private static readonly Lazy<EventWatcherForReports> instance = new Lazy<EventWatcherForReports>(() => new EventWatcherForReports());
+
+        private readonly Dictionary<int, List<EventInfo>> reportData = new Dictionary<int, List<EventInfo>>();
+        private readonly HashSet<int> completedReports = new HashSet<int>();
 
         private EventWatcherForReports()
         {
@@ -17,6 +25,71 @@ namespace Renvenor.Entrapass.Business.Events
         public static EventWatcherForReports Instance
         {
             get { return instance.Value; }
+        }
+
+        public event EventHandler<WatchedReportRaisedEventArgs> WatchedReportsEventRaised;
+
+        public event Action<int, int> OnReportBuildingStatus;
+
+        /// <summary>
+        /// A report's events as the stream hands them on; complete when the report's last events came.
+        /// </summary>
+        public void ReportEventsReceived(int reportId, IEnumerable<EventInfo> events, bool complete)
+        {
+            int count;
+            lock (reportData)
+            {
+                List<EventInfo> data;
+                if (!reportData.TryGetValue(reportId, out data))
+                {
+                    reportData[reportId] = data = new List<EventInfo>();
+                }
+
+                data.AddRange(events);
+                count = data.Count;
+                if (complete)
+                {
+                    completedReports.Add(reportId);
+                }
+            }
+
+            OnReportBuildingStatus?.Invoke(reportId, count);
+            RefreshCrawlerStatus();
+        }
+
+        /// <summary>
+        /// Raises the state of each complete report the watcher still holds.
+        /// </summary>
+        public void RefreshCrawlerStatus()
+        {
+            List<int> completed;
+            lock (reportData)
+            {
+                completed = completedReports.ToList();
+            }
+
+            foreach (var reportId in completed)
+            {
+                WatchedReportsEventRaised?.Invoke(this, new WatchedReportRaisedEventArgs(reportId, ReportReceptionState.Succeeded));
+            }
+        }
+
+        public IEnumerable<EventInfo> GetReportData(int reportId)
+        {
+            lock (reportData)
+            {
+                List<EventInfo> data;
+                return reportData.TryGetValue(reportId, out data) ? data.ToList() : new List<EventInfo>();
+            }
+        }
+
+        public void DeleteReportData(int reportId)
+        {
+            lock (reportData)
+            {
+                reportData.Remove(reportId);
+                completedReports.Remove(reportId);
+            }
         }
     }
 }
