@@ -11,6 +11,7 @@ namespace Renvenor.Entrapass.Business.Enums
         ALARMSYSTEM = 3,
         AREA = 4,
         CARD = 5,
+        Card = CARD,
         CARDACCESSGROUP = 6,
         CARDARCHIVE = 7,
         CARDTYPE = 8,

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Entities;
 
 namespace Renvenor.Entrapass.Business.Models
@@ -16,7 +20,18 @@ namespace Renvenor.Entrapass.Business.Models
             var at = (row.GetItemValue("DT") ?? string.Empty).Split(new[] { ' ' }, 2);
             EventDate = at[0];
             EventTime = at.Length > 1 ? at[1] : string.Empty;
+            // The components the event names, of the parameters whose object is a known component type.
+            foreach (var parameter in new[] { "P1", "P2", "P3", "P4" })
+            {
+                ComponentType type;
+                if (Enum.TryParse(row.GetItemValue(parameter + "OBJ") ?? string.Empty, true, out type))
+                {
+                    components.Add(new EventComponentInfo { Type = type, Id = row.GetItemValue(parameter + "ID") });
+                }
+            }
         }
+
+        private readonly List<EventComponentInfo> components = new List<EventComponentInfo>();
 
         public string EventNumber { get; private set; }
 
@@ -30,5 +45,18 @@ namespace Renvenor.Entrapass.Business.Models
         /// The text of the first component the event names.
         /// </summary>
         public string Description { get; private set; }
+    
+        public bool HasComponentOfType(ComponentType type)
+        {
+            return components.Any(component => component.Type == type);
+        }
+
+        /// <summary>
+        /// The first component of the type that the event names.
+        /// </summary>
+        public EventComponentInfo ComponentOfType(ComponentType type)
+        {
+            return components.First(component => component.Type == type);
+        }
     }
 }

@@ -85,7 +85,7 @@ namespace Renvenor.Tests.DesktopClient
                 this.rows = rows;
             }
 
-            public string Title => "Quick report";
+            public string Title { get; set; } = "Quick report";
 
             public IExportDocumentBuilder DocumentBuilder => this;
 

@@ -7,9 +7,9 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports
     public interface IExportDocumentContext
     {
         /// <summary>
-        /// Gets the report's title.
+        /// Gets or sets the report's title.
         /// </summary>
-        string Title { get; }
+        string Title { get; set; }
 
         /// <summary>
         /// Gets the builder of the report's document.

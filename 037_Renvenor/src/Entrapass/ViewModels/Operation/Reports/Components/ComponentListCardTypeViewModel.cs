@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Reactive.Linq;
-using Renvenor.Entrapass.Business.Collections;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.ViewModels.Commands;
-using Renvenor.Entrapass.Business.Extensions;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Components
 {

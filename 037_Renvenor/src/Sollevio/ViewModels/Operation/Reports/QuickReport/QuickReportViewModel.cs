@@ -21,9 +21,6 @@ using Renvenor.Entrapass.Framework.Extensions;
 using Renvenor.Entrapass.Framework.Resources;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Framework.Services;
-using Renvenor.Entrapass.Framework.Views;
-using Renvenor.Entrapass.Views.Commands.Reports;
-using Renvenor.Entrapass.Views.ViewModels.Common;
 using Renvenor.Entrapass.ViewModels.Commands;
 using Renvenor.Entrapass.ViewModels.Commands.Reports;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
@@ -597,7 +594,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.QuickReport {
 
         private void BringWindowToFront() {
             // This throws if no open window has this view model as its DataContext.
-            Window childWindow = Application.Current.Windows.Cast<Window>().First(w => w.Content.DataContext == this);
+            Window childWindow = Application.Current.Windows.Cast<Window>().First(w => ((FrameworkElement) w.Content).DataContext == this);
             childWindow.Activate();
             childWindow.SetForegroundWindow();
         }
