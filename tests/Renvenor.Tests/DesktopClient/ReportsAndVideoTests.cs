@@ -9,11 +9,15 @@ using System.Reactive.Subjects;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Commands.Reports;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Events;
+using Desktop::Renvenor.Entrapass.Business.Models;
 using Indeed.DataStorage;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.QuickReport;
 using Renvenor.Entrapass.ViewModels.Operation.Video;
 using Renvenor.Entrapass.ViewModels.Operation.Video.VideoPlaybackTabsViewModels;
 using Renvenor.Entrapass.Views.Operation.Reports;
@@ -64,13 +68,42 @@ namespace Renvenor.Tests.DesktopClient
             return ((ValueRestResponse<int>)response).Value;
         }
 
+        /// <summary>
+        /// The quick report wizard asks the all-events report over the seeded day; the server queues it and the
+        /// test hands the run's events to the report watcher as the events feed does; the wizard's rows arrive.
+        /// </summary>
         [Fact]
-        public void AQuickReportOverAPeriodHoldsThePeriodsEvents()
+        public void TheQuickReportWizardAsksAReportOverAPeriodAndItsRowsArrive()
         {
-            var rows = server.ReportItems(RunQuickReport());
+            var source = new QuickReportInformationSource(new[] { new ReportInfo { ID = "0", Description = "All events" } },
+                new[] { new EventType { ID = "0", Description = "Journal", Type = ReportEventType.Journal } });
+            var wizard = new QuickReportViewModel(source, "QuickReport") { StartDate = Start.Date, EndDate = End.Date };
+            // What the wizard's view hands its exporter (Views.Module's export manager, the grid's document).
+            global::Indeed.Services.ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
+            wizard.ReportExporterViewModel.ExportDocumentContext = new ReportRows(new string[0]);
 
-            Assert.NotEmpty(rows);
-            Assert.All(rows, row => Assert.StartsWith("2024-01-05", row));
+            wizard.NextButtonCommand.Execute(null);
+            wizard.NextButtonCommand.Execute(null);
+            var reportId = Observable.Interval(TimeSpan.FromMilliseconds(50)).Select(_ => wizard.ReportId).Where(id => id != null)
+                .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait().Value;
+            EventWatcherForReports.Instance.ReportEventsReceived(reportId, server.ReportItems(reportId).Select(Event), true);
+
+            Assert.Equal(ReportReceptionState.Succeeded, wizard.State);
+            Assert.Equal(4, wizard.Step);
+            Assert.NotEmpty(wizard.ReportData);
+            Assert.All(wizard.ReportData, row => Assert.Equal("2024-01-05", row.EventInfo.EventDate));
+        }
+
+        /// <summary>
+        /// An event of the stream as the server writes it, of a report run's DT, ETXT and P1TXT.
+        /// </summary>
+        private static EventInfo Event(string reportItem)
+        {
+            var fields = reportItem.Split('|');
+            return new EventInfo(new SmartLinkDataRow
+            {
+                Items = new[] { "DT", "ETXT", "P1TXT" }.Select((key, i) => new Item { Key = new[] { key }, Value = new[] { new SmartLinkDataValue { Value = fields[i] } } }).ToArray()
+            });
         }
 
         /// <summary>

@@ -26,10 +26,16 @@ namespace Indeed.ViewModels
 
 		protected T GetValue<T>(Expression<Func<T>> expression, Func<T> factory = null)
 		{
+			// A factory's value is kept, so the property reads the same value until it is set.
 			object value;
-			return values.TryGetValue(expression.GetPropertyName(), out value)
-				? (T)value
-				: (factory ?? Funcs<T>.Default)();
+			var name = expression.GetPropertyName();
+			if (values.TryGetValue(name, out value))
+				return (T)value;
+			if (factory == null)
+				return Funcs<T>.Default();
+			var created = factory();
+			values[name] = created;
+			return created;
 		}
 
 		/// <summary>
