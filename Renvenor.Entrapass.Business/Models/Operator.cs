@@ -55,6 +55,8 @@ namespace Renvenor.Entrapass.Business.Models
             IsMenuHardwareSetupRelayEnabled = dto.HardwareSetupRelay == Enabled;
             IsMenuHardwareSetupInputEnabled = dto.HardwareSetupInput == Enabled;
             HideCardType = dto.HideCardType.ToEnum<VisibilityRight>();
+            BadgeCanBePrinted = dto.PrintBadgeRight == "Enabled";
+            BadgeCanBeRequested = string.Equals(dto.BadgeCanBeRequested, "True", StringComparison.OrdinalIgnoreCase);
         }
 
         public string OperatorId { get; set; }
@@ -101,6 +103,13 @@ namespace Renvenor.Entrapass.Business.Models
         /// Whether the operator sees the card type of a card.
         /// </summary>
         public VisibilityRight HideCardType { get; set; }
+
+        /// <summary>
+        /// Whether the operator may print a card's badge, and request one.
+        /// </summary>
+        public bool BadgeCanBePrinted { get; set; }
+
+        public bool BadgeCanBeRequested { get; set; }
 
         public PagePermissions DeviceSitePagePermissions { get; } = new PagePermissions();
 

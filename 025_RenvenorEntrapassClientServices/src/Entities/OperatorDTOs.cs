@@ -27,6 +27,15 @@ namespace Renvenor.Entrapass.Entities
         [XmlElement("LanguageCode")]
         public string LanguageCode { get; set; }
 
+        /// <summary>
+        /// The operator's badge rights: "Enabled" lets it print badges, "True" lets it request them.
+        /// </summary>
+        [XmlElement("PrintBadgeRight")]
+        public string PrintBadgeRight { get; set; }
+
+        [XmlElement("BadgeCanBeRequested")]
+        public string BadgeCanBeRequested { get; set; }
+
         [XmlElement("SmartServiceVersion")]
         public string SmartServiceVersion { get; set; }
 

@@ -151,6 +151,14 @@ namespace System.Reactive.Linq
 			return subscription;
 		}
 
+		/// <summary>
+		/// As SilentSubscribe, each value going to onNext.
+		/// </summary>
+		public static IDisposable SilentSubscribe<T>(this IObservable<T> observable, Action<T> onNext)
+		{
+			return observable.Subscribe(onNext, err => { }, () => { });
+		}
+
 		public static IDisposable SubscribeWithBasicErrorHandling<T>(this IObservable<T> observable, String errorMessage)
 		{
 			return observable.SubscribeWithBasicErrorHandling(Actions<T>.Empty, Actions.Empty, errorMessage);

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using Indeed.Commands;
-using Indeed.Framework;
 using System.Linq.Expressions;
 using Indeed.Services;
 using Indeed.Utils;
@@ -13,11 +13,9 @@ using Renvenor.Entrapass.Business;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries.Cards;
-using Renvenor.Entrapass.Business.Queries.DataableLists;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Services;
-using Renvenor.Entrapass.Framework.ViewModels;
 using Renvenor.Entrapass.ViewModels.Commands;
 using Renvenor.Entrapass.ViewModels.Enums;
 
@@ -31,11 +29,11 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
             // notice is raised by hand whenever one of its inputs changes. Only CardId and
             // CardRelatedInfos are watched; a change to the operator's print right is not picked
             // up here.
-            this.ObserveProperty(_ => CardId).Do(a => NotifyPropertyChanged(() => CanExecuteShowPreviewBadgeCommand)).Subscribe().DisposeWith(HardDisposable);
+            this.ObserveProperty(() => CardId).Do(a => NotifyPropertyChanged(() => CanExecuteShowPreviewBadgeCommand)).Subscribe().DisposeWith(HardDisposable);
 
             // Null is filtered because a load first clears CardRelatedInfos; the getter already
             // returns false for null.
-            this.ObserveProperty(_ => CardRelatedInfos).Where(x => x != null)
+            this.ObserveProperty(() => CardRelatedInfos).Where(x => x != null)
                 .Do(a => NotifyPropertyChanged(() => CanExecuteShowPreviewBadgeCommand)).Subscribe().DisposeWith(HardDisposable);
         }
 
@@ -72,7 +70,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
             {
                 // StartWith(false) keeps the command disabled until the first change notice
                 // arrives, even if the current value is already true.
-                return this.ObserveProperty(_ => CanExecuteShowPreviewBadgeCommand).StartWith(false);
+                return this.ObserveProperty(() => CanExecuteShowPreviewBadgeCommand).StartWith(false);
             }
         }
 
