@@ -33,6 +33,7 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.TenantGroup, () => new TenantGroupWindow());
             windowService.Register(WindowType.CardActions, () => new CardWindow());
             windowService.Register(WindowType.ImportCards, () => new ImportCardsWindow());
+            windowService.Register(WindowType.PreviewBadgePrinting, () => new PreviewBadgePrintingWindow());
             windowService.Register(WindowType.AccessLevelDetails, () => new AccessLevelDetailsWindow());
             windowService.Register(WindowType.FloorGroupSelector, () => new FloorGroupSelectorWindow());
             windowService.Register(WindowType.ScheduleSelector, () => new ScheduleSelectorWindow());
