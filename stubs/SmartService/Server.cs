@@ -312,6 +312,11 @@ namespace SmartService
 
                 switch (method)
                 {
+                    case "GET" when (string)resource?.Attribute("Action") == "GET":
+                        // Action="GET": a GET that acts (NewBadgePrinted?cardId=), kept like a POSTed
+                        // action; the answer is how many are kept.
+                        store[NextId(store)] = new XElement(name, parameters.Where(p => !Is(p.Key, "sdkey")).Select(p => new XElement(p.Key, p.Value)));
+                        return IntResult(store.Count.ToString(CultureInfo.InvariantCulture));
                     case "GET":
                         return Get(store, resource, name, id, key, parameters);
                     case "DELETE":

@@ -5,7 +5,9 @@ using System.Drawing;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
+using Desktop::Renvenor.Entrapass.Business.Commands.Cards;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
+using Desktop::Renvenor.Entrapass.Business.Printing;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Enums;
 using Desktop::Renvenor.Entrapass.Business.Models;
@@ -26,8 +28,11 @@ namespace Renvenor.Tests.DesktopClient
     /// </summary>
     public class CardBadgeTests : IClassFixture<CardsTests.StandInWithSeed>
     {
+        private readonly CardsTests.StandInWithSeed fixture;
+
         public CardBadgeTests(CardsTests.StandInWithSeed fixture)
         {
+            this.fixture = fixture;
             ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
             DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
             DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
@@ -92,6 +97,22 @@ namespace Renvenor.Tests.DesktopClient
                 Assert.Equal(new Size(8, 5), front.Size);
             using (var back = Image.FromStream(badge.BackImage))
                 Assert.Equal(new Size(5, 8), back.Size);
+        }
+
+        /// <summary>
+        /// The preview's print of the front side: the badge printer (035) prints it on the CUPS
+        /// queue PDF that .ci/run sets up, then the server counts one more badge printed for the card.
+        /// </summary>
+        [Fact]
+        public void BadgeFrontSideIsPrinted()
+        {
+            var badge = new CardBadgeInfo((CardBadgeDTO)new GetCardBadgesQuery(RenvenorContext.Instance, "2", "").Execute().Wait());
+
+            PrinterService.PrintBmp("PDF", badge.FrontImage, badge.BadgeFrontOrientation)
+                .SelectMany(_ => new IncreaseBadgePrintingIssueCommand("2", RenvenorContext.Instance).Execute())
+                .Wait();
+
+            Assert.Equal("2", (string)Assert.Single(fixture.Server.Stored("NewBadgePrinted")).Element("cardId"));
         }
     }
 }
