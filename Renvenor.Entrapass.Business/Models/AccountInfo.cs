@@ -12,6 +12,11 @@ namespace Renvenor.Entrapass.Business.Models
             ID = row.GetItemValue("PKDATA");
         }
 
+        public AccountInfo(AccountDTO account)
+        {
+            ID = account.ID;
+        }
+
         public string ID { get; private set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Extensions;
@@ -18,6 +19,8 @@ namespace Renvenor.Entrapass.Business.Models
         /// </summary>
         public static readonly Operator Empty = new Operator();
 
+        private readonly OperatorDTO loginAnswer;
+
         public Operator()
         {
         }
@@ -32,29 +35,46 @@ namespace Renvenor.Entrapass.Business.Models
             OperatorLoginName = dto.UserName;
             OperatorName = dto.OperatorName;
             LanguageCode = dto.LanguageCode;
-            IsMenuOperationEnabled = dto.OperationMenu == Enabled;
-            IsMenuOperationCardEnabled = dto.OperationUserMenu == Enabled;
-            IsMenuOperationEventEnabled = dto.OperationEventMenu == Enabled;
-            IsMenuOperationVideoEnabled = dto.OperationVideoMenu == Enabled;
-            IsMenuOperationMapEnabled = dto.OperationMapMenu == Enabled;
-            IsMenuOperationDoorEnabled = dto.OperationDoorMenu == Enabled;
-            IsMenuOperationRelayEnabled = dto.OperationRelayMenu == Enabled;
-            IsMenuOperationInputEnabled = dto.OperationInputMenu == Enabled;
-            IsMenuOperationIntrusionEnabled = dto.OperationIntegratedPanelMenu == Enabled;
-            IsMenuOperationReportEnabled = dto.OperationReportMenu == Enabled;
-            IsMenuConfigurationEnabled = dto.ConfigurationMenu == Enabled;
-            IsMenuCardEnabled = dto.ConfigurationUserMenu == Enabled;
-            IsMenuConfigurationAccessLevelEnabled = dto.ConfigurationAccessLevelMenu == Enabled;
-            IsMenuConfigurationSchedulesEnabled = dto.ConfigurationScheduleMenu == Enabled;
-            IsMenuConfigurationHolidayEnabled = dto.ConfigurationHolidayMenu == Enabled;
-            IsMenuConfigurationTenantsEnabled = dto.ConfigurationTenantListMenu == Enabled;
-            IsMenuHardwareSetupEnabled = dto.HardwareSetupMenu == Enabled;
-            IsMenuHardwareSetupSiteEnabled = dto.HardwareSetupSite == Enabled;
-            IsMenuHardwareSetupControllerEnabled = dto.HardwareSetupCluster == Enabled;
-            IsMenuHardwareSetupDoorEnabled = dto.HardwareSetupDoor == Enabled;
-            IsMenuHardwareSetupRelayEnabled = dto.HardwareSetupRelay == Enabled;
-            IsMenuHardwareSetupInputEnabled = dto.HardwareSetupInput == Enabled;
-            HideCardType = dto.HideCardType.ToEnum<VisibilityRight>();
+            TechnicianLoginAccount = dto.TechnicianLoginAccounts;
+            loginAnswer = dto;
+            RefreshPermissions();
+        }
+
+        /// <summary>
+        /// Sets the menu rights from the settings of the account switched to or, with none, from
+        /// the login answer.
+        /// </summary>
+        public void RefreshPermissions()
+        {
+            var rights = AccountSettings ?? loginAnswer;
+            if (rights == null)
+            {
+                return;
+            }
+
+            IsMenuOperationEnabled = rights.OperationMenu == Enabled;
+            IsMenuOperationCardEnabled = rights.OperationUserMenu == Enabled;
+            IsMenuOperationEventEnabled = rights.OperationEventMenu == Enabled;
+            IsMenuOperationVideoEnabled = rights.OperationVideoMenu == Enabled;
+            IsMenuOperationMapEnabled = rights.OperationMapMenu == Enabled;
+            IsMenuOperationDoorEnabled = rights.OperationDoorMenu == Enabled;
+            IsMenuOperationRelayEnabled = rights.OperationRelayMenu == Enabled;
+            IsMenuOperationInputEnabled = rights.OperationInputMenu == Enabled;
+            IsMenuOperationIntrusionEnabled = rights.OperationIntegratedPanelMenu == Enabled;
+            IsMenuOperationReportEnabled = rights.OperationReportMenu == Enabled;
+            IsMenuConfigurationEnabled = rights.ConfigurationMenu == Enabled;
+            IsMenuCardEnabled = rights.ConfigurationUserMenu == Enabled;
+            IsMenuConfigurationAccessLevelEnabled = rights.ConfigurationAccessLevelMenu == Enabled;
+            IsMenuConfigurationSchedulesEnabled = rights.ConfigurationScheduleMenu == Enabled;
+            IsMenuConfigurationHolidayEnabled = rights.ConfigurationHolidayMenu == Enabled;
+            IsMenuConfigurationTenantsEnabled = rights.ConfigurationTenantListMenu == Enabled;
+            IsMenuHardwareSetupEnabled = rights.HardwareSetupMenu == Enabled;
+            IsMenuHardwareSetupSiteEnabled = rights.HardwareSetupSite == Enabled;
+            IsMenuHardwareSetupControllerEnabled = rights.HardwareSetupCluster == Enabled;
+            IsMenuHardwareSetupDoorEnabled = rights.HardwareSetupDoor == Enabled;
+            IsMenuHardwareSetupRelayEnabled = rights.HardwareSetupRelay == Enabled;
+            IsMenuHardwareSetupInputEnabled = rights.HardwareSetupInput == Enabled;
+            HideCardType = rights.HideCardType.ToEnum<VisibilityRight>();
         }
 
         public string OperatorId { get; set; }
@@ -110,6 +130,21 @@ namespace Renvenor.Entrapass.Business.Models
         /// The operators' page: the login answer carries no page rights, so it grants nothing.
         /// </summary>
         public PagePermissions OperatorPagePermissions { get; } = new PagePermissions();
+
+        /// <summary>
+        /// The accounts the operator, a field technician, may work in.
+        /// </summary>
+        public List<TechnicianLoginAccountDTO> TechnicianLoginAccount { get; set; }
+
+        public bool SwitchedAccount { get; set; }
+
+        public AccountInfo CurrentAccount { get; set; }
+
+        public AccountSettingsDTO AccountSettings { get; set; }
+
+        public int AccountID { get; set; }
+
+        public bool IsHattrix { get; set; }
 
         public string SystemLoginMessage { get; set; }
 

@@ -2,10 +2,16 @@ namespace Renvenor.Entrapass.Business.Models
 {
     /// <summary>
     /// The operator's workspace as the screens leave it for the session: which panels of the HID
-    /// mobile access window are expanded.
+    /// mobile access window are expanded, and the doors, inputs and relays monitored or pinned.
     /// </summary>
     public class OperatorSpacesInfo
     {
+        public OperatorSpaceItemsInfo<LightComponentOfDoorInfo> Doors { get; } = new OperatorSpaceItemsInfo<LightComponentOfDoorInfo>();
+
+        public OperatorSpaceItemsInfo<LightComponentOfInputInfo> Inputs { get; } = new OperatorSpaceItemsInfo<LightComponentOfInputInfo>();
+
+        public OperatorSpaceItemsInfo<LightComponentOfRelayInfo> Relays { get; } = new OperatorSpaceItemsInfo<LightComponentOfRelayInfo>();
+
         public bool HidPartNumberIsOpen { get; set; }
 
         public bool InvitationIsOpen { get; set; }

@@ -204,7 +204,7 @@ namespace SmartService
                     return ChangePassword(sessions[key], parameters);
                 }
 
-                if (segments.Count == 1 && Is(segments[0], "SwitchAccount"))
+                if (segments.Count == 1 && (Is(segments[0], "SwitchAccount") || Is(segments[0], "TechnicianSelectAccount")))
                 {
                     return SwitchAccount(sessions[key], parameters);
                 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using Renvenor.Entrapass.Framework.Rest;
 
@@ -98,6 +99,35 @@ namespace Renvenor.Entrapass.Entities
 
         [XmlElement("HardwareSetupInput")]
         public string HardwareSetupInput { get; set; }
+
+        /// <summary>
+        /// The accounts a field technician may work in.
+        /// </summary>
+        [XmlArray("TechnicianLoginAccounts")]
+        [XmlArrayItem("TechnicianLoginAccount")]
+        public List<TechnicianLoginAccountDTO> TechnicianLoginAccounts { get; set; }
+    }
+
+    /// <summary>
+    /// An account of a field technician's login answer.
+    /// </summary>
+    public class TechnicianLoginAccountDTO
+    {
+        [XmlElement("AccountID")]
+        public string AccountID { get; set; }
+
+        [XmlElement("AccountName")]
+        public string AccountName { get; set; }
+    }
+
+    /// <summary>
+    /// An account: its id and its name.
+    /// </summary>
+    public class AccountDTO
+    {
+        public string ID { get; set; }
+
+        public string Description { get; set; }
     }
 
     [XmlRoot("OperatorInfo")]
@@ -131,11 +161,16 @@ namespace Renvenor.Entrapass.Entities
         public string FkOperatorFilter { get; set; }
     }
 
+    /// <summary>
+    /// The operator in the account it switched to, with that account's rights.
+    /// </summary>
     [XmlRoot("AccountSettings")]
-    public class AccountSettingsDTO : IRestResponse
+    public class AccountSettingsDTO : OperatorDTO
     {
+        [XmlElement("AccountID")]
         public string AccountId { get; set; }
-        public string Languagecode { get; set; }
+
+        [XmlElement("Hattrix")]
         public string IsHattrix { get; set; }
     }
 

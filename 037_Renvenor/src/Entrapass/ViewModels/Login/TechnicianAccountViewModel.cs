@@ -7,7 +7,6 @@ using System.Reactive.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Indeed.Commands;
-using Indeed.ExtensionMethods;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Caching;
 using Renvenor.Entrapass.Business.Commands.Operators;
@@ -83,7 +82,7 @@ namespace Renvenor.Entrapass.ViewModels.Login
             get
             {
                 return CommandProvider.GetAsync<IRestResponse>("LogOutCommand", builder =>
-                    builder.Execute(param =>
+                    builder.Execute<object>(param =>
                     {                        
                         // Resolved before the operator is reset, while the session is still in
                         // place.

@@ -24,7 +24,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Operators
             // The context is updated before the window closes, so whatever reacts to the close
             // sees the new account.
             ModifyContext(model);
-            model.ConfirmAndCloseCommand.Execute();
+            model.ConfirmAndCloseCommand.Execute(null);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Operators
                     model.RenvenorContext.Operator.AccountID = newAccountID;
                     model.RenvenorContext.Operator.SwitchedAccount = false;
                     model.RenvenorContext.Operator.AccountSettings = Response;
-                    model.RenvenorContext.Operator.LanguageCode = Response.Languagecode;
+                    model.RenvenorContext.Operator.LanguageCode = Response.LanguageCode;
                     model.RenvenorContext.Operator.IsHattrix = Convert.ToBoolean(Response.IsHattrix);
                     model.RenvenorContext.Operator.AccountID = newAccountID;
                 }
