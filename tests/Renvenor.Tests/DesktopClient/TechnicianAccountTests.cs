@@ -2,7 +2,6 @@ extern alias Desktop;
 
 using System;
 using System.Reactive.Linq;
-using System.Threading;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Indeed.DataStorage;
@@ -53,17 +52,7 @@ namespace Renvenor.Tests.DesktopClient
             Entrapass.ViewModels.Module.Initialize();
             RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
-            var login = new LoginInfoViewModel { UserName = "tech", Password = "tech" };
-            login.LoginCommand.Execute(null);
-            WaitFor(() => !login.IsBusy);
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var deadline = DateTime.UtcNow.AddSeconds(30);
-            while (!condition() && DateTime.UtcNow < deadline)
-                Thread.Sleep(20);
-            Assert.True(condition());
+            new LoginCommand(RenvenorContext.Instance, "tech", "tech").Execute().Wait();
         }
 
         /// <summary>
