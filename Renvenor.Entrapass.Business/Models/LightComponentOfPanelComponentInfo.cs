@@ -15,7 +15,16 @@ namespace Renvenor.Entrapass.Business.Models
 
         public PanelComponentType Type { get; private set; }
 
+        /// <summary>
+        /// The component's subtype; the server's component lists carry none, so 0.
+        /// </summary>
+        public int SubType { get; set; }
+
         public string ID { get; set; }
+
+        public bool IsPinned { get; set; }
+
+        public bool IsMonitored { get; set; }
 
         public string Description { get; set; }
 

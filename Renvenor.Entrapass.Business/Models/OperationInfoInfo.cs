@@ -25,5 +25,10 @@ namespace Renvenor.Entrapass.Business.Models
         public int ActionValue { get; set; }
 
         public PanelComponentType Type { get; set; }
+
+        /// <summary>
+        /// The component subtype the operation applies to; the server's operation lists carry none, so 0.
+        /// </summary>
+        public int SubType { get; set; }
     }
 }

@@ -2,7 +2,7 @@ namespace Renvenor.Entrapass.Business.Models
 {
     /// <summary>
     /// The operator's workspace as the screens leave it for the session: which panels of the HID
-    /// mobile access window are expanded, the doors, inputs and relays monitored or pinned; whether
+    /// mobile access window are expanded, the doors, inputs, relays and intrusion components monitored or pinned; whether
     /// the dock views show their tutorial (off until set).
     /// </summary>
     public class OperatorSpacesInfo
@@ -12,6 +12,8 @@ namespace Renvenor.Entrapass.Business.Models
         public OperatorSpaceItemsInfo<LightComponentOfInputInfo> Inputs { get; } = new OperatorSpaceItemsInfo<LightComponentOfInputInfo>();
 
         public OperatorSpaceItemsInfo<LightComponentOfRelayInfo> Relays { get; } = new OperatorSpaceItemsInfo<LightComponentOfRelayInfo>();
+
+        public OperatorSpaceItemsInfo<LightComponentOfPanelComponentInfo> PanelComponents { get; } = new OperatorSpaceItemsInfo<LightComponentOfPanelComponentInfo>();
 
         public bool HidPartNumberIsOpen { get; set; }
 

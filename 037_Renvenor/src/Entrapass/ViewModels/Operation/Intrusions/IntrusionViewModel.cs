@@ -1,21 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using System.Reactive.Subjects;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Telerik.Windows.Controls;
-using Renvenor.Entrapass.Business.Commands.Configuration.CommonFlags;
 using Renvenor.Entrapass.Business.Commands.EmailNotification;
-using Renvenor.Entrapass.Business.Commands.Operation;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Entities.Infrastructure;
-using Renvenor.Entrapass.Entities.OperationSpaces.PanelComponentSubTypes;
-using Renvenor.Entrapass.Framework.Logging;
 using Renvenor.Entrapass.ViewModels.Commands;
-using Renvenor.Entrapass.ViewModels.ElementSelector;
 using Renvenor.Entrapass.Views.Controls;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
@@ -57,7 +52,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
 				{
 					if (s != null)
 					{
-						var result = s.Select(x => x.PanelComponentInfo.SubType).Distinct().ToList();
+						var result = s.Select(x => x.SubType).Distinct().ToList();
 						// Enabled only when every selected component has the same subtype; an
 						// empty selection gives zero distinct subtypes and disables the actions,
 						// and a null selection leaves the last state as it was.

@@ -45,6 +45,23 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
         }
 
         /// <summary>
+        /// The IDs of the components the operator monitors.
+        /// </summary>
+        public IList<string> MonitoredPanelComponents
+        {
+            get { return GetValue(() => MonitoredPanelComponents, () => new List<string>()); }
+        }
+
+        /// <summary>
+        /// The e-mail notifications known for the components.
+        /// </summary>
+        public IList<EmailNotificationInfo> EmailNotificationsFromCache
+        {
+            get { return GetValue(() => EmailNotificationsFromCache, () => new List<EmailNotificationInfo>()); }
+            set { SetValue(() => EmailNotificationsFromCache, value); }
+        }
+
+        /// <summary>
         /// The operations the selected gateway's components offer.
         /// </summary>
         public IList<OperationInfoInfo> AvailableCommands
@@ -56,6 +73,19 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
         public ICommand ExecuteIntrusionActionCommand
         {
             get { return CommandProvider.Get<OperationInfoInfo>("ExecuteIntrusionActionCommand", operation => ExecuteIntrusionAction(operation)); }
+        }
+
+        public void RemoveElementFromEmailNotifications(string componentId)
+        {
+            EmailNotificationsFromCache = EmailNotificationsFromCache.Where(notification => notification.ComponentID != componentId).ToList();
+        }
+
+        /// <summary>
+        /// The components again, the pinned ones first.
+        /// </summary>
+        public void RefreshDisplayedList()
+        {
+            PanelComponents = PanelComponents?.OrderByDescending(component => component.IsPinned).ToList();
         }
 
         public IObservable<IEnumerable<GatewayInfo>> LoadGateways()
