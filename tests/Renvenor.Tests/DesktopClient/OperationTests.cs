@@ -151,6 +151,22 @@ namespace Renvenor.Tests.DesktopClient
         }
     
         [Fact]
+        public async Task PinningAnIntrusionComponentPutsItInTheOperatorSpaces()
+        {
+            var intrusions = new IntrusionsViewModel();
+            await intrusions.LoadGateways().Timeout(TimeSpan.FromSeconds(30));
+            intrusions.SelectedGatewayInfo = intrusions.Gateways.Single(g => g.Description == "Intrusion gateway");
+            await intrusions.LoadIntrusions().Timeout(TimeSpan.FromSeconds(30));
+            var row = new IntrusionViewModel(intrusions, intrusions.PanelComponents[1], intrusions.AvailableCommands.ToArray());
+
+            row.PinCommand.Execute(null);
+            Assert.Contains(RenvenorContext.Instance.OperatorSpaces.PanelComponents.PinnedItems, c => c.ID == row.PanelComponentInfo.ID);
+            Assert.Same(row.PanelComponentInfo, intrusions.PanelComponents[0]);
+            row.PinCommand.Execute(null);
+            Assert.DoesNotContain(RenvenorContext.Instance.OperatorSpaces.PanelComponents.PinnedItems, c => c.ID == row.PanelComponentInfo.ID);
+        }
+
+        [Fact]
         public async Task MapListAndAMapsObjectsWithTheirComponentsStates()
         {
             var maps = new MapsViewModel();
