@@ -13,7 +13,7 @@ namespace Indeed.ViewModels
 	/// </summary>
 	public class ViewModelBase : Bindable, IDisposable
 	{
-		private readonly IDictionary<string, object> values = new Dictionary<string, object>();
+		private readonly IDictionary<string, object> values = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
 		private readonly ICommandProvider commandProvider = new CommandProvider();
 
 		public CompositeDisposable HardDisposable { get; protected set; }
