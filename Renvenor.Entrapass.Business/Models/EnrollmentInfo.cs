@@ -12,13 +12,10 @@ namespace Renvenor.Entrapass.Business.Models
         public EnrollmentInfo(EnrollmentDTO dto)
         {
             MacAddress = dto.MACAddress;
-            RequestDateTime = dto.RequestDateTime;
             Status = dto.Status ?? new string[0];
         }
 
         public string MacAddress { get; private set; }
-
-        public string RequestDateTime { get; private set; }
 
         /// <summary>
         /// The controller's full status, one line each.
