@@ -20,7 +20,9 @@ namespace Renvenor.Entrapass.Views.Main
         public MainPage()
         {
             InitializeComponent();
-            DataContext = new MainViewModel();
+            var viewModel = new MainViewModel();
+            DataContext = viewModel;
+            Loaded += (sender, e) => viewModel.LoadPage();
         }
 
         private static INavigationService Navigation

@@ -183,14 +183,12 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
-        /// The site configuration, loaded as its page's Loaded event does.
+        /// The site configuration page's view model, loaded as the page's Loaded event does.
         /// </summary>
-        private sealed class SiteConfiguration : ConfigurationSiteViewModel
+        private static ConfigurationSiteViewModel Loaded(ConfigurationSiteViewModel sites)
         {
-            public SiteConfiguration()
-            {
-                OnLoaded(true);
-            }
+            sites.LoadPage();
+            return sites;
         }
 
         /// <summary>
@@ -202,7 +200,7 @@ namespace Renvenor.Tests.DesktopClient
         [Fact]
         public async Task SiteConfigurationIsChanged()
         {
-            var sites = new SiteConfiguration();
+            var sites = Loaded(new ConfigurationSiteViewModel());
             await Until(() => sites.SelectedCluster != null && sites.SelectedCluster.ClusterInfo != null);
             Assert.Equal(0, sites.SelectedCluster.NumberOfConnections);
             sites.SelectedCluster.ClusterInfo.PrimaryName = "Main office";
@@ -212,7 +210,7 @@ namespace Renvenor.Tests.DesktopClient
             sites.SelectedCluster.SaveCluster(_ => saved = true, _ => { });
 
             await Until(() => saved);
-            var reloaded = new SiteConfiguration();
+            var reloaded = Loaded(new ConfigurationSiteViewModel());
             await Until(() => reloaded.SelectedCluster != null);
             Assert.Equal("Main office", reloaded.SelectedCluster.Description);
         }

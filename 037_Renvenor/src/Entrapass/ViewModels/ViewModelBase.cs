@@ -89,6 +89,17 @@ namespace Renvenor.Entrapass.ViewModels
             childViewModels.Add(child);
         }
 
+        private bool pageLoaded;
+
+        /// <summary>
+        /// A page's Loaded event: OnLoaded, as a first load the first time only.
+        /// </summary>
+        public void LoadPage()
+        {
+            OnLoaded(!pageLoaded);
+            pageLoaded = true;
+        }
+
         protected override void OnLoaded(bool firstLoad)
         {
             base.OnLoaded(firstLoad);

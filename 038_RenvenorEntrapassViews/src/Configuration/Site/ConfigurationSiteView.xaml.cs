@@ -12,7 +12,9 @@ namespace Renvenor.Entrapass.Views.Configuration.Site
         public ConfigurationSiteView()
         {
             InitializeComponent();
-            DataContext = new ConfigurationSiteViewModel();
+            var viewModel = new ConfigurationSiteViewModel();
+            DataContext = viewModel;
+            Loaded += (sender, e) => viewModel.LoadPage();
         }
     }
 }
