@@ -14,6 +14,8 @@ using Renvenor.Entrapass.Views.Operation.Cards;
 using Renvenor.Entrapass.Views.Operation.FloorGroup;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
 using Renvenor.Entrapass.Views.Operation.Reports;
+using Renvenor.Entrapass.Views.Operation.Video;
+using Renvenor.Entrapass.Views.Operation.Video.Ptz;
 
 namespace Renvenor.Entrapass.Views
 {
@@ -43,6 +45,8 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.EnrollmentWizard, () => new EnrollmentWizardWindow());
             windowService.Register(WindowType.TenantSelector, () => new TenantSelectorWindow());
             windowService.Register(WindowType.CardTenantLinkWindow, () => new CardTenantLinkWindow());
+            windowService.Register(WindowType.ViewActions, () => new ViewActionsWindow());
+            windowService.Register(WindowType.PTZPresetNameWindow, () => new PTZPresetNameWindow());
             ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using Renvenor.Entrapass.Framework.Rest;
 
@@ -404,8 +405,74 @@ namespace Renvenor.Entrapass.Entities
         public int TenantDefaultSchedule { get; set; }
     }
 
+    /// <summary>
+    /// A video view as it is saved: its name, its layout of panes and the camera of each pane.
+    /// </summary>
     [XmlRoot("VideoView")]
     public class VideoViewDTO : DataComponentDTO
+    {
+        [XmlElement("VideoViewID")]
+        public int VideoViewID { get; set; }
+
+        [XmlElement("Description")]
+        public string Description { get; set; }
+
+        [XmlElement("Vendor")]
+        public string Vendor { get; set; }
+
+        [XmlElement("ViewArray")]
+        public int ViewArray { get; set; }
+
+        [XmlArray("Views")]
+        [XmlArrayItem("View")]
+        public List<ViewDTO> Views { get; set; }
+    }
+
+    /// <summary>
+    /// The camera of one pane of a video view, by the pane's position.
+    /// </summary>
+    public class ViewDTO
+    {
+        [XmlElement("Position")]
+        public string Position { get; set; }
+
+        [XmlElement("PkCamera")]
+        public string PkCamera { get; set; }
+
+        [XmlElement("IPAddress")]
+        public string IPAddress { get; set; }
+
+        [XmlElement("DvrVendor")]
+        public string DvrVendor { get; set; }
+
+        [XmlElement("ExtraInfo")]
+        public string ExtraInfo { get; set; }
+    }
+
+    /// <summary>
+    /// A camera as it is shown: its id, name, its recorder's address and vendor, and its number on the
+    /// recorder (ExtraInfo).
+    /// </summary>
+    [XmlRoot("DisplayCamera")]
+    public class DisplayCameraDTO : DataComponentDTO
+    {
+        [XmlElement("Description")]
+        public string Description { get; set; }
+
+        [XmlElement("IPAddress")]
+        public string IPAddress { get; set; }
+
+        [XmlElement("DvrVendor")]
+        public string DvrVendor { get; set; }
+
+        [XmlElement("ExtraInfo")]
+        public string ExtraInfo { get; set; }
+    }
+
+    /// <summary>
+    /// A PTZ camera's preset in the video screen's tree.
+    /// </summary>
+    public class PresetDTO
     {
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.ViewModels.Operation.Video.VideoPlaybackTabsViewModels;
 using System.Reactive;

@@ -1,5 +1,4 @@
 using Indeed.Commands;
-using Indeed.Data;
 using Renvenor.Entrapass.Business;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
@@ -7,6 +6,7 @@ using Renvenor.Entrapass.Business.Video.Playback;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Extensions;
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive;
@@ -198,7 +198,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
                     UpdatePanel();
                     // This dereference runs without the null check used elsewhere for
                     // _synchronizer.
-                    _synchronizer.SetVideoState(VideoState.Pause);
+                    _synchronizer.SetVideoState(VideoState.Paused);
                 })
                 .DisposeWith(Disposable);
         }
@@ -364,7 +364,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
             get
             {
                 return CommandProvider.Get("PauseCameraCommand", builder => builder
-                    .Execute(() => _synchronizer.SetVideoState(VideoState.Pause))
+                    .Execute(() => _synchronizer.SetVideoState(VideoState.Paused))
                     );
             }
         }
@@ -507,7 +507,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
                 // move the window or zoom out to go on.
                 if ((currentTime > CameraEndTime || currentTime < CameraStartTime) && _synchronizer != null)
                 {
-                    _synchronizer.SetVideoState(VideoState.Pause);
+                    _synchronizer.SetVideoState(VideoState.Paused);
                 }
             }
         }

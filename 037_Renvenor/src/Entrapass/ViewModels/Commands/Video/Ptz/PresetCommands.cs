@@ -1,5 +1,4 @@
 using Renvenor.Entrapass.Framework;
-using Renvenor.Entrapass.Framework.Operations;
 using Renvenor.Entrapass.ViewModels.Dialog;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Video.Ptz;

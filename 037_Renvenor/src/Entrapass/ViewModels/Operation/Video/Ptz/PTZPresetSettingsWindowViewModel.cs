@@ -6,12 +6,9 @@ using System.Windows.Threading;
 using Indeed;
 using Indeed.Commands;
 using Renvenor.Entrapass.Business.Enums;
-using Renvenor.Entrapass.Business.Security;
 using Renvenor.Entrapass.Business.Video;
 using Renvenor.Entrapass.Business.Video.Ptz;
-using Renvenor.Entrapass.Configurations;
 using Renvenor.Entrapass.Framework;
-using Renvenor.Entrapass.Framework.Commands;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.Framework.Extensions;
@@ -21,7 +18,6 @@ using Renvenor.Entrapass.ViewModels.Commands.Video.Ptz;
 using Renvenor.Entrapass.ViewModels.Dialog;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Video;
-using Renvenor.Entrapass.Views.Controls.Dialog;
 using Indeed.Services;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Video.Ptz 
