@@ -52,7 +52,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
                     };
                     SaveAndClose(ServiceProvider.Instance.Resolve<IVideoService>().EditVideoView(RenvenorContext.Operator.SdKey, videoView),
                         videoView.ID, "SaveVideoView");
-                }).CanExecute(CanExecuteIfIsNotBusy));
+                }));
             }
         }
     }
