@@ -3,12 +3,15 @@ extern alias StandIn;
 
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Reactive.Subjects;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Video;
+using Desktop::Renvenor.Entrapass.Business.Video.Playback;
 using Desktop::Renvenor.Entrapass.Business.Video.Ptz;
 using Indeed.DataStorage;
 using Renvenor.Entrapass.Configuration;
@@ -126,6 +129,31 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
+        /// The playback's timeline shows the selected camera's recording (10:00 to 11:00); a time played within
+        /// it lets the players go on, a time played past it pauses them.
+        /// </summary>
+        [Fact]
+        public void ThePlayersPauseWhenTheTimePlayedLeavesTheTimeline()
+        {
+            var cameras = new Subject<ViewInfoViewModel>();
+            var players = new Players();
+            var timeline = new VideoTimelineViewModel(cameras, Observable.Return(false), players)
+            {
+                MetadataTimelines = new ObservableCollection<VideoMetadataViewModel>()
+            };
+            cameras.OnNext(null);
+            cameras.OnNext(null);
+            cameras.OnNext(new ViewInfoViewModel { StartDate = new DateTime(2024, 1, 5), StartTime = TimeSpan.FromHours(10), Duration = TimeSpan.FromHours(1) });
+
+            players.Time.OnNext(new DateTime(2024, 1, 5, 10, 30, 0));
+            Assert.Empty(players.States);
+            players.Time.OnNext(new DateTime(2024, 1, 5, 11, 30, 0));
+
+            Assert.Equal(new DateTime(2024, 1, 5, 11, 30, 0), timeline.CurrentTime);
+            Assert.Equal(VideoState.Paused, Assert.Single(players.States));
+        }
+
+        /// <summary>
         /// The desktop client's PTZ goes to the camera's player (the video packages' library), not to the
         /// server: the preset window hands its actions to the player's. "Go to preset" moves the camera to the
         /// selected preset and closes the window. (The window's other commands first open a window, which the
@@ -145,6 +173,30 @@ namespace Renvenor.Tests.DesktopClient
 
             Assert.Equal(new[] { 4 }, moves);
             Assert.Equal(WindowResult.Yes, closed.Timeout(TimeSpan.FromSeconds(5)).First().WindowResult);
+        }
+
+        /// <summary>
+        /// The playback's players as the timeline sees them: the time they play, the states asked of them.
+        /// </summary>
+        private sealed class Players : IVideoPlaybackSynchronizer
+        {
+            public Subject<DateTime> Time { get; } = new Subject<DateTime>();
+
+            public List<VideoState> States { get; } = new List<VideoState>();
+
+            public IObservable<DateTime> ObserveCurrentTime()
+            {
+                return Time;
+            }
+
+            public void SetVideoState(VideoState state)
+            {
+                States.Add(state);
+            }
+
+            public void SetDesiredTime(DateTime time)
+            {
+            }
         }
 
         private static CameraStructure Camera(string vendor)
