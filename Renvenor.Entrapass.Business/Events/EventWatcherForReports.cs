@@ -74,7 +74,7 @@ namespace Renvenor.Entrapass.Business.Events
             }
         }
 
-        public IEnumerable<EventInfo> GetReportData(int reportId)
+        public ICollection<EventInfo> GetReportData(int reportId)
         {
             lock (reportData)
             {

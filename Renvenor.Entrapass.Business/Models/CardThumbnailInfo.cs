@@ -13,5 +13,10 @@ namespace Renvenor.Entrapass.Business.Models
         }
 
         public MemoryStream Stream { get; private set; }
+
+        /// <summary>
+        /// The card whose holder it shows, for a thumbnail kept in the client's cache.
+        /// </summary>
+        public string CardId { get; set; }
     }
 }

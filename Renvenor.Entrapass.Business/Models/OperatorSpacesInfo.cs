@@ -1,9 +1,11 @@
+using System.Collections.Generic;
+
 namespace Renvenor.Entrapass.Business.Models
 {
     /// <summary>
     /// The operator's workspace as the screens leave it for the session: which panels of the HID
     /// mobile access window are expanded, the doors, inputs, relays and intrusion components monitored or pinned; whether
-    /// the dock views show their tutorial (off until set).
+    /// the dock views show their tutorial (off until set); the columns chosen for the grids, by grid (DataGridColumns).
     /// </summary>
     public class OperatorSpacesInfo
     {
@@ -24,5 +26,7 @@ namespace Renvenor.Entrapass.Business.Models
         public bool MobileIdIsOpen { get; set; }
 
         public bool IsTutorialEnabled { get; set; }
+
+        public List<Parameter> DataGridColumns { get; } = new List<Parameter>();
     }
 }

@@ -4,6 +4,7 @@ using System.Reactive;
 using System.Reactive.Linq;
 using Indeed.Utils;
 using System;
+using System.ComponentModel;
 using Renvenor.Entrapass.Business.Models;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports

@@ -1,7 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Reactive.Linq;
-using Renvenor.Entrapass.Framework.Client.Commands;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Resources;
 

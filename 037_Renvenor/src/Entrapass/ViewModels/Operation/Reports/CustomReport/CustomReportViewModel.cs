@@ -6,27 +6,19 @@ using System.Reactive.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Indeed.Commands;
-using Indeed.Core.Helpers.Validation;
 using Indeed.Helpers;
 using Indeed.Utils;
-using Indeed.ViewModel;
 using Renvenor.Entrapass.Business.Commands.Reports;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Contexts;
-using Renvenor.Entrapass.Framework.Converters;
-using Renvenor.Entrapass.Framework.Exceptions;
 using Renvenor.Entrapass.Framework.Extensions;
-using Renvenor.Entrapass.Framework.Logging;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Framework.Services;
-using Renvenor.Entrapass.Framework.Services.ErrorHandling;
 using Renvenor.Entrapass.ViewModels.Commands;
 using Renvenor.Entrapass.ViewModels.Commands.Reports;
-using Renvenor.Entrapass.ViewModels.Report;
-using Telerik.Windows.Controls.ViewExport.PdfExport.ExportManager;
 using Renvenor.Entrapass.Framework.Resources;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.CustomReport
@@ -805,7 +797,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.CustomReport
             var targetWindow =
                     Application.Current.Windows
                             .Cast<Window>()
-                            .First(w => ReferenceEquals(w.Content.DataContext, this));
+                            .First(w => ReferenceEquals(((FrameworkElement) w.Content).DataContext, this));
             // The window is activated first and then brought to the foreground.
             targetWindow.Activate();
             targetWindow.SetForegroundWindow();

@@ -8,7 +8,6 @@ using Renvenor.Entrapass.Business;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Business.Repositories;
 using Renvenor.Entrapass.Entities;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Reactive.Linq;
 using Renvenor.Entrapass.Framework.Contexts;
-using Renvenor.Entrapass.Framework.ViewModels;
 using Renvenor.Entrapass.Framework.Resources;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
-using Renvenor.Entrapass.Views.Controls.Grids;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users
 {

@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using Telerik.Windows.Controls;
 using Renvenor.Entrapass.Framework.Contexts;
-using Renvenor.Entrapass.Framework.Entities;
 using Renvenor.Entrapass.Framework.Resources;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Types;

@@ -1,4 +1,3 @@
-using Renvenor.Entrapass.ViewModels.Operation.ComponentModel;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Results;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries;
@@ -9,8 +8,6 @@ using System.Reactive.Linq;
 using System.Reactive;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Resources;
-using Renvenor.Entrapass.Framework.Color;
-using Renvenor.Entrapass.ViewModels.Operation.Increment;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Transfert
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Renvenor.Entrapass.ViewModels.Operation.ComponentModel;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Results;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries;
@@ -12,8 +11,6 @@ using System.Reactive.Linq;
 using System.Reactive;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Resources;
-using Renvenor.Entrapass.Framework.Color;
-using Renvenor.Entrapass.ViewModels.Operation.Increment;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Transfert
 {

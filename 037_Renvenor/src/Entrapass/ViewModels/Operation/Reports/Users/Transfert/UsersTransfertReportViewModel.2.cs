@@ -1,4 +1,3 @@
-using Indeed.Silverlight;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -115,7 +114,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Transfert
         {
             // Clears the too-big flag from an earlier run. The pipeline sets it again if the count
             // exceeds the limit.
-            ParentViewModel.IsReportTooBig = false;
+            ((ReportViewModelBase)ParentViewModel).IsReportTooBig = false;
         }
 
     }

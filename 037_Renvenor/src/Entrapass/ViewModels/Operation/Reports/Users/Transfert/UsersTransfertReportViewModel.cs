@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Renvenor.Entrapass.ViewModels.Operation.ComponentModel;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Results;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries;
@@ -13,8 +12,6 @@ using System.Reactive.Linq;
 using System.Reactive;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Resources;
-using Renvenor.Entrapass.Framework.Color;
-using Renvenor.Entrapass.ViewModels.Operation.Increment;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Transfert
 {
@@ -146,7 +143,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Transfert
 		public override void Init()
 		{
 			// Clears any too-big flag left by an earlier report before this one starts counting.
-			ParentViewModel.IsReportTooBig = false;
+			((ReportViewModelBase)ParentViewModel).IsReportTooBig = false;
 		}
 
 		#endregion

@@ -3,23 +3,14 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reactive;
 using System.Windows;
-using ImageTools.Utils;
 using Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Framework.Entities;
-using Renvenor.Entrapass.Framework.Entities.Models;
 using Renvenor.Entrapass.Framework.Resources;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Selections;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
 using Renvenor.Entrapass.Business.Queries.Cards;
-using Renvenor.Entrapass.Business.Repositories;
 using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Extensions;
-using Renvenor.Entrapass.Business.Helpers;
 using Renvenor.Entrapass.Business.Queries.AccessLevels;
-using Renvenor.Entrapass.Business.Queries.SecondaryAccessLevels;
-using Renvenor.Entrapass.Business.Models.Reporting;
-using Renvenor.Entrapass.Business.Queries.Documents;
-using Renvenor.Entrapass.Framework.Models;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Transfert;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Types
