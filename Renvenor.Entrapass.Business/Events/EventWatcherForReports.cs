@@ -9,7 +9,8 @@ namespace Renvenor.Entrapass.Business.Events
     /// Watches the reports being built for the whole program (one instance), from the server's event stream
     /// (EventsMonitoringTask); the program's exit disposes it, which ends what it watches. It holds each report's
     /// events as they come (ReportEventsReceived), tells how many a report holds (OnReportBuildingStatus) and
-    /// raises the report's state (Succeeded once the report is complete) until the wizard takes its data.
+    /// raises the report's state once the report is complete (Ready, the custom report's cue to take its data,
+    /// then Succeeded, the quick report's) until the wizard takes its data.
     /// </summary>
     public sealed class EventWatcherForReports : EventWatcher
     {
@@ -58,7 +59,7 @@ namespace Renvenor.Entrapass.Business.Events
         }
 
         /// <summary>
-        /// Raises the state of each complete report the watcher still holds.
+        /// Raises the state of each complete report the watcher still holds: Ready, then Succeeded.
         /// </summary>
         public void RefreshCrawlerStatus()
         {
@@ -70,6 +71,7 @@ namespace Renvenor.Entrapass.Business.Events
 
             foreach (var reportId in completed)
             {
+                WatchedReportsEventRaised?.Invoke(this, new WatchedReportRaisedEventArgs(reportId, ReportReceptionState.Ready));
                 WatchedReportsEventRaised?.Invoke(this, new WatchedReportRaisedEventArgs(reportId, ReportReceptionState.Succeeded));
             }
         }

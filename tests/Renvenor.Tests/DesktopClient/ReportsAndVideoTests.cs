@@ -97,7 +97,7 @@ namespace Renvenor.Tests.DesktopClient
         /// <summary>
         /// An event of the stream as the server writes it, of a report run's DT, ETXT and P1TXT.
         /// </summary>
-        private static EventInfo Event(string reportItem)
+        internal static EventInfo Event(string reportItem)
         {
             var fields = reportItem.Split('|');
             return new EventInfo(new SmartLinkDataRow

@@ -1,0 +1,194 @@
+extern alias Desktop;
+extern alias StandIn;
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Reflection;
+using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
+using Desktop::Renvenor.Entrapass.Business.Contexts;
+using Desktop::Renvenor.Entrapass.Business.Events;
+using Desktop::Renvenor.Entrapass.Business.Models;
+using Indeed.DataStorage;
+using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.ViewModels.Operation.Reports;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.CustomReport;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.Users;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Selections;
+using Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Types;
+using Renvenor.Entrapass.Views.Operation.Reports;
+using Xunit;
+using Operator = Desktop::Renvenor.Entrapass.Business.Models.Operator;
+using Server = StandIn::SmartService.Server;
+
+namespace Renvenor.Tests.DesktopClient
+{
+    /// <summary>
+    /// The desktop client's custom and users report wizards (D6) after a login as admin, against the SmartService
+    /// stand-in with the program's seed. The wizards' windows and grids are WPF and cannot run under Mono.
+    /// </summary>
+    public class CustomAndUserReportsTests : IClassFixture<CardsTests.StandInWithSeed>
+    {
+        private static readonly DateTime Day = new DateTime(2024, 1, 5);
+
+        private readonly Server server;
+
+        public CustomAndUserReportsTests(CardsTests.StandInWithSeed fixture)
+        {
+            server = fixture.Server;
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, server.SmartServiceAddress);
+            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
+            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+            RenvenorContext.Instance.Operator = Operator.Empty;
+            RenvenorContext.Instance.OriginalEndpointAddress = server.BaseAddress;
+            RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
+            new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+            global::Indeed.Services.ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
+        }
+
+        /// <summary>
+        /// The custom report wizard over the seeded day, its report chosen; the export's document is the view's.
+        /// </summary>
+        private static CustomReportViewModel CustomReport()
+        {
+            var wizard = new CustomReportViewModel(new CustomReportInformationSource(new[] { new ReportInfo { ID = "1", Description = "Daily access" } }), "CustomReport")
+            {
+                StartDate = Day,
+                EndDate = Day
+            };
+            wizard.ReportExporterViewModel.ExportDocumentContext = new Document();
+            return wizard;
+        }
+
+        private static void WaitForStep(CustomReportViewModel wizard, int step)
+        {
+            Observable.Interval(TimeSpan.FromMilliseconds(50)).Where(_ => wizard.Step == step).Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait();
+        }
+
+        private static T WaitFor<T>(Func<T> value) where T : class
+        {
+            return Observable.Interval(TimeSpan.FromMilliseconds(50)).Select(_ => value()).Where(v => v != null)
+                .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait();
+        }
+
+        /// <summary>
+        /// Next asks the chosen report over the day; the server queues it, the test hands the run's events to the
+        /// report watcher as the events feed would (nothing in the first commit feeds it), and the wizard shows
+        /// the rows on its last step.
+        /// </summary>
+        [Fact]
+        public void ACustomReportRunOverAPeriodShowsItsRows()
+        {
+            // The report watcher is the program's, shared by every wizard: a closed wizard leaves it.
+            using (var wizard = CustomReport())
+            {
+                wizard.NextButtonCommand.Execute(null);
+                WaitForStep(wizard, 2);
+                var reportId = wizard.ReportId.Value;
+                var items = server.ReportItems(reportId);
+                EventWatcherForReports.Instance.ReportEventsReceived(reportId, items.Select(ReportsAndVideoTests.Event), true);
+
+                Assert.Equal(3, wizard.Step);
+                Assert.Equal(items.Count, wizard.ReportData.Count);
+                Assert.NotEmpty(wizard.ReportData);
+                Assert.All(wizard.ReportData, row => Assert.Equal("2024-01-05", row.EventDate));
+            }
+        }
+
+        [Fact]
+        public void ACustomReportSentByEmailReachesTheServer()
+        {
+            var wizard = CustomReport();
+            wizard.IsEmailOutputMethodSelected = true;
+            wizard.DestinationEmailCSV = "guard@example.com";
+
+            wizard.NextButtonCommand.Execute(null);
+            WaitForStep(wizard, 3);
+
+            var sent = server.ReportMailsSent().Last();
+            Assert.StartsWith("SendReportByEmail?", sent);
+            Assert.Contains("reportID=1", sent);
+            Assert.Contains("email=guard@example.com", sent);
+            Assert.Null(wizard.ErrorMessage);
+        }
+
+        /// <summary>
+        /// The custom report asks for an e-mail address before sending, and for an end after the start.
+        /// </summary>
+        [Fact]
+        public void ACustomReportIsNotAskedWithoutAnAddressOrWithAnEndBeforeItsStart()
+        {
+            var wizard = CustomReport();
+            wizard.IsEmailOutputMethodSelected = true;
+            var sent = server.ReportMailsSent().Count;
+
+            wizard.NextButtonCommand.Execute(null);
+            Assert.NotNull(wizard.ErrorMessage);
+
+            wizard.IsLocalOutputMethodSelected = true;
+            wizard.StartDate = Day.AddDays(1);
+            wizard.NextButtonCommand.Execute(null);
+
+            Assert.NotNull(wizard.ErrorMessage);
+            Assert.Equal(1, wizard.Step);
+            Assert.Null(wizard.ReportId);
+            Assert.Equal(sent, server.ReportMailsSent().Count);
+        }
+
+        /// <summary>
+        /// The users report page as its view loads it.
+        /// </summary>
+        private sealed class UsersReport : UsersReportViewModel
+        {
+            public UsersReport()
+            {
+                OnLoaded(true);
+            }
+        }
+
+        /// <summary>
+        /// The users report by access level: the access level "All doors" of site 1 chosen (a site's levels come
+        /// all chosen), Next reads the card holders by access level for the card selection step. The transfer and
+        /// result steps hold UserReportRow, whose picture is a WPF BitmapImage: they do not load under Mono, so
+        /// the test reads the holders the selection step hands on to them.
+        /// </summary>
+        [Fact]
+        public void AUsersReportByAccessLevelReadsTheCardHoldersOfTheLevel()
+        {
+            var wizard = new UsersReport();
+            var type = (ComponentListReportTypeViewModel)wizard.CurrentStep;
+            var byAccessLevel = type.ComponentReportTypeViewModels.OfType<AccessLevelsSelectionForUsersReportViewModel>().Single();
+            type.SelectedComponentReportTypeViewModel = byAccessLevel;
+            var levels = byAccessLevel.ComponentListAccessLevelViewModel;
+            var site = WaitFor(() => levels.GatewaySiteInfos)?.Single(s => s.Model.Id == "1");
+            site.IsSelected = true;
+            foreach (var level in WaitFor(() => site.Items))
+                level.IsSelected = level.Model.Description == "All doors";
+
+            wizard.NextCommand.Execute(null);
+
+            var selection = Assert.IsType<UsersSelectionByAccessLevelsReportViewModel>(wizard.CurrentStep);
+            Assert.Same(wizard, selection.ParentViewModel);
+            var holders = typeof(UsersSelectionReportViewModel<CardByAccessLevelInfo>)
+                .GetField("AsyncFilterItems", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(selection) as IObservable<IEnumerable<CardByAccessLevelInfo>>;
+            Assert.Equal(new[] { "4" }, holders.Timeout(TimeSpan.FromSeconds(30)).Wait().Select(card => card.CardId));
+        }
+
+        /// <summary>
+        /// The report grid's document context as the view hands it to the exporter.
+        /// </summary>
+        private sealed class Document : IExportDocumentContext
+        {
+            public string Title { get; set; }
+
+            public IExportDocumentBuilder DocumentBuilder => null;
+        }
+    }
+}
