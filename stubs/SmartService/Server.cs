@@ -8,6 +8,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -440,13 +441,25 @@ namespace SmartService
         }
 
         /// <summary>
-        /// The paging and search options of a list (the card lists'): filter (or contains, or ListFilter) keeps the
+        /// The paging and search options of a list (the card lists'): a filter of conditions keeps the bodies meeting
+        /// them; else filter (or contains, or ListFilter) keeps the
         /// bodies with a value holding the text (case ignored), listStartValue the ones after that id, and
         /// numberOfCards caps how many come.
         /// </summary>
         private static List<XElement> ListOptions(List<XElement> items, List<KeyValuePair<string, string>> parameters)
         {
             string Option(string key) => parameters?.FirstOrDefault(p => Is(p.Key, key)).Value;
+            // A filter of conditions (the desktop's users report: "(CardState=0 OR CardState=1) AND (IsNip=1)") keeps
+            // the bodies meeting each group, a group being met by a body holding one of its field values.
+            var conditions = Option("filter");
+            if (conditions != null && Regex.IsMatch(conditions, @"^\(\w+=[^()\s]*( OR \w+=[^()\s]*)*\)( AND \(\w+=[^()\s]*( OR \w+=[^()\s]*)*\))*$"))
+            {
+                var groups = conditions.Split(new[] { " AND " }, StringSplitOptions.None)
+                    .Select(g => g.Trim('(', ')').Split(new[] { " OR " }, StringSplitOptions.None).Select(c => c.Split('=')).ToList());
+                items = items.Where(i => groups.All(g => g.Any(c => Is((string)i.Element(c[0]), c[1])))).ToList();
+                parameters = parameters.Where(p => !Is(p.Key, "filter")).ToList();
+            }
+
             var filter = new[] { Option("filter"), Option("contains"), Option("ListFilter") }.FirstOrDefault(f => !string.IsNullOrEmpty(f));
             if (!string.IsNullOrEmpty(filter))
             {

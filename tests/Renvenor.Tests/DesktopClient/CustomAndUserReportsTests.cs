@@ -10,8 +10,10 @@ using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
 using Desktop::Renvenor.Entrapass.Business.Models;
+using Desktop::Renvenor.Entrapass.Business.Queries.Cards;
 using Indeed.DataStorage;
 using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.CustomReport;
@@ -179,6 +181,24 @@ namespace Renvenor.Tests.DesktopClient
                 .GetField("AsyncFilterItems", BindingFlags.NonPublic | BindingFlags.Instance)
                 .GetValue(selection) as IObservable<IEnumerable<CardByAccessLevelInfo>>;
             Assert.Equal(new[] { "4" }, holders.Timeout(TimeSpan.FromSeconds(30)).Wait().Select(card => card.CardId));
+        }
+
+        /// <summary>
+        /// The users report reads the card list page after page (each after the last card of the one before) until
+        /// a page is not full: with no card state or feature asked, pages of two bring every card once.
+        /// </summary>
+        [Fact]
+        public void TheUsersReportReadsTheCardsPageAfterPage()
+        {
+            var query = new LoadPaginatedCardsQuery(RenvenorContext.Instance, "UserName,CardNumber", false, false, false, false, false, false,
+                false, false, false, false, false, null, null, pageSize: 2);
+
+            var pages = query.Execute().ToList().Timeout(TimeSpan.FromSeconds(30)).Wait();
+
+            var all = new LoadCardsQuery(RenvenorContext.Instance, string.Empty).Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+            Assert.True(pages.Count > 1);
+            Assert.All(pages.Take(pages.Count - 1), page => Assert.Equal(2, page.Count()));
+            Assert.Equal(((ArrayOfSmartLinkDataRowDTO)all).Items.Select(row => row.GetItemValue("PKDATA")), pages.SelectMany(page => page).Select(card => card.ID));
         }
 
         /// <summary>
