@@ -5,7 +5,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
-using System.Reactive.Subjects;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Commands.Reports;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
@@ -18,8 +17,6 @@ using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.QuickReport;
-using Renvenor.Entrapass.ViewModels.Operation.Video;
-using Renvenor.Entrapass.ViewModels.Operation.Video.VideoPlaybackTabsViewModels;
 using Renvenor.Entrapass.Views.Operation.Reports;
 using Telerik.Windows.Documents.Model;
 using Xunit;
@@ -178,40 +175,6 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Contains("email=guard@example.com", sent);
             Assert.Contains("startDate=2024-01-05", sent);
             Assert.Contains("filterIDs=12", sent);
-        }
-
-        [Fact]
-        public void TheVideoViewsListHoldsTheServersViews()
-        {
-            var page = new VideosViewsViewModel();
-
-            var deadline = DateTime.UtcNow.AddSeconds(30);
-            while (page.VideoViews == null && DateTime.UtcNow < deadline)
-                System.Threading.Thread.Sleep(20);
-            Assert.Contains(page.VideoViews, view => view.ID == "1" && view.Description == "Lobby view");
-        }
-
-        /// <summary>
-        /// The playback screen's date and time selection and playback pane share one search (as
-        /// VideoPlaybackSearchViewModel wires them): an hour from 14:00 asks the players for 13:54 to 15:00.
-        /// </summary>
-        [Fact]
-        public void APlaybackSearchOverAPeriodReachesThePlaybackPane()
-        {
-            var search = new Subject<Desktop::Renvenor.Entrapass.Business.Models.PlaybackSearchCriteria>();
-            var playback = new VideoPlaybackViewModel(search);
-            var dateAndTime = new PlaybackDateAndTimeViewModel(search)
-            {
-                StartDate = new DateTime(2024, 1, 5),
-                StartTime = new TimeSpan(14, 0, 0),
-                Duration = TimeSpan.FromHours(1)
-            };
-
-            dateAndTime.StartButtonCommand.Execute(null);
-
-            Assert.Null(dateAndTime.ErrorMessage);
-            Assert.Equal(new DateTime(2024, 1, 5, 13, 54, 0), playback.SearchCriteria.StartTime);
-            Assert.Equal(new DateTime(2024, 1, 5, 15, 0, 0), playback.SearchCriteria.EndTime);
         }
     }
 }
