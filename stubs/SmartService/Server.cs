@@ -321,6 +321,7 @@ namespace SmartService
 
                         return CommandResult();
                     case "POST" when (string)resource?.Attribute("Action") == "true":
+                    case "PUT" when (string)resource?.Attribute("Action") == "true":
                         store[NextId(store)] = new XElement(name,
                             parameters.Where(p => !Is(p.Key, "sdkey")).Select(p => new XElement(p.Key, p.Value)),
                             body.Length > 0 ? ParseXml(body) : null);

@@ -168,6 +168,8 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("Door")]
     public class DoorDTO : DataComponentDTO
     {
+        [XmlElement("FKUnlockSchedule")]
+        public string FKUnlockSchedule { get; set; }
     }
 
     [XmlRoot("EmailNotification")]
@@ -189,6 +191,9 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("Graphic")]
     public class GraphicDTO : DataComponentDTO
     {
+        [XmlElement("GraphicID")]
+        public string GraphicID { get; set; }
+
         [XmlElement("PrimaryName")]
         public string PrimaryName { get; set; }
 

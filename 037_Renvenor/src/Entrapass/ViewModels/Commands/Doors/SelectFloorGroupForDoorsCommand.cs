@@ -31,7 +31,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Doors
                         WindowType.FloorGroupSelector,
                         new FloorGroupSelectorViewModel(model.FloorGroupInfos),
                         model.Owner,
-                        synchronization: true);
+                        supportMultiWindows: true);
         }
     }
 }

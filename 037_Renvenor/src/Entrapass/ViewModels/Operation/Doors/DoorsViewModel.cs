@@ -3,21 +3,26 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Windows.Input;
+using Indeed.Services;
 using Renvenor.Entrapass.Business.Commands.Doors;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries.Components;
 using Renvenor.Entrapass.Business.Queries.Doors;
+using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Commands;
+using Renvenor.Entrapass.ViewModels.Commands.Doors;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Doors
 {
     /// <summary>
     /// The doors page of the operation menu: the server's doors with their lock and open states, and
-    /// the door commands (unlock, lock, back to schedule) on the selected doors, after which the
-    /// states are read again.
+    /// the door commands (unlock, lock, back to schedule, an elevator's unlock on the floor group
+    /// chosen in the floor group selector) on the selected doors, after which the states are read
+    /// again; the schedule system selector gives the first selected door its unlock schedule.
     /// </summary>
     public class DoorsViewModel : ViewModelBase
     {
@@ -31,6 +36,24 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Doors
         {
             get { return GetValue(() => SelectedDoors, () => new List<DoorViewModel>()); }
             set { SetValue(() => SelectedDoors, value); }
+        }
+
+        /// <summary>
+        /// The server's floor groups (of every site), offered by the floor group selector.
+        /// </summary>
+        public IEnumerable<LightComponentOfFloorGroupInfo> FloorGroupInfos
+        {
+            get { return GetValue(() => FloorGroupInfos, () => new List<LightComponentOfFloorGroupInfo>()); }
+            set { SetValue(() => FloorGroupInfos, value); }
+        }
+
+        /// <summary>
+        /// The site whose schedules the schedule system selector offers; none: the system's.
+        /// </summary>
+        public GatewaySiteInfo SelectedGatewaySiteInfo
+        {
+            get { return GetValue(() => SelectedGatewaySiteInfo); }
+            set { SetValue(() => SelectedGatewaySiteInfo, value); }
         }
 
         public ICommand UnlockCommand
@@ -48,11 +71,29 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Doors
             get { return CommandProvider.Get("BackToScheduleCommand", () => BackToSchedule()); }
         }
 
+        public ICommand UnlockElevatorCommand
+        {
+            get { return CommandProvider.Get("UnlockElevatorCommand", () => new SelectFloorGroupForDoorsCommand().Apply(this).Subscribe(result => UnlockFloorGroup(result))); }
+        }
+
+        public ICommand SelectScheduleSystemCommand
+        {
+            get { return CommandProvider.Get("SelectScheduleSystemCommand", () => new SelectScheduleSystemCommand().Apply(this).Subscribe()); }
+        }
+
         /// <summary>
-        /// The doors, then their states.
+        /// The doors, then their states; the floor groups meanwhile.
         /// </summary>
         public IObservable<IList<DoorViewModel>> LoadDoors()
         {
+            ServiceProvider.Instance.Resolve<IFloorGroupService>().GetListOfFloorGroups(RenvenorContext.Operator.SdKey)
+                .Subscribe(response =>
+                {
+                    var floorGroups = response as ArrayOfLightComponentOfFloorGroupDTO;
+                    FloorGroupInfos = floorGroups == null || floorGroups.Items == null
+                        ? new List<LightComponentOfFloorGroupInfo>()
+                        : floorGroups.Items.Select(f => new LightComponentOfFloorGroupInfo(f)).ToList();
+                });
             return this.Run(new LoadDoorsQuery(RenvenorContext).Execute()
                 .AttachErrorHandling(this)
                 .Select(doors => (IList<DoorViewModel>)doors.Select(door => new DoorViewModel(door)).ToList())
@@ -92,6 +133,21 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Doors
         public IObservable<IList<ComponentStateInfo>> BackToSchedule()
         {
             return OnSelectedDoors(id => new DoorBackToScheduleCommand(RenvenorContext, id));
+        }
+
+        /// <summary>
+        /// The selected elevators unlocked on the floor group the selector closed with (OK); nothing
+        /// is sent otherwise.
+        /// </summary>
+        public IObservable<IList<ComponentStateInfo>> UnlockFloorGroup(WindowResultArgs result)
+        {
+            var floorGroup = result.WindowResult == Framework.Enums.WindowResult.OK ? result.Value as LightComponentOfFloorGroupInfo : null;
+            if (floorGroup == null)
+            {
+                return Observable.Empty<IList<ComponentStateInfo>>();
+            }
+
+            return OnSelectedDoors(id => new UnlockDoorModelCommand(int.Parse(id), true, RenvenorContext, floorGroup.ID));
         }
 
         /// <summary>

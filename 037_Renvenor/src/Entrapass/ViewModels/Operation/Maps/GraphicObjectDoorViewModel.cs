@@ -1,9 +1,12 @@
+using System;
+using System.Windows.Input;
 using Renvenor.Entrapass.Business.Models;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 {
     /// <summary>
-    /// A door placed on a map, with its last read state.
+    /// A door placed on a map, with its last read state; its unlock schedule is given in the
+    /// schedule system selector.
     /// </summary>
     public class GraphicObjectDoorViewModel : GraphicObjectViewModel<LightComponentOfDoorInfo>
     {
@@ -17,6 +20,11 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
         {
             get { return GetValue(() => State); }
             set { SetValue(() => State, value); }
+        }
+
+        public ICommand SelectScheduleSystemCommand
+        {
+            get { return CommandProvider.Get("SelectScheduleSystemCommand", () => new SelectScheduleSystemCommand().Apply(this).Subscribe()); }
         }
 
         public override void Refresh()

@@ -4,7 +4,6 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
     using System.Reactive.Linq;
 
     using Renvenor.Entrapass.Business.Queries.Doors;
-    using Renvenor.Entrapass.Business.Queries.Gateways.Elevators;
     using Renvenor.Entrapass.Entities;
     using Renvenor.Entrapass.Framework;
     using Renvenor.Entrapass.Framework.Interfaces.Commands;
