@@ -12,6 +12,7 @@ using Renvenor.Entrapass.Views.HardwareSetup.Connection;
 using Renvenor.Entrapass.Views.HardwareSetup.Site;
 using Renvenor.Entrapass.Views.Operation.Cards;
 using Renvenor.Entrapass.Views.Operation.Doors;
+using Renvenor.Entrapass.Views.Operation.Maps;
 using Renvenor.Entrapass.Views.Operation.FloorGroup;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
 using Renvenor.Entrapass.Views.Operation.Reports;
@@ -39,6 +40,7 @@ namespace Renvenor.Entrapass.Views
             windowService.Register(WindowType.FloorGroupSelector, () => new FloorGroupSelectorWindow());
             windowService.Register(WindowType.ScheduleSelector, () => new ScheduleSelectorWindow());
             windowService.Register(WindowType.ScheduleSystemSelector, () => new ScheduleSystemSelectorWindow());
+            windowService.Register(WindowType.MapDetails, () => new MapWindow());
             windowService.Register(WindowType.OperatorActions, () => new OperatorWindow());
             windowService.Register(WindowType.HardwareSetupSiteDetailWindow, () => new HardwareSetupSiteDetailWindow());
             windowService.Register(WindowType.ConnectionDetails, () => new ConnectionWindow());

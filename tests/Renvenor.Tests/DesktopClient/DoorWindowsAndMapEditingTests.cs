@@ -12,7 +12,10 @@ using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Doors;
+using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.FloorGroup;
+using Renvenor.Entrapass.ViewModels.Operation.Maps;
+using Renvenor.Entrapass.ViewModels.Operation.Maps.Configuration;
 using Xunit;
 
 namespace Renvenor.Tests.DesktopClient
@@ -48,6 +51,9 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""Schedules"" List=""Light"" OwnedBy=""SiteID"" Component=""52 Schedule"">
     <Schedule><ID>1</ID><Description1>Always</Description1><SiteID>1</SiteID></Schedule>
     <Schedule><ID>2</ID><Description1>Office hours</Description1><SiteID>1</SiteID></Schedule>
+  </Resource>
+  <Resource Path=""Graphics"" Component=""18 Map GRAPHIC"" Columns=""DESCRIPTION=PrimaryName"" IdElement=""ID GraphicID"">
+    <Graphic><ID>1</ID><GraphicID>1</GraphicID><PrimaryName>Lobby</PrimaryName><GraphicObjects /></Graphic>
   </Resource>
 </Seed>";
 
@@ -140,6 +146,45 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal(WindowResult.OK, (await closed).WindowResult);
             var saved = (DoorDTO)await new LoadDoorByIdQuery(91, context).Execute().Timeout(TimeSpan.FromSeconds(30));
             Assert.Equal("2", saved.FKUnlockSchedule);
+        }
+
+        /// <summary>
+        /// A map added in the map window (as AddNewMapCommand opens it), edited there (as
+        /// EditMapModelCommand opens it: a door placed on it) and deleted once confirmed (what
+        /// DeleteMapConfirmationCommand closes with), each read back from the server by the maps page.
+        /// </summary>
+        [Fact]
+        public async Task MapIsAddedEditedAndDeletedThroughTheMapWindows()
+        {
+            var maps = new MapsViewModel();
+            await maps.GetListOfMaps().Timeout(TimeSpan.FromSeconds(30));
+            var window = new MapWindowViewModel { WindowMode = ChildWindowMode.Add, Map = new GraphicConfigurationViewModel() };
+            window.Map.Graphic.PrimaryName = "Roof";
+            var closed = Closing(window);
+
+            window.Save();
+
+            var added = await closed;
+            Assert.Equal(WindowResult.OK, added.WindowResult);
+            await maps.MapSaved(added).Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal(new[] { "Lobby", "Roof" }, maps.Maps.Select(m => m.Description));
+            maps.SelectedMap = maps.Maps.Single(m => m.ID == (string)added.Value);
+
+            window = new MapWindowViewModel { WindowMode = ChildWindowMode.Edit, Map = new GraphicConfigurationViewModel(maps.SelectedMap.ID) };
+            await Until(() => window.Map.Graphic != null);
+            Assert.Equal("Roof", window.Map.Graphic.PrimaryName);
+            window.Map.Graphic.GraphicObjects = new[] { new GraphicObjectDTO { ID = "1", ComponentID = "91", ComponentDescription = "Tower entrance", Object = "Door", XPosition = 10, YPosition = 20 } };
+            closed = Closing(window);
+            window.Save();
+
+            Assert.Equal(maps.SelectedMap.ID, (await closed).Value);
+            var door = Assert.IsType<GraphicObjectDoorViewModel>(Assert.Single(await maps.LoadSelectedMap().Timeout(TimeSpan.FromSeconds(30))));
+            Assert.Equal("Tower entrance", door.AssociatedComponent.Description);
+            Assert.Equal("LOCK", door.State.LockState);
+
+            await maps.DeleteSelectedMap(new WindowResultArgs(null, WindowResult.OK)).Timeout(TimeSpan.FromSeconds(30));
+            await Until(() => maps.Maps.All(m => m.Description != "Roof"));
+            Assert.Equal(new[] { "Lobby" }, maps.Maps.Select(m => m.Description));
         }
     }
 }

@@ -170,7 +170,7 @@ namespace Renvenor.Tests.DesktopClient
         public async Task MapListAndAMapsObjectsWithTheirComponentsStates()
         {
             var maps = new MapsViewModel();
-            await maps.LoadMaps().Timeout(TimeSpan.FromSeconds(30));
+            await maps.GetListOfMaps().Timeout(TimeSpan.FromSeconds(30));
             Assert.Equal(new[] { "Ground floor", "Parking" }, maps.Maps.Select(m => m.Description));
 
             maps.SelectedMap = maps.Maps[0];

@@ -15,7 +15,7 @@ namespace Renvenor.Entrapass.Views.Operation.Maps
             InitializeComponent();
             var viewModel = new MapsViewModel();
             DataContext = viewModel;
-            Loaded += (sender, e) => viewModel.LoadMaps();
+            Loaded += (sender, e) => viewModel.GetListOfMaps();
             MapList.SelectionChanged += (sender, e) =>
             {
                 if (viewModel.SelectedMap != null)

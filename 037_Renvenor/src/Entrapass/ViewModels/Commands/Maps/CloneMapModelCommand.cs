@@ -5,7 +5,6 @@ using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Maps.Configuration;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.ViewModels.Operation.Maps;
-using Renvenor.Entrapass.Framework.WindowResult;
 
 
 namespace Renvenor.Entrapass.ViewModels.Commands.Maps

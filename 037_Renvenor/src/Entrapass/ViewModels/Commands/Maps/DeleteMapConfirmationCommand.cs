@@ -1,7 +1,6 @@
 using Indeed;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.Framework.Services;
-using Renvenor.Entrapass.Framework.WindowResult;
 using Renvenor.Entrapass.ViewModels.Dialog;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Maps;

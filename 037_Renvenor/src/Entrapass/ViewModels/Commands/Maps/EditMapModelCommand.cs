@@ -2,7 +2,6 @@ using Indeed;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.Framework.Services;
-using Renvenor.Entrapass.Framework.WindowResult;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.Operation.Maps;
 using Renvenor.Entrapass.ViewModels.Operation.Maps.Configuration;

@@ -1,7 +1,5 @@
 using System.Globalization;
-using Indeed.XhrDispatch;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.Framework.Rest.Response;
 using Renvenor.Entrapass.ViewModels.Operation.Maps;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.Maps

@@ -1,6 +1,4 @@
-using Indeed.XhrDispatch;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.Framework.Rest.Response;
 using Renvenor.Entrapass.ViewModels.Operation.Maps;
 
 namespace Renvenor.Entrapass.ViewModels.Commands.Maps

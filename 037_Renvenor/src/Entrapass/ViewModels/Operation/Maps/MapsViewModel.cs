@@ -2,19 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Windows.Input;
+using Renvenor.Entrapass.Business.Commands.Maps;
 using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries.Components;
 using Renvenor.Entrapass.Business.Queries.Maps;
 using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Framework;
+using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Commands;
+using Renvenor.Entrapass.ViewModels.Commands.Maps;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 {
     /// <summary>
     /// The maps page of the operation menu: the server's maps, and the objects of the selected map
     /// (doors, intrusion components, links to other maps; other objects are shown as not
-    /// supported) with the states of their components.
+    /// supported) with the states of their components. A map is added, cloned or edited in the map
+    /// window, or deleted once confirmed; the list is read again after.
     /// </summary>
     public class MapsViewModel : ViewModelBase
     {
@@ -42,7 +48,27 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
             set { SetValue(() => GraphicObjects, value); }
         }
 
-        public IObservable<IList<MapInfo>> LoadMaps()
+        public ICommand AddMapCommand
+        {
+            get { return CommandProvider.Get("AddMapCommand", () => new AddNewMapCommand().Apply(this).Subscribe(result => MapSaved(result))); }
+        }
+
+        public ICommand CloneMapCommand
+        {
+            get { return CommandProvider.Get("CloneMapCommand", () => new CloneMapModelCommand().Apply(this).Subscribe(result => MapSaved(result))); }
+        }
+
+        public ICommand EditMapCommand
+        {
+            get { return CommandProvider.Get("EditMapCommand", () => new EditMapModelCommand().Apply(this).Subscribe(result => MapSaved(result))); }
+        }
+
+        public ICommand DeleteMapCommand
+        {
+            get { return CommandProvider.Get("DeleteMapCommand", () => new DeleteMapConfirmationCommand().Apply(this).Subscribe(confirmation => DeleteSelectedMap(confirmation))); }
+        }
+
+        public IObservable<IList<MapInfo>> GetListOfMaps()
         {
             return this.Run(new LoadMapsQuery(RenvenorContext).Execute()
                 .AttachErrorHandling(this)
@@ -51,6 +77,29 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
                     Maps = maps;
                     DisplayedMaps = maps;
                 }));
+        }
+
+        /// <summary>
+        /// After the map window: the maps read again when it closed with OK.
+        /// </summary>
+        public IObservable<IList<MapInfo>> MapSaved(WindowResultArgs result)
+        {
+            return result.WindowResult == Framework.Enums.WindowResult.OK ? GetListOfMaps() : Observable.Empty<IList<MapInfo>>();
+        }
+
+        /// <summary>
+        /// The selected map deleted when the confirmation closed with OK, then the maps read again.
+        /// </summary>
+        public IObservable<IRestResponse> DeleteSelectedMap(WindowResultArgs confirmation)
+        {
+            if (confirmation.WindowResult != Framework.Enums.WindowResult.OK)
+            {
+                return Observable.Empty<IRestResponse>();
+            }
+
+            return this.Run(new DeleteGraphicCommand(RenvenorContext, SelectedMap.ID).Execute()
+                .AttachErrorHandling(this)
+                .Do(response => new HandleDeleteMapResponseCommand(response).Apply(this)));
         }
 
         /// <summary>
