@@ -34,6 +34,7 @@ namespace Renvenor.Entrapass.Business.Enums
         TRIGGERGROUP = 29,
         RECORD = 35,
         PANEL = 36,
+        Panel = PANEL,
         PANELCOMPONENT = 37,
         CLUSTER = 38,
         Cluster = CLUSTER,

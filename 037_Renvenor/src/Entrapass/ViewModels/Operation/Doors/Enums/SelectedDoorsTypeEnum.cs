@@ -10,6 +10,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Doors.Enums
         /// </summary>
         IsDoors  = 0, //doors only
         IsElevators = 1, //elevators only
+        Elevator = IsElevators, // the door mode converters' name
         IsDoorsAndElevators = 2, //doors and elevators
         None = 3, // none doors and none elevators
         IsDesactivated = 4 //as the name says
