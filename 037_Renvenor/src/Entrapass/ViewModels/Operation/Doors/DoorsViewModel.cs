@@ -73,12 +73,12 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Doors
 
         public ICommand UnlockElevatorCommand
         {
-            get { return CommandProvider.Get("UnlockElevatorCommand", () => new SelectFloorGroupForDoorsCommand().Apply(this).Subscribe(result => UnlockFloorGroup(result))); }
+            get { return CommandProvider.Get("UnlockElevatorCommand", () => new SelectFloorGroupForDoorsCommand().Apply(this).SilentSubscribe(result => UnlockFloorGroup(result))); }
         }
 
         public ICommand SelectScheduleSystemCommand
         {
-            get { return CommandProvider.Get("SelectScheduleSystemCommand", () => new SelectScheduleSystemCommand().Apply(this).Subscribe()); }
+            get { return CommandProvider.Get("SelectScheduleSystemCommand", () => new SelectScheduleSystemCommand().Apply(this).SilentSubscribe()); }
         }
 
         /// <summary>

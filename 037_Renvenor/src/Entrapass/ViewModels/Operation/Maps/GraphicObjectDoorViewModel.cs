@@ -1,4 +1,4 @@
-using System;
+using System.Reactive.Linq;
 using System.Windows.Input;
 using Renvenor.Entrapass.Business.Models;
 
@@ -24,7 +24,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 
         public ICommand SelectScheduleSystemCommand
         {
-            get { return CommandProvider.Get("SelectScheduleSystemCommand", () => new SelectScheduleSystemCommand().Apply(this).Subscribe()); }
+            get { return CommandProvider.Get("SelectScheduleSystemCommand", () => new SelectScheduleSystemCommand().Apply(this).SilentSubscribe()); }
         }
 
         public override void Refresh()

@@ -50,22 +50,22 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
 
         public ICommand AddMapCommand
         {
-            get { return CommandProvider.Get("AddMapCommand", () => new AddNewMapCommand().Apply(this).Subscribe(result => MapSaved(result))); }
+            get { return CommandProvider.Get("AddMapCommand", () => new AddNewMapCommand().Apply(this).SilentSubscribe(result => MapSaved(result))); }
         }
 
         public ICommand CloneMapCommand
         {
-            get { return CommandProvider.Get("CloneMapCommand", () => new CloneMapModelCommand().Apply(this).Subscribe(result => MapSaved(result))); }
+            get { return CommandProvider.Get("CloneMapCommand", () => new CloneMapModelCommand().Apply(this).SilentSubscribe(result => MapSaved(result))); }
         }
 
         public ICommand EditMapCommand
         {
-            get { return CommandProvider.Get("EditMapCommand", () => new EditMapModelCommand().Apply(this).Subscribe(result => MapSaved(result))); }
+            get { return CommandProvider.Get("EditMapCommand", () => new EditMapModelCommand().Apply(this).SilentSubscribe(result => MapSaved(result))); }
         }
 
         public ICommand DeleteMapCommand
         {
-            get { return CommandProvider.Get("DeleteMapCommand", () => new DeleteMapConfirmationCommand().Apply(this).Subscribe(confirmation => DeleteSelectedMap(confirmation))); }
+            get { return CommandProvider.Get("DeleteMapCommand", () => new DeleteMapConfirmationCommand().Apply(this).SilentSubscribe(confirmation => DeleteSelectedMap(confirmation))); }
         }
 
         public IObservable<IList<MapInfo>> GetListOfMaps()
