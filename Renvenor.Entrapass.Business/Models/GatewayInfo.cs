@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Renvenor.Entrapass.Entities;
 
 namespace Renvenor.Entrapass.Business.Models
@@ -21,5 +22,10 @@ namespace Renvenor.Entrapass.Business.Models
         public string Description { get; private set; }
 
         public bool IsCorporate { get; private set; }
+
+        /// <summary>
+        /// The gateway's intrusion components once loaded (null until then).
+        /// </summary>
+        public List<LightComponentOfPanelComponentInfo> PanelComponents { get; set; }
     }
 }

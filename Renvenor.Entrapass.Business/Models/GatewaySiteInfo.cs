@@ -8,6 +8,10 @@ namespace Renvenor.Entrapass.Business.Models
     /// </summary>
     public class GatewaySiteInfo
     {
+        public GatewaySiteInfo()
+        {
+        }
+
         public GatewaySiteInfo(SmartLinkDataRow row)
         {
             Id = row.GetItemValue("PKDATA");
@@ -15,7 +19,7 @@ namespace Renvenor.Entrapass.Business.Models
             IsGlobal = row.GetItemValue("ISGLOBAL") == "1";
         }
 
-        public string Id { get; private set; }
+        public string Id { get; set; }
 
         public string Description { get; private set; }
 

@@ -1,4 +1,5 @@
 using Renvenor.Entrapass.Business.Enums;
+using Renvenor.Entrapass.Business.Models.Interfaces;
 
 namespace Renvenor.Entrapass.Business.Models
 {
@@ -6,7 +7,7 @@ namespace Renvenor.Entrapass.Business.Models
     /// An intrusion panel's component (partition, zone, output…) as the intrusion screen and the maps
     /// show it, with its last read state.
     /// </summary>
-    public class LightComponentOfPanelComponentInfo
+    public class LightComponentOfPanelComponentInfo : IRefreshable
     {
         public LightComponentOfPanelComponentInfo(PanelComponentType type)
         {
@@ -29,6 +30,11 @@ namespace Renvenor.Entrapass.Business.Models
         public string Description { get; set; }
 
         public string Object { get; set; }
+
+        /// <summary>
+        /// The id of the gateway the component was loaded under.
+        /// </summary>
+        public string Owner { get; set; }
 
         public ComponentStateInfo ComponentState { get; private set; }
 

@@ -9,6 +9,10 @@ namespace Renvenor.Entrapass.Business.Models
     /// </summary>
     public class OperationInfoInfo
     {
+        public OperationInfoInfo()
+        {
+        }
+
         public OperationInfoInfo(OperationInfoDTO dto)
         {
             ID = dto.ID;

@@ -173,6 +173,11 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("EmailNotification")]
     public class EmailNotificationDTO : DataComponentDTO
     {
+        /// <summary>
+        /// The component whose events are sent by e-mail.
+        /// </summary>
+        [XmlElement("ComponentID")]
+        public string ComponentID { get; set; }
     }
 
     /// <summary>

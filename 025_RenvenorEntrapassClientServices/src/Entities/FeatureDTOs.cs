@@ -6,6 +6,20 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("ComponentFullStatus")]
     public class ComponentFullStatusDTO : IRestResponse
     {
+        /// <summary>
+        /// The status lines, one element each directly under the root.
+        /// </summary>
+        [XmlElement("LineStatus")]
+        public LineStatusDTO[] Items { get; set; }
+    }
+
+    /// <summary>
+    /// One line of a component's full status.
+    /// </summary>
+    public class LineStatusDTO
+    {
+        [XmlElement("Status")]
+        public string Status { get; set; }
     }
 
     [XmlRoot("DoorFeatures")]

@@ -40,6 +40,11 @@ namespace Renvenor.Entrapass.Entities
     [XmlRoot("EmailNotifications")]
     public class EmailNotificationsDTO : IRestResponse
     {
+        /// <summary>
+        /// The notifications, one element each directly under the root.
+        /// </summary>
+        [XmlElement("EmailNotification")]
+        public EmailNotificationDTO[] Items { get; set; }
     }
 
     [XmlRoot("EventDescriptions")]

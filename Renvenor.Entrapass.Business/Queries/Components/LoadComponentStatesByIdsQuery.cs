@@ -15,10 +15,10 @@ namespace Renvenor.Entrapass.Business.Queries.Components
     /// </summary>
     public class LoadComponentStatesByIdsQuery : IAsyncQuery<RenvenorContext, IEnumerable<IRestResponse>>
     {
-        private readonly List<int> ids;
+        private readonly IEnumerable<int> ids;
         private readonly bool usePutMethod;
 
-        public LoadComponentStatesByIdsQuery(List<int> ids, RenvenorContext context, bool usePutMethod)
+        public LoadComponentStatesByIdsQuery(IEnumerable<int> ids, RenvenorContext context, bool usePutMethod)
         {
             this.ids = ids;
             Context = context;

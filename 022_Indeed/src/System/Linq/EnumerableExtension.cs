@@ -33,6 +33,14 @@ namespace System.Linq
         }
 
         /// <summary>
+        ///     The collection, or an empty one when it is null.
+        /// </summary>
+        public static IEnumerable<T> Safe<T>(this IEnumerable<T> collection)
+        {
+            return collection ?? Enumerable.Empty<T>();
+        }
+
+        /// <summary>
         ///     Retrieves a random element from the specified <paramref name="collection" /> .
         /// </summary>
         /// <typeparam name="T">The <see cref="Type" /> of the elements inside the collection.</typeparam>

@@ -1,13 +1,15 @@
 using System.Linq;
 using System.Windows.Controls;
 using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.ViewModels.Commands.Intrusions;
 using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
 
 namespace Renvenor.Entrapass.Views.Operation.Intrusions
 {
     /// <summary>
     /// The intrusion page over IntrusionsViewModel: the gateways (loaded when the page is shown), the
-    /// chosen gateway's components with their states, and its operations on the selected components.
+    /// chosen gateway's component rows (LoadIntrusionsForGatewayCommand) with their states, pin and
+    /// monitor, and each row's operations on the selected components.
     /// </summary>
     public partial class IntrusionsView : Page
     {
@@ -22,11 +24,11 @@ namespace Renvenor.Entrapass.Views.Operation.Intrusions
                 viewModel.SelectedGatewayInfo = GatewayList.SelectedItem as GatewayInfo;
                 if (viewModel.SelectedGatewayInfo != null)
                 {
-                    viewModel.LoadIntrusions();
+                    new LoadIntrusionsForGatewayCommand().Apply(viewModel);
                 }
             };
             ComponentList.SelectionChanged += (sender, e) =>
-                viewModel.SelectedPanelComponents = ComponentList.SelectedItems.Cast<LightComponentOfPanelComponentInfo>().ToList();
+                viewModel.SelectedPanelComponents = ComponentList.SelectedItems.Cast<IntrusionViewModel>().Select(row => row.PanelComponentInfo).ToList();
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
 using Indeed;
-using Indeed.XhrDispatch;
 using Renvenor.Entrapass.Business.Commands.Doors;
 using Renvenor.Entrapass.Business.Commands.Inputs;
 using Renvenor.Entrapass.Business.Commands.Relays;
@@ -99,16 +98,16 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Doors
         /// </summary>
         private IAsyncData<System.Reactive.Unit> UnlockSelectedComponent(ViewModelBase model)
         {
-            if(_componentType == ComponentType.Door.ToString() && _door != null)
+            if(_componentType == ComponentType.DOOR.ToString() && _door != null)
             {
                 // Door uses _door; input and relay use _componentId instead.
                 return new TemporaryUnlockDoorModelCommand(int.Parse(_door.ID), _door.IsElevator, RenvenorContext.Instance, this._unlockTime.ToString(CultureInfo.InvariantCulture), this._unlockTime.ToString()).Execute().SelectUnit().AsAsyncData();
             }
-            if(_componentType == ComponentType.Input.ToString() && _componentId != null)
+            if(_componentType == ComponentType.INPUT.ToString() && _componentId != null)
             {
                 return new InputNoSupervisionTemporarilyModelCommand(RenvenorContext.Instance, (int)_componentId, this._unlockTime.ToString()).Execute().SelectUnit().AsAsyncData();
             }
-            if (_componentType == ComponentType.Relay.ToString() && _componentId != null)
+            if (_componentType == ComponentType.RELAY.ToString() && _componentId != null)
             {
                 return new TemporarilyActivateRelayModelCommand(RenvenorContext.Instance, (int)_componentId, this._unlockTime.ToString()).Execute().SelectUnit().AsAsyncData();
             }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reactive;
 using System.Reactive.Linq;
 using Indeed;
-using Indeed.XhrDispatch;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Models.Interfaces;
@@ -13,7 +12,6 @@ using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
 using Renvenor.Entrapass.Framework.Resources;
 using Renvenor.Entrapass.Framework.Rest;
-using Renvenor.Entrapass.Framework.Rest.Response;
 using Renvenor.Entrapass.ViewModels.Helpers;
 using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
 using Renvenor.Entrapass.Business.Enums;
@@ -39,7 +37,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Intrusions
             // Lambdas read PanelComponents lazily, so the manager sees the list as replaced by
             // InitPanelComponent, not as it is now.
             var componentStateManager = new ComponentsStatesManager(
-                info: () => model.SelectedGatewayInfo.PanelComponents, ids: () => model.SelectedGatewayInfo.PanelComponents.Select(d => int.Parse(d.ID)).ToList());
+                refreshableComponentsSelector: () => model.SelectedGatewayInfo.PanelComponents, componentIdsSelector: () => model.SelectedGatewayInfo.PanelComponents.Select(d => int.Parse(d.ID)).ToList());
 
             // Gateway ID must parse as an int.
             var gatewayId = int.Parse(model.SelectedGatewayInfo.ID);
@@ -94,7 +92,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Intrusions
             // busy; otherwise it shows at once and refreshes states in the background.
             if (panelComponentInfos.Safe().Any(info => info.ComponentState == null))
             {
-                return componentStateManager.LoadComponentStates(model: model, updateDetailsView: true)
+                return componentStateManager.LoadComponentStates(model: model, withAutomaticRefresh: true)
                 .Do(_ => model.RefreshDisplayedList())
                 .Do(_ => model.IsBusy = false)
                 .Do(_ => model.CanExecuteToken = Guid.Empty)
@@ -106,7 +104,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Intrusions
                 model.RefreshDisplayedList();
                 model.IsBusy = false;
                 model.CanExecuteToken = Guid.Empty;
-                componentStateManager.LoadComponentStates(model: model, updateDetailsView: true).SilentSubscribe();
+                componentStateManager.LoadComponentStates(model: model, withAutomaticRefresh: true).SilentSubscribe();
                 return Observable.Return(Unit.Default);
             }
         }
@@ -128,7 +126,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Intrusions
 
             // Duplicates are dropped; each component gets the gateway commands plus its own
             // generated ones.
-            IEnumerable<IntrusionViewModel> intrusions = panelComponent.Safe().Distinct().Select(pc => new IntrusionViewModel(model: model, panelComponentInfo: pc, availableCommands: commands.Safe().Concat(GenerateSpecificOperations(pc)).ToArray()));
+            IEnumerable<IntrusionViewModel> intrusions = panelComponent.Safe().Distinct().Select(pc => new IntrusionViewModel(intrusion: model, panelComponentInfo: pc, availableCommands: commands.Safe().Concat(GenerateSpecificOperations(pc)).ToArray()));
 
             model.PanelComponentsList = new List<IntrusionViewModel>(intrusions);
             // Pinned and monitored sets are rebuilt from the new list, in this order, before
