@@ -60,7 +60,7 @@ namespace Renvenor.Entrapass.Views.Operation.Intrusions
                             // thread, and the Image must be updated on it.
                             DispatcherHelper.SafeDispatch(() =>
                             {
-                                BitmapSource im = new BitmapImage();
+                                var im = new BitmapImage();
                                 im.SetSource(compatibleImageStream);
                                 source.Source = im;
                             });
