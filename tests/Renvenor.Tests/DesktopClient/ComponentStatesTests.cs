@@ -15,13 +15,14 @@ using Renvenor.Entrapass.ViewModels.Commands.Doors;
 using Renvenor.Entrapass.ViewModels.Commands.Intrusions;
 using Renvenor.Entrapass.ViewModels.Operation.Doors;
 using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
+using Renvenor.Entrapass.ViewModels.Operation.Relays;
 using Xunit;
 
 namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
     /// The SmartService stand-in with the components' states: a door with its full status and its
-    /// temporary unlock, the intrusion components of gateway 5 with their operations and states, and
+    /// temporary unlock, a relay and its temporary activation, the intrusion components of gateway 5 with their operations and states, and
     /// an e-mail notification of the partition.
     /// </summary>
     public sealed class ComponentStatesFixture : SmartServiceFixture
@@ -34,7 +35,12 @@ namespace Renvenor.Tests.DesktopClient
     <State><ID>1</ID><UNIQUEID>1</UNIQUEID><OPENSTATE>CLOSE</OPENSTATE><LOCKSTATE>LOCK</LOCKSTATE></State>
     <State><ID>41</ID><UNIQUEID>41</UNIQUEID><PANELCOMPONENTSTATE>16</PANELCOMPONENTSTATE></State>
     <State><ID>42</ID><UNIQUEID>42</UNIQUEID><PANELCOMPONENTSTATE>12</PANELCOMPONENTSTATE></State>
+    <State><ID>21</ID><UNIQUEID>21</UNIQUEID><STATE>DEACTIVATE</STATE></State>
   </Resource>
+  <Resource Path=""Relays"" Component=""49 Relay"" Columns=""DESCRIPTION=PrimaryName"">
+    <Relay><ID>21</ID><PrimaryName>Lobby lights</PrimaryName></Relay>
+  </Resource>
+  <Resource Path=""TemporarilyActivateRelay"" Sets=""ComponentsStates"" Field=""STATE"" Value=""ACTIVATE"" />
   <Resource Path=""ComponentsStatesByStatusId"" List=""Rows"" Store=""ComponentsStates"" />
   <Resource Path=""ComponentFullStatus"">
     <ComponentFullStatus><ID>1</ID><LineStatus><Status>Door closed</Status></LineStatus><LineStatus><Status>Door locked</Status></LineStatus></ComponentFullStatus>
@@ -103,6 +109,20 @@ namespace Renvenor.Tests.DesktopClient
                 .Apply(new DoorsViewModel()).DefaultIfEmpty().Timeout(TimeSpan.FromSeconds(30));
 
             Assert.Equal("UNLOCKOPERATOR", (string)fixture.Server.Stored("ComponentsStates").Single(s => (string)s.Element("ID") == "1").Element("LOCKSTATE"));
+        }
+
+        [Fact]
+        public async Task RelaysPageActivatesTheSelectedRelayForAWhile()
+        {
+            var relays = new RelaysViewModel();
+            await relays.LoadComponents().Timeout(TimeSpan.FromSeconds(30));
+            Assert.Equal("DEACTIVATE", Assert.Single(relays.Components).State.State);
+
+            relays.SelectedComponents = relays.Components.ToList();
+            relays.TemporaryTime = 5;
+            await relays.Temporary().Timeout(TimeSpan.FromSeconds(30));
+
+            Assert.Equal("ACTIVATE", relays.Components[0].State.State);
         }
 
         [Fact]
