@@ -130,9 +130,10 @@ namespace Renvenor.Tests.DesktopClient
         {
             var pinned = new LightComponentOfPanelComponentInfo(PanelComponentType.Zone) { ID = "42" };
             RenvenorContext.Instance.OperatorSpaces.PanelComponents.PinnedItems.Add(pinned);
+            var intrusions = new IntrusionsViewModel();
             try
             {
-                var intrusions = await LoadGateway();
+                await LoadGateway(intrusions);
 
                 Assert.Equal(new[] { "Lobby zone", "Ground floor" }, intrusions.PanelComponentsList.Select(row => row.PanelComponentInfo.Description));
                 Assert.Equal(new[] { "42", "41" }, intrusions.PanelComponents.Select(c => c.ID));
@@ -144,6 +145,7 @@ namespace Renvenor.Tests.DesktopClient
             finally
             {
                 RenvenorContext.Instance.OperatorSpaces.PanelComponents.PinnedItems.Remove(pinned);
+                intrusions.CompositeDisposable.Dispose();
             }
         }
 
@@ -152,9 +154,10 @@ namespace Renvenor.Tests.DesktopClient
         {
             var monitored = new LightComponentOfPanelComponentInfo(PanelComponentType.Partition) { ID = "41" };
             RenvenorContext.Instance.OperatorSpaces.PanelComponents.MonitoredItems.Add(monitored);
+            var intrusions = new IntrusionsViewModel();
             try
             {
-                var intrusions = await LoadGateway();
+                await LoadGateway(intrusions);
                 await WaitUntil(() => intrusions.EmailNotificationsFromCache.Any());
                 var row = intrusions.PanelComponentsList.Single(r => r.PanelComponentInfo.ID == "41");
                 Assert.True(row.PanelComponentInfo.IsMonitored);
@@ -168,20 +171,20 @@ namespace Renvenor.Tests.DesktopClient
             finally
             {
                 RenvenorContext.Instance.OperatorSpaces.PanelComponents.MonitoredItems.Remove(monitored);
+                intrusions.CompositeDisposable.Dispose();
             }
         }
 
         /// <summary>
-        /// The intrusions screen with gateway 5 chosen and loaded by its command.
+        /// The intrusions screen with gateway 5 chosen and loaded by its command (which starts the
+        /// states' automatic refresh, ended by disposing the screen's CompositeDisposable).
         /// </summary>
-        private static async Task<IntrusionsViewModel> LoadGateway()
+        private static async Task LoadGateway(IntrusionsViewModel intrusions)
         {
-            var intrusions = new IntrusionsViewModel();
             await intrusions.LoadGateways().Timeout(TimeSpan.FromSeconds(30));
             intrusions.SelectedGatewayInfo = intrusions.Gateways.Single(g => g.ID == "5");
             new LoadIntrusionsForGatewayCommand().Apply(intrusions);
             await WaitUntil(() => !intrusions.IsBusy && intrusions.PanelComponents != null);
-            return intrusions;
         }
 
         private static async Task WaitUntil(Func<bool> condition)

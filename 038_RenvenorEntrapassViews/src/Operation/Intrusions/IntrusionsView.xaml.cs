@@ -9,7 +9,8 @@ namespace Renvenor.Entrapass.Views.Operation.Intrusions
     /// <summary>
     /// The intrusion page over IntrusionsViewModel: the gateways (loaded when the page is shown), the
     /// chosen gateway's component rows (LoadIntrusionsForGatewayCommand) with their states, pin and
-    /// monitor, and each row's operations on the selected components.
+    /// monitor, and each row's operations on the selected components; leaving the page ends the
+    /// states' automatic refresh.
     /// </summary>
     public partial class IntrusionsView : Page
     {
@@ -19,6 +20,7 @@ namespace Renvenor.Entrapass.Views.Operation.Intrusions
             var viewModel = new IntrusionsViewModel();
             DataContext = viewModel;
             Loaded += (sender, e) => viewModel.LoadGateways();
+            Unloaded += (sender, e) => viewModel.CompositeDisposable.Dispose();
             GatewayList.SelectionChanged += (sender, e) =>
             {
                 viewModel.SelectedGatewayInfo = GatewayList.SelectedItem as GatewayInfo;
