@@ -11,6 +11,7 @@ using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.Business.Models;
+using Renvenor.Entrapass.ViewModels.Commands.Intrusions;
 using Renvenor.Entrapass.ViewModels.DockViews;
 using Renvenor.Entrapass.ViewModels.Operation.Doors;
 using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
@@ -133,37 +134,64 @@ namespace Renvenor.Tests.DesktopClient
             Assert.Equal("SCHEDULE", doors.Doors[0].State.LockState);
         }
     
-        [Fact]
-        public async Task IntrusionPartitionIsArmedAndDisarmed()
+        /// <summary>
+        /// The intrusion page's path: the gateways, then the chosen gateway's rows loaded by
+        /// LoadIntrusionsForGatewayCommand (whose states' refresh the page's unload ends).
+        /// </summary>
+        private static async Task<IntrusionsViewModel> IntrusionGatewayChosen()
         {
             var intrusions = new IntrusionsViewModel();
             await intrusions.LoadGateways().Timeout(TimeSpan.FromSeconds(30));
             intrusions.SelectedGatewayInfo = intrusions.Gateways.Single(g => g.Description == "Intrusion gateway");
-            await intrusions.LoadIntrusions().Timeout(TimeSpan.FromSeconds(30));
+            new LoadIntrusionsForGatewayCommand().Apply(intrusions);
+            for (var waited = 0; intrusions.IsBusy || intrusions.PanelComponentsList == null; waited += 50)
+            {
+                Assert.True(waited < 30000, "Timed out.");
+                await Task.Delay(50);
+            }
 
-            Assert.Equal(new[] { "16", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
-            intrusions.SelectedPanelComponents = intrusions.PanelComponents.Where(c => c.Description == "Ground floor").ToList();
+            return intrusions;
+        }
 
-            await intrusions.ExecuteIntrusionAction(intrusions.AvailableCommands.Single(c => c.ActionDescription == "Arm away")).Timeout(TimeSpan.FromSeconds(30));
-            Assert.Equal(new[] { "15", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
-            await intrusions.ExecuteIntrusionAction(intrusions.AvailableCommands.Single(c => c.ActionDescription == "Disarm")).Timeout(TimeSpan.FromSeconds(30));
-            Assert.Equal("16", intrusions.PanelComponents[0].ComponentState.PanelComponentState);
+        [Fact]
+        public async Task IntrusionPartitionIsArmedAndDisarmed()
+        {
+            var intrusions = await IntrusionGatewayChosen();
+            try
+            {
+                Assert.Equal(new[] { "16", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
+                var row = intrusions.PanelComponentsList.Single(r => r.PanelComponentInfo.Description == "Ground floor");
+                intrusions.SelectedPanelComponents = intrusions.PanelComponents.Where(c => c.Description == "Ground floor").ToList();
+
+                await intrusions.ExecuteIntrusionAction(row.AvailableOptions.Single(c => c.ActionDescription == "Arm away")).Timeout(TimeSpan.FromSeconds(30));
+                Assert.Equal(new[] { "15", "12" }, intrusions.PanelComponents.Select(c => c.ComponentState.PanelComponentState));
+                await intrusions.ExecuteIntrusionAction(row.AvailableOptions.Single(c => c.ActionDescription == "Disarm")).Timeout(TimeSpan.FromSeconds(30));
+                Assert.Equal("16", intrusions.PanelComponents[0].ComponentState.PanelComponentState);
+            }
+            finally
+            {
+                intrusions.CompositeDisposable.Dispose();
+            }
         }
     
         [Fact]
         public async Task PinningAnIntrusionComponentPutsItInTheOperatorSpaces()
         {
-            var intrusions = new IntrusionsViewModel();
-            await intrusions.LoadGateways().Timeout(TimeSpan.FromSeconds(30));
-            intrusions.SelectedGatewayInfo = intrusions.Gateways.Single(g => g.Description == "Intrusion gateway");
-            await intrusions.LoadIntrusions().Timeout(TimeSpan.FromSeconds(30));
-            var row = new IntrusionViewModel(intrusions, intrusions.PanelComponents[1], intrusions.AvailableCommands.ToArray());
+            var intrusions = await IntrusionGatewayChosen();
+            try
+            {
+                var row = intrusions.PanelComponentsList[1];
 
-            row.PinCommand.Execute(null);
-            Assert.Contains(RenvenorContext.Instance.OperatorSpaces.PanelComponents.PinnedItems, c => c.ID == row.PanelComponentInfo.ID);
-            Assert.Same(row.PanelComponentInfo, intrusions.PanelComponents[0]);
-            row.PinCommand.Execute(null);
-            Assert.DoesNotContain(RenvenorContext.Instance.OperatorSpaces.PanelComponents.PinnedItems, c => c.ID == row.PanelComponentInfo.ID);
+                row.PinCommand.Execute(null);
+                Assert.Contains(RenvenorContext.Instance.OperatorSpaces.PanelComponents.PinnedItems, c => c.ID == row.PanelComponentInfo.ID);
+                Assert.Same(row, intrusions.PanelComponentsList[0]);
+                row.PinCommand.Execute(null);
+                Assert.DoesNotContain(RenvenorContext.Instance.OperatorSpaces.PanelComponents.PinnedItems, c => c.ID == row.PanelComponentInfo.ID);
+            }
+            finally
+            {
+                intrusions.CompositeDisposable.Dispose();
+            }
         }
 
         [Fact]

@@ -99,15 +99,6 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
             set { SetValue(() => EmailNotificationsFromCache, value); }
         }
 
-        /// <summary>
-        /// The operations the selected gateway's components offer.
-        /// </summary>
-        public IList<OperationInfoInfo> AvailableCommands
-        {
-            get { return GetValue(() => AvailableCommands); }
-            set { SetValue(() => AvailableCommands, value); }
-        }
-
         public ICommand ExecuteIntrusionActionCommand
         {
             get { return CommandProvider.Get<OperationInfoInfo>("ExecuteIntrusionActionCommand", operation => ExecuteIntrusionAction(operation)); }
@@ -172,24 +163,6 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Intrusions
             return this.Run(new LoadGatewaysForRenvenorContextQuery(RenvenorContext, true, false).Execute()
                 .AttachErrorHandling(this)
                 .Do(gateways => Gateways = gateways.ToList()));
-        }
-
-        /// <summary>
-        /// The selected gateway's components and operations, then the components' states.
-        /// </summary>
-        public IObservable<IList<LightComponentOfPanelComponentInfo>> LoadIntrusions()
-        {
-            var gatewayId = int.Parse(SelectedGatewayInfo.ID);
-            return this.Run(Observable.CombineLatest(
-                    new LoadPanelComponentsByGatewayQuery(RenvenorContext, gatewayId).Execute().AttachErrorHandling(this),
-                    new LoadOperationsInfoByGatewayQuery(RenvenorContext, gatewayId).Execute().AttachErrorHandling(this),
-                    (components, commands) =>
-                    {
-                        AvailableCommands = commands.ToList();
-                        PanelComponents = components.ToList();
-                        return PanelComponents;
-                    })
-                .SelectMany(components => LoadStates().Select(_ => components)));
         }
 
         /// <summary>
