@@ -12,8 +12,6 @@ using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Enums;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Queries.Cards;
-using Indeed.DataStorage;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Printer;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
@@ -33,13 +31,7 @@ namespace Renvenor.Tests.DesktopClient
         public CardBadgeTests(CardsTests.StandInWithSeed fixture)
         {
             this.fixture = fixture;
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
-            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(fixture.Server);
             RenvenorContext.Instance.Operator = Operator.Empty;
             RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;

@@ -10,8 +10,6 @@ using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Queries.Cards;
-using Indeed.DataStorage;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.ServiceContracts;
@@ -55,13 +53,7 @@ namespace Renvenor.Tests.DesktopClient
 
         public CardsTests(StandInWithSeed fixture)
         {
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
-            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(fixture.Server);
             RenvenorContext.Instance.Operator = Operator.Empty;
             RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;

@@ -8,7 +8,6 @@ using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Queries.Components;
 using Renvenor.Entrapass.Business.Enums;
 using Desktop::Renvenor.Entrapass.Business.Models;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.ViewModels.Commands.Components;
 using Renvenor.Entrapass.ViewModels.Commands.Doors;
@@ -80,12 +79,7 @@ namespace Renvenor.Tests.DesktopClient
         public ComponentStatesTests(ComponentStatesFixture fixture)
         {
             this.fixture = fixture;
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            ServerConfig.Set(ServerConfigKeys.MockEndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(fixture.Server);
             new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
         }
 

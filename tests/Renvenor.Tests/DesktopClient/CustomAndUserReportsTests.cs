@@ -11,8 +11,6 @@ using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Queries.Cards;
-using Indeed.DataStorage;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
@@ -40,13 +38,7 @@ namespace Renvenor.Tests.DesktopClient
         public CustomAndUserReportsTests(CardsTests.StandInWithSeed fixture)
         {
             server = fixture.Server;
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, server.SmartServiceAddress);
-            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
-            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(server);
             RenvenorContext.Instance.Operator = Operator.Empty;
             RenvenorContext.Instance.OriginalEndpointAddress = server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Queries.Doors;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
@@ -76,11 +75,7 @@ namespace Renvenor.Tests.DesktopClient
         public DoorWindowsAndMapEditingTests(DoorWindowsAndMapEditingFixture fixture)
         {
             this.fixture = fixture;
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(fixture.Server);
             new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
         }
 

@@ -16,7 +16,6 @@ using Renvenor.Entrapass.Business.Enums;
 using Renvenor.Entrapass.Entities.Arrays;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.ServiceContracts;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.Framework.Enums;
@@ -91,11 +90,7 @@ namespace Renvenor.Tests.DesktopClient
         public HardwareSetupTests(HardwareSetupFixture fixture)
         {
             this.fixture = fixture;
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(fixture.Server);
             var login = (OperatorDTO)ServiceProvider.Instance.Resolve<ILoginService>().Login("admin", "admin")
                 .Timeout(TimeSpan.FromSeconds(30)).Wait();
             RenvenorContext.Instance.Operator = new Desktop::Renvenor.Entrapass.Business.Models.Operator(login);

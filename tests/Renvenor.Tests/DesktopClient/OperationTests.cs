@@ -16,7 +16,6 @@ using Renvenor.Entrapass.ViewModels.DockViews;
 using Renvenor.Entrapass.ViewModels.Operation.Doors;
 using Renvenor.Entrapass.ViewModels.Operation.Intrusions;
 using Renvenor.Entrapass.ViewModels.Operation.Maps;
-using Renvenor.Entrapass.Configuration;
 using Xunit;
 
 namespace Renvenor.Tests.DesktopClient
@@ -89,12 +88,7 @@ namespace Renvenor.Tests.DesktopClient
         public OperationTests(OperationFixture fixture)
         {
             this.fixture = fixture;
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            ServerConfig.Set(ServerConfigKeys.MockEndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(fixture.Server);
             new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
         }
 

@@ -10,9 +10,7 @@ using Desktop::Renvenor.Entrapass.Business.Commands.Reports;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
 using Desktop::Renvenor.Entrapass.Business.Models;
-using Indeed.DataStorage;
 using Renvenor.Entrapass.Business.Enums;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
@@ -38,13 +36,7 @@ namespace Renvenor.Tests.DesktopClient
         public ReportsAndVideoTests(CardsTests.StandInWithSeed fixture)
         {
             server = fixture.Server;
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, server.SmartServiceAddress);
-            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
-            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(server);
             RenvenorContext.Instance.Operator = Operator.Empty;
             RenvenorContext.Instance.OriginalEndpointAddress = server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;

@@ -1,7 +1,10 @@
+extern alias Desktop;
 extern alias StandIn;
 
 using System;
 using System.IO;
+using Indeed.DataStorage;
+using Renvenor.Entrapass.Configuration;
 using Server = StandIn::SmartService.Server;
 
 namespace Renvenor.Tests.DesktopClient
@@ -51,6 +54,22 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         public Server Server { get; private set; }
+
+        /// <summary>
+        /// The desktop client's start against a stand-in: its address (also the mock endpoint's), memory
+        /// storages and the modules the app initializes.
+        /// </summary>
+        public static void StartClient(Server server)
+        {
+            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, server.SmartServiceAddress);
+            ServerConfig.Set(ServerConfigKeys.MockEndPointServiceAddress, server.SmartServiceAddress);
+            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
+            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
+            Entrapass.Framework.Module.Initialize();
+            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
+            Entrapass.Client.Module.Initialize();
+            Entrapass.ViewModels.Module.Initialize();
+        }
 
         public void Dispose()
         {

@@ -4,8 +4,6 @@ using System;
 using System.Reactive.Linq;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
-using Indeed.DataStorage;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
 using Renvenor.Entrapass.ViewModels.Login;
@@ -43,13 +41,7 @@ namespace Renvenor.Tests.DesktopClient
     {
         public TechnicianAccountTests(TechnicianFixture fixture)
         {
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, fixture.Server.SmartServiceAddress);
-            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
-            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(fixture.Server);
             RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
             new LoginCommand(RenvenorContext.Instance, "tech", "tech").Execute().Wait();

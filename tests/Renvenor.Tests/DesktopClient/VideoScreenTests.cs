@@ -13,8 +13,6 @@ using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Video;
 using Desktop::Renvenor.Entrapass.Business.Video.Playback;
 using Desktop::Renvenor.Entrapass.Business.Video.Ptz;
-using Indeed.DataStorage;
-using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
@@ -40,13 +38,7 @@ namespace Renvenor.Tests.DesktopClient
         public VideoScreenTests(CardsTests.StandInWithSeed fixture)
         {
             server = fixture.Server;
-            ServerConfig.Set(ServerConfigKeys.EndPointServiceAddress, server.SmartServiceAddress);
-            DataStorageRepository.Instance.Register(DataStorageType.Permanent, () => new MemoryStorage());
-            DataStorageRepository.Instance.Register(DataStorageType.Temporary, () => new MemoryStorage());
-            Entrapass.Framework.Module.Initialize();
-            Desktop::Renvenor.Entrapass.Business.Module.Initialize();
-            Entrapass.Client.Module.Initialize();
-            Entrapass.ViewModels.Module.Initialize();
+            SmartServiceFixture.StartClient(server);
             RenvenorContext.Instance.Operator = Operator.Empty;
             RenvenorContext.Instance.OriginalEndpointAddress = server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
