@@ -8,8 +8,6 @@ using Nevron.Nov.DataStructures;
 namespace Nevron.Nov
 {
     public delegate void Function<T>(T arg);
-    public delegate void Function<T1, T2>(T1 arg1, T2 arg2);
-    public delegate TResult Function1<T, TResult>(T arg);
 }
 
 namespace Nevron.Nov.Dom
@@ -234,7 +232,6 @@ namespace Nevron.Nov.Dom
     /// <summary>An expression bound to a property (kept, not evaluated).</summary>
     public class NFx
     {
-        public virtual string Expression => null;
     }
 
     public class NFormulaFx : NFx
@@ -245,7 +242,6 @@ namespace Nevron.Nov.Dom
         }
 
         public string Formula { get; }
-        public override string Expression => Formula;
     }
 
     public class NBindingFx : NFx
@@ -258,8 +254,6 @@ namespace Nevron.Nov.Dom
 
         public NNode Source { get; }
         public NProperty Property { get; }
-        public string Path { get; }
-        public override string Expression => Path ?? Property?.Name;
     }
 
     public class NValueChangeData
@@ -451,8 +445,6 @@ namespace Nevron.Nov.Dom
         public void SetFx(NProperty property, string formula) => SetFx(property, new NFormulaFx(formula));
 
         public void SetFx(string propertyName, string formula) => SetFx(GetProperty(propertyName), new NFormulaFx(formula));
-
-        public void SetFx(string propertyName, NFx fx) => SetFx(GetProperty(propertyName), fx);
 
         #endregion
 

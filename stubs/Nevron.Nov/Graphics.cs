@@ -52,7 +52,6 @@ namespace Nevron.Nov.Graphics
         public static NColor FromRGB(int r, int g, int b) => new NColor(r, g, b);
         public static NColor FromARGB(int a, int r, int g, int b) => new NColor((byte)a, (byte)r, (byte)g, (byte)b);
         public static NColor FromColor(NColor color, float alpha) => new NColor(color, (byte)Math.Round(alpha * 255));
-        public static NColor FromColor(NColor color, byte alpha) => new NColor(color, alpha);
 
         public static NColor Transparent => new NColor(0, 255, 255, 255);
         public static NColor White => new NColor(255, 255, 255);
@@ -131,8 +130,6 @@ namespace Nevron.Nov.Graphics
 
     public class NGradientStop
     {
-        public NGradientStop() { }
-
         public NGradientStop(double offset, NColor color)
         {
             Offset = offset;
@@ -192,8 +189,6 @@ namespace Nevron.Nov.Graphics
 
     public class NStroke : NNode
     {
-        public NStroke() : this(1, NColor.Black) { }
-
         public NStroke(NColor color) : this(1, color) { }
 
         public NStroke(double width, NColor color)
@@ -460,9 +455,6 @@ namespace Nevron.Nov.Graphics
 
         public static NSymbol Create(ENSymbolShape shape, NSize size, NColor color) =>
             new NSymbol { Shape = shape, Size = size, Fill = new NColorFill(color) };
-
-        public static NSymbol Create(ENSymbolShape shape, NSize size, NFill fill) =>
-            new NSymbol { Shape = shape, Size = size, Fill = fill };
 
         public NStroke Stroke { get; set; }
 

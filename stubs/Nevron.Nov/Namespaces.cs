@@ -14,13 +14,6 @@ namespace Nevron.Nov.ComponentModel
     }
 }
 
-namespace Nevron.Nov.Data
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Nevron.Nov.DataBinding
 {
     internal static class NamespaceMarker
@@ -112,13 +105,6 @@ namespace Nevron.Nov.Graphics.Drawing2D
     }
 }
 
-namespace Nevron.Nov.Host
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Nevron.Nov.Host.Tasks
 {
     internal static class NamespaceMarker
@@ -127,13 +113,6 @@ namespace Nevron.Nov.Host.Tasks
 }
 
 namespace Nevron.Nov.Host.Wpf
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Nevron.Nov.IO
 {
     internal static class NamespaceMarker
     {
@@ -183,13 +162,6 @@ namespace Nevron.Nov.Styles
 }
 
 namespace Nevron.Nov.Table
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Nevron.Nov.Text
 {
     internal static class NamespaceMarker
     {

@@ -628,8 +628,6 @@ namespace Nevron.Nov.UI
     {
         public static readonly NSchema NMenuItemSchema = NSchema.Create(typeof(NMenuItem), NContentHolderSchema);
 
-        public NMenuItem() { }
-
         public NMenuItem(object content) : base(content) { }
 
         public NMenuItem(NWidget image, object text) : base(new NPairBox(image, text)) { }

@@ -58,10 +58,6 @@ namespace Nevron.Nov.UI
         public void Add(TChild child) => base.Add(child);
     }
 
-    public class NLayoutPanel<TLayout> : NLayoutPanel<TLayout, NWidget> where TLayout : NLayout, new()
-    {
-    }
-
     /// <summary>A layout panel that stacks its children in a direction with spacing.</summary>
     public class NDirectedLayoutPanel<TLayout> : NLayoutPanel<TLayout, NWidget> where TLayout : NDirectedLayout, new()
     {
