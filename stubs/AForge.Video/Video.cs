@@ -13,11 +13,6 @@ namespace AForge.Video
 {
     public class NewFrameEventArgs : EventArgs
     {
-        public NewFrameEventArgs(Bitmap frame)
-        {
-            Frame = frame;
-        }
-
         public Bitmap Frame { get; }
     }
 
