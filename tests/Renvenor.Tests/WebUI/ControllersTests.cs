@@ -9,12 +9,15 @@ using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
+using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.UI.Controls.TabularContent;
+using Renvenor.Entrapass.Web.UI.Controls.Wizard;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfiguration;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configuration;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers;
 using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
@@ -180,6 +183,51 @@ namespace Renvenor.Tests.WebUI
 
             var read = host.Run(form => { var m = Read(form, 32); return m.ReaderCommunicationProtocolType + "|" + m.Rs485BaudRate; });
             Assert.Equal("OSDP|" + (int)BaudRate.Rate9600, read);
+        }
+
+        private static WizardControl Wizard(MainForm form) => WebUiHost.Field<WizardControl>(Top(form), "wizardControl");
+
+        /// <summary>Clicks after the call returns: the step change awaits its validation.</summary>
+        private static bool Press(MainForm form, string button)
+        {
+            var target = button == "Finish" ? Wizard(form).FinishButton : Wizard(form).NextButton;
+            form.BeginInvoke(new Action(() => target.DoClick()));
+            return true;
+        }
+
+        private static bool OnStep(MainForm form, int step) => Top(form) is ControllerWizardView && Wizard(form).CurrentStep == Wizard(form).Steps[step];
+
+        [Fact]
+        public void Job2_TheWizardAddsAControllerToAConnection()
+        {
+            host.Run(OpenHardwareSetup);
+            host.WaitFor(Select, "0|Head office");
+            host.WaitFor(Select, "1|Main site");
+            host.Run(ClickSession, "2|buttonAddItem");
+            host.WaitFor(form => OnStep(form, 0));
+            host.Run(form =>
+            {
+                var step = WebUiHost.Field<ControllerStepControl>(Top(form), "controllerStepControl");
+                WebUiHost.Field<NamingControl>(step, "namingControl").PrimaryLanguage.Text = "Loading dock";
+                WebUiHost.Field<CComboBox>(step, "controllerTypeComboBox").SelectedIndex = 0;
+                WebUiHost.Field<CTextBox>(step, "serialNumberTextBox").Text = "00C0FFEE";
+                return true;
+            });
+            host.Run(Press, "Next");
+            host.WaitFor(form => OnStep(form, 1));
+            host.Run(Press, "Next");
+            host.WaitFor(form => OnStep(form, 2));
+            host.Run(Press, "Finish");
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+
+            // The server lists the new controller under connection Main site (1) and holds it.
+            var read = host.Run(form =>
+            {
+                var added = Wait(() => form.Context.ControllerService.GetListOwnerAsync(1, CancellationToken.None)).Single(c => c.Description == "Loading dock");
+                var controller = Read(form, added.Id);
+                return controller.PrimaryName + "|" + controller.KtType + "|" + controller.SerialNumber + "|" + controller.ConnectionId;
+            });
+            Assert.Equal("Loading dock|" + KTTypes.KT100 + "|00C0FFEE|1", read);
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 {
     /// <summary>
-    /// Numbers follow KeypadType; the other members are the names callers use.
+    /// Numbers follow KeypadType (None, 99, is no keypad); Undefined is the unknown keypad that callers add.
     /// </summary>
     public enum KeypadTypes
     {
@@ -10,8 +10,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         P5555KP_KP_1000_SH_2KP_HID_PR5355KP = 4,
         POL_2KP_5_Digits = 5,
         None = 99,
-        NoKeypad = 100,
-        NoneKeypad = 101,
         Undefined = 102
     }
 }

@@ -564,7 +564,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
 
         private void CheckKeypadOptionsEnabled()
         {
-            if (ParentControllerModel.KeypadType != KeypadTypes.NoneKeypad && ParentControllerModel.KeypadType != KeypadTypes.Undefined)
+            if (ParentControllerModel.KeypadType != KeypadTypes.None && ParentControllerModel.KeypadType != KeypadTypes.Undefined)
             {
                 this.HasDoorKeypadControl = true;
             }

@@ -311,7 +311,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
             this.ControllerModel.WaitForSecondAccessCard = 30;
             this.ControllerModel.FailsoftDelay = 45;
             this.ControllerModel.AsciiEscapeCode = 0.ToString();
-            this.ControllerModel.KeypadType = KeypadTypes.NoKeypad;
+            this.ControllerModel.KeypadType = KeypadTypes.None;
 
             var DuplicatedAddressFlag = false;
             var DuplicatedFlag = false;
