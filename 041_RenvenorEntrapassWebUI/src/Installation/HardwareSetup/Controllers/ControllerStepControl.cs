@@ -6,11 +6,11 @@ using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
-using Renvenor.Entrapass.Web.Collections.Generic;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.UI.Converters;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configuration;
 using Renvenor.Entrapass.Web.UI.Helpers;
 using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
@@ -64,15 +64,8 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
         public ControllerStepControl(ControllerWizardViewModel viewModel)
         {
             this.viewModel = viewModel;
-            // The rates the controller screen offers, fastest first (the enum also holds aliases).
-            this.viewModel.BaudRates = new OrderedDictionary<BaudRate, string>
-            {
-                { BaudRate.Rate115200, "115200" },
-                { BaudRate.Rate57600, "57600" },
-                { BaudRate.Rate38400, "38400" },
-                { BaudRate.Rate19200, "19200" },
-                { BaudRate.Rate9600, "9600" }
-            };
+            // The rates the controller screen offers (the enum also holds aliases).
+            this.viewModel.BaudRates = ConfigurationViewModel.NewBaudRates();
             InitializeComponents();
             SetBindings();
         }

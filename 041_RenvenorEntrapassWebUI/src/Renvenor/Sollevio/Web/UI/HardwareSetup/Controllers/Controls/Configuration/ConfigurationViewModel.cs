@@ -511,9 +511,18 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                 EndOfLineResistors.Remove(InputResistorTypes.OneK);
             }
 
-            // Fixed list, fastest rate first. A stored rate that is not one of these five values
-            // will not be found by IndexOf.
-            BaudRates = new OrderedDictionary<BaudRate, string>
+            BaudRates = NewBaudRates();
+            VitalLEDs = EnumHelper.ToOrderedDictionary<VitalLEDsType>();
+        }
+
+        /// <summary>
+        /// Fixed list, fastest rate first. A stored rate that is not one of these five values
+        /// will not be found by IndexOf. A new list on each call, as the screen removes and adds
+        /// 9600; the controller wizard's first step offers the same rates.
+        /// </summary>
+        public static OrderedDictionary<BaudRate, string> NewBaudRates()
+        {
+            return new OrderedDictionary<BaudRate, string>
             {
                 { BaudRate.Rate115200
                     , "115200" },
@@ -526,7 +535,6 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                 { BaudRate.Rate9600
                     , "9600" }
             };
-            VitalLEDs = EnumHelper.ToOrderedDictionary<VitalLEDsType>();
         }
 
         public async Task LoadReferences(CancellationToken cancellationToken)
