@@ -366,7 +366,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
 
             // Schedules are fetched for the owner id chosen above; an id of 0 is passed through
             // unchanged.
-            this.Schedules = (await this.ApplicationContext.ScheduleService.GetListOwnerAsync(fieldId, false, ScheduleExtraFieldType.BasicProperties, cancellationToken)).ToList();
+            this.Schedules = (await this.ApplicationContext.ScheduleService.GetListOwnerAsync(fieldId, false, ScheduleExtraFieldType.Description, cancellationToken)).ToList();
 
             return true;
         }
@@ -402,7 +402,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
             fieldId = (this.DoorFieldModel.ConnectionId ?? 0);
 
 
-            this.Schedules = (await this.ApplicationContext.ScheduleService.GetListOwnerAsync(fieldId, false, ScheduleExtraFieldType.BasicProperties, cancellationToken)).ToList();
+            this.Schedules = (await this.ApplicationContext.ScheduleService.GetListOwnerAsync(fieldId, false, ScheduleExtraFieldType.Description, cancellationToken)).ToList();
 
             return true;
         }

@@ -17,8 +17,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
         Id = Standard,
         AllSafe = All,
         AccessControl = SCHEDULE,
-        None = Standard,
-        Reference = Description,
-        BasicProperties = Description
+        None = Standard
     }
 }

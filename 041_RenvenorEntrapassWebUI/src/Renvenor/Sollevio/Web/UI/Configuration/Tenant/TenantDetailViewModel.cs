@@ -296,7 +296,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant
         private async Task LoadReferencesAsync(CancellationToken cancellationToken)
         {
             var loadSchedulesTask =
-                ApplicationContext.ScheduleService.GetListOwnerAsync(ownerId: 0, groupOnly: false, types: ScheduleExtraFieldType.Reference, cancellationToken: cancellationToken);
+                ApplicationContext.ScheduleService.GetListOwnerAsync(ownerId: 0, groupOnly: false, types: ScheduleExtraFieldType.Description, cancellationToken: cancellationToken);
             // Indexes held by the selection properties point into this list sorted by Description,
             // not into the service's order.
             Schedules = (await loadSchedulesTask)
