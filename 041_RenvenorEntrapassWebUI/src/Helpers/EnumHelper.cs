@@ -38,7 +38,7 @@ namespace Renvenor.Entrapass.Web.UI.Helpers
             if (enumType.IsEnum == true)
             {
                 // Enum.GetNames lists every name, so aliased values are added twice, and Add on a
-                // duplicate key throws. Names are parsed as written: None and NONE are two members.
+                // duplicate key throws. Names are parsed as written.
                 Array.ForEach<string>(Enum.GetNames(enumType), delegate (string name)
                 {
                     values.Add((T)Enum.Parse(enumType, name), SR.ResourceManager.GetString(name));

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Nevron.Nov.UI;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Inputs;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
@@ -185,14 +184,12 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal("Tower lift|00:00:05|0|96|90||", host.Run(ReadBack, 92));
 
             OpenDoor("Tower side door");
-            // The intrusion tab's view model (the .2 one) over the door's arm request settings: its lists as its
-            // SetAsync reads them (SetAsync itself stops at the keypad key names, see README), the stored input
-            // and schedule found in them, and another schedule chosen.
+            // The intrusion tab's view model (the .2 one) over the door's arm request settings: its lists read by
+            // its SetAsync, the stored input and schedule found in them, and another schedule chosen.
             var intrusion = host.Run(form => Wait(async () =>
             {
                 var model = new DoorIntrusionViewModel(Door(form));
-                model.Inputs = (await form.Context.InputService.GetListOwnerAsync(Door(form).DoorFieldModel.ControllerId, false, InputExtraFieldType.All, false, CancellationToken.None)).ToList();
-                model.Schedules = Door(form).Schedules.OrderBy(x => x.Description).ToList();
+                await model.SetAsync(CancellationToken.None);
                 var read = model.Inputs.Count + "|" + model.Schedules.Single(x => x.Id == Door(form).DoorModel.FkArmRequestSchedule).Description;
                 model.SelectedScheduleIndex = model.Schedules.ToList().FindIndex(x => x.Description == "Office hours");
                 return read;

@@ -1,7 +1,7 @@
 namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 {
     /// <summary>
-    /// Numbers follow AsciiKeypadCode; the other members are the names callers use.
+    /// Numbers follow AsciiKeypadCode (None is no key); the other members are the names callers use.
     /// </summary>
     public enum AsciiKeypadCode
     {
@@ -20,7 +20,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         KeySharp = 12,
         DEFAULT_KEY_DENIED = 13,
         DEFAULT_KEY_GRANTED = 14,
-        NONE = 15,
         NoEscape = 16
     }
 }

@@ -150,22 +150,22 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesVisit
             AccessDeniedKeypadKeys = EnumHelper.ToOrderedDictionary<AsciiKeypadCode>();
             AccessAuxRelayKeypadKeys = EnumHelper.ToOrderedDictionary<AsciiKeypadCode>();
 
-            if (SelectedAccessGrantedKey.GetValueOrDefault() != AsciiKeypadCode.NONE)
+            if (SelectedAccessGrantedKey.GetValueOrDefault() != AsciiKeypadCode.None)
             {
                 // Each list drops the keys already chosen for the other two roles, so no two roles
-                // can be offered the same key. NONE is never removed, so all three lists keep it
+                // can be offered the same key. None is never removed, so all three lists keep it
                 // and several roles can stay unassigned at once.
                 AccessDeniedKeypadKeys.Remove(SelectedAccessGrantedKey.Value);
                 AccessAuxRelayKeypadKeys.Remove(SelectedAccessGrantedKey.Value);
             }
 
-            if (SelectedAccessDeniedKey.GetValueOrDefault() != AsciiKeypadCode.NONE)
+            if (SelectedAccessDeniedKey.GetValueOrDefault() != AsciiKeypadCode.None)
             {
                 AccessGrantedKeypadKeys.Remove(SelectedAccessDeniedKey.Value);
                 AccessAuxRelayKeypadKeys.Remove(SelectedAccessDeniedKey.Value);
             }
 
-            if (SelectedAccessAuxRelayKey.GetValueOrDefault() != AsciiKeypadCode.NONE)
+            if (SelectedAccessAuxRelayKey.GetValueOrDefault() != AsciiKeypadCode.None)
             {
                 AccessGrantedKeypadKeys.Remove(SelectedAccessAuxRelayKey.Value);
                 AccessDeniedKeypadKeys.Remove(SelectedAccessAuxRelayKey.Value);
@@ -184,10 +184,10 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesVisit
             AccessAuxRelayKeypadKeys = EnumHelper.ToOrderedDictionary<AsciiKeypadCode>();
 
             // A missing model value falls back to the default granted key. Denied uses its own
-            // default, and the auxiliary relay falls back to NONE, meaning unassigned.
+            // default, and the auxiliary relay falls back to None, meaning unassigned.
             SelectedAccessGrantedKey = KtesControllerViewModel.KtesModel.KeyAccGrantedByTenant ?? AsciiKeypadCode.DEFAULT_KEY_GRANTED;
             SelectedAccessDeniedKey = KtesControllerViewModel.KtesModel.KeyAccDeniedByTenant ?? AsciiKeypadCode.DEFAULT_KEY_DENIED;
-            SelectedAccessAuxRelayKey = KtesControllerViewModel.KtesModel.KeyAuxRelayByTenant ?? AsciiKeypadCode.NONE;
+            SelectedAccessAuxRelayKey = KtesControllerViewModel.KtesModel.KeyAuxRelayByTenant ?? AsciiKeypadCode.None;
 
             // Lists must be filtered before indexes are computed, because each index is a position
             // within its own filtered list and not within the full enum.
@@ -207,7 +207,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesVisit
             for (var i = 0; i < dictionary.Count; i++)
             {
                 // Positions follow the dictionary's enumeration order. For example, if the list is
-                // NONE, A, B, C and B was removed for another role, C is found at 2 rather than 3.
+                // None, A, B, C and B was removed for another role, C is found at 2 rather than 3.
                 if (dictionary.Skip(i).First().Key == key)
                 {
                     return i;
