@@ -103,7 +103,7 @@ namespace Renvenor.Entrapass.Web.UI.Tenant
     {
       // Tenants can become null here, and the projection into TenantList below would then throw.
       Tenants = (await ApplicationContext.Current.TenantService.GetListAsync(TenantFieldType.AllSafe, options))?.ToList();
-      Schedules = await ApplicationContext.Current.ScheduleService.GetListAsync(ScheduleExtraFieldType.AllSafe);
+      Schedules = await ApplicationContext.Current.ScheduleService.GetListAsync(ScheduleExtraFieldType.All);
       var groups = await ApplicationContext.Current.TenantService.GetGroupListAsync(TenantGroupFieldType.Base);
       // The lengths come from the group whose id equals TenantGroupId, not from options.GroupId,
       // so TenantGroupId must be set before this call or FirstOrDefault yields null.

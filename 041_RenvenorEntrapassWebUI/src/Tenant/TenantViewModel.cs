@@ -82,7 +82,7 @@ namespace Renvenor.Entrapass.Web.UI.Tenant
       }
       // Schedules is never created in this class, so it must be set before this call. Calling this
       // twice adds every item again.
-      var tenantSchedules = await this.ApplicationContext.ScheduleService.GetListOwnerAsync(0, false, ScheduleExtraFieldType.AccessControl);
+      var tenantSchedules = await this.ApplicationContext.ScheduleService.GetListOwnerAsync(0, false, ScheduleExtraFieldType.SCHEDULE);
       foreach (var schedule in tenantSchedules)
       {
         var comboItem = new NComboBoxItem(schedule.Description) { Tag = schedule };

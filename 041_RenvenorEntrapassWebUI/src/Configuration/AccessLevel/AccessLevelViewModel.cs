@@ -570,7 +570,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
       }
 
       var getSchedules = await ApplicationContext.ScheduleService
-        .GetListOwnerAsync(SelectedDataRoot.Id, false, ScheduleExtraFieldType.None, cancellationToken);
+        .GetListOwnerAsync(SelectedDataRoot.Id, false, ScheduleExtraFieldType.Standard, cancellationToken);
 
       loadedScheduleList.Add(SelectedDataRoot.Id, getSchedules);
       

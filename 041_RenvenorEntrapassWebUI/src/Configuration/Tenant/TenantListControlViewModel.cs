@@ -348,7 +348,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant
                 // Schedules are fetched once per load and matched to each tenant by
                 // TenantScheduleId; a tenant with no match gets an empty schedule.
                 var result = await this.ApplicationContext.TenantService.GetListAsync(TenantFieldType.All, new TenantOptions { GroupId = this.SelectedTenantGroup.Id }, cancellationToken);
-                var schedules = await this.ApplicationContext.ScheduleService.GetListAsync(ScheduleExtraFieldType.Id, cancellationToken);
+                var schedules = await this.ApplicationContext.ScheduleService.GetListAsync(ScheduleExtraFieldType.Standard, cancellationToken);
                 this.Tenants = result
                     .OrderBy(x => x.Description)
                     .Select(t => new TenantTableItemViewModel(t, this.SelectedTenantGroup.TenantIdLength, this.SelectedTenantGroup.PinLength, schedules.Where(s => s.Id == t.TenantScheduleId).FirstOrDefault(), this.DeleteButtonCreated)).ToList();

@@ -94,7 +94,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.ScheduleControl
 
         public Task<IEnumerable<ScheduleFieldModel>> GetListOwnerAsync(CancellationToken cancellationToken = default(CancellationToken))
         {
-            return ApplicationContext.Current.ScheduleService.GetListOwnerAsync(this.OwnerId, false, ScheduleExtraFieldType.None, cancellationToken);
+            return ApplicationContext.Current.ScheduleService.GetListOwnerAsync(this.OwnerId, false, ScheduleExtraFieldType.Standard, cancellationToken);
         }
 
         public Task<IEnumerable<ScheduleFieldModel>> GetListNoExtendedByOwnerAsync(CancellationToken cancellationToken = default(CancellationToken))

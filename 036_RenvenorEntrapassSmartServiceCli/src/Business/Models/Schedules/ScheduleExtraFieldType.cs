@@ -13,10 +13,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Schedules
         ConnectionId = 8,
         AllValid = 16,
         All = Standard | Description | ParentId | SiteId | ConnectionId | AllValid,
-        SCHEDULE = 32,
-        Id = Standard,
-        AllSafe = All,
-        AccessControl = SCHEDULE,
-        None = Standard
+        SCHEDULE = 32
     }
 }

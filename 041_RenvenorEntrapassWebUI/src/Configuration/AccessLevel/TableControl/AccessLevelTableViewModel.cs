@@ -75,14 +75,14 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
 
     public async Task LoadScheduleListOwnerAsync(int ownerId, CancellationToken cancellationToken)
     {
-      var result = await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(ownerId, false, ScheduleExtraFieldType.None, cancellationToken);
+      var result = await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(ownerId, false, ScheduleExtraFieldType.Standard, cancellationToken);
       ScheduleList = result.OrderBy(q => q.Description).ToList();
 
     }
 
     public async Task LoadListNoExtendedByOwnerAsync(int ownerId, CancellationToken cancellationToken)
     {
-      var Schedules = await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(ownerId, false, ScheduleExtraFieldType.None, cancellationToken);
+      var Schedules = await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(ownerId, false, ScheduleExtraFieldType.Standard, cancellationToken);
       if (Schedules != null)
       {
         foreach (var schedule in Schedules)

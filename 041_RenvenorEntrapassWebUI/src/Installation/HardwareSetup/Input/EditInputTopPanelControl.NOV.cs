@@ -157,11 +157,11 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
             // branch then removes every schedule whose detail marks it Extended.
             if (this.viewModel.MonitoringScheduleAllowExtended == true) // Monitoring Schedule
             {
-                scheduleList = await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(this.viewModel.ConnectionId, false, ScheduleExtraFieldType.None, CancellationToken);
+                scheduleList = await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(this.viewModel.ConnectionId, false, ScheduleExtraFieldType.Standard, CancellationToken);
             }
             else // Normal Schedule
             {
-                scheduleList = await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(this.viewModel.ConnectionId, false, ScheduleExtraFieldType.None, CancellationToken);
+                scheduleList = await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(this.viewModel.ConnectionId, false, ScheduleExtraFieldType.Standard, CancellationToken);
                 foreach (var schedule in scheduleList)
                 {
                     // This makes one extra server call per schedule, one after another, so the

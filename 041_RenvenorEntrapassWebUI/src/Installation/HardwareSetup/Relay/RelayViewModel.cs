@@ -86,7 +86,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay
 
         public async Task<IEnumerable<ScheduleFieldModel>> GetListOwnerAsync(int parentId, CancellationToken cancellationToken)
         {
-            return await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(parentId, false, ScheduleExtraFieldType.None, cancellationToken);
+            return await ApplicationContext.Current.ScheduleService.GetListOwnerAsync(parentId, false, ScheduleExtraFieldType.Standard, cancellationToken);
         }
 
         public async Task<IEnumerable<ScheduleFieldModel>> GetListNoExtendedByOwnerAsync(int parentId, CancellationToken cancellationToken)

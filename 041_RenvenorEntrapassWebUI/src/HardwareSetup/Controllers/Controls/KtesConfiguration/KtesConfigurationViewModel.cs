@@ -296,7 +296,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfi
             // controller's own id.
             var schedules = await ApplicationContext.ScheduleService.GetListOwnerAsync(
                 KtesControllerViewModel.ControllerFieldModel.ConnectionId,
-                false, ScheduleExtraFieldType.None, cancellationToken);
+                false, ScheduleExtraFieldType.Standard, cancellationToken);
             // Sorted by description, so the selected index refers to this sorted order.
             PostalLockSchedules = schedules.OrderBy(q => q.Description).ToList();
         }
