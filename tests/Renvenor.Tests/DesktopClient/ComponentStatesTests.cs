@@ -176,8 +176,6 @@ namespace Renvenor.Tests.DesktopClient
         private static async Task LoadGateway(IntrusionsViewModel intrusions)
         {
             await intrusions.LoadGateways().Timeout(TimeSpan.FromSeconds(30));
-            // The gateways' load leaves the screen busy until just after its answer.
-            await WaitUntil(() => !intrusions.IsBusy);
             intrusions.SelectedGatewayInfo = intrusions.Gateways.Single(g => g.ID == "5");
             new LoadIntrusionsForGatewayCommand().Apply(intrusions);
             await WaitUntil(() => !intrusions.IsBusy && intrusions.PanelComponents != null);

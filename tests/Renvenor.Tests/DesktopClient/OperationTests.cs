@@ -137,13 +137,6 @@ namespace Renvenor.Tests.DesktopClient
             var intrusions = new IntrusionsViewModel();
             await intrusions.LoadGateways().Timeout(TimeSpan.FromSeconds(30));
             intrusions.SelectedGatewayInfo = intrusions.Gateways.Single(g => g.Description == "Intrusion gateway");
-            // The gateways' load leaves the screen busy until just after its answer.
-            for (var waited = 0; intrusions.IsBusy; waited += 50)
-            {
-                Assert.True(waited < 30000, "Timed out.");
-                await Task.Delay(50);
-            }
-
             new LoadIntrusionsForGatewayCommand().Apply(intrusions);
             for (var waited = 0; intrusions.IsBusy || intrusions.PanelComponentsList == null; waited += 50)
             {
