@@ -77,7 +77,7 @@ namespace Nevron.Nov.UI
     public enum ENTicksPlacement { None }
     public enum ENTooltipContentType { Custom, Element, Plain, Text }
     public enum ENTooltipPosition { Bottom, BottomCenter, Right, RightBottom, ToRight, Under }
-    public enum ENVisibility { Collapsed, Hidden, Visible }
-    public enum ENWindowResult { Accept, Back, Cancel, Ignore, No, None, OK, Ok, Positive, Saved, Yes }
+    public enum ENVisibility { Visible, Hidden, Collapsed }
+    public enum ENWindowResult { None, Accept, Back, Cancel, Ignore, No, OK, Ok = OK, Positive, Saved, Yes }
     public enum ENWindowStartPosition { CenterNone, CenterScreen }
 }
