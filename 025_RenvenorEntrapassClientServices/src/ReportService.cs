@@ -80,6 +80,14 @@ namespace Renvenor.Entrapass.Client.Services
             return command.Execute(apiEndpoint);
         }
 
+        /// <summary>
+        /// How many events the report run named by its tag holds (ReportStateInfoDTO).
+        /// </summary>
+        public IAsyncData<IRestResponse> GetReportState(Guid sdKey, string reportTag)
+        {
+            return new GetReportStateRestQuery(sdKey, reportTag).Execute(apiEndpoint);
+        }
+
        
     }
 }

@@ -7,10 +7,11 @@ namespace Renvenor.Entrapass.Business.Events
 {
     /// <summary>
     /// Watches the reports being built for the whole program (one instance), from the server's event stream
-    /// (EventsMonitoringTask); the program's exit disposes it, which ends what it watches. It holds each report's
-    /// events as they come (ReportEventsReceived), tells how many a report holds (OnReportBuildingStatus) and
-    /// raises the report's state once the report is complete (Ready, the custom report's cue to take its data,
-    /// then Succeeded, the quick report's) until the wizard takes its data.
+    /// (EventsMonitoringTask, polled while a report wizard listens to WatchedReportsEventRaised); the program's
+    /// exit disposes it, which ends what it watches. It holds each report's events as the polls hand them on
+    /// (ReportEventsReceived), tells how many a report holds (OnReportBuildingStatus) and raises the report's
+    /// state once the report is complete (Ready, the custom report's cue to take its data, then Succeeded, the
+    /// quick report's) until the wizard takes its data.
     /// </summary>
     public sealed class EventWatcherForReports : EventWatcher
     {
@@ -18,6 +19,8 @@ namespace Renvenor.Entrapass.Business.Events
 
         private readonly Dictionary<int, List<EventInfo>> reportData = new Dictionary<int, List<EventInfo>>();
         private readonly HashSet<int> completedReports = new HashSet<int>();
+        private EventHandler<WatchedReportRaisedEventArgs> watchedReportsEventRaised;
+        private IDisposable polling;
 
         private EventWatcherForReports()
         {
@@ -28,7 +31,29 @@ namespace Renvenor.Entrapass.Business.Events
             get { return instance.Value; }
         }
 
-        public event EventHandler<WatchedReportRaisedEventArgs> WatchedReportsEventRaised;
+        public event EventHandler<WatchedReportRaisedEventArgs> WatchedReportsEventRaised
+        {
+            add
+            {
+                lock (reportData)
+                {
+                    watchedReportsEventRaised += value;
+                    polling = polling ?? ObserveEvents.Subscribe(_ => { });
+                }
+            }
+            remove
+            {
+                lock (reportData)
+                {
+                    watchedReportsEventRaised -= value;
+                    if (watchedReportsEventRaised == null && polling != null)
+                    {
+                        polling.Dispose();
+                        polling = null;
+                    }
+                }
+            }
+        }
 
         public event Action<int, int> OnReportBuildingStatus;
 
@@ -71,8 +96,8 @@ namespace Renvenor.Entrapass.Business.Events
 
             foreach (var reportId in completed)
             {
-                WatchedReportsEventRaised?.Invoke(this, new WatchedReportRaisedEventArgs(reportId, ReportReceptionState.Ready));
-                WatchedReportsEventRaised?.Invoke(this, new WatchedReportRaisedEventArgs(reportId, ReportReceptionState.Succeeded));
+                watchedReportsEventRaised?.Invoke(this, new WatchedReportRaisedEventArgs(reportId, ReportReceptionState.Ready));
+                watchedReportsEventRaised?.Invoke(this, new WatchedReportRaisedEventArgs(reportId, ReportReceptionState.Succeeded));
             }
         }
 

@@ -10,6 +10,7 @@ using Renvenor.Entrapass.Business.Exceptions;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Configuration;
+using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Entities.Arrays;
 
 namespace Renvenor.Entrapass.Business.Events
@@ -18,7 +19,8 @@ namespace Renvenor.Entrapass.Business.Events
     /// Reads the server's event stream for the whole program (one instance) and hands each read to
     /// the watchers: while at least one watcher listens, the session's events are polled (each poll
     /// answers the events since the session's previous one), then again after the configured delay
-    /// (EventsDelayBetweenCallsInSeconds). The program's exit disposes it, which ends the polling.
+    /// (EventsDelayBetweenCallsInSeconds). The events of a report run go to the report watcher instead
+    /// (HandOnReportEvents). The program's exit disposes it, which ends the polling.
     /// </summary>
     public sealed class EventsMonitoringTask : IDisposable
     {
@@ -34,6 +36,7 @@ namespace Renvenor.Entrapass.Business.Events
             var pause = Observable.Defer(() => Observable.Empty<IList<EventInfo>>()
                 .Delay(TimeSpan.FromSeconds(ServerConfig.Get(ServerConfigKeys.EventsDelayBetweenCallsInSeconds, 5))));
             events = Observable.Defer(Poll)
+                .SelectMany(HandOnReportEvents)
                 .Catch(Observable.Empty<IList<EventInfo>>())
                 .Concat(pause)
                 .Repeat()
@@ -70,6 +73,24 @@ namespace Renvenor.Entrapass.Business.Events
             return ServiceProvider.Instance.Resolve<IEventsService>().GetEvents(context.Operator.SdKey)
                 .ErrorsAsExceptions()
                 .Select(response => (IList<EventInfo>)((ArrayOfSmartLinkDataRowDTO)response).Items.Select(row => new EventInfo(row)).ToList());
+        }
+
+        /// <summary>
+        /// A poll's events of a report run (their source, SRC, is the report's id, which names the report as its
+        /// tag) go to the report watcher, complete once it holds as many as the report's state counts (025's
+        /// GetReportState); the site's events (source 0) are handed on.
+        /// </summary>
+        private static IObservable<IList<EventInfo>> HandOnReportEvents(IList<EventInfo> polled)
+        {
+            var watcher = EventWatcherForReports.Instance;
+            return polled.Where(e => e.Source != 0).GroupBy(e => e.Source).ToObservable()
+                .SelectMany(report => ServiceProvider.Instance.Resolve<IReportService>()
+                    .GetReportState(RenvenorContext.Instance.Operator.SdKey, report.Key.ToString())
+                    .ErrorsAsExceptions()
+                    .Do(state => watcher.ReportEventsReceived(report.Key, report,
+                        watcher.GetReportData(report.Key).Count + report.Count() >= ((ReportStateInfoDTO)state).ReportItem)))
+                .ToList()
+                .Select(_ => (IList<EventInfo>)polled.Where(e => e.Source == 0).ToList());
         }
 
         public void Dispose()

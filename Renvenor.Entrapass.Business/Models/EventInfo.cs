@@ -8,7 +8,8 @@ namespace Renvenor.Entrapass.Business.Models
 {
     /// <summary>
     /// One event of the server's event stream (a row of the Events answer): its number, its date and
-    /// time as the server wrote them (DT: "date time"), its text and the first component it names.
+    /// time as the server wrote them (DT: "date time"), its text, the first component it names and its
+    /// source (SRC: the id of the report whose run it belongs to, 0 for the site's events).
     /// </summary>
     public class EventInfo
     {
@@ -20,6 +21,8 @@ namespace Renvenor.Entrapass.Business.Models
             var at = (row.GetItemValue("DT") ?? string.Empty).Split(new[] { ' ' }, 2);
             EventDate = at[0];
             EventTime = at.Length > 1 ? at[1] : string.Empty;
+            int source;
+            Source = int.TryParse(row.GetItemValue("SRC"), out source) ? source : 0;
             // The components the event names, of the parameters whose object is a known component type.
             foreach (var parameter in new[] { "P1", "P2", "P3", "P4" })
             {
@@ -40,6 +43,8 @@ namespace Renvenor.Entrapass.Business.Models
         public string EventTime { get; private set; }
 
         public string EventText { get; private set; }
+
+        public int Source { get; private set; }
 
         /// <summary>
         /// The text of the first component the event names.

@@ -223,7 +223,7 @@ namespace SmartService
 
             if (segments.Count >= 1 && method == "GET" && (Is(segments[0], "QuickReportMessages") || Is(segments[0], "ReportMessages")))
             {
-                return ReportMessage(parameters);
+                return ReportMessage(parameters, key);
             }
 
             if (segments.Count == 1 && method == "GET" && Is(segments[0], "GetReportState"))
@@ -380,9 +380,11 @@ namespace SmartService
             var ordered = store.OrderBy(p => long.TryParse(p.Key, out var n) ? n : long.MaxValue).ToList();
             if ((string)resource?.Attribute("Queue") == "true")
             {
-                // Each session reads the bodies queued since its last read (ids above its mark).
+                // Each session reads the bodies queued since its last read (ids above its mark); a body queued
+                // for one session (Session="key": a report run's events) is that session's only.
                 var mark = readMarks.TryGetValue(session + "/" + name, out var read) ? read : 0;
-                ordered = ordered.Where(p => long.TryParse(p.Key, out var n) && n > mark).ToList();
+                ordered = ordered.Where(p => long.TryParse(p.Key, out var n) && n > mark
+                    && ((string)(p.Value as XElement)?.Attribute("Session") ?? session.ToString()) == session.ToString()).ToList();
                 readMarks[session + "/" + name] = ordered.Select(p => long.Parse(p.Key)).DefaultIfEmpty(mark).Max();
             }
 
@@ -635,9 +637,10 @@ namespace SmartService
 
         /// <summary>
         /// A report run: the stored events (EventsAndStayAlive) of the period asked, kept under a new report id
-        /// that the answer gives; with filterIDs, only the events naming one of those components.
+        /// that the answer gives; with filterIDs, only the events naming one of those components. The run's
+        /// events are queued to the asking session's event stream, each with the report's id as its source (SRC).
         /// </summary>
-        private Answer ReportMessage(List<KeyValuePair<string, string>> parameters)
+        private Answer ReportMessage(List<KeyValuePair<string, string>> parameters, Guid session)
         {
             string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
             // The web client (036) writes the dates as MM/dd/yyyy, the desktop client (025) as yyyy-MM-dd.
@@ -647,12 +650,22 @@ namespace SmartService
             var ids = Param("filterIDs").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             lock (gate)
             {
-                var items = Store("EventsAndStayAlive").Values.OfType<XElement>()
+                var stream = Store("EventsAndStayAlive");
+                var items = stream.Values.OfType<XElement>()
+                    .Where(e => ((int?)e.Element("SRC") ?? 0) == 0)
                     .Where(e => DateTime.TryParse((string)e.Element("DT"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var at) && at >= start && at <= end)
                     .Where(e => ids.Length == 0 || new[] { "P1ID", "P2ID", "P3ID", "P4ID" }.Any(p => ids.Contains((string)e.Element(p))))
                     .ToList();
                 var id = (reports.Count + 1).ToString();
                 reports[id] = items;
+                foreach (var item in items)
+                {
+                    var queued = new XElement(item);
+                    queued.SetAttributeValue("Session", session);
+                    queued.SetElementValue("SRC", id);
+                    stream[NextId(stream)] = queued;
+                }
+
                 return IntResult(id);
             }
         }

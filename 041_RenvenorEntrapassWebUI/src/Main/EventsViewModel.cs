@@ -127,8 +127,9 @@ namespace Renvenor.Entrapass.Web.UI.Main
         }
 
         /// <summary>
-        /// On the UI thread: each event with its arrival, counted while counting is on; an event
-        /// to be acknowledged opens the alarm window.
+        /// On the UI thread: an event of an open report (its source, SRC, is the report's id) goes to
+        /// that report's list; any other to the watch list with its arrival, counted while counting
+        /// is on; an event to be acknowledged opens the alarm window.
         /// </summary>
         private void AddEvents(IEnumerable<EventInfoModel> events, CancellationToken cancellationToken)
         {
@@ -139,6 +140,12 @@ namespace Renvenor.Entrapass.Web.UI.Main
 
             foreach (var newEvent in events)
             {
+                if (newEvent.Source is int report && ReportItemList.TryGetValue(report, out var reportEvents))
+                {
+                    reportEvents.Add(newEvent);
+                    continue;
+                }
+
                 // The watch list reads the arrival when the event is added, so it is set first.
                 TimeCreated[newEvent] = DateTime.Now;
                 Events.Add(newEvent);

@@ -72,9 +72,8 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
-        /// Next asks the chosen report over the day; the server queues it, the test hands the run's events to the
-        /// report watcher as the events feed would (nothing in the first commit feeds it), and the wizard shows
-        /// the rows on its last step.
+        /// Next asks the chosen report over the day; the server runs it, its events come through the session's
+        /// event stream to the report watcher, and the wizard shows the rows on its last step.
         /// </summary>
         [Fact]
         public void ACustomReportRunOverAPeriodShowsItsRows()
@@ -83,33 +82,29 @@ namespace Renvenor.Tests.DesktopClient
             using (var wizard = CustomReport())
             {
                 wizard.NextButtonCommand.Execute(null);
-                WaitForStep(wizard, 2);
-                var reportId = wizard.ReportId.Value;
-                var items = server.ReportItems(reportId);
-                EventWatcherForReports.Instance.ReportEventsReceived(reportId, items.Select(ReportsAndVideoTests.Event), true);
+                WaitForStep(wizard, 3);
 
-                Assert.Equal(3, wizard.Step);
-                Assert.Equal(items.Count, wizard.ReportData.Count);
-                Assert.NotEmpty(wizard.ReportData);
-                Assert.All(wizard.ReportData, row => Assert.Equal("2024-01-05", row.EventDate));
+                Assert.Equal(new[] { "2024-01-05 Access granted" }, wizard.ReportData.Select(row => row.EventDate + " " + row.EventText));
             }
         }
 
         [Fact]
         public void ACustomReportSentByEmailReachesTheServer()
         {
-            var wizard = CustomReport();
-            wizard.IsEmailOutputMethodSelected = true;
-            wizard.DestinationEmailCSV = "guard@example.com";
+            using (var wizard = CustomReport())
+            {
+                wizard.IsEmailOutputMethodSelected = true;
+                wizard.DestinationEmailCSV = "guard@example.com";
 
-            wizard.NextButtonCommand.Execute(null);
-            WaitForStep(wizard, 3);
+                wizard.NextButtonCommand.Execute(null);
+                WaitForStep(wizard, 3);
 
-            var sent = server.ReportMailsSent().Last();
-            Assert.StartsWith("SendReportByEmail?", sent);
-            Assert.Contains("reportID=1", sent);
-            Assert.Contains("email=guard@example.com", sent);
-            Assert.Null(wizard.ErrorMessage);
+                var sent = server.ReportMailsSent().Last();
+                Assert.StartsWith("SendReportByEmail?", sent);
+                Assert.Contains("reportID=1", sent);
+                Assert.Contains("email=guard@example.com", sent);
+                Assert.Null(wizard.ErrorMessage);
+            }
         }
 
         /// <summary>
@@ -118,21 +113,23 @@ namespace Renvenor.Tests.DesktopClient
         [Fact]
         public void ACustomReportIsNotAskedWithoutAnAddressOrWithAnEndBeforeItsStart()
         {
-            var wizard = CustomReport();
-            wizard.IsEmailOutputMethodSelected = true;
-            var sent = server.ReportMailsSent().Count;
+            using (var wizard = CustomReport())
+            {
+                wizard.IsEmailOutputMethodSelected = true;
+                var sent = server.ReportMailsSent().Count;
 
-            wizard.NextButtonCommand.Execute(null);
-            Assert.NotNull(wizard.ErrorMessage);
+                wizard.NextButtonCommand.Execute(null);
+                Assert.NotNull(wizard.ErrorMessage);
 
-            wizard.IsLocalOutputMethodSelected = true;
-            wizard.StartDate = Day.AddDays(1);
-            wizard.NextButtonCommand.Execute(null);
+                wizard.IsLocalOutputMethodSelected = true;
+                wizard.StartDate = Day.AddDays(1);
+                wizard.NextButtonCommand.Execute(null);
 
-            Assert.NotNull(wizard.ErrorMessage);
-            Assert.Equal(1, wizard.Step);
-            Assert.Null(wizard.ReportId);
-            Assert.Equal(sent, server.ReportMailsSent().Count);
+                Assert.NotNull(wizard.ErrorMessage);
+                Assert.Equal(1, wizard.Step);
+                Assert.Null(wizard.ReportId);
+                Assert.Equal(sent, server.ReportMailsSent().Count);
+            }
         }
 
         /// <summary>

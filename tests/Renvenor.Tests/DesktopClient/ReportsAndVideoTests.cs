@@ -5,13 +5,13 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Xml.Linq;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Commands.Reports;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Enums;
-using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.QuickReport;
@@ -58,41 +58,40 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
-        /// The quick report wizard asks the all-events report over the seeded day; the server queues it and the
-        /// test hands the run's events to the report watcher as the events feed does; the wizard's rows arrive.
+        /// The quick report wizard asks the door report of the front door over the seeded day, which holds two events
+        /// of that door and one of the back door; the run's events come through the session's event stream to the
+        /// report watcher, and the wizard's rows are the front door's events.
         /// </summary>
         [Fact]
-        public void TheQuickReportWizardAsksAReportOverAPeriodAndItsRowsArrive()
+        public void TheQuickReportWizardAsksAReportOfADoorOverADayAndItsRowsArrive()
         {
-            var source = new QuickReportInformationSource(new[] { new ReportInfo { ID = "0", Description = "All events" } },
+            server.Add("EventsAndStayAlive", new XElement("Event", new XElement("DT", "2024-01-05 17:10:00"), new XElement("ETXT", "Door held open"),
+                new XElement("P1OBJ", "Door"), new XElement("P1ID", 1), new XElement("P1TXT", "Front door")));
+            server.Add("EventsAndStayAlive", new XElement("Event", new XElement("DT", "2024-01-05 09:00:00"), new XElement("ETXT", "Door forced open"),
+                new XElement("P1OBJ", "Door"), new XElement("P1ID", 2), new XElement("P1TXT", "Back door")));
+            var source = new QuickReportInformationSource(new[] { new ReportInfo { ID = "0", Description = "All events" }, new ReportInfo { ID = "5", Description = "Door events" } },
                 new[] { new EventType { ID = "0", Description = "Journal", Type = ReportEventType.Journal } });
-            var wizard = new QuickReportViewModel(source, "QuickReport") { StartDate = Start.Date, EndDate = End.Date };
-            // What the wizard's view hands its exporter (Views.Module's export manager, the grid's document).
-            global::Indeed.Services.ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
-            wizard.ReportExporterViewModel.ExportDocumentContext = new ReportRows(new string[0]);
-
-            wizard.NextButtonCommand.Execute(null);
-            wizard.NextButtonCommand.Execute(null);
-            var reportId = Observable.Interval(TimeSpan.FromMilliseconds(50)).Select(_ => wizard.ReportId).Where(id => id != null)
-                .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait().Value;
-            EventWatcherForReports.Instance.ReportEventsReceived(reportId, server.ReportItems(reportId).Select(Event), true);
-
-            Assert.Equal(ReportReceptionState.Succeeded, wizard.State);
-            Assert.Equal(4, wizard.Step);
-            Assert.NotEmpty(wizard.ReportData);
-            Assert.All(wizard.ReportData, row => Assert.Equal("2024-01-05", row.EventInfo.EventDate));
-        }
-
-        /// <summary>
-        /// An event of the stream as the server writes it, of a report run's DT, ETXT and P1TXT.
-        /// </summary>
-        internal static EventInfo Event(string reportItem)
-        {
-            var fields = reportItem.Split('|');
-            return new EventInfo(new SmartLinkDataRow
+            // The report watcher is the program's, shared by every wizard: a closed wizard leaves it.
+            using (var wizard = new QuickReportViewModel(source, "QuickReport") { StartDate = Start.Date, EndDate = End.Date })
             {
-                Items = new[] { "DT", "ETXT", "P1TXT" }.Select((key, i) => new Item { Key = new[] { key }, Value = new[] { new SmartLinkDataValue { Value = fields[i] } } }).ToArray()
-            });
+                // What the wizard's view hands its exporter (Views.Module's export manager, the grid's document).
+                global::Indeed.Services.ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
+                wizard.ReportExporterViewModel.ExportDocumentContext = new ReportRows(new string[0]);
+                wizard.AvailableReports.Single(r => r.Model.ID == "0").IsSelected = false;
+                wizard.AvailableReports.Single(r => r.Model.ID == "5").IsSelected = true;
+
+                wizard.NextButtonCommand.Execute(null);
+                var doors = Observable.Interval(TimeSpan.FromMilliseconds(50)).Select(_ => wizard.DoorsSelectionViewModel.Items).Where(items => items != null)
+                    .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait();
+                doors.Single(d => d.Model.Description == "Front door").IsSelected = true;
+                wizard.NextButtonCommand.Execute(null);
+                Observable.Interval(TimeSpan.FromMilliseconds(50)).Where(_ => wizard.State == ReportReceptionState.Succeeded)
+                    .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait();
+
+                Assert.Equal(4, wizard.Step);
+                Assert.Equal(new[] { "2024-01-05 Access granted Front door", "2024-01-05 Door held open Front door" },
+                    wizard.ReportData.Select(row => row.EventInfo.EventDate + " " + row.EventInfo.EventText + " " + row.EventInfo.Description));
+            }
         }
 
         /// <summary>

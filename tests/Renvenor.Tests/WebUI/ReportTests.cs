@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Xml.Linq;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls.GridView;
@@ -15,7 +16,6 @@ using Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport.ReportSelectionSte
 using Renvenor.Entrapass.Web.UI.Resources;
 using Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport;
 using Renvenor.Entrapass.Web.UI.Operation.Report.QuickReport.CustomizeStep;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Events;
 using Nevron.Nov.IO;
 using OfficeOpenXml;
 using Xunit;
@@ -131,6 +131,12 @@ namespace Renvenor.Tests.WebUI
             host.WaitFor(form => (quick = choice.Navigation.PeekView() as QuickReportView) != null
                 && WebUiHost.Field<CustomizeStepControl>(quick, "customizeStepControl").GetColumnDisplayOrder().Any());
 
+            // The server holds, for the 5th of January 2024, the seeded event of the front door, another of it and one of the back door.
+            host.Server.Add("EventsAndStayAlive", new XElement("Event", new XElement("DT", "2024-01-05 17:10:00"), new XElement("ETXT", "Door held open"),
+                new XElement("P1OBJ", "Door"), new XElement("P1ID", 1), new XElement("P1TXT", "Front door"), new XElement("P2OBJ", "Null")));
+            host.Server.Add("EventsAndStayAlive", new XElement("Event", new XElement("DT", "2024-01-05 09:00:00"), new XElement("ETXT", "Door forced open"),
+                new XElement("P1OBJ", "Door"), new XElement("P1ID", 2), new XElement("P1TXT", "Back door"), new XElement("P2OBJ", "Null")));
+
             // The filter step: the door category only, over the 5th of January 2024.
             host.Run(form =>
             {
@@ -167,20 +173,12 @@ namespace Renvenor.Tests.WebUI
                 }));
                 return true;
             });
-            host.WaitFor(form => Quick().ReportId > 0);
-
-            // The report's events reach the report's list as the events feed brings them.
-            var items = host.Server.ReportItems(host.Run(form => Quick().ReportId));
-            host.Run((form, rows) =>
-            {
-                form.Context.EventsViewModel.ReportItemList[Quick().ReportId].AddRange(rows.Select(r => r.Split('|')).Select(r =>
-                    new EventInfoModel { EventDateTime = DateTime.Parse(r[0], System.Globalization.CultureInfo.InvariantCulture), EventText = r[1], Parameter1Text = r[2] }));
-                return true;
-            }, items.ToArray());
+            // The run's events come through the session's event stream to the report's list.
             host.WaitFor(form => done);
 
-            Assert.Equal(new[] { "Access granted / Front door" },
+            Assert.Equal(new[] { "Access granted / Front door Jane Doe", "Door held open / Front door" },
                 host.Run(form => Quick().ReportResults.Select(r => r.ReportTableFieldModel.EventText + " / " + r.ReportTableFieldModel.Description).ToArray()));
+            Assert.Equal(1, host.Run(form => form.Context.EventsViewModel.Events.Count(e => e.EventText == "Door held open")));
 
             // Saved where the operator chooses: as PDF (the window manager's dialog), as Excel (the completed step's).
             var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "w4-report-" + Guid.NewGuid().ToString("N"));
@@ -240,16 +238,8 @@ namespace Renvenor.Tests.WebUI
                 }));
                 return true;
             });
-            host.WaitFor(form => Custom().ReportId > 0);
-            var items = host.Server.ReportItems(host.Run(form => Custom().ReportId));
-            host.Run((form, rows) =>
-            {
-                form.Context.EventsViewModel.ReportItemList[Custom().ReportId].AddRange(rows.Select(r => r.Split('|')).Select(r =>
-                    new EventInfoModel { EventDateTime = DateTime.Parse(r[0], System.Globalization.CultureInfo.InvariantCulture), EventText = r[1], Parameter1Text = r[2] }));
-                return true;
-            }, items.ToArray());
             host.WaitFor(form => done);
-            Assert.Equal(new[] { "Access granted" }, host.Run(form => Custom().ReportResults.Select(r => r.ReportTableFieldModel.EventText).ToArray()));
+            Assert.Equal(new[] { "Access granted", "Door held open", "Door forced open" }, host.Run(form => Custom().ReportResults.Select(r => r.ReportTableFieldModel.EventText).ToArray()));
 
             // Opened again, the list has the report chosen before; sent by e-mail this time.
             Assert.True(host.Run(OpenCustomReports, string.Empty));

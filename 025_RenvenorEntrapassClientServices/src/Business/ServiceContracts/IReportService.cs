@@ -18,5 +18,7 @@ namespace Renvenor.Entrapass.Business.ServiceContracts
         IAsyncData<IRestResponse> SendRequestQuickReportArchive(Guid sdKey, string eventSelection, string eventType, DateTime startDate, DateTime endDate, IEnumerable<string> filterIds, bool useCardFilter, string cardFilterType, string cardFilterText);
 
         IAsyncData<IRestResponse> CancelReport(Guid sdKey, string reportTag, string reportFlush);
+
+        IAsyncData<IRestResponse> GetReportState(Guid sdKey, string reportTag);
     }
 }
