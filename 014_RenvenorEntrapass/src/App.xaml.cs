@@ -11,11 +11,13 @@ using Renvenor.Entrapass.ViewModels;
 using Renvenor.Entrapass.Views;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Commands.Operators;
+using Renvenor.Entrapass.Business.Queries.System;
 using Renvenor.Entrapass.Business.Contexts;
 using Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.Business.Video;
 using Renvenor.Entrapass.Framework.Extensions;
 using System;
+using System.Reactive.Linq;
 using System.Threading;
 using System.Windows.Media;
 using System.Windows.Input;
@@ -59,6 +61,10 @@ namespace Renvenor.Entrapass
                 Client.Module.Initialize();
                 ViewModels.Module.Initialize();
                 Views.Module.Initialize();
+
+                // The client's settings (ServerConfig.xml beside the program: the server's address)
+                // are read before the main frame starts on the login.
+                new LoadServerConfigQuery().Execute().Wait();
 
                 var master = new Master();
                 // The default navigation service drives the main frame and the one named TopFrame

@@ -11,6 +11,7 @@ using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Events;
 using Desktop::Renvenor.Entrapass.Business.Models;
 using Desktop::Renvenor.Entrapass.Business.Queries.Cards;
+using Desktop::Renvenor.Entrapass.Business.Queries.Reports;
 using Renvenor.Entrapass.Entities.Arrays;
 using Renvenor.Entrapass.ViewModels.Operation.Reports;
 using Renvenor.Entrapass.ViewModels.Operation.Reports.Components;
@@ -47,15 +48,19 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
-        /// The custom report wizard over the seeded day, its report chosen; the export's document is the view's.
+        /// The custom report wizard over the seeded day, offering the server's reports as its page does, the report
+        /// "Daily access" chosen; the export's document is the view's.
         /// </summary>
         private static CustomReportViewModel CustomReport()
         {
-            var wizard = new CustomReportViewModel(new CustomReportInformationSource(new[] { new ReportInfo { ID = "1", Description = "Daily access" } }), "CustomReport")
+            var reports = new LoadReportsQuery(RenvenorContext.Instance).Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+            var wizard = new CustomReportViewModel(new CustomReportInformationSource(reports), "CustomReport")
             {
                 StartDate = Day,
                 EndDate = Day
             };
+            Assert.Equal(new[] { "Card list", "Daily access" }, wizard.AvailableReports.Select(report => report.Description));
+            wizard.SelectedReport = wizard.AvailableReports.Single(report => report.ID == "1");
             wizard.ReportExporterViewModel.ExportDocumentContext = new Document();
             return wizard;
         }

@@ -1,14 +1,24 @@
 extern alias Desktop;
 
 using System;
+using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Models;
+using Desktop::Renvenor.Entrapass.Business.Queries.System;
+using Indeed;
+using Indeed.DataStorage;
+using Indeed.Services;
+using Renvenor.Entrapass.Business.Enums;
+using Renvenor.Entrapass.Business.ServiceContracts;
+using Renvenor.Entrapass.Client.Services;
+using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Framework;
 using Renvenor.Entrapass.Framework.Enums;
+using Renvenor.Entrapass.Framework.Rest;
 using Renvenor.Entrapass.ViewModels.Configuration;
 using Renvenor.Entrapass.ViewModels.Enums;
 using Renvenor.Entrapass.ViewModels.HardwareSetup;
@@ -84,6 +94,62 @@ namespace Renvenor.Tests.DesktopClient
             Assert.False(sites.CurrentEditingEndpointAddressInfo.Approved);
             Assert.False(sites.IsButtonSaveVisible);
             Assert.Single(sites.EndPointAddressInfos);
+        }
+
+        /// <summary>
+        /// The start reads the client's settings (the ServerConfig.xml shipped beside the program,
+        /// pointed at the stand-in) before the login: the login's server list starts on its address,
+        /// and the login reaches that server. (The configuration service finds the program's folder
+        /// through Silverlight's Application.Host, which Mono cannot compile: the test's service runs
+        /// the service's query on a folder of its own.)
+        /// </summary>
+        [Fact]
+        public void TheStartReadsTheServerAddressBeforeTheLogin()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "desktop-config-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            // The memory storage keeps the list of the other tests' server (and their lists' handlers) for the process.
+            IDataStorage servers = new MemoryStorage();
+            servers.Remove(IsolatedStorageFileName.EndPointAddressInfos.ToString());
+            LoginInfoViewModel login = null;
+            try
+            {
+                var shipped = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DesktopClient", "ServerConfig.xml"));
+                File.WriteAllText(Path.Combine(folder, "ServerConfig.xml"), shipped.Replace("http://127.0.0.1:8801/SmartService", fixture.Server.SmartServiceAddress));
+                ServiceProvider.Instance.Register<IConfigurationService>(c => new FolderConfiguration(new Uri(folder + "/").AbsoluteUri));
+                ServerConfig.ServerConfigs.Clear();
+                RenvenorContext.Instance.OriginalEndpointAddress = null;
+
+                new LoadServerConfigQuery().Execute().Timeout(TimeSpan.FromSeconds(30)).Wait();
+
+                Assert.Equal(fixture.Server.SmartServiceAddress, ServerConfig.Get(ServerConfigKeys.MockEndPointServiceAddress));
+                login = LogIn("admin", "admin");
+                Assert.Equal(fixture.Server.SmartServiceAddress, login.MultiSites.SelectedEndPointAddressInfo.OriginalString);
+                Assert.False(login.ErrorMessageIsVisible);
+                Assert.True(fixture.Server.HasSession("admin"));
+            }
+            finally
+            {
+                login?.MultiSites.Dispose();
+                servers.Remove(IsolatedStorageFileName.EndPointAddressInfos.ToString());
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private sealed class FolderConfiguration : IConfigurationService
+        {
+            private readonly string folder;
+
+            public FolderConfiguration(string folder)
+            {
+                this.folder = folder;
+            }
+
+            public IAsyncData<IRestResponse> GetConfig()
+            {
+                var query = typeof(BaseEntrapassRest).Assembly.GetType("Renvenor.Entrapass.Client.Services.Queries.Config.GetConfigRestQuery");
+                return ((BaseEntrapassRest)Activator.CreateInstance(query, true)).Execute(folder);
+            }
         }
 
         [Fact]

@@ -21,7 +21,18 @@ namespace Indeed.Query
         {
             // A new request is built on every subscription, so each subscriber sends its own HTTP
             // call.
-            var request = (HttpWebRequest) WebRequest.Create(builder.Uri);
+            var webRequest = WebRequest.Create(builder.Uri);
+            // A file address (the desktop program's own folder, where its ServerConfig.xml lies) is
+            // read as it is: no HTTP status, a missing file comes as the error.
+            if (!(webRequest is HttpWebRequest))
+            {
+                return webRequest.AsObservableResponse()
+                    .SubscribeOn(Scheduler.ThreadPool)
+                    .Select(r => new QueryResponse(r.Headers, r.GetResponseStream(), r.ContentLength, (int) HttpStatusCode.OK))
+                    .Subscribe(observer);
+            }
+
+            var request = (HttpWebRequest) webRequest;
             request.Method = builder.Method;
 
             if (builder.ContentType != null) request.ContentType = builder.ContentType;
