@@ -211,6 +211,9 @@ namespace Renvenor.Tests.WebUI
         private static ControlBase Elevator(MainForm form)
             => WebUiHost.Field<System.Collections.IDictionary>(WebUiHost.Field<object>(Top(form), "tabularContentControl"), "tabs").Values.OfType<DoorElevatorControl>().FirstOrDefault();
 
+        private static SaltoControl Salto(MainForm form)
+            => WebUiHost.Field<System.Collections.IDictionary>(WebUiHost.Field<object>(Top(form), "tabularContentControl"), "tabs").Values.OfType<SaltoControl>().FirstOrDefault();
+
         [Fact]
         public void Job3_ASaltoDoorReadsItsListsFromTheServerAndThePpdEncodersTableListsTheDoors()
         {
@@ -224,7 +227,11 @@ namespace Renvenor.Tests.WebUI
                     + "|" + string.Join(",", model.AutomaticChangesList.Select(a => a.Name)) + "|" + Door(form).DoorModel.SaltoDBDoor.ExtWorldTimeZoneID
                     + "|" + Door(form).DoorModel.SaltoDBDoor.OpenTime;
             }));
-            Assert.Equal("UTC,Eastern|Standard,Holidays|None,Weekdays|TZ-2|00:00:06", salto);
+            Assert.Equal("UTC,Eastern|Standard,Holidays|Weekdays|TZ-2|00:00:06", salto);
+
+            // The Salto tab shows the door's calendar, the second (Holidays).
+            host.WaitFor(form => Salto(form) != null && WebUiHost.Field<CComboBox>(Salto(form), "holdidayComboBox").Items.Count > 0);
+            Assert.Equal("Holidays", host.Run(form => WebUiHost.Field<CComboBox>(Salto(form), "holdidayComboBox").SelectedItem?.Text));
 
             // The PPD encoder window (the hardware setup's Salto button opens it where the operator's Salto
             // encoder is set): its encoders and, once read, the table of the Salto doors.
@@ -268,7 +275,7 @@ namespace Renvenor.Tests.WebUI
             }));
 
             // Index 2 is the second schedule by name (Night, Office hours): Office hours, 90.
-            Assert.Equal("90|0|none|1", chosen);
+            Assert.Equal("90|0|none|0", chosen);
         }
     }
 }
