@@ -58,6 +58,18 @@ namespace SmartService
                     store[(string)body.Element("ID") ?? (store.Count + 1).ToString()] = new XElement(body);
                 }
             }
+
+            // One set of operators: the seed's operators are records of the operators store
+            // (OperatorInfos, which the operator list reads and the login checks), under their ids.
+            var infos = Store("OperatorInfos");
+            foreach (var op in operators.Where(op => op.Element("ID") != null && !infos.ContainsKey((string)op.Element("ID"))))
+            {
+                infos[(string)op.Element("ID")] = new XElement("OperatorInfo",
+                    new[] { "ID=ID", "OperatorID=ID", "OperatorName=OperatorName", "OperatorLoginName=UserName", "OperatorPassword=Password", "FkOperatorConfig=SecurityLevelID", "Email=Email" }
+                        .Select(pair => pair.Split('='))
+                        .Where(pair => op.Element(pair[1]) != null)
+                        .Select(pair => new XElement(pair[0], (string)op.Element(pair[1]))));
+            }
         }
 
         public int Port { get; private set; }
@@ -770,7 +782,7 @@ namespace SmartService
         {
             string Param(string key) => parameters.FirstOrDefault(p => Is(p.Key, key)).Value ?? string.Empty;
             var encrypted = Param("encrypted") == "1";
-            var match = operators.Concat(SavedOperators()).FirstOrDefault(op =>
+            var match = SavedOperators().FirstOrDefault(op =>
             {
                 var password = (string)op.Element("Password");
                 var username = (string)op.Element("UserName");
@@ -805,9 +817,9 @@ namespace SmartService
         }
 
         /// <summary>
-        /// The operators saved through OperatorInfos, as login operators: each takes the rights of
-        /// the seed operator of its security level (FkOperatorConfig), under its own id, login name,
-        /// name and password.
+        /// The operators of OperatorInfos (the seed's and those saved through it), as login operators:
+        /// each takes the rights of the seed operator of its id, or else of its security level
+        /// (FkOperatorConfig), under its own id, login name, name and password.
         /// </summary>
         private IEnumerable<XElement> SavedOperators()
         {
@@ -819,7 +831,8 @@ namespace SmartService
 
             foreach (var info in saved)
             {
-                var level = operators.FirstOrDefault(op => Is((string)op.Element("SecurityLevelID"), (string)info.Element("FkOperatorConfig")));
+                var own = operators.FirstOrDefault(op => Is((string)op.Element("ID"), (string)info.Element("ID")));
+                var level = own ?? operators.FirstOrDefault(op => Is((string)op.Element("SecurityLevelID"), (string)info.Element("FkOperatorConfig")));
                 if (level == null || string.IsNullOrEmpty((string)info.Element("OperatorLoginName")))
                 {
                     continue;
@@ -829,7 +842,7 @@ namespace SmartService
                 login.SetElementValue("ID", (string)info.Element("ID"));
                 login.SetElementValue("OperatorID", (string)info.Element("ID"));
                 login.SetElementValue("UserName", (string)info.Element("OperatorLoginName"));
-                login.SetElementValue("Password", (string)info.Element("OperatorPassword") ?? string.Empty);
+                login.SetElementValue("Password", (string)info.Element("OperatorPassword") ?? (string)own?.Element("Password") ?? string.Empty);
                 login.SetElementValue("OperatorName", (string)info.Element("OperatorName"));
                 login.SetElementValue("FullName", (string)info.Element("OperatorName"));
                 login.SetElementValue("Email", (string)info.Element("Email"));
@@ -852,6 +865,7 @@ namespace SmartService
                 }
 
                 sessionOperator.SetElementValue("Password", Param("newPassword"));
+                (Store("OperatorInfos").TryGetValue((string)sessionOperator.Element("ID"), out var info) ? info as XElement : null)?.SetElementValue("OperatorPassword", Param("newPassword"));
             }
 
             return new Answer(HttpStatusCode.OK, "text/plain", new byte[0]);
@@ -864,7 +878,7 @@ namespace SmartService
         private Answer EmailPassword(List<KeyValuePair<string, string>> parameters)
         {
             var email = parameters.FirstOrDefault(p => Is(p.Key, "email")).Value;
-            return operators.Any(op => !string.IsNullOrEmpty(email) && Is((string)op.Element("Email"), email))
+            return SavedOperators().Any(op => !string.IsNullOrEmpty(email) && Is((string)op.Element("Email"), email))
                 ? CommandResult()
                 : Fault(HttpStatusCode.NotFound, "NotFound", "No operator has the e-mail address " + email + ".");
         }

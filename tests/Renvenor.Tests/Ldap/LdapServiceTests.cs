@@ -13,9 +13,10 @@ namespace Renvenor.Tests.Ldap
     {
         private const string AliceJpeg = "/9j/4AAQSkZJRgAB/9k=";
 
+        /// <summary>The directory's operators (the seed's login operators are records of OperatorInfos too).</summary>
         private static XElement[] Operators(LdapServiceHost host)
         {
-            return host.Call("GET", "OperatorInfos")?.Elements("OperatorInfo").ToArray() ?? new XElement[0];
+            return host.Call("GET", "OperatorInfos")?.Elements("OperatorInfo").Where(o => o.Element("LDAPUniqueId") != null).ToArray() ?? new XElement[0];
         }
 
         private static XElement Operator(LdapServiceHost host, string name)

@@ -160,7 +160,10 @@ namespace Renvenor.Tests.WebUI
         [Fact]
         public void Job5_AnOperatorWithASecurityLevelAndAWelcomeEmailCanLogIn()
         {
-            Assert.True(host.Run(form => form.Context.Menu.ConfigurationOperatorMenu.View() is OperatorMainView));
+            // The Operator screen lists the operators, the one logged in among them.
+            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.ConfigurationOperatorMenu); return true; });
+            host.WaitFor(form => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<OperatorMainView>()
+                .Any(view => WebUiHost.Field<OperatorViewModel>(view, "viewModel").OperatorList?.Any(o => o.Model.Description == "Configuration") == true));
 
             var saved = host.Run(form => Wait(async () =>
             {
