@@ -64,11 +64,7 @@ namespace Renvenor.Entrapass.Web.Server.Business.Models
         public Version PackHDVRVideoMandatoryVersion { get; set; } = new Version(DefaultPackHDVRVideoMandatoryVersion);
         public Version PackVirtualKeypadMandatoryVersion { get; set; } = new Version(DefaultPackVirtualKeypadMandatoryVersion);
         public int MaxAmountOfEvents { get; set; } = Convert.ToInt32(DefaultMaxAmountOfEvents);
-        /// <summary>
-        /// The whole comma-separated default is kept as one list item, not split into three column
-        /// names.
-        /// </summary>
-        public List<string> CardsColumnsConfiguration { get; set; } = new List<string> { DefaultCardsColumnsConfiguration }; 
+        public List<string> CardsColumnsConfiguration { get; set; } = new List<string>(DefaultCardsColumnsConfiguration.Split(','));
         public string BeginningMacAddress { get; set; } = DefaultBeginningMacAddress;
         public int MaxHorizontalColumns { get; set; } = Convert.ToInt32(DefaultMaxHorizontalColumns);
         public int MinMapHeight { get; set; } = Convert.ToInt32(DefaultMinMapHeight);

@@ -277,6 +277,11 @@ namespace Renvenor.Tests.WebUI
             });
         }
 
+        /// <summary>The names the list's tiles show.</summary>
+        private static string[] TileNames(MainForm form)
+            => (WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.GridView.GridView>(Screen<CardholderMainView>(form).ListControl, "gridView").Items ?? Enumerable.Empty<object>())
+                .Select(tile => WebUiHost.Field<NLabel>(tile, "userNameLabel")).Where(label => label.Visibility == ENVisibility.Visible).Select(label => label.Text).ToArray();
+
         [Fact]
         public void Job7_ACardholderSelectedInTheListOpensWithItsCardsAndAccessLevel()
         {
@@ -305,6 +310,17 @@ namespace Renvenor.Tests.WebUI
                 return string.Join(", ", cards) + " | " + string.Join(", ", levels);
             });
             Assert.Equal("00001:00002, 00001:00012 | Main site: Office staff", shown);
+
+            // The list's tiles show the card holders' names (the server's card columns name UserName), once a layout
+            // gives the grid its width (the list loads then; the NOV stand-in lays nothing out).
+            host.Run(form =>
+            {
+                WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.GridView.GridView>(Screen<CardholderMainView>(form).ListControl, "gridView").GetWidget().Width = 900;
+                form.PerformLayout();
+                return true;
+            });
+            host.WaitFor(form => TileNames(form).Any());
+            Assert.Contains("John Smith", host.Run(TileNames));
         }
     }
 
