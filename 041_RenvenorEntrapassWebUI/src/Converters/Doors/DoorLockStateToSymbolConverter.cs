@@ -49,20 +49,18 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                 switch (state)
                 {
                     // These listed states and every unlisted state show the locked icon.
-                    case LockStateEnum.AutoLock:
-                    case LockStateEnum.AutoLockByAntiPassback:
-                    case LockStateEnum.FirstPersonIn:
+                    case LockStateEnum.Lock:
+                    case LockStateEnum.LockFirstManIn:
                         return CResources.Image_Devices_Status_lock_error_small_png;
                     // This set of unlocked states must match the unlocked branches in
                     // DoorOpenStateToSymbolConverter so that the two icons agree.
-                    case LockStateEnum.NormalyUnlocked:
-                    case LockStateEnum.OverrideByOperationSchedule:
-                    case LockStateEnum.ResetAlarm:
-                    case LockStateEnum.NormalyUnlockedInGuardTour:
-                    case LockStateEnum.Open:
-                    case LockStateEnum.UnlockInBypassAPB:
-                    case LockStateEnum.UnlockTemporary:
-                    case LockStateEnum.PagingUnlock:
+                    case LockStateEnum.UnlockOperator:
+                    case LockStateEnum.UnlockSchedule:
+                    case LockStateEnum.UnlockInput:
+                    case LockStateEnum.OneTimeAccess:
+                    case LockStateEnum.UnlockOnAccess:
+                    case LockStateEnum.UnlockDoubleSwipe:
+                    case LockStateEnum.UnlockTripleSwipe:
                         return CResources.Image_Devices_Status_unlock_success_small_png;
                     default:
                         return CResources.Image_Devices_Status_lock_error_small_png;
@@ -80,22 +78,19 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
         }
 
         /// <summary>
-        /// Only the five listed states report unlocked here. NormalyUnlocked, ResetAlarm and
-        /// NormalyUnlockedInGuardTour count as locked, even though ConvertTo shows them with the
-        /// unlock icon.
+        /// Only the four listed states report unlocked here. UnlockOnAccess and the swipe unlocks
+        /// count as locked, even though ConvertTo shows them with the unlock icon.
         /// </summary>
         public static bool IsLocked(LockStateEnum state)
         {
             switch (state)
             {
-                case LockStateEnum.AutoLockByAntiPassback:
-                case LockStateEnum.FirstPersonIn:
+                case LockStateEnum.LockFirstManIn:
                     return true;
-                case LockStateEnum.Open:
-                case LockStateEnum.OverrideByOperationSchedule:
-                case LockStateEnum.UnlockInBypassAPB:
-                case LockStateEnum.UnlockTemporary:
-                case LockStateEnum.PagingUnlock:
+                case LockStateEnum.UnlockOperator:
+                case LockStateEnum.UnlockSchedule:
+                case LockStateEnum.UnlockInput:
+                case LockStateEnum.OneTimeAccess:
                     return false;
                 default:
                     return true;

@@ -53,14 +53,13 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
             // disconnected icon.
             ColorState colorState = ColorState.Disconnected;
 
-            // A missing ControllerExist defaults to LocalValidReaders, which fails the test, so an
-            // unknown controller presence counts as disconnected.
-            if (doorState.ControllerExist.GetValueOrDefault(ControllerStateEnum.LocalValidReaders) == ControllerStateEnum.NetworkValidReaders)
+            // A missing ControllerExist defaults to No, which fails the test, so an unknown
+            // controller presence counts as disconnected.
+            if (doorState.ControllerExist.GetValueOrDefault(ControllerStateEnum.No) == ControllerStateEnum.Yes)
             {
-                // A missing ControllerFailure defaults to NetworkValidReaders, which fails the
-                // test, so an unknown failure state also counts as disconnected. The code checks
-                // for LocalValidReaders here.
-                if (doorState.ControllerFailure.GetValueOrDefault(ControllerStateEnum.NetworkValidReaders) == ControllerStateEnum.LocalValidReaders)
+                // A missing ControllerFailure defaults to Yes, which fails the test, so an unknown
+                // failure state also counts as disconnected.
+                if (doorState.ControllerFailure.GetValueOrDefault(ControllerStateEnum.Yes) == ControllerStateEnum.No)
                 {
                     // These five open states, including HardwareError and the alarm states, draw
                     // the door as open.
@@ -75,13 +74,12 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                     }
 
                     // The lock state decides the colour. For example, ForcedOpen with AutoLock
-                    // gives Alarm, while ForcedOpen with UnlockTemporary gives Normal because the
+                    // gives Alarm, while ForcedOpen with OneTimeAccess gives Normal because the
                     // door is expected to open.
                     switch (lockState)
                     {
-                        case LockStateEnum.AutoLock:
-                        case LockStateEnum.AutoLockByAntiPassback:
-                        case LockStateEnum.FirstPersonIn:
+                        case LockStateEnum.Lock:
+                        case LockStateEnum.LockFirstManIn:
                             // PreAlarm is checked first, so it gives the warning colour rather
                             // than the alarm colour.
                             if (state == OpenStateEnum.PreAlarm)
@@ -99,14 +97,13 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
 
                             break;
 
-                        case LockStateEnum.NormalyUnlocked:
-                        case LockStateEnum.OverrideByOperationSchedule:
-                        case LockStateEnum.ResetAlarm:
-                        case LockStateEnum.NormalyUnlockedInGuardTour:
-                        case LockStateEnum.Open:
-                        case LockStateEnum.UnlockInBypassAPB:
-                        case LockStateEnum.UnlockTemporary:
-                        case LockStateEnum.PagingUnlock:
+                        case LockStateEnum.UnlockOperator:
+                        case LockStateEnum.UnlockSchedule:
+                        case LockStateEnum.UnlockInput:
+                        case LockStateEnum.OneTimeAccess:
+                        case LockStateEnum.UnlockOnAccess:
+                        case LockStateEnum.UnlockDoubleSwipe:
+                        case LockStateEnum.UnlockTripleSwipe:
                             // When the door is unlocked, only a hardware error raises an alarm;
                             // forced open and alarm states stay Normal.
                             if (state == OpenStateEnum.HardwareError)
@@ -192,14 +189,13 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                         // ConvertTo, or a Normal door could show the wrong open or closed image.
                         switch (this.doorState.LockState.GetValueOrDefault())
                         {
-                            case LockStateEnum.NormalyUnlocked:
-                            case LockStateEnum.NormalyUnlockedInGuardTour:
-                            case LockStateEnum.Open:
-                            case LockStateEnum.OverrideByOperationSchedule:
-                            case LockStateEnum.UnlockInBypassAPB:
-                            case LockStateEnum.UnlockTemporary:
-                            case LockStateEnum.PagingUnlock:
-                            case LockStateEnum.ResetAlarm:
+                            case LockStateEnum.UnlockOperator:
+                            case LockStateEnum.UnlockSchedule:
+                            case LockStateEnum.UnlockInput:
+                            case LockStateEnum.OneTimeAccess:
+                            case LockStateEnum.UnlockOnAccess:
+                            case LockStateEnum.UnlockDoubleSwipe:
+                            case LockStateEnum.UnlockTripleSwipe:
                                 if(this.smallImage)
                                 {
                                     if (this.doorState.Wireless == true)
@@ -255,14 +251,13 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                     {
                         switch (this.doorState.LockState.GetValueOrDefault())
                         {
-                            case LockStateEnum.NormalyUnlocked:
-                            case LockStateEnum.NormalyUnlockedInGuardTour:
-                            case LockStateEnum.Open:
-                            case LockStateEnum.OverrideByOperationSchedule:
-                            case LockStateEnum.UnlockInBypassAPB:
-                            case LockStateEnum.UnlockTemporary:
-                            case LockStateEnum.PagingUnlock:
-                            case LockStateEnum.ResetAlarm:
+                            case LockStateEnum.UnlockOperator:
+                            case LockStateEnum.UnlockSchedule:
+                            case LockStateEnum.UnlockInput:
+                            case LockStateEnum.OneTimeAccess:
+                            case LockStateEnum.UnlockOnAccess:
+                            case LockStateEnum.UnlockDoubleSwipe:
+                            case LockStateEnum.UnlockTripleSwipe:
 
                                 if (this.smallImage)
                                 {

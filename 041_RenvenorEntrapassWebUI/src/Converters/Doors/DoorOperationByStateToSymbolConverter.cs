@@ -48,26 +48,24 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
             {
                 switch (state)
                 {
-                    case LockStateEnum.FirstPersonIn:
+                    case LockStateEnum.LockFirstManIn:
                         return CResources.Image_Devices_Status_first_personin_normal_png;
-                    // Timed unlock and paging unlock share the timer icon.
-                    case LockStateEnum.UnlockTemporary:
+                    // A one-time access and a timed operator unlock share the timer icon.
+                    case LockStateEnum.OneTimeAccess:
                         return CResources.Image_Devices_Status_time_normal_small_png;
-                    case LockStateEnum.Open:
-                        // An Open lock with UnlockTempo set is a timed unlock, so it shows the
-                        // timer icon instead of the operator icon.
+                    case LockStateEnum.UnlockOperator:
+                        // An operator unlock with UnlockTempo set is a timed unlock, so it shows
+                        // the timer icon instead of the operator icon.
                         if (this.doorState.UnlockTempo == true)
                         {
                             return CResources.Image_Devices_Status_time_normal_small_png;
                         }
 
                         return CResources.Image_Devices_Status_by_operator_normal_small_png;
-                    case LockStateEnum.UnlockInBypassAPB:
-                        // Bypass uses the input image, not a status icon.
+                    case LockStateEnum.UnlockInput:
+                        // An unlock by input uses the input image, not a status icon.
                         return CResources.Image_Devices_input_normal_png;
-                    case LockStateEnum.PagingUnlock:
-                        return CResources.Image_Devices_Status_time_normal_small_png;
-                    case LockStateEnum.OverrideByOperationSchedule:
+                    case LockStateEnum.UnlockSchedule:
                         return CResources.Image_Devices_Status_by_schedule_normal_small_png;
                     default:
                         return new NImage();

@@ -96,9 +96,8 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                 // is decided by lock state first.
                 switch (lockState)
                 {
-                    case LockStateEnum.Locked:
-                    case LockStateEnum.Lockdown:
-                    case LockStateEnum.Office:
+                    case LockStateEnum.Lock:
+                    case LockStateEnum.LockFirstManIn:
                         // With the door meant to be locked, an open-too-long pre-alarm is a
                         // warning and relock failure, forced or open-too-long alarm are errors;
                         // Propped stays Normal.
@@ -118,14 +117,13 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                         }
 
                         break;
-                    case LockStateEnum.Unlocked:
-                    case LockStateEnum.Momentarily:
-                    case LockStateEnum.MomentarilyTOA:
-                    case LockStateEnum.Toggle:
-                    case LockStateEnum.ToggleTOA:
-                    case LockStateEnum.ToggleGuardTour:
-                    case LockStateEnum.ToggleGuardTourTOA:
-                    case LockStateEnum.AccessControl:
+                    case LockStateEnum.UnlockOperator:
+                    case LockStateEnum.UnlockSchedule:
+                    case LockStateEnum.UnlockInput:
+                    case LockStateEnum.OneTimeAccess:
+                    case LockStateEnum.UnlockOnAccess:
+                    case LockStateEnum.UnlockDoubleSwipe:
+                    case LockStateEnum.UnlockTripleSwipe:
                         // When the door is unlocked or in an access mode, only Forced raises an
                         // alarm.
                         if (state == OpenStateEnum.Forced)
@@ -189,14 +187,13 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                         // used in ConvertTo to keep colour and image consistent.
                         switch (doorState.LockState.GetValueOrDefault())
                         {
-                            case LockStateEnum.Unlocked:
-                            case LockStateEnum.Momentarily:
-                            case LockStateEnum.MomentarilyTOA:
-                            case LockStateEnum.Toggle:
-                            case LockStateEnum.ToggleTOA:
-                            case LockStateEnum.ToggleGuardTour:
-                            case LockStateEnum.ToggleGuardTourTOA:
-                            case LockStateEnum.AccessControl:
+                            case LockStateEnum.UnlockOperator:
+                            case LockStateEnum.UnlockSchedule:
+                            case LockStateEnum.UnlockInput:
+                            case LockStateEnum.OneTimeAccess:
+                            case LockStateEnum.UnlockOnAccess:
+                            case LockStateEnum.UnlockDoubleSwipe:
+                            case LockStateEnum.UnlockTripleSwipe:
                                 if (smallImage)
                                 {
                                     return CResources.Image_Devices_door_entry_open_wifi_success_small_lowquality_png;
@@ -229,14 +226,13 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                     {
                         switch (doorState.LockState.GetValueOrDefault())
                         {
-                            case LockStateEnum.Unlocked:
-                            case LockStateEnum.Momentarily:
-                            case LockStateEnum.MomentarilyTOA:
-                            case LockStateEnum.Toggle:
-                            case LockStateEnum.ToggleTOA:
-                            case LockStateEnum.ToggleGuardTour:
-                            case LockStateEnum.ToggleGuardTourTOA:
-                            case LockStateEnum.AccessControl:
+                            case LockStateEnum.UnlockOperator:
+                            case LockStateEnum.UnlockSchedule:
+                            case LockStateEnum.UnlockInput:
+                            case LockStateEnum.OneTimeAccess:
+                            case LockStateEnum.UnlockOnAccess:
+                            case LockStateEnum.UnlockDoubleSwipe:
+                            case LockStateEnum.UnlockTripleSwipe:
                                 if (smallImage)
                                 {
                                     return CResources.Image_Devices_door_entry_close_wifi_success_small_lowquality_png;

@@ -1053,7 +1053,6 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
 
         if (itemToSelect != null)
         {
-          itemToSelect.SelectItem();
           // Forces a full state load for the selected item's new on-screen set, rather than just
           // an update of loaded states.
           this.forceStatusRefreshByScrolling = true;
@@ -1061,6 +1060,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
 
           // get the component status for the selected item before showing the menu bar
           await this.LoadComponentsStates(true);
+          itemToSelect.SelectItem();
 
           // This hackery is to force the control to redisplay since it seems the position and
           // bindings aren't working correctly

@@ -840,7 +840,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
                     this.contextMenus.IntrusionPartitionContextMenu.Update(partitionOperationList, showApiOnly);
 
                     // Associate panel controller to the widget's event to be triggered on mouse right click
-                    gridViewItem.SetContextMenuItems(this.contextMenus.IntrusionPartitionContextMenu.ContextMenu, false, null);
+                    gridViewItem.SetContextMenuItems(this.contextMenus.IntrusionPartitionContextMenu.ContextMenu, true, e);
                 }
                 else if (gridViewItem.DeviceFieldModel is ZoneFieldModel zoneFieldModel)
                 {
@@ -849,7 +849,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
                     this.contextMenus.IntrusionZoneContextMenu.Update(zonesOperationList, showApiOnly);
 
                     // Associate panel controller to the widget's event to be triggered on mouse right click
-                    gridViewItem.SetContextMenuItems(this.contextMenus.IntrusionZoneContextMenu.ContextMenu, false, null);
+                    gridViewItem.SetContextMenuItems(this.contextMenus.IntrusionZoneContextMenu.ContextMenu, true, e);
                 }
                 else if (gridViewItem.DeviceFieldModel is VirtualKeypadFieldModel vk)
                 {
@@ -862,11 +862,11 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
                     if (this.contextMenus.IntrusionVirtualKeypadContextMenu.ContextMenu.Count != 0)
                     {
                         // Associate panel controller to the widget's event to be triggered on mouse right click
-                        gridViewItem.SetContextMenuItems(this.contextMenus.IntrusionVirtualKeypadContextMenu.ContextMenu, false, null);
+                        gridViewItem.SetContextMenuItems(this.contextMenus.IntrusionVirtualKeypadContextMenu.ContextMenu, true, e);
                     }
                     else
                     {
-                        gridViewItem.SetContextMenuItems(this.contextMenus.NoOptionContextMenu.ContextMenu, false, null);
+                        gridViewItem.SetContextMenuItems(this.contextMenus.NoOptionContextMenu.ContextMenu, true, e);
                     }
                 }
                 // The handler is removed before it is added because the menu is rebuilt on every

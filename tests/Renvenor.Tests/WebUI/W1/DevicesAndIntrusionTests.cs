@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using Nevron.Nov;
+using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
@@ -16,6 +18,7 @@ using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls;
 using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
 using Renvenor.Entrapass.Web.UI.Operation.Device;
 using Renvenor.Entrapass.Web.UI.Operation.Intrusion;
+using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
 
 namespace Renvenor.Tests.WebUI.W1
@@ -90,6 +93,23 @@ namespace Renvenor.Tests.WebUI.W1
             click(menu, new ContextMenuEventArgs(item));
         }
 
+        /// <summary>
+        /// The resource of the image a tile's icon shows.
+        /// </summary>
+        private static NEmbeddedResource Icon(NImageBox icon) => (icon.Image?.ImageSource as NEmbeddedResourceImageSource)?.ResourceRef.Resource;
+
+        /// <summary>
+        /// A left click on a tile, with or without Ctrl held.
+        /// </summary>
+        private static void Click(GridViewItem tile, bool ctrl)
+        {
+            NKeyboard.CtrlPressed = ctrl;
+            typeof(GridViewItem).GetMethod("MainPanel_MouseUp", Private).Invoke(tile, new object[] { new NMouseButtonEventArgs { Button = ENMouseButtons.Left, Clicks = 1 } });
+            NKeyboard.CtrlPressed = false;
+        }
+
+        private static string[] Selected(object screen) => Grid(screen).SelectedItems.OfType<DeviceGridViewItem>().Select(i => i.Description).ToArray();
+
         private static void RightClick(object screen, GridViewItem tile)
             => screen.GetType().GetMethod("GridViewItem_RightButtonClicked", Private).Invoke(screen, new object[] { tile, new NMouseButtonEventArgs { Button = ENMouseButtons.Right } });
 
@@ -109,15 +129,24 @@ namespace Renvenor.Tests.WebUI.W1
             Assert.Equal(RelayStateEnum.Deactivate, host.Run(form => Devices(form).AllRelaysStates.Single().Value.State));
             Assert.Equal(InputSupervisionEnum.Normal, host.Run(form => Devices(form).AllInputsStates.Single().Value.Supervision));
 
-            // The front door is selected, then unlocked from its context menu.
+            // The back and front doors are selected (a click, then a Ctrl+click); a plain click on
+            // the front door leaves it alone selected, and it is unlocked from its context menu.
+            host.Run(form =>
+            {
+                Click(Tile(Screen<DeviceMainView>(form), "Back door"), false);
+                Click(Tile(Screen<DeviceMainView>(form), "Front door"), true);
+                return true;
+            });
+            Assert.Equal(new[] { "Front door", "Back door" }, host.Run(form => Selected(Screen<DeviceMainView>(form))));
             host.Run(form =>
             {
                 var screen = Screen<DeviceMainView>(form);
                 var tile = Tile(screen, "Front door");
-                tile.SelectItem();
+                Click(tile, false);
                 RightClick(screen, tile);
                 return true;
             });
+            Assert.Equal(new[] { "Front door" }, host.Run(form => Selected(Screen<DeviceMainView>(form))));
             host.WaitFor(form => form.Context.MainTab != null && WebUiHost.Field<ContextMenus>(Screen<DeviceMainView>(form), "contextMenus").DoorContextMenu.UnlockDoor.Enabled);
             host.Run(form =>
             {
@@ -127,9 +156,12 @@ namespace Renvenor.Tests.WebUI.W1
                 return true;
             });
 
-            // The server's new state comes back into the state shown and the menu offers the lock.
+            // The server's new state comes back into the state shown and the menu offers the lock;
+            // the tile shows the unlocked icon and its door closed and unlocked.
             host.WaitFor(form => LockState(form, 1) == LockStateEnum.UnlockOperator);
             host.WaitFor(form => WebUiHost.Field<ContextMenus>(Screen<DeviceMainView>(form), "contextMenus").DoorContextMenu.LockDoor.Enabled);
+            host.WaitFor(form => Icon(WebUiHost.Field<NImageBox>(Tile(Screen<DeviceMainView>(form), "Front door"), "lockIcon")) == CResources.RIMG_Devices_Status_unlock_success_small_png
+                && Icon(Tile(Screen<DeviceMainView>(form), "Front door").DeviceIcon) == CResources.RIMG_Devices_door_entry_close_success_png);
 
             // Back to schedule, from the action bar.
             host.Run(form =>
@@ -160,16 +192,17 @@ namespace Renvenor.Tests.WebUI.W1
             Assert.Equal(PanelComponentStateDescriptionForPartitionType.Disarm, host.Run(PartitionState));
             Assert.Equal(PanelComponentStateDescriptionForZoneType.Normal, host.Run(form => Intrusion(form).AllZonesStates.Values.Single().PanelComponentStateZoneDescription));
 
-            // The partition's context menu offers the panel's operations for it.
+            // The partition's first right-click shows its context menu, which offers the panel's
+            // operations for it.
             host.Run(form =>
             {
-                var screen = Screen<IntrusionMainView>(form);
-                var tile = Tile(screen, "Ground floor");
+                var tile = Tile(Screen<IntrusionMainView>(form), "Ground floor");
                 tile.SelectItem();
-                RightClick(screen, tile);
+                typeof(GridViewItem).GetMethod("MainPanel_MouseUp", Private).Invoke(tile, new object[] { new NMouseButtonEventArgs { Button = ENMouseButtons.Right } });
                 return true;
             });
-            host.WaitFor(form => WebUiHost.Field<ContextMenus>(Screen<IntrusionMainView>(form), "contextMenus").IntrusionPartitionContextMenu.ContextMenu.Count == 3);
+            host.WaitFor(form => WebUiHost.Field<ContextMenus>(Screen<IntrusionMainView>(form), "contextMenus").IntrusionPartitionContextMenu.ContextMenu.Count == 3
+                && WebUiHost.Field<NPopupWindow>(WebUiHost.Field<ContextMenuControl>(Tile(Screen<IntrusionMainView>(form), "Ground floor"), "contextMenu"), "popupWindow")?.IsOpened == true);
             host.Run(form =>
             {
                 var screen = Screen<IntrusionMainView>(form);
@@ -235,6 +268,8 @@ namespace Renvenor.Tests.WebUI.W1
             host.WaitFor(form => WebUiHost.Field<bool>(Screen<DeviceMainView>(form), "selectComponentOnLoad")
                 && Devices(form).SelectedDoors.Any(d => d.Id == 1) && LockState(form, 1) != null);
             host.WaitFor(form => WebUiHost.Field<NButtonBase>(Screen<DeviceMainView>(form), "unlockButton").Enabled);
+            Assert.All(new[] { "lockButton", "unlockButton", "backToScheduleDoorButton" },
+                button => Assert.Equal(ENVisibility.Visible, host.Run((form, name) => WebUiHost.Field<NButtonBase>(Screen<DeviceMainView>(form), name).Visibility, button)));
             host.Run(form =>
             {
                 WebUiHost.Field<NButtonBase>(Screen<DeviceMainView>(form), "unlockButton").DoClick();

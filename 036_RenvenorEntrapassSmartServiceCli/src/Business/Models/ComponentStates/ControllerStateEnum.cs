@@ -14,8 +14,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
         /// </summary>
         Disable = 2,
         Batlow,
-        LocalValidReaders,
-        NetworkValidReaders,
         OK = No
     }
 }

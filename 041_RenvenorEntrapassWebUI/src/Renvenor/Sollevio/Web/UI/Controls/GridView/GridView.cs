@@ -239,9 +239,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls.GridView
         {
             bool ctrl = NKeyboard.CtrlPressed;
             bool shift = NKeyboard.ShiftPressed;
-            // This is true only when more than one item is selected. In that case a plain click
-            // keeps the clicked item selected instead of toggling it off.
-            bool selectionExists = SelectedItems.Count() > 1;
+            // This is true only when more than one item was selected, the clicked item counted as
+            // before its click toggled it. In that case a plain click keeps the clicked item
+            // selected instead of toggling it off.
+            bool selectionExists = SelectedItems.Any(i => i != e);
             if (!MultipleSelectionEnabled || (!ctrl && !shift))
             {
                 foreach (var item in Items)
