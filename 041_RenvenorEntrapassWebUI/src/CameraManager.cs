@@ -171,6 +171,7 @@ namespace Renvenor.Entrapass.Web.UI
             }
             catch (Exception)
             {
+                exportVideoError?.Invoke();
             }
         }
 
@@ -940,7 +941,7 @@ namespace Renvenor.Entrapass.Web.UI
                     WebClient.DownloadFileCompleted += new AsyncCompletedEventHandler(ADExportCompleted);
                     // The download URL is the export URL with the export format appended as the
                     // extension.
-                    var url = string.Format(Constant.exportURL, dvrModel.IpAddress, exportId) + "." + cameraObject.VideoExportFormat;
+                    var url = string.Format(Constant.exportURL, dvrModel.IpAddress, exportId, dvrModel.IpPort) + "." + cameraObject.VideoExportFormat;
                     var assetPath = string.Format(Constant.nvrURL, dvrModel.IpAddress, dvrModel.IpPort);
                     var SourceURLPath = new Uri(url);
                     HostURLPath = new Uri(assetPath);
@@ -990,6 +991,7 @@ namespace Renvenor.Entrapass.Web.UI
                 // The export is destroyed without waiting. If no id was received, the empty string
                 // is sent.
                 DestroyADExport(dvrModel, exportId);
+                VideoExportCallback((int)VideoApiStatus.VERROR_VIDEO_EXPORT_FILE_NOTCREATED, 0, 0);
                 return false;
             }
         }
@@ -1000,7 +1002,8 @@ namespace Renvenor.Entrapass.Web.UI
         public void ADExportCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             VideoExportCallback((int)VideoApiStatus.VMESSAGE_VIDEO_EXPORT_WHOLE_PROCESS_COMPLETED, 0, 0);
-            Is_Server_Connected = true;
+            // Ends the recorder's probe, after which the export is destroyed.
+            Is_Server_Connected = false;
         }
 
         public void Completed(object sender, AsyncCompletedEventArgs e)

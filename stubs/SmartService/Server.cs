@@ -946,6 +946,18 @@ namespace SmartService
         }
 
         /// <summary>
+        /// Replaces the body stored under that id while the server runs, as a PUT would (a record
+        /// set up by a test, such as the recorder's port).
+        /// </summary>
+        public void Put(string path, string id, XElement body)
+        {
+            lock (gate)
+            {
+                Store(path)[id] = new XElement(body);
+            }
+        }
+
+        /// <summary>
         /// What the path's store holds, in id order (for an Action resource, the calls received).
         /// </summary>
         public IList<XElement> Stored(string path)

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Video;
+using static Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video.CalraNia.Constant;
 using Renvenor.Entrapass.Web.UI.Operation.Video;
 
 namespace Renvenor.Entrapass.Web.UI.PlatformDependent
@@ -36,5 +38,15 @@ namespace Renvenor.Entrapass.Web.UI.PlatformDependent
         void ExportVideo(VideoCameraViewModel viewModel, Action exportVideoCompleted, Action exportVideoError);
 
         void CancelVideoExport(VideoCameraViewModel viewModel);
+
+        /// <summary>
+        /// A preset command on an NVR recorder's camera (its zero-based number), through the recorder's web service.
+        /// </summary>
+        Task<bool> ADPresetOperation(CameraCommands cameraCommand, int cameraId, string ipAddress, int preset);
+
+        /// <summary>
+        /// Moves an HDVR recorder's camera (its id on the recorder) to a preset, through the recorder's web service.
+        /// </summary>
+        bool SetExacqCameraPreset(string cameraId, string preset, string ipAddress);
     }
 }

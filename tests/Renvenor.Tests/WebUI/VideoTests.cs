@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using Nevron.Nov.DataStructures;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
@@ -11,6 +12,9 @@ using Renvenor.Entrapass.Web.UI.Operation.Video;
 using Renvenor.Entrapass.Web.UI.Operation.Video.PlayBack;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader;
+using Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout;
+using Renvenor.Entrapass.Web.UI.Operation.Video.VideoSideBar;
+using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
 
 namespace Renvenor.Tests.WebUI
@@ -19,18 +23,32 @@ namespace Renvenor.Tests.WebUI
     /// The Web UI's video jobs (041 group W5) from the program's start, logged in as the seeded
     /// operator "video" whose rights open Video and Map. The vendor's video library is the
     /// native stand-in stubs/epSLVideoLibrary; its request log (EPSL_VIDEO_LOG) shows what reached it.
+    /// The recorder's web service is the stand-in stubs/VideoRecorder, which the seeded recorder is
+    /// pointed at (its port).
     /// </summary>
     [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
     public class VideoTests : IClassFixture<WebUiHost>
     {
         private static readonly string VideoLog = Path.Combine(Path.GetTempPath(), "epsl-video-" + Guid.NewGuid().ToString("N") + ".log");
+        private static readonly VideoRecorder.Recorder Recorder = StartRecorder();
+        private static VideoExportView export;
         private readonly WebUiHost host;
 
         public VideoTests(WebUiHost host)
         {
             this.host = host;
             Environment.SetEnvironmentVariable("EPSL_VIDEO_LOG", VideoLog);
+            var dvr = host.Server.Stored("DVRsCameras").Single();
+            dvr.SetElementValue("IpPort", Recorder.Port);
+            host.Server.Put("DVRsCameras", "1", dvr);
             LogIn();
+        }
+
+        private static VideoRecorder.Recorder StartRecorder()
+        {
+            var recorder = new VideoRecorder.Recorder();
+            recorder.Start();
+            return recorder;
         }
 
         private static IView SystemView(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
@@ -95,6 +113,15 @@ namespace Renvenor.Tests.WebUI
             return true;
         }
 
+        /// <summary>
+        /// The camera name a pane of the four-camera layout shows.
+        /// </summary>
+        private static string PaneName(MainForm form, string pane)
+        {
+            var camera = WebUiHost.Field<Camera1Layout>(OpenVideo(form).ViewModel.CurrentLayoutControl, pane);
+            return WebUiHost.Field<NLabel>(WebUiHost.Field<VideoCameraControl>(camera, "cameraControl"), "nameLabel").Text;
+        }
+
         private static bool LobbyViewPlaying(MainForm form)
         {
             var cameras = OpenVideo(form).ViewModel.CurrentLiveCameraViewModelList;
@@ -127,6 +154,15 @@ namespace Renvenor.Tests.WebUI
             Assert.Contains(displays, r => r.Contains("<PkCamera>102</PkCamera>"));
             Assert.Equal(CameraLayoutEnum.Camera4, host.Run(form => OpenVideo(form).ViewModel.CameraLayout));
             Assert.All(host.Run(form => OpenVideo(form).ViewModel.CurrentLiveCameraViewModelList.Select(c => c.ErrorMessage).ToArray()), Assert.Null);
+            Assert.Equal("Lobby dome", host.Run(form => PaneName(form, "camera2")));
+
+            // Clear empties the panes, names included.
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(WebUiHost.Field<VideoHeaderControl>(OpenVideo(form), "headerControl"), "clearButton").DoClick();
+                return true;
+            });
+            Assert.Equal(new[] { "", "" }, host.Run(form => new[] { PaneName(form, "camera1"), PaneName(form, "camera2") }));
         }
 
         [Fact]
@@ -139,6 +175,8 @@ namespace Renvenor.Tests.WebUI
                 host.WaitFor(LobbyViewPlaying);
             }
 
+            // Playback is open to the operator, whose playback right is Full.
+            Assert.True(host.Run(form => WebUiHost.Field<NButtonBase>(WebUiHost.Field<VideoHeaderControl>(OpenVideo(form), "headerControl"), "playBackButton").Enabled));
             host.Run(form =>
             {
                 WebUiHost.Field<NButtonBase>(WebUiHost.Field<VideoHeaderControl>(OpenVideo(form), "headerControl"), "playBackButton").DoClick();
@@ -162,6 +200,81 @@ namespace Renvenor.Tests.WebUI
             var utc = start.ToUniversalTime();
             Assert.Equal(new[] { "1:" + utc.ToOADate() + "-" + utc.AddMinutes(30).ToOADate(), "2:" + utc.ToOADate() + "-" + utc.AddMinutes(30).ToOADate() }, periods);
             Assert.Contains(Requests(), r => r.StartsWith("VideoPlaybackDisplay") && r.Contains("<CameraNumber>2</CameraNumber>"));
+        }
+
+        private static VideoCameraViewModel Dome(MainForm form) => OpenVideo(form).ViewModel.CurrentLiveCameraViewModelList.Single(c => c.CameraName == "Lobby dome");
+
+        private string[] RecorderCalls() => Recorder.Requests().Select(r => (string)r.Attribute("name") + ":"
+            + string.Join(",", r.Elements("parameter").Select(p => (string)p.Attribute("name") + "=" + p.Value))).ToArray();
+
+        [Fact]
+        public void Video4_APresetAPtzMoveAndAnExportReachTheRecordersWebService()
+        {
+            host.Run(form =>
+            {
+                if (CurrentView(form) is PlayBackView playBack)
+                {
+                    playBack.Navigation.PopView(ENWindowResult.Cancel, null);
+                }
+
+                return true;
+            });
+            host.WaitFor(VideoLoaded);
+            if (!host.Run(LobbyViewPlaying))
+            {
+                host.Run(DropLobbyView);
+                host.WaitFor(LobbyViewPlaying);
+            }
+
+            // The dome's preset, dropped from the side bar, moves the camera (the NVR's zero-based
+            // number) to it; a move up at the pane's speed.
+            host.Run(form =>
+            {
+                var data = VideoSideBarControl.InitializeCameraVideoData(Dome(form));
+                data.VideoDataType = CVideoDataObject.DataType.Preset;
+                data.PresetIndex = "1";
+                var drop = new NDragActionEventArgs();
+                typeof(NDragActionEventArgs).GetField("<DataObject>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(drop, new NDataObject());
+                drop.DataObject.SetData(CVideoDataObject.DataFormat, data);
+                typeof(VideoContentControl).GetMethod("MainPanel_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(WebUiHost.Field<VideoContentControl>(OpenVideo(form), "contentControl"), new object[] { drop });
+                return true;
+            });
+            host.WaitFor(LobbyViewPlaying);
+            Assert.True(host.Run(form => ((CameraManager)form.Context.CameraManager).MoveCamera(Dome(form), "u", Dome(form).IpAddress).Result));
+            Assert.Equal(new[] { "PtzSelectPreset:camera=1,preset=1", "PtzSpeed:camera=1,pan=0,tilt=50,zoom=0" }, RecorderCalls());
+
+            // An export of the dome's last minute, from the export window, ends with its status
+            // and the recorder's file; the export is then destroyed on the recorder (the client
+            // logs that answer in its working folder).
+            var folder = Path.Combine(Path.GetTempPath(), "video-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var workingFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                host.Run((form, file) =>
+                {
+                    var dome = Dome(form);
+                    dome.ExportVideoFileName = "lobby.mp4";
+                    dome.ExportVideoFilePath = file;
+                    dome.ExportEndOADate = DateTime.Now.ToOADate();
+                    dome.ExportStartOADate = DateTime.Now.AddMinutes(-1).ToOADate();
+                    export = new VideoExportView(dome);
+                    return true;
+                }, Path.Combine(folder, "lobby.mp4"));
+                host.WaitFor(form => !export.IsExporting
+                    && WebUiHost.Field<NLabel>(export, "descriptionLabel").Text == string.Format(SR.VideoPlaybackExportSuccessDescription, "lobby.mp4"));
+                Assert.Contains("cameras=2", RecorderCalls().Single(c => c.StartsWith("ExportCreate:")));
+                Assert.Equal("ExportCreate", (string)XElement.Parse(File.ReadAllText(Path.Combine(folder, "lobby.mp4"))).Attribute("name"));
+                host.WaitFor(form => Directory.EnumerateFileSystemEntries(Environment.CurrentDirectory).Count() > 1);
+                Assert.Contains("ExportDestroy:export=1", RecorderCalls());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingFolder;
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -24,7 +24,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         ReadOnly = 4096,
         Total_Control = 8192,
         View = 16384,
-        Create = 32768,
-        All = ALL | AccessDenied | Allow | Allowed | Disable | Enable | Enabled | Full | Hidden | NoAccess | Normal | Read | ReadOnly | Total_Control | View | Create
+        All = ALL | AccessDenied | Allow | Allowed | Disable | Enable | Enabled | Full | Hidden | NoAccess | Normal | Read | ReadOnly | Total_Control | View
     }
 }

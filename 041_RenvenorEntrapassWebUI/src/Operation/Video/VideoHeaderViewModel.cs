@@ -36,7 +36,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
         }
 
         /// <summary>
-        /// Playback can only be switched on when the operator has Create rights for web playback
+        /// Playback can only be switched on when the operator has Full rights for web playback
         /// video; setting true without that right stores false.
         /// </summary>
         public bool IsPlayBackEnabled
@@ -44,7 +44,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
             get { return GetProperty<bool>("IsPlayBackEnabled"); }
             set
             {
-                value = value && Operator.WebPlaybackVideo == Renvenor.Entrapass.SmartService.Client.Business.Models.AccessSimpleRights.Create;
+                value = value && Operator.WebPlaybackVideo == Renvenor.Entrapass.SmartService.Client.Business.Models.AccessSimpleRights.Full;
                 SetProperty(value, "IsPlayBackEnabled");
             }
         }

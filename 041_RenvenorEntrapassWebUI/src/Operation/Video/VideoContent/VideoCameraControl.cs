@@ -49,13 +49,13 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
                 content.ParentNode?.RemoveChild(content);
                 this.mainPanel.Add(content, ENDockArea.Center);
             }
-            this.nameLabel.Text = this.ViewModel.CameraName ?? string.Empty;
+            this.nameLabel.Text = this.ViewModel.SampleContent ?? string.Empty;
             this.errorLabel.Text = this.ViewModel.ErrorMessage ?? string.Empty;
         }
 
         private void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(VideoCameraViewModel.Content) || e.PropertyName == nameof(VideoCameraViewModel.CameraName)
+            if (e.PropertyName == nameof(VideoCameraViewModel.Content) || e.PropertyName == nameof(VideoCameraViewModel.SampleContent)
                 || e.PropertyName == nameof(VideoCameraViewModel.ErrorMessage))
             {
                 this.UpdateContent();

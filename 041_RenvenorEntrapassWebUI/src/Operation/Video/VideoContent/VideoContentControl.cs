@@ -15,6 +15,7 @@ using Renvenor.Entrapass.Web.UI.Controls.FadeControl;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout;
 using Renvenor.Entrapass.Web.UI.PlatformDependent;
 using Renvenor.Entrapass.Web.UI.Resources;
+using static Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video.CalraNia.Constant;
 
 using VideoLayout = Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout;
 
@@ -174,6 +175,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
 
             switch( dataModel.VideoDataType )
             {
+                // A preset comes with its camera's data: the camera is shown as a dropped camera,
+                // then moved to the preset.
+                case CVideoDataObject.DataType.Preset:
                 case CVideoDataObject.DataType.Camera:
                     // Every camera from the dropped camera's server is loaded, not just the
                     // dropped one.
@@ -228,6 +232,15 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
 
                     ( (VideoView)this.View ).EnableHeaderButtons( true );
                     this.viewModel.CurrentLayoutControl.PopulateLayout();
+                    if( dataModel.VideoDataType == CVideoDataObject.DataType.Preset )
+                    {
+                        // An NVR takes the camera's zero-based number, as its PTZ moves do; an HDVR
+                        // the camera's id on the recorder.
+                        if( dataModel.DvrVendor == Convert.ToInt32( VideoVendorType.NVR ).ToString() )
+                            await ApplicationContext.Current.CameraManager.ADPresetOperation( CameraCommands.RunPreset, dataModel.CameraNumber - 1, dataModel.IpAddress, int.Parse( dataModel.PresetIndex ) );
+                        else
+                            ApplicationContext.Current.CameraManager.SetExacqCameraPreset( dataModel.ExtraInfo, dataModel.PresetIndex, dataModel.IpAddress );
+                    }
                     break;
 
                 case CVideoDataObject.DataType.View:

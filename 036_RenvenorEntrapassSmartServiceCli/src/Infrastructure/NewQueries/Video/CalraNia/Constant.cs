@@ -2,7 +2,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
 {
     public static class Constant
     {
-        public static string nvrURL = "http://{0}:80/cgi/recorder/";
+        /// <summary>
+        /// The recorder's web service at its address ({0}) and port ({1}; none gives http's 80).
+        /// </summary>
+        public static string nvrURL = "http://{0}:{1}/cgi/recorder/";
 
         public static string CAMERA = "camera";
 
@@ -17,9 +20,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
         public static string AUDIO = "0";
 
         /// <summary>
-        /// The export URL
+        /// The export URL: the recorder's address ({0}), the export ({1}) and the recorder's port ({2}).
         /// </summary>
-        public static string exportURL = "http://{0}:80/admin-cgi/getArchiveFile?/archives/{1}";
+        public static string exportURL = "http://{0}:{2}/admin-cgi/getArchiveFile?/archives/{1}";
 
         /// <summary>
         /// Enum ADCameraMethod

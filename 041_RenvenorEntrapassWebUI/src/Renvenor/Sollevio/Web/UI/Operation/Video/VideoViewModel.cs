@@ -308,7 +308,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
                 HeaderViewModel.IsAddViewEnabled = ApplicationContext.Current.SmartService.Operator.VideoViewRight.HasFlag(AccessExtendedRights.Add);
                 HeaderViewModel.IsFullScreenEnabled = true;
                 HeaderViewModel.IsOnScreenDisplayEnabled = true;
-                HeaderViewModel.IsPlayBackEnabled = ApplicationContext.Current.SmartService.Operator.WebPlaybackVideo == AccessSimpleRights.All;
+                HeaderViewModel.IsPlayBackEnabled = ApplicationContext.Current.SmartService.Operator.WebPlaybackVideo == AccessSimpleRights.Full;
             }
             else
             {
@@ -392,7 +392,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
 
         public bool ValidateEnablePlayback()
         {
-            if (ApplicationContext.Current.SmartService.Operator.WebPlaybackVideo == AccessSimpleRights.All)
+            if (ApplicationContext.Current.SmartService.Operator.WebPlaybackVideo == AccessSimpleRights.Full)
             {
                 // Playback requires that every live camera shares one address and server name.
                 // With no live cameras the count is 0, so the result is false.
