@@ -6,11 +6,13 @@ namespace Renvenor.Entrapass.Web.UI
 {
     /// <summary>
     /// The properties of a path such as x => x.A.B, read and written from the root object. A null
-    /// object on the way gives a null value and drops a written one.
+    /// object on the way gives a null value and drops a written one. A path written x => !x.A
+    /// reads and writes the negation of A.
     /// </summary>
     public class PropertyInfoChain
     {
         private readonly List<PropertyInfo> chain;
+        private bool negated;
 
         private PropertyInfoChain(List<PropertyInfo> chain)
         {
@@ -35,13 +37,14 @@ namespace Renvenor.Entrapass.Web.UI
         public static PropertyInfoChain FromExpression(LambdaExpression expression)
         {
             var chain = new List<PropertyInfo>();
-            var body = expression.Body is UnaryExpression unary ? unary.Operand : expression.Body;
+            var unary = expression.Body as UnaryExpression;
+            var body = unary != null ? unary.Operand : expression.Body;
             for (var member = body as MemberExpression; member != null; member = member.Expression as MemberExpression)
             {
                 chain.Insert(0, (PropertyInfo)member.Member);
             }
 
-            return new PropertyInfoChain(chain);
+            return new PropertyInfoChain(chain) { negated = unary?.NodeType == ExpressionType.Not };
         }
 
         public static PropertyInfoChain FromPropertyInfo(PropertyInfo property)
@@ -65,7 +68,8 @@ namespace Renvenor.Entrapass.Web.UI
         public object GetValue(object source)
         {
             var owner = GetLastObjectInstance(source);
-            return owner == null ? null : Property.GetValue(owner);
+            var value = owner == null ? null : Property.GetValue(owner);
+            return negated && value is bool b ? !b : value;
         }
 
         public void SetValue(object source, object value)
@@ -73,7 +77,7 @@ namespace Renvenor.Entrapass.Web.UI
             var owner = GetLastObjectInstance(source);
             if (owner != null)
             {
-                Property.SetValue(owner, value);
+                Property.SetValue(owner, negated && value is bool b ? !b : value);
             }
         }
 

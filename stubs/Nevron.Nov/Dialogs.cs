@@ -1,9 +1,12 @@
 // Stand-in for the Nevron Open Vision library (Nevron.Nov.UI, Nevron.Nov.IO): file, print and task dialogs,
 // files and printing. Plain: no dialog is shown; RequestShow closes the dialog at once with what the
-// dialog's static Answer (the user's choice; a test sets it) gives, cancelled when none is set. A print
-// dialog answered OK prints its document: the document's page loop runs, nothing is drawn.
+// dialog's static Answer (the user's choice; a test sets it) gives, cancelled when none is set; a file
+// dialog's Closed comes once RequestShow has returned (posted to the UI thread's loop, as a modal
+// dialog's close reaches handlers attached after the show). A print dialog answered OK prints its
+// document: the document's page loop runs, nothing is drawn.
 using System;
 using System.IO;
+using System.Threading;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.IO;
@@ -46,6 +49,23 @@ namespace Nevron.Nov.UI
         public int SelectedFilter { get; set; }
         public string InitialDirectory { get; set; }
         public string Title { get; set; }
+
+        /// <summary>
+        /// Raises the close after the show has returned: posted to the calling thread's loop, or at
+        /// once where the thread has none.
+        /// </summary>
+        protected static void AfterShow(Action closed)
+        {
+            var context = SynchronizationContext.Current;
+            if (context == null)
+            {
+                closed();
+            }
+            else
+            {
+                context.Post(state => closed(), null);
+            }
+        }
     }
 
     public class NOpenFileDialogResult
@@ -84,9 +104,10 @@ namespace Nevron.Nov.UI
         public void RequestShow()
         {
             var paths = Answer?.Invoke(this);
-            Closed?.Invoke(paths == null
+            var result = paths == null
                 ? new NOpenFileDialogResult(ENCommonDialogResult.Cancel, new NFile[0])
-                : new NOpenFileDialogResult(ENCommonDialogResult.OK, Array.ConvertAll(paths, path => new NFile(path))));
+                : new NOpenFileDialogResult(ENCommonDialogResult.OK, Array.ConvertAll(paths, path => new NFile(path)));
+            AfterShow(() => Closed?.Invoke(result));
         }
     }
 
@@ -103,9 +124,10 @@ namespace Nevron.Nov.UI
         public void RequestShow()
         {
             var path = Answer?.Invoke(this);
-            Closed?.Invoke(path == null
+            var result = path == null
                 ? new NSaveFileDialogResult(ENCommonDialogResult.Cancel, null)
-                : new NSaveFileDialogResult(ENCommonDialogResult.OK, new NFile(path)));
+                : new NSaveFileDialogResult(ENCommonDialogResult.OK, new NFile(path));
+            AfterShow(() => Closed?.Invoke(result));
         }
     }
 

@@ -51,7 +51,7 @@ namespace Nevron.Nov.Serialization
 namespace Nevron.Nov.UI
 {
     public enum ENCaretMoveDirection { Next }
-    public enum ENCommonDialogResult { Cancel, None, OK, Ok }
+    public enum ENCommonDialogResult { Cancel, None, OK, Ok = OK }
     public enum ENCompassDirection { East, North, NorthWest, South, West }
     public enum ENContentAlignment { BottomCenter, MiddleCenter, MiddleLeft, MiddleRight, TopCenter, TopLeft, TopRight }
     public enum ENDateTimeBoxMode { Date, DateBox, DateTimeBox, MajorUnitButtons, MonthBox, Short, TimeBox }

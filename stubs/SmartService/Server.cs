@@ -320,7 +320,7 @@ namespace SmartService
                             return Fault(HttpStatusCode.NotFound, "NotFound", path + "/" + id + " does not exist.");
                         }
 
-                        return CommandResult();
+                        return (string)resource?.Attribute("DeleteAnswersId") == "true" ? IntResult(id ?? "0") : CommandResult();
                     case "POST" when (string)resource?.Attribute("Action") == "true":
                     case "PUT" when (string)resource?.Attribute("Action") == "true":
                         store[NextId(store)] = new XElement(name,

@@ -60,7 +60,8 @@ namespace Renvenor.Tests.WebUI
             Assert.True(host.Run(form => form.Context.Menu.OperationActionSchedulerMenu.Visible && form.Context.Menu.OperationReportMenu.Visible));
             host.Run(form =>
             {
-                listView = form.Context.Menu.OperationActionSchedulerMenu.View();
+                form.MainTab.AddTabPage(form.Context.Menu.OperationActionSchedulerMenu);
+                listView = form.MainTab.GetTabViewModels().Last().FirstItem.View.Navigation.PeekView();
                 return true;
             });
             host.WaitFor(form => List().ListItemViewModel != null);
@@ -72,25 +73,29 @@ namespace Renvenor.Tests.WebUI
         [Fact]
         public void Job2_AnActionIsAddedAndReadBack()
         {
-            host.WaitFor(form => listView != null && List().ListItemViewModel != null);
+            host.WaitFor(form => listView != null && List().ListItemViewModel != null && !((ContentWidgetBase)listView).IsBusy);
             host.Run(form =>
             {
-                var metaData = WebUiHost.Field<ActionSchedulerMetaDataViewModel>(listView, "metaDataViewModel");
-                var detail = new ActionSchedulerDetailViewModel(0, metaData);
-                form.BeginInvoke(new Action(async () =>
-                {
-                    await detail.LoadAsync(CancellationToken.None);
-                    detail.ActionSchedulerModel.PrimaryName = "Unlock lobby";
-                    detail.ActionSchedulerModel.Description = "Front door";
-                    detail.ActionSchedulerModel.ActionComponent1Id = 1;
-                    detail.ActionSchedulerModel.StartDate = new DateTime(2031, 2, 1, 9, 0, 0);
-                    detail.RecurringTypeSelectedIndex = 1;
-                    await detail.SaveAsync(CancellationToken.None);
-                    await List().LoadAsync(CancellationToken.None);
-                }));
+                WebUiHost.Field<NButtonBase>(listView, "listViewAddButton").DoClick();
                 return true;
             });
-            host.WaitFor(form => List().ListItemViewModel.Count == 3);
+            host.WaitFor(form => listView.Navigation.PeekView() is ActionSchedulerDetailView view && !view.IsBusy);
+
+            // The editor's OK saves and pops back to the list, which reloads on that result.
+            host.Run(form =>
+            {
+                var view = listView.Navigation.PeekView();
+                var detail = WebUiHost.Field<ActionSchedulerDetailViewModel>(view, "detailViewModel");
+                detail.PrimaryName = "Unlock lobby";
+                detail.ActionSchedulerModel.Description = "Front door";
+                detail.ActionSchedulerModel.ActionComponent1Id = 1;
+                detail.SelectedComponentList.Add(new ActionSchedulerComponentModel { Id = 1, Description = "Front door" });
+                detail.ActionSchedulerModel.StartDate = new DateTime(2031, 2, 1, 9, 0, 0);
+                detail.RecurringTypeSelectedIndex = 1;
+                WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.COkCancel>(view, "oKCancelButton").OkButton.DoClick();
+                return true;
+            });
+            host.WaitFor(form => listView.Navigation.PeekView() == listView && List().ListItemViewModel.Count == 3);
 
             var added = host.Run(form => List().ListItemViewModel.Where(i => i.Model.Description1 == "Unlock lobby")
                 .Select(i => i.Model.ActionComponent1Id + " " + i.Model.StartDate.Value.ToString("yyyy-MM-dd HH:mm") + " " + i.Model.RecurringType + " " + i.Model.Recurring).Single());

@@ -260,6 +260,9 @@ namespace Renvenor.Tests.WebUI
                 return card.Id + " " + card.UserName + " " + card.CardNumber1;
             }));
             Assert.Matches("^[1-9][0-9]* Pat Doe 00002:00042$", saved);
+
+            // The editor closes with OK and the holder's id: the list reloads and selects the holder.
+            host.WaitFor(form => WebUiHost.Field<CardHolderListViewModel>(Screen<CardholderMainView>(form).ListControl, "viewModel").SelectedCard?.Model.UserName == "Pat Doe");
         }
 
         [Fact]

@@ -119,29 +119,38 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(new[] { "Office hours", "08:00:00-17:00:00", "True False True" }, read);
         }
 
+        private static IView Top(MainForm form) => form.MainTab.GetTabViewModels().Last().FirstItem.View.Navigation.PeekView();
+
+        private static HolidayViewModel Holidays(MainForm form) => WebUiHost.Field<HolidayViewModel>(Top(form), "viewModel");
+
         [Fact]
         public void Job4_AHolidayIsAddedOnADate()
         {
-            Assert.True(host.Run(form => form.Context.Menu.ConfigurationHolidayMenu.View() is HolidayView));
-
-            var read = host.Run(form => Wait(async () =>
+            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.ConfigurationHolidayMenu); return true; });
+            host.WaitFor(form => Top(form) is HolidayView view && !view.IsBusy);
+            host.Run(form => { WebUiHost.Field<NButtonBase>(Top(form), "addButton").DoClick(); return true; });
+            host.WaitFor(form => Top(form) is HolidayDetailView view && !view.IsBusy);
+            host.Run(form =>
             {
-                var detail = new HolidayDetailViewModel();
-                await detail.Initialize(null, false, CancellationToken.None);
+                var detail = WebUiHost.Field<HolidayDetailViewModel>(Top(form), "viewModel");
                 detail.Holiday.PrimaryName = "Labour Day";
                 detail.Date = new DateTime(2027, 9, 6);
                 detail.SitesHolidayItems.First().Holiday2Checked = true;
-                await detail.SaveHolidayAsync(CancellationToken.None);
+                WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.COkCancel>(Top(form), "okCancel").OkButton.DoClick();
+                return true;
+            });
 
-                var screen = new HolidayViewModel();
-                await screen.LoadHolidaysAsync(CancellationToken.None);
-                await screen.LoadReferencesAsync(CancellationToken.None);
-                screen.DefaultSelection = detail.Holiday.Id;
-                await screen.LoadHolidayModelAsync(CancellationToken.None);
-                return new[] { screen.HolidayTitle, screen.HolidayModel.HolidayDate?.ToString("yyyy-MM-dd") }
-                    .Concat(screen.HolidayAssignmentRows.Select(r => r.Key + " " + r.Value)).ToArray();
-            }));
+            // The editor closes with OK and the holiday's id: the list reloads and shows it selected.
+            host.WaitFor(form => Top(form) is HolidayView view && !view.IsBusy && Holidays(form).HolidayTitle == "Labour Day");
+            var read = host.Run(form => new[] { Holidays(form).HolidayTitle, Holidays(form).HolidayModel.HolidayDate?.ToString("yyyy-MM-dd") }
+                .Concat(Holidays(form).HolidayAssignmentRows.Select(r => r.Key + " " + r.Value)).ToArray());
             Assert.Equal(new[] { "Labour Day", "2027-09-06", "Main site Hol2" }, read);
+
+            // Deleted once its (modal) confirmation is answered OK: the list no longer holds it.
+            host.Run(form => { var delete = WebUiHost.Field<NButtonBase>(Top(form), "deleteButton"); form.BeginInvoke(new Action(() => delete.DoClick())); return true; });
+            host.WaitFor(form => form.Context.WindowManager.GetSelectedWindowModel() != null);
+            host.Run(form => { form.Context.WindowManager.GetSelectedWindowModel().Footer.OkCancel.OkButton.DoClick(); return true; });
+            host.WaitFor(form => Holidays(form).Holidays.Any() && Holidays(form).Holidays.All(h => h.Holiday.Description != "Labour Day"));
         }
 
         [Fact]

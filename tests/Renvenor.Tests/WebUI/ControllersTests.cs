@@ -13,6 +13,7 @@ using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.UI.Controls.TabularContent;
 using Renvenor.Entrapass.Web.UI.Controls.Wizard;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfiguration;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesInformation;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configuration;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
 using Renvenor.Entrapass.Web.UI.Host;
@@ -219,6 +220,8 @@ namespace Renvenor.Tests.WebUI
             host.WaitFor(form => OnStep(form, 2));
             host.Run(Press, "Finish");
             host.WaitFor(form => Top(form) is HardwareSetupView);
+            // The wizard closes with OK: the tree lists the new controller.
+            host.WaitFor(form => Names(form, 2).Contains("Loading dock"));
 
             // The server lists the new controller under connection Main site (1) and holds it.
             var read = host.Run(form =>
@@ -249,6 +252,12 @@ namespace Renvenor.Tests.WebUI
         {
             EditController("Entry panel", typeof(KtesControllerView));
             host.WaitFor(form => Ktes(form) != null && !((ContentWidgetBase)Top(form)).IsBusy && KtesConfiguration(form)?.LinkCardHolderViewModel != null);
+
+            // Without a name it is refused with the name field's message.
+            host.Run(form => { KtesName(form).PrimaryLanguage.Text = string.Empty; var ok = WebUiHost.Field<COkCancel>(Top(form), "okCancelButton").OkButton; form.BeginInvoke(new Action(() => ok.DoClick())); return true; });
+            host.WaitFor(form => KtesName(form).PrimaryLanguageErrorMessageLabel.Text == Renvenor.Entrapass.Web.UI.Resources.SR.MandatoryField);
+            Assert.True(host.Run(form => Top(form) is KtesControllerView && KtesName(form).PrimaryLanguageErrorMessageLabel.Visibility == ENVisibility.Visible));
+            host.Run(form => { KtesName(form).PrimaryLanguage.Text = "Entry panel"; return true; });
             host.Run(form =>
             {
                 // The link window's choice: card holder 1 (Jane Doe).
@@ -270,6 +279,8 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(new[] { "SmartCardReader|1.10.2", "HR16|2.04" }, host.Run(form => Wait(() => form.Context.ControllerService.GetFirmwareAsync(CancellationToken.None)).Select(f => f.ControllerType + "|" + f.FirmwareVersion).ToArray()));
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
+
+        private static NamingControl KtesName(MainForm form) => WebUiHost.Field<NamingControl>(WebUiHost.Field<KtesInformationControl>(Top(form), "controllerInformationControl"), "namingControl");
 
         private static KtesControllerViewModel Ktes(MainForm form) => Top(form) is KtesControllerView ? WebUiHost.Field<KtesControllerViewModel>(Top(form), "viewModel") : null;
 

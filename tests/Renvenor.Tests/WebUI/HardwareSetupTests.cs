@@ -185,10 +185,8 @@ namespace Renvenor.Tests.WebUI
             var sites = host.Run(form => Wait(async () => (await form.Context.SiteService.GetListAsync(SiteExtraFieldType.None, CancellationToken.None)).Select(s => s.Id + "|" + s.Description).ToArray()));
             var siteId = int.Parse(sites.Single(s => s.EndsWith("|Warehouse")).Split('|')[0]);
 
-            // The connection, added under the new site from the connection session of a hardware
-            // setup opened again (the screen reloads its tree when a pushed view is accepted; the
-            // site screen closes with OK).
-            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.HardwareSetupMenu); return true; });
+            // The connection, added under the new site, which the tree lists once the site screen
+            // has closed with OK.
             SelectDown("Warehouse");
             host.Run(ClickSession, "1|buttonAddItem");
             host.WaitFor(form => Loaded(form, typeof(ConnectionView)));
@@ -214,6 +212,16 @@ namespace Renvenor.Tests.WebUI
                 (await form.Context.ConnectionService.GetListAsync(id, ConnectionExtraFieldType.AllConnections, CancellationToken.None))
                 .Select(c => c.Description + "|" + c.SiteId).ToArray()), siteId);
             Assert.Equal(new[] { "Warehouse line|" + siteId }, saved);
+
+            // Deleted once its confirmation is answered OK (the confirmation is modal: clicked
+            // after the call returns).
+            host.WaitFor(Select, "1|Warehouse line");
+            host.Run(form => { var delete = WebUiHost.Field<NButtonBase>(Sessions(form)[1], "buttonDeleteItem"); form.BeginInvoke(new Action(() => delete.DoClick())); return true; });
+            host.WaitFor(form => form.Context.WindowManager.GetSelectedWindowModel() != null);
+            host.Run(form => { form.Context.WindowManager.GetSelectedWindowModel().Footer.OkCancel.OkButton.DoClick(); return true; });
+            host.WaitFor(form => !Names(form, 1).Contains("Warehouse line"));
+            Assert.Equal(0, host.Run((form, id) => Wait(async () =>
+                (await form.Context.ConnectionService.GetListAsync(id, ConnectionExtraFieldType.AllConnections, CancellationToken.None)).Count()), siteId));
         }
 
         [Fact]

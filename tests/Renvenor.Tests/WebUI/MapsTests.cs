@@ -186,8 +186,26 @@ namespace Renvenor.Tests.WebUI
                 return true;
             });
             host.WaitFor(form => WebUiHost.Field<MapControl>(CurrentView(form), "mapControl").MapItems.Count == 2);
+
+            // A picture of the map's size chosen with Add image (the chooser's Closed comes once its
+            // show has returned, after the builder has attached its handler).
+            var picture = System.IO.Path.Combine(host.ConfigHome, "parking.png");
+            System.IO.Directory.CreateDirectory(host.ConfigHome);
+            using (var bitmap = new System.Drawing.Bitmap(800, 600))
+            {
+                bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            }
+
+            host.Run((form, path) =>
+            {
+                NOpenFileDialog.Answer = dialog => new[] { path };
+                WebUiHost.Field<NButtonBase>(CurrentView(form), "addMapImageButton").DoClick();
+                return true;
+            }, picture);
+            host.WaitFor(form => WebUiHost.Field<MapBuilderViewModel>(CurrentView(form), "viewModel").BackgroundImageExist);
             host.Run(form =>
             {
+                NOpenFileDialog.Answer = null;
                 WebUiHost.Field<COkCancel>(CurrentView(form), "okCancel").OkButton.DoClick();
                 return true;
             });
@@ -198,8 +216,9 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(new[] { "2 12 400,300", "1 12 285,163" }, parking.Element("GraphicObjects").Elements("GraphicObject")
                 .Select(o => (string)o.Element("ComponentID") + " " + (string)o.Element("Object") + " " + (string)o.Element("XPosition") + "," + (string)o.Element("YPosition")).ToArray());
 
-            // The Map screen shows the saved map again, as the server has it.
+            // The Map screen shows the saved map again, as the server has it, with its picture.
             host.WaitFor(form => MapShown(form, "Parking") && ShownMap(OpenMap(form)).MapItems.Count == 2);
+            Assert.Equal(new System.IO.FileInfo(picture).Length, host.Run(form => (long)ShownMap(OpenMap(form)).BackgroundImage.ImageBuffer.Length));
         }
 
         [Fact]

@@ -194,6 +194,8 @@ namespace Renvenor.Tests.WebUI
                 NSaveFileDialog.Answer = null;
                 return true;
             }, folder);
+            // Each dialog's Closed (which writes the file) comes once its show has returned.
+            host.WaitFor((form, path) => System.IO.File.Exists(System.IO.Path.Combine(path, "report.pdf")) && System.IO.File.Exists(System.IO.Path.Combine(path, "report.xlsx")), folder);
 
             Assert.StartsWith("%PDF", System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "report.pdf")));
             using (var package = new ExcelPackage(new System.IO.FileInfo(System.IO.Path.Combine(folder, "report.xlsx"))))

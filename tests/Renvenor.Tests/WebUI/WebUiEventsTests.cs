@@ -129,6 +129,8 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(1, host.Run(form => Application.OpenForms.OfType<NativeWindowForm>().Count(w => w.WindowModel.Content is AlarmView)));
             Assert.Equal("Door held open", host.Run(form => WebUiHost.Field<AlarmViewModel>(AlarmWindow().WindowModel.Content, "alarmViewModel").eventInfoModel.EventText));
 
+            // The comment box shows as its binding says: while a comment is not mandatory.
+            Assert.Equal(ENVisibility.Visible, host.Run(form => ((AlarmView)AlarmWindow().WindowModel.Content).commentTextBox.Visibility));
             host.Run(form =>
             {
                 var alarm = (AlarmView)AlarmWindow().WindowModel.Content;

@@ -592,8 +592,8 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
                 var connection = e.SelectedItem.Item as ConnectionFieldModel;
 
                 // Each branch asks for confirmation first, and deletes and refreshes only when the
-                // dialog returns Accept.
-                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteConnection, SR.deleteConnectionConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
+                // dialog returns OK.
+                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteConnection, SR.deleteConnectionConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.OK)
                 {
                     await viewModel.ConnectionDeleteAsync(connection.Id, CancellationToken);
                     // deletingItem is set because removing a child can change what the parent
@@ -607,7 +607,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
 
                 // The message template's {0} placeholder is replaced with the selected item's
                 // display name.
-                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteSystem, SR.CardDeleteMessage.Replace("{0}", e.SelectedItem.Name), showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
+                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteSystem, SR.CardDeleteMessage.Replace("{0}", e.SelectedItem.Name), showPersonSupportBlock: true).WindowResult == ENWindowResult.OK)
                 {
                     await viewModel.DeleteSiteAsync(site.Id, CancellationToken);
                     hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
@@ -617,7 +617,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
             {
                 RelayFieldModel relay = e.SelectedItem.Item as RelayFieldModel;
 
-                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteRelay, SR.DeleteRelayConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
+                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteRelay, SR.DeleteRelayConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.OK)
                 {
                     await viewModel.DeleteRelayAsync(relay.Id, CancellationToken);
                     hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
@@ -627,7 +627,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
             {
                 InputFieldModel input = e.SelectedItem.Item as InputFieldModel;
 
-                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteInput, SR.DeleteInputConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
+                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteInput, SR.DeleteInputConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.OK)
                 {
                     await viewModel.DeleteInputAsync(input.Id, CancellationToken);
                     hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
@@ -638,7 +638,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
             {
                 DoorFieldModel door = e.SelectedItem.Item as DoorFieldModel;
 
-                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteDoor, SR.DeleteDoorConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
+                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteDoor, SR.DeleteDoorConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.OK)
                 {
                     await viewModel.DeleteDoorAsync(door.Id, CancellationToken);
                     hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
@@ -648,7 +648,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
             {
                 ControllerFieldModel controller = e.SelectedItem.Item as ControllerFieldModel;
 
-                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteController, SR.DeleteControllerConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.Accept)
+                if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteController, SR.DeleteControllerConfirmation, showPersonSupportBlock: true).WindowResult == ENWindowResult.OK)
                 {
                     await viewModel.DeleteControllerAsync(controller.Id, CancellationToken);
                     hierarchyControl.RefreshAll(hierarchyControlArgs, hierarchyControlSession, clearSearchBox, deletingItem: true);
@@ -745,14 +745,14 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
         }
 
         /// <summary>
-        /// Child editors return here. Only an Accept result refreshes the branch remembered by the
-        /// last add, edit, clone or delete handler.
+        /// Child editors return here. Only an OK result (Accept from the connection screen)
+        /// refreshes the branch remembered by the last add, edit, clone or delete handler.
         /// </summary>
         public override void Resume(ENWindowResult windowResult, object data)
         {
             base.Resume(windowResult, data);
 
-            if (windowResult == ENWindowResult.Accept)
+            if (windowResult == ENWindowResult.OK || windowResult == ENWindowResult.Accept)
             {
                 // The stored args and session can be null if no handler has run yet, for example
                 // when a view was pushed elsewhere.

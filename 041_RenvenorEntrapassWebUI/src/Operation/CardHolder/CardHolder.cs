@@ -76,7 +76,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
         }
 
         /// <summary>
-        /// Saves the card holder once its access levels pass their checks, and goes back to the list.
+        /// Saves the card holder once its access levels pass their checks, and goes back to the list
+        /// with OK and the holder's id (the list reloads and selects it).
         /// </summary>
         private async Task SaveAsync()
         {
@@ -93,7 +94,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
             if (await viewModel.SaveAsync(CancellationToken))
             {
-                Navigation.PopView();
+                Navigation.PopView(ENWindowResult.OK, viewModel.Model.Id);
             }
         }
 

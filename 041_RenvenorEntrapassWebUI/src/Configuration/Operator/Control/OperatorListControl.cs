@@ -186,12 +186,12 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Operator.Control
                        SR.DeleteOperatorTitle, SR.DeleteOperatorConfirmation);
                         // SelectedOperator is checked again after the modal prompt, since
                         // selection can change while the dialog is open.
-                        if (result.WindowResult == ENWindowResult.Yes && viewModel.SelectedOperator != null)
+                        if (result.WindowResult == ENWindowResult.OK && viewModel.SelectedOperator != null)
                         {
                             await viewModel.DeleteOperatorAsync(CancellationToken);
                             // The view is resumed only after the delete has been awaited, so it
                             // refreshes against the updated list.
-                            this.View.Resume(ENWindowResult.Yes);
+                            this.View.Resume(ENWindowResult.OK);
                         }
                     }
                     else

@@ -150,9 +150,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
             this.rowTable.Add(doorsReaderRow.SerialNumberPanel, doorsReaderRow.DoorPanel, doorsReaderRow.KeyPadCheckBox, doorsReaderRow.TerminalI1Panel, doorsReaderRow.TerminalIo2Panel, doorsReaderRow.RemoveButton);
             doorsReaderRow.Row_Removed += (o, arg) =>
             {
-                // Nothing is changed unless the user confirms with Yes.
+                // Nothing is changed unless the user confirms with OK.
                 if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteModule, SR.DoYouWantToDeleteThisModule, true)
-                        .WindowResult == ENWindowResult.Yes)
+                        .WindowResult == ENWindowResult.OK)
                 {
                     View.IsBusy = true;
                     this.controllerViewModel.ControllerModel.ModuleItems.Remove(rvm.ModuleItemModel);

@@ -151,7 +151,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
             modelRow.Row_Removed += (o, arg) =>
             {
                 if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteModule,
-                           SR.DoYouWantToDeleteThisModule, true).WindowResult == ENWindowResult.Yes)
+                           SR.DoYouWantToDeleteThisModule, true).WindowResult == ENWindowResult.OK)
                 {
                     View.IsBusy = true;
                     // The module model is dropped from the controller model and from the tracked

@@ -39,11 +39,12 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesInfor
 
         /// <summary>
         /// The names are two-way on KtesModel, which is what the view saves and the validator
-        /// checks; the firmware version is shown only.
+        /// checks (the name from the view model, by the path KtesModel.PrimaryName that the
+        /// validator reports); the firmware version is shown only.
         /// </summary>
         private void SetBindings()
         {
-            this.Binding(this.viewModel.KtesModel, m => m.PrimaryName)
+            this.Binding(this.viewModel, m => m.KtesModel.PrimaryName)
                 .On(this.namingControl.PrimaryLanguage, t => t.Text)
                 .TwoWay()
                 .ErrorMessage(this.namingControl.PrimaryLanguageErrorMessageLabel)

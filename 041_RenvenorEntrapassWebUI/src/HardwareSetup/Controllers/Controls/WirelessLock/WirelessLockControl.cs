@@ -221,9 +221,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.WirelessL
             //Remove
             wirelessLockRow.Row_Removed += delegate (object o, NEventArgs arg)
             {
-                // Nothing changes unless the user answers Yes.
+                // Nothing changes unless the user answers OK.
                 var result = ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteWirelessLock, SR.DeleteWirelessLockConfirmation);
-                if (result.WindowResult == ENWindowResult.Yes)
+                if (result.WindowResult == ENWindowResult.OK)
                 {
                     View.IsBusy = true;
                     controllerViewModel.ControllerModel.LicenseDoors.Remove(rvm.LicenseDoorItemModel);

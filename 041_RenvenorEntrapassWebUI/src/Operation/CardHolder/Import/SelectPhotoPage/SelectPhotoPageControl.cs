@@ -180,7 +180,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import.SelectPhotoPage
                         true,
                         true);
 
-                    if (result.WindowResult == ENWindowResult.Positive)
+                    if (result.WindowResult == ENWindowResult.OK)
                     {
                         // The "don't show again" choice is stored only when the user confirms, so
                         // cancelling leaves the setting as it was and removes nothing.

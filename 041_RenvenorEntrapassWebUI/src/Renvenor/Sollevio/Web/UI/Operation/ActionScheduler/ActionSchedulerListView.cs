@@ -219,7 +219,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
             // It is raised again only if deletion is confirmed.
             IsBusy = false;
             if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(null, SR.DeleteAction,
-                    SR.DoYouWantToDeleteThisAction).WindowResult == ENWindowResult.Yes)
+                    SR.DoYouWantToDeleteThisAction).WindowResult == ENWindowResult.OK)
             {
                 try
                 {
@@ -256,7 +256,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
 
         public override async void Resume(ENWindowResult windowResult, object data)
         {
-            if (windowResult == ENWindowResult.Yes)
+            if (windowResult == ENWindowResult.OK)
             {
                 base.Resume(windowResult, data);
 
@@ -264,7 +264,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
                 {
                     IsBusy = true;
                     // The detail view returns the id of the saved record as data when the result
-                    // is Yes. It becomes the selection so the reload highlights that row. Any
+                    // is OK. It becomes the selection so the reload highlights that row. Any
                     // other result leaves the list untouched.
                     viewModel.SelectedActionSchedulerId = (int)data;
                     await viewModel.LoadAsync(CancellationToken);

@@ -58,15 +58,15 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Operator.Control
                 if (string.IsNullOrEmpty(this.viewModel.SelectedOperator.Model.LdapUniqueId))
                 {
                     if (ApplicationContext.Current.WindowManager.ShowDeleteConfirmation(
-                         null, SR.DeleteOperatorTitle, SR.DeleteOperatorConfirmation).WindowResult == ENWindowResult.Yes)
+                         null, SR.DeleteOperatorTitle, SR.DeleteOperatorConfirmation).WindowResult == ENWindowResult.OK)
                     {
                         // Re-checked after the modal confirmation, since the selection is read
                         // again once the dialog closes.
                         if (this.viewModel.SelectedOperator != null)
                         {
                             await m.DeleteOperatorAsync(this.CancellationToken);
-                            // Resumes the view with Yes only after the delete has completed.
-                            this.View.Resume(ENWindowResult.Yes);
+                            // Resumes the view with OK only after the delete has completed.
+                            this.View.Resume(ENWindowResult.OK);
                         }
                     }
                 }
