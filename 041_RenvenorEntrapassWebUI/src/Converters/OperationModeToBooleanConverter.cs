@@ -38,7 +38,7 @@ namespace Renvenor.Entrapass.Web.UI.Converters
         // Reverse.
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            return context != null && sourceType == typeof(OperationModes);
+            return context != null && (sourceType == typeof(OperationModes) || sourceType == typeof(OperationModes?));
         }
 
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)

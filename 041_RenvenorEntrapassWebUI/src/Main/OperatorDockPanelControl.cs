@@ -3,12 +3,13 @@ namespace Renvenor.Entrapass.Web.UI.Main
     using System;
     using Nevron.Nov.Layout;
     using Nevron.Nov.UI;
+    using Renvenor.Entrapass.Web.UI.Enrollments;
     using Renvenor.Entrapass.Web.UI.Mvvm;
     using Renvenor.Entrapass.Web.UI.Resources;
 
     /// <summary>
-    /// The operator bar above the main menu: the company logo on the left; the operator's picture,
-    /// name and account, change password, log out and exit on the right.
+    /// The operator bar above the main menu: the company logo on the left; the enrollment indicator,
+    /// the operator's picture, name and account, change password, log out and exit on the right.
     /// </summary>
     public class OperatorDockPanelControl : ControlBase
     {
@@ -18,6 +19,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
 
         private NDockPanel mainPanel;
         private NImageBox companyLogo;
+        private EnrollmentIndicatorControl enrollmentIndicator;
         private NStackPanel operatorPicturePanel;
         private NImageBox operatorPicturePlaceholder;
         private NLabel operatorNameLabel;
@@ -71,6 +73,11 @@ namespace Renvenor.Entrapass.Web.UI.Main
             this.mainPanel.Add(this.companyLogo, ENDockArea.Left);
 
             var content = new NStackPanel { Direction = ENHVDirection.LeftToRight, UserClass = "Operator.OperatorBarContent" };
+
+            this.enrollmentIndicator = this.CreateControl<EnrollmentIndicatorControl>();
+            var enrollmentIndicatorContainer = new NStackPanel { UserClass = "Operator.EnrollmentIndicatorContainer" };
+            enrollmentIndicatorContainer.Add(this.enrollmentIndicator);
+            content.Add(enrollmentIndicatorContainer);
 
             this.operatorPicturePlaceholder = new NImageBox(CResources.Image_Various_user_inverse_small_png) { UserClass = "Operator.OperatorPicturePlaceholder" };
             this.operatorPicturePanel = new NStackPanel();

@@ -8,12 +8,14 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.Controllers.Information;
 using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.UI.Controls.TabularContent;
 using Renvenor.Entrapass.Web.UI.Controls.Wizard;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfiguration;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configuration;
+using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartReader;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
@@ -158,6 +160,13 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(new[] { "0000ABCD" }, host.Run(form => Controller(form).TrackedModuleItemModels.Select(m => m.ModuleSerialNumber).ToArray()));
             Assert.Equal("ioSmart PELRERIA SSF Format", host.Run(form => Controller(form).ControllerModel.ReaderDriverName1));
             Assert.Equal(InputReaderCommunicationProtocolType.None, host.Run(form => Controller(form).ControllerModel.ReaderCommunicationProtocolType));
+
+            // The ioSmart tab shows the module's row; the configuration shows its reader drivers,
+            // reader protocol and modules panels, and its baud rate (RS485BaudRate 0: 115200).
+            Assert.Equal(1, host.Run(form => WebUiHost.Field<int>(WebUiHost.Field<IoSmartReadersControl>(Top(form), "ioSmartReadersControl"), "rowCount")));
+            Assert.Equal(new[] { ENVisibility.Visible, ENVisibility.Visible, ENVisibility.Visible }, host.Run(form => new[] { "readerTypesPanel", "readerProtocolPanel", "modulesPanel" }
+                .Select(panel => WebUiHost.Field<NWidget>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), panel).Visibility).ToArray()));
+            host.WaitFor(form => WebUiHost.Field<NComboBox>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "baudRateCombo").Text == "115200");
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
 
@@ -209,7 +218,8 @@ namespace Renvenor.Tests.WebUI
             {
                 var step = WebUiHost.Field<ControllerStepControl>(Top(form), "controllerStepControl");
                 WebUiHost.Field<NamingControl>(step, "namingControl").PrimaryLanguage.Text = "Loading dock";
-                WebUiHost.Field<CComboBox>(step, "controllerTypeComboBox").SelectedIndex = 0;
+                var types = WebUiHost.Field<CComboBox>(step, "controllerTypeComboBox");
+                types.SelectedIndex = types.IndexOfItemWithTag(KTTypes.KT410V2);
                 WebUiHost.Field<CTextBox>(step, "serialNumberTextBox").Text = "00C0FFEE";
                 return true;
             });
@@ -227,7 +237,7 @@ namespace Renvenor.Tests.WebUI
                 var controller = Read(form, added.Id);
                 return controller.PrimaryName + "|" + controller.KtType + "|" + controller.SerialNumber + "|" + controller.ConnectionId;
             });
-            Assert.Equal("Loading dock|" + KTTypes.KT100 + "|00C0FFEE|1", read);
+            Assert.Equal("Loading dock|" + KTTypes.KT410V2 + "|00C0FFEE|1", read);
         }
 
         [Fact]
@@ -267,9 +277,16 @@ namespace Renvenor.Tests.WebUI
             OpenController("Reception controller");
 
             Assert.Equal(new[] { "IoProx PELRERIA XSF Format", "ioSmart PELRERIA SSF Format" }, host.Run(form => Controller(form).Readers.Select(r => r.ReaderDriverName).ToArray()));
-            Assert.Equal(new[] { "SmartCardReader|1.10.2", "HR16|2.04" }, host.Run(form => Wait(() => form.Context.ControllerService.GetFirmwareAsync(CancellationToken.None)).Select(f => f.ControllerType + "|" + f.FirmwareVersion).ToArray()));
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+
+            // An HR16's screen reads the firmware list: its next version is the list's HR16 entry.
+            OpenController("Server room");
+            host.WaitFor(form => Information(form).NextControllerVersion == "2.04");
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
+
+        private static InformationViewModel Information(MainForm form)
+            => WebUiHost.Field<InformationViewModel>(WebUiHost.Field<InformationControl>(Top(form), "controllerInformationControl"), "viewModel");
 
         private static KtesControllerViewModel Ktes(MainForm form) => Top(form) is KtesControllerView ? WebUiHost.Field<KtesControllerViewModel>(Top(form), "viewModel") : null;
 

@@ -6,13 +6,13 @@ using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
-using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.ViewModels;
 using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.Views;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
+using Renvenor.Entrapass.Web.UI.Enrollments;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection;
@@ -176,6 +176,8 @@ namespace Renvenor.Tests.WebUI
             // The site session's add button pushes the site screen.
             host.Run(ClickSession, "0|buttonAddItem");
             host.WaitFor(form => Loaded(form, typeof(SiteView)));
+            // Its information section names the server's information labels.
+            host.WaitFor(form => WebUiHost.Field<System.Collections.Generic.List<NLabel>>(WebUiHost.Field<object>(WebUiHost.Field<object>(Top(form), "siteFormViewControl"), "siteInformationControl"), "siteInfoLabelList")[0].Text == "Address");
             host.Run(form =>
             {
                 WebUiHost.Field<SiteViewModel>(Top(form), "viewModel").SiteModel.PrimaryName = "Warehouse";
@@ -248,15 +250,17 @@ namespace Renvenor.Tests.WebUI
                 var model = WebUiHost.Field<RelayViewModel>(Top(form), "viewModel");
                 model.RelayModel.PrimaryName = "Lobby horn";
                 model.TemporaryActivationTimer = TimeSpan.FromSeconds(30);
+                // The mode switch set to Reverse.
+                WebUiHost.Field<CSwitchButton>(Top(form), "modeSwitchButton").Checked = false;
                 return Ok(form, "okCancel");
             });
             host.WaitFor(form => Top(form) is HardwareSetupView);
             var relay = host.Run(form => Wait(async () =>
             {
                 var read = await form.Context.RelayService.GetByIdAsync(21, CancellationToken.None);
-                return read.PrimaryName + "|" + read.ActivationPeriod;
+                return read.PrimaryName + "|" + read.ActivationPeriod + "|" + read.OperationMode;
             }));
-            Assert.Equal("Lobby horn|30", relay);
+            Assert.Equal("Lobby horn|30|" + OperationModes.Silent, relay);
         }
 
         [Fact]
@@ -277,12 +281,34 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal("Building B", info);
         }
 
+        private static EnrollmentIndicatorControl Indicator(MainForm form)
+            => WebUiHost.Field<EnrollmentIndicatorControl>(WebUiHost.Field<OperatorDockPanelControl>(form.MainTopPanel, "operatorDockPanel"), "enrollmentIndicator");
+
+        private static EnrollmentStatusWindowView StatusWindow(MainForm form) => form.Context.WindowManager.GetSelectedWindowModel()?.Content as EnrollmentStatusWindowView;
+
         [Fact]
-        public void Job5_TheEnrollmentWizardsHardwareSetupTabOpensTheHardwareSetup()
+        public void Job5_TheEnrollmentIndicatorOpensTheEnrollmentItsWizardAndTheHardwareSetupTab()
         {
+            // The operator bar shows the operator's pending enrollment; a click opens its status.
+            Assert.Equal("1|" + ENVisibility.Visible, host.Run(form => WebUiHost.Field<NLabel>(Indicator(form), "enrollCountLabel").Text + "|" + Indicator(form).GetWidget().Visibility));
             host.Run(form =>
             {
-                form.MainTab.AddTabPage(form.Context.Menu.HardwareSetupMenu, () => new HardwareSetupView(new EnrollmentControllerModel()));
+                typeof(EnrollmentIndicatorControl).GetMethod("EnrollClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Indicator(form), new object[] { new NMouseButtonEventArgs() });
+                return true;
+            });
+            host.WaitFor(form => StatusWindow(form) != null && !StatusWindow(form).IsBusy);
+            Assert.Equal(new[] { "State:", "Online" }, host.Run(form => WebUiHost.Field<CTableForm>(StatusWindow(form), "leftFormTable").GetDescendants().ToEnumerable().OfType<NLabel>().Take(2).Select(l => l.Text.Trim()).ToArray()));
+
+            // Define opens the enrollment wizard; its Finish opens the hardware setup tab.
+            host.Run(form => { WebUiHost.Field<NButton>(StatusWindow(form), "defineButton").DoClick(); return true; });
+            host.WaitFor(form => Top(form) is EnrollmentWizard);
+            host.Run(form =>
+            {
+                // Under the existing site Head office (the site list's first entry follows its hint).
+                WebUiHost.Field<CComboBox>(((EnrollmentWizard)Top(form)).Controller, "selectSiteDropDown").SelectedIndex = 1;
+                ((EnrollmentWizard)Top(form)).Door.ViewModel.PrimaryName = "Dock door";
+                var finish = WebUiHost.Field<NButton>(Top(form), "finishButton");
+                form.BeginInvoke(new Action(() => finish.DoClick()));
                 return true;
             });
             host.WaitFor(form => Top(form) is HardwareSetupView && Names(form, 0).Contains("Head office"));

@@ -47,6 +47,20 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         /// </summary>
         KTONE = 9,
         // The ioSmart controllers (KTTypes numbers), whose readers the controller screen lists by module.
-        KT2C90X = 66
+        KT2C90X = 66,
+        // The other controllers 041 names (KTTypes numbers): the HR types and the controller wizard's types.
+        HR04 = 33,
+        HR04I = 34,
+        HR04M = 35,
+        HR04T = 36,
+        HR04TS = 37,
+        HR04U = 38,
+        HR04UPOE = 39,
+        HR16 = 40,
+        KT3_Loop = 68,
+        KT400_Intellikey = 70,
+        KT400_IntellikeyApollo = 71,
+        KT410V2 = 76,
+        KT410_IntellikeyApollo = 77
     }
 }

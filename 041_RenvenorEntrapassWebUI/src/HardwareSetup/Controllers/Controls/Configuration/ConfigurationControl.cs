@@ -413,6 +413,13 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                 baudRates.ForEach(br => baudRateCombo.Items.Add(new NComboBoxItem(br.Value)));
             }
 
+            // Items.Clear() left no selection (the view model kept the controller's rate): that
+            // rate is selected again.
+            if (int.TryParse(controller.ControllerModel.Rs485BaudRate, out var baudRate))
+            {
+                viewModel.SelectedBaudRateIndex = viewModel.BaudRates.IndexOf((BaudRate)baudRate);
+            }
+
             // The defaults below are applied only when the protocol differs from the one last
             // applied. When it has not changed, the user's current baud rate and template choices
             // stay as they are.
@@ -512,16 +519,16 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
 
         /// <summary>
         /// Builds the reader-type section. It loads the controller's readers first, because
-        /// ReaderTypesControl reads them. KT2A, KT3A and KT4 get a wider layout with a separate
-        /// exit-reader column. Every other type gets the plain readerTypesPanel.
+        /// ReaderTypesControl reads them. KT1C90X, KT1C90X_ATS and KT1C95X get a wider layout with a
+        /// separate exit-reader column. Every other type gets the plain readerTypesPanel.
         /// </summary>
         private async Task InitializeReaderTypeControl()
         {
             await controller.GetReaders(CancellationToken);
 
-            if (controller.ControllerModel.KtType == KTTypes.KT2A ||
-                controller.ControllerModel.KtType == KTTypes.KT3A ||
-                controller.ControllerModel.KtType == KTTypes.KT4)
+            if (controller.ControllerModel.KtType == KTTypes.KT1C90X ||
+                controller.ControllerModel.KtType == KTTypes.KT1C90X_ATS ||
+                controller.ControllerModel.KtType == KTTypes.KT1C95X)
             {
                 CStackPanel readerTypesTitle = new CStackPanel { VerticalSpacing = 10 };
 

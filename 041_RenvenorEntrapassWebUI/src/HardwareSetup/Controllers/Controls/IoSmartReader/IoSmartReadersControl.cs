@@ -123,10 +123,10 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
         {
             var ktype = this.controllerViewModel.ControllerModel.KtType;
             var maxDoorReaders = this.controllerViewModel.GetMaxDoorReaders();
-            // Only door controllers (four, eight or sixteen doors) and I/O expanders may get new
-            // rows, and only while below the model's reader limit; other models ignore the click.
-            if ((ktype == KTTypes.FourDoor || ktype == KTTypes.EightDoor || ktype == KTTypes.SixteenDoor) && this.rowCount < maxDoorReaders ||
-                ktype == KTTypes.IoExpanders && this.rowCount < maxDoorReaders)
+            // Only the models that get this tab (ControllerViewModel) may get new rows, and only
+            // while below the model's reader limit; other models ignore the click.
+            if ((ktype == KTTypes.KT1C90X || ktype == KTTypes.KT1C90X_ATS || ktype == KTTypes.KT2C90X) && this.rowCount < maxDoorReaders ||
+                ktype == KTTypes.KT1C95X && this.rowCount < maxDoorReaders)
                 this.AddSmartReaderRow();
 
             // The limit is checked after the add, so reaching it exactly (for example 4 of 4)
@@ -231,13 +231,13 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
             var maxDoorReaders = this.controllerViewModel.GetMaxDoorReaders();
             // This sets the initial button state from the rows already loaded, with the same model
             // rules as the click handler.
-            viewModel.IsAddButtonEnabled = (ktype == KTTypes.FourDoor || ktype == KTTypes.EightDoor || ktype == KTTypes.SixteenDoor) && viewModel.IoSmartReaderRowViewModelList.Count < maxDoorReaders ||
-                           (ktype == KTTypes.IoExpanders && viewModel.IoSmartReaderRowViewModelList.Count < maxDoorReaders);
+            viewModel.IsAddButtonEnabled = (ktype == KTTypes.KT1C90X || ktype == KTTypes.KT1C90X_ATS || ktype == KTTypes.KT2C90X) && viewModel.IoSmartReaderRowViewModelList.Count < maxDoorReaders ||
+                           (ktype == KTTypes.KT1C95X && viewModel.IoSmartReaderRowViewModelList.Count < maxDoorReaders);
 
             // Rows for existing modules are only built on supported controller models; on other
             // models the list stays without visible rows.
-            if (ktype == KTTypes.FourDoor || ktype == KTTypes.EightDoor || ktype == KTTypes.IoExpanders ||
-                ktype == KTTypes.SixteenDoor)
+            if (ktype == KTTypes.KT1C90X || ktype == KTTypes.KT1C90X_ATS || ktype == KTTypes.KT1C95X ||
+                ktype == KTTypes.KT2C90X)
             {
                 viewModel.IoSmartReaderRowViewModelList.ForEach(rvm => this.CreateIoSmartReaderRow(rvm));
             }

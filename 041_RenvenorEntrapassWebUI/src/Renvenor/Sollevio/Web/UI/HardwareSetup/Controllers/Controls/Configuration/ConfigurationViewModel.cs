@@ -378,8 +378,12 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
             set
             {
                 SetProperty(value);
-                var key = BaudRates.GetItem(value).Key;
-                ControllerViewModel.ControllerModel.Rs485BaudRate = ((int)key).ToString();
+                // The combo's Items.Clear() (the list refilled for a new protocol) sets -1.
+                if (value >= 0)
+                {
+                    var key = BaudRates.GetItem(value).Key;
+                    ControllerViewModel.ControllerModel.Rs485BaudRate = ((int)key).ToString();
+                }
             }
         }
 
@@ -419,12 +423,14 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
 
             if (model.KtType != null)
             {
+                // The ioSmart controllers are those ControllerViewModel gives the ioSmart tab (the
+                // ones with OSDP take the protocol, KT1C90X and KT1C95X the exit-reader layout).
                 switch (model.KtType.Value)
                 {
-                    case KTTypes.Reader4REIN4REOUTBoard:
+                    case KTTypes.KT2C90X:
                         DisplayReaderTypes = DisplayLED = DisplayModules = DisplayKeypad = DisplayReaderProtocol = DisplayEndOfLineResistor = true;
                         break;
-                    case KTTypes.ReaderBoardReader4WithExitDoors:
+                    case KTTypes.KT1C95X:
                         DisplayReaderTypesWithExitDoors = DisplayLED = DisplayModules = DisplayKeypad = DisplayEndOfLineResistor = true;
                         break;
                     case KTTypes.ReaderBoardReader1or2:
@@ -437,8 +443,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                     case KTTypes.Reader303Board:
                         DisplayReaderTypes = DisplayKeypad = DisplayEndOfLineResistor = true;
                         break;
-                    case KTTypes.ReaderBoardReader1or2WithExitDoors:
-                    case KTTypes.ReaderBoardReader3or4WithExitDoors:
+                    case KTTypes.KT1C90X:
+                    case KTTypes.KT1C90X_ATS:
                         DisplayReaderTypesWithExitDoors = DisplayModules = DisplayKeypad = DisplayReaderProtocol = DisplayEndOfLineResistor = true;
                         break;
                 }
