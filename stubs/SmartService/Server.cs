@@ -271,6 +271,12 @@ namespace SmartService
                 return SetState(resource, parameters);
             }
 
+            // IdParameter="id" on a store: the id comes as that query parameter (ActionScheduler?id=N).
+            if (id == null && (string)resource?.Attribute("IdParameter") is string idParameter)
+            {
+                id = parameters.FirstOrDefault(p => Is(p.Key, idParameter)).Value;
+            }
+
             if (resource?.Attribute("Count") != null && method == "GET")
             {
                 lock (gate)

@@ -4,9 +4,13 @@ using System.Threading;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.TableListView;
 using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Host.PlatformDependent;
 using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler;
+using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.ComponentWindow;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
@@ -60,14 +64,77 @@ namespace Renvenor.Tests.WebUI
             Assert.True(host.Run(form => form.Context.Menu.OperationActionSchedulerMenu.Visible && form.Context.Menu.OperationReportMenu.Visible));
             host.Run(form =>
             {
-                listView = form.Context.Menu.OperationActionSchedulerMenu.View();
+                form.MainTab.AddTabPage(form.Context.Menu.OperationActionSchedulerMenu);
+                listView = Screen<ActionSchedulerListView>(form);
                 return true;
             });
             host.WaitFor(form => List().ListItemViewModel != null);
 
             Assert.Equal(new[] { "Front door", "Back door" }.OrderBy(d => d),
                 host.Run(form => List().ListItemViewModel.Select(i => i.Model.Description).OrderBy(d => d).ToArray()));
+            // Each column of the list is shown (its header menu is off).
+            Assert.Equal(new[] { SR.RequestedBy, SR.DateTime, SR.ActionTag, SR.ActionName, SR.ActionType, SR.Component, SR.Recurring, SR.RecurringCount },
+                host.Run(form => WebUiHost.Field<TableListView>(listView, "tableListView").GetColumnDisplayOrder().Select(c => c.DisplayName).ToArray()));
         }
+
+        private static T Screen<T>(MainForm form) where T : class, IView
+            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
+
+        private static ActionSchedulerDetailViewModel Detail(MainForm form) => WebUiHost.Field<ActionSchedulerDetailViewModel>(Screen<ActionSchedulerDetailView>(form), "detailViewModel");
+
+        private static ActionSchedulerComponentViewModel Components(MainForm form) => WebUiHost.Field<ActionSchedulerComponentViewModel>(Screen<ActionSchedulerDetailView>(form), "componentViewModel");
+
+        private static NativeWindowForm ComponentWindow()
+            => System.Windows.Forms.Application.OpenForms.OfType<NativeWindowForm>().FirstOrDefault(w => w.WindowModel.Content is ComponentWindowView);
+
+        [Fact]
+        public void Job4_AnActionWithAnEndDateOpensWithItsTimeAndDoorListsDoorsToChooseAndKeepsItsTimeWhenSaved()
+        {
+            host.WaitFor(form => listView != null && List().ListItemViewModel != null);
+
+            // Edit of the seeded "Unlock front door" (an action with an end date).
+            host.Run(form =>
+            {
+                List().SelectedActionSchedulerId = List().ListItemViewModel.Single(i => i.Model.Description1 == "Unlock front door").Model.Id;
+                WebUiHost.Field<NButtonBase>(listView, "listViewEditButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => Screen<ActionSchedulerDetailView>(form) is ActionSchedulerDetailView detail && !detail.IsBusy && Detail(form).SelectedComponentList != null);
+            Assert.Equal("2031-01-06 08:00 Front door", host.Run(form =>
+                Detail(form).ActionSchedulerModel.StartDate.Value.ToString("yyyy-MM-dd HH:mm") + " " + string.Join(",", Detail(form).SelectedComponentList.Select(c => c.Description))));
+
+            // The component window lists the doors to choose from.
+            host.Run(form =>
+            {
+                form.BeginInvoke(new Action(() => WebUiHost.Field<NButtonBase>(Screen<ActionSchedulerDetailView>(form), "addButton").DoClick()));
+                return true;
+            });
+            host.WaitFor(form => ComponentWindow() != null && Components(form).ComponentList?.Any() == true);
+            var listed = host.Run(form =>
+            {
+                var names = Components(form).ComponentList.Select(c => c.Description).ToArray();
+                ComponentWindow().Close();
+                return names;
+            });
+            Assert.Contains("Back door", listed);
+
+            // Saved as it is, it keeps its time.
+            host.WaitFor(form => ComponentWindow() == null);
+            host.Run(form =>
+            {
+                WebUiHost.Field<COkCancel>(Screen<ActionSchedulerDetailView>(form), "oKCancelButton").OkButton.DoClick();
+                return true;
+            });
+            host.WaitFor(form => Screen<ActionSchedulerDetailView>(form) == null);
+            var stored = host.Run(form => Wait(async () =>
+            {
+                var action = await ApplicationContext.Current.ActionSchedulerService.GetAsync(1, CancellationToken.None);
+                return action.PrimaryName + " " + action.StartDate.Value.ToString("yyyy-MM-dd HH:mm");
+            }));
+            Assert.Equal("Unlock front door 2031-01-06 08:00", stored);
+        }
+
+        private static T Wait<T>(Func<System.Threading.Tasks.Task<T>> work) => System.Threading.Tasks.Task.Run(work).GetAwaiter().GetResult();
 
         [Fact]
         public void Job2_AnActionIsAddedAndReadBack()

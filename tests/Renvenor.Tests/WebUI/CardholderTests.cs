@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main;
@@ -130,22 +131,70 @@ namespace Renvenor.Tests.WebUI
             }
         }
 
-        [Fact]
-        public void Job3_TheImportAddsTheCardholdersOfTheCsvFile()
+        private static CardHolderImportView Import(MainForm form) => Screen<CardHolderImportView>(form);
+
+        private static bool ClickWizard(MainForm form, string button)
         {
+            var wizard = WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.Wizard.WizardControl>(Import(form), "wizardControl");
+            (button == "finish" ? wizard.FinishButton : wizard.NextButton).DoClick();
+            return true;
+        }
+
+        private static string[] Listed(MainForm form)
+            => WebUiHost.Field<System.Collections.Generic.List<CardholderListItemViewModel>>(Screen<CardholderMainView>(form).ListControl, "list").Select(c => c.Model.UserName).ToArray();
+
+        [Fact]
+        public void Job3_TheImportAddsTheCardholdersOfAFileLaidOutAsTheExportWritesItAndTheListShowsThem()
+        {
+            // As the export writes it: the card access group column (107th) a number, or empty.
             var path = Path.Combine(host.ConfigHome, "import.csv");
             Directory.CreateDirectory(host.ConfigHome);
-            File.WriteAllText(path, Row("+", "00002:00001", "Ann Import") + Row("+", "00002:00002", "Bob Import"));
-            var imported = host.Run((form, file) => Wait(async () =>
+            File.WriteAllText(path, Row("+", "00002:00001", "Ann Import").TrimEnd() + ",\"2\"" + Environment.NewLine + Row("+", "00002:00002", "Bob Import").TrimEnd() + "," + Environment.NewLine);
+            host.Run(form =>
             {
-                var import = new CardHolderImportViewModel();
-                await import.ValidateCSV(file);
-                await import.Import(CancellationToken.None);
+                form.MainTab.AddTabPage(form.Context.Menu.OperationCardholdersMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<CardholderMainView>(form) != null);
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(Screen<CardholderMainView>(form), "importButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => Import(form) != null);
+
+            // The file chosen in the file dialog is read (both rows valid), then Next, Import, and Finish once done.
+            host.Run((form, file) =>
+            {
+                NOpenFileDialog.Answer = dialog => new[] { file };
+                try
+                {
+                    var selectFile = WebUiHost.Field<Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import.SelectFilePage.SelectFilePageControl>(Import(form), "selectFilePageControl");
+                    WebUiHost.Field<NButtonBase>(selectFile, "openFileButton").DoClick();
+                }
+                finally
+                {
+                    NOpenFileDialog.Answer = null;
+                }
+
+                return true;
+            }, path);
+            host.WaitFor(form => WebUiHost.Field<CardHolderImportViewModel>(Import(form), "viewModel").IsValid);
+            host.Run(ClickWizard, "next");
+            host.Run(ClickWizard, "next");
+            host.WaitFor(form => WebUiHost.Field<CardHolderImportViewModel>(Import(form), "viewModel").CardHolderImportList.Count == 2);
+            host.Run(ClickWizard, "finish");
+
+            // Back on the list, which shows them.
+            host.WaitFor(form => Import(form) == null && Listed(form).Contains("Bob Import"));
+            var imported = host.Run(form => Wait(async () =>
+            {
                 var names = await form.Context.CardholderService.GetListAsync(Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.CardExtraFieldType.All,
                     new Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.CardOptions { Filter = "Import" }, CancellationToken.None);
-                return names.Select(n => n.UserName).ToArray();
-            }), path);
-            Assert.Equal(new[] { "Ann Import", "Bob Import" }, imported);
+                var cards = await Task.WhenAll(names.Select(n => form.Context.CardholderService.GetAsync(n.Id.Value, CancellationToken.None)));
+                return cards.Select(c => c.UserName + " " + (c.CardAccessGroup?.ToString() ?? "none")).ToArray();
+            }));
+            Assert.Equal(new[] { "Ann Import 2", "Bob Import none" }, imported);
         }
 
         [Fact]
@@ -193,23 +242,53 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(new[] { true, false }, pages);
         }
 
-        [Fact]
-        public void Job5_AnHidMobileInvitationIsSentThroughTheHidService()
-        {
-            var invitations = host.Run(form => Wait(async () =>
-            {
-                var card = await form.Context.CardholderService.GetAsync(1, CancellationToken.None);
-                // The HID screen's view model is internal to the Web UI; it is reached by reflection.
-                var type = typeof(CardholderMainView).Assembly.GetType("Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID.CardHolderHidViewModel");
-                var hid = new HidScreen(Activator.CreateInstance(type, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { card }, null));
-                await hid.Call("LoadDataAsync");
-                hid.Set("SelecetedPartNumber", ((System.Collections.Generic.IEnumerable<Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid.HidPartNumberModel>)hid.Get("PartNumbers")).Single());
-                await hid.Call("SendInvitationAndIssueMobileIdAsync");
-                var sent = (System.Collections.Generic.IEnumerable<Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid.HidUserInvitationModel>)hid.Get("Invitations");
-                return sent.Select(i => i.Status + " " + i.InvitationCode).ToArray();
-            }));
+        /// <summary>The HID screen (a type internal to the Web UI) when it is on top.</summary>
+        private static ContentWidgetBase Hid(MainForm form)
+            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<ContentWidgetBase>().LastOrDefault(v => v.GetType().Name == "CardHolderHidView");
 
+        private static CTableRow[] Rows(MainForm form, string table) => WebUiHost.Field<CTable>(Hid(form), table).Body.Rows.ToArray();
+
+        [Fact]
+        public void Job5_AnHidMobileInvitationIsSentFromTheHidScreenForThePartNumberChosen()
+        {
+            // The editor of a card holder with a saved e-mail; its HID button opens the HID screen.
+            OpenListed("Jane Doe");
+            host.Run(form =>
+            {
+                Screen<CardHolder>(form).TopPanel.HIDButton.DoClick();
+                return true;
+            });
+            host.WaitFor(form => Hid(form) != null && !Hid(form).IsBusy && Rows(form, "boxesTable").Length == 1);
+
+            // The part number row is chosen (a mouse down on the row, which reaches its table), then the invitation sent.
+            host.Run(form =>
+            {
+                var boxes = WebUiHost.Field<CTable>(Hid(form), "boxesTable");
+                var row = boxes.Body.Rows.Single();
+                var press = new NMouseButtonEventArgs { TargetNode = row, Button = ENMouseButtons.Left, Clicks = 1 };
+                row.InvokeMouseDown(press);
+                typeof(NInputElement).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(boxes, new object[] { press });
+
+                return true;
+            });
+            host.WaitFor(form => WebUiHost.Field<CTable>(Hid(form), "boxesTable").Body.SelectedRow?.Tag is Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid.HidPartNumberModel chosen
+                && chosen.PartNumberName == "MID-SUB-T100" && !Hid(form).IsBusy);
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(Hid(form), "sendInvitationIssueMobileIdButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => !Hid(form).IsBusy && Rows(form, "invitationsTable").Length == 1);
+
+            var invitations = host.Run(form => Rows(form, "invitationsTable")
+                .Select(r => (Renvenor.Entrapass.SmartService.Client.Business.Models.Cards.Hid.HidUserInvitationModel)r.Tag).Select(i => i.Status + " " + i.InvitationCode).ToArray());
             Assert.Equal(new[] { "PENDING MID-SUB-T100-1-1" }, invitations);
+            host.Run(form =>
+            {
+                ((IView)Hid(form)).Navigation.PopView();
+                Screen<CardHolder>(form).Navigation.PopView();
+                return true;
+            });
         }
 
         // Set and read by code that runs in the Web UI's domain (statics are per domain).
@@ -249,6 +328,9 @@ namespace Renvenor.Tests.WebUI
                 var editor = Screen<CardHolder>(form);
                 editor.TopPanel.NameTextBox.Text = "Pat Doe";
                 ((CardHolder.TopPanelControl.CardItemViewHolder)editor.ViewModel.Cards[0]).CardNumberEditText.Text = "00002:00042";
+                // An access level chosen (a change the editor tracks): saved, it is no longer unsaved.
+                var level = editor.ViewModel.AccessLevelItems.Cast<AccessLevelItemControl>().Single();
+                level.AccessLevelComboBox.SelectedIndex = level.AvailableAccessLevels.ToList().FindIndex(a => a.Description == "Office staff");
                 savedEditor = editor.ViewModel;
                 return ClickSave(form);
             });
@@ -257,9 +339,9 @@ namespace Renvenor.Tests.WebUI
             var saved = host.Run(form => Wait(async () =>
             {
                 var card = await form.Context.CardholderService.GetAsync(savedEditor.Model.Id, CancellationToken.None);
-                return card.Id + " " + card.UserName + " " + card.CardNumber1;
+                return card.Id + " " + card.UserName + " " + card.CardNumber1 + " " + card.CardAccessLevels.Single().AccessLevelId;
             }));
-            Assert.Matches("^[1-9][0-9]* Pat Doe 00002:00042$", saved);
+            Assert.Matches("^[1-9][0-9]* Pat Doe 00002:00042 2$", saved);
         }
 
         [Fact]
@@ -277,8 +359,8 @@ namespace Renvenor.Tests.WebUI
             });
         }
 
-        [Fact]
-        public void Job7_ACardholderSelectedInTheListOpensWithItsCardsAndAccessLevel()
+        /// <summary>Opens the editor of a listed card holder, as a double click on the list does.</summary>
+        private void OpenListed(string name)
         {
             host.Run(form =>
             {
@@ -286,15 +368,21 @@ namespace Renvenor.Tests.WebUI
                 return true;
             });
             host.WaitFor(form => Screen<CardholderMainView>(form) != null);
-            host.Run(form =>
+            host.Run((form, holder) =>
             {
                 var list = Screen<CardholderMainView>(form).ListControl;
                 var listViewModel = WebUiHost.Field<CardHolderListViewModel>(list, "viewModel");
-                listViewModel.SelectedCard = Wait(async () => (await listViewModel.GetListAsync(CancellationToken.None)).Single(c => c.Model.UserName == "John Smith"));
+                listViewModel.SelectedCard = Wait(async () => (await listViewModel.GetListAsync(CancellationToken.None)).Single(c => c.Model.UserName == holder));
                 WebUiHost.Field<EventHandler<object>>(list, "tableDoubleClick")(list, listViewModel.SelectedCard);
                 return true;
-            });
+            }, name);
             host.WaitFor(form => Screen<CardHolder>(form) != null);
+        }
+
+        [Fact]
+        public void Job7_ACardholderSelectedInTheListOpensWithItsCardsAndAccessLevel()
+        {
+            OpenListed("John Smith");
 
             var shown = host.Run(form =>
             {
@@ -306,22 +394,5 @@ namespace Renvenor.Tests.WebUI
             });
             Assert.Equal("00001:00002, 00001:00012 | Main site: Office staff", shown);
         }
-    }
-
-    /// <summary>Calls on an object of a type internal to the Web UI.</summary>
-    internal sealed class HidScreen
-    {
-        private readonly object target;
-
-        public HidScreen(object target)
-        {
-            this.target = target;
-        }
-
-        public Task Call(string method) => (Task)target.GetType().GetMethod(method).Invoke(target, new object[] { CancellationToken.None });
-
-        public object Get(string property) => target.GetType().GetProperty(property).GetValue(target);
-
-        public void Set(string property, object value) => target.GetType().GetProperty(property).SetValue(target, value);
     }
 }

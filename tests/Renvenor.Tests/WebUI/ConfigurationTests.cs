@@ -12,12 +12,16 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Systems;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel;
 using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.Edit;
+using Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl;
 using Renvenor.Entrapass.Web.UI.Configuration.DoorGroup;
 using Renvenor.Entrapass.Web.UI.Configuration.Holiday;
 using Renvenor.Entrapass.Web.UI.Configuration.Operator;
 using Renvenor.Entrapass.Web.UI.Configuration.Operator.Control;
 using Renvenor.Entrapass.Web.UI.Configuration.Schedule.Edit;
 using Renvenor.Entrapass.Web.UI.Configuration.Tenant;
+using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
+using Renvenor.Entrapass.Web.UI.Controls.ScheduleControl;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Operation.Schedule;
 using Renvenor.Entrapass.Web.UI.Operation.Tenant;
@@ -49,34 +53,81 @@ namespace Renvenor.Tests.WebUI
 
         private static DataRootModel MainSite() => new DataRootModel { Id = 1, Description = "Main site" };
 
+        private static T Screen<T>(MainForm form) where T : class, IView
+            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
+
+        private static ScheduleMainViewModel Schedules(MainForm form) => WebUiHost.Field<ScheduleMainViewModel>(Screen<ScheduleMainView>(form), "viewModel");
+
+        private static AccessLevelViewModel AccessLevels(MainForm form) => WebUiHost.Field<AccessLevelViewModel>(Screen<AccessLevelView>(form), "viewModel");
+
+        private static NComboBox SiteChoice(MainForm form) => WebUiHost.Field<NComboBox>(WebUiHost.Field<AccessLevelLeftControl>(Screen<AccessLevelView>(form), "leftControl"), "dataRootsComboBox");
+
+        private static AccessLevelTableControl EditorTable(MainForm form) => WebUiHost.Field<AccessLevelTableControl>(Screen<AccessLevelEditView>(form), "tableControl");
+
+        private static bool ClickOn(MainForm form, string button)
+        {
+            var view = (object)Screen<AccessLevelEditView>(form) ?? Screen<AccessLevelView>(form);
+            (button == "ok" ? WebUiHost.Field<COkCancel>(view, "okCancel").OkButton : WebUiHost.Field<NButtonBase>(view, button)).DoClick();
+            return true;
+        }
+
+        /// <summary>The editor's door rows once read (a new level's come from the site's template).</summary>
+        private static bool EditorRead(MainForm form)
+            => Screen<AccessLevelEditView>(form) is AccessLevelEditView editor && !editor.IsBusy && WebUiHost.Field<AccessLevelTableViewModel>(EditorTable(form), "viewModel").TableModelList?.Count(r => r.AccessLevelItemModel != null) == 2;
+
+        // Set and read by code that runs in the Web UI's domain (statics are per domain).
+        private static int newLevelId;
+
         [Fact]
-        public void Job1_AnAccessLevelGivesADoorAScheduleIsEditedAndReadBack()
+        public void Job1_ANewAccessLevelGivesADoorAScheduleIsSelectedEditedAndReadBack()
         {
             Assert.True(host.Run(form => form.Context.Menu.ConfigurationAccessLevelMenu.Visible));
-            Assert.True(host.Run(form => form.Context.Menu.ConfigurationAccessLevelMenu.View() is AccessLevelView));
+            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.ConfigurationAccessLevelMenu); return true; });
+            host.WaitFor(form => Screen<AccessLevelView>(form) is AccessLevelView view && !view.IsBusy && SiteChoice(form).Items.Count > 1);
+            host.Run(form =>
+            {
+                SiteChoice(form).SelectedIndex = SiteChoice(form).Items.Cast<NComboBoxItem>().ToList().FindIndex(i => (i.Tag as DataRootModel)?.Id == 1);
+                return true;
+            });
+            host.WaitFor(form => AccessLevels(form).AccessLevelFieldModels?.Any() == true);
 
-            var listed = host.Run(form => Wait(async () =>
-                (await ApplicationContext.Current.AccessLevelService.GetListByOwnerAsync(1, CancellationToken.None)).Select(a => a.Description).ToArray()));
-            Assert.Contains("All doors", listed);
+            // Add: the site's template rows (the front and back doors); the back door gets a schedule (Office
+            // hours) as the schedule window's OK gives it.
+            host.Run(ClickOn, "addButton");
+            host.WaitFor(EditorRead);
+            host.Run(form =>
+            {
+                WebUiHost.Field<NamingControl>(Screen<AccessLevelEditView>(form), "namingControl").PrimaryLanguage.Text = "Night staff";
+                EditorTable(form).GetAccessLevels().Single(i => i.DoorId == 2).ScheduleId = 90;
+                return ClickOn(form, "ok");
+            });
+
+            // The list selects the new level and shows its door with its schedule.
+            host.WaitFor(form => Screen<AccessLevelEditView>(form) == null && AccessLevels(form).CurrentAccessLevel?.PrimaryName == "Night staff" && !Screen<AccessLevelView>(form).IsCenterBusy);
+            Assert.Equal(new[] { "Back door: 90" }, host.Run(form =>
+            {
+                newLevelId = AccessLevels(form).CurrentAccessLevel.Id;
+                return AccessLevels(form).AccessLevelSchedules.Select(a => a.Door.Description + ": " + a.Schedule.Id).ToArray();
+            }));
+
+            // Edit: the back door keeps its schedule; the front door gets one too.
+            host.Run(ClickOn, "editButton");
+            host.WaitFor(EditorRead);
+            host.Run(form =>
+            {
+                var rows = EditorTable(form).GetAccessLevels();
+                rows.Single(i => i.DoorId == 1).ScheduleId = rows.Single(i => i.DoorId == 2).ScheduleId;
+                WebUiHost.Field<NamingControl>(Screen<AccessLevelEditView>(form), "namingControl").PrimaryLanguage.Text = "Night shift";
+                return ClickOn(form, "ok");
+            });
+            host.WaitFor(form => Screen<AccessLevelEditView>(form) == null && !Screen<AccessLevelView>(form).IsCenterBusy);
 
             var read = host.Run(form => Wait(async () =>
             {
-                var add = new AccessLevelEditViewModel(MainSite(), new List<FloorGroupFieldModel>());
-                add.AccessLevel.PrimaryName = "Night staff";
-                add.AccessLevelItemList = new List<AccessLevelItemModel> { new AccessLevelItemModel { DoorId = 2, ScheduleId = 1, FloorGroupId = 0 } };
-                await add.SaveAsync(CancellationToken.None);
-
-                var edit = new AccessLevelEditViewModel(MainSite(), add.AccessLevel.Id, new List<FloorGroupFieldModel>());
-                await edit.LoadData(false, CancellationToken.None);
-                edit.AccessLevel.PrimaryName = "Night shift";
-                edit.AccessLevelItemList = edit.AccessLevel.AccessLevelItems
-                    .Concat(new[] { new AccessLevelItemModel { DoorId = 1, ScheduleId = 1, FloorGroupId = 0 } }).ToList();
-                await edit.SaveAsync(CancellationToken.None);
-
-                var stored = await ApplicationContext.Current.AccessLevelService.GetAsync(add.AccessLevel.Id, CancellationToken.None);
-                return new[] { stored.PrimaryName }.Concat(stored.AccessLevelItems.Select(i => i.DoorId + ":" + i.ScheduleId)).ToArray();
+                var stored = await ApplicationContext.Current.AccessLevelService.GetAsync(newLevelId, CancellationToken.None);
+                return new[] { stored.PrimaryName }.Concat(stored.AccessLevelItems.Select(i => i.DoorId + ":" + i.ScheduleId + ":" + i.FloorGroupId)).ToArray();
             }));
-            Assert.Equal(new[] { "Night shift", "2:1", "1:1" }, read);
+            Assert.Equal(new[] { "Night shift", "2:90:0", "1:90:0" }, read);
         }
 
         [Fact]
@@ -96,27 +147,55 @@ namespace Renvenor.Tests.WebUI
             Assert.Contains("Entrances", offered);
         }
 
+        private static string[] ListedSchedules(MainForm form)
+            => WebUiHost.Field<CListBox>(WebUiHost.Field<ScheduleFilterControl>(Screen<ScheduleMainView>(form), "scheduleFilterControl"), "scheduleListBox")
+                .Items.Cast<NListBoxItem>().Select(i => ((NLabel)i.Content).Text).ToArray();
+
         [Fact]
-        public void Job3_AScheduleWithAnIntervalAndAHolidayTypeIsReadBack()
+        public void Job3_AScheduleWithAnIntervalAndAHolidayTypeIsAddedOnASiteAndReadBack()
         {
-            Assert.True(host.Run(form => form.Context.Menu.ConfigurationScheduleMenu.View() is ScheduleMainView));
+            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.ConfigurationScheduleMenu); return true; });
+            host.WaitFor(form => Screen<ScheduleMainView>(form) is ScheduleMainView view && !view.IsBusy && view.SitesComboBox.Items.Count > 1);
+
+            // The site chosen lists its schedules, and Add opens the editor with one interval row.
+            host.Run(form =>
+            {
+                var sites = Screen<ScheduleMainView>(form).SitesComboBox;
+                sites.SelectedIndex = sites.Items.Cast<NComboBoxItem>().ToList().FindIndex(i => (i.Tag as DataRootModel)?.Id == 1);
+                return true;
+            });
+            host.WaitFor(form => !Screen<ScheduleMainView>(form).IsLeftBusy && ListedSchedules(form).Contains("Office hours"));
+            host.Run(form => { WebUiHost.Field<NButtonBase>(Screen<ScheduleMainView>(form), "addButton").DoClick(); return true; });
+            host.WaitFor(form => Screen<ScheduleEditView>(form) != null);
+
+            // A second interval row is added; both intervals are set.
+            host.Run(form =>
+            {
+                var editor = Screen<ScheduleEditView>(form);
+                WebUiHost.Field<NButtonBase>(editor, "addButton").DoClick();
+                var schedule = WebUiHost.Field<ScheduleEditViewModel>(editor, "viewModel").Schedule;
+                WebUiHost.Field<NamingControl>(editor, "namingControl").PrimaryLanguage.Text = "Day shift";
+                foreach (var interval in schedule.Intervals)
+                {
+                    interval.StartTime = TimeSpan.FromHours(8);
+                    interval.EndTime = TimeSpan.FromHours(17);
+                }
+
+                schedule.Intervals[0].Monday = true;
+                schedule.Intervals[0].Holiday2 = true;
+                schedule.Intervals[1].Saturday = true;
+                WebUiHost.Field<COkCancel>(editor, "okCancel").OkButton.DoClick();
+                return true;
+            });
+            host.WaitFor(form => Screen<ScheduleEditView>(form) == null && ListedSchedules(form).Contains("Day shift")
+                && Schedules(form).SelectedSchedule?.PrimaryName == "Day shift" && !Screen<ScheduleMainView>(form).IsCenterBusy);
 
             var read = host.Run(form => Wait(async () =>
             {
-                var edit = new ScheduleEditViewModel(MainSite());
-                edit.Schedule.PrimaryName = "Office hours";
-                var interval = edit.AddInterval();
-                interval.StartTime = TimeSpan.FromHours(8);
-                interval.EndTime = TimeSpan.FromHours(17);
-                interval.Monday = true;
-                interval.Holiday2 = true;
-                await edit.SaveAsync(CancellationToken.None);
-
-                var stored = await ApplicationContext.Current.ScheduleService.GetAsync(edit.Schedule.Id, CancellationToken.None);
-                var i = stored.Intervals.Single();
-                return new[] { stored.PrimaryName, i.StartTime + "-" + i.EndTime, i.Monday + " " + i.Tuesday + " " + i.Holiday2 };
+                var stored = await ApplicationContext.Current.ScheduleService.GetAsync(Schedules(form).SelectedSchedule.Id, CancellationToken.None);
+                return new[] { stored.PrimaryName }.Concat(stored.Intervals.Select(i => i.StartTime + "-" + i.EndTime + " " + i.Monday + " " + i.Saturday + " " + i.Holiday2)).ToArray();
             }));
-            Assert.Equal(new[] { "Office hours", "08:00:00-17:00:00", "True False True" }, read);
+            Assert.Equal(new[] { "Day shift", "08:00:00-17:00:00 True False True", "08:00:00-17:00:00 False True False" }, read);
         }
 
         [Fact]

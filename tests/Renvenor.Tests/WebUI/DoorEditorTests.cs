@@ -12,6 +12,7 @@ using Renvenor.Entrapass.Web.UI.Controls.Door.Intrusion;
 using Renvenor.Entrapass.Web.UI.Controls.Door.Salto;
 using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
 using Renvenor.Entrapass.Web.UI.Host;
+using Renvenor.Entrapass.Web.UI.Host.PlatformDependent;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
 using Renvenor.Entrapass.Web.UI.Controls.ScheduleControl;
@@ -122,6 +123,9 @@ namespace Renvenor.Tests.WebUI
         private static DoorInformationViewModel Information(MainForm form)
             => WebUiHost.Field<DoorInformationViewModel>(WebUiHost.Field<DoorInformationControl>(Top(form), "doorInformationControl"), "viewModel");
 
+        private static NTextBox UnlockTimeBox(MainForm form)
+            => WebUiHost.Field<NTextBox>(WebUiHost.Field<DoorInformationControl>(Top(form), "doorInformationControl"), "unlockTimeMaskedTextBox");
+
         private static bool Ok(MainForm form)
         {
             WebUiHost.Field<COkCancel>(Top(form), "okCancelButton").OkButton.DoClick();
@@ -152,10 +156,12 @@ namespace Renvenor.Tests.WebUI
             host.WaitFor(Shows, SR.FieldMandatory);
             Assert.True(host.Run(form => Top(form) is DoorView));
 
+            // The unlock time shows in its box, and one typed there is saved.
+            Assert.Equal("00:00:05", host.Run(form => UnlockTimeBox(form).Text));
             host.Run(form =>
             {
                 Door(form).DoorModel.PrimaryName = "Tower main entrance";
-                Door(form).DoorModel.UnlockTime = TimeSpan.FromSeconds(12);
+                UnlockTimeBox(form).Text = "00:00:12";
                 Information(form).SelectedScheduleIndex = 1;
                 return Ok(form);
             });
@@ -208,6 +214,12 @@ namespace Renvenor.Tests.WebUI
             => WebUiHost.Field<CTable>(WebUiHost.Field<EncoderTableControl>(encoderWindow, "EncoderListTable"), "table").Body.GetDescendants().ToEnumerable()
                 .OfType<CTableRow>().Select(r => string.Join(" ", r.GetDescendants().ToEnumerable().OfType<NLabel>().Select(l => l.Text).Where(t => !string.IsNullOrWhiteSpace(t)))).ToArray();
 
+        private static NButton SaltoButton(MainForm form)
+            => Sessions(form).Select(session => WebUiHost.Field<NButton>(session, "saltoButton")).FirstOrDefault(button => button.Visibility == ENVisibility.Visible);
+
+        private static NativeWindowForm EncoderWindow()
+            => System.Windows.Forms.Application.OpenForms.OfType<NativeWindowForm>().FirstOrDefault(w => w.WindowModel.Content is PPDEncoderWindowView);
+
         private static ControlBase Elevator(MainForm form)
             => WebUiHost.Field<System.Collections.IDictionary>(WebUiHost.Field<object>(Top(form), "tabularContentControl"), "tabs").Values.OfType<DoorElevatorControl>().FirstOrDefault();
 
@@ -226,11 +238,22 @@ namespace Renvenor.Tests.WebUI
             }));
             Assert.Equal("UTC,Eastern|Standard,Holidays|None,Weekdays|TZ-2|00:00:06", salto);
 
-            // The PPD encoder window (the hardware setup's Salto button opens it where the operator's Salto
-            // encoder is set): its encoders and, once read, the table of the Salto doors.
-            host.Run(form => { encoderWindow = new PPDEncoderWindowView(); return true; });
-            host.WaitFor(form => WebUiHost.Field<EncoderTableControl>(encoderWindow, "EncoderListTable") != null);
+            // The PPD encoder window: the hardware setup's Salto button, shown for the operator's Salto encoder
+            // (login answer) and enabled once the Salto application reads as running, opens it; its encoders
+            // and, once read, the table of the Salto doors.
+            host.WaitFor(form => SaltoButton(form) != null && SaltoButton(form).Enabled);
+            host.Run(form =>
+            {
+                form.BeginInvoke(new Action(() => SaltoButton(form).DoClick()));
+                return true;
+            });
+            host.WaitFor(form => EncoderWindow() != null && WebUiHost.Field<EncoderTableControl>(encoderWindow = (PPDEncoderWindowView)EncoderWindow().WindowModel.Content, "EncoderListTable") != null);
             var ppd = host.Run(form => WebUiHost.Field<CComboBox>(encoderWindow, "encoderListComboBox").SelectedItem.Text + "|" + string.Join(",", TableRows()));
+            host.Run(form =>
+            {
+                EncoderWindow().Close();
+                return true;
+            });
             Assert.Equal("Front desk encoder|Tower office Main site Main site,Tower annex Main site Main site", ppd);
         }
 
@@ -239,15 +262,22 @@ namespace Renvenor.Tests.WebUI
         {
             OpenDoor("Tower entrance");
             host.WaitFor(form => Information(form) != null && Information(form).Relays != null);
+
+            // 65536 seconds typed in the unlock time box: Save shows the unlock time's message and stays.
+            host.Run(form =>
+            {
+                UnlockTimeBox(form).Text = "18:12:16";
+                return Ok(form);
+            });
+            host.WaitFor(Shows, SR.UnlockTimeOfTheKT1AndKT400);
+            Assert.True(host.Run(form => Top(form) is DoorView && Door(form).DoorModel.UnlockTime == TimeSpan.FromSeconds(65536)));
+
             var failures = host.Run(form =>
             {
-                Door(form).DoorModel.UnlockTime = TimeSpan.FromSeconds(65536);
-                var tooLong = new DoorValidator(Door(form)).Validate(Door(form).DoorModel).Errors.Select(e => e.PropertyName + ": " + e.ErrorMessage).ToArray();
-                Door(form).DoorModel.UnlockTime = TimeSpan.FromSeconds(65535);
-                return tooLong.Concat(new DoorValidator(Door(form)).Validate(Door(form).DoorModel).Errors.Select(e => e.PropertyName)).ToArray();
+                UnlockTimeBox(form).Text = "18:12:15";
+                return new DoorValidator(Door(form)).Validate(Door(form).DoorModel).Errors.Select(e => e.PropertyName).ToArray();
             });
-
-            Assert.Equal(new[] { "UnlockTime: " + SR.UnlockTimeOfTheKT1AndKT400 }, failures);
+            Assert.Empty(failures);
         }
 
         [Fact]

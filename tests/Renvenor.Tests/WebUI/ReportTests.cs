@@ -250,6 +250,14 @@ namespace Renvenor.Tests.WebUI
             }, items.ToArray());
             host.WaitFor(form => done);
             Assert.Equal(new[] { "Access granted" }, host.Run(form => Custom().ReportResults.Select(r => r.ReportTableFieldModel.EventText).ToArray()));
+            // The result's table (filled as the wizard's Next fills it once the report ran) shows each of its columns.
+            Assert.Equal(new[] { SR.Date, SR.Time, SR.Event, SR.Description }, host.Run(form =>
+            {
+                var completed = WebUiHost.Field<EventCompletedControl>(custom, "eventCompletedControl");
+                completed.LoadTable();
+                return WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.TableListView.TableListView>(WebUiHost.Field<CompletedControl>(completed, "completedControl"), "tableListView")
+                    .GetColumnDisplayOrder().Select(c => c.DisplayName).ToArray();
+            }));
 
             // Opened again, the list has the report chosen before; sent by e-mail this time.
             Assert.True(host.Run(OpenCustomReports, string.Empty));

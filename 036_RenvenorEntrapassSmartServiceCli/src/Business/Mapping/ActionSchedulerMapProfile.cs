@@ -38,6 +38,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(d => d.Recurring, o => o.MapFrom(s => s.Recurring == 1))
                 .ForMember(d => d.RecurringType, o => o.MapFrom(s => RecurringTypeOf(s)))
                 .ForMember(d => d.DeleteWhenExpired, o => o.MapFrom(s => s.DeleteWhenExpired == 1))
+                .ForMember(d => d.StartDate, o => o.MapFrom(s => string.Format("{0} {1}", s.StartDate, s.StartTime).ToNullableDateTime()))
+                .ForMember(d => d.EndDate, o => o.MapFrom(s => string.Format("{0} {1}", s.EndDate, s.EndTime).ToNullableDateTime()))
                 .ForMember(d => d.Delay, o => o.MapFrom(s => string.IsNullOrEmpty(s.Delay) ? (TimeSpan?)null : TimeSpan.Parse(s.Delay, CultureInfo.InvariantCulture)));
 
             // The ID and component fields mirror the reverse map above and should be kept in step

@@ -31,7 +31,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         {
             CreateMap<CommandResultDto, CommandResultModel>();
             CreateMap<AccessLevelDto, AccessLevelModel>().ForMember(d => d.AllValId, o => o.MapFrom(s => s.AllValid)).ReverseMap();
-            CreateMap<AccessLevelItemDto, AccessLevelItemModel>().ReverseMap();
+            // A row with no schedule or floor group goes out with 0, as the access level's readers
+            // take it (ScheduleId 0: the door is not in the level; FloorGroupId 0 or more: a door,
+            // below 0: a door group).
+            CreateMap<AccessLevelItemDto, AccessLevelItemModel>().ReverseMap()
+                .ForMember(d => d.ScheduleID, o => o.MapFrom(s => s.ScheduleId ?? 0))
+                .ForMember(d => d.FloorGroupID, o => o.MapFrom(s => s.FloorGroupId ?? 0));
             CreateMap<CardInfoLabelDto, CardInfoLabelModel>().ReverseMap();
             CreateMap<AllCardInfoDto, AllCardInfoModel>();
             CreateMap<BarcodeDto, BarcodeModel>();

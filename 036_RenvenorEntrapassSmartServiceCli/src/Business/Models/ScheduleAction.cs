@@ -13,7 +13,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         ExecuteTaskMacro = 8,
         ExecuteTaskSequence = 9,
         GrantAccess = 10,
-        Lock = 11,
         LockDoor = 12,
         None = 13,
         Pulse = 14,
@@ -26,7 +25,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
         StopAlarmRBLog = 21,
         ToggleDoorLock = 22,
         ToggleRelay = 23,
-        Unlock = 24,
         UnlockDoor = 25,
         UnlockThenLockDoor = 26,
         UnlockThenLockDoorAfter = 27

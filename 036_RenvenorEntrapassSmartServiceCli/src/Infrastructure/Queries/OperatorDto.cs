@@ -1308,6 +1308,16 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
         public EnumSerializer<AccessSimpleRights>? HIDMobileAccessRight { get; set; }
 
         /// <summary>
+        /// Whether the system has its Salto locks configured, and the Salto encoder chosen for the
+        /// operator's PPD (none when empty): no query of the server names them otherwise.
+        /// </summary>
+        [XmlElement ("IsSaltoConfigured")]
+        public BooleanXmlSerializable? IsSaltoConfigured { get; set; }
+
+        [XmlElement ("SaltoEncoderSelected")]
+        public string SaltoEncoderSelected { get; set; }
+
+        /// <summary>
         /// The XmlSerializer finds these methods by their public name "ShouldSerialize" plus the
         /// property name. If a property is renamed without renaming its method, the method is
         /// silently ignored and the element is always written.
@@ -2896,6 +2906,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
         public bool ShouldSerializeHIDMobileAccessRight()
         {
             return HIDMobileAccessRight != null;
+        }
+        public bool ShouldSerializeIsSaltoConfigured()
+        {
+            return IsSaltoConfigured != null;
         }
     }
 }

@@ -185,8 +185,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
             RequestToArmGrantedSelected = false;
 
             if (actionType == ScheduleAction.GrantAccess ||
-                actionType == ScheduleAction.Unlock ||
-                actionType == ScheduleAction.Lock ||
+                actionType == ScheduleAction.UnlockDoor ||
+                actionType == ScheduleAction.LockDoor ||
                 actionType == ScheduleAction.Pulse ||
                 actionType == ScheduleAction.Disable)
             {

@@ -93,6 +93,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
             if (await viewModel.SaveAsync(CancellationToken))
             {
+                // Saved: what was changed (such as an access level chosen) is no longer unsaved.
+                IsDirty = false;
                 Navigation.PopView();
             }
         }

@@ -126,7 +126,13 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             addButton = new CSecondaryButton(SR.AddCardholder) { Enabled = viewModel.CanSaveAs };
             addButton.Click += async arg => await OpenCardHolderAsync(0, false, false);
             importButton = new CSecondaryButton(SR.Import);
-            importButton.Click += arg => Navigation.PushView(() => new CardHolderImportView());
+            importButton.Click += arg => Navigation.PushView(() =>
+            {
+                // The wizard's Finish (and Cancel) raise Import_Pop: the list shows what was imported.
+                var import = new CardHolderImportView();
+                import.Import_Pop += async (sender, e) => await listControl.RefreshDataSource();
+                return import;
+            });
             exportButton = new CSecondaryButton(SR.Export);
             exportButton.Click += arg => Navigation.PushView(() => new CardHolderExportView());
             importButton.Enabled = viewModel.CanSaveAs;

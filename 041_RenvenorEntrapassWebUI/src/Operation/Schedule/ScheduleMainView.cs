@@ -182,7 +182,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Schedule
                 {
                     if (!CancellationToken.IsCancellationRequested)
                     {
-                        Cancel();
+                        Cancel(true);
                     }
                 }
 
@@ -254,7 +254,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Schedule
                 {
                     if (CancellationToken.CanBeCanceled)
                     {
-                        Cancel();
+                        Cancel(true);
                     }
                 }
                 catch (OperatorDisabledException)

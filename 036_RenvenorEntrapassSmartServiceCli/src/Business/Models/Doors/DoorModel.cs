@@ -142,9 +142,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
             set => SetProperty(value);
         }
 
-        public string DoorLockMode
+        public DoorLockModes? DoorLockMode
         {
-            get => GetProperty<string>();
+            get => GetProperty<DoorLockModes?>();
             set => SetProperty(value);
         }
 

@@ -77,7 +77,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Schedule.EditControls
                     ViewModel.TableRowsList.Add(rowControl);
                     // The interval is passed as the row's tag. Mouse-down and highlight use this
                     // tag to map rows back to intervals by reference.
-                    table.Body.Add(rowControl.ScheduleIntervalModel, rowControl.GetWidget());
+                    table.Body.Add(rowControl.ScheduleIntervalModel, (CTableRow)rowControl.GetWidget());
                 }
             }
 
@@ -104,7 +104,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Schedule.EditControls
             // LoadTable.
             rowControl.CanDelete = ViewModel.TableRowsList.Count > 0;
             ViewModel.TableRowsList.Add(rowControl);
-            table.Body.Add(rowControl.ScheduleIntervalModel, rowControl.GetWidget());
+            table.Body.Add(rowControl.ScheduleIntervalModel, (CTableRow)rowControl.GetWidget());
             ViewModel.ThemeTableBody(table.Body);
 
             // Highlight selected row ...

@@ -106,8 +106,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
                var descriptionLabel = new NLabel(boxModel.Description) {TextWrapMode = ENTextWrapMode.Word};
                var cardFormatLabel = new NLabel(boxModel.CardFormat);
 
-               boxesTable.Add(boxModel, partnumberLabel, displayNameLabel, quantityLabel, descriptionLabel,
-                  cardFormatLabel);
+               boxesTable.Add(boxModel, new object[] { partnumberLabel, displayNameLabel, quantityLabel, descriptionLabel,
+                  cardFormatLabel });
             }
          }
 
@@ -125,7 +125,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
                var codeLabel = new NLabel(invitation.InvitationCode);
                var expirationDateLabel = new NLabel(invitation.ExpirationDate.ToString());
 
-               invitationsTable.Add(invitation, sentLabel, statusLabel, codeLabel, expirationDateLabel);
+               invitationsTable.Add(invitation, new object[] { sentLabel, statusLabel, codeLabel, expirationDateLabel });
             }
          }
 
@@ -141,7 +141,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
                var manufacturerLabel = new NLabel(container.Manufacturer);
                var modelLabel = new NLabel(container.Model);
 
-               mobileDevicesTable.Add(container, statusLabel, manufacturerLabel, modelLabel);
+               mobileDevicesTable.Add(container, new object[] { statusLabel, manufacturerLabel, modelLabel });
             }
          }
 
@@ -172,8 +172,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
                var deleteButton = mobileCredential.Delete;
                deleteButton.HorizontalPlacement = ENHorizontalPlacement.Center;
 
-               mobileIdsTable.Add(mobileCredential, formattedCardNymberLabel, statusLabel, referenceLabel,
-                  partNumberLabel, credentialContainerLabel, deleteButton);
+               mobileIdsTable.Add(mobileCredential, new object[] { formattedCardNymberLabel, statusLabel, referenceLabel,
+                  partNumberLabel, credentialContainerLabel, deleteButton });
             }
          }
 

@@ -186,9 +186,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport
       {
         // Date is frozen to the left so it stays visible while scrolling horizontally.
         tableListColumnBuilder.Create(c => c.ReportTableFieldModel.EventDate, SR.Date, true, ENColumnFreezeMode.Left, false);
-        tableListColumnBuilder.Create(c => c.ReportTableFieldModel.EventTime, SR.Time);
-        tableListColumnBuilder.Create(c => c.ReportTableFieldModel.EventText, SR.Event);
-        tableListColumnBuilder.Create(c => c.ReportTableFieldModel.Description, SR.Description);
+        tableListColumnBuilder.Create(c => c.ReportTableFieldModel.EventTime, SR.Time, true);
+        tableListColumnBuilder.Create(c => c.ReportTableFieldModel.EventText, SR.Event, true);
+        tableListColumnBuilder.Create(c => c.ReportTableFieldModel.Description, SR.Description, true);
       };
     }
   }

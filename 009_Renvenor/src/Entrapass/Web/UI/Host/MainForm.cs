@@ -111,6 +111,8 @@ namespace Renvenor.Entrapass.Web.UI.Host
             Context.ApplyTheme();
             ShowMainShell(e.AccountName);
             Context.EventsViewModel.Start();
+            // The PPD buttons follow the Salto application's state, read from now on.
+            Context.SetSaltoAppRefreshTimer();
         }
 
         private void ShowMainShell(string accountName)

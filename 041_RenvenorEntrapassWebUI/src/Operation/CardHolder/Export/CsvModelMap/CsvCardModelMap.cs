@@ -424,8 +424,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export.CsvModelMap
             Map(m => m.State).Index(index++).ConvertUsing(row => row.GetField(104)?.Trim('"'));
             Map(m => m.UserPicture).Index(index++).ConvertUsing(row => row.GetField(105)?.Trim('"'));
             // This column's position comes from the enum value of CardAccessGroup, not from the
-            // index counter. It is read as text even when it looks numeric.
-            MapField(m => m.Model.CardAccessGroup, CardModelMapFields.CardAccessGroup, false);
+            // index counter.
+            MapField(m => m.Model.CardAccessGroup, CardModelMapFields.CardAccessGroup);
             // The lock-system columns are mapped last, and only when the operator has that system
             // configured. Otherwise those columns are ignored.
             MapSaltoFields();
@@ -484,9 +484,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export.CsvModelMap
             {
                 // Read by position, so a missing or renamed header does not stop the lookup.
                 string value = row.GetField((int)field)?.Trim('"');
-                // A missing column leaves the member at its type default (null for reference
-                // types, 0 or false for value types).
-                if (value == null)
+                // A missing column or an empty field leaves the member at its type default (null
+                // for reference and nullable types, 0 or false for value types).
+                if (string.IsNullOrEmpty(value))
                     return default(TMember);
 
                 // When iSIntValue is true and the text parses as an int, the int is returned.

@@ -164,12 +164,12 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
                     // The operator name and recurrence count columns get an explicit string column
                     // format. The other columns use the grid's default formatting for their type.
                     b.Create(p => p.Model.OperatorName, SR.RequestedBy, true, default(ENColumnFreezeMode), true, new CStringColumnFormat());
-                    b.Create(p => p.Model.StartDate, SR.DateTime);
-                    b.Create(p => p.Model.GroupDescription, SR.ActionTag);
-                    b.Create(p => p.Model.Description, SR.ActionName);
-                    b.Create(p => p.ActionTypeText, SR.ActionType);
-                    b.Create(p => p.ComponentText, SR.Component);
-                    b.Create(p => p.RecurringType, SR.Recurring);
+                    b.Create(p => p.Model.StartDate, SR.DateTime, true);
+                    b.Create(p => p.Model.GroupDescription, SR.ActionTag, true);
+                    b.Create(p => p.Model.Description, SR.ActionName, true);
+                    b.Create(p => p.ActionTypeText, SR.ActionType, true);
+                    b.Create(p => p.ComponentText, SR.Component, true);
+                    b.Create(p => p.RecurringType, SR.Recurring, true);
                     b.Create(p => p.RecurringCount, SR.RecurringCount, true, default(ENColumnFreezeMode), true, new CStringColumnFormat());
                 });
         }

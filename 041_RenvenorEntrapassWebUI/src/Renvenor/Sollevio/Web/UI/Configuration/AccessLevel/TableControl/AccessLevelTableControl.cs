@@ -267,7 +267,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
                     accessLevelItem = new AccessLevelItemModel
                     {
                         DoorId = sortedDoorList[i].Id,
-                        FloorGroupId = null,
+                        FloorGroupId = isDoorGroup ? -1 : 0,
                         ScheduleId = null,
                         AllowExtendedSchedule = accessLevelItemList.Any(x => x.AllowExtendedSchedule == true) || isDoorGroup ? true : false
                     };
@@ -455,7 +455,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
                 var accessLevelItem = new AccessLevelItemModel
                 {
                     DoorId = template.DoorId.ToNullableInt32(),
-                    FloorGroupId = null,
+                    FloorGroupId = isDoorGroup ? -1 : 0,
                     ScheduleId = null,
                     AllowExtendedSchedule = template.ExtendedSchedule,
                 };
