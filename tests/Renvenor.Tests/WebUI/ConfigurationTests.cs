@@ -89,7 +89,7 @@ namespace Renvenor.Tests.WebUI
                 SiteChoice(form).SelectedIndex = SiteChoice(form).Items.Cast<NComboBoxItem>().ToList().FindIndex(i => (i.Tag as DataRootModel)?.Id == 1);
                 return true;
             });
-            host.WaitFor(form => AccessLevels(form).AccessLevelFieldModels?.Any() == true);
+            host.WaitFor(form => AccessLevels(form).CurrentAccessLevel?.PrimaryName == "All doors" && !Screen<AccessLevelView>(form).IsCenterBusy);
 
             // Add: the site's template rows (the front and back doors); the back door gets a schedule (Office
             // hours) as the schedule window's OK gives it.
