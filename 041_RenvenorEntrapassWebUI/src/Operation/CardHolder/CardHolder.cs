@@ -94,6 +94,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
             if (await viewModel.SaveAsync(CancellationToken))
             {
+                // Saved: what was changed (such as an access level chosen) is no longer unsaved.
+                IsDirty = false;
                 Navigation.PopView(ENWindowResult.OK, viewModel.Model.Id);
             }
         }
