@@ -2,11 +2,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models
 {
     public enum ScheduleAction
     {
-        Activate = 0,
         ActivateRelay = 1,
         ActivateThenDeactivateRelay = 2,
         ActivateThenDeactivateRelayAfter = 3,
-        Deactivate = 4,
         DeactivateRelay = 5,
         Disable = 6,
         ExecuteTask = 7,

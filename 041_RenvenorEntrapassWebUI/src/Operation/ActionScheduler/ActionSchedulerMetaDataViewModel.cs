@@ -193,8 +193,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
                 return ComponentType.Door;
             }
 
-            if (actionType == ScheduleAction.Activate ||
-                actionType == ScheduleAction.Deactivate ||
+            if (actionType == ScheduleAction.ActivateRelay ||
+                actionType == ScheduleAction.DeactivateRelay ||
                 actionType == ScheduleAction.PulseRelay ||
                 actionType == ScheduleAction.PulseContinue ||
                 actionType == ScheduleAction.PulseReverse)
