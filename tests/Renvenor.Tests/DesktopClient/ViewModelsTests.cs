@@ -59,10 +59,5 @@ namespace Renvenor.Tests.DesktopClient
             Assert.NotNull(LoginMessagingService.Instance);
             Assert.Same(LoginMessagingService.Instance, LoginMessagingService.Instance);
         }
-
-        [Fact(Skip = "Indeed's INavigationService has WPF navigation events (PresentationFramework), which Mono cannot load: the runtime crashes loading the interface")]
-        public void NavigationSetsTheMenuAndAsksForThePage()
-        {
-        }
     }
 }

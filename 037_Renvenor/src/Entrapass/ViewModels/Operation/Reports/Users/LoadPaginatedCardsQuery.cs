@@ -124,7 +124,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users
         /// </summary>
         public IObservable<IEnumerable<CardDataRowInfo>> Execute()
         {
-            var pusher = new Subject<IEnumerable<CardDataRowInfo>>();
+            var pusher = new ReplaySubject<IEnumerable<CardDataRowInfo>>(); // keeps the pages that come before the caller subscribes
             cardTypes = renvenorContext.GetCardTypes.Wait();
             cardFilters = renvenorContext.GetCardFilters.Wait();
             // Stops any earlier load still running, so two loads never push into different
