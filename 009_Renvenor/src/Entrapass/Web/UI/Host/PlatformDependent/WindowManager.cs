@@ -26,6 +26,13 @@ namespace Renvenor.Entrapass.Web.UI.Host.PlatformDependent
 
         public override void Show(NativeWindowViewModel model)
         {
+            // A window asked for from another thread (a screen's timer) opens on the main window's.
+            if (mainForm.InvokeRequired)
+            {
+                mainForm.Invoke(new Action(() => Show(model)));
+                return;
+            }
+
             if (model.Content is WindowViewBase windowView)
             {
                 windowView.NativeWindowViewModel = model;
