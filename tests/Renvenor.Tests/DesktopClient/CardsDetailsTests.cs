@@ -66,10 +66,10 @@ namespace Renvenor.Tests.DesktopClient
             Assert.False(window.ShowAdvancedMenu);
 
             window.SendInvIssueCommand.Execute(null);
-            WaitFor(() => window.ShowAdvancedMenu && !window.IsBusy);
+            // The reload opens the mobile ID panel just after it shows the advanced menu.
+            WaitFor(() => window.ShowAdvancedMenu && RenvenorContext.Instance.OperatorSpaces.MobileIdIsOpen && !window.IsBusy);
             var invitation = Assert.Single(window.HidServiceInformation.HidMobileAccess.HidUserInformation.UserInvitationList);
             Assert.StartsWith("MID-SUB-T100-1-", invitation.InvitationCode);
-            Assert.True(RenvenorContext.Instance.OperatorSpaces.MobileIdIsOpen);
         }
 
         /// <summary>

@@ -79,8 +79,7 @@ namespace Renvenor.Tests.DesktopClient
 
             sites.EndpointPort = "1";
             sites.TestNewEndpointCommand.Execute(null);
-            WaitFor(() => !sites.IsBusy);
-            Assert.True(sites.ShowEndPointNotAccessible);
+            WaitFor(() => sites.ShowEndPointNotAccessible);
             Assert.False(sites.CurrentEditingEndpointAddressInfo.Approved);
             Assert.False(sites.IsButtonSaveVisible);
             Assert.Single(sites.EndPointAddressInfos);
@@ -105,7 +104,8 @@ namespace Renvenor.Tests.DesktopClient
         {
             var login = LogIn("admin", "wrong");
 
-            Assert.True(login.ErrorMessageIsVisible);
+            // The view model is no longer busy just before it shows the error.
+            WaitFor(() => login.ErrorMessageIsVisible);
             Assert.Equal("The user name or password is not valid.", login.ErrorMessage);
             Assert.Same(Operator.Empty, RenvenorContext.Instance.Operator);
         }
@@ -116,8 +116,7 @@ namespace Renvenor.Tests.DesktopClient
             LogIn("clerk", "clerk");
             var change = new ChangePasswordViewModel { OldPassword = "wrong", NewPassword = "clerk2" };
             change.ChangePasswordCommand.Execute(null);
-            WaitFor(() => !change.IsBusy);
-            Assert.True(change.ErrorMessageIsVisible);
+            WaitFor(() => change.ErrorMessageIsVisible);
             Assert.Equal("The current password is not valid.", change.ErrorMessage);
 
             WindowResult? closed = null;
