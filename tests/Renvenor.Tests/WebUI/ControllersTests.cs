@@ -240,7 +240,10 @@ namespace Renvenor.Tests.WebUI
             // A second later the change is refused: a warning, and the protocol set back.
             host.WaitFor(form => form.Context.WindowManager.GetSelectedWindowModel() != null);
             host.Run(form => { form.Context.WindowManager.GetSelectedWindowModel().Footer.OkCancel.OkButton.DoClick(); return true; });
-            host.WaitFor(form => Configuration(form).SelectedReaderProtocolIndex == Configuration(form).ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.None));
+            // The check's timer thread sets the protocol back, the index first and the controller last;
+            // its end arms the check again (before it, leaving the screen would find it changed).
+            host.WaitFor(form => Configuration(form).SelectedReaderProtocolIndex == Configuration(form).ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.None)
+                && WebUiHost.Field<bool>(Configuration(form), "isReaderProtocolTimerEnable"));
             Assert.Equal(none, host.Run(form => Configuration(form).SelectedReaderProtocolIndex));
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
