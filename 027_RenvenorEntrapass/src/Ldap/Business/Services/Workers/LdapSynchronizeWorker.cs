@@ -124,6 +124,11 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
                     }
 
                     var lastSyncDate = await _persistentLdapSyncHistoryService.GetLastSyncDate(externalCancellationTokenDisposable.Token, ActiveDirectoryId);
+                    // This run's date: taken before the directory is read, down to its whole second
+                    // (whenChanged has whole seconds), so that a change made while the run goes on is
+                    // read by the next run.
+                    var now = DateTime.Now;
+                    var syncDate = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond) - 1);
                     Logging.Instance.LogInformation(RenvenorLogCategory.EvolutionEntrapass, "Previous sync for Active Directory {0} was {1}", _ldapConfiguration.ActiveDirectoryId, lastSyncDate);
                     var ldapOperators = await _activeDirectoryClient.GetLastModifiedOperators(externalCancellationTokenDisposable.Token, _ldapConfiguration, lastSyncDate);
 
@@ -216,8 +221,8 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
 
                     // The date is stored only when every operator was handled or skipped; a
                     // failure or cancel leaves the old date, so the next run fetches the same
-                    // changes again. DateTime.Now is local time.
-                    await _persistentLdapSyncHistoryService.SetLastSyncDate(externalCancellationTokenDisposable.Token, ActiveDirectoryId, DateTime.Now);
+                    // changes again. The date is local time.
+                    await _persistentLdapSyncHistoryService.SetLastSyncDate(externalCancellationTokenDisposable.Token, ActiveDirectoryId, syncDate);
 
                     // The account is switched back only on the normal path; if an exception leaves
                     // the loop, the switched account stays in place.
