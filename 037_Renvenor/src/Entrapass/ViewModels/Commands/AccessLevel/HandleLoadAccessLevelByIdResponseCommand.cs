@@ -49,8 +49,9 @@ namespace Renvenor.Entrapass.ViewModels.Commands.AccessLevel
 
         private void HandleResponse(AccessLevelViewModel model)
         {
-            // The counters and lists are only touched on the UI thread, so concurrent replies are
-            // applied one at a time.
+            // The replies come on their own threads, where SafeDispatch runs them; the counters and
+            // lists are touched by one reply at a time.
+            lock (model)
             DispatcherHelper.SafeDispatch(
                 () =>
                     {
