@@ -74,6 +74,10 @@ namespace Renvenor.Entrapass.Web.UI.Main
         {
             base.Created();
 
+            // The loads below can end before they are awaited: the rest runs once the main tabs that
+            // make this panel are built (they become MainTab, and listen to this panel, only afterwards).
+            await Task.Yield();
+
             Task loadAccountsListTask = this.LoadAccountsListAsync();
 
             await ApplicationContext.Current.LoadOperatorSpace();
