@@ -59,7 +59,7 @@ namespace Renvenor.Tests.WebUI
             host.Run(Type, new[] { "usernameTextBox", "reports" });
             host.Run(Type, new[] { "passwordTextBox", "reports" });
             host.Run(Click, "okButton");
-            host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Reports");
+            host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Reports" && form.MainTab.GetTabViewModels().Any());
 
             Assert.True(host.Run(form => form.Context.Menu.OperationActionSchedulerMenu.Visible && form.Context.Menu.OperationReportMenu.Visible));
             host.Run(form =>

@@ -72,7 +72,7 @@ namespace Renvenor.Tests.WebUI
             host.Run(Type, new[] { "usernameTextBox", "controllers" });
             host.Run(Type, new[] { "passwordTextBox", "controllers" });
             host.Run(Click, "okButton");
-            host.WaitFor(form => form.MainTab != null);
+            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();

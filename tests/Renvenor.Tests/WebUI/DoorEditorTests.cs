@@ -47,7 +47,7 @@ namespace Renvenor.Tests.WebUI
                 host.Run(Type, new[] { "usernameTextBox", "doors" });
                 host.Run(Type, new[] { "passwordTextBox", "doors" });
                 host.Run(Click, "okButton");
-                host.WaitFor(form => form.MainTab != null);
+                host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
             }
         }
 

@@ -70,7 +70,7 @@ namespace Renvenor.Tests.WebUI
             host.Run(Type, new[] { "usernameTextBox", "installer" });
             host.Run(Type, new[] { "passwordTextBox", "installer" });
             host.Run(Click, "okButton");
-            host.WaitFor(form => form.MainTab != null);
+            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();

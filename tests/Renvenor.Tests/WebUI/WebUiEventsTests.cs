@@ -68,7 +68,7 @@ namespace Renvenor.Tests.WebUI
             host.Run(Act, new[] { "usernameTextBox", "admin" });
             host.Run(Act, new[] { "passwordTextBox", "admin" });
             host.Run(Act, new[] { "okButton" });
-            host.WaitFor(form => form.MainTab != null);
+            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static XElement Event(string text, string toBeAcknowledged = "0", string uuid = null)

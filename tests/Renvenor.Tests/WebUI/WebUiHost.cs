@@ -116,7 +116,7 @@ namespace Renvenor.Tests.WebUI
             Run(Type, new[] { "usernameTextBox", userName });
             Run(Type, new[] { "passwordTextBox", password });
             Run(Click, "okButton");
-            WaitFor(form => form.MainTab != null);
+            WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static Renvenor.Entrapass.Web.UI.IView Current(MainForm form) => Field<Renvenor.Entrapass.Web.UI.IView>(form, "systemListView").Navigation.PeekView();

@@ -76,7 +76,7 @@ namespace Renvenor.Tests.WebUI
 
             host.Run(Type, new[] { "passwordTextBox", "admin" });
             host.Run(Click, "okButton");
-            host.WaitFor(form => form.MainTab != null);
+            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
 
             Assert.True(host.Run(form => form.Context.MainTab == form.MainTab));
             Assert.Equal("Administrator", host.Run(form => form.Context.SmartService.Operator.OperatorName));

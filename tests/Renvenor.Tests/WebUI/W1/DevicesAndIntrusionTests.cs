@@ -68,7 +68,7 @@ namespace Renvenor.Tests.WebUI.W1
                 WebUiHost.Field<NButtonBase>(Current(form), "okButton").DoClick();
                 return true;
             });
-            host.WaitFor(form => form.MainTab != null);
+            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static T Screen<T>(MainForm form) where T : class
