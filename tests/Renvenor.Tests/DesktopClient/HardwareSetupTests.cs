@@ -187,7 +187,8 @@ namespace Renvenor.Tests.DesktopClient
         public async Task SiteListFiltersAndItsClusterIsRolledBackAndSaved()
         {
             var sites = new SiteList();
-            await Until(() => sites.SelectedCluster != null && sites.SelectedCluster.ClusterInfo != null);
+            // Every cluster reads its names: the test waits for all (one still reading when the server stops would fail).
+            await Until(() => sites.SelectedCluster != null && sites.DisplayedClusters.All(c => c.ClusterInfo != null));
             Assert.Contains("North campus", sites.DisplayedClusters.Select(c => c.Description));
             Assert.Equal(sites.DisplayedClusters.First(), sites.SelectedCluster);
 

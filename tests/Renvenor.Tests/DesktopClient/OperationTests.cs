@@ -68,6 +68,7 @@ namespace Renvenor.Tests.DesktopClient
   <Resource Path=""UnlockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""UNLOCKOPERATOR"" />
   <Resource Path=""LockDoor"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""LOCK"" />
   <Resource Path=""DoorBackToSchedule"" Sets=""ComponentsStates"" Field=""LOCKSTATE"" Value=""SCHEDULE"" />
+  <Resource Path=""AllEmailNotifications"" Store=""EmailNotification"" List=""EmailNotifications"" />
 </Seed>";
 
         public OperationFixture()

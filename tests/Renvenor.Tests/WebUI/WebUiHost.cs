@@ -20,7 +20,7 @@ namespace Renvenor.Tests.WebUI
     /// </summary>
     public sealed class WebUiHost : IDisposable
     {
-        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
         private readonly string configHome = Path.Combine(Path.GetTempPath(), "webui-" + Guid.NewGuid().ToString("N"));
         private readonly string previousConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly Thread programThread;
