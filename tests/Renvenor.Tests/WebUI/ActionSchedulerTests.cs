@@ -8,7 +8,6 @@ using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.TableListView;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Host.PlatformDependent;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.ComponentWindow;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView;
@@ -32,33 +31,12 @@ namespace Renvenor.Tests.WebUI
             this.host = host;
         }
 
-        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
-
-        private static bool Type(MainForm form, string[] fieldAndText)
-        {
-            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
-            return true;
-        }
-
-        private static bool Click(MainForm form, string button)
-        {
-            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
-            return true;
-        }
-
         private static ActionSchedulerListViewModel List() => WebUiHost.Field<ActionSchedulerListViewModel>(listView, "viewModel");
 
         [Fact]
         public void Job1_TheActionSchedulerListsTheSeededActions()
         {
-            host.WaitFor(form => Current(form) is SystemView);
-            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
-            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-            host.Run(Click, "okButton");
-            host.WaitFor(form => Current(form) is LoginView);
-            host.Run(Type, new[] { "usernameTextBox", "reports" });
-            host.Run(Type, new[] { "passwordTextBox", "reports" });
-            host.Run(Click, "okButton");
+            host.LogIn("reports", "reports");
             host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Reports" && form.MainTab.GetTabViewModels().Any());
 
             Assert.True(host.Run(form => form.Context.Menu.OperationActionSchedulerMenu.Visible && form.Context.Menu.OperationReportMenu.Visible));

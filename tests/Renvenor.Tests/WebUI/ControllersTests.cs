@@ -21,7 +21,6 @@ using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Xunit;
@@ -44,35 +43,8 @@ namespace Renvenor.Tests.WebUI
             this.host = host;
             if (host.Run(form => form.MainTab == null))
             {
-                LogIn();
+                host.LogIn("controllers", "controllers");
             }
-        }
-
-        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
-
-        private static bool Type(MainForm form, string[] fieldAndText)
-        {
-            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
-            return true;
-        }
-
-        private static bool Click(MainForm form, string button)
-        {
-            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
-            return true;
-        }
-
-        private void LogIn()
-        {
-            host.WaitFor(form => Current(form) is SystemView);
-            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
-            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-            host.Run(Click, "okButton");
-            host.WaitFor(form => Current(form) is LoginView);
-            host.Run(Type, new[] { "usernameTextBox", "controllers" });
-            host.Run(Type, new[] { "passwordTextBox", "controllers" });
-            host.Run(Click, "okButton");
-            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();
@@ -126,7 +98,6 @@ namespace Renvenor.Tests.WebUI
             host.Run(ClickSession, "2|buttonEditItem");
             host.WaitFor(Loaded, view.AssemblyQualifiedName);
         }
-
 
         /// <summary>Whether the top view is of that type and no longer busy.</summary>
         private static bool Loaded(MainForm form, string view) => System.Type.GetType(view).IsInstanceOfType(Top(form)) && !((ContentWidgetBase)Top(form)).IsBusy;

@@ -16,7 +16,6 @@ using Renvenor.Entrapass.Web.UI.Host.PlatformDependent;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe;
 using Renvenor.Entrapass.Web.UI.Controls.ScheduleControl;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main;
 using Renvenor.Entrapass.Web.UI.Operation.Door;
 using Renvenor.Entrapass.Web.UI.Resources;
@@ -39,30 +38,8 @@ namespace Renvenor.Tests.WebUI
             this.host = host;
             if (host.Run(form => form.MainTab == null))
             {
-                host.WaitFor(form => Current(form) is SystemView);
-                host.Run(Type, new[] { "nameTextBox", "Stand-in" });
-                host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-                host.Run(Click, "okButton");
-                host.WaitFor(form => Current(form) is LoginView);
-                host.Run(Type, new[] { "usernameTextBox", "doors" });
-                host.Run(Type, new[] { "passwordTextBox", "doors" });
-                host.Run(Click, "okButton");
-                host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
+                host.LogIn("doors", "doors");
             }
-        }
-
-        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
-
-        private static bool Type(MainForm form, string[] fieldAndText)
-        {
-            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
-            return true;
-        }
-
-        private static bool Click(MainForm form, string button)
-        {
-            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
-            return true;
         }
 
         private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();

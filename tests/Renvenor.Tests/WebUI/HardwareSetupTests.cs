@@ -19,7 +19,6 @@ using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.Views;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
@@ -42,35 +41,8 @@ namespace Renvenor.Tests.WebUI
             this.host = host;
             if (host.Run(form => form.MainTab == null))
             {
-                LogIn();
+                host.LogIn("installer", "installer");
             }
-        }
-
-        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
-
-        private static bool Type(MainForm form, string[] fieldAndText)
-        {
-            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
-            return true;
-        }
-
-        private static bool Click(MainForm form, string button)
-        {
-            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
-            return true;
-        }
-
-        private void LogIn()
-        {
-            host.WaitFor(form => Current(form) is SystemView);
-            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
-            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-            host.Run(Click, "okButton");
-            host.WaitFor(form => Current(form) is LoginView);
-            host.Run(Type, new[] { "usernameTextBox", "installer" });
-            host.Run(Type, new[] { "passwordTextBox", "installer" });
-            host.Run(Click, "okButton");
-            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();

@@ -11,7 +11,6 @@ using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Host.PlatformDependent;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Renvenor.Entrapass.Web.UI.Operation.Maps;
 using Renvenor.Entrapass.Web.UI.Tabs;
@@ -32,7 +31,10 @@ namespace Renvenor.Tests.WebUI
         public MapsTests(WebUiHost host)
         {
             this.host = host;
-            LogIn();
+            if (host.Run(form => form.MainTab == null))
+            {
+                host.LogIn("maps", "maps");
+            }
         }
 
         /// <summary>
@@ -51,37 +53,6 @@ namespace Renvenor.Tests.WebUI
 
                 return true;
             });
-        }
-
-        private static IView SystemView(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
-
-        private static bool Type(MainForm form, string[] fieldAndText)
-        {
-            WebUiHost.Field<NTextBox>(SystemView(form), fieldAndText[0]).Text = fieldAndText[1];
-            return true;
-        }
-
-        private static bool Click(MainForm form, string button)
-        {
-            WebUiHost.Field<NButtonBase>(SystemView(form), button).DoClick();
-            return true;
-        }
-
-        private void LogIn()
-        {
-            if (host.Run(form => form.MainTab == null))
-            {
-                host.WaitFor(form => SystemView(form) is SystemView);
-                host.Run(Type, new[] { "nameTextBox", "Stand-in" });
-                host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-                host.Run(Click, "okButton");
-                host.WaitFor(form => SystemView(form) is LoginView);
-                host.Run(Type, new[] { "usernameTextBox", "maps" });
-                host.Run(Type, new[] { "passwordTextBox", "maps" });
-                host.Run(Click, "okButton");
-            }
-
-            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static IView CurrentView(MainForm form) => form.MainTab.GetTabViewModels().LastOrDefault()?.FirstItem.CurrentView;

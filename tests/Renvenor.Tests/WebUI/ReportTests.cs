@@ -7,7 +7,6 @@ using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls.GridView;
 using Renvenor.Entrapass.Web.UI.Host;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Operation.Report;
 using Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder;
 using Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls;
@@ -40,20 +39,6 @@ namespace Renvenor.Tests.WebUI
             this.host = host;
         }
 
-        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
-
-        private static bool Type(MainForm form, string[] fieldAndText)
-        {
-            WebUiHost.Field<NTextBox>(Current(form), fieldAndText[0]).Text = fieldAndText[1];
-            return true;
-        }
-
-        private static bool Click(MainForm form, string button)
-        {
-            WebUiHost.Field<NButtonBase>(Current(form), button).DoClick();
-            return true;
-        }
-
         /// <summary>
         /// A click on a tile of the report choice, as the grid reports it.
         /// </summary>
@@ -68,14 +53,7 @@ namespace Renvenor.Tests.WebUI
         [Fact]
         public void Job1_TheReportMenuOpensTheReportChoice()
         {
-            host.WaitFor(form => Current(form) is SystemView);
-            host.Run(Type, new[] { "nameTextBox", "Stand-in" });
-            host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-            host.Run(Click, "okButton");
-            host.WaitFor(form => Current(form) is LoginView);
-            host.Run(Type, new[] { "usernameTextBox", "reports" });
-            host.Run(Type, new[] { "passwordTextBox", "reports" });
-            host.Run(Click, "okButton");
+            host.LogIn("reports", "reports");
             host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Reports"
                 && form.MainTab.GetTabViewModels().Any(t => t.FirstItem.View != null));
 

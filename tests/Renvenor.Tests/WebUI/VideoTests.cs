@@ -7,7 +7,6 @@ using Nevron.Nov.DataStructures;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Host;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Operation.Video;
 using Renvenor.Entrapass.Web.UI.Operation.Video.PlayBack;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent;
@@ -41,7 +40,10 @@ namespace Renvenor.Tests.WebUI
             var dvr = host.Server.Stored("DVRsCameras").Single();
             dvr.SetElementValue("IpPort", Recorder.Port);
             host.Server.Put("DVRsCameras", "1", dvr);
-            LogIn();
+            if (host.Run(form => form.MainTab == null))
+            {
+                host.LogIn("video", "video");
+            }
         }
 
         private static VideoRecorder.Recorder StartRecorder()
@@ -49,37 +51,6 @@ namespace Renvenor.Tests.WebUI
             var recorder = new VideoRecorder.Recorder();
             recorder.Start();
             return recorder;
-        }
-
-        private static IView SystemView(MainForm form) => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
-
-        private static bool Type(MainForm form, string[] fieldAndText)
-        {
-            WebUiHost.Field<NTextBox>(SystemView(form), fieldAndText[0]).Text = fieldAndText[1];
-            return true;
-        }
-
-        private static bool Click(MainForm form, string button)
-        {
-            WebUiHost.Field<NButtonBase>(SystemView(form), button).DoClick();
-            return true;
-        }
-
-        private void LogIn()
-        {
-            if (host.Run(form => form.MainTab == null))
-            {
-                host.WaitFor(form => SystemView(form) is SystemView);
-                host.Run(Type, new[] { "nameTextBox", "Stand-in" });
-                host.Run(Type, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-                host.Run(Click, "okButton");
-                host.WaitFor(form => SystemView(form) is LoginView);
-                host.Run(Type, new[] { "usernameTextBox", "video" });
-                host.Run(Type, new[] { "passwordTextBox", "video" });
-                host.Run(Click, "okButton");
-            }
-
-            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
 
         private static IView CurrentView(MainForm form) => form.MainTab.GetTabViewModels().LastOrDefault()?.FirstItem.CurrentView;

@@ -9,7 +9,6 @@ using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls.TableListView;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Host.PlatformDependent;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main;
 using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
@@ -35,21 +34,6 @@ namespace Renvenor.Tests.WebUI
             this.host = host;
         }
 
-        private static bool Act(MainForm form, string[] fieldAndText)
-        {
-            var view = WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView();
-            if (fieldAndText.Length == 1)
-            {
-                WebUiHost.Field<NButtonBase>(view, fieldAndText[0]).DoClick();
-            }
-            else
-            {
-                WebUiHost.Field<NTextBox>(view, fieldAndText[0]).Text = fieldAndText[1];
-            }
-
-            return true;
-        }
-
         /// <summary>
         /// Adds the stand-in as the first system and logs in as admin, once per program.
         /// </summary>
@@ -60,15 +44,7 @@ namespace Renvenor.Tests.WebUI
                 return;
             }
 
-            host.WaitFor(form => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView() is SystemView);
-            host.Run(Act, new[] { "nameTextBox", "Stand-in" });
-            host.Run(Act, new[] { "attachedServerTextBox", host.Server.BaseAddress });
-            host.Run(Act, new[] { "okButton" });
-            host.WaitFor(form => WebUiHost.Field<IView>(form, "systemListView").Navigation.PeekView() is LoginView);
-            host.Run(Act, new[] { "usernameTextBox", "admin" });
-            host.Run(Act, new[] { "passwordTextBox", "admin" });
-            host.Run(Act, new[] { "okButton" });
-            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
+            host.LogIn("admin", "admin");
         }
 
         private static XElement Event(string text, string toBeAcknowledged = "0", string uuid = null)
