@@ -69,13 +69,17 @@ namespace Renvenor.Tests.WebUI
 
         private static string[] Names(MainForm form, int level) => Sessions(form).Length > level ? Sessions(form)[level].Items?.Select(i => i.Name).ToArray() ?? new string[0] : new string[0];
 
-        /// <summary>Selects the item of that level once the level lists it.</summary>
+        /// <summary>
+        /// Selects the item of that level once the level lists it and is not loading (the
+        /// connections' load ends by selecting the only connection again, which clears the
+        /// controller chosen before it).
+        /// </summary>
         private static bool Select(MainForm form, string levelAndName)
         {
             var parts = levelAndName.Split('|');
             var sessions = Sessions(form);
             var level = int.Parse(parts[0]);
-            var item = sessions.Length > level ? sessions[level].Items?.FirstOrDefault(i => i.Name == parts[1]) : null;
+            var item = sessions.Length > level && !sessions[level].IsBusy ? sessions[level].Items?.FirstOrDefault(i => i.Name == parts[1]) : null;
             item?.ForceSelect();
             return item != null;
         }

@@ -71,37 +71,28 @@ namespace Renvenor.Tests.WebUI
 
         private static string[] Names(MainForm form, int level) => Sessions(form)[level].Items?.Select(i => i.Name).ToArray() ?? new string[0];
 
-        /// <summary>Selects the item of that level once the level lists it.</summary>
+        /// <summary>
+        /// Selects the item of that level once the level lists it and neither the level nor the
+        /// view is loading (a load still running selects on its own when it ends).
+        /// </summary>
         private static bool Select(MainForm form, string levelAndName)
         {
             var parts = levelAndName.Split('|');
-            var item = Sessions(form)[int.Parse(parts[0])].Items?.FirstOrDefault(i => i.Name == parts[1]);
+            var session = Sessions(form)[int.Parse(parts[0])];
+            if (session.IsBusy || form.MainTab.GetTabViewModels().Last().FirstItem.View.IsBusy)
+            {
+                return false;
+            }
+
+            var item = session.Items?.FirstOrDefault(i => i.Name == parts[1]);
             item?.ForceSelect();
             return item != null;
-        }
-
-        /// <summary>
-        /// Whether the hierarchy holds the controllers of the named connection (it reads every listed
-        /// connection's controllers once the connections are listed).
-        /// </summary>
-        private static bool ControllersRead(MainForm form, string connection)
-        {
-            var item = Sessions(form)[1].Items?.FirstOrDefault(i => i.Name == connection);
-            var hierarchy = WebUiHost.Field<HierarchyControl>(form.MainTab.GetTabViewModels().Last().FirstItem.View, "hierarchyControl");
-            var read = (System.Collections.IDictionary)typeof(HierarchyControl)
-                .GetProperty("ControllerHierarchyItems", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hierarchy);
-            return item != null && read.Contains(item.ItemRef);
         }
 
         private void SelectDown(params string[] names)
         {
             for (var level = 0; level < names.Length; level++)
             {
-                if (level == 1)
-                {
-                    host.WaitFor(ControllersRead, names[level]);
-                }
-
                 host.WaitFor(Select, level + "|" + names[level]);
             }
         }
