@@ -13,6 +13,7 @@ using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.ComponentWindow;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
+using static Renvenor.Tests.WebUI.WebUiHost;
 
 namespace Renvenor.Tests.WebUI
 {
@@ -37,7 +38,7 @@ namespace Renvenor.Tests.WebUI
         public void Job1_TheActionSchedulerListsTheSeededActions()
         {
             host.LogIn("reports", "reports");
-            host.WaitFor(form => form.MainTab != null && form.Context.OperatorDockPanelViewModel.OperatorName == "Reports" && form.MainTab.GetTabViewModels().Any());
+            host.WaitFor(form => form.Context.OperatorDockPanelViewModel.OperatorName == "Reports");
 
             Assert.True(host.Run(form => form.Context.Menu.OperationActionSchedulerMenu.Visible && form.Context.Menu.OperationReportMenu.Visible));
             host.Run(form =>
@@ -54,9 +55,6 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(new[] { SR.RequestedBy, SR.DateTime, SR.ActionTag, SR.ActionName, SR.ActionType, SR.Component, SR.Recurring, SR.RecurringCount },
                 host.Run(form => WebUiHost.Field<TableListView>(listView, "tableListView").GetColumnDisplayOrder().Select(c => c.DisplayName).ToArray()));
         }
-
-        private static T Screen<T>(MainForm form) where T : class, IView
-            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
 
         private static ActionSchedulerDetailViewModel Detail(MainForm form) => WebUiHost.Field<ActionSchedulerDetailViewModel>(Screen<ActionSchedulerDetailView>(form), "detailViewModel");
 

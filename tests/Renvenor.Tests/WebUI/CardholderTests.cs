@@ -13,6 +13,7 @@ using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export;
 using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import;
 using Renvenor.Entrapass.Web.UI.Printing.Badge;
 using Xunit;
+using static Renvenor.Tests.WebUI.WebUiHost;
 
 namespace Renvenor.Tests.WebUI
 {
@@ -122,17 +123,7 @@ namespace Renvenor.Tests.WebUI
             var path = Path.Combine(host.ConfigHome, "import.csv");
             Directory.CreateDirectory(host.ConfigHome);
             File.WriteAllText(path, Row("+", "00002:00001", "Ann Import").TrimEnd() + ",\"2\"" + Environment.NewLine + Row("+", "00002:00002", "Bob Import").TrimEnd() + "," + Environment.NewLine);
-            host.Run(form =>
-            {
-                form.MainTab.AddTabPage(form.Context.Menu.OperationCardholdersMenu);
-                return true;
-            });
-            host.WaitFor(form => Screen<CardholderMainView>(form) != null);
-            host.Run(form =>
-            {
-                WebUiHost.Field<NButtonBase>(Screen<CardholderMainView>(form), "importButton").DoClick();
-                return true;
-            });
+            OpenCardholdersAndClick("importButton");
             host.WaitFor(form => Import(form) != null);
 
             // The file chosen in the file dialog is read (both rows valid), then Next, Import, and Finish once done.
@@ -266,10 +257,14 @@ namespace Renvenor.Tests.WebUI
         // Set and read by code that runs in the Web UI's domain (statics are per domain).
         private static CardHolderViewModel savedEditor;
 
-        private static T Screen<T>(MainForm form) where T : class, IView
-            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
-
         private void OpenNewCardholder()
+        {
+            OpenCardholdersAndClick("addButton");
+            host.WaitFor(form => Screen<CardHolder>(form) != null);
+        }
+
+        /// <summary>Opens the card holders tab and clicks one of its list's buttons.</summary>
+        private void OpenCardholdersAndClick(string button)
         {
             host.Run(form =>
             {
@@ -277,12 +272,11 @@ namespace Renvenor.Tests.WebUI
                 return true;
             });
             host.WaitFor(form => Screen<CardholderMainView>(form) != null);
-            host.Run(form =>
+            host.Run((form, name) =>
             {
-                WebUiHost.Field<NButtonBase>(Screen<CardholderMainView>(form), "addButton").DoClick();
+                WebUiHost.Field<NButtonBase>(Screen<CardholderMainView>(form), name).DoClick();
                 return true;
-            });
-            host.WaitFor(form => Screen<CardHolder>(form) != null);
+            }, button);
         }
 
         private static bool ClickSave(MainForm form)

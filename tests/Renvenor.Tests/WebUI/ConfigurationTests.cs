@@ -26,6 +26,7 @@ using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Operation.Schedule;
 using Renvenor.Entrapass.Web.UI.Operation.Tenant;
 using Xunit;
+using static Renvenor.Tests.WebUI.WebUiHost;
 
 namespace Renvenor.Tests.WebUI
 {
@@ -52,9 +53,6 @@ namespace Renvenor.Tests.WebUI
         private static T Wait<T>(Func<Task<T>> work) => Task.Run(work).GetAwaiter().GetResult();
 
         private static DataRootModel MainSite() => new DataRootModel { Id = 1, Description = "Main site" };
-
-        private static T Screen<T>(MainForm form) where T : class, IView
-            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
 
         private static ScheduleMainViewModel Schedules(MainForm form) => WebUiHost.Field<ScheduleMainViewModel>(Screen<ScheduleMainView>(form), "viewModel");
 

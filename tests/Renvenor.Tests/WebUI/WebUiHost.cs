@@ -102,6 +102,10 @@ namespace Renvenor.Tests.WebUI
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>The screen of that type on top of a tab's navigation (the last such tab).</summary>
+        public static T Screen<T>(MainForm form) where T : class
+            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
+
         /// <summary>
         /// From the system list: adds the stand-in as the system, then logs in as that operator and
         /// waits for the main shell.

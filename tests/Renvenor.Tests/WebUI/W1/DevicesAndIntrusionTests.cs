@@ -13,13 +13,13 @@ using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Controls.GridView;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
 using Renvenor.Entrapass.Web.UI.Host;
-using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls;
 using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls.EventList;
 using Renvenor.Entrapass.Web.UI.Operation.Device;
 using Renvenor.Entrapass.Web.UI.Operation.Intrusion;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
+using static Renvenor.Tests.WebUI.WebUiHost;
 
 namespace Renvenor.Tests.WebUI.W1
 {
@@ -36,43 +36,11 @@ namespace Renvenor.Tests.WebUI.W1
         public DevicesAndIntrusionTests(WebUiHost host)
         {
             this.host = host;
-            LogIn();
-        }
-
-        private static IView Current(MainForm form) => WebUiHost.Field<IView>(form, "systemListView")?.Navigation.PeekView();
-
-        private void LogIn()
-        {
-            if (host.Run(form => form.MainTab != null))
+            if (host.Run(form => form.MainTab == null))
             {
-                return;
+                host.LogIn("guard", "guard");
             }
-
-            host.WaitFor(form => Current(form) is SystemView || Current(form) is LoginView);
-            if (host.Run(form => Current(form) is SystemView))
-            {
-                host.Run((form, address) =>
-                {
-                    WebUiHost.Field<NTextBox>(Current(form), "nameTextBox").Text = "Stand-in";
-                    WebUiHost.Field<NTextBox>(Current(form), "attachedServerTextBox").Text = address;
-                    WebUiHost.Field<NButtonBase>(Current(form), "okButton").DoClick();
-                    return true;
-                }, host.Server.BaseAddress);
-                host.WaitFor(form => Current(form) is LoginView);
-            }
-
-            host.Run(form =>
-            {
-                WebUiHost.Field<NTextBox>(Current(form), "usernameTextBox").Text = "guard";
-                WebUiHost.Field<NTextBox>(Current(form), "passwordTextBox").Text = "guard";
-                WebUiHost.Field<NButtonBase>(Current(form), "okButton").DoClick();
-                return true;
-            });
-            host.WaitFor(form => form.MainTab != null && form.MainTab.GetTabViewModels().Any());
         }
-
-        private static T Screen<T>(MainForm form) where T : class
-            => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
 
         private static GridView Grid(object screen) => WebUiHost.Field<GridView>(screen, "gridView");
 
