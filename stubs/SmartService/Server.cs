@@ -293,7 +293,10 @@ namespace SmartService
             {
                 lock (gate)
                 {
-                    return IntResult(Store((string)resource.Attribute("Count")).Count.ToString(CultureInfo.InvariantCulture));
+                    // Count="CardCount=Cards": the answer is the path's root holding CardCount, that store's count.
+                    var count = ((string)resource.Attribute("Count")).Split('=');
+                    var number = Store(count.Last()).Count.ToString(CultureInfo.InvariantCulture);
+                    return count.Length == 2 ? Xml(new XElement(name, new XElement(count[0], number))) : IntResult(number);
                 }
             }
 

@@ -118,9 +118,9 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
                 .On(this.commentTextBox, w => w.Text).OneWay();
 
 
-            // The negation and the converter argument together decide when the comment box shows.
-            // Changing one without the other inverts the visibility.
-            this.Binding(this.alarmViewModel, aMV => !aMV.IsCommentMandatory)
+            // The comment box shows while a comment is mandatory; the converter's argument only
+            // picks Collapsed over Hidden.
+            this.Binding(this.alarmViewModel, aMV => aMV.IsCommentMandatory)
                 .On(this.commentTextBox, commentTB => commentTB.Visibility)
                 .Converter(new BooleanToENVisibilityConverter(true), false)
                 .OneWay();
@@ -142,13 +142,13 @@ namespace Renvenor.Entrapass.Web.UI.NativeWindow
 
             // The heading and the text use the same condition and converter, so the instructions
             // block shows or hides as a unit. Keep the two bindings in step.
-            this.Binding(this.alarmViewModel, aMV => !aMV.IsInstructionAvailable)
+            this.Binding(this.alarmViewModel, aMV => aMV.IsInstructionAvailable)
                .On(this.instructionText, model => model.Visibility)
               .Converter(
                       new BooleanToENVisibilityConverter(true),
                       false)
                .OneWay();
-            this.Binding(this.alarmViewModel, aMV => !aMV.IsInstructionAvailable)
+            this.Binding(this.alarmViewModel, aMV => aMV.IsInstructionAvailable)
              .On(this.instructionHeading, model => model.Visibility)
              .Converter(
                      new BooleanToENVisibilityConverter(true),

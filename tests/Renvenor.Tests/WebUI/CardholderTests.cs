@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -6,6 +7,7 @@ using System.Threading.Tasks;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.Pagination;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Main;
 using Renvenor.Entrapass.Web.UI.Operation.CardHolder;
@@ -354,7 +356,7 @@ namespace Renvenor.Tests.WebUI
         }
 
         [Fact]
-        public void Job7_ACardholderSelectedInTheListOpensWithItsCardsAndAccessLevel()
+        public void Job7_ACardholderSelectedInTheListOpensWithItsCardsAndAccessLevelAndTheListPagesThroughEveryHolder()
         {
             OpenListed("John Smith");
 
@@ -369,15 +371,39 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal("00001:00002, 00001:00012 | Main site: Office staff", shown);
 
             // The list's tiles show the card holders' names (the server's card columns name UserName), once a layout
-            // gives the grid its width (the list loads then; the NOV stand-in lays nothing out).
+            // gives the grid its width and its scroll area the height of one row of three tiles (the list loads then;
+            // the NOV stand-in lays nothing out).
             host.Run(form =>
             {
-                WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.GridView.GridView>(Screen<CardholderMainView>(form).ListControl, "gridView").GetWidget().Width = 900;
+                var list = Screen<CardholderMainView>(form).ListControl;
+                WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.GridView.GridView>(list, "gridView").GetWidget().Width = 900;
+                WebUiHost.Field<NDockPanel>(list, "mainPanel").GetFirstAncestorOfType<CScrollContent>().Height = 145;
                 form.PerformLayout();
                 return true;
             });
             host.WaitFor(form => TileNames(form).Any());
             Assert.Contains("John Smith", host.Run(TileNames));
+
+            // Three holders a page: the pages, counted from the server's number of holders, show each holder once.
+            var all = host.Run(form => Wait(async () => (await new CardHolderListViewModel().GetListAsync(CancellationToken.None)).Select(c => c.Model.UserName).ToArray()));
+            var pages = new List<string>();
+            while (3 * pages.Count < all.Length)
+            {
+                host.WaitFor((form, first) => TileNames(form).FirstOrDefault() == first, all[3 * pages.Count]);
+                pages.Add(host.Run(form => Pager<NLabel>(form, "currentPageLabel").Text + "/" + Pager<NLabel>(form, "maxPageLabel").Text + " " + string.Join(", ", TileNames(form))));
+                if (!host.Run(form => Pager<NButton>(form, "nextPageButton").Enabled))
+                {
+                    break;
+                }
+
+                host.Run(form => { Pager<NButton>(form, "nextPageButton").DoClick(); return true; });
+            }
+
+            var count = (all.Length + 2) / 3;
+            Assert.Equal(Enumerable.Range(0, count).Select(p => (p + 1) + "/" + count + " " + string.Join(", ", all.Skip(3 * p).Take(3))), pages);
         }
+
+        private static T Pager<T>(MainForm form, string name)
+            => WebUiHost.Field<T>(WebUiHost.Field<PaginationControl>(Screen<CardholderMainView>(form).ListControl, "pagination"), name);
     }
 }

@@ -100,20 +100,27 @@ namespace Renvenor.Tests.WebUI
 
             // An alarm already acknowledged (done) opens no window.
             host.Server.Add(Reads, Event("Door closed", "2", "alarm-6"));
-            host.Server.Add(Reads, Event("Door held open", "1", "alarm-7"));
+            host.Server.Add(Reads, Event("Door held open", "4", "alarm-7"));
             host.WaitFor(form => AlarmWindow() != null);
             Assert.Equal(1, host.Run(form => Application.OpenForms.OfType<NativeWindowForm>().Count(w => w.WindowModel.Content is AlarmView)));
             Assert.Equal("Door held open", host.Run(form => WebUiHost.Field<AlarmViewModel>(AlarmWindow().WindowModel.Content, "alarmViewModel").eventInfoModel.EventText));
 
-            // The comment box shows as its binding says: while a comment is not mandatory.
-            Assert.Equal(ENVisibility.Visible, host.Run(form => ((AlarmView)AlarmWindow().WindowModel.Content).commentTextBox.Visibility));
-            host.Run(form =>
+            // Its comment is mandatory (TBA 4): the comment box shows and Acknowledge waits for the comment;
+            // it has no instructions, so no instructions block shows.
+            Assert.Equal("Visible False Collapsed Collapsed", host.Run(form =>
+            {
+                var alarm = (AlarmView)AlarmWindow().WindowModel.Content;
+                return alarm.commentTextBox.Visibility + " " + alarm.acknowledge.Enabled + " "
+                    + WebUiHost.Field<NWidget>(alarm, "instructionHeading").Visibility + " " + WebUiHost.Field<NWidget>(alarm, "instructionText").Visibility;
+            }));
+            Assert.True(host.Run(form =>
             {
                 var alarm = (AlarmView)AlarmWindow().WindowModel.Content;
                 alarm.commentTextBox.Text = "Guard sent";
+                var enabled = alarm.acknowledge.Enabled;
                 alarm.acknowledge.DoClick();
-                return true;
-            });
+                return enabled;
+            }));
 
             host.WaitFor(form => AlarmWindow() == null);
             var acknowledgement = host.Server.Stored("ChangeArchivalState").Single();
