@@ -12,6 +12,7 @@ using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Configuration;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Entities.Arrays;
+using Renvenor.Entrapass.Framework.Rest;
 
 namespace Renvenor.Entrapass.Business.Events
 {
@@ -91,6 +92,22 @@ namespace Renvenor.Entrapass.Business.Events
                         watcher.GetReportData(report.Key).Count + report.Count() >= ((ReportStateInfoDTO)state).ReportItem)))
                 .ToList()
                 .Select(_ => (IList<EventInfo>)polled.Where(e => e.Source == 0).ToList());
+        }
+
+        /// <summary>
+        /// The server's answer to a report run asked (its id) is handed on first (the wizard takes the id), then the
+        /// run's count is asked (025's GetReportState): a run whose events the report watcher already holds in full,
+        /// such as one with no event (which no poll names), is complete at once.
+        /// </summary>
+        internal static IObservable<IRestResponse> HandOnReportRun(IRestResponse asked)
+        {
+            var run = asked as ValueRestResponse<int>;
+            return run == null ? Observable.Return(asked) : Observable.Return(asked).Concat(ServiceProvider.Instance.Resolve<IReportService>()
+                .GetReportState(RenvenorContext.Instance.Operator.SdKey, run.Value.ToString())
+                .ErrorsAsExceptions()
+                .Where(state => EventWatcherForReports.Instance.GetReportData(run.Value).Count >= ((ReportStateInfoDTO)state).ReportItem)
+                .Do(_ => EventWatcherForReports.Instance.ReportEventsReceived(run.Value, new EventInfo[0], true))
+                .IgnoreElements());
         }
 
         public void Dispose()

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Reactive.Linq;
 using Indeed;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Contexts;
+using Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.Business.Exceptions;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
@@ -13,7 +15,7 @@ namespace Renvenor.Entrapass.Business.Commands.Reports
     /// <summary>
     /// Asks the server for a quick report: the events of the chosen reports and event type over a period, of the
     /// chosen components, optionally of the cards whose field matches a text; the server answers with the number
-    /// of the report it queued, whose events then come with the event stream.
+    /// of the report it queued, whose events then come with the event stream (its count, to the report watcher).
     /// </summary>
     public class SendRequestQuickReportArchiveServiceCommand : IAsyncModelCommand<RenvenorContext, IRestResponse>
     {
@@ -44,6 +46,7 @@ namespace Renvenor.Entrapass.Business.Commands.Reports
             return ServiceProvider.Instance.Resolve<IReportService>()
                 .SendRequestQuickReportArchive(context.Operator.SdKey, string.Join(",", reportIds), eventType, startDate, endDate,
                     filterIds, useCardFilter, cardFilterType, cardFilterText)
+                .SelectMany(EventsMonitoringTask.HandOnReportRun)
                 .ErrorsAsExceptions();
         }
     }

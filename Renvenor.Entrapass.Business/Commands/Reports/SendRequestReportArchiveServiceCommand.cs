@@ -1,7 +1,9 @@
 using System;
+using System.Reactive.Linq;
 using Indeed;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.Contexts;
+using Renvenor.Entrapass.Business.Events;
 using Renvenor.Entrapass.Business.Exceptions;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Framework.Interfaces.Commands;
@@ -11,7 +13,7 @@ namespace Renvenor.Entrapass.Business.Commands.Reports
 {
     /// <summary>
     /// Asks the server for a custom report of a period; the server answers with the number of the report it
-    /// queued, whose events then come with the event stream.
+    /// queued, whose events then come with the event stream (its count, to the report watcher).
     /// </summary>
     public class SendRequestReportArchiveServiceCommand : IAsyncModelCommand<RenvenorContext, IRestResponse>
     {
@@ -30,6 +32,7 @@ namespace Renvenor.Entrapass.Business.Commands.Reports
         {
             return ServiceProvider.Instance.Resolve<IReportService>()
                 .SendRequestReportArchive(context.Operator.SdKey, reportId, startDate, endDate)
+                .SelectMany(EventsMonitoringTask.HandOnReportRun)
                 .ErrorsAsExceptions();
         }
     }

@@ -69,14 +69,9 @@ namespace Renvenor.Tests.DesktopClient
                 new XElement("P1OBJ", "Door"), new XElement("P1ID", 1), new XElement("P1TXT", "Front door")));
             server.Add("EventsAndStayAlive", new XElement("Event", new XElement("DT", "2024-01-05 09:00:00"), new XElement("ETXT", "Door forced open"),
                 new XElement("P1OBJ", "Door"), new XElement("P1ID", 2), new XElement("P1TXT", "Back door")));
-            var source = new QuickReportInformationSource(new[] { new ReportInfo { ID = "0", Description = "All events" }, new ReportInfo { ID = "5", Description = "Door events" } },
-                new[] { new EventType { ID = "0", Description = "Journal", Type = ReportEventType.Journal } });
             // The report watcher is the program's, shared by every wizard: a closed wizard leaves it.
-            using (var wizard = new QuickReportViewModel(source, "QuickReport") { StartDate = Start.Date, EndDate = End.Date })
+            using (var wizard = QuickReport(new ReportInfo { ID = "5", Description = "Door events" }))
             {
-                // What the wizard's view hands its exporter (Views.Module's export manager, the grid's document).
-                global::Indeed.Services.ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
-                wizard.ReportExporterViewModel.ExportDocumentContext = new ReportRows(new string[0]);
                 wizard.AvailableReports.Single(r => r.Model.ID == "0").IsSelected = false;
                 wizard.AvailableReports.Single(r => r.Model.ID == "5").IsSelected = true;
 
@@ -85,13 +80,53 @@ namespace Renvenor.Tests.DesktopClient
                     .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait();
                 doors.Single(d => d.Model.Description == "Front door").IsSelected = true;
                 wizard.NextButtonCommand.Execute(null);
-                Observable.Interval(TimeSpan.FromMilliseconds(50)).Where(_ => wizard.State == ReportReceptionState.Succeeded)
-                    .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait();
+                WaitForSucceeded(wizard);
 
                 Assert.Equal(4, wizard.Step);
                 Assert.Equal(new[] { "2024-01-05 Access granted Front door", "2024-01-05 Door held open Front door" },
                     wizard.ReportData.Select(row => row.EventInfo.EventDate + " " + row.EventInfo.EventText + " " + row.EventInfo.Description));
             }
+        }
+
+        /// <summary>
+        /// The quick report wizard asks the all-events report over a day on which the server holds no event: no poll
+        /// names the run, and the wizard still reaches its rows' step, with none.
+        /// </summary>
+        [Fact]
+        public void TheQuickReportWizardOverADayWithNoEventReachesItsRowsWithNone()
+        {
+            using (var wizard = QuickReport())
+            {
+                wizard.StartDate = wizard.EndDate = Start.Date.AddDays(1);
+
+                wizard.NextButtonCommand.Execute(null);
+                wizard.NextButtonCommand.Execute(null);
+                WaitForSucceeded(wizard);
+
+                Assert.Equal(4, wizard.Step);
+                Assert.Empty(wizard.ReportData);
+            }
+        }
+
+        /// <summary>
+        /// The quick report wizard as its page builds it (038 QuickReportView: the all-events report, the event
+        /// types), with the other reports given, over the seeded day; what the view hands its exporter (Views.Module's
+        /// export manager, the grid's document).
+        /// </summary>
+        private static QuickReportViewModel QuickReport(params ReportInfo[] reports)
+        {
+            var source = new QuickReportInformationSource(new[] { new ReportInfo { ID = "0", Description = "All events" } }.Concat(reports),
+                Enum.GetValues(typeof(ReportEventType)).Cast<ReportEventType>().Select(type => new EventType { ID = ((int)type).ToString(), Description = type.ToString(), Type = type }));
+            var wizard = new QuickReportViewModel(source, "QuickReport") { StartDate = Start.Date, EndDate = End.Date };
+            global::Indeed.Services.ServiceProvider.Instance.Register<IExportManager>(c => new ExportManager());
+            wizard.ReportExporterViewModel.ExportDocumentContext = new ReportRows(new string[0]);
+            return wizard;
+        }
+
+        private static void WaitForSucceeded(QuickReportViewModel wizard)
+        {
+            Observable.Interval(TimeSpan.FromMilliseconds(50)).Where(_ => wizard.State == ReportReceptionState.Succeeded)
+                .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait();
         }
 
         /// <summary>
