@@ -347,7 +347,7 @@ namespace SmartService
                         return CommandResult();
                     case "POST":
                     case "PUT":
-                        return Save(store, resource, method, id, body, request.ContentType, parameters);
+                        return Save(store, resource, method, id, body, request.ContentType, parameters, sessions.TryGetValue(key, out var saver) ? saver : null);
                     default:
                         return Fault(HttpStatusCode.MethodNotAllowed, "MethodNotAllowed", method + " is not supported.");
                 }
@@ -534,7 +534,7 @@ namespace SmartService
             return Xml(information);
         }
 
-        private Answer Save(Dictionary<string, object> store, XElement resource, string method, string id, byte[] body, string contentType, List<KeyValuePair<string, string>> parameters)
+        private Answer Save(Dictionary<string, object> store, XElement resource, string method, string id, byte[] body, string contentType, List<KeyValuePair<string, string>> parameters, XElement sessionOperator)
         {
             var answersId = (string)resource?.Attribute("PutAnswersId") == "true";
             if (body.Length == 0)
@@ -619,6 +619,19 @@ namespace SmartService
                         idElement.Value = id;
                     }
                 }
+            }
+
+            // As the server lists a saved record: Copies="Description=PrimaryName" gives an element the value
+            // of another (a scheduled action's Description is its name), SavedBy="OperatorName" the name of
+            // the operator whose session saves it.
+            foreach (var pair in ((string)resource?.Attribute("Copies") ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=')))
+            {
+                element.SetElementValue(pair[0], (string)element.Element(pair[1]));
+            }
+
+            if ((string)resource?.Attribute("SavedBy") is string savedBy)
+            {
+                element.SetElementValue(savedBy, (string)sessionOperator?.Element("OperatorName"));
             }
 
             store[id] = element;

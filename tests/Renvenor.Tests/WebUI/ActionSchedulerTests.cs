@@ -19,7 +19,8 @@ namespace Renvenor.Tests.WebUI
 {
     /// <summary>
     /// The action scheduler from the program's start, as the seeded operator "reports" whose rights
-    /// open it: the seeded actions listed, one added and read back, an end before the start refused.
+    /// open it: the seeded actions listed, one added with its door and listed under its name and requester,
+    /// an end before the start refused.
     /// </summary>
     [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
     public class ActionSchedulerTests : IClassFixture<WebUiHost>
@@ -49,7 +50,7 @@ namespace Renvenor.Tests.WebUI
             });
             host.WaitFor(form => List().ListItemViewModel != null);
 
-            Assert.Equal(new[] { "Front door", "Back door" }.OrderBy(d => d),
+            Assert.Equal(new[] { "Unlock front door", "Lock back door" }.OrderBy(d => d),
                 host.Run(form => List().ListItemViewModel.Select(i => i.Model.Description).OrderBy(d => d).ToArray()));
             // Each column of the list is shown (its header menu is off).
             Assert.Equal(new[] { SR.RequestedBy, SR.DateTime, SR.ActionTag, SR.ActionName, SR.ActionType, SR.Component, SR.Recurring, SR.RecurringCount },
@@ -113,7 +114,7 @@ namespace Renvenor.Tests.WebUI
         private static T Wait<T>(Func<System.Threading.Tasks.Task<T>> work) => System.Threading.Tasks.Task.Run(work).GetAwaiter().GetResult();
 
         [Fact]
-        public void Job2_AnActionIsAddedAndReadBack()
+        public void Job2_AnUnlockThenLockActionIsAddedWithItsDoorAndListedWithItsNameAndRequester()
         {
             host.WaitFor(form => listView != null && List().ListItemViewModel != null && !((ContentWidgetBase)listView).IsBusy);
             host.Run(form =>
@@ -123,25 +124,41 @@ namespace Renvenor.Tests.WebUI
             });
             host.WaitFor(form => listView.Navigation.PeekView() is ActionSchedulerDetailView view && !view.IsBusy);
 
-            // The editor's OK saves and pops back to the list, which reloads on that result.
+            // Unlock then lock door, its door chosen in the component window.
             host.Run(form =>
             {
                 var view = listView.Navigation.PeekView();
                 var detail = WebUiHost.Field<ActionSchedulerDetailViewModel>(view, "detailViewModel");
                 detail.PrimaryName = "Unlock lobby";
-                detail.ActionSchedulerModel.Description = "Front door";
-                detail.ActionSchedulerModel.ActionComponent1Id = 1;
-                detail.SelectedComponentList.Add(new ActionSchedulerComponentModel { Id = 1, Description = "Front door" });
+                WebUiHost.Field<NComboBox>(view, "actionComboBox").SelectedIndex =
+                    WebUiHost.Field<ActionSchedulerMetaDataViewModel>(listView, "metaDataViewModel").ScheduleActionDictionary.IndexOf(ScheduleAction.UnlockThenLockDoor);
                 detail.ActionSchedulerModel.StartDate = new DateTime(2031, 2, 1, 9, 0, 0);
+                detail.ActionSchedulerModel.EndDate = new DateTime(2031, 2, 1, 17, 0, 0);
                 detail.RecurringTypeSelectedIndex = 1;
-                WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.COkCancel>(view, "oKCancelButton").OkButton.DoClick();
+                form.BeginInvoke(new Action(() => WebUiHost.Field<NButtonBase>(view, "addButton").DoClick()));
+                return true;
+            });
+            host.WaitFor(form => ComponentWindow() is NativeWindowForm window && WebUiHost.Field<CListBox>(window.WindowModel.Content, "componentListBox").Items.Count > 0);
+            host.Run(form =>
+            {
+                var doors = WebUiHost.Field<CListBox>(ComponentWindow().WindowModel.Content, "componentListBox");
+                doors.Selection.SingleSelect(doors.Items.Cast<NListBoxItem>().Single(i => ((ActionSchedulerComponentModel)i.Tag).Description == "Front door"));
+                ComponentWindow().WindowModel.Footer.OkCancel.OkButton.DoClick();
+                return true;
+            });
+            host.WaitFor(form => ComponentWindow() == null && WebUiHost.Field<ActionSchedulerDetailViewModel>(listView.Navigation.PeekView(), "detailViewModel").ActionSchedulerModel.ActionComponent1Id == 1);
+
+            // The editor's OK saves and pops back to the list, which reloads on that result.
+            host.Run(form =>
+            {
+                WebUiHost.Field<COkCancel>(listView.Navigation.PeekView(), "oKCancelButton").OkButton.DoClick();
                 return true;
             });
             host.WaitFor(form => listView.Navigation.PeekView() == listView && List().ListItemViewModel.Count == 3);
 
             var added = host.Run(form => List().ListItemViewModel.Where(i => i.Model.Description1 == "Unlock lobby")
-                .Select(i => i.Model.ActionComponent1Id + " " + i.Model.StartDate.Value.ToString("yyyy-MM-dd HH:mm") + " " + i.Model.RecurringType + " " + i.Model.Recurring).Single());
-            Assert.Equal("1 2031-02-01 09:00 " + RecurringType.Weekly + " True", added);
+                .Select(i => i.Model.Description + " " + i.Model.OperatorName + " " + i.ComponentText + " " + i.Model.StartDate.Value.ToString("yyyy-MM-dd HH:mm") + " " + i.Model.RecurringType + " " + i.Model.Recurring).Single());
+            Assert.Equal("Unlock lobby Reports Front door 2031-02-01 09:00 " + RecurringType.Weekly + " True", added);
         }
 
         [Fact]

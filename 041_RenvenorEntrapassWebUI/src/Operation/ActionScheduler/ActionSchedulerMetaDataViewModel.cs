@@ -187,6 +187,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
             if (actionType == ScheduleAction.GrantAccess ||
                 actionType == ScheduleAction.UnlockDoor ||
                 actionType == ScheduleAction.LockDoor ||
+                actionType == ScheduleAction.UnlockThenLockDoor ||
+                actionType == ScheduleAction.UnlockThenLockDoorAfter ||
+                actionType == ScheduleAction.ToggleDoorLock ||
                 actionType == ScheduleAction.Pulse ||
                 actionType == ScheduleAction.Disable)
             {
@@ -195,6 +198,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
 
             if (actionType == ScheduleAction.ActivateRelay ||
                 actionType == ScheduleAction.DeactivateRelay ||
+                actionType == ScheduleAction.ActivateThenDeactivateRelay ||
+                actionType == ScheduleAction.ActivateThenDeactivateRelayAfter ||
+                actionType == ScheduleAction.ToggleRelay ||
                 actionType == ScheduleAction.PulseRelay ||
                 actionType == ScheduleAction.PulseContinue ||
                 actionType == ScheduleAction.PulseReverse)
