@@ -21,6 +21,7 @@ using Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers;
+using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Controls.Configuration.ReaderTypes;
 using Renvenor.Entrapass.Web.UI.Main;
 using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Xunit;
@@ -266,15 +267,83 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(new[] { "IoProx PELRERIA XSF Format", "ioSmart PELRERIA SSF Format" }, host.Run(form => Controller(form).Readers.Select(r => r.ReaderDriverName).ToArray()));
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
 
-            // An HR16's screen reads the firmware list: its next version is the list's HR16 entry.
+            // An HR16 without sub-type reads the firmware list: its panel shows the list's HR16 entry
+            // as available (its own firmware, 2.03, is older), with the update button.
             OpenController("Server room");
-            host.WaitFor(form => Information(form).NextControllerVersion == "2.04");
+            host.WaitFor(form => WebUiHost.Field<NLabel>(Information(form), "updateControllerLabel").Text == "2.06"
+                && WebUiHost.Field<NButton>(Information(form), "updateControllerButton").Visibility == ENVisibility.Visible);
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        private static readonly InputReaderCommunicationProtocolType[] Protocols = { InputReaderCommunicationProtocolType.None, InputReaderCommunicationProtocolType.OSDP, InputReaderCommunicationProtocolType.OSDP_IO_SMART };
+        private static readonly string[] ReaderTabs = { "ioSmartReadersControl", "OSDPReadersControl", "OSDPioSmartReadersControl" };
+        private static readonly string[] SerialNumbers = { "00C0FFEE", "0012648430", "00C0FFEE" };
+
+        private static ControlBase ReaderTab(MainForm form, int protocol) => WebUiHost.Field<ControlBase>(Top(form), ReaderTabs[protocol]);
+
+        /// <summary>The reader tab's last row (the row controls are the ones with a remove button).</summary>
+        private static ContentWidgetBase ReaderRow(MainForm form, int protocol)
+            => WebUiHost.Field<System.Collections.Generic.List<IControl>>(ReaderTab(form, protocol), "controls").OfType<ContentWidgetBase>().Last(c => c.GetType().GetProperty("RemoveButton") != null);
+
+        /// <summary>How many rows the reader tab shows, and its last row's serial number and door.</summary>
+        private static string Readers(MainForm form, int protocol)
+            => WebUiHost.Field<int>(ReaderTab(form, protocol), "rowCount") + "|" + WebUiHost.Field<CTextBox>(ReaderRow(form, protocol), "serialNumberTextBox").Text
+                + "|" + WebUiHost.Field<CComboBox>(ReaderRow(form, protocol), "doorComboBox").Text;
+
+        [Fact]
+        public void Job5_AControllerWithEnabledDoorsTakesAReaderOfEachProtocol()
+        {
+            // The Garage controller, a KT-2C90X with two enabled doors and no module, gets a reader
+            // type (the reader tabs work once a reader has one). Per protocol: chosen, its tab opened,
+            // Add gives a row, filled (address 1, a serial number, the second door) and saved;
+            // reopened, the tab shows the row, which (but for the last) is then removed, as its
+            // module would keep the protocol.
+            OpenController("Garage controller");
+            host.Run(form => { WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, "ioSmart PELRERIA SSF Format"); return true; });
+            for (var protocol = 0; protocol < Protocols.Length; protocol++)
+            {
+                host.Run((form, p) => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(Protocols[p]); return true; }, protocol);
+                host.WaitFor(form => Configuration(form).PreviousReaderProtocolIndex == Configuration(form).SelectedReaderProtocolIndex);
+                host.Run((form, p) =>
+                {
+                    var view = (ControllerView)Top(form);
+                    view.tabularContentControl.SetActive(new[] { view.ioSmartRowIndex, view.osdpRowIndex, view.osdpIoSmartRowIndex }[p]);
+                    WebUiHost.Field<NButton>(ReaderTab(form, p), "addButton").DoClick();
+                    var row = ReaderRow(form, p);
+                    WebUiHost.Field<CTextBox>(row, "serialNumberTextBox").Text = SerialNumbers[p];
+                    WebUiHost.Field<CComboBox>(row, "doorComboBox").SelectedIndex = 2;
+                    if (p > 0)
+                    {
+                        WebUiHost.Field<CComboBox>(row, "addressComboBox").SelectedIndex = 2;
+                    }
+
+                    return true;
+                }, protocol);
+                Save();
+
+                OpenController("Garage controller");
+                Assert.Equal("1|" + SerialNumbers[protocol] + "|Garage exit", host.Run(Readers, protocol));
+                if (protocol == Protocols.Length - 1)
+                {
+                    break;
+                }
+
+                host.Run((form, p) =>
+                {
+                    var remove = (NButtonBase)ReaderRow(form, p).GetType().GetProperty("RemoveButton").GetValue(ReaderRow(form, p));
+                    form.BeginInvoke(new Action(() => remove.DoClick()));
+                    return true;
+                }, protocol);
+                host.WaitFor(form => form.Context.WindowManager.GetSelectedWindowModel() != null);
+                host.Run(form => { form.Context.WindowManager.GetSelectedWindowModel().Footer.OkCancel.OkButton.DoClick(); return true; });
+                host.WaitFor((form, p) => WebUiHost.Field<int>(ReaderTab(form, int.Parse(p)), "rowCount") == 0, protocol.ToString());
+            }
+
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
 
         private static NamingControl KtesName(MainForm form) => WebUiHost.Field<NamingControl>(WebUiHost.Field<KtesInformationControl>(Top(form), "controllerInformationControl"), "namingControl");
-        private static InformationViewModel Information(MainForm form)
-            => WebUiHost.Field<InformationViewModel>(WebUiHost.Field<InformationControl>(Top(form), "controllerInformationControl"), "viewModel");
+        private static InformationControl Information(MainForm form) => WebUiHost.Field<InformationControl>(Top(form), "controllerInformationControl");
 
         private static KtesControllerViewModel Ktes(MainForm form) => Top(form) is KtesControllerView ? WebUiHost.Field<KtesControllerViewModel>(Top(form), "viewModel") : null;
 

@@ -56,7 +56,7 @@ namespace Renvenor.Tests.WebUI.W1
 
             var states = await context.ComponentState.GetAsync(devices);
 
-            Assert.Equal(new[] { typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(RelayStateItemModel), typeof(InputStateItemModel) },
+            Assert.Equal(new[] { typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(DoorStateItemModel), typeof(RelayStateItemModel), typeof(InputStateItemModel) },
                 devices.Select(d => states.ComponentStates[d].GetType()));
             var frontDoor = (DoorStateItemModel)states.ComponentStates[devices[0]];
             Assert.Equal(LockStateEnum.Lock, frontDoor.LockState);

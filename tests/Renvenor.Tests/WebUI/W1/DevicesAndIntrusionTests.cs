@@ -91,7 +91,7 @@ namespace Renvenor.Tests.WebUI.W1
             });
             host.WaitFor(form => Screen<DeviceMainView>(form) != null && Devices(form).AllComponentsStates != null && LockState(form, 1) != null);
 
-            Assert.Equal(new[] { "Front door", "Back door", "Tower entrance", "Tower lift", "Tower side door", "Tower office", "Lobby lights", "Lobby motion" },
+            Assert.Equal(new[] { "Front door", "Back door", "Tower entrance", "Tower lift", "Tower side door", "Tower office", "Garage entrance", "Garage exit", "Lobby lights", "Lobby motion" },
                 host.Run(form => Grid(Screen<DeviceMainView>(form)).Items.OfType<DeviceGridViewItem>().Select(i => i.Description).ToArray()));
             Assert.Equal(LockStateEnum.Lock, host.Run(form => LockState(form, 1)));
             Assert.Equal(RelayStateEnum.Deactivate, host.Run(form => Devices(form).AllRelaysStates.Single().Value.State));

@@ -42,6 +42,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Doors
                 Description2 = fields.GetValueOrDefault("Description2"),
                 CommissioningState = CommissioningStateTypeExtensions.From(fields.GetValueOrDefault("CommissioningState")),
                 Status = fields.GetValueOrDefault("Status"),
+                State = fields.GetValueOrDefault("State").ToNullableEnum<StateType>(),
                 DoorNumber =
                     int.Parse(fields.GetValueOrDefault("Info3", "0"), NumberStyles.Any, CultureInfo.InvariantCulture),
                 KtType = fields.GetValueOrDefault("KTType").ToNullableEnum<KTTypes>(),

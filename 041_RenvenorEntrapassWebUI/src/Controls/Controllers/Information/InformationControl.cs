@@ -151,15 +151,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Controllers.Information
         /// </summary>
         private void InitializeVersionSectionBindings()
         {
-            // The bindings below are only created for the controller types listed; for any other
-            // type, including KT200, the firmware labels and update buttons are left without
-            // bindings and without click handlers.
-            var controllerType = this.viewModel.ControllerViewModel.ControllerModel.KtType;
-            // 200KT does not have module.
-            if (!(controllerType == KTTypes.KT300 || controllerType == KTTypes.Millennium ||
-                controllerType == KTTypes.KT100 || controllerType == KTTypes.ProWatch ||
-                controllerType == KTTypes.CKPro || controllerType == KTTypes.KT400 ||
-                controllerType == KTTypes.KT500 || controllerType == KTTypes.Honeywell))
+            // The bindings below are only created for the controller types whose firmware the view
+            // model reads (the HR04 family and HR16: only for them is the current controller
+            // version set); for any other type the firmware labels and update buttons are left
+            // without bindings and without click handlers.
+            if (this.viewModel.CurrentControllerVersion == null)
             {
                 // Returning early also skips hooking the update button Click handlers, so for
                 // these types the buttons do nothing.

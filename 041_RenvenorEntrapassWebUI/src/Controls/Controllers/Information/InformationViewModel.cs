@@ -178,7 +178,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Controllers.Information
             {
                 // Octal-door HR04T/HR04TS controllers look up their firmware by subtype, not by
                 // controller type.
-                if (ControllerViewModel.ControllerModel.KtSubType.Value == KtSubTypes.OctalDoor &&
+                if (ControllerViewModel.ControllerModel.KtSubType == KtSubTypes.OctalDoor &&
                     ((ControllerViewModel.ControllerFieldModel.KtType == KTTypes.HR04T) ||
                      (ControllerViewModel.ControllerFieldModel.KtType == KTTypes.HR04TS)))
                 {

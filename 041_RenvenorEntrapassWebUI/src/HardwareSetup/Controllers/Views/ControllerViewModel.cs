@@ -370,15 +370,15 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
             var doorReaders = 0;
             if (this.ControllerModel.KtType == KTTypes.KT1C90X || this.ControllerModel.KtType == KTTypes.KT1C90X_ATS)
             {
-                return this.Doors.Count(x => x.State == StateType.Active);
+                return this.Doors.Count(x => x.State == StateType.Enabled);
             }
             if (this.ControllerModel.KtType == KTTypes.KT1C95X)
             {
-                return this.Doors.Count(x => x.State == StateType.Active);
+                return this.Doors.Count(x => x.State == StateType.Enabled);
             }
             if (this.ControllerModel.KtType == KTTypes.KT2C90X)
             {
-                return this.Doors.Count(x => x.State == StateType.Active);
+                return this.Doors.Count(x => x.State == StateType.Enabled);
             }
 
             // This relies on the numeric values of OnOffStates, so OFF must cast to 0 for disabled

@@ -97,7 +97,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
             };
             var osdPioSmartReaderRowViewModel = new OSDPioSRdrRowViewModel(moduleIoSmartOSDPItemModel)
             {
-                Doors = controllerViewModel.Doors.Where(x => x.State == StateType.Active)
+                Doors = controllerViewModel.Doors.Where(x => x.State == StateType.Enabled)
             };
             // The new module goes into the tracked list, the controller model and the row list, so
             // removing a row must undo all three.
@@ -122,10 +122,10 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
         {
             var chasisType = controllerViewModel.ControllerModel.KtType;
             var maxDoorCount = controllerViewModel.GetMaxDoorReaders();
-            // Only KTAC, KTDC and KTUB chassis types can add rows, and only while rowCount is
-            // below the controller's reader limit.
-            if ((chasisType == KTTypes.KTAC || chasisType == KTTypes.KTDC) && rowCount < maxDoorCount ||
-                chasisType == KTTypes.KTUB && rowCount < maxDoorCount)
+            // Only the models that get this tab (ControllerViewModel) can add rows, and only while
+            // rowCount is below the controller's reader limit.
+            if ((chasisType == KTTypes.KT1C90X || chasisType == KTTypes.KT1C90X_ATS) && rowCount < maxDoorCount ||
+                chasisType == KTTypes.KT2C90X && rowCount < maxDoorCount)
             {
                 this.AddOSDPioSmartReaderRow();
             }
@@ -220,9 +220,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
             var maxDoorCount = controllerViewModel.GetMaxDoorReaders();
             // Same chassis and limit rule as AddButton_Click, applied to the rows already present
             // when the control is built.
-            viewModel.IsAddButtonEnabled = ((chasisType == KTTypes.KTAC || chasisType == KTTypes.KTDC) && viewModel.OSDPioSmartReaderRowViewModelList.Count < maxDoorCount ||
-                                            chasisType == KTTypes.KTUB && viewModel.OSDPioSmartReaderRowViewModelList.Count < maxDoorCount);
-            if (chasisType == KTTypes.KTAC || chasisType == KTTypes.KTDC || chasisType == KTTypes.KTUB)
+            viewModel.IsAddButtonEnabled = ((chasisType == KTTypes.KT1C90X || chasisType == KTTypes.KT1C90X_ATS) && viewModel.OSDPioSmartReaderRowViewModelList.Count < maxDoorCount ||
+                                            chasisType == KTTypes.KT2C90X && viewModel.OSDPioSmartReaderRowViewModelList.Count < maxDoorCount);
+            if (chasisType == KTTypes.KT1C90X || chasisType == KTTypes.KT1C90X_ATS || chasisType == KTTypes.KT2C90X)
             {
                 // Rows are drawn only for the three supported chassis types; for other types the
                 // list keeps its items but the table shows none of them, leaving rowCount at zero.

@@ -105,7 +105,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.OSDPReade
             OSDPReaderRowViewModel oSDPReaderRowViewModel =
                 new OSDPReaderRowViewModel(newModuleOSDP)
                 {
-                    Doors = controllerViewModel.Doors.Where(x => x.State == StateType.FUNCTIONAL),
+                    Doors = controllerViewModel.Doors.Where(x => x.State == StateType.Enabled),
                 };
 
             controllerViewModel.TrackedOsdpModuleItemModels.Add(newModuleOSDP);
@@ -129,7 +129,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.OSDPReade
         }
 
         /// <summary>
-        /// Only KT_400, KT_100 and KT_200 controllers may add rows, and only while under the cap.
+        /// Only the models that get this tab (ControllerViewModel) may add rows, and only while
+        /// under the cap.
         /// For example, with a cap of 4 and 3 rows, one more is added and then the button is
         /// disabled.
         /// </summary>
@@ -138,8 +139,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.OSDPReade
             var deviceType = controllerViewModel.ControllerModel.KtType;
             var maxReaderCount = controllerViewModel.GetMaxDoorReaders();
 
-            bool odd = (deviceType == KTTypes.KT_400 || deviceType == KTTypes.KT_100) && rowCount < maxReaderCount;
-            bool even = (deviceType == KTTypes.KT_200 ) && rowCount < maxReaderCount;
+            bool odd = (deviceType == KTTypes.KT1C90X || deviceType == KTTypes.KT1C90X_ATS) && rowCount < maxReaderCount;
+            bool even = (deviceType == KTTypes.KT2C90X ) && rowCount < maxReaderCount;
 
             if (odd || even)
             {
@@ -261,12 +262,12 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.OSDPReade
             var deviceType = controllerViewModel.ControllerModel.KtType;
             var maxReaderCount = controllerViewModel.GetMaxDoorReaders();
 
-            bool odd = (deviceType == KTTypes.KT_400 || deviceType == KTTypes.KT_100) && viewModel.OSDPReaderRowViewModelList.Count < maxReaderCount;
-            bool even = (deviceType == KTTypes.KT_200) && viewModel.OSDPReaderRowViewModelList.Count < maxReaderCount;
+            bool odd = (deviceType == KTTypes.KT1C90X || deviceType == KTTypes.KT1C90X_ATS) && viewModel.OSDPReaderRowViewModelList.Count < maxReaderCount;
+            bool even = (deviceType == KTTypes.KT2C90X) && viewModel.OSDPReaderRowViewModelList.Count < maxReaderCount;
 
             viewModel.IsAddButtonEnabled = odd || even;
 
-            if (deviceType == KTTypes.KT_400 || deviceType == KTTypes.KT_100 || deviceType == KTTypes.KT_200)
+            if (deviceType == KTTypes.KT1C90X || deviceType == KTTypes.KT1C90X_ATS || deviceType == KTTypes.KT2C90X)
             {
                 viewModel.OSDPReaderRowViewModelList.ForEach(rvm => CreateOSDPReaderRow(rvm));
             }
