@@ -96,8 +96,8 @@ namespace Renvenor.Entrapass.Business.Events
 
         /// <summary>
         /// The server's answer to a report run asked (its id) is handed on first (the wizard takes the id), then the
-        /// run's count is asked (025's GetReportState): a run whose events the report watcher already holds in full,
-        /// such as one with no event (which no poll names), is complete at once.
+        /// run's count is asked (025's GetReportState): a run with no event, which no poll names, is complete at once
+        /// (a poll completes the others, HandOnReportEvents).
         /// </summary>
         internal static IObservable<IRestResponse> HandOnReportRun(IRestResponse asked)
         {
@@ -105,7 +105,7 @@ namespace Renvenor.Entrapass.Business.Events
             return run == null ? Observable.Return(asked) : Observable.Return(asked).Concat(ServiceProvider.Instance.Resolve<IReportService>()
                 .GetReportState(RenvenorContext.Instance.Operator.SdKey, run.Value.ToString())
                 .ErrorsAsExceptions()
-                .Where(state => EventWatcherForReports.Instance.GetReportData(run.Value).Count >= ((ReportStateInfoDTO)state).ReportItem)
+                .Where(state => ((ReportStateInfoDTO)state).ReportItem == 0)
                 .Do(_ => EventWatcherForReports.Instance.ReportEventsReceived(run.Value, new EventInfo[0], true))
                 .IgnoreElements());
         }

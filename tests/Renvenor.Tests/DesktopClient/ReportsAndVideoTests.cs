@@ -82,7 +82,6 @@ namespace Renvenor.Tests.DesktopClient
                 wizard.NextButtonCommand.Execute(null);
                 WaitForSucceeded(wizard);
 
-                Assert.Equal(4, wizard.Step);
                 Assert.Equal(new[] { "2024-01-05 Access granted Front door", "2024-01-05 Door held open Front door" },
                     wizard.ReportData.Select(row => row.EventInfo.EventDate + " " + row.EventInfo.EventText + " " + row.EventInfo.Description));
             }
@@ -103,7 +102,6 @@ namespace Renvenor.Tests.DesktopClient
                 wizard.NextButtonCommand.Execute(null);
                 WaitForSucceeded(wizard);
 
-                Assert.Equal(4, wizard.Step);
                 Assert.Empty(wizard.ReportData);
             }
         }
@@ -125,7 +123,7 @@ namespace Renvenor.Tests.DesktopClient
 
         private static void WaitForSucceeded(QuickReportViewModel wizard)
         {
-            Observable.Interval(TimeSpan.FromMilliseconds(50)).Where(_ => wizard.State == ReportReceptionState.Succeeded)
+            Observable.Interval(TimeSpan.FromMilliseconds(50)).Where(_ => wizard.State == ReportReceptionState.Succeeded && wizard.Step == 4)
                 .Timeout(TimeSpan.FromSeconds(30)).FirstAsync().Wait();
         }
 
