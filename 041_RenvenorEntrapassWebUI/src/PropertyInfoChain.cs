@@ -6,13 +6,11 @@ namespace Renvenor.Entrapass.Web.UI
 {
     /// <summary>
     /// The properties of a path such as x => x.A.B, read and written from the root object. A null
-    /// object on the way gives a null value and drops a written one. A path written x => !x.A
-    /// reads and writes the negation of A.
+    /// object on the way gives a null value and drops a written one.
     /// </summary>
     public class PropertyInfoChain
     {
         private readonly List<PropertyInfo> chain;
-        private bool negated;
 
         private PropertyInfoChain(List<PropertyInfo> chain)
         {
@@ -37,14 +35,13 @@ namespace Renvenor.Entrapass.Web.UI
         public static PropertyInfoChain FromExpression(LambdaExpression expression)
         {
             var chain = new List<PropertyInfo>();
-            var unary = expression.Body as UnaryExpression;
-            var body = unary != null ? unary.Operand : expression.Body;
+            var body = expression.Body is UnaryExpression unary ? unary.Operand : expression.Body;
             for (var member = body as MemberExpression; member != null; member = member.Expression as MemberExpression)
             {
                 chain.Insert(0, (PropertyInfo)member.Member);
             }
 
-            return new PropertyInfoChain(chain) { negated = unary?.NodeType == ExpressionType.Not };
+            return new PropertyInfoChain(chain);
         }
 
         public static PropertyInfoChain FromPropertyInfo(PropertyInfo property)
@@ -68,8 +65,7 @@ namespace Renvenor.Entrapass.Web.UI
         public object GetValue(object source)
         {
             var owner = GetLastObjectInstance(source);
-            var value = owner == null ? null : Property.GetValue(owner);
-            return negated && value is bool b ? !b : value;
+            return owner == null ? null : Property.GetValue(owner);
         }
 
         public void SetValue(object source, object value)
@@ -77,7 +73,7 @@ namespace Renvenor.Entrapass.Web.UI
             var owner = GetLastObjectInstance(source);
             if (owner != null)
             {
-                Property.SetValue(owner, negated && value is bool b ? !b : value);
+                Property.SetValue(owner, value);
             }
         }
 
