@@ -130,7 +130,8 @@ namespace Renvenor.Tests.DesktopClient
             var door = (DoorDTO)await new LoadDoorByIdQuery(91, context).Execute().Timeout(TimeSpan.FromSeconds(30));
             var selector = new ScheduleSystemSelectorViewModel(door, doors.SelectedGatewaySiteInfo);
             selector.Load();
-            await Until(() => selector.Schedules != null);
+            // The load sets Schedules, then the door's schedule, then IsBusy: a choice made before it ends is overwritten.
+            await Until(() => selector.Schedules != null && !selector.IsBusy);
             Assert.Equal(new[] { "Always", "Office hours" }, selector.Schedules.Select(s => s.Description));
             Assert.Null(selector.SelectedSchedule);
             selector.SelectedSchedule = selector.Schedules.Single(s => s.Description == "Office hours");

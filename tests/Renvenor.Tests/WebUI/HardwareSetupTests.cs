@@ -272,7 +272,9 @@ namespace Renvenor.Tests.WebUI
 
             // Define opens the enrollment wizard; its Finish opens the hardware setup tab.
             host.Run(form => { WebUiHost.Field<NButton>(StatusWindow(form), "defineButton").DoClick(); return true; });
-            host.WaitFor(form => Top(form) is EnrollmentWizard);
+            // A site is chosen once the wizard's lists are loaded and its site list filled, as a user sees them.
+            host.WaitFor(form => Top(form) is EnrollmentWizard wizard && wizard.Controller.ViewModel.Connections != null
+                && WebUiHost.Field<CComboBox>(wizard.Controller, "selectSiteDropDown").Items.Count > 0);
             host.Run(form =>
             {
                 // Under the existing site Head office (the site list's first entry follows its hint).
