@@ -627,8 +627,9 @@ namespace SmartService
             // As the server lists a saved record: Copies="Description=PrimaryName" gives an element the value
             // of another (a scheduled action's Description is its name), SavedBy="OperatorName" the name of
             // the operator whose session saves it.
-            foreach (var pair in ((string)resource?.Attribute("Copies") ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=')))
+            if ((string)resource?.Attribute("Copies") is string copies)
             {
+                var pair = copies.Split('=');
                 element.SetElementValue(pair[0], (string)element.Element(pair[1]));
             }
 
