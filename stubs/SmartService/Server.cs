@@ -791,9 +791,27 @@ namespace SmartService
                     .Select(p => p.Value).OfType<XElement>()
                     .Where(i => owner == null || owner == "0" || (string)i.Element((string)resource.Attribute("Owner") ?? "ParentId") == owner)
                     .Select(i => new XElement(i.Name, i.Elements(), Columns(resource, i), i.Element("Object") == null ? new XElement("Object", name) : null))
-                    .Select(ToRow);
+                    .Select(ToRow)
+                    .Where(row => Meets(row, Param("listFilter")));
                 return Xml(new XElement("ArrayOfSmartLinkDataRow", rows));
             }
+        }
+
+        /// <summary>
+        /// listFilter="State=1[AND]FKParent=32": a generic list keeps the rows meeting the filter, Element=value
+        /// clauses joined by [AND] and [OR] ([AND] binding first); a row without the element does not meet its
+        /// clause. A filter of another form is not read.
+        /// </summary>
+        private static bool Meets(XElement row, string listFilter)
+        {
+            if (listFilter == null || !Regex.IsMatch(listFilter, @"^\w+=[^=\[\]()]*(\[(AND|OR)\]\w+=[^=\[\]()]*)*$"))
+            {
+                return true;
+            }
+
+            return listFilter.Split(new[] { "[OR]" }, StringSplitOptions.None).Any(any => any.Split(new[] { "[AND]" }, StringSplitOptions.None)
+                .Select(clause => clause.Split('='))
+                .All(clause => row.Elements("item").Any(f => Is((string)f.Element("key"), clause[0]) && Is((string)f.Element("value"), clause[1]))));
         }
 
         /// <summary>

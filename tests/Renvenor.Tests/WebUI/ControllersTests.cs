@@ -2,9 +2,11 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
@@ -339,6 +341,43 @@ namespace Renvenor.Tests.WebUI
                 host.WaitFor((form, p) => WebUiHost.Field<int>(ReaderTab(form, int.Parse(p)), "rowCount") == 0, protocol.ToString());
             }
 
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        [Fact]
+        public void Job6_AControllerOfOnesOwnOffersItsOwnEnabledDoorsToItsReaders()
+        {
+            // A KT-2C90X of one's own beside the Garage controller, with two enabled doors: its OSDP
+            // readers tab offers these two alone, the reader cap counts them, and a reader on the
+            // second door is saved and shown again on reopening.
+            host.Server.Put("Controllers", "34", XElement.Parse("<Controller><ID>34</ID><Description>Pier controller</Description><PrimaryName>Pier controller</PrimaryName><SiteID>1</SiteID><ParentId>1</ParentId><FkParent>1</FkParent><KTType>KT2C90X</KTType><SerialNumber>00A1B2C6</SerialNumber><ReaderCommunicationProtocolType>None</ReaderCommunicationProtocolType><RS485BaudRate>0</RS485BaudRate></Controller>"));
+            foreach (var door in new[] { "341 Pier gate", "342 Pier wicket" })
+            {
+                host.Server.Put("Doors", door.Substring(0, 3), new XElement("Door", new XElement("ID", door.Substring(0, 3)), new XElement("Description", door.Substring(4)),
+                    new XElement("KTType", "KT2C90X"), new XElement("FKParent", 34), new XElement("ParentId", 34), new XElement("State", 1)));
+            }
+
+            OpenController("Pier controller");
+            host.Run(form => { WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, "ioSmart PELRERIA SSF Format"); return true; });
+            host.Run(form => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(Protocols[1]); return true; });
+            host.WaitFor(form => Configuration(form).PreviousReaderProtocolIndex == Configuration(form).SelectedReaderProtocolIndex);
+            var offered = host.Run(form =>
+            {
+                var view = (ControllerView)Top(form);
+                view.tabularContentControl.SetActive(view.osdpRowIndex);
+                WebUiHost.Field<NButton>(ReaderTab(form, 1), "addButton").DoClick();
+                var row = ReaderRow(form, 1);
+                WebUiHost.Field<CTextBox>(row, "serialNumberTextBox").Text = SerialNumbers[1];
+                WebUiHost.Field<CComboBox>(row, "addressComboBox").SelectedIndex = 2;
+                var doors = WebUiHost.Field<CComboBox>(row, "doorComboBox");
+                doors.SelectedIndex = 2;
+                return Controller(form).GetMaxDoorReaders() + "|" + string.Join(", ", doors.Items.Select(i => i.Tag).OfType<DoorFieldModel>().Select(d => d.Description));
+            });
+            Assert.Equal("2|Pier gate, Pier wicket", offered);
+            Save();
+
+            OpenController("Pier controller");
+            Assert.Equal("1|" + SerialNumbers[1] + "|Pier wicket", host.Run(Readers, 1));
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
 
