@@ -783,6 +783,7 @@ namespace SmartService
             }
 
             var fieldId = Param("FieldID");
+            var listFilter = Param("listFilter");
             lock (gate)
             {
                 var rows = Store((string)resource.Attribute("Store") ?? (string)resource.Attribute("Path"))
@@ -792,7 +793,7 @@ namespace SmartService
                     .Where(i => owner == null || owner == "0" || (string)i.Element((string)resource.Attribute("Owner") ?? "ParentId") == owner)
                     .Select(i => new XElement(i.Name, i.Elements(), Columns(resource, i), i.Element("Object") == null ? new XElement("Object", name) : null))
                     .Select(ToRow)
-                    .Where(row => Meets(row, Param("listFilter")));
+                    .Where(row => Meets(row, listFilter));
                 return Xml(new XElement("ArrayOfSmartLinkDataRow", rows));
             }
         }

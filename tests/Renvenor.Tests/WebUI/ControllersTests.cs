@@ -292,6 +292,35 @@ namespace Renvenor.Tests.WebUI
             => WebUiHost.Field<int>(ReaderTab(form, protocol), "rowCount") + "|" + WebUiHost.Field<CTextBox>(ReaderRow(form, protocol), "serialNumberTextBox").Text
                 + "|" + WebUiHost.Field<CComboBox>(ReaderRow(form, protocol), "doorComboBox").Text;
 
+        /// <summary>Gives the first reader a type (the reader tabs work once a reader has one).</summary>
+        private void ChooseReaderType()
+            => host.Run(form => { WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, "ioSmart PELRERIA SSF Format"); return true; });
+
+        /// <summary>
+        /// Chooses the protocol, opens its tab and adds a row, filled with its serial number, the second door and
+        /// (but for ioSmart) address 1.
+        /// </summary>
+        private void AddReader(int protocol)
+        {
+            host.Run((form, p) => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(Protocols[p]); return true; }, protocol);
+            host.WaitFor(form => Configuration(form).PreviousReaderProtocolIndex == Configuration(form).SelectedReaderProtocolIndex);
+            host.Run((form, p) =>
+            {
+                var view = (ControllerView)Top(form);
+                view.tabularContentControl.SetActive(new[] { view.ioSmartRowIndex, view.osdpRowIndex, view.osdpIoSmartRowIndex }[p]);
+                WebUiHost.Field<NButton>(ReaderTab(form, p), "addButton").DoClick();
+                var row = ReaderRow(form, p);
+                WebUiHost.Field<CTextBox>(row, "serialNumberTextBox").Text = SerialNumbers[p];
+                WebUiHost.Field<CComboBox>(row, "doorComboBox").SelectedIndex = 2;
+                if (p > 0)
+                {
+                    WebUiHost.Field<CComboBox>(row, "addressComboBox").SelectedIndex = 2;
+                }
+
+                return true;
+            }, protocol);
+        }
+
         [Fact]
         public void Job5_AControllerWithEnabledDoorsTakesAReaderOfEachProtocol()
         {
@@ -301,26 +330,10 @@ namespace Renvenor.Tests.WebUI
             // reopened, the tab shows the row, which (but for the last) is then removed, as its
             // module would keep the protocol.
             OpenController("Garage controller");
-            host.Run(form => { WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, "ioSmart PELRERIA SSF Format"); return true; });
+            ChooseReaderType();
             for (var protocol = 0; protocol < Protocols.Length; protocol++)
             {
-                host.Run((form, p) => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(Protocols[p]); return true; }, protocol);
-                host.WaitFor(form => Configuration(form).PreviousReaderProtocolIndex == Configuration(form).SelectedReaderProtocolIndex);
-                host.Run((form, p) =>
-                {
-                    var view = (ControllerView)Top(form);
-                    view.tabularContentControl.SetActive(new[] { view.ioSmartRowIndex, view.osdpRowIndex, view.osdpIoSmartRowIndex }[p]);
-                    WebUiHost.Field<NButton>(ReaderTab(form, p), "addButton").DoClick();
-                    var row = ReaderRow(form, p);
-                    WebUiHost.Field<CTextBox>(row, "serialNumberTextBox").Text = SerialNumbers[p];
-                    WebUiHost.Field<CComboBox>(row, "doorComboBox").SelectedIndex = 2;
-                    if (p > 0)
-                    {
-                        WebUiHost.Field<CComboBox>(row, "addressComboBox").SelectedIndex = 2;
-                    }
-
-                    return true;
-                }, protocol);
+                AddReader(protocol);
                 Save();
 
                 OpenController("Garage controller");
@@ -358,21 +371,10 @@ namespace Renvenor.Tests.WebUI
             }
 
             OpenController("Pier controller");
-            host.Run(form => { WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, "ioSmart PELRERIA SSF Format"); return true; });
-            host.Run(form => { Configuration(form).SelectedReaderProtocolIndex = Configuration(form).ReaderProtocol.IndexOf(Protocols[1]); return true; });
-            host.WaitFor(form => Configuration(form).PreviousReaderProtocolIndex == Configuration(form).SelectedReaderProtocolIndex);
-            var offered = host.Run(form =>
-            {
-                var view = (ControllerView)Top(form);
-                view.tabularContentControl.SetActive(view.osdpRowIndex);
-                WebUiHost.Field<NButton>(ReaderTab(form, 1), "addButton").DoClick();
-                var row = ReaderRow(form, 1);
-                WebUiHost.Field<CTextBox>(row, "serialNumberTextBox").Text = SerialNumbers[1];
-                WebUiHost.Field<CComboBox>(row, "addressComboBox").SelectedIndex = 2;
-                var doors = WebUiHost.Field<CComboBox>(row, "doorComboBox");
-                doors.SelectedIndex = 2;
-                return Controller(form).GetMaxDoorReaders() + "|" + string.Join(", ", doors.Items.Select(i => i.Tag).OfType<DoorFieldModel>().Select(d => d.Description));
-            });
+            ChooseReaderType();
+            AddReader(1);
+            var offered = host.Run(form => Controller(form).GetMaxDoorReaders() + "|"
+                + string.Join(", ", WebUiHost.Field<CComboBox>(ReaderRow(form, 1), "doorComboBox").Items.Select(i => i.Tag).OfType<DoorFieldModel>().Select(d => d.Description)));
             Assert.Equal("2|Pier gate, Pier wicket", offered);
             Save();
 
