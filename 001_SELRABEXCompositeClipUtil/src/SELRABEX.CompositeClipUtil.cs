@@ -456,8 +456,11 @@ public partial class CompositeClipBuilder : IDisposable
 	protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// The handle is released only on explicit disposal. There is no finalizer path.
-		if (disposing)
+		if (disposing && m_builder != null)
+		{
 			CcuClose(m_builder);
+			m_builder = null;
+		}
 	}
 	public void Dispose()
 	{
@@ -668,8 +671,11 @@ public partial class IncidentClipBuilder : IDisposable
 	}
 	protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (disposing)
+		if (disposing && m_builder != null)
+		{
 			CcuIncidentBuilderClose(m_builder);
+			m_builder = null;
+		}
 	}
 	public void Dispose()
 	{
