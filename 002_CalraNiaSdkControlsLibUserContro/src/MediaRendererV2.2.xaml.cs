@@ -170,9 +170,9 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
 
             var ret = MediaResultCode.Unknown;
 
+            GCHandle pixelHandle = default(GCHandle);
             try
             {
-                GCHandle pixelHandle;
                 // The buffer is pinned so the garbage collector cannot move it while the player
                 // reads from the raw address. The player receives only a pointer and the width and
                 // height, so the buffer must hold at least width * height * 3 bytes for RGB, for
@@ -188,15 +188,20 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                 rc = _videoControlInstance.SetBitMask(paneId, PixelPtr.ToInt32(), width, height);
 
                 ret = GetMediaResultCode(rc);
-                // Free runs only when the player call returns normally; if an exception is thrown
-                // first, this line is skipped.
-                pixelHandle.Free();
 
             }
             catch (Exception ex)
             {
                 SOLRINIXControlsLibTrace.WriteException(ex);
                 ret = SOLRINIXControlsLibTrace.GetExceptionResultCode(ex);
+            }
+            finally
+            {
+                // Free runs on every path, including when an exception is thrown first.
+                if (pixelHandle.IsAllocated)
+                {
+                    pixelHandle.Free();
+                }
             }
 
             return ret;
