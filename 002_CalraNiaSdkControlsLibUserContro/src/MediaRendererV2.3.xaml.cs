@@ -343,7 +343,7 @@ namespace CalraNia.Sdk.ControlsLib.UserControls
                         this._videoControlEventCookie);
 
                     // remove the child
-                    DisposeAxControl(this._videoControl);
+                    this.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() => DisposeAxControl(this._videoControl)));
 
                     // release all waiting tasks
                     this._dataAvailableTask.Dispose();
