@@ -75,16 +75,15 @@ namespace ApplicationFramework.EnterpriseLibrary
                         Directory.CreateDirectory(archivesFolderPath);
                     }
 
-                    fileDestinationPath = Path.Combine(archivesFolderPath, fileNameAndPath.Key + _fileLoggingConfigurationService.FileExtension);
+                    fileDestinationPath = Path.Combine(archivesFolderPath, fileNameAndPath.Key.Replace(_baseFileName, "EntraPass-LDAP") + _fileLoggingConfigurationService.FileExtension);
 
                     // An existing archive file with the same name leaves the source in place; it
                     // is checked again on every write.
                     if (!File.Exists(fileDestinationPath))
                     {
-                        // The destination name has the base name replaced, so the existence check
-                        // above tests a different path from the one copied to. Copy then delete,
+                        // The destination file name has the base name replaced. Copy then delete,
                         // so a failed copy leaves the source.
-                        File.Copy(fileNameAndPath.Value, fileDestinationPath.Replace(_baseFileName, "EntraPass-LDAP"));
+                        File.Copy(fileNameAndPath.Value, fileDestinationPath);
                         File.Delete(fileNameAndPath.Value);
                     }
                 }
