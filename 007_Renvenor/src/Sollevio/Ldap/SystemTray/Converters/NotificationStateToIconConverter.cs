@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Windows.Data;
 using Renvenor.Entrapass.Ldap.Interop;
 
@@ -43,12 +44,24 @@ namespace Renvenor.Entrapass.Ldap.SystemTray.Converters
 
             // The chosen path must point to a readable image file, otherwise the Bitmap
             // constructor throws.
-            var trayIconBitmap = new Bitmap(iconPath);
-            var hIcon = trayIconBitmap.GetHicon();
-
-            // The icon wraps the handle from GetHicon rather than owning a copy of the image.
-            return Icon.FromHandle(hIcon);
+            using (var trayIconBitmap = new Bitmap(iconPath))
+            {
+                var hIcon = trayIconBitmap.GetHicon();
+                try
+                {
+                    // The returned icon owns a copy of the handle from GetHicon.
+                    using (var wrapper = Icon.FromHandle(hIcon))
+                        return (Icon) wrapper.Clone();
+                }
+                finally
+                {
+                    DestroyIcon(hIcon);
+                }
+            }
         }
+
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
