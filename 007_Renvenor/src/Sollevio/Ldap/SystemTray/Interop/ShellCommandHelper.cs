@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Diagnostics;
 
 namespace Renvenor.Entrapass.Ldap.SystemTray.Interop
@@ -8,6 +10,8 @@ namespace Renvenor.Entrapass.Ldap.SystemTray.Interop
     /// </summary>
     public static class ShellCommandHelper
     {
+        // Win32 ERROR_CANCELLED, raised when the user declines the elevation prompt.
+        private const int ErrorCancelled = 1223;
         public static void Execute(string command)
         {
             var procInfo = new ProcessStartInfo("cmd.exe")
@@ -20,7 +24,16 @@ namespace Renvenor.Entrapass.Ldap.SystemTray.Interop
             };
 
             // Returns without waiting for the command to finish.
-            Process.Start(procInfo);
+            // A declined elevation prompt is raised as the InvalidOperationException that callers
+            // catch, with the Win32Exception inside, as ServiceController reports its failures.
+            try
+            {
+                Process.Start(procInfo);
+            }
+            catch (Win32Exception ex) when (ex.NativeErrorCode == ErrorCancelled)
+            {
+                throw new InvalidOperationException(ex.Message, ex);
+            }
         }
     }
 }
