@@ -22,7 +22,7 @@ namespace Renvenor.Entrapass.Web.Business.Models
 				sectionCustomization = new SectionCustomization();
 			}
 			// Duplicates are skipped, so each ID is pinned at most once.
-			if (!sectionCustomization.Pinned.Any(i => i == value))
+			if (!GetPinnedList(sectionCustomization).Any(i => i == value))
 			{
 				var pinned = GetPinnedList(sectionCustomization);
 				pinned.Add(value);
