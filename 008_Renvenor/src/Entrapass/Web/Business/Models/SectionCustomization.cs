@@ -81,8 +81,8 @@ namespace Renvenor.Entrapass.Web.Business.Models
 				case NotifyCollectionChangedAction.Add:
 					// Only the first new item is read, so a change that adds several IDs at once
 					// reports just one. An ID added straight to Monitored without a name entry
-					// makes the name lookup fail.
-					AddedToMonitored?.Invoke(null, new MonitoredCollectionChangedEventArgs((int)e.NewItems[0], MonitoredDeviceCollection.Where(w => w.DeviceID == (int)e.NewItems[0]).FirstOrDefault().DeviceName, ComponentType, SubComponentType));
+					// is reported with an empty name.
+					AddedToMonitored?.Invoke(null, new MonitoredCollectionChangedEventArgs((int)e.NewItems[0], MonitoredDeviceCollection.Where(w => w.DeviceID == (int)e.NewItems[0]).FirstOrDefault()?.DeviceName ?? string.Empty, ComponentType, SubComponentType));
 					break;
 				case NotifyCollectionChangedAction.Remove:
 					// No name is passed on removal, and the sender is null for both events.
