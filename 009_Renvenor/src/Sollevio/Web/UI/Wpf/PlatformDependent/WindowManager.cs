@@ -136,9 +136,9 @@ namespace Renvenor.Sollevio.Web.UI.Wpf.PlatformDependent
                 {
                     if(model.WindowStartPosition == ENWindowStartPosition.CenterScreen)
                     {
-                        // Counts as off-screen when the window's left or top lies above or left of
-                        // the working area of every screen; only the top-left corner is tested.
-                        bool allScreensOutside = Screen.AllScreens.All(s => s.WorkingArea.Left > window.Left || s.WorkingArea.Top > window.Top);
+                        // Counts as off-screen when the window's left or top lies outside the
+                        // working area of every screen; only the top-left corner is tested.
+                        bool allScreensOutside = Screen.AllScreens.All(s => s.WorkingArea.Left > window.Left || s.WorkingArea.Top > window.Top || s.WorkingArea.Right <= window.Left || s.WorkingArea.Bottom <= window.Top);
                         if (allScreensOutside)
                         {
                             Screen singleScreen = Screen.PrimaryScreen;
@@ -147,10 +147,12 @@ namespace Renvenor.Sollevio.Web.UI.Wpf.PlatformDependent
                             // 1920 and a 400-wide window, X is 960 - 200 = 760.
                             model.XPosition = (singleScreen.WorkingArea.Left + singleScreen.WorkingArea.Width) / 2 - window.Width / 2;
                             model.YPosition = (singleScreen.WorkingArea.Top + singleScreen.WorkingArea.Height) / 2 - window.Height / 2;
+                            window.Left = model.XPosition.Value;
+                            window.Top = model.YPosition.Value;
                         }
                     }
-                    // The centred values go only into the model, and Left and Top were set before
-                    // this point, so this call does not place the window at them.
+                    // The centred values are copied to Left and Top above, so this call places
+                    // the window at them.
                     window.Show();
                 }
             });
