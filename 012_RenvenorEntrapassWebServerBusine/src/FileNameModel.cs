@@ -76,7 +76,7 @@ namespace Renvenor.Entrapass.Web.Server.Business.Models
                 model.ApplicationName = parts[0];
             }
 
-            if (parts.Length > 2)
+            if (parts.Length > 3)
             {
                 var encodedPart = parts[2];
                 // Text after the first space is dropped, as in a copy name like "xyz (1)".
