@@ -145,7 +145,7 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
                 var deletedCards = deleted.AsEnumerable();
 
                 deletedCards =
-                    deletedCards.Where(x => x.WhenChanged >= configuration.LastSync.GetValueOrDefault(new DateTime(1901)))
+                    deletedCards.Where(x => x.WhenChanged.ToLocalTime() >= configuration.LastSync.GetValueOrDefault(new DateTime(1901)))
                                 .GroupBy(x => x.SamAccountName)
                                 .Select(g => g.OrderByDescending(i => i.WhenChanged).First());
                 DeletedCards = MapDeletedLdapUserToModel(deletedCards, configuration.ActiveDirectoryId);
