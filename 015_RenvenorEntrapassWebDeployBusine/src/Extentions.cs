@@ -24,7 +24,7 @@ namespace Renvenor.Entrapass.WebDeploy.Business.IISManager
                 filesCollection.AddAt(0, filesCollection.CreateElement("clear"));
                 ConfigurationElement fileElement = filesCollection.CreateElement("add");
                 fileElement["value"] = document;
-                filesCollection.AddAt(0, fileElement);
+                filesCollection.AddAt(1, fileElement);
                 LogHelper.WriteLog("Default document has been set");
             }
             catch (Exception ex)

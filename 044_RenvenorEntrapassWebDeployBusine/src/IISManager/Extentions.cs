@@ -27,8 +27,8 @@ namespace Renvenor.Entrapass.WebDeploy.Business.IISManager
 
                 ConfigurationElement addElement = filesCollection.CreateElement("add");
                 addElement["value"] = document;
-                // Put at index 0, ahead of the clear element.
-                filesCollection.AddAt(0, addElement);
+                // Put at index 1, after the clear element.
+                filesCollection.AddAt(1, addElement);
                 LogHelper.WriteLog("Default document has been set");
             }
             catch (Exception ex)
