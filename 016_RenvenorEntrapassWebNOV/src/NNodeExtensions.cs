@@ -227,7 +227,7 @@ namespace Renvenor.Entrapass.Web.NOV
                 sumWidth += sumWidthMiddle;
                 sumWidth = sumWidth > sumWidthOthers ? sumWidth : sumWidthOthers;
             }
-            else if (node is NPanel nPanel && nPanel.Visibility != ENVisibility.Collapsed)
+            else if (node is NPanel nPanel && !(node is NSingleVisiblePanel) && !(node is NWrapFlowPanel) && nPanel.Visibility != ENVisibility.Collapsed)
             {
                 var children = nPanel.GetChildren(new NotVisibilityCollapsedFilter());
 
@@ -245,7 +245,7 @@ namespace Renvenor.Entrapass.Web.NOV
             else if (node is NSingleVisiblePanel nSingleVisiblePanel)
             {
                 // Only the shown child is measured.
-                sumWidth = GetNodeWidth(nSingleVisiblePanel.GetChildAt(nSingleVisiblePanel.VisibleIndex));
+                sumWidth = GetNodeWidth(nSingleVisiblePanel.VisibleElement);
             }
             else if (node is NWrapFlowPanel)
             {
@@ -395,7 +395,7 @@ namespace Renvenor.Entrapass.Web.NOV
                 sumHeight += sumHeightLeftRight;
                 sumHeight = sumHeight > sumHeightOthers ? sumHeight : sumHeightOthers;
             }
-            else if (node is NPanel nPanel && nPanel.Visibility != ENVisibility.Collapsed)
+            else if (node is NPanel nPanel && !(node is NSingleVisiblePanel) && !(node is NTableFlowPanel) && !(node is NWrapFlowPanel) && nPanel.Visibility != ENVisibility.Collapsed)
             {
                 var children = nPanel.GetChildren(new NotVisibilityCollapsedFilter());
 
@@ -410,7 +410,7 @@ namespace Renvenor.Entrapass.Web.NOV
             }
             else if (node is NSingleVisiblePanel nSingleVisiblePanel)
             {
-                sumHeight = GetNodeHeight(nSingleVisiblePanel.GetChildAt(nSingleVisiblePanel.VisibleIndex));
+                sumHeight = GetNodeHeight(nSingleVisiblePanel.VisibleElement);
             }
             else if (node is NTableFlowPanel)
             {

@@ -104,5 +104,16 @@ namespace Renvenor.Tests.Nov
             Assert.Equal(10 + 20 + 5 + 4, panel.GetNodeWidth());
             Assert.Equal(6 + 4, panel.GetNodeHeight());
         }
+
+        [Fact]
+        public void NodeSizeOfASingleVisiblePanelIsItsShownChilds()
+        {
+            var panel = new NSingleVisiblePanel();
+            panel.Add(new NLabel { PreferredWidth = 10, PreferredHeight = 4 });
+            panel.Add(new NLabel { PreferredWidth = 20, PreferredHeight = 6 });
+
+            Assert.Equal(10, panel.GetNodeWidth());
+            Assert.Equal(4, panel.GetNodeHeight());
+        }
     }
 }
