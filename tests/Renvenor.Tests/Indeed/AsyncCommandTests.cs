@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reactive.Linq;
 using System.Threading;
 using System.Windows.Input;
 using Indeed;
@@ -29,6 +30,30 @@ namespace Renvenor.Tests.Indeed
                         }));
                 }
             }
+        }
+
+        private class RefusedCardViewModel : ViewModelBase
+        {
+            public ICommand SaveCommand
+            {
+                get
+                {
+                    return CommandProvider.GetAsync<int>("SaveCommand", builder => builder
+                        .Execute(() => Observable.Throw<int>(new InvalidOperationException("Card number already used")).AsAsyncData()));
+                }
+            }
+        }
+
+        [Fact]
+        public void AsyncCommandIsNoLongerBusyAfterItsActionFails()
+        {
+            var command = new RefusedCardViewModel().SaveCommand;
+            var idle = new ManualResetEventSlim();
+            ((IAsyncCommand)command).IsBusy.Skip(1).Where(b => !b).Subscribe(_ => idle.Set());
+
+            command.Execute(null);
+
+            Assert.True(idle.Wait(TimeSpan.FromSeconds(10)));
         }
 
         [Fact]

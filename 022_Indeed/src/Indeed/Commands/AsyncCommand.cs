@@ -28,7 +28,7 @@ namespace Indeed.Commands
 		public override void Execute(Object parameter = null)
 		{
 			// Busy goes true before action runs. It goes false after each value the IAsyncData
-			// produces, before the callback sees that value.
+			// produces, before the callback sees that value, and when it ends or fails while busy.
 			if (CanExecute(parameter))
 			{
 
@@ -36,6 +36,7 @@ namespace Indeed.Commands
 					.SelectMany(_ => action())
 					.Do(_ => isBusy.OnNext(false))
 					.Do(a => CallbackPredicate.SafeExecute(a))
+					.Finally(() => { if (isBusy.Value) isBusy.OnNext(false); })
 					.SilentSubscribe();
 			}
 		}
@@ -62,7 +63,7 @@ namespace Indeed.Commands
 		}
 
 		/// <summary>
-		/// A null parameter counts as executable without consulting base.CanExecute. A non-null
+		/// A null parameter is checked with base.CanExecute like a parameter of type T. A non-null
 		/// parameter of another type throws instead of returning false.
 		/// </summary>
 		public override Boolean CanExecute(Object parameter = null)
@@ -70,8 +71,7 @@ namespace Indeed.Commands
 			if (parameter != null && !(parameter is T))
 				throw new ArgumentException("The type of the parameter is not the same as the type of the Command");
 
-			return parameter == null ||
-				(parameter is T && base.CanExecute(parameter));
+			return (parameter == null || parameter is T) && base.CanExecute(parameter);
 		}
 
 		public override void Execute(Object parameter = null)
@@ -81,9 +81,10 @@ namespace Indeed.Commands
 				// Same busy and callback order as the single-type command. The parameter is cast
 				// to T when the action is invoked.
 				Observable.Start(() => isBusy.OnNext(true))
-					.SelectMany(_ => action((T)parameter))
+					.SelectMany(_ => action(parameter == null ? default(T) : (T)parameter))
 					.Do(_ => isBusy.OnNext(false))
 					.Do(a => CallbackPredicate.SafeExecute(a))
+					.Finally(() => { if (isBusy.Value) isBusy.OnNext(false); })
 					.SilentSubscribe();
 			}
 		}

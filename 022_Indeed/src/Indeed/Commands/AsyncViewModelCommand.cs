@@ -34,12 +34,13 @@ namespace Indeed.Commands
             if (CanExecute(parameter))
             {
                 // Busy is raised before the view model is subscribed and lowered when a value
-                // arrives, before the callback runs. A load that ends without a value leaves
-                // IsBusy true.
+                // arrives, before the callback runs. A load that ends without a value lowers it
+                // when it ends.
                 Observable.Start(() => isBusy.OnNext(true))
                           .SelectMany(_ => viewModel)
                           .Do(_ => isBusy.OnNext(false))
                           .Do(a => CallbackPredicate.SafeExecute(a))
+                          .Finally(() => { if (isBusy.Value) isBusy.OnNext(false); })
                           .SilentSubscribe();
             }
         }
