@@ -41,18 +41,17 @@ namespace Indeed.Commands
                 throw new ArgumentException("The type of the parameter is not the same as the type of the Command");
             }
 
-            // A null parameter always reports true and skips both the predicate and the base
-            // condition.
-            return (parameter == null || (parameter is T && canExecute((T)parameter) && base.CanExecute(parameter)));
+            // A null parameter is checked as the default value of T against both the predicate and
+            // the base condition.
+            return (canExecute(parameter is T ? (T)parameter : default(T)) && base.CanExecute(parameter));
         }
 
         public override void Execute(object parameter = null)
         {
             if (CanExecute(parameter))
             {
-                // With a null parameter and a value-type T, this cast throws
-                // NullReferenceException.
-                action((T)parameter);
+                // With a null parameter, the default value of T is passed.
+                action(parameter is T ? (T)parameter : default(T));
             }
         }
     }
