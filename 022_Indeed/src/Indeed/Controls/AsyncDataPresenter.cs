@@ -163,6 +163,7 @@ namespace Indeed.Controls
             // this control.
             disposable.MayDo(d => d.Dispose());
             disposable = new CompositeDisposable();
+            if (ViewModel == null) return;
 
             // Values are moved onto the dispatcher because Content can only be set on the UI
             // thread.
