@@ -48,9 +48,9 @@ namespace Indeed.DataStorage
             if (IsInDesignMode())
 				return new MemoryStorage();
 
-			// Kinds whose underlying value is 2 or less resolve to null rather than a registered
+			// Kinds whose underlying value is below 2 resolve to null rather than a registered
 			// storage.
-			return (int)type <= 2
+			return (int)type < 2
 				? null : ServiceProvider.Instance.ResolveNamed<IDataStorage>(type.ToString());
         }
     }
