@@ -99,9 +99,9 @@ namespace Indeed.Query
             // still null and gets generated here.
             var boundaryStr = Boundary;
             var boundaryBytes = Encoding.UTF8.GetBytes("--" + boundaryStr + "\r\n");  // Seperates the parts.
-            // The closing delimiter is the boundary followed by two dashes; its leading CRLF ends
-            // the content of the last part.
-            var footerBytes = Encoding.UTF8.GetBytes("\r\n--" + boundaryStr + "--\r\n");   // Ending boundary.
+            // The closing delimiter is the boundary followed by two dashes; each part already ends
+            // with CRLF.
+            var footerBytes = Encoding.UTF8.GetBytes("--" + boundaryStr + "--\r\n");   // Ending boundary.
 
             // The whole body is buffered in memory, so large files cost their full size in memory.
             var requestStream = new MemoryStream();
@@ -147,6 +147,7 @@ namespace Indeed.Query
                 // Copies from the stream's current position to its end; the caller's stream is
                 // neither rewound nor disposed, and a null stream throws here.
                 part.Stream.CopyTo(requestStream);  // The file contents.
+                requestStream.Write(new byte[] { 13, 10 }, 0, 2);  // Ends the part, so the next boundary starts on its own line.
             }
 
             // Write the end portion of the request and return.
