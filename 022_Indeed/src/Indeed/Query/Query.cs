@@ -7,6 +7,7 @@ using System.Reactive.Linq;
 using System.Text;
 using System.Diagnostics;
 using System.Net.Browser;
+using System.Web;
 using System;
 
 namespace Indeed.Query
@@ -79,11 +80,11 @@ namespace Indeed.Query
                 // second subscription to a POST would reuse a disposed stream.
                 var builderStream = builder.GetRequestStream();
 
-                // Form parameters are written only if the builder supplied no body; values are not
-                // URL-encoded here.
+                // Form parameters are written only if the builder supplied no body; keys and values
+                // are form-encoded here, as Param encodes query values.
                 if (builderStream.Length == 0 && builder.PayloadParameters.Any())
                 {
-                    var requestString = string.Join("&", builder.PayloadParameters.Select(kvp => string.Format("{0}={1}", kvp.Key, kvp.Value)));
+                    var requestString = string.Join("&", builder.PayloadParameters.Select(kvp => string.Format("{0}={1}", HttpUtility.UrlEncode(kvp.Key), HttpUtility.UrlEncode(kvp.Value))));
                     var bytes = Encoding.UTF8.GetBytes(requestString);
                     builderStream.Write(bytes, 0, bytes.Length);
                     // Rewinds so the copy below sends from the start.
