@@ -80,7 +80,7 @@ namespace Indeed.ViewModels
         /// </summary>
         void IAsyncDataViewModel.SilentRefresh()
         {
-            factory().Subscribe();
+            factory().Subscribe(v => valueSubject.OnNext(new AsyncDataViewModelValue<T>(v)));
         }
 
         void Empty(T v)       => statusSubject.OnNext(AsyncDataStatus.Empty);
