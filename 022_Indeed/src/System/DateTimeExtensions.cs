@@ -3,20 +3,19 @@ namespace System
 	public static class DateTimeExtensions
 	{
 		/// <summary>
-		/// The epoch is 1970-01-01 taken as UTC and converted to local time, so a local date is
+		/// The date is converted to UTC and measured from the 1970-01-01 UTC epoch, so a local date is
 		/// measured in true Unix seconds. The cast truncates fractions and overflows Int32 after
 		/// early 2038.
 		/// </summary>
 		public static Int32 ToUnixTime(this DateTime date)
 		{
-			return (Int32)(date - new DateTime(1970, 1, 1).ToLocalTime()).TotalSeconds;
+			return (Int32)(date.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
 		}
 
 		public static DateTime FromUnixTime(this Double timestamp)
 		{
-			var epoch = new DateTime(1970, 1, 1);
-			epoch = epoch.ToLocalTime();
-			return epoch.AddSeconds(timestamp);
+			var epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+			return epoch.AddSeconds(timestamp).ToLocalTime();
 		}
 
 		/// <summary>
