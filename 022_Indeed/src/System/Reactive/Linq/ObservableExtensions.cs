@@ -176,7 +176,7 @@ namespace System.Reactive.Linq
 		public static IDisposable SubscribeWithBasicErrorHandling<T>(this IObservable<T> observable, Action<T> onNext, Action onCompleted, String errorMessage)
 		{
 			Action<Exception> onError = err =>
-				ServiceProvider.Instance.Resolve<IMessengingService>().Show(err.StackTrace, err.Message, MessageBoxButton.OK);
+				ServiceProvider.Instance.Resolve<IMessengingService>().Show(errorMessage, err.Message, MessageBoxButton.OK);
 
 			return observable.Subscribe(onNext, onError, onCompleted);
 		}
