@@ -18,11 +18,11 @@ namespace System.Windows.Controls
          var bitmap = new BitmapImage{UriSource = uri, CreateOptions = options};
          var loaded = Observable.Create<Unit>(o=>
                           {
-                             // An ImageFailed exception is thrown inside the event handler, not
+                             // An ImageFailed exception is thrown inside the event handler and
                              // sent to observer o.
                              Observable.FromEventPattern<ExceptionRoutedEventArgs>(bitmap, "ImageFailed").Take(1)
                                 .Do(e => { throw e.EventArgs.ErrorException; })
-                                .Subscribe();
+                                .Subscribe(_ => { }, o.OnError);
                              return Observable.FromEventPattern<RoutedEventArgs>(bitmap, "ImageOpened").Select(_=>Unit.Default).AsAsyncData().Subscribe(o);
                           });
          image.Source = bitmap;
