@@ -35,8 +35,9 @@ namespace System.Windows.Controls
                         o => service.Navigated -= o
                         )
                      .Where(e => e.EventArgs.Content == page)
+                     .CombineLatest<EventPattern<NavigationEventArgs>, Unit, EventPattern<NavigationEventArgs>>(page.ObserveLoaded(), (a, __) => a)
+                     .DistinctUntilChanged()
                      .Select(a => page.NavigationContext)
-                     .CombineLatest<NavigationContext, Unit, NavigationContext>(page.ObserveLoaded(), (a, __) => a)
                      .Subscribe(c =>
                      {
                          vm.NavigationContext = new PageNavigationContext(c);
