@@ -72,12 +72,16 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
                     {
                         // The worker stays in the queue while it runs, so IsInQueue still reports
                         // its directory and a second request for it is ignored.
-                        while (_ldapSynchronizeWorkerQueue.Any())
+                        while (HasQueuedWorkers())
                         {
                             try
                             {
                                 // retrieve first in the queue without dequeueing it
-                                var ldapSynchronizeWorker = _ldapSynchronizeWorkerQueue.Peek();
+                                ILdapSynchronizeWorker ldapSynchronizeWorker;
+                                lock (_ldapSynchronizeWorkerQueue)
+                                {
+                                    ldapSynchronizeWorker = _ldapSynchronizeWorkerQueue.Peek();
+                                }
 
                                 // Assigning to the serial disposable drops the previous worker's
                                 // state subscription, so only the current worker feeds the shared
@@ -94,7 +98,10 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
                             finally
                             {
                                 //reliably dequeue first, in case of exception
-                                _ldapSynchronizeWorkerQueue.Dequeue();
+                                lock (_ldapSynchronizeWorkerQueue)
+                                {
+                                    _ldapSynchronizeWorkerQueue.Dequeue();
+                                }
                             }
                         }
                     }
@@ -131,16 +138,20 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
         {
             // One request per directory identifier at a time; a duplicate gets a disposable that
             // does nothing, so it cannot cancel the request already queued.
-            if (IsInQueue(ldapConfiguration.ActiveDirectoryId))
+            ILdapSynchronizeWorker ldapSynchronizeWorker;
+            lock (_ldapSynchronizeWorkerQueue)
             {
-                return Disposable.Empty;
+                if (IsInQueue(ldapConfiguration.ActiveDirectoryId))
+                {
+                    return Disposable.Empty;
+                }
+
+                ldapSynchronizeWorker = _ldapSynchronizeWorkerFactoryService.CreateLdapSynchronizeWorker(ldapConfiguration);
+
+                // The worker is enqueued before its task starts, so the draining loop is sure to see
+                // it.
+                _ldapSynchronizeWorkerQueue.Enqueue(ldapSynchronizeWorker);
             }
-
-            ILdapSynchronizeWorker ldapSynchronizeWorker = _ldapSynchronizeWorkerFactoryService.CreateLdapSynchronizeWorker(ldapConfiguration);
-
-            // The worker is enqueued before its task starts, so the draining loop is sure to see
-            // it.
-            _ldapSynchronizeWorkerQueue.Enqueue(ldapSynchronizeWorker);
 
             // Prepare and register a task for this synchronization process (synchronization cancellation is included by LdapSynchronizeWorker.Synchronize(CancellationToken) method)
             Observable.FromAsync(StartScheduleSynchronisationAsync)
@@ -157,7 +168,21 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
         /// </summary>
         /// <param name="activeDirectoryId">The active directory identifier.</param>
         /// <returns>Logic value that indicates if an item is in queue.</returns>
-        public Boolean IsInQueue(Int32 activeDirectoryId) => _ldapSynchronizeWorkerQueue.Any(w => w.ActiveDirectoryId == activeDirectoryId);
+        public Boolean IsInQueue(Int32 activeDirectoryId)
+        {
+            lock (_ldapSynchronizeWorkerQueue)
+            {
+                return _ldapSynchronizeWorkerQueue.Any(w => w.ActiveDirectoryId == activeDirectoryId);
+            }
+        }
+
+        private Boolean HasQueuedWorkers()
+        {
+            lock (_ldapSynchronizeWorkerQueue)
+            {
+                return _ldapSynchronizeWorkerQueue.Count > 0;
+            }
+        }
 
         /// <inheritdoc />
         public void Dispose()
