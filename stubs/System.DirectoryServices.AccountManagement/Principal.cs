@@ -108,6 +108,8 @@ namespace System.DirectoryServices.AccountManagement
 
         public string SamAccountName => Text("sAMAccountName");
 
+        public string DistinguishedName => Text("distinguishedName");
+
         public Guid? Guid => _result.Properties["objectGUID"].Cast<object>().FirstOrDefault() is byte[] guid ? new Guid(guid) : (Guid?)null;
 
         internal IEnumerable<string> Values(string name)

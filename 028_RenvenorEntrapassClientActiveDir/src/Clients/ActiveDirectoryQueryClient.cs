@@ -190,6 +190,13 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Clients
         private IEnumerable<RenvenorUserPrincipal> GetUsersFromGroupRecursively(PrincipalContext context, DirectoryEntry ldapConnection, GroupPrincipal groupPrincipal,
             RenvenorGroupPrincipalMetaData[] groupMetaDatas, Func<DateTime, bool> predicate = null)
         {
+            var ancestorGroups = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { groupPrincipal.DistinguishedName };
+            return GetUsersFromGroupRecursively(context, ldapConnection, groupPrincipal, groupMetaDatas, predicate, ancestorGroups);
+        }
+
+        private IEnumerable<RenvenorUserPrincipal> GetUsersFromGroupRecursively(PrincipalContext context, DirectoryEntry ldapConnection, GroupPrincipal groupPrincipal,
+            RenvenorGroupPrincipalMetaData[] groupMetaDatas, Func<DateTime, bool> predicate, HashSet<string> ancestorGroups)
+        {
             var users = new List<RenvenorUserPrincipal>();
             var currentGroupUsers = new List<RenvenorUserPrincipal>();
 
@@ -199,11 +206,14 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Clients
                 {
                     case "group":
                         var childGroup = principal as GroupPrincipal;
+                        if (!ancestorGroups.Add(childGroup.DistinguishedName))
+                            break;
                         // The metadata is filtered by the same date predicate. A nested group is
                         // therefore never null here, even when nothing in it changed, so its user
                         // branch still runs.
                         var childGroupMetaDatas = GetGroupMetaDatas(ldapConnection, childGroup, predicate);
-                        users.AddRange(GetUsersFromGroupRecursively(context, ldapConnection, childGroup, childGroupMetaDatas, predicate));
+                        users.AddRange(GetUsersFromGroupRecursively(context, ldapConnection, childGroup, childGroupMetaDatas, predicate, ancestorGroups));
+                        ancestorGroups.Remove(childGroup.DistinguishedName);
                         break;
                     case "user":
                         if (groupMetaDatas != null)
@@ -239,6 +249,8 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Clients
                     new[] { "msDS-ReplValueMetaData" }))
             {
                 var result = searcher.FindOne();
+                if (result == null)
+                    return new RenvenorGroupPrincipalMetaData[0];
 
                 return result.Properties["msDS-ReplValueMetaData"]
                              .Cast<string>()

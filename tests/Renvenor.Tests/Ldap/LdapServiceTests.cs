@@ -64,6 +64,20 @@ namespace Renvenor.Tests.Ldap
         }
 
         [Fact]
+        public void SynchronisesGroupsThatContainEachOther()
+        {
+            using (var host = new LdapServiceHost(true, 3))
+            {
+                LdapServiceHost.WaitFor(() => Operators(host).Length == 2, "the first synchronisation");
+                // Guards, a member of EntraPass, gets EntraPass as a member in turn.
+                host.Modify("dn: cn=Guards,dc=renvenor,dc=test\nchangetype: modify\nadd: member\nmember: cn=EntraPass,dc=renvenor,dc=test\n");
+                RenameBob(host);
+                LdapServiceHost.WaitFor(() => Operator(host, "Robert Stone") != null, "a synchronisation through the nested groups");
+                Assert.Equal(2, Operators(host).Length);
+            }
+        }
+
+        [Fact]
         public void FollowsAConfigurationChangedOnTheServer()
         {
             using (var host = new LdapServiceHost(false, 3600))

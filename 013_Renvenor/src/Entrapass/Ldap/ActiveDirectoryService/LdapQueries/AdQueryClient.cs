@@ -281,8 +281,10 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
             DirectoryEntry ldapConnection,
             GroupPrincipal groupPrincipal,
             RenvenorGroupPrincipalMetaData[] groupMetaDatas,
-            Func<DateTime, bool> predicate = null)
+            Func<DateTime, bool> predicate = null,
+            HashSet<string> ancestorGroups = null)
         {
+            ancestorGroups = ancestorGroups ?? new HashSet<string>(StringComparer.OrdinalIgnoreCase) { groupPrincipal.DistinguishedName };
             var allSubGroupsUsers = new List<RenvenorUserPrincipal>();
             var currentGroupUsers = new List<RenvenorUserPrincipal>();
 
@@ -292,8 +294,14 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
                 {
                     case "group":
                         var gp = p as GroupPrincipal;
+                        if (!ancestorGroups.Add(gp.DistinguishedName))
+                        {
+                            break;
+                        }
+
                         var mds = GetGroupMetaDatas(ldapConnection, gp, predicate);
-                        allSubGroupsUsers.AddRange(GetUsersFromGroupRecursively(context, ldapConnection, gp, mds, predicate));
+                        allSubGroupsUsers.AddRange(GetUsersFromGroupRecursively(context, ldapConnection, gp, mds, predicate, ancestorGroups));
+                        ancestorGroups.Remove(gp.DistinguishedName);
                         break;
 
                     case "user":
@@ -330,7 +338,13 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
         {
             using (var searcher = new DirectorySearcher(ldapConnection, string.Format(System.Globalization.CultureInfo.InvariantCulture, "(&(objectClass=group)(CN={0}))", EscapeLdapFilterValue(groupPrincipal.Name)), new[] { "msDS-ReplValueMetaData" }))
             {
-                return searcher.FindOne().Properties["msDS-ReplValueMetaData"].Cast<string>()
+                var result = searcher.FindOne();
+                if (result == null)
+                {
+                    return new RenvenorGroupPrincipalMetaData[0];
+                }
+
+                return result.Properties["msDS-ReplValueMetaData"].Cast<string>()
                     .Select(xmlStringMetaData => new RenvenorGroupPrincipalMetaData(xmlStringMetaData))
                     .Where(metaData =>
                     {
