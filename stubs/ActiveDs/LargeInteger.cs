@@ -12,6 +12,10 @@ namespace ActiveDs
 
     public class LargeInteger : IADsLargeInteger
     {
+        public LargeInteger()
+        {
+        }
+
         public LargeInteger(long value)
         {
             HighPart = (int)(value >> 32);

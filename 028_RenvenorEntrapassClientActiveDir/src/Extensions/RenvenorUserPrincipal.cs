@@ -78,6 +78,25 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Extensions
             return actualValue as byte[];
         }
 
+        /// <summary>
+        /// Returns a large integer attribute as the COM interface, whether it arrives as that
+        /// interface or as a 64-bit number.
+        /// </summary>
+        private ActiveDs.IADsLargeInteger GetLargeInteger(string attribute)
+        {
+            var value = GetProperty<Object>(attribute);
+            if (value is long)
+            {
+                var number = (long)value;
+                return new ActiveDs.LargeInteger
+                {
+                    HighPart = (int)(number >> 32),
+                    LowPart = unchecked((int)number)
+                };
+            }
+            return value as ActiveDs.IADsLargeInteger;
+        }
+
         public string DisplayName => GetProperty<string>(LdapAttributes.DisplayName);
 
 
@@ -101,7 +120,7 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Extensions
         {
             get
             {
-                var largeIntegerToAdDateTime = new ADDateTime(GetProperty<ActiveDs.IADsLargeInteger>(LdapAttributes.PwdLastSet));
+                var largeIntegerToAdDateTime = new ADDateTime(GetLargeInteger(LdapAttributes.PwdLastSet));
 
                 var dateTime = largeIntegerToAdDateTime.AsDateTime;
 
@@ -113,7 +132,7 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Extensions
         {
             get
             {
-                var adDateTime = new ADDateTime(GetProperty<ActiveDs.IADsLargeInteger>(LdapAttributes.AccountExpires));
+                var adDateTime = new ADDateTime(GetLargeInteger(LdapAttributes.AccountExpires));
                 var dateTime = adDateTime.AsDateTime;
 
                 return dateTime;
