@@ -27,9 +27,9 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Filters
         public void DateModified(DateTime value, MatchType mt)
         {
             // format the WhenChanged date as a string to filter on...
-            var dateModifiedString = value.ToString("yyyyMMddHHmmss.0Z");
+            var dateModifiedString = value.ToUniversalTime().ToString("yyyyMMddHHmmss.0Z");
             // The value goes in as a string, so its time is read as UTC by the "Z" suffix; a local
-            // DateTime passed in is not converted first.
+            // DateTime passed in is converted to UTC first.
             AdvancedFilterSet("WhenChanged", dateModifiedString, typeof(string), mt);   
         }
     }
