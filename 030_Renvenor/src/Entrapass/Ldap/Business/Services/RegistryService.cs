@@ -57,9 +57,9 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
 
         private static void SetLogDirectory(SystemInfoModel model)
         {
-            if (model.SystemType != SystemType.NotFound)
+            if (model.SystemType != SystemType.NotFound && model.SystemBaseDirectory != null)
             {
-                // Path.Combine throws when SystemBaseDirectory is null, which happens if the key
+                // The log directory stays unset when SystemBaseDirectory is null, which happens if the key
                 // exists but the value does not.
                 model.LogBaseDirectory = Path.Combine(model.SystemBaseDirectory, "Data", "LDAP_LOG");
             }
