@@ -34,11 +34,14 @@ namespace Renvenor.Entrapass.Ldap.Interop
 
             // A client subscribing twice on the same channel gets AlreadyRegistered, and no second
             // Closed handler is attached.
-            if (!CallbackChannels.Contains(callbackChannel))
+            lock (CallbackChannels)
             {
-                OperationContext.Current.Channel.Closed += Channel_Closed;
-                CallbackChannels.Add(callbackChannel);
-                return SubscriptionResult.Registered;
+                if (!CallbackChannels.Contains(callbackChannel))
+                {
+                    OperationContext.Current.Channel.Closed += Channel_Closed;
+                    CallbackChannels.Add(callbackChannel);
+                    return SubscriptionResult.Registered;
+                }
             }
 
             return SubscriptionResult.AlreadyRegistered;
@@ -54,7 +57,10 @@ namespace Renvenor.Entrapass.Ldap.Interop
 
             // The closing channel is the sender, so removing it by cast drops the matching
             // subscriber; a sender that is not an ICallback removes nothing.
-            CallbackChannels.Remove(sender as ICallback);
+            lock (CallbackChannels)
+            {
+                CallbackChannels.Remove(sender as ICallback);
+            }
         }
 
         /// <summary>
@@ -64,7 +70,13 @@ namespace Renvenor.Entrapass.Ldap.Interop
         protected void Notify<TCallback>(Action<TCallback> notifyAction)
             where TCallback : class
         {
-            CallbackChannels.ForEach(callbackChannel =>
+            List<ICallback> snapshot;
+            lock (CallbackChannels)
+            {
+                snapshot = CallbackChannels.ToList();
+            }
+
+            snapshot.ForEach(callbackChannel =>
             {
                 try
                 {
