@@ -288,9 +288,9 @@ namespace Renvenor.Entrapass.Ldap.WinService.Core
         {
             var synchronizationService = container.Resolve<ILdapSynchronizationService>();
 
-            // This is a blocking wait on the scheduler thread before the schedules start, not an
-            // awaited delay.
-            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(5));
+            // This is an awaited delay before the schedules start, and cancelling the token ends
+            // it without starting them.
+            await Task.Delay(TimeSpan.FromSeconds(5), ct);
 
             synchronizationService.StartSchedules(true);
 
