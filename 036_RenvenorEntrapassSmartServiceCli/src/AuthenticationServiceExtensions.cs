@@ -1,3 +1,5 @@
+using System.Threading;
+using Renvenor.Entrapass.SmartService.Client.Business.Managers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Options.Authentication;
 using Renvenor.Entrapass.SmartService.Client.Business.Services;
@@ -26,9 +28,8 @@ namespace Renvenor.Entrapass.SmartService.Client
     /// <returns>Is login successful</returns>
     public static bool Relogin(this IAuthenticationService service, ISmartService smartService)
     {
-      // Only the authentication service is used to relogin; the session it reuses is the one that
-      // service already holds.
-      return AsyncHelper.RunSync(() => service.ReloginAsync());
+      // Relogin reuses the session held by the given smart service.
+      return AsyncHelper.RunSync(() => new AuthenticationManager(service).ReloginAsync(smartService, default(CancellationToken)));
     }
 
     /// <summary>
