@@ -58,8 +58,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 .ForMember(d => d.FKActionComponent8, o => o.MapFrom(s => s.ActionComponent8Id))
                 .ForMember(d => d.StartDate, o => o.MapFrom(s => s.StartDate == null ? null : s.StartDate.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))
                 .ForMember(d => d.EndDate, o => o.MapFrom(s => s.EndDate == null ? null : s.EndDate.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))
-                .ForMember(d => d.StartTime, o => o.MapFrom(s => s.StartDate == null ? null : s.StartDate.Value.ToString("HH:mm:ss")))
-                .ForMember(d => d.EndTime, o => o.MapFrom(s => s.EndDate == null ? null : s.EndDate.Value.ToString("HH:mm:ss")))
+                .ForMember(d => d.StartTime, o => o.MapFrom(s => s.StartDate == null ? null : s.StartDate.Value.ToString("HH:mm:ss", CultureInfo.InvariantCulture)))
+                .ForMember(d => d.EndTime, o => o.MapFrom(s => s.EndDate == null ? null : s.EndDate.Value.ToString("HH:mm:ss", CultureInfo.InvariantCulture)))
                 .ForMember(d => d.Recurring, o => o.MapFrom(s => s.Recurring ? 1 : 0))
                 .ForMember(d => d.DeleteWhenExpired, o => o.MapFrom(s => s.DeleteWhenExpired ? 1 : 0))
                 .ForMember(d => d.Delay, o => o.MapFrom(s => s.Delay == null ? null : s.Delay.Value.ToString(@"hh\:mm\:ss", CultureInfo.InvariantCulture)));

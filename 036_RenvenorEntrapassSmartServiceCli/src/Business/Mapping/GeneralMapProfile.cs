@@ -22,11 +22,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             CreateMap<string, DateTime>().ConstructUsing(s => s.ToDateTime());
             // Fixed 24-hour pattern with no offset or fraction, e.g. 2021-04-05 13:07:09;
             // milliseconds and Kind are lost on the round trip.
-            CreateMap<DateTime, string>().ConstructUsing(d => d.ToString("yyyy-MM-dd HH:mm:ss"));
+            CreateMap<DateTime, string>().ConstructUsing(d => d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
 
             CreateMap<string, DateTime?>().ConstructUsing(s => s.ToNullableDateTime());
             // A null date is written as null text rather than an empty string.
-            CreateMap<DateTime?, string>().ConstructUsing(d => d.HasValue ? d.Value.ToString("yyyy-MM-dd HH:mm:ss") : null);
+            CreateMap<DateTime?, string>().ConstructUsing(d => d.HasValue ? d.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : null);
 
             CreateMap<int, TimeSpan>().ConstructUsing(s => TimeSpan.FromSeconds(s));
             // The cast drops fractional seconds, e.g. 2.9 seconds becomes 2, and throws nothing on
