@@ -76,10 +76,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates
                 // Comparing a null PanelComponentType with an enum value is false, so an unknown
                 // type falls through to the empty string.
                 if (PanelComponentType == PanelComponentTypeEnum.Zone)
-                    return PanelComponentStateDescriptorForZoneType[PanelComponentState.Value];
+                    return PanelComponentStateDescriptorForZoneType.TryGetValue(PanelComponentState.Value, out var zoneText)
+                        ? zoneText
+                        : ((PanelComponentStateDescriptionForZoneType)PanelComponentState.Value).ToString();
 
                 if (PanelComponentType == PanelComponentTypeEnum.Partition)
-                    return PanelComponentStateDescriptorForPartitionType[PanelComponentState.Value];
+                    return PanelComponentStateDescriptorForPartitionType.TryGetValue(PanelComponentState.Value, out var partitionText)
+                        ? partitionText
+                        : ((PanelComponentStateDescriptionForPartitionType)PanelComponentState.Value).ToString();
 
                 // Keypads carry their own description text instead of a numeric lookup.
                 if (PanelComponentType == PanelComponentTypeEnum.Keypad)
