@@ -54,7 +54,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
         public bool Exist
         {
             // Throws KeyNotFoundException if the map has no EXIST entry.
-            get => "YES".Equals(InternalProperties["EXIST"], System.StringComparison.OrdinalIgnoreCase);
+            get => "YES".Equals(InternalProperties["EXIST"], System.StringComparison.OrdinalIgnoreCase)
+                || "1".Equals(InternalProperties["EXIST"], System.StringComparison.Ordinal);
             set => InternalProperties["EXIST"] = value ? "1" : "0";
         }
 
