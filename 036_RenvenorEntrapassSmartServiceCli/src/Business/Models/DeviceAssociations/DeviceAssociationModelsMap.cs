@@ -54,7 +54,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.DeviceAssociati
                 Id = model.Id,
                 PrimaryName = model.PrimaryName,
                 SecondaryName = model.SecondaryName,
-                Items = string.Join(",", model.ItemIds),
+                Items = string.Join(",", model.ItemIds ?? Enumerable.Empty<int>()),
                 State = StateTypeExtensions.To(model.State)
             };
         }
