@@ -20,10 +20,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Maps
                 // property without updating this text would unlink it.
                 availableFields.Add("Left");
                 availableFields.Add("Top");
-                availableFields.Add("Right");
                 availableFields.Add("Width");
                 availableFields.Add("Height");
                 availableFields.Add("FitRatio");
+                availableFields.Add("StretchRatio");
             }
 
             // HasFlag is true whenever every bit of the given flag is set, so a flag value of zero

@@ -74,10 +74,6 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Maps
             set => SetProperty(value, nameof(Width));
         }
 
-        /// <summary>
-        /// StretchRatio has no matching name in the extra field list, so ToStringArray never
-        /// exposes it.
-        /// </summary>
         public bool? StretchRatio
         {
             get => GetProperty<bool?>(nameof(StretchRatio));
