@@ -47,7 +47,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
             var listFilter = $"State=1[AND]FKParent={controllerId}";
             // When exit doors are not wanted, a further clause keeps only rows matching the
             // Info3/KTType limits shown.
-            if (!includeExitDoors.Value)
+            if (includeExitDoors == false)
                 listFilter += "[AND]((Info3<5[AND]KTType=5)[OR](Info3<2[AND]KTType=9))";
             ICommandQuery<ArrayOfSmartLinkDataRowDto> command;
             // The owner query also carries the controller id, besides the same extra fields and
