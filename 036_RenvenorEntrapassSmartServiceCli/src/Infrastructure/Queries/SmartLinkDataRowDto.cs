@@ -16,14 +16,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
         {
             // The first matching row wins when a key repeats; an item with an empty key array
             // throws.
-            var item = Items.FirstOrDefault(i => i.Key[0] == key);
+            var item = Items?.FirstOrDefault(i => i.Key[0] == key);
 
             return item?.Values[0].Value;
         }
 
         public string GetItemValueOrDefault(string key, string defaultValue)
         {
-            var item = Items.FirstOrDefault(i => i.Key[0] == key);
+            var item = Items?.FirstOrDefault(i => i.Key[0] == key);
 
             // Only a missing row yields the default; a matching row whose value is null still
             // returns null.

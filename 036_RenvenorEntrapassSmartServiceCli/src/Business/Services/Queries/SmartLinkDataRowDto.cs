@@ -17,7 +17,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services.Queries
         /// </summary>
         public string GetItemValue(string key)
         {
-            var item = Items.FirstOrDefault(i => i.Key[0] == key);
+            var item = Items?.FirstOrDefault(i => i.Key[0] == key);
             return item?.Values[0].Value;
         }
     }
