@@ -92,6 +92,6 @@ namespace Renvenor.Entrapass.SmartService.Client
         /// Atualiza os estados do componentes observados
         /// </summary>
         public static void Update(this IComponentStateService service,ComponentStateModel<IComponent, ComponentStateItemModel> componentStateModel)
-            => Task.Run(() => service.UpdateAsync(componentStateModel));
+            => Task.Run(() => service.UpdateAsync(componentStateModel)).GetAwaiter().GetResult();
     }
 }
