@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using Nevron.Nov.DataStructures;
 using Nevron.Nov.UI;
@@ -31,6 +33,7 @@ namespace Renvenor.Tests.WebUI
         private static readonly string VideoLog = Path.Combine(Path.GetTempPath(), "epsl-video-" + Guid.NewGuid().ToString("N") + ".log");
         private static readonly VideoRecorder.Recorder Recorder = StartRecorder();
         private static VideoExportView export;
+        private static Task<bool> move;
         private readonly WebUiHost host;
 
         public VideoTests(WebUiHost host)
@@ -212,7 +215,12 @@ namespace Renvenor.Tests.WebUI
                 return true;
             });
             host.WaitFor(LobbyViewPlaying);
-            Assert.True(host.Run(form => ((CameraManager)form.Context.CameraManager).MoveCamera(Dome(form), "u", Dome(form).IpAddress).Result));
+            // The preset's and the move's calls no longer block the UI thread until the recorder
+            // answers: the preset's is waited for, and the move is awaited, not blocked on there.
+            Assert.True(SpinWait.SpinUntil(() => RecorderCalls().Length == 1, TimeSpan.FromSeconds(60)));
+            host.Run(form => (move = ((CameraManager)form.Context.CameraManager).MoveCamera(Dome(form), "u", Dome(form).IpAddress)) != null);
+            host.WaitFor(form => move.IsCompleted);
+            Assert.True(host.Run(form => move.Result));
             Assert.Equal(new[] { "PtzSelectPreset:camera=1,preset=1", "PtzSpeed:camera=1,pan=0,tilt=50,zoom=0" }, RecorderCalls());
 
             // An export of the dome's last minute, from the export window, ends with its status

@@ -54,7 +54,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
                     webClient.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(credentials));
                     webClient.Credentials = new NetworkCredential(dvrModel.LoginName, dvrModel.Password);
                     var data = Encoding.UTF8.GetBytes(request);
-                    var results = webClient.UploadData(uri, data);
+                    var results = await webClient.UploadDataTaskAsync(uri, data);
                     return webClient.Encoding.GetString(results);
                 }
             }
@@ -62,6 +62,14 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
             {
                 return null;
             }
+        }
+
+        private async Task<string> GetCameraResults(string request, DvrModel dvrModel, CancellationToken cancellationToken)
+        {
+            var resultTask = GetCameraResults(request, dvrModel);
+            await Task.WhenAny(resultTask, Task.Delay(Timeout.Infinite, cancellationToken));
+            cancellationToken.ThrowIfCancellationRequested();
+            return await resultTask;
         }
 
         /// <summary>
@@ -158,7 +166,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
                 cameraParameter.Add(zoomParameter);
                 cameraModel.Parameter = cameraParameter;
                 var param = Utility.GetXMLRequest(cameraModel);
-                var cameraResultNew = await GetCameraResults(param, dvr);
+                var cameraResultNew = await GetCameraResults(param, dvr, cancellationToken);
                 cameraResult = Utility.DeserializeXMLToObject<PTZCameraResult>(cameraResultNew);
             }
             catch (Exception)
@@ -187,7 +195,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
             cameraParameter.Add(pParameter);
             cameraModel.Parameter = cameraParameter;
             var param = Utility.GetXMLRequest(cameraModel);
-            var returnResult = await GetCameraResults(param, dvr);
+            var returnResult = await GetCameraResults(param, dvr, cancellationToken);
             var presetResult = Utility.DeserializeXMLToObject<PresetList>(returnResult);
             return presetResult;
         }
@@ -243,7 +251,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
 
                 cameraModel.Parameter = cameraParameter;
                 var param = Utility.GetXMLRequest(cameraModel);
-                var resultData = await GetCameraResults(param, dvr);
+                var resultData = await GetCameraResults(param, dvr, cancellationToken);
                 cameraResult = Utility.DeserializeXMLToObject<PTZCameraResult>(resultData);
             }
             catch (Exception)
@@ -303,7 +311,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
 
                 adExportModel.Parameter = exportParameters;
                 var param = Utility.GetXMLRequest(adExportModel);
-                var exportResult = await GetCameraResults(param, dvr);
+                var exportResult = await GetCameraResults(param, dvr, cancellationToken);
                 createExport = Utility.DeserializeXMLToObject<ExportResult>(exportResult);
             }
             catch (Exception)
@@ -339,7 +347,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
                 exportParameters.Add(exportParameter);
                 adExportModel.Parameter = exportParameters;
                 var param = Utility.GetXMLRequest(adExportModel);
-                var destroyExportResult = await GetCameraResults(param, dvr);
+                var destroyExportResult = await GetCameraResults(param, dvr, cancellationToken);
 
                 Utility.WriteLog(destroyExportResult);
 
