@@ -17,11 +17,18 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
         public int ResultCode { get; set; }
 
         /// <summary>
-        /// XmlSerializer treats StringBuilder as a complex type, so the element's content must
-        /// match its public members rather than plain text.
+        /// XmlSerializer treats StringBuilder as a complex type, so the element is read and
+        /// written as plain text through ResultBufferText.
         /// </summary>
-        [XmlElement(ElementName = "ResultBuffer")]
+        [XmlIgnore]
         public StringBuilder ResultBuffer { get; set; }
+
+        [XmlElement(ElementName = "ResultBuffer")]
+        public string ResultBufferText
+        {
+            get { return this.ResultBuffer == null ? null : this.ResultBuffer.ToString(); }
+            set { this.ResultBuffer = value == null ? null : new StringBuilder(value); }
+        }
 
         /// <summary>
         /// XmlSerializer reads and writes byte arrays as base64 text.
