@@ -21,10 +21,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 
         public Task<Stream> ExecuteAsync(ISystemBase system, string sessionKey, CancellationToken cancellationToken)
         {
-            // The request goes to the "DecodeDateTime" endpoint. The caller reads and disposes of
+            // The request goes to the "EncodeDateTime" endpoint. The caller reads and disposes of
             // the returned stream.
             return QueryBuilder.Create(system.Uri)
-                               .Endpoint("DecodeDateTime")
+                               .Endpoint("EncodeDateTime")
                                .SessionKey(sessionKey)
                                .UrlParameter("date", date)
                                .UrlParameter("time", time)
