@@ -53,6 +53,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 			this.cardFilter = cardFilter;
 			this.cardFilterLowerBound = cardFilterLowerBound;
 			this.cardFilterUpperBound = cardFilterUpperBound;
+			this.filterIDs = filterIDs;
 		}
 
 		/// <summary>
@@ -64,7 +65,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 		public Task<IntResult> ExecuteAsync(ISystemBase system, string sessionKey, CancellationToken cancellationToken)
         {
             // Sends a PUT with no body to the same SendQuickReportByEmail endpoint, listing every
-            // value except filterIDs as URL parameters.
+            // value as URL parameters.
             return QueryBuilder
                 .Create(system.Uri)
                 .Endpoint("SendQuickReportByEmail")
@@ -80,6 +81,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 				.UrlParameter("cardFilter", this.cardFilter)
 				.UrlParameter("cardFilterLowerBound", this.cardFilterLowerBound)
 				.UrlParameter("cardFilterUpperBound", this.cardFilterUpperBound)
+				.UrlParameter("filterIDs", this.filterIDs)
 				.Put()
                 .ToQuery()
                 .SendAsync<IntResult>(cancellationToken);
