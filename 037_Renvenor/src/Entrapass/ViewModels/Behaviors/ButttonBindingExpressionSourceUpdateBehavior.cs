@@ -107,7 +107,7 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
                             // Typed date text that has not yet become a SelectedDate is parsed
                             // into one first, so the SelectedDate binding pushes it. Text that
                             // does not parse is left alone, and SelectedDate stays null.
-                            if (datePicker.GetBindingExpression(DatePicker.TextProperty) != null
+                            if (datePicker.GetBindingExpression(DatePicker.SelectedDateProperty) != null
                                 && !datePicker.SelectedDate.HasValue && DateTime.TryParse(datePicker.Text, out result))
                             {
                                 datePicker.SelectedDate = result;
