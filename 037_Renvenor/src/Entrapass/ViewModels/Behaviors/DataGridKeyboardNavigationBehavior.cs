@@ -52,8 +52,8 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
                     if(AssociatedObject.ItemsSource != null)
                     {
                         enumerator.Reset();
-                        enumerator.MoveNext();
-                        AssociatedObject.SelectedItem = enumerator.Current;
+                        if (enumerator.MoveNext())
+                            AssociatedObject.SelectedItem = enumerator.Current;
                     }
                     break;
                 case Key.End:
