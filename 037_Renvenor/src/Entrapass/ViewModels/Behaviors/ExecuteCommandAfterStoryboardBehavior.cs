@@ -80,6 +80,10 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
 
         private void AssociatedObject_Loaded(object sender, RoutedEventArgs e)
         {
+            if (_associatedStoryboard != null)
+            {
+                _associatedStoryboard.Completed -= ExecuteCommandAfterStoryboardBehavior_Completed;
+            }
             // FindName is resolved only on Loaded because the namescope is not ready before then.
             // The cast throws if the name resolves to something other than a Storyboard.
             _associatedStoryboard =
