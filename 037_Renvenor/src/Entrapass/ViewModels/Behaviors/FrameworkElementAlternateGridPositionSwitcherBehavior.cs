@@ -64,12 +64,16 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
                 new PropertyMetadata(false, IsAlternatePositionChanged));
 
         /// <summary>
-        /// Runs only when the value actually changes, so a true value set in markup before
-        /// attaching is applied before the initial cell has been recorded.
+        /// Runs only when the value actually changes; a true value set in markup before
+        /// attaching is applied by OnAttached once the initial cell has been recorded.
         /// </summary>
         private static void IsAlternatePositionChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
             var behavior = (FrameworkElementAlternateGridPositionSwitcherBehavior)dependencyObject;
+            if (behavior.AssociatedObject == null)
+            {
+                return;
+            }
             var newValue = (bool)dependencyPropertyChangedEventArgs.NewValue;
             behavior.SetPosition(newValue);
         }
@@ -81,8 +85,8 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
         }
 
         /// <summary>
-        /// This only records the element's current Grid placement; it does not apply
-        /// IsAlternatePosition.
+        /// This records the element's current Grid placement, then applies
+        /// IsAlternatePosition if it is already set.
         /// </summary>
         protected override void OnAttached()
         {
@@ -91,6 +95,10 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
             initialColumn = Grid.GetColumn(AssociatedObject);
             initialRowSpan = Grid.GetRowSpan(AssociatedObject);
             initialColumnSpan = Grid.GetColumnSpan(AssociatedObject);
+            if (IsAlternatePosition)
+            {
+                SetPosition(true);
+            }
         }
 
         private void SetPosition(bool isAlternate)
