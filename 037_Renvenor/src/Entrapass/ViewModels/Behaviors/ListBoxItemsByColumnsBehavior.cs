@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reactive.Linq;
+using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interactivity;
@@ -78,6 +79,7 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
             layoutUpdateSubscribtion = Observable.Throttle(Observable.FromEventPattern<EventHandler, EventArgs>(
                 handler => AssociatedObject.LayoutUpdated += handler,
                 handler => AssociatedObject.LayoutUpdated -= handler), TimeSpan.FromMilliseconds(300))
+                .ObserveOn(SynchronizationContext.Current)
                 .SafeSubscribe(_ => RefreshWrapPanel());
         }
 
