@@ -96,6 +96,7 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
         void MapTemplatedComponentControl_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             isDragging = false;
+            OnItemsChanged();
         }
 
         /// <summary>
