@@ -55,8 +55,12 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
         private void AssociatedObjectOnMouseEnter(object sender, MouseEventArgs mouseButtonEventArgs)
         {
             // Runs on every mouse enter without a CanExecute check, always with a null parameter;
-            // a null Command throws.
-            this.Command.Execute(null);
+            // a null Command is skipped.
+            var command = this.Command;
+            if (command != null)
+            {
+                command.Execute(null);
+            }
         }
         #endregion
 
