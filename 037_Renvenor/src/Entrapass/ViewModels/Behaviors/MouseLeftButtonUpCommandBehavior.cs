@@ -68,9 +68,8 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
         /// <param name="mouseButtonEventArgs">The <see cref="System.Windows.Input.MouseButtonEventArgs"/> instance containing the event data.</param>
         private void AssociatedObjectOnMouseLeftButtonUp(object sender, MouseButtonEventArgs mouseButtonEventArgs)
         {
-            // Command must be set before the first click; there is no null check, unlike in
-            // DoubleClickBehavior.
-            if (this.Command.CanExecute(this.CommandParameter))
+            // Clicks made while Command is not set are ignored.
+            if (this.Command != null && this.Command.CanExecute(this.CommandParameter))
             {
                 this.Command.Execute(this.CommandParameter);
             }
