@@ -54,11 +54,11 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
 
         private void AssociatedObject_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            // Enter always runs the command with a null parameter; Command must be set, or a
-            // NullReferenceException is thrown.
+            // Enter always runs the command with a null parameter; nothing happens when
+            // Command is not set.
             if (e.Key == Key.Enter)
             {
-                if (this.Command.CanExecute(null))
+                if (this.Command != null && this.Command.CanExecute(null))
                 {
                     this.Command.Execute(null);
                 }
