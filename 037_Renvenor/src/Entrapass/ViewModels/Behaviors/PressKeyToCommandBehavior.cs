@@ -63,7 +63,7 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
 
         private void AssociatedObjectKeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key && Command != null && Command.CanExecute(CommandParameter) && !IsDisabled)
+            if (e.Key == Key && Command != null && Command.CanExecute(GetValue(CommandParameterProperty)) && !IsDisabled)
             {
                 var focusedElement = FocusManager.GetFocusedElement();
                 // A TextBox bound with the default LostFocus trigger has not pushed its text yet,
@@ -78,7 +78,7 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
                     if (be != null) be.UpdateSource(); 
                 }
 
-                Command.Execute(CommandParameter);
+                Command.Execute(GetValue(CommandParameterProperty));
             }
         }
     }
