@@ -51,7 +51,6 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
                     // item.
                     if(AssociatedObject.ItemsSource != null)
                     {
-                        enumerator.Reset();
                         if (enumerator.MoveNext())
                             AssociatedObject.SelectedItem = enumerator.Current;
                     }

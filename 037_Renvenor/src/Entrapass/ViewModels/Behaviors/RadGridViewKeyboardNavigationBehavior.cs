@@ -96,12 +96,10 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
                     {
                         if (AssociatedObject.ItemsSource != null)
                         {
-                            // Reset is called so that MoveNext lands on the first element. The
-                            // selection then becomes whatever Current holds after that single
-                            // step.
-                            myEnumerator.Reset();
-                            myEnumerator.MoveNext();
-                            AssociatedObject.SelectedItem = myEnumerator.Current;
+                            // A new enumerator already stands before the first element, so a
+                            // single MoveNext lands on it. An empty source gives null, which
+                            // clears the selection.
+                            AssociatedObject.SelectedItem = myEnumerator.MoveNext() ? myEnumerator.Current : null;
                         }
 
                         break;
