@@ -59,6 +59,8 @@ namespace Renvenor.Entrapass.ViewModels.Commands.AccessLevel
                         // clearing IsBusy. Only non-null replies are added to the pre-list, so one
                         // empty reply means the list never gets filled.
                         model.ReloadCompleted += 1;
+                        if (model.ReloadCompleted == model.LightComponentOfAccessLevelList.Count)
+                            model.IsBusy = false;
                         if (Response == null) return;
                         var accessLevel = new AccessLevelInfo(Response, model.SelectedGatewaySiteInfo.IsGlobal);
                         // The name comes from the light component list, matched on id; if there is
@@ -71,8 +73,6 @@ namespace Renvenor.Entrapass.ViewModels.Commands.AccessLevel
                         // The list is filled only once every expected access level has been added.
                         if (model.AccessLevelInfoPreList.Count == model.LightComponentOfAccessLevelList.Count)
                             FillAccessInfoList(model);
-                        if (model.ReloadCompleted == model.LightComponentOfAccessLevelList.Count)
-                            model.IsBusy = false;
                     });
         }
 
