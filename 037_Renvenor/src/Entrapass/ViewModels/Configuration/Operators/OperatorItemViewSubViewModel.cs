@@ -318,7 +318,7 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Operators
                                     Description = level.Description
                                 }).ToList()
                     )
-                    .Subscribe();
+                    .Subscribe(_ => { }, error => SecurityLevels = new List<SecurityLevelInfo>());
         }
         private void LoadWorkspace()
         {
@@ -336,7 +336,7 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Operators
                                     Description = space.Description
                                 }).ToList()
                     )
-                    .Subscribe();
+                    .Subscribe(_ => { }, error => Workspaces = new List<WorkspaceInfo>());
         }
 
 
@@ -443,9 +443,9 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Operators
                 ShowErrorMessage("RequiredConfirmPassword");
                 return false;
             }
-            // A mismatch is reported only when a confirmation was typed. When editing with both
+            // A mismatch is reported when either field was typed. When editing with both
             // fields empty, validation passes.
-            if (CurrentOperator.OperatorPassword != OperatorConfirmPassword && !OperatorConfirmPassword.IsNullOrEmpty() && !OperatorConfirmPassword.IsNullOrEmpty())
+            if (CurrentOperator.OperatorPassword != OperatorConfirmPassword && !(CurrentOperator.OperatorPassword.IsNullOrEmpty() && OperatorConfirmPassword.IsNullOrEmpty()))
             {
                 ShowErrorMessage("ConfirmPasswordNotMatch");
                 return false;
