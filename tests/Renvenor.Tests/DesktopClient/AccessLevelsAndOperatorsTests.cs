@@ -178,6 +178,21 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
+        /// The operators' list filtered by e-mail while its operators have none (the seed's
+        /// administrator): they are left out of the list.
+        /// </summary>
+        [Fact]
+        public async Task OperatorsWithoutEmailAreLeftOutByTheEmailFilter()
+        {
+            var operators = new OperatorsViewModel();
+            await Until(() => operators.OperatorRows != null);
+
+            operators.SelectedFilter = operators.Filters.Single(f => f.Item1 == "EMAIL");
+
+            Assert.Empty(operators.OperatorRows);
+        }
+
+        /// <summary>
         /// The site configuration page's view model, loaded as the page's Loaded event does.
         /// </summary>
         private static ConfigurationSiteViewModel Loaded(ConfigurationSiteViewModel sites)

@@ -354,7 +354,7 @@ namespace Renvenor.Entrapass.ViewModels.Configuration.Operators
             // With an empty criteria every non-empty value matches, so clearing the search box
             // shows all operators that have the field, sorted case-insensitively; operators with
             // an empty field are always hidden.
-            OperatorRows = Opter.Where(o => property(o).Contains(FilteringCriteria, StringComparison.OrdinalIgnoreCase))
+            OperatorRows = Opter.Where(o => (property(o) ?? string.Empty).Contains(FilteringCriteria, StringComparison.OrdinalIgnoreCase))
                                    .Where(o => FilteringCriteria.IsNullOrEmpty() || !string.IsNullOrWhiteSpace(property(o)))
                                    .Where(o => !property(o).IsNullOrEmpty())
                                    .OrderBy(o => property(o), StringComparer.OrdinalIgnoreCase)
