@@ -87,7 +87,7 @@ namespace Renvenor.Entrapass.ViewModels.GlobalSearch
                 .Select(dto => new CardInfo(dto))
                 .Do(cardInfo => CardInfo = cardInfo)
                 .SelectMany(cardInfo => Observable
-                    .Merge(cardInfo.CardAccessLevels.Select(cal => GetCardAccessLevelItemsObservable(cal, gatewaySites.SingleOrDefault(g => g.Id == cal.GatewaySiteId)))).ToList()
+                    .Merge(cardInfo.CardAccessLevels.Where(cal => gatewaySites.Any(g => g.Id == cal.GatewaySiteId)).Select(cal => GetCardAccessLevelItemsObservable(cal, gatewaySites.SingleOrDefault(g => g.Id == cal.GatewaySiteId)))).ToList()
                     .Select(x => x.SelectMany(a => a))
                     .Merge(
                     GetCardAccessLevelItemsForCardDoorAccessListObservable(cardInfo))
