@@ -39,50 +39,50 @@ namespace Renvenor.Entrapass.ViewModels.HardwareSetup.Controller
         public bool TOneDefault
         {
             get => TerminalOneSelectedValue == 0;
-            // The assigned bool is ignored; any write, even false, selects this value.
-            set => TerminalOneSelectedValue = 0;
+            // Only a write of true selects this value; a write of false is ignored.
+            set { if (value) TerminalOneSelectedValue = 0; }
         }
 
         public bool TOneReader
         {
             get => TerminalOneSelectedValue == 1;
-            set => TerminalOneSelectedValue = 1;
+            set { if (value) TerminalOneSelectedValue = 1; }
         }
 
         public bool TOneNoReader
         {
             get => TerminalOneSelectedValue == 2;
-            set => TerminalOneSelectedValue = 2;
+            set { if (value) TerminalOneSelectedValue = 2; }
         }
 
         public bool TTwoDefault
         {
             get => TerminalTwoSelectedValue == 0;
-            set => TerminalTwoSelectedValue = 0;
+            set { if (value) TerminalTwoSelectedValue = 0; }
         }
 
         public bool TTwoReader
         {
             get => TerminalTwoSelectedValue == 1;
-            set => TerminalTwoSelectedValue = 1;
+            set { if (value) TerminalTwoSelectedValue = 1; }
         }
 
         public bool TTwoNoReader
         {
             get => TerminalTwoSelectedValue == 2;
-            set => TerminalTwoSelectedValue = 2;
+            set { if (value) TerminalTwoSelectedValue = 2; }
         }
 
         public bool TTwoLock
         {
             get => TerminalTwoSelectedValue == 3;
-            set => TerminalTwoSelectedValue = 3;
+            set { if (value) TerminalTwoSelectedValue = 3; }
         }
 
         public bool TTwoDelay
         {
             get => TerminalTwoSelectedValue == 4;
-            set => TerminalTwoSelectedValue = 4;
+            set { if (value) TerminalTwoSelectedValue = 4; }
         }
 
         public System.Windows.Input.ICommand SaveCommand
