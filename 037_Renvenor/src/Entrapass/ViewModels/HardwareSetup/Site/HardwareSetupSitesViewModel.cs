@@ -137,9 +137,9 @@ namespace Renvenor.Entrapass.ViewModels.HardwareSetup.Site
             else
             {
                 // The match ignores case and finds the text anywhere in the name; an empty filter
-                // keeps every site. A null Description would throw here.
+                // keeps every site. A null Description is matched as an empty name.
                 DisplayedClusters = clusters
-                    .Where(c => c.Description.ToUpper().Contains(FilteringCriteria.ToUpper()))
+                    .Where(c => (c.Description ?? string.Empty).ToUpper().Contains(FilteringCriteria.ToUpper()))
                     .OrderBy(c => c.Description)
                     .ToList();
             }
