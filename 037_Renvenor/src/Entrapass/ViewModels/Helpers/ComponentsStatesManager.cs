@@ -96,7 +96,8 @@ namespace Renvenor.Entrapass.ViewModels.Helpers
                                 .Do(RefreshComponentStates)
                                 .Do(components =>
                                         {
-                                            statusId = components.Items.First().GetItemValue("STATUSID");
+                                            if (components.Items != null && components.Items.Length > 0)
+                                                statusId = components.Items.First().GetItemValue("STATUSID");
                                         }
                                    )
                                 .Delay(TimeSpan.FromSeconds(delayBetweenCalls)))
@@ -127,10 +128,10 @@ namespace Renvenor.Entrapass.ViewModels.Helpers
             {
                 _isReloadingComponentStates = true;
                 // The reload waits 10 seconds, then does a full load with automatic refresh. The
-                // flag resets on the first result or on an error.
+                // flag resets on the first result, on an error or on completion.
                 Observable.Timer(TimeSpan.FromSeconds(10))
                                 .SelectMany(_ => LoadComponentStates(model, true))
-                                .Subscribe(_ => _isReloadingComponentStates = false, err => _isReloadingComponentStates = false);
+                                .Subscribe(_ => _isReloadingComponentStates = false, err => _isReloadingComponentStates = false, () => _isReloadingComponentStates = false);
             }
         }
 
