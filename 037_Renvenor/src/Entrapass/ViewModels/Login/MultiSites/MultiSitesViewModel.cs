@@ -534,6 +534,8 @@ namespace Renvenor.Entrapass.ViewModels.Login.MultiSites
                 return CommandProvider.Get("ValidateConnectionNameEditionCommand", () =>
                 {
                     IsEditionConnectionPanelVisible = false;
+                    if (SelectedEndPointAddressInfo == null)
+                        return;
                     SelectedEndPointAddressInfo.DisplayName = CurrentEditingEndpointAddressInfo.DisplayName;
                     SelectedEndPointAddressInfo.DisplayNameEdited = true;
                     NotifyPropertyChanged(() => SelectedEndPointAddressInfo);
