@@ -63,12 +63,11 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards.AccessLevel
             get { return GetValue<AccessLevelItemViewModel>(() => SelectedLevel); }
             set
             {
-                // Runs before the new value is stored, so PreviousSelectedLevel still holds the
-                // level from two selections ago; that one is unmarked here, not the level being
-                // replaced.
-                if (PreviousSelectedLevel != null)
+                // Runs before the new value is stored, so SelectedLevel still holds the level
+                // being replaced; that one is unmarked here.
+                if (SelectedLevel != null)
                 {
-                    PreviousSelectedLevel.IsSelected = false;
+                    SelectedLevel.IsSelected = false;
                 }
                 PreviousSelectedLevel = SelectedLevel;
                 // Null is allowed here: it means the row was cleared.
