@@ -91,8 +91,9 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                 "CardDoorAccessList".GetResourceAsync("Title").Wait(),
                 CurrentCard.UserName);
             new LoadCardDoorAccessQuery(RenvenorContext, CurrentCard.Id).Execute()
+                                                                    .AttachErrorHandling(this, true)
                                                                     .Do(cardDoorAccessRowInfos => CardDoorAccessInfos = cardDoorAccessRowInfos)
-                                                                    .Subscribe()
+                                                                    .SilentSubscribe()
                                                                     .DisposeWith(HardDisposable);
 
             // A RestResponseException only clears the busy flag and ends the sequence with no
