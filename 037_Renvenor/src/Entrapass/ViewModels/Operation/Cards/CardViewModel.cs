@@ -173,8 +173,15 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
             }
         }
 
+        private int _relatedInfosRequest;
+
         private void InitCardRelatedInfos(string cardId)
         {
+            var request = ++_relatedInfosRequest;
+            // A previous card's photo is cleared with its details, so it is never shown with the
+            // new card's details.
+            if (CardRelatedInfos != null && CardRelatedInfos.Thumbnail != null)
+                DispatcherHelper.SafeDispatch(() => this.Thumbnail = null);
             // Clearing first makes CanExecuteShowPreviewBadgeCommand and IsBadgeActivateVisible
             // false while the new card loads, so a previous card's state never drives the buttons.
             // The CardRelatedInfos setter raises IsBadgeActivateVisible itself.
@@ -184,6 +191,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                 .AttachErrorHandling(this)
                 .OfType<CardRelatedInfosDTO>()
                 .Cast<CardRelatedInfosDTO>()
+                .Where(_ => request == _relatedInfosRequest)
                 .Do(_ => AreRelatedInfosLoading = false)
                 .SilentSubscribe(cardInfo =>
                 {
@@ -201,8 +209,8 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
 
         private void InitializeThumbnail()
         {
-            // With no thumbnail data the old Thumbnail is left as it was, so a previous card's
-            // photo can stay shown.
+            // With no thumbnail data the Thumbnail stays cleared: InitCardRelatedInfos cleared a
+            // previous card's photo.
             if (CardRelatedInfos.Thumbnail != null)
             {
                 // The BitmapImage is built and assigned through the dispatcher, so creation and
