@@ -237,7 +237,13 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
             {
                 return this.CommandProvider.Get(
                     "StopCommand",
-                    builder => builder.Execute(StopWebcam));
+                    builder => builder.Execute(() =>
+                                               {
+                                                   CameraCaptureEnabled = false;
+                                                   CaptureEnabled = false;
+                                                   if (capture != null)
+                                                       capture.Stop();
+                                               }));
             }
         }
 
@@ -396,11 +402,9 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                                                             fileExtenstion.ToUpper().Equals(".GIF"))
                                                         {
                                                             var anImage = new ExtendedImage();
-                                                            anImage.SetSource(fileInfo);
-                                                            // The handlers are attached after SetSource. A load
-                                                            // that completes synchronously inside SetSource
-                                                            // would therefore raise events that nothing is yet
-                                                            // listening to.
+                                                            // The handlers are attached before SetSource, so a
+                                                            // load that completes synchronously inside SetSource
+                                                            // is still observed.
                                                             anImage.LoadingCompleted += (o, e) =>
                                                                                         {
                                                                                             var compatibleImageStream =
@@ -423,6 +427,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                                                                                                                                =
                                                                                                                                null;
                                                                                                                        });
+                                                            anImage.SetSource(fileInfo);
                                                         }
                                                         else
                                                             SetImage(fileInfo);
