@@ -1,10 +1,12 @@
 extern alias Desktop;
+extern alias StandIn;
 
 using System;
 using System.IO;
 using System.Linq;
 using System.Reactive.Linq;
 using System.Threading;
+using System.Xml.Linq;
 using Desktop::Renvenor.Entrapass.Business.Commands.Operators;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
 using Desktop::Renvenor.Entrapass.Business.Commands.Pictures;
@@ -15,6 +17,7 @@ using ImageTools;
 using ImageTools.IO;
 using ImageTools.IO.Bmp;
 using ImageTools.IO.Jpeg;
+using Indeed.Commands;
 using Indeed.Services;
 using Renvenor.Entrapass.Business.ServiceContracts;
 using Renvenor.Entrapass.Entities;
@@ -25,6 +28,7 @@ using Renvenor.Entrapass.ViewModels.GlobalSearch;
 using Renvenor.Entrapass.ViewModels.Operation.Cards;
 using Xunit;
 using Operator = Desktop::Renvenor.Entrapass.Business.Models.Operator;
+using Server = StandIn::SmartService.Server;
 
 namespace Renvenor.Tests.DesktopClient
 {
@@ -35,8 +39,11 @@ namespace Renvenor.Tests.DesktopClient
     /// </summary>
     public class CardsDetailsTests : IClassFixture<CardsTests.StandInWithSeed>
     {
+        private readonly Server server;
+
         public CardsDetailsTests(CardsTests.StandInWithSeed fixture)
         {
+            server = fixture.Server;
             SmartServiceFixture.StartClient(fixture.Server);
             RenvenorContext.Instance.Operator = Operator.Empty;
             RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
@@ -70,6 +77,28 @@ namespace Renvenor.Tests.DesktopClient
             WaitFor(() => window.ShowAdvancedMenu && RenvenorContext.Instance.OperatorSpaces.MobileIdIsOpen && !window.IsBusy);
             var invitation = Assert.Single(window.HidServiceInformation.HidMobileAccess.HidUserInformation.UserInvitationList);
             Assert.StartsWith("MID-SUB-T100-1-", invitation.InvitationCode);
+        }
+
+        /// <summary>
+        /// A card holder whose only part number has no stock left: sending the invitation and the
+        /// mobile ID sends nothing, and the window is not left busy.
+        /// </summary>
+        [Fact]
+        public void HidInvitationWithNoPartNumberInStockSendsNothing()
+        {
+            server.Put("HIDMobileAccessGetUserInformation", "3", XElement.Parse("<HIDServiceInformation><ID>3</ID><CardID>3</CardID><HIDMobileAccess><PartNumberList><PartNumber><ID>1</ID><PartNumberName>MID-SUB-T100</PartNumberName><AvailableQty>0</AvailableQty></PartNumber></PartNumberList></HIDMobileAccess></HIDServiceInformation>"));
+            var window = new HidWindowViewModel(new CardInfo { Id = "3" }, ChildWindowMode.Edit);
+            WaitFor(() => !window.IsBusy && window.HidServiceInformation != null);
+            Assert.Null(window.SelectedPartNumber);
+            var sent = server.RequestCount("HIDMobileAccessSendInviteAndIssueMobileId");
+            var ended = ((IAsyncCommand)window.SendInvIssueMobIdCommand).IsBusy.SkipWhile(busy => !busy).FirstAsync(busy => !busy).Replay(1);
+            ended.Connect();
+
+            window.SendInvIssueMobIdCommand.Execute(null);
+
+            ended.Timeout(TimeSpan.FromSeconds(30)).Wait();
+            Assert.False(window.IsBusy);
+            Assert.Equal(sent, server.RequestCount("HIDMobileAccessSendInviteAndIssueMobileId"));
         }
 
         /// <summary>

@@ -94,9 +94,14 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                 return CommandProvider.GetAsync<IRestResponse>("SendInvIssueMobIdCommand", builder => builder
                     .Execute(() =>
                     {
-                        IsBusy = true;
                         // Needs SelectedPartNumber to be set; LoadHid leaves it null when no part
-                        // number has stock, and this line would then throw.
+                        // number has stock, and nothing is sent then.
+                        if (SelectedPartNumber == null)
+                        {
+                            return Observable.Empty<IRestResponse>().AsAsyncData();
+                        }
+
+                        IsBusy = true;
                         var subscription = new SendHidMobileAccessSendInviteAndIssueMobileId(CurrentCard.Id, "1", "1",
                             SelectedPartNumber.PartNumberName, "0", RenvenorContext).Execute();
 
@@ -117,6 +122,11 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                 return CommandProvider.GetAsync<IRestResponse>("SendInvIssueCommand", builder => builder
                     .Execute(() =>
                     {
+                        if (SelectedPartNumber == null)
+                        {
+                            return Observable.Empty<IRestResponse>().AsAsyncData();
+                        }
+
                         IsBusy = true;
                         var subscription = new SendHidMobileAccessSendInviteAndIssueMobileId(CurrentCard.Id, "1", "0",
                             SelectedPartNumber.PartNumberName, "0", RenvenorContext).Execute();
@@ -137,6 +147,11 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                 return CommandProvider.GetAsync<IRestResponse>("SendMobIdCommand", builder => builder
                     .Execute(() =>
                     {
+                        if (SelectedPartNumber == null)
+                        {
+                            return Observable.Empty<IRestResponse>().AsAsyncData();
+                        }
+
                         IsBusy = true;
                         var subscription = new SendHidMobileAccessSendInviteAndIssueMobileId(CurrentCard.Id, "0", "1",
                             SelectedPartNumber.PartNumberName, SelectedCredentialContainer.Id, RenvenorContext).Execute();
