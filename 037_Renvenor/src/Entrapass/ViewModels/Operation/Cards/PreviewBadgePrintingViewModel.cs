@@ -139,7 +139,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards {
                         return PrinterService
                             .PrintBmp(SelectedPrinter.PrinterName, cardBadgeInfo.FrontImage, cardBadgeInfo.BadgeFrontOrientation)
                             .SelectMany(_ => new IncreaseBadgePrintingIssueCommand(cardId, RenvenorContext).Execute().SelectUnit())
-                            .Do(_ => IsBusy = false)
+                            .Do(_ => IsBusy = false, ex => IsBusy = false)
                             .Do(_ => ConfirmAndCloseCommand.Execute(null))
                             .AsAsyncData();
                     })
@@ -157,7 +157,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards {
                             return PrinterService
                                 .PrintBmp(SelectedPrinter.PrinterName, cardBadgeInfo.BackImage, cardBadgeInfo.BadgeBackOrientation)
                                 .SelectMany(_ => new IncreaseBadgePrintingIssueCommand(cardId, RenvenorContext).Execute().SelectUnit())
-                                .Do(_ => IsBusy = false)
+                                .Do(_ => IsBusy = false, ex => IsBusy = false)
                                 .Do(_ => ConfirmAndCloseCommand.Execute(null))
                                 .AsAsyncData();
                     })
@@ -179,7 +179,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards {
                                 cardBadgeInfo.FrontImage, cardBadgeInfo.BadgeFrontOrientation,
                                 cardBadgeInfo.BackImage, cardBadgeInfo.BadgeBackOrientation)
                                 .SelectMany(_ => new IncreaseBadgePrintingIssueCommand(cardId, RenvenorContext).Execute().SelectUnit())
-                                .Do(_ => IsBusy = false)
+                                .Do(_ => IsBusy = false, ex => IsBusy = false)
                                 .Do(_ => ConfirmAndCloseCommand.Execute(null))
                                 .AsAsyncData();
                     })
