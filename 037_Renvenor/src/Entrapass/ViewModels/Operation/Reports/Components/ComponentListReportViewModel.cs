@@ -22,13 +22,16 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Components
         {
             base.OnLoaded(firstLoad);
 
-            // A new type step is built and added on every load, not only on the first one.
-            CurrentStep = new ComponentListReportTypeViewModel(
-                                new AccessLevelsSelectionReportViewModel(), 
-                                new CardTypeSelectionReportViewModel()
-                            );
+            // A new type step is built and added on the first load only.
+            if (firstLoad)
+            {
+                CurrentStep = new ComponentListReportTypeViewModel(
+                                    new AccessLevelsSelectionReportViewModel(), 
+                                    new CardTypeSelectionReportViewModel()
+                                );
 
-            Steps.Add(CurrentStep);
+                Steps.Add(CurrentStep);
+            }
         }
     }
 }

@@ -23,6 +23,9 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users
         protected override void OnLoaded(bool firstLoad)
         {
             base.OnLoaded(firstLoad);
+            // The type step is built and added on the first load only.
+            if (!firstLoad)
+                return;
             // The list order sets the order of the report type choices, with the whole card
             // database first.
             this.CurrentStep = new ComponentListReportTypeViewModel(new IComponentTypeSelectionReportViewModel[]
