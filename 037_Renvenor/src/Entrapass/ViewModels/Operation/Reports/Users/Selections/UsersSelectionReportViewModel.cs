@@ -204,7 +204,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Selections {
                 this.IsStolenOrLost,
                 this.IsPostDated,
                 this.IsExpired,
-                false,
+                this.IsSuspended,
                 this.HasComments,
                 this.IsTrace,
                 this.IsDeleteWhenExpired,
