@@ -7,7 +7,9 @@ using System.Windows.Media.Imaging;
 using Renvenor.Entrapass.Business.Models;
 using Renvenor.Entrapass.Business.Queries;
 using Renvenor.Entrapass.Business.Queries.Pictures;
+using Renvenor.Entrapass.Framework.Contexts;
 using Renvenor.Entrapass.Framework.Extensions;
+using Renvenor.Entrapass.Framework.Resources;
 
 namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Transfert
 {
@@ -81,10 +83,12 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Transfert
                 .Do(list => Items.AddRange(list))
                 .Do(t => SetItemsCountProcessedMessage(Items.Count))
                 .If(a => Items.Count() > MAX_REPORT_ENTRIES, a => SetReportTooBigForPrintMessage(), null)
+                .OnErrorDo(err => Message = ResourceExtensions.GetResource("EventsTransfertReportView", "ErrorText", "Text", LanguageContext.Instance.Current, ""))
                 .Materialize()
-                .Where(notification => notification.Kind == NotificationKind.OnCompleted)
+                .Where(notification => notification.Kind != NotificationKind.OnNext)
                 .Take(1)
                 .Do(a => IsBusy = false)
+                .Where(notification => notification.Kind == NotificationKind.OnCompleted)
                 .Do(a => SetCompletedMessage())
                 .Delay(TimeSpan.FromMilliseconds(200))
                 .Do(a => GoToNextStep())
