@@ -215,7 +215,15 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video.Ptz
                 string title = "PTZRenamePresetNameWindow".GetResource("Dialog", "Title", LanguageContext.Instance.Current);
 
                 return CommandProvider.GetAsync<WindowResultArgs>("RenamePresetCommand",
-                    builder => builder.Execute(() => new RenamePresetCommand(title, SelectedPreset.Name).Apply(this))
+                    builder => builder.Execute(() =>
+                    {
+                        if (null == SelectedPreset)
+                        {
+                            return AsyncData.Return(new WindowResultArgs("", WindowResult.No));
+                        }
+
+                        return new RenamePresetCommand(title, SelectedPreset.Name).Apply(this);
+                    })
                         .Callback( result =>
                         {
                             if (result.WindowResult == WindowResult.Yes)
