@@ -19,12 +19,11 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Pictures
 
         public override void Apply(ChangePictureViewModel model)
         {
-            // On a standard error Stream, TelerikImage and CaptureEnabled all keep their current
-            // values.
-            if (IsStandardError) return;
+            // On a standard error or an exception response Stream, TelerikImage and CaptureEnabled
+            // all keep their current values.
+            if (IsStandardError || IsExceptionResponse || Response == null) return;
 
-            // Response is dereferenced here without a null check, so the null-conditional on the
-            // next line never prevents a throw.
+            // Response has been checked for null above, so it can be dereferenced here.
             model.Stream = Response.Value;
 
             // The same MemoryStream object is handed to both Stream and the RadBitmap.
