@@ -33,9 +33,9 @@ namespace Renvenor.Entrapass.ViewModels.DockViews
 
         public DockViewViewModel()
         {
-            // CurrentDockView is read before Initialize assigns it, so this passes the IsFirstEdit
-            // of the getter's default, DockViewInfo.Empty, not of the entity being opened.
-            Initialize(NavigationService.GetEntity<DockViewInfo>(), CurrentDockView.IsFirstEdit);
+            // The IsFirstEdit flag is read from the entity being opened, before Initialize clears it.
+            var dockViewInfo = NavigationService.GetEntity<DockViewInfo>();
+            Initialize(dockViewInfo, dockViewInfo.IsFirstEdit);
             CurrentDockView.IsFirstEdit = false;
             FillDockViewToolBarItems();
         }
