@@ -77,7 +77,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports
                     return emptyList;
                 }
                 return GatewaySiteInfos
-                    .Where(gsi => gsi.IsSelected)
+                    .Where(gsi => gsi.IsSelected && gsi.Items != null)
                     .SelectMany(gsi => gsi.Items)
                     .Where(i => i.IsSelected)
                     .Select(i => i.Model);
