@@ -21,7 +21,11 @@ namespace Renvenor.Entrapass.Views.AttachProperties
                 contextMenu.ItemClick -= contextMenu_ItemClick;
                 // The handler is attached on every Loaded and removed on every Unloaded, so a menu
                 // that is reloaded still handles clicks while it is shown.
-                contextMenu.ObserveLoaded().Subscribe(_ => contextMenu.ItemClick += contextMenu_ItemClick);
+                contextMenu.ObserveLoaded().Subscribe(_ =>
+                {
+                    contextMenu.ItemClick -= contextMenu_ItemClick;
+                    contextMenu.ItemClick += contextMenu_ItemClick;
+                });
                 contextMenu.ObserveUnloaded().Subscribe(_ => contextMenu.ItemClick -= contextMenu_ItemClick);
             }
         }
