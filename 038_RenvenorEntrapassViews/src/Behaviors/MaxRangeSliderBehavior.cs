@@ -17,13 +17,22 @@ namespace Renvenor.Entrapass.Views.Behaviors
 
         /// <summary>
         /// Runs only when the value changes, so the default 0.0 is never pushed; AssociatedObject
-        /// is null if set before attaching.
+        /// is null if set before attaching, so OnAttached pushes the value then.
         /// </summary>
         private static void MaxExportChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (e.NewValue != null)
+            if (e.NewValue != null && ((MaxRangeSliderBehavior)d).AssociatedObject != null)
             {
                 ((MaxRangeSliderBehavior)d).AssociatedObject.MaximumRangeSpan = (double)e.NewValue;
+            }
+        }
+
+        protected override void OnAttached()
+        {
+            base.OnAttached();
+            if (ReadLocalValue(MaxRangeProperty) != DependencyProperty.UnsetValue)
+            {
+                AssociatedObject.MaximumRangeSpan = MaxRange;
             }
         }
 
