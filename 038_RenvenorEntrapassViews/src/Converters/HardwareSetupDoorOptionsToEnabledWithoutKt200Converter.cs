@@ -15,9 +15,9 @@ namespace Renvenor.Entrapass.Views.Converters
         /// </summary>
         public override object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // The base has already applied any "I" inversion. Both parts are inverted separately
-            // and then combined with AND, so the inverted output is not the negation of the normal
-            // output.
+            // The base has already applied any "I" inversion. When inverted, both parts are inverted
+            // separately and then combined with OR, so the inverted output is the negation of the
+            // normal output.
             bool disableStandard = (bool)base.Convert(value, targetType, parameter, culture);
 
             var door = value as DoorInfo;
@@ -35,6 +35,7 @@ namespace Renvenor.Entrapass.Views.Converters
                 if (parameter.ToString().ToUpper() == "I")
                 {
                     disableKT200 = !disableKT200;
+                    return disableStandard || disableKT200;
                 }
             }
             
