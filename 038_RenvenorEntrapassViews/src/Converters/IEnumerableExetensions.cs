@@ -11,7 +11,7 @@ namespace Renvenor.Entrapass.Views.Converters
         /// </summary>
         public static int Count(this IEnumerable iEnumerable)
         {
-            return iEnumerable.Cast<object>().Count();
+            return Enumerable.Count(iEnumerable.Cast<object>());
         }
     }
 }
