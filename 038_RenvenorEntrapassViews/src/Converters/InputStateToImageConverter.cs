@@ -23,8 +23,11 @@ namespace Renvenor.Entrapass.Views.Converters
 
             // The parameter is the image size and appears twice in the path: "16" gives
             // Icons/Input/States/16/Input_Alarm_16.png.
+            var uri = MakeUri(componentStateInfo, (string)parameter);
+            if (uri == null)
+                return DependencyProperty.UnsetValue;
             return new BitmapImage(
-                MakeUri(componentStateInfo, (string)parameter)
+                uri
                 );
         }
 
@@ -71,7 +74,7 @@ namespace Renvenor.Entrapass.Views.Converters
                         state = "Tamper";
                         break;
                     // A null state means disconnected, while an unknown non-null state returns a
-                    // null Uri, which BitmapImage then receives.
+                    // null Uri, for which Convert returns UnsetValue.
                     case null:
                         state = "Disconnect";
                         break;
