@@ -46,9 +46,13 @@ namespace Renvenor.Entrapass.Views.Converters
         {
             var parameterString = parameter.ToString();
             var stringValue = (string)value;
+            if (IncludeHoursMinutesSeparator && parameterString.Equals("hhmm"))
+            {
+                stringValue = stringValue.Replace(":", string.Empty);
+            }
 
-            // The "hhmm" path accepts only the four-character form with no separator, so "01:30"
-            // fails it and is handed to TryParseExact with "hhmm" instead.
+            // The "hhmm" path accepts only the four-character form; with the separator option on,
+            // the colon is removed first so "01:30" is read as "0130".
             if (parameterString.Equals("hhmm") && stringValue.Length == parameterString.Length)
             {
                 int hours;
