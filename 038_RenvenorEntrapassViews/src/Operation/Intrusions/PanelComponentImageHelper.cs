@@ -55,6 +55,7 @@ namespace Renvenor.Entrapass.Views.Operation.Intrusions
                             // Re-encodes as JPEG because BitmapImage cannot take BMP data
                             // directly.
                             encoder.Encode(bitmap, compatibleImageStream);
+                            compatibleImageStream.Position = 0;
 
                             // Dispatched again because LoadingCompleted may fire off the UI
                             // thread, and the Image must be updated on it.
