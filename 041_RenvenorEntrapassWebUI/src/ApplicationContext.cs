@@ -475,7 +475,7 @@ namespace Renvenor.Entrapass.Web.UI
             AppConfigService.SaveAppConfigAsync(AppConfig);
             // FloatingWindows is cleared on the model itself before the reference is dropped, so
             // any other holder of the same model also sees null.
-            OperatorSpace.FloatingWindows = null;
+            if (OperatorSpace != null) OperatorSpace.FloatingWindows = null;
             OperatorSpace = null;
             MainTab = null;
             OperatorDockPanelViewModel = new OperatorDockPanelViewModel();
@@ -585,7 +585,7 @@ namespace Renvenor.Entrapass.Web.UI
         public async void CheckSaltoPPDEnabled()
         {
             // The timer is stopped while the check is awaited so that Elapsed ticks cannot start
-            // overlapping checks. It is restarted only after a check completes without throwing.
+            // overlapping checks. It is restarted when the check completes, whether or not it throws.
             refreshDeviceStates?.Stop();
             try
             {
@@ -610,7 +610,7 @@ namespace Renvenor.Entrapass.Web.UI
                     refreshDeviceStates.Start();
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { refreshDeviceStates?.Start(); }
 
 
         }
