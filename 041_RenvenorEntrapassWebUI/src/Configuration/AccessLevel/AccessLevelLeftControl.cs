@@ -93,11 +93,15 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
                     dataLoaded = true;
                 }
 
-                // A cancellation skips this line and leaves IsBusy unchanged.
+                // A cancellation skips this line; the finally block below clears IsBusy.
                 View.IsBusy = false;
             }
             catch (OperationCanceledException)
             {
+            }
+            finally
+            {
+                View.IsBusy = false;
             }
         }
 
@@ -445,12 +449,12 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
                 // Busy is cleared first. It is raised again only when the view actually switches,
                 // so a refused discard leaves the panel usable.
                 this.View.IsBusy = false;
-                this.viewModel.OperatorSpaceAccessLevelDoorViewSelected = false;
 
                 if (this.View.IsDirty)
                 {
                     if (this.View.CanDestroy())
                     {
+                        this.viewModel.OperatorSpaceAccessLevelDoorViewSelected = false;
                         this.View.IsBusy = true;
                         this.View.IsDirty = false;
 
@@ -459,12 +463,14 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
                 }
                 else
                 {
+                    this.viewModel.OperatorSpaceAccessLevelDoorViewSelected = false;
                     this.View.IsBusy = true;
                     await this.SetAccessLevelViewActive();
                 }
             }
             finally
             {
+                this.View.IsBusy = false;
                 this.accessLevelsViewButton.Enabled = true;
             }
         }
@@ -666,8 +672,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
                         // restore the selection when a discard is refused.
                         this.PreviousItem = this.listBox.Selection.FirstSelected;
                         this.viewModel.DoorOrAccessLevelSelection = this.listBox.Selection;
-                        await this.viewModel.LoadDataAsync(this.CancellationToken);
-                       ((TabViewBase)(object)View).IsCenterBusy = false;
+                        await this.LoadSelectedDataAsync();
                     }
                     else
                     {
@@ -688,9 +693,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
                     this.PreviousItem = this.listBox.Selection.FirstSelected;
                     this.viewModel.DoorOrAccessLevelSelection = this.listBox.Selection;
 
-                    await this.viewModel.LoadDataAsync(this.CancellationToken);
-
-                    ((TabViewBase)(object)View).IsCenterBusy = false;
+                    await this.LoadSelectedDataAsync();
                 }
 
                 // Only door selections are remembered as the operator's default. Access level
@@ -703,6 +706,26 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
 
             this.AlreadyChanged = false;
             this.listBox.Enabled = true;
+        }
+
+        /// <summary>
+        /// Loads the selected door's or access level's data; a failed load is shown, and the
+        /// center panel is no longer busy either way.
+        /// </summary>
+        private async Task LoadSelectedDataAsync()
+        {
+            try
+            {
+                await this.viewModel.LoadDataAsync(this.CancellationToken);
+            }
+            catch (Exception ex)
+            {
+                ApplicationContext.Current.WindowManager.ShowDetailedError(SR.Error, ex.Message, ex);
+            }
+            finally
+            {
+                ((TabViewBase)(object)View).IsCenterBusy = false;
+            }
         }
 
         /// <summary>
