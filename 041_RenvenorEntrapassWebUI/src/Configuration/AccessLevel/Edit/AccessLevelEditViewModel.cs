@@ -351,19 +351,19 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.Edit
                     this.AssignScheduleEnabled = true;
                 }
                 // FloorGroupId -1 marks a door group row, so the door is looked up in the door
-                // group list; either list must already be loaded or this throws.
+                // group list; an unloaded list yields no door.
                 DoorFieldModel door;
                 if (this.SelectedAccessLevelItem.FloorGroupId == -1)
                 {
-                    door = this.DoorGroupList.FirstOrDefault(q => q.Id == this.SelectedAccessLevelItem.DoorId);
+                    door = this.DoorGroupList?.FirstOrDefault(q => q.Id == this.SelectedAccessLevelItem.DoorId);
                 }
                 else
                 {
-                    door = this.DoorList.FirstOrDefault(q => q.Id == this.SelectedAccessLevelItem.DoorId);
+                    door = this.DoorList?.FirstOrDefault(q => q.Id == this.SelectedAccessLevelItem.DoorId);
                 }
                 // Floor groups apply only to elevator cab doors; a door id missing from the list
-                // yields null here and throws.
-                if (door.ElevatorCab != true)
+                // is treated as not an elevator cab.
+                if (door?.ElevatorCab != true)
                 {
                     this.UnassignFloorGroupEnabled = false;
                     this.AssignFloorGroupEnabled = false;
