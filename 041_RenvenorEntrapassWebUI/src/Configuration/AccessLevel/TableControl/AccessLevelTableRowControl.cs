@@ -245,6 +245,8 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
                     creationInProgress = true;
                     // Control returns to the caller here. The panels have already been cleared and
                     // given headers, so the row shows empty days until the fetch completes.
+                    try
+                    {
                     var scheduleModel = await viewModel.GetScheduleAsync(selectedSchedule.Id, CancellationToken);
                     
                     foreach (var interval in scheduleModel.Intervals)
@@ -256,6 +258,11 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
                         {
                             LoadIntervalPanels(interval);
                         }
+                    }
+                    }
+                    finally
+                    {
+                        creationInProgress = false;
                     }
                 }
             }
@@ -568,7 +575,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
             //Arbitrary number that represents a day in the timetable
             int maxTimeArbitrary = 50;
             //Get the percentage according to the arbitrary number
-            TimeSpan timeDifference = endTime.Subtract(startTime);
+            TimeSpan timeDifference = (endTime == zeroTimeSpan && startTime != zeroTimeSpan ? TimeSpan.FromDays(1) : endTime).Subtract(startTime);
             // Width is the share of a 1440-minute day scaled to 50 units. For example, 08:00 to
             // 14:00 is 360 minutes, giving 360 / 1440 * 50 = 12.5 units.
             double intervalWidth = ((timeDifference.TotalMinutes / 1440d) * maxTimeArbitrary);
