@@ -117,6 +117,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.DoorGroup
                 // Items are appended to DoorGroupModel.DoorGroupItems, which the view model
                 // creates empty. Selections are kept as the string form of each door Id, the same
                 // value used as the checkbox Tag.
+                viewModel.DoorGroupModel.DoorGroupItems.Clear();
                 foreach (var doorID in viewModel.SelectedDoorID)
                 {
                     // The tag "0" marks the select-all row, not a door. SelectedDoorID can hold it
@@ -140,10 +141,10 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.DoorGroup
                     Navigation.PopView(ENWindowResult.OK);
                 }
             }
-            catch (OperationCanceledException ex)
+            catch (Exception ex)
             {
-                // Only cancellation is caught here. Other exceptions from the save leave this
-                // async void method.
+                // Any failure of the save, including cancellation, is caught here and shown to
+                // the user, so no exception leaves this async void method.
                 ApplicationContext.Current.WindowManager.ShowDetailedError(SR.Error, ex.Message, ex);
             }
             finally
