@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Nevron.Nov.UI;
@@ -20,6 +21,8 @@ using Renvenor.Entrapass.Web.UI.Configuration.Operator.Control;
 using Renvenor.Entrapass.Web.UI.Configuration.Schedule.Edit;
 using Renvenor.Entrapass.Web.UI.Configuration.Tenant;
 using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
+using Renvenor.Entrapass.Web.UI.Controls.GridView;
 using Renvenor.Entrapass.Web.UI.Controls.NamingControl;
 using Renvenor.Entrapass.Web.UI.Controls.ScheduleControl;
 using Renvenor.Entrapass.Web.UI.Host;
@@ -276,6 +279,32 @@ namespace Renvenor.Tests.WebUI
                 Assert.Contains("<UserName>night</UserName>", answer);
                 Assert.Contains("<ConfigurationTenantListMenu>Enable</ConfigurationTenantListMenu>", answer);
             }
+        }
+
+        private static OperatorGridViewItem[] OperatorTiles(MainForm form)
+            => WebUiHost.Field<OperatorListControl>(Screen<OperatorMainView>(form), "tableList").OperatorGridView.Items.OfType<OperatorGridViewItem>().ToArray();
+
+        [Fact]
+        public void Job5b_EditFromATilesRightClickMenuOpensThatTilesOperator()
+        {
+            host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.ConfigurationOperatorMenu); return true; });
+            host.WaitFor(form => Screen<OperatorMainView>(form) is OperatorMainView view && !view.IsBusy && OperatorTiles(form).Length > 1);
+
+            // The first tile is clicked, then the second right-clicked and its menu's Edit chosen.
+            var rightClicked = host.Run(form =>
+            {
+                var tiles = OperatorTiles(form);
+                var mouseUp = typeof(GridViewItem).GetMethod("MainPanel_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                mouseUp.Invoke(tiles[0], new object[] { new NMouseButtonEventArgs { Button = ENMouseButtons.Left, Clicks = 1 } });
+                mouseUp.Invoke(tiles[1], new object[] { new NMouseButtonEventArgs { Button = ENMouseButtons.Right } });
+                var menu = WebUiHost.Field<ContextMenuControl>(tiles[1], "contextMenu");
+                var edit = menu.MenuItems.OfType<ContextMenuItemModel>().Single(i => i.Text == Renvenor.Entrapass.Web.UI.Resources.SR.Edit);
+                ((EventHandler<ContextMenuEventArgs>)typeof(ContextMenuControl).GetField("Click", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(menu))(menu, new ContextMenuEventArgs(edit));
+                return tiles[1].OperatorListItemViewModel.Model.Id;
+            });
+
+            host.WaitFor(form => Screen<OperatorDetailView>(form) != null);
+            Assert.Equal((int?)rightClicked, host.Run(form => WebUiHost.Field<int?>(Screen<OperatorDetailView>(form), "operatorId")));
         }
 
         [Fact]

@@ -171,6 +171,10 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Operator.Control
         private async void Operator_RowContextMenuClickAsync(object sender, ContextMenuEventArgs e)
         {
             var item = e.Item.Tag;
+            if (viewModel.SelectedOperator == null)
+            {
+                return;
+            }
             switch (item)
             {
                 case RowRightClickItem.Edit:
@@ -256,6 +260,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Operator.Control
             {
                 // The menu is rebuilt on every right-click, so the Enabled states reflect the
                 // operator's rights at that moment.
+                item.SelectItem();
                 item.SetContextMenuItems(GetRowRightClickList().ToList(), true, e, true);
             }
         }
