@@ -57,6 +57,8 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Operator
                     // data carries the Id of the edited operator, so it is cast to int and matched
                     // against each model Id.
                     var index = viewModel.OperatorList.ToList().FindIndex(q => q.Model.Id == (int) data);
+                    if (index < 0)
+                        return;
 
                     if (viewModel.PageViewMode == PageViewMode.TableView)
                         this.tableList.OperatorListTable.SelectedObject = viewModel.OperatorList.ToList()[index];
