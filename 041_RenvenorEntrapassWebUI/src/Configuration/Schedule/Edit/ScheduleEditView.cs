@@ -104,7 +104,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Schedule.Edit
         {
             Title = SR.DuplicateSchedule;
             this.parent = parent;
-            viewModel = new ScheduleEditViewModel(parent, schedule, true) { RightsNeededToSave = AccessExtendedRights.OBJECT_DELETE};
+            viewModel = new ScheduleEditViewModel(parent, schedule, true) { RightsNeededToSave = AccessExtendedRights.OBJECT_ADD};
             InitializeComponents();
             InitializeBindings();
             InitializeCommands();
