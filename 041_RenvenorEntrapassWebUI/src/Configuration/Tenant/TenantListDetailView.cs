@@ -66,9 +66,9 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant
             if (tenantGroupId.HasValue)
             {
                 Title = isCreating ? SR.DuplicateTenantList : SR.EditTenantList;
-                // Duplicating writes a new record, so it asks for WRITE. Editing changes the
+                // Duplicating writes a new record, so it asks for CREATE. Editing changes the
                 // existing one, so it asks for UPDATE.
-                Initialize(isCreating ? AccessExtendedRights.WRITE : AccessExtendedRights.UPDATE);
+                Initialize(isCreating ? AccessExtendedRights.CREATE : AccessExtendedRights.UPDATE);
             }
             else
             {
@@ -108,7 +108,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant
         /// <summary>
         /// This is async void because it overrides a framework callback. Cancellation is swallowed
         /// so that closing the tab while loading does not surface an error. Any other exception
-        /// skips the reset of IsBusy.
+        /// closes the view and is shown, and IsBusy is always reset.
         /// </summary>
         public override async void Created()
         {
@@ -139,8 +139,15 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant
             catch (OperationCanceledException)
             {
             }
-
-            IsBusy = false;
+            catch (Exception ex)
+            {
+                Navigation.PopView(ENWindowResult.Cancel, null);
+                ApplicationContext.Current.WindowManager.ShowDetailedError(SR.Error, ex.Message, ex);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         private void InitializeCommands()
