@@ -23,8 +23,8 @@ namespace Renvenor.Entrapass.Web.UI
         private readonly List<CommandModel> commandModels = new List<CommandModel>();
         private readonly List<IControl> controls = new List<IControl>();
         /// <summary>
-        /// External tokens only take effect the next time the linked source is created, so a token
-        /// added after construction waits for Cancel(true).
+        /// Adding an external token rebuilds the linked source around the current internal source,
+        /// so the token takes effect at once.
         /// </summary>
         private readonly List<CancellationToken> externalCancellationTokens = new List<CancellationToken>(0);
         protected ICollection<IDisposable> Disposables { get; } = new List<IDisposable>();
@@ -130,6 +130,7 @@ namespace Renvenor.Entrapass.Web.UI
         public void AddExternalCancellationToken(CancellationToken cancellationToken)
         {
             externalCancellationTokens.Add(cancellationToken);
+            cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(externalCancellationTokens.Concat(new []{internalCancellationTokenSource.Token}).ToArray());
         }
 
         protected override void FillTestableContainer(TestableContainer testableContainer)
