@@ -41,9 +41,8 @@ namespace Renvenor.Entrapass.Web.UI
 
         public async Task LoadAsync(CancellationToken cancellationToken)
         {
-            // All requests run in parallel. ContinueWith returns a Task of Task, and WhenAll only
-            // waits for the outer tasks, so a map entry may still be missing when WhenAll
-            // finishes.
+            // All requests run in parallel. Each continuation is unwrapped, so WhenAll waits
+            // until every map entry is added and surfaces any failed request.
             await Task.WhenAll(((KTTypes[])Enum.GetValues(typeof(KTTypes)))
                        .Where(ktType => !ktTypesToIgnore.Contains(ktType))
                        .Select(ktType => ApplicationContext.Current.ControllerService
@@ -54,7 +53,7 @@ namespace Renvenor.Entrapass.Web.UI
                                                                       // TryAdd keeps the first value, so loading again
                                                                       // does not replace existing entries.
                                                                       map.TryAdd(ktType, properties);
-                                                                  })));
+                                                                  }).Unwrap()));
 
             // Virtual controllers settings
             var sensorPropertiesModel = GetControllerProperties(KTTypes.CT_VIRTUAL_SENSOR_MODULE);
