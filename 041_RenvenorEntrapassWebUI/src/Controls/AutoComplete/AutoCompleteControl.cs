@@ -340,6 +340,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.AutoComplete
             {
                 PreferredSize = new NSize(15, 15)
             };
+            this.searchIcon.MouseDown += new global::Nevron.Nov.Function<global::Nevron.Nov.UI.NMouseButtonEventArgs>(this.SearchIcon_MouseDown);
             this.autoCompleteBox.TextChanged += new global::Nevron.Nov.Function<global::Nevron.Nov.Dom.NValueChangeEventArgs>(this.AutoCompleteBox_TextChanged);
             this.autoCompleteBox.KeyUp += new global::Nevron.Nov.Function<global::Nevron.Nov.UI.NKeyEventArgs>(this.AutoCompleteBox_KeyUp);
             this.autocompleteBoxComponantPanel.Add(this.autoCompleteBox);
