@@ -929,7 +929,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Camera
             this.cropButton.Enabled = true;
             this.importPicture.Enabled = true;
             this.takeSnapshotButton.Enabled = true;
-            this.openCamera.Enabled = true;
+            this.openCamera.Enabled = this.hasCamera;
             this.cameraList.Enabled = true;
             this.NativeWindowViewModel.Footer.OkCancel.OkButton.Enabled = this.previousSaveButtonState;
             this.cropOkButton.Visibility = ENVisibility.Collapsed;
@@ -943,7 +943,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Camera
             this.rotateButton.Enabled = true;
             this.importPicture.Enabled = true;
             this.takeSnapshotButton.Enabled = true;
-            this.openCamera.Enabled = true;
+            this.openCamera.Enabled = this.hasCamera;
             this.cameraList.Enabled = true;
             // A completed crop counts as an edit, so Save stays enabled even after a later cancel.
             this.NativeWindowViewModel.Footer.OkCancel.OkButton.Enabled = true;
