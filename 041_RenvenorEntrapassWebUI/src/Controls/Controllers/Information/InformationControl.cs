@@ -196,7 +196,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Controllers.Information
 
             this.Binding(this.viewModel, vm => vm.IsModuleVersionAvailable)
                 .On(this.updateModuleButton, t => t.Visibility)
-                .Converter(new BooleanToENVisibilityConverter())
+                .Converter(new BooleanToENVisibilityConverter(() => this.viewModel.IsModuleVersionAvailable || this.viewModel.IsGen2ModuleVersionAvailable))
                 .OneWay();
 
             this.Binding(this.viewModel, vm =>vm.IsGen2ModuleVersionAvailable)
@@ -206,7 +206,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Controllers.Information
 
             this.Binding(this.viewModel, vm => vm.IsGen2ModuleVersionAvailable)
                 .On(this.updateModuleButton, t => t.Visibility)
-                .Converter(new BooleanToENVisibilityConverter())
+                .Converter(new BooleanToENVisibilityConverter(() => this.viewModel.IsModuleVersionAvailable || this.viewModel.IsGen2ModuleVersionAvailable))
                 .OneWay();
 
             this.Binding(this.viewModel, vm => vm.IsControllerUpdateButtonEnabled)
