@@ -1,3 +1,4 @@
+using System;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Layout;
 using Nevron.Nov.UI;
@@ -38,8 +39,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Association
         #region Methods
 
         /// <summary>
-        /// async void: exceptions from loading are not observed by the caller, and IsBusy stays
-        /// true if SetAsync throws.
+        /// async void: exceptions from loading are not observed by the caller, so a failed or
+        /// cancelled load clears IsBusy and is tried again on the next resume.
         /// </summary>
         public override async void Resume(ENWindowResult windowResult, object data)
         {
@@ -52,9 +53,19 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Association
                 dataLoaded = true;
 
                 View.IsBusy = true; // Blocks the dialog
-                // Lists must be loaded before the combo boxes are filled and before bindings
-                // attach.
-                await viewModel.SetAsync(CancellationToken);
+                try
+                {
+                    // Lists must be loaded before the combo boxes are filled and before bindings
+                    // attach.
+                    await viewModel.SetAsync(CancellationToken);
+                }
+                catch (Exception)
+                {
+                    // Loading failed or was cancelled; a later resume loads again.
+                    dataLoaded = false;
+                    View.IsBusy = false;
+                    return;
+                }
                 InitializeMapComboBox();
                 InitializeDisplayVideoViewComboBox();
                 // Bindings attach after the initial selection is made, so filling the boxes does
