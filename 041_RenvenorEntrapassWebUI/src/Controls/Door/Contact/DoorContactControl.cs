@@ -147,15 +147,16 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Contact
 
                     this.SetVisibilityBindings();
 
-                    // IsBusy is cleared only on this path. If the load is cancelled, the catch
-                    // below swallows the exception and the view stays busy; dataLoaded is already
-                    // true, so a later Resume will not retry the load.
+                    // If the load is cancelled or fails, the catch below clears IsBusy and resets
+                    // dataLoaded, so a later Resume retries the load.
                     this.View.IsBusy = false;
                 }
             }
-            catch (OperationCanceledException)
+            catch (Exception)
             {
+                this.dataLoaded = false;
 
+                this.View.IsBusy = false;
             }
         }
 
