@@ -57,7 +57,16 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Intrusion
                 dataLoaded = true;
 
                 View.IsBusy = true;
-                await viewModel.SetAsync(CancellationToken);
+                try
+                {
+                    await viewModel.SetAsync(CancellationToken);
+                }
+                catch
+                {
+                    dataLoaded = false;
+                    View.IsBusy = false;
+                    return;
+                }
                 // The combos are filled before the bindings so the selected indices from loading
                 // point at existing items.
                 InitializeComboBoxes();
