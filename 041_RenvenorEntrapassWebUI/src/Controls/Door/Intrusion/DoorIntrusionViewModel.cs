@@ -36,13 +36,19 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Intrusion
             DisarmingAccessLevels = new List<AccessLevelFieldModel>();
 
             // All indices start at -1 (no selection). The three setters below that have no range
-            // check therefore set IsValid to false and write -1 into the door model already during
-            // construction.
+            // check therefore set IsValid to false and write -1 into the door model; the stored ids
+            // are put back afterwards so that SetAsync can still select them.
+            var storedScheduleId = DoorViewModel.DoorModel.FkEntryDaySchedule;
+            var storedArmingLevelId = DoorViewModel.DoorModel.FkAccessLevelArmingRequest;
+            var storedDisarmingLevelId = DoorViewModel.DoorModel.FkAccessLevelDisarmRequest;
             SelectedKeypadKeyIndex = -1;
             SelectedInputIndex = -1;
             SelectedScheduleIndex = -1;
             SelectedArmingRequestAccessLevelIndex = -1;
             SelectedDisarmingRequestAccessLevelIndex = -1;
+            DoorViewModel.DoorModel.FkEntryDaySchedule = storedScheduleId;
+            DoorViewModel.DoorModel.FkAccessLevelArmingRequest = storedArmingLevelId;
+            DoorViewModel.DoorModel.FkAccessLevelDisarmRequest = storedDisarmingLevelId;
         }
 
         public int SelectedKeypadKeyIndex
