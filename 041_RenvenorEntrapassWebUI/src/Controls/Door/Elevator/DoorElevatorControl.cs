@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using Nevron.Nov.Dom;
 using Nevron.Nov.Layout;
@@ -44,7 +45,17 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Elevator
                 dataLoaded = true;
 
                 View.IsBusy = true;
-                await viewModel.SetAsync(CancellationToken);
+                try
+                {
+                    await viewModel.SetAsync(CancellationToken);
+                }
+                catch (Exception)
+                {
+                    // The load did not complete, so a later Resume may try again.
+                    dataLoaded = false;
+                    View.IsBusy = false;
+                    return;
+                }
                 InitializeComboBoxes();
                 SetBindings();
                 View.IsBusy = false;

@@ -60,7 +60,18 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe
 
                 // Items must be filled before the bindings are set. Otherwise the index bindings
                 // would push the selected indexes into empty combo boxes.
-                await this.viewModel.SetAsync(CancellationToken);
+                try
+                {
+                    await this.viewModel.SetAsync(CancellationToken);
+                }
+                catch (Exception)
+                {
+                    // The load did not complete, so a later Resume may try again.
+                    this.dataLoaded = false;
+                    View.IsBusy = false;
+                    return;
+                }
+
                 this.InitializeComboBoxes();
                 SetBindings();
 

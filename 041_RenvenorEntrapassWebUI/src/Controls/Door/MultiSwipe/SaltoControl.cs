@@ -124,9 +124,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe
                     View.IsBusy = false;
                 }
             }
-            catch (OperationCanceledException)
+            catch (Exception)
             {
-
+                this.dataLoaded = false;
+                View.IsBusy = false;
             }
         }
         #endregion

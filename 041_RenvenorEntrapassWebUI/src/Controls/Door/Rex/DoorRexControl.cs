@@ -53,8 +53,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Rex
         /// <summary>
         /// Runs on every resume, but lists load and bindings are set only on the first one. The
         /// flag is set before the await, so a second resume during the load cannot start a second
-        /// load. A cancelled load is swallowed and leaves the flag set, so this control never
-        /// retries the load and IsBusy stays true.
+        /// load. A cancelled or failed load clears the flag and IsBusy, so a later resume loads
+        /// again.
         /// </summary>
         public override async void Resume(ENWindowResult windowResult, object data)
         {
@@ -80,8 +80,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Rex
                     this.View.IsBusy = false;
                 }
             }
-            catch (OperationCanceledException)
+            catch (Exception)
             {
+                this.dataLoaded = false;
+                this.View.IsBusy = false;
             }
         }
 
