@@ -284,5 +284,21 @@ namespace Renvenor.Tests.WebUI
             // Index 2 is the second schedule by name (Night, Office hours): Office hours, 90.
             Assert.Equal("90|0|none|0", chosen);
         }
+
+        [Fact]
+        public void Rule3_ADoorsTripleSwipeRelayDelayIsKeptWhenItsMultiSwipeSettingsAreRead()
+        {
+            OpenDoor("Tower entrance");
+            var delay = host.Run(form => Wait(async () =>
+            {
+                var door = Door(form).DoorModel;
+                door.EnableMultiSwipe = true;
+                door.TripleSwipeAction = Renvenor.Entrapass.SmartService.Client.Business.Models.TripleSwipeAction.TriggerRelay;
+                door.TripleSwipeActionTempoDelay = TimeSpan.FromSeconds(30);
+                await new DoorMultiSwipeViewModel(Door(form)).SetAsync(CancellationToken.None);
+                return door.TripleSwipeActionTempoDelay;
+            }));
+            Assert.Equal(TimeSpan.FromSeconds(30), delay);
+        }
     }
 }

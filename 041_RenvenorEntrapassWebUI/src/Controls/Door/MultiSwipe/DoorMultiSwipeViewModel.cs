@@ -211,10 +211,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe
                                                  TripleSwipeAction.BypassAntipassback ||
                                                  DoorViewModel.DoorModel.TripleSwipeAction ==
                                                  TripleSwipeAction.BypassAntipassbackTBD);
-                // Unlike the double-swipe setter, this test uses the delay flag rather than the
-                // relay flag, so the two setters reset the 10 second delay for different sets of
+                // Like the double-swipe setter, this test uses the relay flag, so the two setters
+                // reset the 10 second delay for the same set of
                 // actions.
-                if (!DoorViewModel.IsTripleSwipeDelayEnabled && DoorViewModel.DoorModel.TripleSwipeAction!=TripleSwipeAction.LockoutPin &&
+                if (!DoorViewModel.IsTripleSwipeRelayEnabled && DoorViewModel.DoorModel.TripleSwipeAction!=TripleSwipeAction.LockoutPin &&
                     DoorViewModel.DoorModel.TripleSwipeAction != TripleSwipeAction.Passage && DoorViewModel.DoorModel.TripleSwipeAction!=TripleSwipeAction.DisableDelayedOpening &&
                     DoorViewModel.DoorModel.TripleSwipeAction != TripleSwipeAction.PostponeAccessDenial)
                 {
