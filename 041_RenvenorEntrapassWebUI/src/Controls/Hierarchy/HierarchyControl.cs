@@ -210,7 +210,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
                         if (!ControllerComponentState.ContainsKey((int)connectionItem.ItemRef))
                         {
                             ControllerComponentState.Add((int)connectionItem.ItemRef, await viewModel.GetComponentStateListAsync(controllerList, CancellationToken)); ;
-                            ControllerHierarchyItems.Add((int)connectionItem.ItemRef, controllerHierarchyList);
+                            ControllerHierarchyItems[(int)connectionItem.ItemRef] = controllerHierarchyList;
                         }
                         else
                         {
@@ -386,7 +386,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
             {
                 // An empty controller pane is cached as null for its connection, and
                 // LoadComponentStates then shows "0" with the Warning colour.
-                if (hierarchyViewSession.ParentHierarchySession.SelectedItem.ItemRef is int)
+                if (hierarchyViewSession.ParentHierarchySession?.SelectedItem?.ItemRef is int)
                 {
                     ControllerHierarchyItems[(int)hierarchyViewSession.ParentHierarchySession.SelectedItem.ItemRef] = null;
                 }
@@ -447,6 +447,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
                     }
                     // Display body
                     session.Key.DisplayBody(true);
+                    // A following pane with nothing selected ends the visible run
+                    if (session.Key.SelectedItem == null && i > SessionsList.Keys.ToList().IndexOf(currentSession.Key))
+                    {
+                        dead = true;
+                    }
                 }
                 // Dead, set following session to hide
                 else if (dead)
