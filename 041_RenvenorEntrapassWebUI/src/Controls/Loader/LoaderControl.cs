@@ -111,9 +111,9 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Loader
                 var widget = this.context as NUserPanel;
                 if (widget == null)
                 {
-                    // The context itself is used when it is an NUserPanel; otherwise the outermost
-                    // NUserPanel ancestor is used, not the nearest one.
-                    widget = this.context.GetLastAncestor(NUserPanel.NUserPanelSchema) as NUserPanel;
+                    // The context itself is used when it is an NUserPanel; otherwise the nearest
+                    // NUserPanel ancestor is used.
+                    widget = this.context.GetFirstAncestor(NUserPanel.NUserPanelSchema) as NUserPanel;
                     if (widget == null)
                         throw new Exception("NUserPanel not found in the hierarchy");
                 }
