@@ -131,7 +131,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.ScheduleControl
 
                 // Sorted by description, so index 0 used for the default selection is the
                 // alphabetically first schedule.
-                foreach (ScheduleFieldModel schedule in CurrentList.OrderBy(s => s.Description))
+                foreach (ScheduleFieldModel schedule in (CurrentList ?? Enumerable.Empty<ScheduleFieldModel>()).OrderBy(s => s.Description))
                 {
                     var listBoxItem = new NListBoxItem
                     {
