@@ -143,12 +143,17 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TableListView
 
             // The cast throws InvalidCastException unless the source also implements IList; insert
             // and remove work on this list.
+            if (DataSource is System.Collections.Specialized.INotifyCollectionChanged oldCollection)
+            {
+                oldCollection.CollectionChanged -= ObservableCollection_CollectionChanged;
+            }
+
             DataSource = (IList)dataSource;
 
             if (dataSource is System.Collections.ObjectModel.ObservableCollection<T> observableCollection)
             {
-                // Only Add notifications are handled. The handler is added again on each call with
-                // the same collection, so each added item would be filled once per subscription.
+                // Only Add notifications are handled. The handler is removed from the previous
+                // source first, so each added item is filled once.
                 observableCollection.CollectionChanged += ObservableCollection_CollectionChanged;
             }
 
@@ -505,17 +510,21 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TableListView
         }
 
         /// <summary>
-        /// The handlers are attached again on every rebuild, so each rebuild adds another
-        /// subscription to MouseDown, KeyDown, MouseIn and MouseUp.
+        /// The handlers are detached and attached again on every rebuild, so each of MouseDown,
+        /// KeyDown, MouseIn and MouseUp keeps a single subscription.
         /// </summary>
         private void TableGrid_RowsRebuilded(Nevron.Nov.Dom.NEventArgs arg)
         {
+            tableGrid.Rows.MouseDown -= Rows_MouseDown;
             tableGrid.Rows.MouseDown += Rows_MouseDown;
 
+            tableGrid.KeyDown -= TableGrid_KeyDown;
             tableGrid.KeyDown += TableGrid_KeyDown;
 
+            tableGrid.Rows.MouseIn -= Columns_MouseIn;
             tableGrid.Rows.MouseIn += Columns_MouseIn;
 
+            tableGrid.MouseUp -= Rows_MouseUp;
             tableGrid.MouseUp += Rows_MouseUp;
 
             tableGrid.Rows.AllowMouseCapture = true;
@@ -536,15 +545,13 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TableListView
                     // set.
                     if (tagRows)
                     {
-                        // Pairs the i-th grid row with the i-th DataSource item, which holds only
-                        // when the grid and DataSource have the same order and row count at the
-                        // moment of the rebuild.
-                        tableGrid.Rows[index].Tag = DataSource[i];
+                        // Pairs each grid row with the DataSource item at its data row index.
+                        tableGrid.Rows[i].Tag = DataSource[index];
                     }
 
-                    if (tableGrid.Rows[index].Tag != null && tableGrid.Rows[index].Tag == ClickedObject)
+                    if (tableGrid.Rows[i].Tag != null && tableGrid.Rows[i].Tag == ClickedObject)
                     {
-                        tableGrid.Rows[index].AddUserClass("TableListSelectedRow");
+                        tableGrid.Rows[i].AddUserClass("TableListSelectedRow");
                     }
 
                     // Rows are styled by their data row index, not their visual position, so the
@@ -598,11 +605,13 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TableListView
             // row.
             var currentRowIndex = row != null ? tableGrid.Rows.IndexOf(row) : 0;
 
-            if (arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Up || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad8)
+            if (arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Up || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad8 ||
+                arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Down || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad2)
             {
-                // Up steps +1 and Numpad8 steps -1 through the same code path; a step that would
-                // leave the range 0 to Rows.Count-1 becomes 0 and keeps the current row.
-                var modifierHeight = arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Up ? 1 : -1;
+                // Up and Numpad8 step -1, Down and Numpad2 step +1 through the same code path; a
+                // step that would leave the range 0 to Rows.Count-1 becomes 0 and keeps the
+                // current row.
+                var modifierHeight = (arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Up || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad8) ? -1 : 1;
                 if ((currentRowIndex + modifierHeight) >= tableGrid.Rows.Count || (currentRowIndex + modifierHeight) < 0)
                 {
                     modifierHeight = 0;
@@ -612,9 +621,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TableListView
 
                 // Setting SelectedObject also sets ClickedObject and raises RowClick, so keyboard
                 // moves report like mouse clicks.
-                SelectedObject = DataSource[selectedRowIndex.Value];
+                SelectedObject = DataSource[(tableGrid.Rows[selectedRowIndex.Value] as NDataRow).RowIndex];
 
                 tableGrid.Selection.SingleSelect(tableGrid.Rows[selectedRowIndex.Value]);
+
+                arg.Cancel = true;
             }
             else
             if (arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Down || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad2 ||
@@ -624,16 +635,17 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TableListView
                 arg.Key.Code == Nevron.Nov.UI.ENKeyCode.End || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad1)
             {
                 // Cancelling these keys stops the grid's own navigation, so the selection moves
-                // only through the Up branch above.
+                // only through the branch above.
                 arg.Cancel = true;
             }
             else if (arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Enter)
             {
                 // Enter acts as a double-click on the current row, but only when that index exists
                 // in DataSource; with an empty source it only forwards the key.
-                if (DataSource.Count > currentRowIndex)
+                var dataRowIndex = (row as NDataRow)?.RowIndex ?? currentRowIndex;
+                if (DataSource.Count > dataRowIndex)
                 {
-                    ClickedObject = DataSource[currentRowIndex];
+                    ClickedObject = DataSource[dataRowIndex];
                     RowDoubleClick?.Invoke(this, ClickedObject);
                 }
 
