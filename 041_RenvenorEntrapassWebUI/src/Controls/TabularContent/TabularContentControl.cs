@@ -158,7 +158,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TabularContent
         /// </summary>
         public void SetActive(int index)
         {
-            if (this.tabFormContentPanel.GetChildrenCount() >= index)
+            if (this.tabFormContentPanel.GetChildrenCount() > index)
             {
                 this.tabHeaderLeftPanel.VisibleIndex = index;
                 this.tabHeaderRightPanel.VisibleIndex = index;
