@@ -26,7 +26,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
         public event EventHandler<WizardStepChangedEventArgs> StepChanged;
 
         /// <summary>
-        /// Child index passed to RemoveChildAt when the step collection is reset.
+        /// Child index of the content in the dock panel.
         /// </summary>
         private const int DockPanelContentIndex = 2;
 
@@ -262,7 +262,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
 
         /// <summary>
         /// Steps back one step. A processing page is passed over by stepping back once more, so
-        /// returning never lands on it.
+        /// returning lands on it only when it is the first step.
         /// </summary>
         private void ToPreviousStep()
         {
@@ -276,7 +276,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
                 }
             }
 
-            if (this.Steps[this.currentStep].IsProcessingPage)
+            if (this.currentStep > 0 && this.Steps[this.currentStep].IsProcessingPage)
             {
                 // The pre-decrement changes currentStep as well as NewStep.
                 this.NewStep = this.Steps[--this.currentStep];
@@ -425,10 +425,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
 
                 case WizardDirection.Next:
 
-                    // Throws past the end of the list. The skip over a collapsed step covers one
-                    // step only, matching ToNextStep.
+                    // Throws when already on the last step. The skip over a hidden or collapsed
+                    // step covers one step only, matching ToNextStep.
                     var next = this.steps[this.currentStep + 1];
-                    if (next.Widget.Visibility == ENVisibility.Collapsed)
+                    if ((next.Widget.Visibility == ENVisibility.Hidden || next.Widget.Visibility == ENVisibility.Collapsed)
+                        && this.steps.Count > this.currentStep + 2)
                     {
                         next = this.steps[this.currentStep + 2];
                     }
@@ -666,7 +667,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
 
                 case NotifyCollectionChangedAction.Reset:
                     this.stepButtons.Clear();
-                    this.scrollContent.Content.RemoveChildAt(DockPanelContentIndex);
+                    this.scrollContent.Content = null;
                     break;
             }
 
@@ -683,6 +684,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
         {
             if (e.OldStartingIndex == this.currentStep)
             {
+                if (this.currentStep >= this.Steps.Count)
+                {
+                    this.currentStep = this.Steps.Count - 1;
+                }
                 this.UpdateWizardStep(this.Steps.ElementAt(this.currentStep), ((WizardStep)e.OldItems[0]));
             }
         }
@@ -743,6 +748,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
         public void ProcessDone()
         {
             this.ToNextStep();
+            this.EnableNext(true);
         }
 
         /// <summary>
