@@ -60,9 +60,9 @@ namespace Renvenor.Entrapass.Web.UI.Converters
             // A null or non-positive index means the blank entry at position 0 was chosen, so the
             // value is cleared: null for a nullable source, -1 otherwise. Example: combo index 3
             // gives stored index 2.
-            var index = (int)value;
+            var index = (int?)value;
 
-            return index <= 0 ? defaultValue() : new int?(index - 1);
+            return (index ?? 0) <= 0 ? defaultValue() : new int?(index.Value - 1);
         }
     }
 }
