@@ -23,8 +23,8 @@ namespace Renvenor.Entrapass.Web.UI.Converters
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, System.Type destinationType)
         {
-            // A null value gives null; a non-null value that is not an IView throws on the cast.
-            return ((IView) value)?.GetWidget();
+            // A null value gives null; a non-null value gives the widget of its IWidget.
+            return ((IWidget) value)?.GetWidget();
         }
     }
 }
