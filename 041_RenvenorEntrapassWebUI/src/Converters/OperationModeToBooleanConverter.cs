@@ -29,9 +29,9 @@ namespace Renvenor.Entrapass.Web.UI.Converters
                 case OperationModes.Silent:
                     return false;
                 default:
-                    // Modes other than Auto and Silent give an empty string rather than a bool, so
-                    // a bound bool property receives a string.
-                    return string.Empty;
+                    // Modes other than Auto and Silent are not Auto, so they give false and
+                    // a bound bool property always receives a bool.
+                    return false;
             }
         }
 
