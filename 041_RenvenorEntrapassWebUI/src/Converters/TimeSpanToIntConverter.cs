@@ -23,9 +23,8 @@ namespace Renvenor.Entrapass.Web.UI.Converters
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            // Declared for int properties, yet the value is cast to TimeSpan?, so a boxed int
-            // throws here.
-            var timeSpan = (TimeSpan?)value;
+            // Declared for int properties; an int value is read as a number of seconds.
+            var timeSpan = value is int seconds ? TimeSpan.FromSeconds(seconds) : (TimeSpan?)value;
             // Null formats as "00:00:00"; days are not written.
             return timeSpan.GetValueOrDefault().ToString(TIMEFORMAT);
         }
