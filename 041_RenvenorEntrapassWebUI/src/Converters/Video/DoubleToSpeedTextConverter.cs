@@ -20,8 +20,8 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Video
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            // int.Parse on the double's text throws for fractional speeds such as 0.5.
-            var doubleValue = int.Parse(value.ToString());
+            // The speed is read as a double, so fractional speeds such as 0.5 are kept.
+            var doubleValue = Convert.ToDouble(value, culture);
             // Speed 0 shows nothing.
             if (doubleValue == 0)
             {
