@@ -24,7 +24,7 @@ namespace Renvenor.Entrapass.Web.UI.Converters
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
             // Every other value, including read-only ones, maps to false.
-            return (VisibilityRights)value == VisibilityRights.Readwrite;
+            return value != null && (VisibilityRights)value == VisibilityRights.Readwrite;
         }
     }
 }
