@@ -32,7 +32,7 @@ namespace Renvenor.Entrapass.Web.UI
             
             NThemeRule scrollContentRule = GetRule(NScrollContent.NScrollContentSchema, new NThemeSelectorPart[] { popupWindowDescendantContext });
             BorderThickness(scrollContentRule, NMargins.Zero);
-            scrollContentRule.Set(NInnerAdorners.WindowBackgroundFillProperty, new NColorFill(NColor.White));
+            scrollContentRule.Set(NInnerAdorners.WindowBackgroundFillProperty, new NColorFill(NColor.White), true);
 
             // The first child of any popup window gets a Primary border with zero thickness, so no
             // border shows unless a later rule sets a thickness.
