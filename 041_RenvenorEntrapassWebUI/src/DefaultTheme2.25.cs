@@ -31,7 +31,7 @@ namespace Renvenor.Entrapass.Web.UI
 			rule = GetRule(NStackPanel.NStackPanelSchema, commentSection);
 			rule.Set(NStackPanel.HorizontalPlacementProperty,
 				ENHorizontalPlacement.Fit);
-			rule.Set(NStackPanel.HorizontalPlacementProperty,
+			rule.Set(NStackPanel.VerticalPlacementProperty,
 				ENVerticalPlacement.Fit);
 			rule.Set(NStackPanel.PaddingProperty, new NMargins(SystemMediumSpacing, 0));
 

@@ -181,7 +181,7 @@ namespace Renvenor.Entrapass.Web.UI
 
 			var stackPanelHarwareSetupComment = this.GetRule(NStackPanel.NStackPanelSchema, commentSectionContext);
 			stackPanelHarwareSetupComment.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Right);
-			stackPanelHarwareSetupComment.Set(NWidget.HorizontalPlacementProperty, ENVerticalPlacement.Bottom);
+			stackPanelHarwareSetupComment.Set(NWidget.VerticalPlacementProperty, ENVerticalPlacement.Bottom);
 			stackPanelHarwareSetupComment.Set(NBoxElement.PaddingProperty, new NMargins(0, SmallFontSize, 0, 0));
 
 			// The comment box is pinned to 600 by 500 and anchored to the bottom right.
