@@ -129,7 +129,7 @@ public partial class DefaultTheme2 : NWindows8Theme
         // horizontally while keeping them at the top.
         rule = GetRule(NStackPanel.NStackPanelSchema, cc, descendantOfUserClass);
         rule.Set(NStackPanel.HorizontalPlacementProperty, ENHorizontalPlacement.Fill);
-        rule.Set(NStackPanel.VerticalPlacementProperty, ENVerticalAlignment.Top);
+        rule.Set(NStackPanel.VerticalPlacementProperty, ENVerticalPlacement.Top);
 
         // NTreeView.
         rule = GetRule(NTreeView.NTreeViewSchema, descendantOfUserClass);
