@@ -413,6 +413,7 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
 
             mainLayout.Add(createSiteOnlyOptionBox);
             mainLayout.Add(createConnectionOnlyOptionBox);
+            mainLayout.Add(connectionComboBoxSingleOptionBox);
 
             mainLayout.Add(serialMacPanel);
             mainLayout.Add(billingZipPostalCodeBox);
@@ -445,10 +446,10 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
 
         private void InitializeConnectionsComboBox()
         {
-            // The full list from AllConnections is used only when Connections is still null.
-            // Otherwise the list already stored in Connections is the starting point, and the
+            // The full list from AllConnections is the starting point whenever it is loaded;
+            // Connections is kept only when AllConnections is null. The
             // filter below writes its result back into Connections.
-            ViewModel.Connections = ViewModel.Connections ?? ViewModel.AllConnections;
+            ViewModel.Connections = ViewModel.AllConnections ?? ViewModel.Connections;
 
             if(ViewModel.SelectedGatewayId != null && ViewModel.Connections != null)
             {
