@@ -377,6 +377,9 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
                 LoadConnections(cancellationToken)
             );
 
+            // Reapply the gateway filter now that AllConnections is certainly loaded.
+            SelectedGatewayIndex = SelectedGatewayIndex;
+
             LoadSiteAssignationProperty();
         }
 
@@ -495,7 +498,7 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
             // which resets the other fields.
             if (DisplayRadioButtonGrid)
             {
-                if (SitesExist)
+                if (SitesExist && DisplaySelectSiteRadioRow)
                 {
                     SelectedRadioButtonIndex = (int)Enrollments.SelectedRadioButtonIndex.ExistingSite;
                     return;
