@@ -127,9 +127,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                         var exitDoorModel = (DoorFieldModel)mapItem.AssociatedComponents[doorModel.Id];
                         var exitState = exitDoorModel != null ? states?.ComponentStates.FirstOrDefault(s => s.Key.Id == exitDoorModel.Id).Value : null;
 
-                        // This call is not awaited, so Update can finish before the door menu is
-                        // refreshed, and any exception it raises is not seen here.
-                        this.DoorContextMenu.UpdateAsync(new[] { (DoorStateItemModel)state }, new[] { doorModel }, exitState != null ? new[] { (DoorStateItemModel)exitState } : null, cancellationToken);
+                        // This call is awaited, so Update finishes only after the door menu is
+                        // refreshed, and any exception it raises reaches the caller.
+                        await this.DoorContextMenu.UpdateAsync(new[] { (DoorStateItemModel)state }, new[] { doorModel }, exitState != null ? new[] { (DoorStateItemModel)exitState } : null, cancellationToken);
                     }
                     break;
                 case ComponentType.Output:
