@@ -162,7 +162,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                     {
                         controllerModel = await ApplicationContext.Current.ControllerService.GetAsync(controllerId, cancellationToken);
                         var connections = await ApplicationContext.Current.ConnectionService.GetListOwnerAsync(inputModel.Id, ConnectionExtraFieldType.Name, cancellationToken);
-                        connectionId = connections.FirstOrDefault().Id;
+                        connectionId = connections.FirstOrDefault()?.Id ?? 0;
                     }
 
                     // A model that gave no site falls back to the controller's parent, or 0 when

@@ -205,9 +205,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
           {
             controllerModel = await ApplicationContext.Current.ControllerService.GetAsync(controllerId, cancellationToken);
             var owner = await ApplicationContext.Current.ConnectionService.GetListOwnerAsync(relayModel.Id, ConnectionExtraFieldType.All, cancellationToken);
-            // FirstOrDefault on an empty owner list yields null, so reading Id assumes the relay
-            // has at least one connection owner.
-            connectionId = owner.FirstOrDefault().Id;
+            // An empty owner list leaves connection id 0.
+            connectionId = owner.FirstOrDefault()?.Id ?? 0;
           }
           // A field model with no site (0 after GetValueOrDefault) keeps 0; only the -1 marker
           // falls back to the controller's parent.
