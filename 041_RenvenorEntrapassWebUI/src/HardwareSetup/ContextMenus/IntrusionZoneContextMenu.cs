@@ -46,7 +46,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
             this.FullStatus = new ContextMenuItemModel(SR.FullStatus)
             {
                 Icon = CImageBoxVariable.CreateImageBox(ImageType.FullStatus),
-                Tag = IntrusionPartitionCommandType.FullStatus,
+                Tag = IntrusionZoneCommandType.FullStatus,
                 Enabled = false
             };
 
