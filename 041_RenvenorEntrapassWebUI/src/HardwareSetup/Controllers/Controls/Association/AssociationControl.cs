@@ -60,7 +60,19 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Associati
                 // parallel load.
                 this.dataLoaded = true;
                 this.View.IsBusy = true;
-                await this.viewModel.SetAsync(CancellationToken);
+                try
+                {
+                    await this.viewModel.SetAsync(CancellationToken);
+                }
+                catch (Exception)
+                {
+                    // Allow the next Resume to try the load again from empty lists.
+                    this.viewModel.Maps.Clear();
+                    this.viewModel.DisplayVideoViews.Clear();
+                    this.dataLoaded = false;
+                    this.View.IsBusy = false;
+                    return;
+                }
                 // Items must exist before bindings are attached, otherwise the two-way
                 // SelectedItem binding would have nothing to match the current selection against.
                 this.InitializeMapComboBox();
