@@ -572,6 +572,10 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                 {
                     exitDoorsPanel.Visibility = ENVisibility.Visible;
                 }
+                else
+                {
+                    exitDoorsPanel.Visibility = ENVisibility.Collapsed;
+                }
 
                 // exitDoorsPanel is created only in this branch. For other controller types it
                 // stays null, which is why the code that changes its visibility checks for null
