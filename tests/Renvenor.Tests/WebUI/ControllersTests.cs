@@ -383,6 +383,34 @@ namespace Renvenor.Tests.WebUI
             host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
         }
 
+        [Fact]
+        public void Rule3_ReadersSetBackToNoneLeaveNoModuleToSave()
+        {
+            // A KT-2C90X of one's own gets an OSDP ioSmart reader; its reader type set back to None,
+            // the reader tab shown again drops the row, and the save keeps no module.
+            host.Server.Put("Controllers", "35", XElement.Parse("<Controller><ID>35</ID><Description>Quay controller</Description><PrimaryName>Quay controller</PrimaryName><SiteID>1</SiteID><ParentId>1</ParentId><FkParent>1</FkParent><KTType>KT2C90X</KTType><SerialNumber>00A1B2C7</SerialNumber><ReaderCommunicationProtocolType>None</ReaderCommunicationProtocolType><RS485BaudRate>0</RS485BaudRate></Controller>"));
+            foreach (var door in new[] { "351 Quay gate", "352 Quay wicket" })
+            {
+                host.Server.Put("Doors", door.Substring(0, 3), new XElement("Door", new XElement("ID", door.Substring(0, 3)), new XElement("Description", door.Substring(4)),
+                    new XElement("KTType", "KT2C90X"), new XElement("FKParent", 35), new XElement("ParentId", 35), new XElement("State", 1)));
+            }
+
+            OpenController("Quay controller");
+            ChooseReaderType();
+            AddReader(2);
+            host.Run(form =>
+            {
+                WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, ReaderTypesViewModel.NoReaderValue);
+                var view = (ControllerView)Top(form);
+                view.tabularContentControl.SetActive(view.osdpIoSmartRowIndex);
+                return true;
+            });
+            Assert.Equal(0, host.Run(form => WebUiHost.Field<int>(ReaderTab(form, 2), "rowCount")));
+            Save();
+
+            Assert.Equal(0, host.Run(form => Read(form, 35).ModuleIoSmartOSDPItems?.Count ?? 0));
+        }
+
         private static NamingControl KtesName(MainForm form) => WebUiHost.Field<NamingControl>(WebUiHost.Field<KtesInformationControl>(Top(form), "controllerInformationControl"), "namingControl");
         private static InformationControl Information(MainForm form) => WebUiHost.Field<InformationControl>(Top(form), "controllerInformationControl");
 

@@ -66,6 +66,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
                     {
                         // Rows are removed from the last index down so that the indices still to
                         // be removed stay valid, and the table body and the row list stay in step.
+                        var rvm = viewModel.IoSmartReaderRowViewModelList[i];
+                        this.controllerViewModel.ControllerModel.ModuleItems.Remove(rvm.ModuleItemModel);
+                        this.controllerViewModel.TrackedModuleItemModels.Remove(rvm.ModuleItemModel);
                         this.rowTable.Body.RemoveAt(i);
                         viewModel.IoSmartReaderRowViewModelList.RemoveAt(i);
                     }

@@ -75,6 +75,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
                     // least rowCount items.
                     for (int i = rowCount - 1; i > -1; i--)
                     {
+                        var rvm = viewModel.OSDPioSmartReaderRowViewModelList[i];
+                        controllerViewModel.ControllerModel.ModuleIoSmartOSDPItems.Remove(rvm.ModuleOSDPIoSmartItemModel);
+                        controllerViewModel.TrackedOsdpIoSmartModuleItemModels.Remove(rvm.ModuleOSDPIoSmartItemModel);
                         rowTable.Body.RemoveAt(i);
                         viewModel.OSDPioSmartReaderRowViewModelList.RemoveAt(i);
                     }

@@ -55,8 +55,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.OSDPReade
 
         /// <summary>
         /// When returning to the view, the add button is re-enabled only if the cap allows another
-        /// row. If OSDP readers are no longer selected, every row is dropped from both the table
-        /// and the list.
+        /// row. If OSDP readers are no longer selected, every row is dropped from the table, the
+        /// list and the controller's modules.
         /// </summary>
         public override void Resume(ENWindowResult windowResult, object data)
         {
@@ -75,6 +75,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.OSDPReade
                     // the list stay aligned.
                     for (int i = rowCount - 1; i > -1; i--)
                     {
+                        var rvm = viewModel.OSDPReaderRowViewModelList[i];
+                        controllerViewModel.ControllerModel.ModuleOSDPItems.Remove(rvm.ModuleOSDPItemModel);
+                        controllerViewModel.TrackedOsdpModuleItemModels.Remove(rvm.ModuleOSDPItemModel);
                         rowTable.Body.RemoveAt(i);
                         viewModel.OSDPReaderRowViewModelList.RemoveAt(i);
                     }
