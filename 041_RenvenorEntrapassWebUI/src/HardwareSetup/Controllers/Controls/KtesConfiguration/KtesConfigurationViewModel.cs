@@ -216,6 +216,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfi
             await LoadReferences(cancellationToken)
                 .ContinueWith(task =>
                 {
+                    task.GetAwaiter().GetResult();
+
                     InputFieldModel inputFieldModel =
                         PostalLockInputs?.FirstOrDefault(i => i.Id == controller.FKPostalLockContact);
                     SelectedPostalLockInputIndex =  PostalLockInputs?.IndexOf(inputFieldModel) ?? -1;

@@ -72,7 +72,14 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfi
          InitializeComponents();
          // The view model's lists are filled only by Initialize, so the combo boxes cannot be
          // populated before this await completes.
-         await viewModel.Initialize(CancellationToken);
+         try
+         {
+            await viewModel.Initialize(CancellationToken);
+         }
+         catch (OperationCanceledException)
+         {
+            return;
+         }
          InitializeComboBoxes();
          SetBindings();
 
