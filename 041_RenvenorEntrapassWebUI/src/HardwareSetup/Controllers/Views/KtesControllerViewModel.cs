@@ -61,7 +61,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Views
         /// hours:minutes:seconds, for example 00:59:59.
         /// </summary>
         public string TimeEntryMask => ControllerFieldModel.KtType.Value != KTTypes.KT2 ? "00:00:00" : "00:00";
-        public string TimeFormat => ControllerFieldModel.KtType.Value != KTTypes.KT2 ? @"hh\:mm\:ss" : @"mm:ss";
+        public string TimeFormat => ControllerFieldModel.KtType.Value != KTTypes.KT2 ? @"hh\:mm\:ss" : @"mm\:ss";
 
         #endregion
 
