@@ -132,34 +132,35 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
                 string oldName1 = infoLabels[i].PrimaryName;
                 string oldName2 = infoLabels[i].SecondaryName;
 
-                this.connectionInfoLabelList[i].Text = operatorLanguage == OperatorLanguageType.Primary ? namingControl.PrimaryLanguageText : namingControl.SecondaryLanguageText;
+                this.connectionInfoLabelList[i].Text = operatorLanguage == OperatorLanguageType.Primary
+                    ? (string.IsNullOrWhiteSpace(namingControl.PrimaryLanguageText) ? oldName1 : namingControl.PrimaryLanguageText)
+                    : (string.IsNullOrWhiteSpace(namingControl.SecondaryLanguageText) ? oldName2 : namingControl.SecondaryLanguageText);
                 infoLabels[i].PrimaryName = namingControl.PrimaryLanguageText;
                 infoLabels[i].SecondaryName = namingControl.SecondaryLanguageText;
 
-                // A blank name from the dialog keeps the current name, but infoLabels already
-                // holds the dialog text, so a blank entry keeps the blank value.
+                // A blank name from the dialog keeps the name captured before the dialog.
                 this.viewModel.ConnectionInfoLabelModelList[i] = new ConnectionInfoLabelModel
                 {
                     ConnectionInfoId = infoLabels[i].ConnectionInfoId,
-                    PrimaryName = string.IsNullOrWhiteSpace(namingControl.PrimaryLanguageText) ? infoLabels[i].PrimaryName : namingControl.PrimaryLanguageText,
-                    SecondaryName = string.IsNullOrWhiteSpace(namingControl.SecondaryLanguageText) ? infoLabels[i].SecondaryName : namingControl.SecondaryLanguageText
+                    PrimaryName = string.IsNullOrWhiteSpace(namingControl.PrimaryLanguageText) ? oldName1 : namingControl.PrimaryLanguageText,
+                    SecondaryName = string.IsNullOrWhiteSpace(namingControl.SecondaryLanguageText) ? oldName2 : namingControl.SecondaryLanguageText
                 };
 
                 try
                 {
-                    // An exception here propagates out of an async void method after the rollback.
+                    // A failed save is rolled back below.
                     await this.viewModel.SaveAdditionalInformation(this.CancellationToken);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // Restores the text box label, the copy and the entry in the view model, so
-                    // all three show the pre-dialog names again.
+                    // all three show the pre-dialog names again, and shows the error.
                     this.connectionInfoLabelList[i].Text = operatorLanguage == OperatorLanguageType.Primary ? oldName1 : oldName2;
                     infoLabels[i].PrimaryName = oldName1;
                     infoLabels[i].SecondaryName = oldName2;
                     this.viewModel.ConnectionInfoLabelModelList[i].PrimaryName = oldName1;
                     this.viewModel.ConnectionInfoLabelModelList[i].SecondaryName = oldName2;
-                    throw;
+                    ApplicationContext.Current.WindowManager.ShowDetailedError(SR.Error, ex.Message, ex);
                 }
             }
         }
