@@ -60,21 +60,32 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
                 // not start another load or add duplicate items.
                 dataLoaded = true;
 
-                // Stays busy until both lists are filled and bound; if a load throws, the reset
-                // below is never reached.
+                // Stays busy until both lists are filled and bound, or a load fails.
                 View.IsBusy = true;
 
-                // wait for combo to initialize
-                await Task.WhenAll
-                (
-                    InitializeMapComboBox(),
-                    InitializeCameraComboBox()
-                );
+                try
+                {
+                    // wait for combo to initialize
+                    await Task.WhenAll
+                    (
+                        InitializeMapComboBox(),
+                        InitializeCameraComboBox()
+                    );
 
-                // set binding
-                SetBindings();
-
-                View.IsBusy = false;
+                    // set binding
+                    SetBindings();
+                }
+                catch (Exception)
+                {
+                    // Allow the next Resume to load again from empty lists.
+                    mapComboBox.Items.Clear();
+                    cameraComboBox.Items.Clear();
+                    dataLoaded = false;
+                }
+                finally
+                {
+                    View.IsBusy = false;
+                }
             }
         }
 
