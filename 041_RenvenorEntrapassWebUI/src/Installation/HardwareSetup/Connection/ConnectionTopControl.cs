@@ -42,7 +42,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 
 		#region Overriden Methods
 		/// <summary>
-		/// Async void override: exceptions other than cancellation are not caught here.
+		/// Async void override: exceptions are caught here; a failed load clears the busy flag.
 		/// </summary>
 		public async override void Created()
 		{
@@ -63,6 +63,10 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 			}
 			catch (OperationCanceledException)
 			{ }
+			catch (Exception)
+			{
+				this.View.IsBusy = false;
+			}
 		}        
 		private async Task InitializeGateWayComboBox()
 		{
