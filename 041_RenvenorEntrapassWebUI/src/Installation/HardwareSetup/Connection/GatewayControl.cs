@@ -105,6 +105,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
                 this.domainNameRadioButton.Changed += this.RadioButton_Changed;
                 this.ipAddressRadioButton.Changed += this.RadioButton_Changed;
                 this.overrideGatewayIpCheckBox.Changed += this.RadioButton_Changed;
+                this.RadioButton_Changed(null);
 
                 this.View.IsBusy = false;
             }
@@ -204,7 +205,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
                 this.isTestingDns = true;
                 string domainName = this.viewModel.DomainName;
 
-                if (!domainName.Contains("http://"))
+                if (domainName != null && !domainName.Contains("http://"))
                 {
                     domainName = "http://" + this.viewModel.DomainName;
                 }
