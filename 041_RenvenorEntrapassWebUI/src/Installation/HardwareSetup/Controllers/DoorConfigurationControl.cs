@@ -234,8 +234,8 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
         }
 
         /// <summary>
-        /// Turning the door off disables the whole layout, including the switch itself because it
-        /// lives in the header inside mainLayout, together with the fail mode button; listeners are
+        /// Turning the door off disables the settings panel below the header, together with the fail
+        /// mode button, while the switch in the header stays usable; listeners are
         /// told after the state has changed.
         /// </summary>
         private void EnableDisableButton_SelectedValueChanged(NValueChangeEventArgs arg)
@@ -243,7 +243,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
             // The fail mode button follows the door switch, so locking mode cannot be changed
             // while the door is off.
             this.failModeButton.Enabled = this.enableDisableButton.Checked;
-            this.mainLayout.Enabled = this.enableDisableButton.Checked;
+            this.whitePanel.Enabled = this.enableDisableButton.Checked;
 
             EnablingChanged?.Invoke(this, new EventArgs());
         }
