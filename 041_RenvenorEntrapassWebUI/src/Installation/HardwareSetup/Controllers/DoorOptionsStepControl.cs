@@ -113,10 +113,10 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
             }
 
             // The last row is added after the loop because the flush above only fires when a
-            // further door needs placing; this also adds a merge checkbox under a row that may
-            // hold a single door.
+            // further door needs placing; it only gets a merge checkbox when it holds two doors.
             this.mainLayout.Add(dublicatedControlsRowLayout);
-            this.CreateMergeDoorsCheckbox(dublicatedControlsRowLayout);
+            if (dublicatedControlsRowLayout.GetChildrenCount() >= 2)
+                this.CreateMergeDoorsCheckbox(dublicatedControlsRowLayout);
         }
 
         private void CreateMergeDoorsCheckbox(NStackPanel doorControlsPanel)
@@ -232,19 +232,19 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
         private void DoorConfigControl_EnablingChanged(object sender, EventArgs e)
         {
             var doorConfig = (DoorConfigurationControl)sender;
-            // Without merge checkboxes there is nothing to enable or disable, so the lookup below
-            // is skipped.
-            if (this.mergeDoorsChecks.Any())
+            var rowMergeCheck = this.mergeDoorsChecks.Where(c => c.Tag == doorConfig.GetWidget().ParentNode).FirstOrDefault();
+            // Without a merge checkbox for the door's row there is nothing to enable or disable.
+            if (this.mergeDoorsChecks.Any() && rowMergeCheck != null)
             {
                 // A disabled door turns off the merge checkbox of its row, found by matching the
                 // checkbox Tag to the door's parent panel; re-enabling the door turns it back on.
                 if (this.viewModel.DoorControls.Where(d => d.GetWidget() == doorConfig.GetWidget()).Count(d => !d.IsEnable) > 0)
                 {
-                    this.mergeDoorsChecks.Where(c => c.Tag == doorConfig.GetWidget().ParentNode).FirstOrDefault().Enabled = false;
+                    rowMergeCheck.Enabled = false;
                 }
                 else
                 {
-                    this.mergeDoorsChecks.Where(c => c.Tag == doorConfig.GetWidget().ParentNode).FirstOrDefault().Enabled = true;
+                    rowMergeCheck.Enabled = true;
                 }
             }
         }
