@@ -47,7 +47,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
         }
         /// <summary>
         /// Async void because it overrides a framework callback; the busy indicator stays on until
-        /// the input list has been fetched and the bindings are set.
+        /// the input list has been fetched and the bindings are set, or until the fetch fails.
         /// </summary>
         public override async void Resume(ENWindowResult windowResult, object data)
         {
@@ -58,7 +58,17 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
                 View.IsBusy = true;
                 // The combo box must be filled before SetBindings, so the two-way binding on
                 // SelectedItem finds the item that matches the stored shunt input id.
-                await InitializeShuntInputComboBoxAsync();
+                try
+                {
+                    await InitializeShuntInputComboBoxAsync();
+                }
+                catch (Exception)
+                {
+                    // The list could not be fetched; the next Resume loads it again.
+                    shuntInputComboBox.Items.Clear();
+                    View.IsBusy = false;
+                    return;
+                }
                 SetBindings();
 
                 dataLoaded = true;
