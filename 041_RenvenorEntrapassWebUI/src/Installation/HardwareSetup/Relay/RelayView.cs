@@ -150,11 +150,10 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay
         }
 
         /// <summary>
-        /// This is async void, so the caller cannot await it and exceptions here are not caught by
-        /// the caller. Bindings and commands are set up only after all three lists load, so the OK
-        /// button has no save command until then.
+        /// The caller awaits this, so exceptions here reach the caller. Bindings and commands are
+        /// set up only after all three lists load, so the OK button has no save command until then.
         /// </summary>
-        private async void LoadComboBoxAsync(int connectionId)
+        private async Task LoadComboBoxAsync(int connectionId)
         {
             await LoadCameraComboBox();
             await LoadScheduleComboBoxAsync(connectionId);
@@ -332,9 +331,9 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Relay
                 // The relay must be loaded first, because the combo box loaders read its schedule,
                 // map and camera ids.
                 await GetRelayAsync(relayId);
-                // This is not awaited, so change tracking and clearing IsBusy run while the lists
-                // are still loading.
-                LoadComboBoxAsync(connectionId);
+                // This is awaited, so change tracking and clearing IsBusy run after the lists
+                // have loaded.
+                await LoadComboBoxAsync(connectionId);
                 StartTrackingChanges(viewModel.RelayModel);
             }
             catch (OperationCanceledException)
