@@ -245,7 +245,7 @@ namespace Renvenor.Entrapass.Web.UI.Login {
         NormalImageAlpha30 = CResources.Image_Various_chevron_left_normal_30_small_png
       });
 
-      this.topPanel.Add(this.topCenterPanel = new NStackPanel() { Direction = ENHVDirection.Left_To_Right }, ENDockArea.Center);
+      this.topPanel.Add(this.topCenterPanel = new NStackPanel() { Direction = ENHVDirection.Top_To_Bottom }, ENDockArea.Center);
       this.topCenterPanel.Add(this.titleLabel = new CH2Label() {
         TextWrapMode = ENTextWrapMode.NoWrap
       });
