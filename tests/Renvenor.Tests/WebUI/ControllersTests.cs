@@ -293,8 +293,19 @@ namespace Renvenor.Tests.WebUI
                 + "|" + WebUiHost.Field<CComboBox>(ReaderRow(form, protocol), "doorComboBox").Text;
 
         /// <summary>Gives the first reader a type (the reader tabs work once a reader has one).</summary>
-        private void ChooseReaderType()
-            => host.Run(form => { WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, "ioSmart PELRERIA SSF Format"); return true; });
+        private void ChooseReaderType(string readerType = "ioSmart PELRERIA SSF Format")
+            => host.Run((form, type) => { WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, type); return true; }, readerType);
+
+        /// <summary>A KT-2C90X of one's own in the Main site, with two enabled doors ("id name" each).</summary>
+        private void PutController(int id, string name, string serialNumber, params string[] doors)
+        {
+            host.Server.Put("Controllers", id.ToString(), XElement.Parse("<Controller><ID>" + id + "</ID><Description>" + name + "</Description><PrimaryName>" + name + "</PrimaryName><SiteID>1</SiteID><ParentId>1</ParentId><FkParent>1</FkParent><KTType>KT2C90X</KTType><SerialNumber>" + serialNumber + "</SerialNumber><ReaderCommunicationProtocolType>None</ReaderCommunicationProtocolType><RS485BaudRate>0</RS485BaudRate></Controller>"));
+            foreach (var door in doors)
+            {
+                host.Server.Put("Doors", door.Substring(0, 3), new XElement("Door", new XElement("ID", door.Substring(0, 3)), new XElement("Description", door.Substring(4)),
+                    new XElement("KTType", "KT2C90X"), new XElement("FKParent", id), new XElement("ParentId", id), new XElement("State", 1)));
+            }
+        }
 
         /// <summary>
         /// Chooses the protocol, opens its tab and adds a row, filled with its serial number, the second door and
@@ -363,12 +374,7 @@ namespace Renvenor.Tests.WebUI
             // A KT-2C90X of one's own beside the Garage controller, with two enabled doors: its OSDP
             // readers tab offers these two alone, the reader cap counts them, and a reader on the
             // second door is saved and shown again on reopening.
-            host.Server.Put("Controllers", "34", XElement.Parse("<Controller><ID>34</ID><Description>Pier controller</Description><PrimaryName>Pier controller</PrimaryName><SiteID>1</SiteID><ParentId>1</ParentId><FkParent>1</FkParent><KTType>KT2C90X</KTType><SerialNumber>00A1B2C6</SerialNumber><ReaderCommunicationProtocolType>None</ReaderCommunicationProtocolType><RS485BaudRate>0</RS485BaudRate></Controller>"));
-            foreach (var door in new[] { "341 Pier gate", "342 Pier wicket" })
-            {
-                host.Server.Put("Doors", door.Substring(0, 3), new XElement("Door", new XElement("ID", door.Substring(0, 3)), new XElement("Description", door.Substring(4)),
-                    new XElement("KTType", "KT2C90X"), new XElement("FKParent", 34), new XElement("ParentId", 34), new XElement("State", 1)));
-            }
+            PutController(34, "Pier controller", "00A1B2C6", "341 Pier gate", "342 Pier wicket");
 
             OpenController("Pier controller");
             ChooseReaderType();
@@ -388,19 +394,14 @@ namespace Renvenor.Tests.WebUI
         {
             // A KT-2C90X of one's own gets an OSDP ioSmart reader; its reader type set back to None,
             // the reader tab shown again drops the row, and the save keeps no module.
-            host.Server.Put("Controllers", "35", XElement.Parse("<Controller><ID>35</ID><Description>Quay controller</Description><PrimaryName>Quay controller</PrimaryName><SiteID>1</SiteID><ParentId>1</ParentId><FkParent>1</FkParent><KTType>KT2C90X</KTType><SerialNumber>00A1B2C7</SerialNumber><ReaderCommunicationProtocolType>None</ReaderCommunicationProtocolType><RS485BaudRate>0</RS485BaudRate></Controller>"));
-            foreach (var door in new[] { "351 Quay gate", "352 Quay wicket" })
-            {
-                host.Server.Put("Doors", door.Substring(0, 3), new XElement("Door", new XElement("ID", door.Substring(0, 3)), new XElement("Description", door.Substring(4)),
-                    new XElement("KTType", "KT2C90X"), new XElement("FKParent", 35), new XElement("ParentId", 35), new XElement("State", 1)));
-            }
+            PutController(35, "Quay controller", "00A1B2C7", "351 Quay gate", "352 Quay wicket");
 
             OpenController("Quay controller");
             ChooseReaderType();
             AddReader(2);
+            ChooseReaderType(ReaderTypesViewModel.NoReaderValue);
             host.Run(form =>
             {
-                WebUiHost.Field<ReaderTypesViewModel>(WebUiHost.Field<ReaderTypesControl>(WebUiHost.Field<ConfigurationControl>(Top(form), "configurationControl"), "readerTypesControl"), "viewModel").SetReaderIndex(0, ReaderTypesViewModel.NoReaderValue);
                 var view = (ControllerView)Top(form);
                 view.tabularContentControl.SetActive(view.osdpIoSmartRowIndex);
                 return true;

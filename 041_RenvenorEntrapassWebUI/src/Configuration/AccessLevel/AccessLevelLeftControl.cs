@@ -92,15 +92,13 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel
 
                     dataLoaded = true;
                 }
-
-                // A cancellation skips this line; the finally block below clears IsBusy.
-                View.IsBusy = false;
             }
             catch (OperationCanceledException)
             {
             }
             finally
             {
+                // Cleared whether the load completes, is cancelled or fails.
                 View.IsBusy = false;
             }
         }

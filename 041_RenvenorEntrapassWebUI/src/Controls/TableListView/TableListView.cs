@@ -628,8 +628,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.TableListView
                 arg.Cancel = true;
             }
             else
-            if (arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Down || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad2 ||
-                arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Left || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad4 ||
+            if (arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Left || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad4 ||
                 arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Right || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad6 ||
                 arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Home || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad7 ||
                 arg.Key.Code == Nevron.Nov.UI.ENKeyCode.End || arg.Key.Code == Nevron.Nov.UI.ENKeyCode.Numpad1)

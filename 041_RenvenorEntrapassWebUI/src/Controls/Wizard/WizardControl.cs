@@ -25,11 +25,6 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Wizard
         public event EventHandler<WizardStepChangingEventArgs> StepChanging;
         public event EventHandler<WizardStepChangedEventArgs> StepChanged;
 
-        /// <summary>
-        /// Child index of the content in the dock panel.
-        /// </summary>
-        private const int DockPanelContentIndex = 2;
-
         private string activeClass = "WizardEnabled";
 
         /// <summary>

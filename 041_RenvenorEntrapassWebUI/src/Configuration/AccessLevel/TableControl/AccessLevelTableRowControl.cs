@@ -247,18 +247,18 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
                     // given headers, so the row shows empty days until the fetch completes.
                     try
                     {
-                    var scheduleModel = await viewModel.GetScheduleAsync(selectedSchedule.Id, CancellationToken);
+                        var scheduleModel = await viewModel.GetScheduleAsync(selectedSchedule.Id, CancellationToken);
                     
-                    foreach (var interval in scheduleModel.Intervals)
-                    {
-                        // Intervals with equal start and end times are skipped because they cover
-                        // no time. Intervals whose end is zero are skipped as well, even though
-                        // EndTime would render a zero end as "24:00".
-                        if (interval.StartTime != interval.EndTime && interval.EndTime != zeroTimeSpan)
+                        foreach (var interval in scheduleModel.Intervals)
                         {
-                            LoadIntervalPanels(interval);
+                            // Intervals with equal start and end times are skipped because they cover
+                            // no time. Intervals whose end is zero are skipped as well, even though
+                            // EndTime would render a zero end as "24:00".
+                            if (interval.StartTime != interval.EndTime && interval.EndTime != zeroTimeSpan)
+                            {
+                                LoadIntervalPanels(interval);
+                            }
                         }
-                    }
                     }
                     finally
                     {

@@ -234,7 +234,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers
             var doorConfig = (DoorConfigurationControl)sender;
             var rowMergeCheck = this.mergeDoorsChecks.Where(c => c.Tag == doorConfig.GetWidget().ParentNode).FirstOrDefault();
             // Without a merge checkbox for the door's row there is nothing to enable or disable.
-            if (this.mergeDoorsChecks.Any() && rowMergeCheck != null)
+            if (rowMergeCheck != null)
             {
                 // A disabled door turns off the merge checkbox of its row, found by matching the
                 // checkbox Tag to the door's parent panel; re-enabling the door turns it back on.

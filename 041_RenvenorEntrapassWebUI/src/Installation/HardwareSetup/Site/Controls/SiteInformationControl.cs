@@ -106,8 +106,6 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Site.Controls
                 siteInfoLabelList[i].Text = operatorLanguage == OperatorLanguageType.Primary
                     ? (string.IsNullOrWhiteSpace(namingControl.PrimaryLanguageText) ? viewModel.SiteInfoLabelModelList.ToList()[i].PrimaryName : namingControl.PrimaryLanguageText)
                     : (string.IsNullOrWhiteSpace(namingControl.SecondaryLanguageText) ? viewModel.SiteInfoLabelModelList.ToList()[i].SecondaryName : namingControl.SecondaryLanguageText);
-                viewModel.SiteInfoLabelModelList.ToList()[i].PrimaryName = string.IsNullOrWhiteSpace(namingControl.PrimaryLanguageText) ? viewModel.SiteInfoLabelModelList.ToList()[i].PrimaryName : namingControl.PrimaryLanguageText;
-                viewModel.SiteInfoLabelModelList.ToList()[i].SecondaryName = string.IsNullOrWhiteSpace(namingControl.SecondaryLanguageText) ? viewModel.SiteInfoLabelModelList.ToList()[i].SecondaryName : namingControl.SecondaryLanguageText;
 
                  // Replacing the list entry keeps the previous name for a language left blank or
                  // whitespace; e.g. a blank secondary text keeps the old secondary name while a
