@@ -217,10 +217,18 @@ namespace Renvenor.Entrapass.Web.UI.Login
             if (result.WindowResult == ENWindowResult.OK)
             {
                 IsBusy = true;
-                await viewModel.DeleteAsync(CancellationToken);
-                // After a delete the edited system no longer exists, so navigation goes back to
-                // the root view.
-                Navigation.PopToRoot();
+                try
+                {
+                    await viewModel.DeleteAsync(CancellationToken);
+                    // After a delete the edited system no longer exists, so navigation goes back to
+                    // the root view.
+                    Navigation.PopToRoot();
+                }
+                catch (Exception)
+                {
+                    // The system stays on screen and can be edited or deleted again.
+                    IsBusy = false;
+                }
             }
         }
 
