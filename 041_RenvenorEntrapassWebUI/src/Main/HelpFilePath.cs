@@ -766,7 +766,9 @@ namespace Renvenor.Entrapass.Web.UI.Main
             string docPath = @"https://docs.vendor.example";
 
             // Set help path language
+            string previousPath = this.Defaultpath;
             this.SetHelpathLangCode();
+            link = link.Replace(previousPath, this.Defaultpath);
 
             // Set reference help version
             string macHelpVersion;
