@@ -69,6 +69,7 @@ public class OptionsEmailNotificationControl : ControlBase
 		else
 		{
 			await viewModel.LoadData(default(System.Threading.CancellationToken));
+			viewModel.EmailsModel ??= new ScheduleEmailNotificationModel();
 		}
 		// Bindings are set only after EmailsModel is assigned, because the e-mail text binding
 		// takes that model instance directly.
