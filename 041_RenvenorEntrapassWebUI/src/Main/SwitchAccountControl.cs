@@ -86,8 +86,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
             List<WindowCustomization> floatingWindows = ApplicationContext.Current.OperatorSpace.FloatingWindows.ToList();
             ApplicationContext.Current.WindowManager.LoadOperatorSpaceFloatingWindows(floatingWindows);
 
-            if (ApplicationContext.Current.OperatorService.Workspaces.ActiveAccount == 0)
-                this.rootAccountButton.Enabled = false;
+            this.rootAccountButton.Enabled = ApplicationContext.Current.OperatorService.Workspaces.ActiveAccount != 0;
 
             await loadAccountsListTask;
         }
@@ -345,11 +344,17 @@ namespace Renvenor.Entrapass.Web.UI.Main
 
                 selectedAccount.Enabled = false;
                 this.View.IsBusy = true;
-                await this.viewModel.SwitchAccountAsync(loggedAccount);
-                // If the view model call throws, IsBusy and the disabled item are not restored
-                // here; the exception propagates to the caller's error dialog.
-                this.View.IsBusy = false;
-                selectedAccount.Enabled = true;
+                try
+                {
+                    await this.viewModel.SwitchAccountAsync(loggedAccount);
+                }
+                finally
+                {
+                    // IsBusy and the disabled item are restored even if the view model call
+                    // throws; the exception propagates to the caller's error dialog.
+                    this.View.IsBusy = false;
+                    selectedAccount.Enabled = true;
+                }
 
                 ApplicationContext.Current.OperatorService.Workspaces.ActiveAccount = loggedAccount;
                 // The name shown is the header label's text, which is the account description.
@@ -405,6 +410,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
             }
             catch (Exception exc)
             {
+                this.View.IsBusy = false;
                 ApplicationContext.Current.WindowManager.ShowDetailedError(SR.Error, exc.Message, exc);
             }
         }
