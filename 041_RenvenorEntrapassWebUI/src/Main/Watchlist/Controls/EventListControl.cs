@@ -43,7 +43,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
             InitializeComponents();
             PopulateEventList(ApplicationContext.Current.EventsViewModel.Events);
 
-            // This handler is never removed, so the shared collection keeps this control alive.
+            // This handler is removed when the control is disposed.
             ApplicationContext.Current.EventsViewModel.Events.CollectionChanged += Events_CollectionChanged;
 
             InitializeBinding();
@@ -152,6 +152,7 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
         {
             base.DisposeManagedResources();
 
+            ApplicationContext.Current.EventsViewModel.Events.CollectionChanged -= Events_CollectionChanged;
             elapsedTimeTimer.Stop();
             elapsedTimeTimer.Dispose();
         }
