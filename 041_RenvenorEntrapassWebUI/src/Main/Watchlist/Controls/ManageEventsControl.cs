@@ -104,9 +104,8 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
         {
             base.Created();
 
-            // Created can run more than once, but the e-mail list is fetched only the first time.
-            // FillDeviceListPanel still runs on every call, adding the monitored devices again
-            // without clearing the panels.
+            // Created can run more than once, but the e-mail list is fetched and the device list
+            // panels are filled only the first time.
             if (!this.dataLoaded)
             {
                 this.dataLoaded = true;
@@ -136,13 +135,13 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
                 // view busy, and because this method is async void it goes straight to the
                 // synchronization context.
                 this.View.IsBusy = false;
-            }
 
-            this.FillDeviceListPanel();
-            // The e-mail list is only used while the initial items are built; after that it is set
-            // to null, so items added later through AddedToMonitored always start with
-            // EmailNotification false.
-            this.emailNotificationList = null;
+                this.FillDeviceListPanel();
+                // The e-mail list is only used while the initial items are built; after that it is set
+                // to null, so items added later through AddedToMonitored always start with
+                // EmailNotification false.
+                this.emailNotificationList = null;
+            }
         }
 
         #endregion Public Methods
@@ -246,8 +245,8 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
             {
                 case ComponentType.Door:
                     // An empty stack panel goes in before the first item of a group. It has no int
-                    // Tag, so RemovedFromMonitored never matches or removes it, and the group
-                    // stays visible once it has held a device.
+                    // Tag, so RemovedFromMonitored never matches it; it goes with the group's last
+                    // device.
                     if (this.doorListPanel.Count == 0)
                     {
                         this.doorListPanel.Add(new NStackPanel());
@@ -409,11 +408,15 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
                             {
                                 // item no longer exists, so do nothing
                             }
+                            catch (SmartServiceExceptionBase)
+                            {
+                                // the item is already removed from the list
+                            }
                         }
 
-                        // This only runs when the parent is left with no children, so
-                        // RemoveAllChildren has nothing left to remove.
-                        if (parent.GetChildrenCount() < 1)
+                        // This runs when no device item is left in the parent, so
+                        // RemoveAllChildren removes any remaining empty placeholder.
+                        if (parent.GetChildren().Items.All(c => !(c.Tag is int)))
                         {
                             parent.RemoveAllChildren();
                         }
