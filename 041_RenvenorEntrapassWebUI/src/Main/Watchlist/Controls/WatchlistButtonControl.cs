@@ -71,19 +71,22 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
             // it fires only once because the handler stops the timer first.
             this.flashingTimer.Elapsed += (o, e) =>
             {
-                this.flashingTimer.Stop();
-                // Exceptions from hiding the background are swallowed so the timer callback never
-                // throws.
-                try
+                this.flashingTimer?.Stop();
+                // The hide runs on the UI thread. Exceptions from hiding the background are
+                // swallowed so the callback never throws.
+                ApplicationContext.Current.Dispatcher.InvokeAsync(() =>
                 {
-                    if (this.flashingBackground.Visibility != ENVisibility.Hidden)
+                    try
                     {
-                        this.flashingBackground.Visibility = ENVisibility.Hidden;
+                        if (this.flashingBackground.Visibility != ENVisibility.Hidden)
+                        {
+                            this.flashingBackground.Visibility = ENVisibility.Hidden;
+                        }
                     }
-                }
-                catch (Exception)
-                {
-                }
+                    catch (Exception)
+                    {
+                    }
+                });
             };
         }
 
