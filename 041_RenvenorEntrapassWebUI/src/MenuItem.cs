@@ -176,8 +176,10 @@ namespace Renvenor.Entrapass.Web.UI
             set
             {
                 SetProperty(value);
-                // Visible is derived from this value, so its bindings must be refreshed.
+                // Visible and HiddenMenuItemVisible are derived from this value, so their bindings
+                // must be refreshed.
                 OnPropertyChanged("Visible");
+                OnPropertyChanged("HiddenMenuItemVisible");
             }
         }
         
