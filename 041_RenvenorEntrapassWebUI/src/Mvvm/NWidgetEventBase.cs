@@ -26,8 +26,14 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
 			// Skip is raised only for the duration of the write, so the source side can recognise
 			// a change it caused itself.
 			this.Skip = true;
-			this.ExecuteCoreEvent(value);
-			this.Skip = false;
+			try
+			{
+				this.ExecuteCoreEvent(value);
+			}
+			finally
+			{
+				this.Skip = false;
+			}
 		}
 
 		protected virtual void ExecuteCoreEvent(object value)
