@@ -118,7 +118,7 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
 
                             foreach (var errorWidget in binding.ErrorAssociationWidget)
                             {
-                                errorWidget.AddUserClass("WidgetError", false);
+                                errorWidget?.AddUserClass("WidgetError", false);
                             }
                         }
                     }
@@ -138,8 +138,11 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
             }
 
             // Passes model.Widget as ContentWidgetBase; GetAllBindings iterates its Controls, so a
-            // widget of another type is not handled here.
-            GetAllBindings(model.Widget as ContentWidgetBase).ForEach(RemoveError);
+            // widget of another type has no bindings to clear and is skipped.
+            if (model.Widget is ContentWidgetBase contentWidgetBase)
+            {
+                GetAllBindings(contentWidgetBase).ForEach(RemoveError);
+            }
         }
 
         /// <summary>
