@@ -79,9 +79,9 @@ public class NativeWindowHeader : ControlBase
             // maximise this way.
             if (!windowViewModel.Modal && (arg.TargetNode == arg.CurrentTargetNode || arg.TargetNode == titleLabel))
             {
-                // Invoked without a null check, so a double-click throws if nothing subscribed to
+                // Does nothing if nothing subscribed to
                 // MaxWindow.
-                MaxWindow(null, null);
+                MaxWindow?.Invoke(null, null);
             }
             // A double-click neither starts a drag nor opens the icon menu.
             return;
@@ -222,8 +222,8 @@ public class NativeWindowHeader : ControlBase
 
         contextMenu.ContextMenuClosed += (o, e) =>
         {
-            // Forwarded without a null check, so closing the menu throws if nothing subscribed.
-            ContextMenuClosed(o, e);
+            // Forwarded only when something subscribed.
+            ContextMenuClosed?.Invoke(o, e);
         };
 
         // A null HasMaximizeButton means default: shown for normal windows, hidden for modal ones.

@@ -1,13 +1,16 @@
 using System;
 using System.Linq;
 using System.Threading;
+using Nevron.Nov.Dom;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls;
+using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Controls.TableListView;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Host.PlatformDependent;
+using Renvenor.Entrapass.Web.UI.NativeWindow;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.ComponentWindow;
 using Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.DetailView;
@@ -20,7 +23,7 @@ namespace Renvenor.Tests.WebUI
     /// <summary>
     /// The action scheduler from the program's start, as the seeded operator "reports" whose rights
     /// open it: the seeded actions listed, one added with its door and listed under its name and requester,
-    /// an end before the start refused.
+    /// an end before the start refused, the component window closed from its header's menu.
     /// </summary>
     [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
     public class ActionSchedulerTests : IClassFixture<WebUiHost>
@@ -183,6 +186,39 @@ namespace Renvenor.Tests.WebUI
             });
 
             Assert.Contains(SR.TheEndDateMustBeSuperior, errors);
+        }
+
+        [Fact]
+        public void Job5_TheComponentWindowClosesFromItsHeaderMenu()
+        {
+            host.WaitFor(form => listView != null && listView.Navigation.PeekView() == listView && !((ContentWidgetBase)listView).IsBusy);
+            host.Run(form =>
+            {
+                WebUiHost.Field<NButtonBase>(listView, "listViewAddButton").DoClick();
+                return true;
+            });
+            host.WaitFor(form => listView.Navigation.PeekView() is ActionSchedulerDetailView view && !view.IsBusy);
+            host.Run(form =>
+            {
+                form.BeginInvoke(new Action(() => WebUiHost.Field<NButtonBase>(listView.Navigation.PeekView(), "addButton").DoClick()));
+                return true;
+            });
+            host.WaitFor(form => ComponentWindow() is NativeWindowForm window && WebUiHost.Field<CListBox>(window.WindowModel.Content, "componentListBox").Items.Count > 0);
+
+            // A right click on the header opens its menu, whose Close closes the window (and the menu).
+            host.Run(form =>
+            {
+                var header = WebUiHost.Field<NativeWindowHeader>(ComponentWindow(), "header");
+                var menu = WebUiHost.Field<ContextMenuControl>(header, "contextMenu");
+                menu.ShowContextMenuOnRightClick(new NMouseButtonEventArgs { Button = ENMouseButtons.Right, CurrentTargetNode = WebUiHost.Field<NDockPanel>(header, "contentPanel") });
+                var close = WebUiHost.Field<NMenu>(menu, "contextMenu").Items.OfType<NMenuItem>()
+                    .Single(i => (Guid)i.Tag == WebUiHost.Field<ContextMenuItemModel>(header, "closeMenuItem").Id);
+                typeof(ContextMenuControl).GetMethod("MenuItem_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(menu, new object[] { new NEventArgs(close) });
+                return true;
+            });
+            host.WaitFor(form => ComponentWindow() == null);
+            Assert.True(host.Run(form => listView.Navigation.PeekView() is ActionSchedulerDetailView));
         }
     }
 }
