@@ -123,23 +123,28 @@ namespace Renvenor.Entrapass.Web.UI.Navigations
                 // If the top is already a TView, nothing is popped.
                 if (breadCrumb.Peek() is TView) break;
                 Changing?.Invoke(this, new NavigationChangingEventArgs(breadCrumb.Peek(), NavigationAction.Pop));
-                breadCrumb.Pop().Dispose();
+                var popped = breadCrumb.Pop();
+                if (popped != viewToDestroy) popped.Dispose();
                 Changed?.Invoke(this, new NavigationChangedEventArgs(NavigationAction.Pop));
             }
 
-            viewToDestroy.Dispose();
             DisplayView(breadCrumb.Peek(), viewToDestroy, true, windowResult, data);
+            if (breadCrumb.Peek() != viewToDestroy) viewToDestroy.Dispose();
         }
 
         public void PopToRoot(ENWindowResult windowResult = ENWindowResult.None, object data = null) =>
             PopView(breadCrumb.Count - 1, true, windowResult, data);
 
         /// <summary>
-        /// Pops without displaying, so the widget swap happens once, in PushView.
+        /// Pops without displaying, then puts the root's widget in the shown place without resuming
+        /// it, so PushView can swap it for the new view.
         /// </summary>
         public void PopToRootPushView(Func<IView> view, ENWindowResult windowResult = ENWindowResult.None, object data = null)
         {
+            var displayView = breadCrumb.Peek();
             PopView(breadCrumb.Count - 1, false, windowResult, data);
+            if (breadCrumb.Peek() != displayView)
+                DisplayView(breadCrumb.Peek(), displayView, false);
             PushView(view);
         }
 
