@@ -294,8 +294,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.ComponentWindow
 
                 if (hasBeenDisabled)
                 {
-                    // This enables every item, including restricted ones disabled when the list
-                    // was loaded.
+                    // This enables every item except restricted ones, which stay disabled as when
+                    // the list was loaded.
                     EnableAllComponentItems();
                 }
             }
@@ -317,7 +317,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler.ComponentWindow
         {
             for (int i = 0; i < componentListBox.Items.Count; i++)
             {
-                componentListBox.Items[i].Enabled = true;
+                componentListBox.Items[i].Enabled = !((ActionSchedulerComponentModel)componentListBox.Items[i].Tag).Restricted;
             }
             hasBeenDisabled = false;
         }
