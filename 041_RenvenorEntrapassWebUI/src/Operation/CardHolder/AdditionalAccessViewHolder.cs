@@ -26,7 +26,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             // The row's view model is built from the parent control's view, so the parent must
             // already have its View set.
             this.viewModel = new CardHolderViewModel.AdditionalAccessLevelItemViewModel(this.parent.View);
-            MainPanel = new NStackPanel() { Direction = ENHVDirection.TopToBottom, HorizontalPlacement = ENHorizontalPlacement.Left, VerticalPlacement = ENVerticalPlacement.Top, HorizontalSpacing = 10.Px2Dip() };
+            MainPanel = new NStackPanel() { Direction = ENHVDirection.LeftToRight, HorizontalPlacement = ENHorizontalPlacement.Left, VerticalPlacement = ENVerticalPlacement.Top, HorizontalSpacing = 10.Px2Dip() };
             AccessLevelComboBox = new CComboBox() { MinWidth = 500.Px2Dip(), MaxWidth = 500.Px2Dip(), VerticalPlacement = ENVerticalPlacement.Top, Hint = SR.SelectAnAccessLevel };
             EndDateTimeBox = new CDateTimeBox() { Mode = ENDateTimeBoxMode.Date };
             EndDateTimeBoxErrorLabel = new CErrorMessageLabel() { Padding = new Nevron.Nov.Graphics.NMargins(0, 5, 0, 0) };
