@@ -155,14 +155,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             if (this.searchBoxTimer == null)
             {
                 this.searchBoxTimer = new System.Timers.Timer { Interval = 1000 };
-                this.searchBoxTimer.Elapsed += this.SearchBoxTimer_Elapsed;
+                this.searchBoxTimer.Elapsed += (s, args) => this.Dispatcher.InvokeAsync(() => this.SearchBoxTimer_Elapsed(s, args));
             }
             this.searchBoxTimer.Stop();
             this.searchBoxTimer.Start();
         }
 
         /// <summary>
-        /// This runs on a timer thread, not the UI thread. The refresh is skipped when the text
+        /// This is queued from the timer thread to the UI thread. The refresh is skipped when the text
         /// already matches the current filter, so the delayed auto search and this timer do not
         /// both reload for the same text.
         /// </summary>
