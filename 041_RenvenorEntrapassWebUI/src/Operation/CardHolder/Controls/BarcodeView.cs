@@ -78,9 +78,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Controls
         }
 
         /// <summary>
-        /// Combo indices match PredefinedBarcodes indices only while no entry is filtered out in
-        /// InitializePredefinedBarcodesComboBox. With a count of 1 only the leading blank entry
-        /// exists, so nothing is selected.
+        /// Combo indices match PredefinedBarcodes indices, because InitializePredefinedBarcodesComboBox
+        /// adds an item for every entry. With a count of 1 only the leading blank entry exists, so
+        /// nothing is selected.
         /// </summary>
         private void BarcodeComboBox_SelectedIndexChanged(NValueChangeEventArgs arg)
         {
@@ -92,10 +92,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Controls
 
         private void InitializePredefinedBarcodesComboBox()
         {
-            // Entries with an empty description get no item, which includes the blank placeholder
-            // at index 0 when its Description is empty. Later items then sit one slot lower in the
-            // combo than in the list.
-            foreach (var barcodeModel in this.viewModel.PredefinedBarcodes.Where(bc => !string.IsNullOrEmpty(bc.Description)))
+            // Every entry gets an item, the blank placeholder at index 0 included, so the combo
+            // index is the list index that the view model's PredefinedBarcodeSelectedIndex reads.
+            foreach (var barcodeModel in this.viewModel.PredefinedBarcodes)
             {
                 var barcodeComboBoxItem = new NComboBoxItem(barcodeModel.Description);
                 this.predefinedBarcodeComboBox.Items.Add(barcodeComboBoxItem);
