@@ -111,8 +111,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export
                     if (e.CurrentStep == this.exportPage)
                     {
                         // Going back from processing is offered after the stop prompt; IsValid is
-                        // set so the create page stays valid.
-                        viewModel.IsValid = true;
+                        // set once going back is confirmed so the create page stays valid.
                         this.ShowCancelDialog();
                         // Both Cancel and None keep the wizard on the processing step; only Ok,
                         // which also stops the export, lets it go back.
@@ -120,6 +119,10 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export
                             || this.cancelModal.WindowResult == ENWindowResult.None)
                         {
                             e.Cancel = true;
+                        }
+                        else
+                        {
+                            viewModel.IsValid = true;
                         }
                     }
                     break;
