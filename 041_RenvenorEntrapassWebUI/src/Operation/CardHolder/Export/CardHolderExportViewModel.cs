@@ -131,6 +131,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export
 			}
 			catch(TypeConverterException)
 			{
+				throw;
 				
 			}
 
