@@ -316,6 +316,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
             try
             {
                await viewModel.SendInvitationAndIssueMobileIdAsync(CancellationToken);
+               await viewModel.LoadDataAsync(CancellationToken);
             }
             catch (SmartServiceExceptionBase exception)
             {
