@@ -32,6 +32,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
          this.Title = SR.HIDMobileAccess;
 
          viewModel = new CardHolderHidViewModel(cardModel);
+         viewModel.MobileIdDeleted += (sender, args) => InitializeTables();
 
          InitializeComponents();
          InitializeBindings();

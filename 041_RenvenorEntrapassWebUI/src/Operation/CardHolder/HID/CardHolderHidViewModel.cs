@@ -43,6 +43,12 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
             this.cardModel = model;
         }
 
+        /// <summary>
+        /// Raised once a row's delete button has deleted its mobile ID and MobileIds is rebuilt, so
+        /// the view can rebuild its tables.
+        /// </summary>
+        public event EventHandler MobileIdDeleted;
+
         public string CardHolderName => cardModel.UserName;
         public int CardHolderId => cardModel.Id;
 
@@ -133,8 +139,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
             {
                 this.hidMobileAccessModel = await GetHidAsync(this.CardHolderId, cancellationToken);
 
-                // Only LoadDataAsync rebuilds MobileIds, so the other actions below leave the rows
-                // as they were at the last full load.
+                // MobileIds is rebuilt here, after a send that also issues a mobile ID and after a
+                // mobile ID is deleted.
                 this.CreateMobileCredentialViewModels(cancellationToken);
 
                 this.CheckDeleteEnabled();
@@ -189,6 +195,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
                 // The model is refetched here, so the visibility check below reflects the new
                 // invitation and credential.
                 this.hidMobileAccessModel = await GetHidAsync(this.CardHolderId, cancellationToken);
+                this.CreateMobileCredentialViewModels(cancellationToken);
                 this.CheckPageVisibility();
                 this.CheckDeleteEnabled();
             }
@@ -199,8 +206,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
             if (this.SelecetedPartNumber != null && this.SelecetedPartNumber.AvailableQty > 0)
             {
                 await this.SendInvitationAsync(this.cardModel.Id, this.SelecetedPartNumber.PartNumberName, cancellationToken);
-                // The model is not refetched before this check, so visibility is computed from the
-                // data held before the invitation was sent.
+                // The model is not refetched here: the view reloads the data after this call.
                 this.CheckPageVisibility();
             }
         }
@@ -230,7 +236,10 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder.HID
                 if (delteMobileID.WindowResult == ENWindowResult.Ok)
                 {
                     await this.DeleteMobileIdAsync(this.cardModel.Id, mobileCredential.FormattedCardNumber, mobileCredential.Id, cancellationToken);
+                    await this.RefreshHidMobileAccessModel(cancellationToken);
+                    this.CreateMobileCredentialViewModels(cancellationToken);
                     this.CheckPageVisibility();
+                    this.MobileIdDeleted?.Invoke(this, EventArgs.Empty);
                 }
             }
         }
