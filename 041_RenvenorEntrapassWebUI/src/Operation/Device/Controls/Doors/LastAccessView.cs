@@ -47,6 +47,10 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device.Controls.Doors
                 // empty until the load finishes.
                 await viewModel.LoadAsync(this.doorId, this.doorType, this.CancellationToken);
             }
+            catch (OperationCanceledException) when (this.CancellationToken.IsCancellationRequested)
+            {
+                // The window was closed before the load finished; nothing left to do.
+            }
             catch (Exception)
             {
                 // Closes the window before rethrowing, so a failed load does not leave an empty
