@@ -723,9 +723,13 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
               if (this.deviceViewModel.AllDoorsStates.TryGetValue(doorItem, out DoorStateItemModel doorState))
               {
                 var doorGridItem = (DoorDeviceGridViewItem)deviceGridViewItem;
-                // The indexer throws KeyNotFoundException when the exit door has no state, whereas
-                // the entry door is looked up with TryGetValue.
-                DoorStateItemModel exitDoorState = doorGridItem.ExitDoor != null ? this.deviceViewModel.AllDoorsStates[doorGridItem.ExitDoor] : null;
+                // The exit door is looked up with TryGetValue like the entry door; with no state it
+                // stays null.
+                DoorStateItemModel exitDoorState = null;
+                if (doorGridItem.ExitDoor != null)
+                {
+                  this.deviceViewModel.AllDoorsStates.TryGetValue(doorGridItem.ExitDoor, out exitDoorState);
+                }
 
                 if (doorState != null)
                 {
@@ -1837,7 +1841,15 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
     {
       // The short delay gives the controller time to apply a command before its state is read
       // again.
-      await Task.Delay(500, this.CancellationToken);
+      try
+      {
+        await Task.Delay(500, this.CancellationToken);
+      }
+      catch (OperationCanceledException)
+      {
+        return;
+      }
+
       this.RefreshDeviceStates();
     }
 
