@@ -74,7 +74,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
             Custom(door =>
             {
                 // KT200 is not listed, so its extended unlock time is not range-checked.
-                if ((door.KtType == KTTypes.KT100 ||
+                if ((door.KtType == KTTypes.KT100 && !this.viewModel.IsGlobalGateway ||
                     door.KtType == KTTypes.KT300 ||
                     door.KtType == KTTypes.KTES) &&
                     (door.ExtendedUnlockTime < second1TimeSpan || door.ExtendedUnlockTime > second255TimeSpan))
@@ -88,8 +88,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
             Custom(door =>
             {
                 // && binds tighter than ||, so IsGlobalGateway only widens the KT100 case. A KT100
-                // door on a global gateway must also pass the 1 to 255 second rule above, so only
-                // 1 to 255 seconds passes for it.
+                // door on a global gateway is excluded from the 1 to 255 second rule above, so
+                // 1 to 65535 seconds passes for it.
                 if ((door.KtType == KTTypes.KT400 ||
                     door.KtType == KTTypes.KT1 ||
                     door.KtType == KTTypes.KT02 ||
