@@ -348,7 +348,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Door
             // The schedule owner id is the site id when one is set, otherwise the gateway id. A
             // non-global gateway that is not of the IP-address type uses the connection id
             // instead.
-            if (this.IsGlobalGateway == false && gateway.GatewayType == GatewayType.IPAddresses)
+            if (this.IsGlobalGateway == false && gateway?.GatewayType == GatewayType.IPAddresses)
             {
                 fieldId = this.DoorFieldModel.SiteId > 0 ? this.DoorFieldModel.SiteId.Value : this.DoorFieldModel.GatewayId ?? 0;
             }
