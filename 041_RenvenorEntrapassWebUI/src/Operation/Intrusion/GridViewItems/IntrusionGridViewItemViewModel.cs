@@ -22,7 +22,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion.GridViewItems
             Model.PropertyChanged += Model_PropertyChanged;
 
             // This runs before any derived constructor body. A derived lightImage field is
-            // therefore still false during this first call.
+            // therefore still false during this first call, so those rows call it again.
             SetStatus();
         }
 

@@ -12,6 +12,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion.GridViewItems
         public PartitionGridViewItemViewModel(PanelComponentStateItemModel model, bool lightImage = false) : base(model)
         {
             this.lightImage = lightImage;
+            SetStatus();
         }
 
         protected override void Model_PropertyChanged(object sender, PropertyChangedEventArgs e)
