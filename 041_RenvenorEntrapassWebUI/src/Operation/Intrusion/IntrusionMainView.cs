@@ -889,7 +889,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
         {
             // A cancelled token makes the delay throw, so the refresh is skipped when the view is
             // cancelled.
-            await Task.Delay(500, this.CancellationToken);
+            try
+            {
+                await Task.Delay(500, this.CancellationToken);
+            }
+            catch (OperationCanceledException)
+            {
+                return;
+            }
             await this.RefreshComponentStates();
         }
 
