@@ -1044,7 +1044,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
             {
                 viewModel.SiteGateways?
                          .Where(g => g.Component == ComponentType.Site)
-                         .Concat(viewModel.MultisiteGateways?.Select(g => new DataRootModel { Id = g.Id, Component = g.Component, Description = g.Description }))
+                         .Concat(viewModel.MultisiteGateways?.Select(g => new DataRootModel { Id = g.Id, Component = g.Component, Description = g.Description }) ?? Enumerable.Empty<DataRootModel>())
                          .OrderBy(root => root.Description)
                          .ForEach(c => BuildBranchLeaf(c, systemBranch, c.Component, c.Description, c.Id, siteDependant: true));
             }
@@ -1053,7 +1053,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
             // connections.
             viewModel.Connections?
                      .Select(c => new DataRootModel { Id = c.Id, Component = c.Component, Description = c.Description })
-                     .Concat(viewModel.SiteGateways?.Where(c => c.Component == ComponentType.Gateway && viewModel.SiteGateways.IndexOf(c) == viewModel.SelectedSiteIndex))
+                     .Concat(viewModel.SiteGateways?.Where(c => c.Component == ComponentType.Gateway && viewModel.SiteGateways.IndexOf(c) == viewModel.SelectedSiteIndex) ?? Enumerable.Empty<DataRootModel>())
                      .ForEach(c => BuildBranchLeaf(c, systemBranch, c.Component, c.Description, c.Id, siteDependant: true));
 
             viewModel.Controllers?.ForEach(c => BuildBranchLeaf(c, systemBranch, c.Component, c.Description, c.Id, siteDependant: true));
