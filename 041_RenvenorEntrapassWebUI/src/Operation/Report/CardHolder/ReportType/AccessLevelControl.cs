@@ -70,7 +70,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder.ReportType
 
                     NStackPanel container = new NStackPanel() { UserClass = "VerticalSpacingSmaller" };
 
-                    var expandCollapseHeader = new NStackPanel() { HorizontalPlacement = ENHorizontalPlacement.Stretch, VerticalPlacement = ENVerticalPlacement.Stretch, Direction = ENHVDirection.Right};
+                    var expandCollapseHeader = new NStackPanel() { HorizontalPlacement = ENHorizontalPlacement.Stretch, VerticalPlacement = ENVerticalPlacement.Stretch, Direction = ENHVDirection.LeftToRight};
                     
                     if(accessLevels.IsNullOrEmpty() == false)
                     {
@@ -129,7 +129,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder.ReportType
         /// </summary>
         private NStackPanel CreateCheckBoxes(IDictionary<AccessLevelFieldModel, bool> accessLevels, CCheckbox parentCheckBox)
         {
-            NStackPanel stackPanel = new NStackPanel { Direction = ENHVDirection.Top, UserClass = "VerticalSpacingSmaller" };
+            NStackPanel stackPanel = new NStackPanel { Direction = ENHVDirection.TopToBottom, UserClass = "VerticalSpacingSmaller" };
             stackPanel.AddUserClass("DoorAccessLevelSiteContentWidth");
             stackPanel.AddUserClass("StackPanelMarginsAndPaddingForExpandCollapse");
 
@@ -222,12 +222,12 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder.ReportType
         /// </summary>
         void InitializeControl()
         {
-            this.contentStackPanel = new NStackPanel { Direction = ENHVDirection.Right, FillMode = ENStackFillMode.Last, UserClass="StackPanelFixedWidthForReportsContent" };
+            this.contentStackPanel = new NStackPanel { Direction = ENHVDirection.LeftToRight, FillMode = ENStackFillMode.Last, UserClass="StackPanelFixedWidthForReportsContent" };
 
             this.leftPanel = new NStackPanel { UserClass = "StackPanelMarginsMedium" };
             this.rightPanel = new NStackPanel { UserClass = "StackPanelMediumMarginsAndLargeHorizontalSpacing" };
 
-            this.rightPanelHeader = new NStackPanel { HorizontalPlacement = ENHorizontalPlacement.Left, FillMode = ENStackFillMode.First, Direction = ENHVDirection.Right };
+            this.rightPanelHeader = new NStackPanel { HorizontalPlacement = ENHorizontalPlacement.Left, FillMode = ENStackFillMode.First, Direction = ENHVDirection.LeftToRight };
             this.rightPanelHeader.AddUserClass("ReportCollapsableContentMaxWidth");
 
             this.rightPanelContent = new NStackPanel { UserClass = "VerticalSpacingLarge" };
@@ -247,7 +247,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder.ReportType
 
             this.rightPanelHeader.Add(selectAllCheckBox);
 
-            expandCollapseStackPanel = new NStackPanel { Direction = ENHVDirection.Right };
+            expandCollapseStackPanel = new NStackPanel { Direction = ENHVDirection.LeftToRight };
             expandCollapseStackPanel.Add(expandAllLabelButton);
             expandCollapseStackPanel.Add(collapseAllLabelButton);
             this.rightPanelHeader.Add(expandCollapseStackPanel);

@@ -48,7 +48,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CardHolder.ReportType
         /// </summary>
         void InitializeControl()
         {
-            this.contentStackPanel = new NStackPanel { Direction = ENHVDirection.Right, FillMode = ENStackFillMode.Last, UserClass="StackPanelFixedWidthForReportsContent" };
+            this.contentStackPanel = new NStackPanel { Direction = ENHVDirection.LeftToRight, FillMode = ENStackFillMode.Last, UserClass="StackPanelFixedWidthForReportsContent" };
             contentStackPanel.AddUserClass("StackPanelBackgroundColorWhite");
 
             this.chooseCardTypeStackPanel = new NStackPanel() { UserClass = "StackPanelMarginsMedium" };
