@@ -184,6 +184,43 @@ namespace Renvenor.Tests.WebUI
             System.IO.Directory.Delete(folder, true);
         }
 
+        [Fact]
+        public void Job3b_TheCustomizeStepEnteredAgainTicksEachDoorOnceOnSelectAll()
+        {
+            host.WaitFor(form => quick != null);
+
+            // The customize step entered twice (Next, Previous, Next): each entry loads its door lists again.
+            for (var entry = 0; entry < 2; entry++)
+            {
+                host.Run(form =>
+                {
+                    done = false;
+                    form.BeginInvoke(new Action(async () =>
+                    {
+                        await Quick().LoadStep2Data(CancellationToken.None);
+                        WebUiHost.Field<CustomizeStepControl>(quick, "customizeStepControl").LoadStep2Data();
+                        done = true;
+                    }));
+                    return true;
+                });
+                host.WaitFor(form => done);
+            }
+
+            var listed = host.Run(form => Quick().CheckedDoorsBySites.Single().Value.Keys
+                .Select(d => ((Renvenor.Entrapass.SmartService.Client.Business.Models.Doors.DoorFieldModel)d).Description).ToArray());
+
+            // Select all ticks each listed door, once.
+            var ticked = host.Run(form =>
+            {
+                var doorControl = WebUiHost.Field<DeviceControl>(WebUiHost.Field<CustomizeStepControl>(quick, "customizeStepControl"), "doorControl");
+                WebUiHost.Field<Renvenor.Entrapass.Web.UI.Controls.CCheckbox>(doorControl, "selectAllCheckBox").Checked = true;
+                return Quick().CheckedDoorsBySites.Single().Value.Where(d => d.Value)
+                    .Select(d => ((Renvenor.Entrapass.SmartService.Client.Business.Models.Doors.DoorFieldModel)d.Key).Description).ToArray();
+            });
+            Assert.NotEmpty(listed);
+            Assert.Equal(listed, ticked);
+        }
+
         private static CustomReportViewModel Custom() => WebUiHost.Field<CustomReportViewModel>(custom, "viewModel");
 
         private static NListBox CustomReports() => WebUiHost.Field<NListBox>(WebUiHost.Field<ReportSelectionStepControl>(custom, "reportSelectionStepControl"), "reportListBox");

@@ -78,6 +78,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
             this.checkedDevicesBySites = checkedDevicesBySites;
 
             rightPanelContent.RemoveAllChildren();
+            selectAllCheckBox.Related.Clear();
             // Header labels are reset on each load so counts are only looked up among the current
             // sections.
             deviceSitesExpandCollapseControlHeaderLabels = new List<NLabel>();
@@ -155,6 +156,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
             this.checkedOperators = checkedOperators;
 
             rightPanelContent.RemoveAllChildren();
+            selectAllCheckBox.Related.Clear();
             deviceSitesExpandCollapseControlHeaderLabels = new List<NLabel>();
             // Unlike the site variant there is no site-name label, only the section or the
             // no-device notice.
