@@ -255,6 +255,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport
             {
               // Returns to the selection step and re-enables Next so the operator can retry with
               // another choice.
+              this.reportAborted = true;
               this.wizardControl.Previous();
               this.wizardControl.EnableNext(true);
 
