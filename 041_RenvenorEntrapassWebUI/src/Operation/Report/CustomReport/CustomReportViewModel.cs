@@ -64,12 +64,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport
       set
       {
         this.SetProperty(value);
-        // Assumes at least one selection and a ReportModel tag, because FirstSelected is used
-        // before SelectedCount is checked.
-        var model = value.FirstSelected.Tag as ReportModel;
+        // Assumes a ReportModel tag when an item is selected. With no selection there is no model.
+        var model = value.FirstSelected?.Tag as ReportModel;
 
-        ReportOptions.Id = model.Id;
-        DefaultSelection = model.Id;
+        if (model != null)
+        {
+          ReportOptions.Id = model.Id;
+          DefaultSelection = model.Id;
+        }
 
         if (value.SelectedCount > 0)
         {
@@ -86,7 +88,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CustomReport
 
         // REPORTTYPE "1" hides the interval panel. Any other value shows it. A missing key follows
         // the dictionary's own behaviour.
-        if (model.ExtendedFields["REPORTTYPE"] == "1")
+        if (model != null && model.ExtendedFields["REPORTTYPE"] == "1")
         {
           IntervalPanelVisibility = ENVisibility.Collapsed;
         }
