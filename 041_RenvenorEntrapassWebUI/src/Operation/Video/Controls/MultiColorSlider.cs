@@ -213,9 +213,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.Controls
             double x1 = GetValuePosition(playbackMetadata.StartOADateTime) * axis.Width;
             double x2 = GetValuePosition(playbackMetadata.EndOADateTime) * axis.Width;
 
-            // The width subtracts axis.X, so it comes out narrower than x2 - x1 whenever the axis
-            // does not start at zero.
-            NRectangle rect = new NRectangle(axis.X + x1, axis.Y, x2 - x1 - axis.X, axis.Height);
+            // The band is offset by axis.X and its width is x2 - x1, wherever the axis
+            // starts.
+            NRectangle rect = new NRectangle(axis.X + x1, axis.Y, x2 - x1, axis.Height);
 
             visitor.PaintRectangle(rect);
         }
