@@ -142,6 +142,7 @@ namespace Nevron.Nov.UI
         public bool AllowDrop { get; set; }
         public bool AllowMouseCapture { get; set; }
 
+        public event Function<NDragActionEventArgs> DragOver;
         public event Function<NDragActionEventArgs> DragDrop;
 
         public bool IsFocused { get; private set; }

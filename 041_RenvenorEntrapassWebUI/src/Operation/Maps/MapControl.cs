@@ -638,6 +638,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                 VerticalPlacement = ENVerticalPlacement.Fill,
                 HorizontalPlacement = ENHorizontalPlacement.Fill,
             };
+            this.mainPanel.DragOver += this.OnDragOverItemTarget;
             this.mainPanel.DragDrop += this.MainPanel_DragDrop;
 
             this.backgroundImageBox = new NImageBox

@@ -315,6 +315,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
             // The minimum size keeps the 16:9 shape: 1075 * 0.5625 = 604.6875.
             this.mainPanel.MinHeight = 604.6875; // 1075 * ratio
 
+            this.mainPanel.DragOver += this.OnDragOverVideoContentTarget;
             this.mainPanel.DragDrop += this.MainPanel_DragDrop;
             this.mainPanel.MouseUp += this.MainPanel_MouseUp;
             // The F11 handler is attached only once a full-screen fade begins.
