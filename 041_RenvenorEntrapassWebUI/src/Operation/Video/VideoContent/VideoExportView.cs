@@ -49,7 +49,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
             try
             {
                 // Success and failure are reported later through callbacks. Exceptions thrown
-                // here, while the export starts, close the view right away.
+                // here, while the export starts, close the view right away, or are shown in the
+                // view when nothing listens for its closing yet.
                 ApplicationContext.Current.CameraManager.ExportVideo( this.viewModel, this.ExportVideoCompleted, ExportVideoError );
             }
             catch( FormatException )
@@ -60,7 +61,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
                     Title = SR.PlaybackExportFormatNotSupportedTitle,
                     Message = SR.PlaybackExportFormatNotSupportedDescription
                 };
-                ClosedView?.Invoke( this, input );
+                this.ReportExportStartFailure( input );
             }
             catch( Exception )
             {
@@ -70,7 +71,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
                     Title = SR.PlaybackExportFailedTitle,
                     Message = SR.PlaybackExportFailedDescription
                 };
-                ClosedView?.Invoke( this, input );
+                this.ReportExportStartFailure( input );
             }
         }
 
@@ -82,6 +83,20 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
         public void ExportVideoError()
         {
             ShowExacqExportMessage( SR.NoDataAvailable );
+        }
+
+        private void ReportExportStartFailure( VideoExportEventArg input )
+        {
+            this.IsExporting = false;
+            var handler = ClosedView;
+            if( handler == null )
+            {
+                ShowExacqExportMessage( input.Message );
+            }
+            else
+            {
+                handler( this, input );
+            }
         }
 
         /// <summary>
