@@ -87,6 +87,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader
                 MinHeight = 28,
                 MaxHeight = 28
             };
+            CancelButton = cancelButton;
 
             saveButton.Click += SaveButton_Click;
             cancelButton.Click += CancelButton_Click;
