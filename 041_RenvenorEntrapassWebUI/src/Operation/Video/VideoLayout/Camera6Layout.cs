@@ -47,6 +47,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout
             this.bottomPanel.Add(this.layoutList[3].GetWidget());
             this.bottomPanel.Add(this.layoutList[4].GetWidget());
             this.bottomPanel.Add(this.layoutList[5].GetWidget());   
+
+            this.mainPanel.Add(this.bottomPanel, ENDockArea.Bottom);
+            this.mainPanel.Add(this.rightPanel, ENDockArea.Right);
         }
 
         /// <summary>
