@@ -264,7 +264,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
 
                         // Unsupported vendor: slots whose DvrVendor is "0" are emptied and marked
                         // not busy so they stop waiting on a stream.
-                        if(viewModel.CurrentLiveCameraViewModelList.Any())
+                        if(viewModel.CurrentLiveCameraViewModelList.Any(c => c.DvrVendor == "0"))
                             ApplicationContext.Current.CameraManager.KillHybridCamera(
                                 viewModel.CurrentLiveCameraViewModelList.
                                     FirstOrDefault(c => c.DvrVendor == "0").
