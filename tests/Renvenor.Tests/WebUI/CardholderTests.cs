@@ -207,6 +207,47 @@ namespace Renvenor.Tests.WebUI
             Assert.Equal(new[] { true, false }, pages);
         }
 
+        [Fact]
+        public void Job4b_AOneSidedBadgeAfterATwoSidedJobStoppedAtItsFrontPagePrintsOnePage()
+        {
+            var pages = host.Run(form =>
+            {
+                var asked = new System.Collections.Generic.List<bool>();
+                var image = Renvenor.Entrapass.Web.UI.Resources.CResources.Image_Placeholders_Default_png.ImageSource;
+                var control = new BadgePrintingViewModel();
+                try
+                {
+                    // The two-sided job is stopped once its front page is printed.
+                    NPrintDialog.Answer = dialog =>
+                    {
+                        dialog.PrintDocument.PrintPage += (document, args) => args.HasMorePages = false;
+                        return ENCommonDialogResult.OK;
+                    };
+                    control.PrintBadgeBothSides(image, image);
+
+                    NPrintDialog.Answer = dialog =>
+                    {
+                        dialog.PrintDocument.PrintPage += (document, args) =>
+                        {
+                            asked.Add(args.HasMorePages);
+                            // Ends a job that asks for pages without end.
+                            args.HasMorePages &= asked.Count < 3;
+                        };
+                        return ENCommonDialogResult.OK;
+                    };
+                    control.PrintBadgeOneSide(image);
+                }
+                finally
+                {
+                    NPrintDialog.Answer = null;
+                }
+
+                return asked.ToArray();
+            });
+
+            Assert.Equal(new[] { false }, pages);
+        }
+
         /// <summary>The HID screen (a type internal to the Web UI) when it is on top.</summary>
         private static ContentWidgetBase Hid(MainForm form)
             => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<ContentWidgetBase>().LastOrDefault(v => v.GetType().Name == "CardHolderHidView");

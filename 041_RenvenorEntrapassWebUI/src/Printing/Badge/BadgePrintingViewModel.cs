@@ -23,6 +23,7 @@ namespace Renvenor.Entrapass.Web.UI.Printing.Badge
 			printDocument.PrintPage += delegate (NPrintDocument doc, NPrintPageEventArgs args)
 			{
 				// Rebuilt on every PrintPage call, so each printed page gets a fresh surface.
+				pagePrintCase = 0;
 				NDocumentBoxSurface surface = CreatePrintUI(image);
 				CreateGenericDocument(surface, args);
 			};
