@@ -205,9 +205,9 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
 
                     if (accessLevelItem.FloorGroupId > 0 && FloorGroupList != null)
                     {
-                        // FirstOrDefault(...).Description throws if FloorGroupId has no match in
+                        // The description stays null if FloorGroupId has no match in
                         // FloorGroupList.
-                        tableRow.FloorGroupDescription = FloorGroupList.FirstOrDefault(q => q.Id == accessLevelItem.FloorGroupId).Description;
+                        tableRow.FloorGroupDescription = FloorGroupList.FirstOrDefault(q => q.Id == accessLevelItem.FloorGroupId)?.Description;
                         tableRow.EnableFloorGroup(true);
                     }
                 }
@@ -462,14 +462,18 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
 
                 var item = doorList.FirstOrDefault(q => q.Id == template.DoorId.ToInt32());
 
+                if (item == null)
+                {
+                    continue;
+                }
+
                 var tableRow = new AccessLevelTableRowControl()
                 {
                     AccessLevelItemModel = accessLevelItem,
                     DoorModel = item
                 };
 
-                // Assumes every template's DoorId matches an item in the fetched list; otherwise
-                // item is null and this throws.
+                // Templates whose DoorId has no match in the fetched list are skipped above.
                 tableRow.SetAccessItemText(item.Description);
 
                 if (template.ElevatorCab == true)
@@ -699,6 +703,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
         private void CreateAccessLevelTableRows()
         {
             viewModel.DoorViewTable = false;
+            viewModel.IsSite = IsSite;
 
             CreateTableHeader();
 
@@ -968,7 +973,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
 
             if (selectedAccessLevelItem.AccessLevelItemModel.FloorGroupId > 0)
             {
-                selectedAccessLevelItem.FloorGroupDescription = FloorGroupList.FirstOrDefault(q => q.Id == accessLevelItem.FloorGroupId).Description;
+                selectedAccessLevelItem.FloorGroupDescription = FloorGroupList?.FirstOrDefault(q => q.Id == accessLevelItem.FloorGroupId)?.Description;
                 selectedAccessLevelItem.EnableFloorGroup(true);
             }
             else
@@ -1028,7 +1033,8 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.AccessLevel.TableControl
 
         /// <summary>
         /// Also has a side effect: it resets viewModel.IsSite to false when no row has a visible
-        /// warning. After that, later calls return false even if warnings are set afterwards.
+        /// warning. After that, later calls return false until CreateAccessLevelTableRows sets it
+        /// again from IsSite.
         /// </summary>
         protected bool ShowWarningSymbol()
         {
