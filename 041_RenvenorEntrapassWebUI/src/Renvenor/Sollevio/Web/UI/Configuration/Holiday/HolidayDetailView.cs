@@ -37,7 +37,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Holiday
         {
             viewModel = new HolidayDetailViewModel
             {
-                RightsNeededToSave = AccessExtendedRights.Print
+                RightsNeededToSave = AccessExtendedRights.Add
             };
             Initialize(Resources.SR.AddHoliday);
         }
