@@ -73,10 +73,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls.GridView
                     // gap. Example: maxWidth 460, width 100, spacing 10 gives (420 + 10) / 110 =
                     // 3.9, so 3 tiles per row.
                     double numberOfItemsInRow = ((availableWidth + itemSpacing) / itemWidth);
-                    this.NumberOfItemsInRow = (int)Math.Floor(numberOfItemsInRow);
-                    // If fewer than one tile fits, the floor is 0 and this divides by zero, so the
-                    // row count and the returned height become infinite.
-                    double numberOfRows = visibleItems.Count() / Math.Floor(numberOfItemsInRow);
+                    this.NumberOfItemsInRow = (int)Math.Max(1, Math.Floor(numberOfItemsInRow));
+                    // If fewer than one tile fits, each row still holds one tile, so at least one
+                    // tile per row is counted, here and in NumberOfItemsInRow above.
+                    double numberOfRows = visibleItems.Count() / Math.Max(1, Math.Floor(numberOfItemsInRow));
                     // A partly filled last row still needs a full row. Example: 7 tiles at 3 per
                     // row gives 2.33 rows, which becomes 3 rows.
                     var remainderRows = numberOfRows % 1 > 0 ? 1 : 0;
