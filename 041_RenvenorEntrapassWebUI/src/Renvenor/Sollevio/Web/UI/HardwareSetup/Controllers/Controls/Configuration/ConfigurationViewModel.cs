@@ -453,8 +453,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
             LoadEnums();
 
             // If a stored value is missing from the list, IndexOf gives -1 and the setter fails.
-            // The resistor list loses OneK for two controller types, so a stored OneK on those
-            // types hits this.
+            // The resistor list loses OneK for two controller types unless OneK is already stored
+            // on them.
             SelectedEndOfLineResistorIndex = EndOfLineResistors.IndexOf(model.ResistorType.GetValueOrDefault());
             // Protocol is set first and then copied into the previous index. This first setter
             // call only arms the timer flag, so the loaded value is never validated.
@@ -482,10 +482,11 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
             var LED = model.StatusLeds ?? -1;         // disabled=-1, on=1, off=0
             StatusLEDIndex = LED == 1 ? 0 : 1;        // on=0, off=1
 
-            // The continuation runs even when loading faults or is cancelled. Then ReaderTemplates
-            // may still be null and the lookup fails inside the continuation.
+            // The continuation rethrows a fault or cancellation from loading before the template
+            // lookup runs.
             await LoadReferences(cancellationToken).ContinueWith((task) =>
             {
+                task.GetAwaiter().GetResult();
                 var templateId = model.ReaderTemplateId.HasValue ? model.ReaderTemplateId.Value : default(int) /* None */;
                 // With no stored template, index 0 is used, which is the None entry added first by
                 // LoadReaderTemplates.
@@ -512,7 +513,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
             EscapeKeys = EnumHelper.ToOrderedDictionary<AsciiKeypadCode>();
 
             var ktType = ControllerViewModel.ControllerModel.KtType.GetValueOrDefault();
-            if (ktType == KTTypes.Reader1RIN1ROUT || ktType == KTTypes.Reader303Board)
+            if ((ktType == KTTypes.Reader1RIN1ROUT || ktType == KTTypes.Reader303Board)
+                && ControllerViewModel.ControllerModel.ResistorType.GetValueOrDefault() != InputResistorTypes.OneK)
             {
                 EndOfLineResistors.Remove(InputResistorTypes.OneK);
             }
