@@ -307,10 +307,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
         {
             var cols = new List<string>();
             var rows = new List<List<string>>();
-            // Headers follow the grid's current column display order, but each row below is built
-            // in a fixed field order. If the operator reorders columns, header and cell positions
-            // in the export no longer match.
-            tableListView.GetColumnDisplayOrder().ForEach(c => cols.Add(c.GetDisplayName()));
+            // Headers are listed in the same fixed field order as each row below, so header and
+            // cell positions in the export match whatever the grid's column display order is.
+            cols.AddRange(new[] { SR.RequestedBy, SR.DateTime, SR.ActionTag, SR.ActionName, SR.ActionType, SR.Component, SR.Recurring, SR.RecurringCount });
             // Exports what the grid currently shows, which UpdateTable sets from the filtered
             // list, so a search term narrows the exported rows as well.
             foreach (var item in tableListView.DataSource)
