@@ -46,9 +46,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.PlayBack
                 new Camera1Layout(this.viewModel.SingleCameraViewModel));
 
             // In one-camera mode the first non-empty playback camera becomes the single view.
-            // FirstOrDefault returns null if every camera is empty, and the following calls need a
-            // non-null result.
-            if (this.cameraLayout is Camera1Layout)
+            // If every camera is empty, the placeholder stays as an empty camera.
+            if (this.cameraLayout is Camera1Layout &&
+                this.viewModel.PlayBackCameraViewModelList.Any(vm => vm.CameraType != CameraTypeEnum.Empty))
             {
                 this.viewModel.SingleCameraViewModel = this.viewModel.PlayBackCameraViewModelList.FirstOrDefault(vm =>
                     vm.CameraType != CameraTypeEnum.Empty);
