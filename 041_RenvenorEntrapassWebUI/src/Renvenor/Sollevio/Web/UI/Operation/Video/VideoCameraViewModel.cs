@@ -568,6 +568,11 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
             for (int i = 0; i < playbackMetada.Metadata.Count; i++)
             {
                 var eventInfo = playbackMetada.Metadata[i];
+                if (endOADate < eventInfo.StartOADateTime)
+                {
+                    return totalMilliseconds;
+                }
+
                 if (i == 0)
                 {
                     totalMilliseconds += this.ConvertOADateToMilliseconds(playbackMetada.Metadata[0].EndOADateTime - playbackMetada.Metadata[0].StartOADateTime);
