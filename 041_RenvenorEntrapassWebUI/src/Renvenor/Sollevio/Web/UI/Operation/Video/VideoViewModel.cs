@@ -262,7 +262,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video
                 Id = 0,
                 VideoViewID = 0,
                 State = DataComponentState.Added,
-                Vendor = Convert.ToInt32(activeVideoCameraViewModelList.FirstOrDefault(c => c.CameraType != CameraTypeEnum.Empty).DvrVendor),
+                Vendor = Convert.ToInt32(activeVideoCameraViewModelList.FirstOrDefault(c => c.CameraType != CameraTypeEnum.Empty)?.DvrVendor),
                 Views = videoViews
             };
 
