@@ -152,13 +152,13 @@ namespace Renvenor.Tests.WebUI
             => WebUiHost.Field<CListBox>(WebUiHost.Field<ScheduleFilterControl>(Screen<ScheduleMainView>(form), "scheduleFilterControl"), "scheduleListBox")
                 .Items.Cast<NListBoxItem>().Select(i => ((NLabel)i.Content).Text).ToArray();
 
-        [Fact]
-        public void Job3_AScheduleWithAnIntervalAndAHolidayTypeIsAddedOnASiteAndReadBack()
+        /// <summary>
+        /// Opens the schedules, chooses the site that lists "Office hours", and opens a new schedule's editor.
+        /// </summary>
+        private void AddScheduleOnMainSite()
         {
             host.Run(form => { form.MainTab.AddTabPage(form.Context.Menu.ConfigurationScheduleMenu); return true; });
             host.WaitFor(form => Screen<ScheduleMainView>(form) is ScheduleMainView view && !view.IsBusy && view.SitesComboBox.Items.Count > 1);
-
-            // The site chosen lists its schedules, and Add opens the editor with one interval row.
             host.Run(form =>
             {
                 var sites = Screen<ScheduleMainView>(form).SitesComboBox;
@@ -167,7 +167,14 @@ namespace Renvenor.Tests.WebUI
             });
             host.WaitFor(form => !Screen<ScheduleMainView>(form).IsLeftBusy && ListedSchedules(form).Contains("Office hours"));
             host.Run(form => { WebUiHost.Field<NButtonBase>(Screen<ScheduleMainView>(form), "addButton").DoClick(); return true; });
-            host.WaitFor(form => Screen<ScheduleEditView>(form) != null);
+            host.WaitFor(form => Screen<ScheduleEditView>(form) is ScheduleEditView editor && !editor.IsBusy);
+        }
+
+        [Fact]
+        public void Job3_AScheduleWithAnIntervalAndAHolidayTypeIsAddedOnASiteAndReadBack()
+        {
+            // The site chosen lists its schedules, and Add opens the editor with one interval row.
+            AddScheduleOnMainSite();
 
             // A second interval row is added; both intervals are set.
             host.Run(form =>
@@ -197,6 +204,36 @@ namespace Renvenor.Tests.WebUI
                 return new[] { stored.PrimaryName }.Concat(stored.Intervals.Select(i => i.StartTime + "-" + i.EndTime + " " + i.Monday + " " + i.Saturday + " " + i.Holiday2)).ToArray();
             }));
             Assert.Equal(new[] { "Day shift", "08:00:00-17:00:00 True False True", "08:00:00-17:00:00 False True False" }, read);
+        }
+
+        // Set and read by code that runs in the Web UI's domain.
+        private static bool otherTabsClosed;
+
+        [Fact]
+        public void Job3b_ClosingTheOtherTabsKeepsAScheduleEditorWhoseDiscardIsCancelled()
+        {
+            AddScheduleOnMainSite();
+
+            // The new schedule's interval is changed, then another tab is opened and the others are
+            // closed; the editor asks to discard its changes and the operator cancels.
+            host.Run(form =>
+            {
+                WebUiHost.Field<ScheduleEditViewModel>(Screen<ScheduleEditView>(form), "viewModel").Schedule.Intervals[0].Monday = true;
+                form.MainTab.AddTabPage(form.Context.Menu.ConfigurationHolidayMenu);
+                form.BeginInvoke(new Action(() => otherTabsClosed = form.MainTab.CloseOtherDockedTabPages()));
+                return true;
+            });
+            host.WaitFor(form => form.Context.WindowManager.GetSelectedWindowModel() != null);
+            host.Run(form => { form.Context.WindowManager.GetSelectedWindowModel().Footer.OkCancel.CancelButton.DoClick(); return true; });
+
+            // Closing ends with the editor's tab kept beside the current one, its change still there.
+            host.WaitFor(form => otherTabsClosed);
+            Assert.Equal(2, host.Run(form => form.MainTab.GetTabViewModels().Count));
+            Assert.True(host.Run(form => Screen<ScheduleEditView>(form).IsDirty));
+
+            // The change is undone, so the editor no longer holds the program open.
+            host.Run(form => WebUiHost.Field<ScheduleEditViewModel>(Screen<ScheduleEditView>(form), "viewModel").Schedule.Intervals[0].Monday = false);
+            Assert.False(host.Run(form => Screen<ScheduleEditView>(form).IsDirty));
         }
 
         private static IView Top(MainForm form) => form.MainTab.GetTabViewModels().Last().FirstItem.View.Navigation.PeekView();

@@ -418,6 +418,11 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
                             contentControl.CloseOtherSplit();
                             i++;
                         }
+                        else if (!isSplit && i < tab.TabPages.Count && tab.TabPages[i] == tabPage)
+                        {
+                            // The page refused to close and is kept.
+                            i++;
+                        }
                         
                     }
                     else
@@ -698,9 +703,13 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
         private MainTabPageViewModel GetCurrentTabOrUndockedTab(out NativeWindowViewModel selectedWindow, out NTabPage tabPage)
         {
             selectedWindow = ApplicationContext.Current.WindowManager.GetSelectedWindowModel();
-            // An undocked window is resolved through undockedTabPages. The indexer throws if the
-            // selected window is not one of the undocked tab windows.
-            tabPage = selectedWindow == null ? tab.SelectedPage : undockedTabPages[selectedWindow];
+            // An undocked window is resolved through undockedTabPages. A selected window that is
+            // not one of the undocked tab windows falls back to the selected docked page.
+            if (selectedWindow == null || !undockedTabPages.TryGetValue(selectedWindow, out tabPage))
+            {
+                selectedWindow = null;
+                tabPage = tab.SelectedPage;
+            }
             var viewModel = (MainTabPageViewModel)tabPage.Tag;
             return viewModel;
         }
