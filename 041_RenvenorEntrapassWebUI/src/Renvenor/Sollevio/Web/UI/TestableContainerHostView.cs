@@ -139,8 +139,8 @@ public class TestableContainerHostView : ViewBase
         }
 
         var testableContainer = this.matches[currentIndex];
-        // Can return null if the tree was rebuilt after the matches were collected, in which case
-        // the selection is cleared.
+        // Refresh clears the matches along with the tree, so the match is looked up in the tree
+        // it was collected from; a null result clears the selection.
         var treeViewItem = this.FindTreeViewItemFromTagRecursive(testableContainer);
 
         this.testableContainerTreeView.SelectedItem = treeViewItem;
@@ -222,6 +222,7 @@ public class TestableContainerHostView : ViewBase
         // Rebuilds the tree from the refreshed root container; each item keeps its container in
         // Tag, which the selection handler and Find depend on.
         this.FillTestableContainerTreeView(null, this.host.Container);
+        this.ResetMatches();
 
         // The member lists still describe the previously selected container and widget, which no
         // longer exist in the new tree.
