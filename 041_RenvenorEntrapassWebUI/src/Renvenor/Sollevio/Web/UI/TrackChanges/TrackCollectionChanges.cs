@@ -59,8 +59,9 @@ namespace Renvenor.Entrapass.Web.UI.TrackChanges
         }
 
         /// <summary>
-        /// Takes the flag of whichever single tracker raised the event, without looking at the
-        /// other trackers.
+        /// Recomputes the flag from all trackers and the collection contents whenever a tracker
+        /// raises the event. The snapshot holds clones, so the contents are compared through the
+        /// trackers, which watch the live items.
         /// </summary>
         private void OnIsChangedChanged(object sender, EventArgs e)
         {
@@ -69,7 +70,8 @@ namespace Renvenor.Entrapass.Web.UI.TrackChanges
 
             if(sender is TrackObjectChanges)
             {
-                IsChanged = ((TrackObjectChanges)sender).IsChanged;
+                IsChanged = trackedModels.Values.Any((objectTracked) => objectTracked.IsChanged)
+                    || Collection.Count != CollectionCopy.Count || !Collection.All(trackedModels.ContainsKey);
             }
         }
 
@@ -117,10 +119,10 @@ namespace Renvenor.Entrapass.Web.UI.TrackChanges
             CollectionCopy = (ObservableCollection<T>)Collection.DeepClone(Collection.GetType());
 
             Dispose();
+            Collection.CollectionChanged += new NotifyCollectionChangedEventHandler(OnCollectionChanged);
 
-            // The new trackers watch the items of the cloned snapshot rather than the items of the
-            // live collection.
-            CollectionCopy.ForEach(model => trackedModels.Add(model, new TrackObjectChanges(model)));
+            // The new trackers watch the items of the live collection.
+            Collection.ForEach(model => trackedModels.Add(model, new TrackObjectChanges(model)));
             SubscribeToTrackedModels(new EventHandler(OnIsChangedChanged));
         }
     }
