@@ -136,7 +136,8 @@ namespace Renvenor.Entrapass.Web.UI.Shared
 
                         if (animation?.Widget != null)
                         {
-                            animation.Widget.Visibility = ENVisibility.Collapsed;
+                            NWidget widget = animation.Widget;
+                            ApplicationContext.Current.Dispatcher.Invoke(() => widget.Visibility = ENVisibility.Collapsed);
                         }
                     }
                 },
