@@ -139,6 +139,11 @@ namespace Renvenor.Entrapass.Web.UI.Tenant
                 }
             }
 
+            if (this.noResultsItem == null)
+            {
+                return;
+            }
+
             // When nothing matches the filter, only the "no results" placeholder is left visible.
             if (!found)
             {
