@@ -101,7 +101,7 @@ namespace Renvenor.Entrapass.Web.UI.Tenant
     }
     public async Task ListAsync(TenantOptions options)
     {
-      // Tenants can become null here, and the projection into TenantList below would then throw.
+      // Tenants can become null here; the projection into TenantList below then uses an empty list.
       Tenants = (await ApplicationContext.Current.TenantService.GetListAsync(TenantFieldType.AllSafe, options))?.ToList();
       Schedules = await ApplicationContext.Current.ScheduleService.GetListAsync(ScheduleExtraFieldType.All);
       var groups = await ApplicationContext.Current.TenantService.GetGroupListAsync(TenantGroupFieldType.Base);
@@ -113,7 +113,7 @@ namespace Renvenor.Entrapass.Web.UI.Tenant
 
       // Each row is paired with its schedule by TenantScheduleId; a row whose schedule is not
       // found gets null. Rows are sorted by name.
-      TenantList = Tenants.Select(t => new TenantTableItemViewModel(t, idLength, pinLength, Schedules.Where(s => s.Id == t.TenantScheduleId).FirstOrDefault())).OrderBy(q => q.Name).ToList();
+      TenantList = (Tenants ?? new List<TenantFieldModel>()).Select(t => new TenantTableItemViewModel(t, idLength, pinLength, Schedules.Where(s => s.Id == t.TenantScheduleId).FirstOrDefault())).OrderBy(q => q.Name).ToList();
     }
   }
   #endregion
