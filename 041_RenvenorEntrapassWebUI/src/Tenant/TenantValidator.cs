@@ -82,7 +82,7 @@ namespace Renvenor.Entrapass.Web.UI.Tenant
       {
         // Allows digits, '#', '-', whitespace, ';', ',', parentheses, '+' and '*'; any other
         // character fails.
-        if (Regex.Matches(currentTenant.FirstPhoneNumber, "^([0-9]|#|\\-|\\s|\\;|\\,|\\(|\\)|\\+|\\*)+$").Count == 0)
+        if (Regex.Matches(currentTenant.FirstPhoneNumber ?? string.Empty, "^([0-9]|#|\\-|\\s|\\;|\\,|\\(|\\)|\\+|\\*)+$").Count == 0)
         {
           return new ValidationFailure("FirstPhoneNumber", SR.PhoneNumberInvalidErrorMessage);
         }

@@ -385,6 +385,19 @@ namespace Renvenor.Tests.WebUI
         }
 
         [Fact]
+        public void Rule_ATenantWithACodeAndNoPhoneNumberIsRefusedWithTheEmptyPhoneMessage()
+        {
+            // A new tenant's phone number is null until one is typed.
+            var messages = host.Run(form => Wait(() =>
+            {
+                var group = new Entrapass.SmartService.Client.Business.Models.Tenants.TenantGroupModel { TenantCodeLength = 4, TenantPinLength = 4 };
+                var tenant = new Entrapass.SmartService.Client.Business.Models.Tenants.TenantModel { TenantGroupId = 0, TenantCode = "5", TenantName = "Baker", Nip = "1234" };
+                return Task.FromResult(new Entrapass.Web.UI.Tenant.TenantValidator(group).Validate(tenant).Errors.Select(e => e.PropertyName + ": " + e.ErrorMessage).ToArray());
+            }));
+            Assert.Contains("FirstPhoneNumber: PhoneNumberEmptyErrorMessage", messages);
+        }
+
+        [Fact]
         public void Rule_ADoorGroupAndAnAccessLevelNeedAName()
         {
             var messages = host.Run(form => new DoorGroupValidator().Validate(new AddDoorGroupViewModel(1)).Errors
