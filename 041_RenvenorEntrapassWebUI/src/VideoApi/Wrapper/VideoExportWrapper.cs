@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
+using System.Security;
 using System.Text;
 
 namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
@@ -77,8 +79,8 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
         }
 
         /// <summary>
-        /// Values are inserted without XML escaping, so a '&lt;' or '&amp;' in any field, such as
-        /// the password, would produce malformed XML.
+        /// Only the login, password and file name values are XML-escaped; a '&lt;' or '&amp;' in
+        /// any other field would produce malformed XML.
         /// </summary>
         private string CreateVideoExportXML(CameraStructure cameraInfo, double startOADate, double endOADate)
         {
@@ -111,16 +113,16 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
                 .Append(cameraInfo.DomainName)
                 .Append("</DomainName>")
                 .Append("<LoginName>")
-                 .Append(cameraInfo.LoginName)
+                 .Append(SecurityElement.Escape(cameraInfo.LoginName))
                 .Append("</LoginName>")
                 .Append("<Password>")
-                .Append(cameraInfo.Password)
+                .Append(SecurityElement.Escape(cameraInfo.Password))
                 .Append("</Password>")
                 .Append("<Model>")
                 .Append(cameraInfo.Model)
                 .Append("</Model>")
-                .Append("<StartDate>"+ startOADate.ToString() + "</StartDate>")
-                .Append("<EndDate>" + endOADate.ToString() + "</EndDate>")
+                .Append("<StartDate>"+ startOADate.ToString(CultureInfo.InvariantCulture) + "</StartDate>")
+                .Append("<EndDate>" + endOADate.ToString(CultureInfo.InvariantCulture) + "</EndDate>")
                 .Append("<FileName />")
                 .Append("<DVRLocalTimeToUTCDelta>")
                 .Append(decimal.Parse(cameraInfo.DVRLocalTimeToUTCDelta))
@@ -152,7 +154,7 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
                 .Append("</FileExtensionAutoAdjust>")
 
                 .Append("<FileNameNative>")
-                .Append(cameraInfo.FileNameNative)
+                .Append(SecurityElement.Escape(cameraInfo.FileNameNative))
                 .Append("</FileNameNative>")
 
                 .Append("<PKMatrix>")
@@ -161,7 +163,7 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
 
 
                 .Append("<FileNameAVI>")
-                .Append(cameraInfo.FileNameAVI)
+                .Append(SecurityElement.Escape(cameraInfo.FileNameAVI))
                 .Append("</FileNameAVI>")
 
                 .Append("<RetryNumberMax>")
