@@ -68,9 +68,9 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
         public void VideoSearchMetadataCallback(Int32 requestId, Int32 errorCode, [MarshalAs(UnmanagedType.LPWStr)] String xmlBuffer, Int32 xmlBufferLength)
         {
             // Parsing returns null when there are no playbacks or no playback has camera metadata,
-            // and the Select below would then throw.
+            // and an empty result is then reported.
             Metadata = ParsePlaybacksFromXml(xmlBuffer);
-            var response = Metadata.Select(CreateMetaObject);
+            var response = Metadata?.Select(CreateMetaObject) ?? Enumerable.Empty<Operation.Video.VideoCameraPlayback>();
             callback?.Invoke(response);
         }
 
@@ -222,8 +222,16 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
             string rootElementName = "VideoPlaybacks";
             string elementStart = @"<" + rootElementName + @">";
             string elementEnd = @"</" + rootElementName + @">";
+            if (string.IsNullOrEmpty(xml))
+            {
+                return null;
+            }
             int startIdx = xml.LastIndexOf(elementStart);
             int endIdx = xml.IndexOf(elementEnd);
+            if (startIdx < 0 || endIdx < startIdx)
+            {
+                return null;
+            }
             string xmlPiece = xml.Substring(startIdx, endIdx - startIdx + elementEnd.Length);
 
             using (TextReader reader = new StringReader(xmlPiece))
