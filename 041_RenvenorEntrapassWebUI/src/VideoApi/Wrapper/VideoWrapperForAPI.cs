@@ -30,8 +30,7 @@ public class VideoWrapperForAPI
 
 	public void Release(bool fullRelease = false)
 	{
-		// Clearing the callback makes a running GetVideo loop throw on its next call, which ends
-		// the loop through the catch.
+		// Clearing the callback makes a running GetVideo loop stop before its next call.
 		setBuffer = null;
 		Wrappers.Remove(this);
 	}
@@ -49,7 +48,12 @@ public class VideoWrapperForAPI
 				setBuffer = callback;
 				while (!token.IsCancellationRequested)
 				{
-					setBuffer();
+					SetBuffer current = setBuffer;
+					if (current == null)
+					{
+						break;
+					}
+					current();
 				}
 			}
 			catch (Exception)
