@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Security;
 using System.Text;
 using Renvenor.Entrapass.Web.UI.Operation.Video;
 
@@ -71,8 +72,8 @@ public class VideoWrapperLive : VideoWrapperBase
 	}
 
 	/// <summary>
-	/// Builds the live view request. Values are appended without XML escaping, so a password or
-	/// description holding "&lt;" or "&amp;" changes the document.
+	/// Builds the live view request. The login, password and description values are XML escaped
+	/// before they are appended.
 	/// </summary>
 	private string GetLiveXml(List<CameraStructure> cameraInfoList)
 	{
@@ -134,10 +135,10 @@ public class VideoWrapperLive : VideoWrapperBase
 				.Append(cameraInfo.DomainName)
 				.Append("</DomainName>")
 				.Append("<LoginName>")
-				.Append(cameraInfo.LoginName)
+				.Append(SecurityElement.Escape(cameraInfo.LoginName))
 				.Append("</LoginName>")
 				.Append("<Password>")
-				.Append(cameraInfo.Password)
+				.Append(SecurityElement.Escape(cameraInfo.Password))
 				.Append("</Password>")
 				.Append("<TimeZone>")
 				.Append(cameraInfo.TimeZone)
@@ -203,13 +204,13 @@ public class VideoWrapperLive : VideoWrapperBase
 				.Append(cameraInfo.MustLoginAPI)
 				.Append("</MustLoginAPI>")
 				.Append("<DescriptionMatrixGraphic>")
-				.Append(cameraInfo.DescriptionMatrixGraphic)
+				.Append(SecurityElement.Escape(cameraInfo.DescriptionMatrixGraphic))
 				.Append("</DescriptionMatrixGraphic>")
 				.Append("<DescriptionCamera>")
-				.Append(cameraInfo.DescriptionCamera)
+				.Append(SecurityElement.Escape(cameraInfo.DescriptionCamera))
 				.Append("</DescriptionCamera>")
 				.Append("<DescriptionPresetSequence>")
-				.Append(cameraInfo.DescriptionPresetSequence)
+				.Append(SecurityElement.Escape(cameraInfo.DescriptionPresetSequence))
 				.Append("</DescriptionPresetSequence>")
 				.Append("<Model>")
 				.Append(cameraInfo.Model)
@@ -247,7 +248,10 @@ public class VideoWrapperLive : VideoWrapperBase
 	public override void Release(bool fullRelease = false)
 	{
 		base.Release(fullRelease);
-		VideoLiveCallbackVar = null;
-		setBuffer = null;
+		if (fullRelease)
+		{
+			VideoLiveCallbackVar = null;
+			setBuffer = null;
+		}
 	}
 }
