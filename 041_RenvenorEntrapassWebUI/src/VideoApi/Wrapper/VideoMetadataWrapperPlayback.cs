@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Security;
 using System.Text;
 using System.Xml.Serialization;
 
@@ -169,7 +170,7 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
         }
 
         /// <summary>
-        /// Builds the request by string concatenation, so values are inserted without XML escaping.
+        /// Builds the request by string concatenation; the login and password values are XML escaped.
         /// </summary>
         private string GetPlaybackXml(IEnumerable<IList<CameraStructure>> cameraInfos, DateTime startDate, DateTime endDate)
         {
@@ -196,8 +197,8 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
                     .Append(@"<SecureConnection>").Append(serverGroup[0].SecureConnection).Append(@"</SecureConnection>")
                     .Append(@"<MustLoginAPI>").Append(serverGroup[0].MustLoginAPI).Append(@"</MustLoginAPI>")
                     .Append(@"<DomainName>").Append(serverGroup[0].DomainName).Append(@"</DomainName>")
-                    .Append(@"<LoginName>").Append(serverGroup[0].LoginName).Append(@"</LoginName>")
-                    .Append(@"<Password>").Append(serverGroup[0].Password).Append(@"</Password>")
+                    .Append(@"<LoginName>").Append(SecurityElement.Escape(serverGroup[0].LoginName)).Append(@"</LoginName>")
+                    .Append(@"<Password>").Append(SecurityElement.Escape(serverGroup[0].Password)).Append(@"</Password>")
                     .Append(@"<Model>").Append(serverGroup[0].Model).Append(@"</Model>")
                     .Append(@"<DVRLocalTimeToUTCDelta>").Append(decimal.Parse(serverGroup[0].DVRLocalTimeToUTCDelta)).Append(@"</DVRLocalTimeToUTCDelta>")
                     .Append("<StartDate>" + startDate.ToOADate().ToStringInvariant() + "</StartDate>")

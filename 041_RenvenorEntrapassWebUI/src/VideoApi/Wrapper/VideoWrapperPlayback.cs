@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Security;
 using System.Text;
 using Renvenor.Entrapass.Web.UI.Operation.Video;
 
@@ -50,7 +51,7 @@ public class VideoWrapperPlayback : VideoWrapperBase
 			.Append((cameraInfoList[0].Online == "True") ? 1 : 0)
 			.Append("</Online>")
 			.Append("<IPAddress>")
-			.Append(cameraInfoList[0].IPAddress)
+			.Append(SecurityElement.Escape(cameraInfoList[0].IPAddress))
 			.Append("</IPAddress>")
 			.Append("<CommPort>")
 			.Append(cameraInfoList[0].CommPort)
@@ -63,10 +64,10 @@ public class VideoWrapperPlayback : VideoWrapperBase
 			.Append("</MustLoginAPI>")
 			.Append("<DomainName />")
 			.Append("<LoginName>")
-			.Append(cameraInfoList[0].LoginName)
+			.Append(SecurityElement.Escape(cameraInfoList[0].LoginName))
 			.Append("</LoginName>")
 			.Append("<Password>")
-			.Append(cameraInfoList[0].Password)
+			.Append(SecurityElement.Escape(cameraInfoList[0].Password))
 			.Append("</Password>")
 			.Append("<Model>")
 			.Append(cameraInfoList[0].Model)
@@ -78,7 +79,7 @@ public class VideoWrapperPlayback : VideoWrapperBase
 			.Append(cameraInfoList[0].SecureConnection)
 			.Append("</SecureConnection>")
 			.Append("<DescriptionMatrix>")
-			.Append(CameraInfoList[0].DescriptionCamera)
+			.Append(SecurityElement.Escape(CameraInfoList[0].DescriptionCamera))
 			.Append("</DescriptionMatrix>")
 			.Append("<PKMatrix>")
 			.Append(CameraInfoList[0].PkCamera)
