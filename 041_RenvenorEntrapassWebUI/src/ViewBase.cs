@@ -467,12 +467,11 @@ namespace Renvenor.Entrapass.Web.UI
                 .Where(x => x is TrackObjectChanges)
                 .ForEach(x => DisposeTrackingChanges((TrackObjectChanges)x));
 
-            // The type test only matches trackers whose element type is exactly
-            // INotifyPropertyChanged, so trackers created for a concrete element type are not
-            // disposed here.
+            // Every remaining tracker is a collection tracker of any element type; each is
+            // unsubscribed and disposed here.
             trackedObjectsAndCollections.Values
-                .Where(x => x is TrackCollectionChanges<INotifyPropertyChanged>)
-                .ForEach(x => ((TrackCollectionChanges<INotifyPropertyChanged>)x).Dispose());
+                .Where(x => !(x is TrackObjectChanges))
+                .ForEach(x => { x.IsChangedChanged -= this.ChangeTracking_IsChangedChanged; x.Dispose(); });
 
             // The dictionary is cleared after the loops over its Values, because changing it while
             // it is enumerated would throw.
