@@ -200,10 +200,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                 // grandchild keeps this box partial.
                 int checkedCount = related.Count(c => c.Checked && !IsCCheckBoxAndThirdState(c));
 
-                if (checkedCount == 0)
+                if (checkedCount == 0 && !related.Any(c => IsCCheckBoxAndThirdState(c)))
                 {
-                    // ThirdState is left as it was here, so it stays set until the next full check
-                    // or click.
+                    // With no child checked or partial, this box is fully cleared.
+                    ThirdState = false;
                     Checked = false;
                 }
                 else if (checkedCount == related.Count)
