@@ -415,6 +415,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             }
             // periodComboBox is null until a time selector with AM/PM has been built;
             // hoursNumericUpDown is read only when that check passed.
+            if (periodComboBox != null)
+            {
+                hoursNumericUpDown.Maximum = 23;
+                hoursNumericUpDown.Minimum = 0;
+            }
             if (periodComboBox?.SelectedIndex == 1 &&
                 hoursNumericUpDown.Value != 12)
             {
