@@ -59,6 +59,12 @@ namespace Renvenor.Entrapass.Web.UI.Controls
         /// </summary>
         public void SetContent()
         {
+            NPairBox oldPairBox = Content as NPairBox;
+            if (oldPairBox != null)
+            {
+                oldPairBox.Box1 = null;
+            }
+
             // Null or empty text gives an image-only button.
             if (String.IsNullOrEmpty(Text))
             {
