@@ -130,12 +130,13 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                              this.Mask[this.CaretPos.InsertIndex + 1] == HourMaskedChar)
                     {
                         char nextCharacter = this.Text[this.CaretPos.InsertIndex + 1];
-                        if (nextCharacter >= '0' && nextCharacter <= '3' && ch == '2')
+                        if ((nextCharacter == this.PromptChar || (nextCharacter >= '0' && nextCharacter <= '3')) && ch == '2')
                         {
                             this.InsertCharacter(ch);
                             return true;
                         }
-                        if ((ch == '0' || ch == '1') && nextCharacter >= '0' && nextCharacter <= '9')
+                        if ((ch == '0' || ch == '1') &&
+                            (nextCharacter == this.PromptChar || (nextCharacter >= '0' && nextCharacter <= '9')))
                         {
                             this.InsertCharacter(ch);
                             return true;
@@ -188,29 +189,38 @@ namespace Renvenor.Entrapass.Web.UI.Controls
         }
 
         /// <summary>
-        /// For X, M and H positions the character already in the text is re-checked before the base
-        /// inserts the pasted text.
+        /// Each pasted character for an X, M or H position is placed through InsertReplaceChar, so it
+        /// is checked like typed input; the base places the others one at a time.
         /// </summary>
         public override bool InsertReplaceText(string text)
         {
             int index = 0;
             text.ForEach(c =>
                 {
-                    if (this.Mask[this.CaretPos.InsertIndex + index] == 'X')
+                    if (this.CaretPos.InsertIndex >= this.Mask.Length)
                     {
-                        this.InsertReplaceChar(this.Text[this.CaretPos.InsertIndex + index]);
+                        return;
                     }
-                    else if (this.Mask[this.CaretPos.InsertIndex + index] == 'M')
+                    if (this.Mask[this.CaretPos.InsertIndex] == 'X')
                     {
-                        this.InsertReplaceChar(this.Text[this.CaretPos.InsertIndex + index]);
+                        this.InsertReplaceChar(c);
                     }
-                    else if (this.Mask[this.CaretPos.InsertIndex + index] == 'H')
+                    else if (this.Mask[this.CaretPos.InsertIndex] == 'M')
                     {
-                        this.InsertReplaceChar(this.Text[this.CaretPos.InsertIndex + index]);
+                        this.InsertReplaceChar(c);
+                    }
+                    else if (this.Mask[this.CaretPos.InsertIndex] == 'H')
+                    {
+                        this.InsertReplaceChar(c);
+                    }
+                    else
+                    {
+                        base.InsertReplaceText(c.ToString());
                     }
                     ++index;
                 });
-            return base.InsertReplaceText(text);
+            // Empty text only removes the selection, which the base does.
+            return text.Length == 0 ? base.InsertReplaceText(text) : index > 0;
         }
 
 		#region Schema
