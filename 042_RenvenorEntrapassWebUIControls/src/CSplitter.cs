@@ -28,7 +28,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
     /// </summary>
     public CSplitter()
     {
-      Orientation = ENHVOrientation.Horizontal;
+      Orientation = ENHVOrientation.Vertical;
     }
 
     /// <summary>
