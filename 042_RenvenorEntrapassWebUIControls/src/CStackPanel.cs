@@ -312,16 +312,16 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         area = new NRectangle(rectange.X, rectange.Y, rectange.Width, FirstBackgroundDimension);
                         break;
                     case ENHVDirection.RightToLeft:
-                        // Uses the height, not Y + Height, so this lines up only when the padding
-                        // edge starts at Y = 0. Example: height 500, dimension 200 starts at Y =
+                        // Uses Y + Height, so this lines up with the bottom of the padding edge.
+                        // Example: Y = 0, height 500, dimension 200 starts at Y =
                         // 300.
-                        area = new NRectangle(rectange.X, (rectange.Height - FirstBackgroundDimension), rectange.Width, FirstBackgroundDimension);
+                        area = new NRectangle(rectange.X, (rectange.Y + rectange.Height - FirstBackgroundDimension), rectange.Width, FirstBackgroundDimension);
                         break;
                     case ENHVDirection.TopToBottom:
                         area = new NRectangle(rectange.X, rectange.Y, FirstBackgroundDimension, rectange.Height);
                         break;
                     case ENHVDirection.BottomToTop:
-                        area = new NRectangle(rectange.Width - FirstBackgroundDimension, rectange.Y, FirstBackgroundDimension, rectange.Height);
+                        area = new NRectangle(rectange.X + rectange.Width - FirstBackgroundDimension, rectange.Y, FirstBackgroundDimension, rectange.Height);
                         break;
                     default:
                         throw new System.ArgumentOutOfRangeException("FirstBackgroundDirection");
