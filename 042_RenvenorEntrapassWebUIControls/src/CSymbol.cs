@@ -10,7 +10,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
     {
         public static NSymbol Create(CSymbolShape symbolShape, NSize size, NColor color)
         {
-            return CSymbol.Create(symbolShape, size, new NColorFill(color), null);
+            return CSymbol.Create(symbolShape, size, new NColorFill(color), new NStroke(color));
         }
         public static NSymbol Create(CSymbolShape symbolShape, NSize size, NFill fill, NStroke stroke = null)
         {
@@ -237,7 +237,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             double circleRadiusX = Math.Round(size.Width / 2 / 2);
             double circleRadiusY = Math.Round(size.Height / 2 / 2);
             double spaceBetweenCircle = (size.Height - (circleRadiusY*3))/2;
-            double centerX = size.Width / 2;
+            double centerX = (size.Width - circleRadiusX) / 2;
 
             symbol.Add(new NEllipseSymbolShape(centerX, 0, circleRadiusX, circleRadiusY)
             {
