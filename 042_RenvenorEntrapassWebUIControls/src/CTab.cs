@@ -207,6 +207,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
             int visibleTabPageCount = 0;
             double maxTabPageWidth = 0;
+            List<NTabPage> validTabPages = new List<NTabPage>();
 
             for (int i = 0; i < TabPages.Count; i++)
             {
@@ -216,12 +217,13 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                 {
                     visibleTabPageCount++;
                     maxTabPageWidth = Math.Max(maxTabPageWidth, header.DesiredWidth);
+                    validTabPages.Add(TabPages[i]);
                 }
             }
 
-            // Returns before the width math if no page is measured or the far widget is not
-            // arranged yet; both end widgets are read below, so both must be set.
-            if (visibleTabPageCount == 0 || maxTabPageWidth == 0 || FarWidget.ArrangeSlot.X < 0)
+            // Returns before the width math if no page is measured, an end widget is missing or
+            // the far widget is not arranged yet; both end widgets are read below, so both must be set.
+            if (NearWidget == null || FarWidget == null || visibleTabPageCount == 0 || maxTabPageWidth == 0 || FarWidget.ArrangeSlot.X < 0)
             {
                 return;
             }
@@ -240,16 +242,24 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
             visibleTabPages = totalVisibleTabPageCount < historyCount ? validHistory.Take(totalVisibleTabPageCount).ToList() : validHistory;
 
-            // The selected page must always show: it replaces the newest entry.
+            // The selected page must always show: it replaces the newest entry, or is added if
+            // there is none.
             if (!visibleTabPages.Any(t => t.IsSelected))
             {
-                visibleTabPages[0].Header.Visibility = ENVisibility.Visible;
-                visibleTabPages[0] = SelectedPage;
+                if (visibleTabPages.Count == 0)
+                {
+                    visibleTabPages.Add(SelectedPage);
+                }
+                else
+                {
+                    visibleTabPages[0].Header.Visibility = ENVisibility.Visible;
+                    visibleTabPages[0] = SelectedPage;
+                }
             }
 
             removedTabPages.ForEach(tabPage => tabPage.Header.Visibility = ENVisibility.Collapsed);
 
-            hiddenTabPages = validHistory.Except(visibleTabPages).ToList();
+            hiddenTabPages = validTabPages.Except(visibleTabPages).ToList();
             hiddenTabPages.ForEach(tabPage => tabPage.Header.Visibility = ENVisibility.Collapsed);
 
             int index = 0;
