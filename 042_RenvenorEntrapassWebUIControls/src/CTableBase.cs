@@ -210,7 +210,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                             {
                                 if (ColumnFillMode == ENStackFillMode.Equal || ColumnFillMode == ENStackFillMode.First || ColumnFillMode == ENStackFillMode.Auto)
                                 {
-                                    currentCellWidth += currentCellWidth;
+                                    currentCellWidth += areaWidth / columnsWidth.Count;
                                 }
                                 else
                                 {
@@ -247,12 +247,13 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             for (int row = 0; row < tableSection.Rows.Count; row++)
             {
                 CTableRow currentRow = tableSection.Rows[row];
+                int columnIndex = 0;
                 for (int col = 0; col < currentRow.Cells.Count; col++)
                 {
                     CTableCell cell = currentRow.Cells[col];
                     NSize cellSize = cell.GetMeasure(defaultMeasure);
 
-                    if (columnsWidth.Count <= col)
+                    while (columnsWidth.Count <= columnIndex)
                     {
                         columnsWidth.Add(0);
                     }
@@ -261,7 +262,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                     // heights but do not widen columns.
                     if (updateColumnWidth && cell.ColumnSpan <= 1)
                     {
-                        columnsWidth[col] = System.Math.Max(columnsWidth[col], cellSize.Width);
+                        columnsWidth[columnIndex] = System.Math.Max(columnsWidth[columnIndex], cellSize.Width);
                     }
 
                     if (rowsHeight[tableSection].Count <= row)
@@ -269,12 +270,14 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         rowsHeight[tableSection].Add(0);
                     }
                     rowsHeight[tableSection][row] = System.Math.Max(rowsHeight[tableSection][row], cellSize.Height);
+                    columnIndex += System.Math.Max(1, cell.ColumnSpan);
                 }
             }
 
             for (int row = 0; row < tableSection.Rows.Count; row++)
             {
                 CTableRow currentRow = tableSection.Rows[row];
+                int columnIndex = 0;
                 for (int col = 0; col < currentRow.Cells.Count; col++)
                 {
                     CTableCell cell = currentRow.Cells[col];
@@ -284,10 +287,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         NSize cellSize = cell.GetMeasure(defaultMeasure);
 
                         double columnsWidthSum = 0;
-                        int lastIndexColumnsWidth = col;
-                        // This sums from col to the last column, not just over the span. Example:
+                        int lastIndexColumnsWidth = columnIndex;
+                        // This sums over the spanned columns only. Example:
                         // a cell 300 wide over columns of 100 and 150 adds 50 to the last one.
-                        for (int i = col; i < columnsWidth.Count; i++)
+                        for (int i = columnIndex; i < columnsWidth.Count && i < columnIndex + cell.ColumnSpan; i++)
                         {
                             columnsWidthSum += columnsWidth[i];
                             lastIndexColumnsWidth = i;
@@ -298,6 +301,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                             columnsWidth[lastIndexColumnsWidth] += (cellSize.Width - columnsWidthSum);
                         }
                     }
+                    columnIndex += System.Math.Max(1, cell.ColumnSpan);
                 }
             }
         }
