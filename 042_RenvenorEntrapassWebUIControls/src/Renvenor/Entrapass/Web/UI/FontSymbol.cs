@@ -27,7 +27,7 @@ namespace Renvenor.Entrapass.Web.UI
 		public static implicit operator string(FontSymbol fs) => fs.Text;
 
 		/// <summary>Determines whether specified FontSymbol objects are equal</summary>
-		public static bool operator==(FontSymbol fs1, FontSymbol fs2) => fs1?.Equals(fs2)??false;
+		public static bool operator==(FontSymbol fs1, FontSymbol fs2) => fs1?.Equals(fs2)??ReferenceEquals(fs2, null);
 
 		/// <summary>Determines whether specified FontSymbol objects are not equal</summary>
 		public static bool operator!=(FontSymbol fs1, FontSymbol fs2) => !(fs1 == fs2);
