@@ -86,10 +86,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
         public double ShadowOffset
         {
-            // The setter hands a double to an int slot, and this getter casts the stored value
-            // back to int.
+            // The setter stores the value as int in the int slot, and this getter casts the stored
+            // value back to int.
             get { return (int)GetValue(ShadowOffsetProperty); }
-            set { SetValue(ShadowOffsetProperty, value); }
+            set { SetValue(ShadowOffsetProperty, (int)value); }
         }
 
         public NColor ShadowColor
@@ -241,7 +241,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             if (FirstBackgroundFill != null)
             {
                 // The band position is worked out from the padding edge's width and height; Down
-                // and Right start from the height and width alone, not from Y or X.
+                // and Right start from the padding edge's bottom and right.
                 var paddingRectangle = GetPaddingEdge();
                 visitor.ClearStyles();
                 NRectangle firstBackgroundRectangle;
@@ -253,7 +253,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         break;
                     case ENHVDirection.Down:
                         firstBackgroundRectangle = new NRectangle(
-                            paddingRectangle.X, paddingRectangle.Height - FirstBackgroundDimension, paddingRectangle.Width, FirstBackgroundDimension);
+                            paddingRectangle.X, paddingRectangle.Bottom - FirstBackgroundDimension, paddingRectangle.Width, FirstBackgroundDimension);
                         break;
                     case ENHVDirection.Left:
                         firstBackgroundRectangle = new NRectangle(
@@ -261,7 +261,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         break;
                     case ENHVDirection.Right:
                         firstBackgroundRectangle = new NRectangle(
-                            paddingRectangle.Width - FirstBackgroundDimension, paddingRectangle.Y, FirstBackgroundDimension, paddingRectangle.Height);
+                            paddingRectangle.Right - FirstBackgroundDimension, paddingRectangle.Y, FirstBackgroundDimension, paddingRectangle.Height);
                         break;
                     default:
                         // The band throws only when a band fill is set; with no fill, a bad
