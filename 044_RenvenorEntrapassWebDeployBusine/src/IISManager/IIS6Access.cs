@@ -55,14 +55,14 @@ namespace Renvenor.Entrapass.WebDeploy.Business.IISManager
                 if (schemaClassName.EndsWith("Server") || schemaClassName.EndsWith("VirtualDir"))
                 {
                     DirectoryEntries oVDirs = site.Children;
-                    // A site node gets the class "IIsWebServer" unchanged by this Replace, since
-                    // the name has no "Service".
-                    DirectoryEntry oVDir = oVDirs.Add(vDirName, schemaClassName.Replace("Service", "VirtualDir"));
+                    // A site node ("IIsWebServer") gets the class "IIsWebVirtualDir" from this Replace,
+                    // and a virtual directory node keeps its own class.
+                    DirectoryEntry oVDir = oVDirs.Add(vDirName, schemaClassName.Replace("Server", "VirtualDir"));
                     oVDir.Properties["Path"][0] = physicalPath;
                     oVDir.Properties["AccessScript"][0] = true;
                     oVDir.Properties["AppFriendlyName"][0] = vDirName;
                     oVDir.Properties["AppIsolated"][0] = "1";
-                    oVDir.Properties["AppRoot"][0] = "/LM" + metabasePath.Substring(metabasePath.IndexOf("/", "IIS://".Length));
+                    oVDir.Properties["AppRoot"][0] = "/LM" + metabasePath.Substring(metabasePath.IndexOf("/", "IIS://".Length)) + "/" + vDirName;
                     oVDir.CommitChanges();
                     LogHelper.WriteLog("Virtual directory created.");
                 }
