@@ -47,9 +47,9 @@ namespace Renvenor.Entrapass.WebDeploy.Business.IISManager
                 // keeps the old application.
                 var webApp = serverManager.Sites[siteIndex].Applications.Add(applicationPath, physicalPath);
                 webApp.ApplicationPoolName = poolName;
-                // Always uses site 0 for the name, whatever siteIndex is. For the "Default Web
+                // Uses the name of the site at siteIndex. For the "Default Web
                 // Site" this gives "Default Web Site/EntrapassWeb".
-                var serverPath = serverManager.Sites[0].Name + webApp.Path;
+                var serverPath = serverManager.Sites[siteIndex].Name + webApp.Path;
                 
                 // Must come before CommitChanges, because the extension edits the config without
                 // saving it.
