@@ -58,8 +58,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfi
       }
 
       /// <summary>
-      /// Runs as async void, so an exception from Initialize is not returned to any caller, and
-      /// IsBusy would stay true because the reset below is never reached.
+      /// Runs as async void, so an exception from Initialize is not returned to any caller; a
+      /// failure other than cancellation is shown here and IsBusy is reset.
       /// </summary>
       public override async void Created()
       {
@@ -78,6 +78,12 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.KtesConfi
          }
          catch (OperationCanceledException)
          {
+            return;
+         }
+         catch (Exception ex)
+         {
+            View.IsBusy = false;
+            ApplicationContext.Current.WindowManager.ShowDetailedError(SR.Error, ex.Message, ex);
             return;
          }
          InitializeComboBoxes();
