@@ -79,8 +79,7 @@ public class NativeWindowHeader : ControlBase
             // maximise this way.
             if (!windowViewModel.Modal && (arg.TargetNode == arg.CurrentTargetNode || arg.TargetNode == titleLabel))
             {
-                // Does nothing if nothing subscribed to
-                // MaxWindow.
+                // Does nothing if nothing subscribed to MaxWindow.
                 MaxWindow?.Invoke(null, null);
             }
             // A double-click neither starts a drag nor opens the icon menu.

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
@@ -121,8 +120,8 @@ namespace Renvenor.Entrapass.Web.UI.VideoApi.Wrapper
                 .Append("<Model>")
                 .Append(cameraInfo.Model)
                 .Append("</Model>")
-                .Append("<StartDate>"+ startOADate.ToString(CultureInfo.InvariantCulture) + "</StartDate>")
-                .Append("<EndDate>" + endOADate.ToString(CultureInfo.InvariantCulture) + "</EndDate>")
+                .Append("<StartDate>"+ startOADate.ToStringInvariant() + "</StartDate>")
+                .Append("<EndDate>" + endOADate.ToStringInvariant() + "</EndDate>")
                 .Append("<FileName />")
                 .Append("<DVRLocalTimeToUTCDelta>")
                 .Append(decimal.Parse(cameraInfo.DVRLocalTimeToUTCDelta))

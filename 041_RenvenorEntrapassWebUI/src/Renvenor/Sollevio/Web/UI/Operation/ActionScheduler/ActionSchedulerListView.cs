@@ -307,9 +307,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.ActionScheduler
         {
             var cols = new List<string>();
             var rows = new List<List<string>>();
-            // Headers are listed in the same fixed field order as each row below, so header and
-            // cell positions in the export match whatever the grid's column display order is.
-            cols.AddRange(new[] { SR.RequestedBy, SR.DateTime, SR.ActionTag, SR.ActionName, SR.ActionType, SR.Component, SR.Recurring, SR.RecurringCount });
+            // Headers are the Excel export's, in the same fixed field order as each row below, so
+            // header and cell positions in the export match whatever the grid's column display order is.
+            cols.AddRange(viewModel.ExcelHeaders);
             // Exports what the grid currently shows, which UpdateTable sets from the filtered
             // list, so a search term narrows the exported rows as well.
             foreach (var item in tableListView.DataSource)
