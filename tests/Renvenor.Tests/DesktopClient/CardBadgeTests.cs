@@ -21,7 +21,7 @@ using Operator = Desktop::Renvenor.Entrapass.Business.Models.Operator;
 namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
-    /// The desktop client's card details and badge preview (D3) after the login of the seed's badge
+    /// The desktop client's card details and badge preview after the login of the seed's badge
     /// desk operator (who may print and request badges), against the SmartService stand-in.
     /// </summary>
     public class CardBadgeTests : IClassFixture<CardsTests.StandInWithSeed>

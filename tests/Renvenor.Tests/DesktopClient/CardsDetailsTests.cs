@@ -33,7 +33,7 @@ using Server = StandIn::SmartService.Server;
 namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
-    /// The desktop client's card details (D3) after a login, against the SmartService stand-in with
+    /// The desktop client's card details after a login, against the SmartService stand-in with
     /// the program's seed: the HID mobile access window, the picture, the door access list and the
     /// global search's view models (their WPF views cannot run under Mono).
     /// </summary>

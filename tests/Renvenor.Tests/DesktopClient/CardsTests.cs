@@ -25,7 +25,7 @@ using Server = StandIn::SmartService.Server;
 namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
-    /// The desktop client's cards (D3) after a login, against the SmartService
+    /// The desktop client's cards after a login, against the SmartService
     /// stand-in: the card list page and the card window's view models (their WPF views cannot run
     /// under Mono).
     /// </summary>
@@ -57,7 +57,7 @@ namespace Renvenor.Tests.DesktopClient
             RenvenorContext.Instance.Operator = Operator.Empty;
             RenvenorContext.Instance.OriginalEndpointAddress = fixture.Server.BaseAddress;
             RenvenorContext.Instance.CurrentEndPointAddressInfo = null;
-            // The login window's command (D2) runs this command; its window is left to D2's tests.
+            // The login window's command runs this command; the window itself is not opened here.
             new LoginCommand(RenvenorContext.Instance, "admin", "admin").Execute().Wait();
         }
 

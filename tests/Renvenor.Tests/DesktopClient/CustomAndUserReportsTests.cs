@@ -27,7 +27,7 @@ using Server = StandIn::SmartService.Server;
 namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
-    /// The desktop client's custom and users report wizards (D6) after a login as admin, against the SmartService
+    /// The desktop client's custom and users report wizards after a login as admin, against the SmartService
     /// stand-in with the program's seed. The wizards' windows and grids are WPF and cannot run under Mono.
     /// </summary>
     public class CustomAndUserReportsTests : IClassFixture<CardsTests.StandInWithSeed>

@@ -24,7 +24,7 @@ using Server = StandIn::SmartService.Server;
 namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
-    /// The desktop client's reports and video (D6) after a login as the operator reports, against the
+    /// The desktop client's reports and video after a login as the operator reports, against the
     /// SmartService stand-in with the program's seed: the Business commands the report wizards run, the export
     /// of a report's document, the video views. The report grids, the wizards' windows and the video player are
     /// WPF and cannot run under Mono.

@@ -26,7 +26,7 @@ using Server = StandIn::SmartService.Server;
 namespace Renvenor.Tests.DesktopClient
 {
     /// <summary>
-    /// The desktop client's video screen (D6) after a login as the operator video, against the SmartService
+    /// The desktop client's video screen after a login as the operator video, against the SmartService
     /// stand-in with the program's seed. The windows the screen opens are WPF and cannot show under Mono, nor
     /// can the window service load (its interface names WPF's Window): the tests act on the windows' view
     /// models.

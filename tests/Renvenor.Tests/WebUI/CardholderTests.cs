@@ -20,7 +20,7 @@ using static Renvenor.Tests.WebUI.WebUiHost;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The card holder jobs (041 group W3) from the program's start, on one running program: the
+    /// The card holder jobs from the program's start, on one running program: the
     /// card desk operator logs in and opens the Cardholder menu, then the list, the CSV export and
     /// import, and the badge printing act through the screen's view models.
     /// </summary>

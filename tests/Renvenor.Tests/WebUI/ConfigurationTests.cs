@@ -34,7 +34,7 @@ using static Renvenor.Tests.WebUI.WebUiHost;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The configuration screens (041 group W6) from the program's start, on one running program: the
+    /// The configuration screens from the program's start, on one running program: the
     /// seeded operator "config", whose rights open them, logs in and opens each menu item, then the
     /// access levels, door groups, schedules, holidays, operators and tenants act through the
     /// screens' view models against the stand-in.

@@ -31,7 +31,7 @@ using Xunit;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The controller jobs (041 group W8) from the program's start, on one running program: the
+    /// The controller jobs from the program's start, on one running program: the
     /// operator controllers logs in, opens Hardware setup, selects a controller of connection Main site
     /// and edits it (the controller screen, its configuration and reader tabs, the KTES screen) or adds
     /// one with the controller wizard.

@@ -24,7 +24,7 @@ using Xunit;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The door editor jobs (041 group W9) from the program's start, on one running program: the door
+    /// The door editor jobs from the program's start, on one running program: the door
     /// installer logs in, opens Hardware setup and picks a door of the tower controller, which pushes the
     /// door screen (its information, its tabs: elevator, intrusion, Salto); and the PPD encoder's table.
     /// </summary>

@@ -26,7 +26,7 @@ using Xunit;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The hardware setup and site info jobs (041 group W7) from the program's start, on one running
+    /// The hardware setup and site info jobs from the program's start, on one running
     /// program: the installer logs in, opens Hardware setup (the hierarchy of sites, connections,
     /// controllers and devices, and the site, connection, input and relay screens it pushes) and
     /// Site info.

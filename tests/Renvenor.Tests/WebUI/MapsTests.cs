@@ -19,7 +19,7 @@ using Xunit;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The Web UI's map jobs (041 group W5) from the program's start, logged in as the seeded
+    /// The Web UI's map jobs from the program's start, logged in as the seeded
     /// operator "maps" whose rights open Map: the seeded maps "Ground floor" (background picture,
     /// Front door and Lobby motion) and "Parking" (Back door).
     /// </summary>

@@ -21,7 +21,7 @@ using Xunit;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The Web UI's video jobs (041 group W5) from the program's start, logged in as the seeded
+    /// The Web UI's video jobs from the program's start, logged in as the seeded
     /// operator "video" whose rights open Video and Map. The vendor's video library is the
     /// native stand-in stubs/epSLVideoLibrary; its request log (EPSL_VIDEO_LOG) shows what reached it.
     /// The recorder's web service is the stand-in stubs/VideoRecorder, which the seeded recorder is

@@ -21,7 +21,7 @@ using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
 using static Renvenor.Tests.WebUI.WebUiHost;
 
-namespace Renvenor.Tests.WebUI.W1
+namespace Renvenor.Tests.WebUI
 {
     /// <summary>
     /// The devices screen, the intrusion screen and the watch list's event list menu, run from the

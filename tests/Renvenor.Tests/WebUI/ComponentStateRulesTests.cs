@@ -15,7 +15,7 @@ using Renvenor.Entrapass.Web.Business.Models;
 using Renvenor.Entrapass.Web.Server.Business.Models;
 using Xunit;
 
-namespace Renvenor.Tests.WebUI.W1
+namespace Renvenor.Tests.WebUI
 {
     /// <summary>
     /// The rules the devices and intrusion screens rest on, through the SmartService client against
