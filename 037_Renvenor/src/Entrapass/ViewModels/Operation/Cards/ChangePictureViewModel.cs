@@ -393,7 +393,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
 
                                                         fileExtenstion = openFileDialog.File.Extension;
 
-                                                        var fileInfo = openFileDialog.File.OpenRead();
+                                                        var fileStream = openFileDialog.File.OpenRead();
 
                                                         // BMP and GIF files are decoded with ImageTools and
                                                         // re-encoded to JPEG before display. PNG and JPEG
@@ -427,10 +427,10 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                                                                                                                                =
                                                                                                                                null;
                                                                                                                        });
-                                                            anImage.SetSource(fileInfo);
+                                                            anImage.SetSource(fileStream);
                                                         }
                                                         else
-                                                            SetImage(fileInfo);
+                                                            SetImage(fileStream);
                                                     }
                                                 }));
             }
@@ -503,10 +503,9 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                 return;
 
             // Files longer than 5,120,000 bytes are refused with the "ErrorImageTooLarge" warning
-            // and the current image is left as it is. The local name says 3 MB, but the limit in
-            // bytes is the one compared here.
-            var is3mbMAX = imageStream.Length > 5120000 ? false : true;
-            if (is3mbMAX)
+            // and the current image is left as it is.
+            var isSizeAllowed = imageStream.Length > 5120000 ? false : true;
+            if (isSizeAllowed)
             {
                 TelerikImage = null;
                 // Decoding runs through the dispatcher because BitmapImage and Image are UI
@@ -565,10 +564,10 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Cards
                                                       var wr = bitimg.PixelWidth/AvailableWidth;
                                                       var hr = bitimg.PixelHeight/AvailableHeight;
 
-                                                      var fin = wr > hr ? wr : hr;
+                                                      var factor = wr > hr ? wr : hr;
 
-                                                      image.Width = image.Width/fin;
-                                                      image.Height = image.Height/fin;
+                                                      image.Width = image.Width/factor;
+                                                      image.Height = image.Height/factor;
 
                                                       TelerikImage = new Telerik.Windows.Media.Imaging.RadBitmap(image);
                                                       image.Source = null;
