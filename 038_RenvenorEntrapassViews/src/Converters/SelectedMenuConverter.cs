@@ -15,7 +15,7 @@ namespace Renvenor.Entrapass.Views.Converters
             // A missing, blank or non-string parameter always gives false.
             if (value is SelectedMenuEnum && !string.IsNullOrWhiteSpace(parameter as String))
             {
-                var pc1 = (string)parameter;
+                var menuName = (string)parameter;
                 switch ((SelectedMenuEnum)value)
                 {
                     // None never matches, whatever the parameter is.
@@ -24,15 +24,15 @@ namespace Renvenor.Entrapass.Views.Converters
                     case SelectedMenuEnum.DockedViews:
                         // Names are compared exactly, with case, against the upper-case names used
                         // in the view.
-                        return pc1 == "DOCKVIEWS";
+                        return menuName == "DOCKVIEWS";
                     case SelectedMenuEnum.Operation:
-                        return pc1 == "OPERATION";
+                        return menuName == "OPERATION";
                     case SelectedMenuEnum.Configuration:
-                        return pc1 == "CONFIGURATION";
+                        return menuName == "CONFIGURATION";
                     case SelectedMenuEnum.HardwareSetup:
-                        return pc1 == "HARDWARESETUP";
+                        return menuName == "HARDWARESETUP";
                     case SelectedMenuEnum.Tool:
-                        return pc1 == "TOOL";
+                        return menuName == "TOOL";
                     default:
                         return false;
                 }
