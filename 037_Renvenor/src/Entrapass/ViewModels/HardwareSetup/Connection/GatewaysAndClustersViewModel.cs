@@ -126,14 +126,14 @@ namespace Renvenor.Entrapass.ViewModels.HardwareSetup.Connection
 
             // Entries are matched by ID, so reselecting an entry reuses the detail view model made
             // the first time instead of building a new one.
-            var t = this._gatewaysAndClusters.FirstOrDefault(x => x.ID == info.ID);
-            if (t == null)
+            var gatewayOrCluster = this._gatewaysAndClusters.FirstOrDefault(x => x.ID == info.ID);
+            if (gatewayOrCluster == null)
             {
-                t = this.ToGatewayOrClusterViewModel(info);
-                this._gatewaysAndClusters.Add(t);
+                gatewayOrCluster = this.ToGatewayOrClusterViewModel(info);
+                this._gatewaysAndClusters.Add(gatewayOrCluster);
             }
 
-            this.SelectedGatewayOrCluster = t;
+            this.SelectedGatewayOrCluster = gatewayOrCluster;
         }
 
         /// <summary>
