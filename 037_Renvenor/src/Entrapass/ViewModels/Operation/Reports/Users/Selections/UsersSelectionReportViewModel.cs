@@ -168,27 +168,27 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports.Users.Selections {
         /// their two captions joined by one comma.
         /// </summary>
         protected string BuildFilterDetail() {
-            var x = new List<string>();
-            if (IsEnabled) x.Add("UserListReportView".GetResource("EnableCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (IsDisabled) x.Add("UserListReportView".GetResource("DisableCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (IsExpired) x.Add("UserListReportView".GetResource("ExpiredCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (IsPostDated) x.Add("UserListReportView".GetResource("PostDatedCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (IsStolenOrLost) x.Add("UserListReportView".GetResource("StolenLostCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (IsSuspended) x.Add("UserListReportView".GetResource("SuspendCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (UserFilterByFieldViewModel.UsingFieldFilter) x.Add(UserFilterByFieldViewModel.FieldFilterText);
+            var captions = new List<string>();
+            if (IsEnabled) captions.Add("UserListReportView".GetResource("EnableCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsDisabled) captions.Add("UserListReportView".GetResource("DisableCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsExpired) captions.Add("UserListReportView".GetResource("ExpiredCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsPostDated) captions.Add("UserListReportView".GetResource("PostDatedCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsStolenOrLost) captions.Add("UserListReportView".GetResource("StolenLostCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsSuspended) captions.Add("UserListReportView".GetResource("SuspendCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (UserFilterByFieldViewModel.UsingFieldFilter) captions.Add(UserFilterByFieldViewModel.FieldFilterText);
             // Relies on IsGroupTypeChecked only being true while a card type is selected,
             // otherwise Description would be read from null.
-            if (IsGroupTypeChecked) x.Add(SelectedCardType.Description);
-            if (IsGroupFilterChecked) x.Add(SelectedCardFilter.Description);
-            if (HasComments) x.Add("UserListReportView".GetResource("CommentCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (IsTrace) x.Add("UserListReportView".GetResource("TraceCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (IsDeleteWhenExpired) x.Add("UserListReportView".GetResource("DeleteWhenExpiredCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (IsWaitForKeypad) x.Add("UserListReportView".GetResource("WaitForKeypadCheckbox", "Content", LanguageContext.Instance.Current, ""));
-            if (HasPin) x.Add("UserListReportView".GetResource("PinCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsGroupTypeChecked) captions.Add(SelectedCardType.Description);
+            if (IsGroupFilterChecked) captions.Add(SelectedCardFilter.Description);
+            if (HasComments) captions.Add("UserListReportView".GetResource("CommentCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsTrace) captions.Add("UserListReportView".GetResource("TraceCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsDeleteWhenExpired) captions.Add("UserListReportView".GetResource("DeleteWhenExpiredCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (IsWaitForKeypad) captions.Add("UserListReportView".GetResource("WaitForKeypadCheckbox", "Content", LanguageContext.Instance.Current, ""));
+            if (HasPin) captions.Add("UserListReportView".GetResource("PinCheckbox", "Content", LanguageContext.Instance.Current, ""));
             // Aggregate with no seed throws on an empty sequence, so no selection must return an
             // empty string first.
-            if (!x.Any()) return string.Empty;
-            return x.Aggregate((y, z) => y + "," + z);
+            if (!captions.Any()) return string.Empty;
+            return captions.Aggregate((y, z) => y + "," + z);
         }
 
         /// <summary>
