@@ -20,11 +20,11 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Maps
         {
 
             // Passed to the dialog as its content key, selecting the delete-map warning text.
-            string url = "DeleteMapWindow";
+            string contentKey = "DeleteMapWindow";
 
             return Indeed.Services.ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>().ShowDialogWindow
                 (WindowType.DialogWindow,
-                new DialogWindowViewModel(DialogWindowMode.Warning, url),
+                new DialogWindowViewModel(DialogWindowMode.Warning, contentKey),
                 model.Owner);
 
         }
