@@ -26,7 +26,7 @@ namespace Renvenor.Entrapass
 {
     public partial class App : Application
     {
-        private readonly Color randomColor;
+        private readonly Color accentColor;
         private readonly string optColor;
         public App()
         {
@@ -34,10 +34,10 @@ namespace Renvenor.Entrapass
             this.Exit += this.Application_Exit;
             this.UnhandledException += this.Application_UnhandledException;
 
-            this.randomColor = Color.FromArgb(255, 0, 0, 255);
+            this.accentColor = Color.FromArgb(255, 0, 0, 255);
            
 
-            Application.Current.Resources.Add("AccentBrush2", randomColor);
+            Application.Current.Resources.Add("AccentBrush2", accentColor);
             InitializeComponent();
         }
         private void Application_Startup(object sender, StartupEventArgs e)
@@ -50,7 +50,7 @@ namespace Renvenor.Entrapass
                 // Add throws when the key already exists, so the entry added in the constructor is
                 // removed before it is added again.
                 Application.Current.Resources.Remove("AccentBrush2");
-                Application.Current.Resources.Add("AccentBrush2", randomColor);
+                Application.Current.Resources.Add("AccentBrush2", accentColor);
 
             if (Application.Current.IsRunningOutOfBrowser)
             {
