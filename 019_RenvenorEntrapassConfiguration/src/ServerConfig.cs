@@ -40,11 +40,11 @@ namespace Renvenor.Entrapass.Configuration
 
 		public static T Get<T>(string key, T defaultValue) where T : IConvertible
 		{
-			String x = ServerConfigs.ContainsKey(key) ? ServerConfigs[key] : null;
+			String value = ServerConfigs.ContainsKey(key) ? ServerConfigs[key] : null;
 
-			if ( x != null )
+			if ( value != null )
 			{
-				return (T)Convert.ChangeType(x, typeof(T), CultureInfo.InvariantCulture);
+				return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
 			}
 
 			return defaultValue;
