@@ -12,7 +12,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
             this.IsNotSupported = true;
         }
 
-        protected override void ExecuteFunction(int @code, bool isDoubleClick = false)
+        protected override void ExecuteFunction(int code, bool isDoubleClick = false)
         {
         }
 

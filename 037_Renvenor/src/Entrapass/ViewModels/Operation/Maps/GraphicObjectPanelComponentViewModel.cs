@@ -37,7 +37,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Maps
             this.AssociatedComponent.Refresh(componentStateInfo);
         }
 
-        protected override void ExecuteFunction(int @code, bool isDoubleClick = false)
+        protected override void ExecuteFunction(int code, bool isDoubleClick = false)
         {
             switch (code)
             {
