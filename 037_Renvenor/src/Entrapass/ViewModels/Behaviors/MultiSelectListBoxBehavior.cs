@@ -25,8 +25,8 @@ namespace Renvenor.Entrapass.ViewModels.Behaviors
 
         private static void OnSelectedItemsChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs args)
         {
-            var item = (MultiSelectListBoxBehavior)dependencyObject;
-            item.UpdateSelectedItems(args);
+            var behavior = (MultiSelectListBoxBehavior)dependencyObject;
+            behavior.UpdateSelectedItems(args);
         }
 
         /// <summary>
