@@ -55,13 +55,13 @@ public class VideoWrapperLive : VideoWrapperBase
 		// the first entry.
 		string liveXml = GetLiveXml(CameraInfoList);
 		NativeWrapper._fpreset();
-		char[] array = liveXml.ToCharArray();
+		char[] xmlChars = liveXml.ToCharArray();
 		// The native side receives the UTF-16 characters and their count, not a null-terminated
 		// string.
-		VideoApiStatus videoApiStatus = VideoLiveDisplayView(base.VideoHandle, array, array.Length);
+		VideoApiStatus videoApiStatus = VideoLiveDisplayView(base.VideoHandle, xmlChars, xmlChars.Length);
 		// Any non-zero status is a failure; the exception carries the first camera address for the
 		// message.
-		if (videoApiStatus != 0)
+		if (videoApiStatus != VideoApiStatus.VERROR_SUCCEEDED)
 		{
 			throw new VideoApiException(videoApiStatus)
 			{
@@ -80,16 +80,16 @@ public class VideoWrapperLive : VideoWrapperBase
 		string vendor = cameraInfoList.FirstOrDefault().Vendor;
 		// Vendor "3" gets graphic size 8, live size 8 and quality 200; every other vendor gets 2,
 		// 1 and 1.
-		int num = ((vendor == "3") ? 8 : 2);
-		int num2 = ((vendor == "3") ? 8 : 1);
-		int num3 = ((vendor == "3") ? 200 : 1);
+		int graphicSize = ((vendor == "3") ? 8 : 2);
+		int liveVideoSize = ((vendor == "3") ? 8 : 1);
+		int qualityDefault = ((vendor == "3") ? 200 : 1);
 		StringBuilder returnXML = new StringBuilder().Append("<DisplayVideoView>").Append("<VideoViewId>0</VideoViewId>").Append("<Description>Test</Description>")
 			.Append("<Vendor>")
 			.Append(cameraInfoList[0].Vendor)
 			.Append("</Vendor>")
 			.Append("<ViewMatrixCount>1</ViewMatrixCount>")
-			.Append("<OnGraphicSize>" + num + "</OnGraphicSize>")
-			.Append("<OnLiveVideoSize>" + num2 + "</OnLiveVideoSize>")
+			.Append("<OnGraphicSize>" + graphicSize + "</OnGraphicSize>")
+			.Append("<OnLiveVideoSize>" + liveVideoSize + "</OnLiveVideoSize>")
 			.Append("<OnBorderStyle>0</OnBorderStyle>")
 			.Append("<OnAutoHideText>1</OnAutoHideText>")
 			.Append("<OnBorderVisible>0</OnBorderVisible>")
@@ -98,7 +98,7 @@ public class VideoWrapperLive : VideoWrapperBase
 			.Append("<OnDirectDraw>False</OnDirectDraw>")
 			.Append("<OnLumaDefault>0</OnLumaDefault>")
 			.Append("<OnMode>0</OnMode>")
-			.Append("<OnQualityDefault>" + num3 + "</OnQualityDefault>")
+			.Append("<OnQualityDefault>" + qualityDefault + "</OnQualityDefault>")
 			.Append("<OnShowCameraControl>1</OnShowCameraControl>")
 			.Append("<OnShowMetrics>1</OnShowMetrics>")
 			.Append("<OnShowOverlay>1</OnShowOverlay>")
@@ -120,8 +120,7 @@ public class VideoWrapperLive : VideoWrapperBase
 		int cameraPosition = 0;
 		cameraInfoList.ForEach(delegate(CameraStructure cameraInfo)
 		{
-			int num4 = cameraPosition++;
-			returnXML.Append("<DisplayView>").Append($"<Position>{num4}</Position>")
+			returnXML.Append("<DisplayView>").Append($"<Position>{cameraPosition++}</Position>")
 				.Append("<ViewType>")
 				.Append(cameraInfo.ViewType)
 				.Append("</ViewType>")

@@ -112,12 +112,12 @@ public class VideoWrapperPlayback : VideoWrapperBase
 		base.Launch(cameraStructureList);
 		string playbackXml = GetPlaybackXml(cameraStructureList, startDate, endDate);
 		NativeWrapper._fpreset();
-		char[] xML_String = playbackXml.ToCharArray();
+		char[] xmlChars = playbackXml.ToCharArray();
 		// For one camera pkMatrix is its PkCamera parsed as an int, which throws if not numeric;
 		// for several cameras the XML length is passed instead.
-		int pkMatrix = ((cameraStructureList.Count > 1) ? xML_String.Length : int.Parse(cameraStructureList[0].PkCamera));
-		VideoApiStatus videoApiStatus = VideoPlaybackDisplay(base.VideoHandle, xML_String, xML_String.Length, pkMatrix);
-		if (videoApiStatus != 0)
+		int pkMatrix = ((cameraStructureList.Count > 1) ? xmlChars.Length : int.Parse(cameraStructureList[0].PkCamera));
+		VideoApiStatus videoApiStatus = VideoPlaybackDisplay(base.VideoHandle, xmlChars, xmlChars.Length, pkMatrix);
+		if (videoApiStatus != VideoApiStatus.VERROR_SUCCEEDED)
 		{
 			throw new VideoApiException(videoApiStatus)
 			{
@@ -166,8 +166,7 @@ public class VideoWrapperPlayback : VideoWrapperBase
 			VideoPlaybackResume(base.VideoHandle, pane);
 		}
 		// Rewind is a scan with the multiplier negated, so 2.0 becomes -2.0.
-		double speedMultiplier2 = speedMultiplier * -1.0;
-		Scan(pane, percentPerMillisecond, speedMultiplier2, startingFromPercent);
+		Scan(pane, percentPerMillisecond, speedMultiplier * -1.0, startingFromPercent);
 	}
 
 	public void FastForward(int pane, double percentPerMillisecond, double speedMultiplier, double startingFromPercent)
