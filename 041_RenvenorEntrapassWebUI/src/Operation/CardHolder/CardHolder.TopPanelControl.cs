@@ -75,29 +75,25 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 // of type CardItemViewHolder or the indexing or cast fails.
                 for (int i = 0; i < 5; i++)
                 {
-                    CardHolder.TopPanelControl.CardItemViewHolder item3 = (CardHolder.TopPanelControl.CardItemViewHolder)this.viewModel.Cards[i];
+                    CardHolder.TopPanelControl.CardItemViewHolder cardItem = (CardHolder.TopPanelControl.CardItemViewHolder)this.viewModel.Cards[i];
                     // Rows alternate between two greys, with even rows using DarklyGrey, to stripe
                     // the table.
-                    NColor darklyGrey = i % 2 == 0 ? ThemeColors.DarklyGrey : ThemeColors.DarkerGrey;
-                    CTableCell cTableCell6 = new CTableCell(item3.CardNumberTextBoxPanel);
-                    cTableCell6.BackgroundFill = new NColorFill(darklyGrey);
-                    CTableCell cTableCell7 = new CTableCell(item3.EndDateTextBox);
-                    cTableCell7.BackgroundFill = new NColorFill(darklyGrey);
-                    CardHolder.TopPanelControl.CardItemViewHolder cardItemViewHolder3 = (CardHolder.TopPanelControl.CardItemViewHolder)this.viewModel.Cards[i];
-                    CTableCell cTableCell8 = new CTableCell(cardItemViewHolder3.TracePanel);
-                    cTableCell8.BackgroundFill = new NColorFill(darklyGrey);
-                    CardHolder.TopPanelControl.CardItemViewHolder item4 = (CardHolder.TopPanelControl.CardItemViewHolder)this.viewModel.Cards[i];
-                    CTableCell cTableCell9 = new CTableCell(item4.LostStolenPanel);
-                    cTableCell9.BackgroundFill = new NColorFill(darklyGrey);
-                    CardHolder.TopPanelControl.CardItemViewHolder cardItemViewHolder4 = (CardHolder.TopPanelControl.CardItemViewHolder)this.viewModel.Cards[i];
-                    CTableCell cTableCell10 = new CTableCell(cardItemViewHolder4.StatePanel);
-                    cTableCell10.BackgroundFill = new NColorFill(darklyGrey);
-                    CardHolder.TopPanelControl.CardItemViewHolder cardItemViewHolder5 = (CardHolder.TopPanelControl.CardItemViewHolder)this.viewModel.Cards[i];
-                    CTableCell cTableCell11 = new CTableCell(cardItemViewHolder5.OptionsPanel);
-                    cTableCell11.BackgroundFill = new NColorFill(darklyGrey);
+                    NColor rowColor = i % 2 == 0 ? ThemeColors.DarklyGrey : ThemeColors.DarkerGrey;
+                    CTableCell cardNumberCell = new CTableCell(cardItem.CardNumberTextBoxPanel);
+                    cardNumberCell.BackgroundFill = new NColorFill(rowColor);
+                    CTableCell endDateCell = new CTableCell(cardItem.EndDateTextBox);
+                    endDateCell.BackgroundFill = new NColorFill(rowColor);
+                    CTableCell traceCell = new CTableCell(cardItem.TracePanel);
+                    traceCell.BackgroundFill = new NColorFill(rowColor);
+                    CTableCell lostStolenCell = new CTableCell(cardItem.LostStolenPanel);
+                    lostStolenCell.BackgroundFill = new NColorFill(rowColor);
+                    CTableCell stateCell = new CTableCell(cardItem.StatePanel);
+                    stateCell.BackgroundFill = new NColorFill(rowColor);
+                    CTableCell optionsCell = new CTableCell(cardItem.OptionsPanel);
+                    optionsCell.BackgroundFill = new NColorFill(rowColor);
                     // The six cells here must stay in the same order as the six header labels
                     // above.
-                    GridTable.Add(cTableCell6, cTableCell7, cTableCell8, cTableCell9, cTableCell10, cTableCell11);
+                    GridTable.Add(cardNumberCell, endDateCell, traceCell, lostStolenCell, stateCell, optionsCell);
                 }
                 NStackPanel nstackPanels1 = new NStackPanel()
                 {
@@ -118,14 +114,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 // The minimum width of the panel under the table is the sum of all six column
                 // widths plus 74 px converted to device-independent pixels; with the number and
                 // end-date columns at 200 px each, those two alone give 400 px.
-                double mainlabelwidth2 = CardHolder.TopPanelControl.CardItemViewHolder.CardNumberWidth
+                double widthPanelMinWidth = CardHolder.TopPanelControl.CardItemViewHolder.CardNumberWidth
                     + CardHolder.TopPanelControl.CardItemViewHolder.EndDateWidth
                     + CardHolder.TopPanelControl.CardItemViewHolder.TraceWidth
                     + CardHolder.TopPanelControl.CardItemViewHolder.LostStolenWidth
                     + CardHolder.TopPanelControl.CardItemViewHolder.StateWidth
                     + CardHolder.TopPanelControl.CardItemViewHolder.OptionsWidth
                     + DipExtensions.Px2Dip(74);
-                NStackPanel nStackPanel1 = new NStackPanel()
+                NStackPanel widthPanel = new NStackPanel()
                 {
                     HorizontalPlacement = ENHorizontalPlacement.Left,
                     VerticalPlacement = ENVerticalPlacement.Top,
@@ -133,53 +129,50 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                     FillMode = ENStackFillMode.Last,
                     FitMode = ENStackFitMode.Last,
                     Padding = new NMargins(0, 6),
-                    MinWidth = mainlabelwidth2,
+                    MinWidth = widthPanelMinWidth,
                     Margins = new NMargins(0, 0, 0, 0)
                 };
-                NStackPanel nStackPanels2 = nStackPanel1;
-                this.GridPanel.Add(nStackPanels2);
-                NStackPanel nstackPanels3 = new NStackPanel()
+                this.GridPanel.Add(widthPanel);
+                NStackPanel lastTransactionsPanel = new NStackPanel()
                 {
                     HorizontalPlacement = ENHorizontalPlacement.Right,
                     VerticalPlacement = ENVerticalPlacement.Top
                 };
-                nstackPanels3.Add(LastTransactionsButton = new CLabelButton(SR.LastTransactions));
+                lastTransactionsPanel.Add(LastTransactionsButton = new CLabelButton(SR.LastTransactions));
                 LastTransactionsButton.Click += delegate
                 {
                     ShowLastTransactionsForSelectedCardholder(viewModel.Model);
                 };
                 
-                NStackPanel nStackPanel2 = new NStackPanel()
+                NStackPanel hidPanel = new NStackPanel()
                 {
                     Direction = ENHVDirection.TopToBottom,
                     HorizontalPlacement = ENHorizontalPlacement.Left,
                     VerticalPlacement = ENVerticalPlacement.Top
                 };
-                NStackPanel nstackPanels4 = nStackPanel2;
-                NButton nButton = new NButton(SR.HID)
+                this.HIDButton = new NButton(SR.HID)
                 {
                     MinWidth = 80
                 };
-                this.HIDButton = nButton;
 
                 this.HIDButton.Click += delegate(NEventArgs args)
                 {
                     this.HidButton_Click();
                 };
-                nstackPanels4.Add(HIDButton);
+                hidPanel.Add(HIDButton);
                 
                 CTableSection footer = GridTable.Footer;
                 // The HID and Last Transactions button cells each span three columns, so together
                 // they fill the six-column footer.
-                CTableCell cTableCell12 = new CTableCell(nstackPanels4)
+                CTableCell hidCell = new CTableCell(hidPanel)
                 {
                     ColumnSpan = 3
                 };
-                CTableCell cTableCell13 = new CTableCell(nstackPanels3)
+                CTableCell lastTransactionsCell = new CTableCell(lastTransactionsPanel)
                 {
                     ColumnSpan = 3
                 };
-                footer.Add(cTableCell12, cTableCell13);
+                footer.Add(hidCell, lastTransactionsCell);
             }
 
 
@@ -252,89 +245,89 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             public void SetupCardItem(CardHolderViewModel.ICardItem item)
             {
                 var cardViewHolder = item as CardHolder.TopPanelControl.CardItemViewHolder;
-                bool flag = true;
-                bool flag1 = true;
-                bool flag2 = true;
-                bool flag3 = true;
-                bool flag4 = true;
-                bool flag5 = true;
+                bool isCardNumberEnabled = true;
+                bool isDisplayCardNumberEnabled = true;
+                bool isUsingEndDateEnabled = true;
+                bool isEndDateEnabled = true;
+                bool isTraceEnabled = true;
+                bool isCardStateEnabled = true;
                 // All mapping flags start as true and the Cstid flag as false, so a RefIndex
                 // outside 0 to 4 leaves the controls governed only by read-only mode.
-                bool flag6 = false;
+                bool isCstid = false;
                 // RefIndex picks which numbered set of model properties (1 to 5) governs this card
                 // slot; index 0 maps to the properties ending in 1.
                 switch (item.RefIndex)
                 {
                     case 0:
                         {
-                            flag6 = viewModel.Model.CredentialType1 == CredentialTypes.Cstid;
-                            flag = viewModel.Model.LdapMapping.IsCardNumber1Enabled;
-                            flag1 = viewModel.Model.LdapMapping.IsDisplayCardNumber1Enabled;
-                            flag2 = viewModel.Model.LdapMapping.IsUsingEndDate1Enabled;
-                            flag3 = viewModel.Model.LdapMapping.IsEndDate1Enabled;
-                            flag4 = viewModel.Model.LdapMapping.IsTrace1Enabled;
-                            flag5 = viewModel.Model.LdapMapping.IsCardState1Enabled;
+                            isCstid = viewModel.Model.CredentialType1 == CredentialTypes.Cstid;
+                            isCardNumberEnabled = viewModel.Model.LdapMapping.IsCardNumber1Enabled;
+                            isDisplayCardNumberEnabled = viewModel.Model.LdapMapping.IsDisplayCardNumber1Enabled;
+                            isUsingEndDateEnabled = viewModel.Model.LdapMapping.IsUsingEndDate1Enabled;
+                            isEndDateEnabled = viewModel.Model.LdapMapping.IsEndDate1Enabled;
+                            isTraceEnabled = viewModel.Model.LdapMapping.IsTrace1Enabled;
+                            isCardStateEnabled = viewModel.Model.LdapMapping.IsCardState1Enabled;
                             break;
                         }
                     case 1:
                         {
-                            flag6 = viewModel.Model.CredentialType2 == CredentialTypes.Cstid;
-                            flag = viewModel.Model.LdapMapping.IsCardNumber2Enabled;
-                            flag1 = viewModel.Model.LdapMapping.IsDisplayCardNumber2Enabled;
-                            flag2 = viewModel.Model.LdapMapping.IsUsingEndDate2Enabled;
-                            flag3 = viewModel.Model.LdapMapping.IsEndDate2Enabled;
-                            flag4 = viewModel.Model.LdapMapping.IsTrace2Enabled;
-                            flag5 = viewModel.Model.LdapMapping.IsCardState2Enabled;
+                            isCstid = viewModel.Model.CredentialType2 == CredentialTypes.Cstid;
+                            isCardNumberEnabled = viewModel.Model.LdapMapping.IsCardNumber2Enabled;
+                            isDisplayCardNumberEnabled = viewModel.Model.LdapMapping.IsDisplayCardNumber2Enabled;
+                            isUsingEndDateEnabled = viewModel.Model.LdapMapping.IsUsingEndDate2Enabled;
+                            isEndDateEnabled = viewModel.Model.LdapMapping.IsEndDate2Enabled;
+                            isTraceEnabled = viewModel.Model.LdapMapping.IsTrace2Enabled;
+                            isCardStateEnabled = viewModel.Model.LdapMapping.IsCardState2Enabled;
                             break;
                         }
                     case 2:
                         {
-                            flag6 = viewModel.Model.CredentialType3 == CredentialTypes.Cstid;
-                            flag = viewModel.Model.LdapMapping.IsCardNumber3Enabled;
-                            flag1 = viewModel.Model.LdapMapping.IsDisplayCardNumber3Enabled;
-                            flag2 = viewModel.Model.LdapMapping.IsUsingEndDate3Enabled;
-                            flag3 = viewModel.Model.LdapMapping.IsEndDate3Enabled;
-                            flag4 = viewModel.Model.LdapMapping.IsTrace3Enabled;
-                            flag5 = viewModel.Model.LdapMapping.IsCardState3Enabled;
+                            isCstid = viewModel.Model.CredentialType3 == CredentialTypes.Cstid;
+                            isCardNumberEnabled = viewModel.Model.LdapMapping.IsCardNumber3Enabled;
+                            isDisplayCardNumberEnabled = viewModel.Model.LdapMapping.IsDisplayCardNumber3Enabled;
+                            isUsingEndDateEnabled = viewModel.Model.LdapMapping.IsUsingEndDate3Enabled;
+                            isEndDateEnabled = viewModel.Model.LdapMapping.IsEndDate3Enabled;
+                            isTraceEnabled = viewModel.Model.LdapMapping.IsTrace3Enabled;
+                            isCardStateEnabled = viewModel.Model.LdapMapping.IsCardState3Enabled;
                             break;
                         }
                     case 3:
                         {
-                            flag6 = viewModel.Model.CredentialType4 == CredentialTypes.Cstid;
-                            flag = viewModel.Model.LdapMapping.IsCardNumber4Enabled;
-                            flag1 = viewModel.Model.LdapMapping.IsDisplayCardNumber4Enabled;
-                            flag2 = viewModel.Model.LdapMapping.IsUsingEndDate4Enabled;
-                            flag3 = viewModel.Model.LdapMapping.IsEndDate4Enabled;
-                            flag4 = viewModel.Model.LdapMapping.IsTrace4Enabled;
-                            flag5 = viewModel.Model.LdapMapping.IsCardState4Enabled;
+                            isCstid = viewModel.Model.CredentialType4 == CredentialTypes.Cstid;
+                            isCardNumberEnabled = viewModel.Model.LdapMapping.IsCardNumber4Enabled;
+                            isDisplayCardNumberEnabled = viewModel.Model.LdapMapping.IsDisplayCardNumber4Enabled;
+                            isUsingEndDateEnabled = viewModel.Model.LdapMapping.IsUsingEndDate4Enabled;
+                            isEndDateEnabled = viewModel.Model.LdapMapping.IsEndDate4Enabled;
+                            isTraceEnabled = viewModel.Model.LdapMapping.IsTrace4Enabled;
+                            isCardStateEnabled = viewModel.Model.LdapMapping.IsCardState4Enabled;
                             break;
                         }
                     case 4:
                         {
-                            flag6 = viewModel.Model.CredentialType5 == CredentialTypes.Cstid;
-                            flag = viewModel.Model.LdapMapping.IsCardNumber5Enabled;
-                            flag1 = viewModel.Model.LdapMapping.IsDisplayCardNumber5Enabled;
-                            flag2 = viewModel.Model.LdapMapping.IsUsingEndDate5Enabled;
-                            flag3 = viewModel.Model.LdapMapping.IsEndDate5Enabled;
-                            flag4 = viewModel.Model.LdapMapping.IsTrace5Enabled;
-                            flag5 = viewModel.Model.LdapMapping.IsCardState5Enabled;
+                            isCstid = viewModel.Model.CredentialType5 == CredentialTypes.Cstid;
+                            isCardNumberEnabled = viewModel.Model.LdapMapping.IsCardNumber5Enabled;
+                            isDisplayCardNumberEnabled = viewModel.Model.LdapMapping.IsDisplayCardNumber5Enabled;
+                            isUsingEndDateEnabled = viewModel.Model.LdapMapping.IsUsingEndDate5Enabled;
+                            isEndDateEnabled = viewModel.Model.LdapMapping.IsEndDate5Enabled;
+                            isTraceEnabled = viewModel.Model.LdapMapping.IsTrace5Enabled;
+                            isCardStateEnabled = viewModel.Model.LdapMapping.IsCardState5Enabled;
                             break;
                         }
                 }
                 // Clear is allowed only when every mapped field of this card slot is enabled; if
                 // the directory mapping locks any one of number, display number, end-date use, end
                 // date, trace or state, the whole slot cannot be cleared.
-                bool flag7 = ((flag && flag1) && flag2 && flag3 && flag4) && flag5;
+                bool canClear = ((isCardNumberEnabled && isDisplayCardNumberEnabled) && isUsingEndDateEnabled && isEndDateEnabled && isTraceEnabled) && isCardStateEnabled;
                 // A card whose credential type is Cstid is never editable here: every control
                 // below is disabled for it, and read-only mode disables them all as well.
-                cardViewHolder.StateLabel.Enabled = !flag6 && !viewModel.ReadOnly;
-                cardViewHolder.ClearButton.Enabled = (!flag7 || flag6 ? false : !viewModel.ReadOnly);
-                cardViewHolder.CardNumberEditText.Enabled = (!flag || flag6 ? false : !viewModel.ReadOnly);
+                cardViewHolder.StateLabel.Enabled = !isCstid && !viewModel.ReadOnly;
+                cardViewHolder.ClearButton.Enabled = (!canClear || isCstid ? false : !viewModel.ReadOnly);
+                cardViewHolder.CardNumberEditText.Enabled = (!isCardNumberEnabled || isCstid ? false : !viewModel.ReadOnly);
                 // The end date needs both the "using end date" and the "end date" mappings; either
                 // one being off keeps the box disabled.
-                cardViewHolder.EndDateTextBox.Enabled = (!flag3 || !flag2 || flag6 ? false : !viewModel.ReadOnly);
-                cardViewHolder.TraceCheckBox.Enabled = (!flag4 || flag6 ? false : !viewModel.ReadOnly);
-                cardViewHolder.LostStolenCheckBox.Enabled = (!flag5 || flag6 ? false : !viewModel.ReadOnly);
+                cardViewHolder.EndDateTextBox.Enabled = (!isEndDateEnabled || !isUsingEndDateEnabled || isCstid ? false : !viewModel.ReadOnly);
+                cardViewHolder.TraceCheckBox.Enabled = (!isTraceEnabled || isCstid ? false : !viewModel.ReadOnly);
+                cardViewHolder.LostStolenCheckBox.Enabled = (!isCardStateEnabled || isCstid ? false : !viewModel.ReadOnly);
             }
 
             public void ClearCard(int cardNumberIndex)
