@@ -189,15 +189,15 @@ public class OptionsEmailNotificationControl : ControlBase
 			UserClass = "OptionsMainContainer",
 			Padding = new NMargins(30.0, 30.0, 0.0, 0.0)
 		};
-		NStackPanel nStackPanel = new NStackPanel();
-		nStackPanel.Add(recipientsLabel);
-		nStackPanel.Add(recipientsTextLabel);
-		NStackPanel nStackPanel2 = new NStackPanel();
-		nStackPanel2.Add(nStackPanel);
-		nStackPanel2.Add(emailsTextBox);
-		nStackPanel2.Add(scheduleLabel);
-		nStackPanel2.Add(scheduleAndSaveStackPanel);
+		NStackPanel recipientsStackPanel = new NStackPanel();
+		recipientsStackPanel.Add(recipientsLabel);
+		recipientsStackPanel.Add(recipientsTextLabel);
+		NStackPanel emailContentStackPanel = new NStackPanel();
+		emailContentStackPanel.Add(recipientsStackPanel);
+		emailContentStackPanel.Add(emailsTextBox);
+		emailContentStackPanel.Add(scheduleLabel);
+		emailContentStackPanel.Add(scheduleAndSaveStackPanel);
 		emailNotificationStackPanel.Add(emailTitle);
-		emailNotificationStackPanel.Add(nStackPanel2);
+		emailNotificationStackPanel.Add(emailContentStackPanel);
 	}
 }

@@ -242,12 +242,12 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
                 foreach (var card in cards)
                 {
-                    CardholderListItemViewModel card1 = new CardholderListItemViewModel(card)
+                    CardholderListItemViewModel cardItem = new CardholderListItemViewModel(card)
                     {
                         BadgeActivated = new NButton(SR.Badge)
                     };
 
-                    this.currentCardList.Add(card1);
+                    this.currentCardList.Add(cardItem);
                 }
 
             }
@@ -297,14 +297,14 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
                 foreach (var card in cards)
                 {
-                    CardholderListItemViewModel card1 = new CardholderListItemViewModel(card)
+                    CardholderListItemViewModel cardItem = new CardholderListItemViewModel(card)
                     {
                         BadgeActivated = new NButton(SR.Badge)
                     };
 
-                    itemCreate?.Invoke(card1);
+                    itemCreate?.Invoke(cardItem);
 
-                    this.currentCardList.Add(card1);
+                    this.currentCardList.Add(cardItem);
                 }
 
                 // A null or zero start value means the load began at the first page, so the page

@@ -253,8 +253,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
             }
 
             // Handle previous selection of Kantech
-            var key1 = ReaderProtocol.GetItem(PreviousReaderProtocolIndex).Key;
-            if (key1 == InputReaderCommunicationProtocolType.None)
+            var previousProtocol = ReaderProtocol.GetItem(PreviousReaderProtocolIndex).Key;
+            if (previousProtocol == InputReaderCommunicationProtocolType.None)
             {
                 // Check the validation of New OSDP reader
                 if ((ControllerViewModel.TrackedModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.OSDP))
@@ -281,7 +281,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
             }
 
             // Handle previous selection of OSDPIoSmart
-            else if (key1 == InputReaderCommunicationProtocolType.OSDP_IO_SMART)
+            else if (previousProtocol == InputReaderCommunicationProtocolType.OSDP_IO_SMART)
             {
                 // Only OsdpIoSmart modules block a move away from OsdpIoSmart. With none defined,
                 // any target is accepted.
@@ -305,7 +305,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
             }
 
             // Handle previous selection of OSDP
-            else if (key1 == InputReaderCommunicationProtocolType.OSDP)
+            else if (previousProtocol == InputReaderCommunicationProtocolType.OSDP)
             {
                 // Only OSDP modules block a move away from OSDP. Exit doors are not checked here.
                 if (ControllerViewModel.TrackedOsdpModuleItemModels.Count > 0 && SelectedReaderProtocolIndex == ReaderProtocol.IndexOf(InputReaderCommunicationProtocolType.None))
