@@ -396,7 +396,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
             var allOption = new NComboBoxItem()
             {
                 Content = new NLabel(SR.AllSitesAndGateways),
-                Tag = (int)0
+                Tag = 0
             };
             this.sitesComboBox.Items.Add(allOption);
 
@@ -785,8 +785,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
                     intrusionComponentFieldModels.Add((IPanelComponentFieldModel)item.DeviceFieldModel);
                 }
 
-                List<IPanelComponentFieldModel> selectedComponents = intrusionComponentFieldModels;
-                this.viewModel.SelectedComponents = selectedComponents;
+                this.viewModel.SelectedComponents = intrusionComponentFieldModels;
 
                 // With several selections, actions are offered only when all of them are the same
                 // type, and the first one stands in for the group.
@@ -1340,8 +1339,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
 
             // Select more items
             this.noSelectionWarning = new NStackPanel { HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Fill, FillMode = ENStackFillMode.First, FitMode = ENStackFitMode.First };
-            var c1 = new CH1Label(SR.PleaseSelectOneIntrusionComponent) { HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Fill, TextAlignment = ENContentAlignment.MiddleCenter, UserClass = "Italic" };
-            this.noSelectionWarning.Add(c1);
+            var noSelectionLabel = new CH1Label(SR.PleaseSelectOneIntrusionComponent) { HorizontalPlacement = ENHorizontalPlacement.Fill, VerticalPlacement = ENVerticalPlacement.Fill, TextAlignment = ENContentAlignment.MiddleCenter, UserClass = "Italic" };
+            this.noSelectionWarning.Add(noSelectionLabel);
             this.centerStackPanel.Add(this.noSelectionWarning);
 
             // No components to be displayed label
