@@ -91,8 +91,7 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
 				EnrollmentModel enrollmentModel = UnassignedEnrollments.FirstOrDefault((EnrollmentModel q) => q.Id == SelectedEnrollment.Id);
 				UnassignedEnrollments.Remove(enrollmentModel);
 				// The count goes down by one even if no entry with that Id was found in the list.
-				int num = EnrollmentCount - 1;
-				EnrollmentCount = num;
+				EnrollmentCount--;
 			}
 		}
 		public void Initialize()

@@ -57,7 +57,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
         {
             foreach (var item in viewModel.AccessLevelItems)
             {
-                ((AccessLevelItemControl)(object)item).AdditionalExpandableControl.Expanded = isExpanded;
+                ((AccessLevelItemControl)item).AdditionalExpandableControl.Expanded = isExpanded;
             }
         }
 
