@@ -164,7 +164,7 @@ public class OptionsEmailNotificationControl : ControlBase
 			Multiline = true,
 			AcceptsEnter = true,
 			UserClass = "OptionsEmailTextBox",
-			MaxLength = 255
+			MaxLength = OptionsEmailNotificationControlViewModel.MaxEmailFieldLength
 		};
 		scheduleLabel = new CH5Label(SR.Schedule);
 		scheduleComboBox = new CComboBox

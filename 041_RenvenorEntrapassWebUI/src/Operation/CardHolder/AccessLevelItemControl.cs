@@ -424,11 +424,11 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             }
             else
             {
-                if (!IsGlobal && GatewayType == GatewayType.CK720 && AdditionalAccessLevelList.Count >= 4) //total of 5 rows
+                if (!IsGlobal && GatewayType == GatewayType.CK720 && AdditionalAccessLevelList.Count >= MaxAdditionalAccessLevels) //total of 5 rows
                 {
                     return false;
                 }
-                else if (AdditionalAccessLevelList.Count == 4)
+                else if (AdditionalAccessLevelList.Count == MaxAdditionalAccessLevels)
                 {
                     return false;
                 }

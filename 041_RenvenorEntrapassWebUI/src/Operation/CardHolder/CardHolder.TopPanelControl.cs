@@ -73,7 +73,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
                 // The table always has exactly five card rows; Cards must hold at least five items
                 // of type CardItemViewHolder or the indexing or cast fails.
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < CardHolderViewModel.CardCount; i++)
                 {
                     CardHolder.TopPanelControl.CardItemViewHolder cardItem = (CardHolder.TopPanelControl.CardItemViewHolder)this.viewModel.Cards[i];
                     // Rows alternate between two greys, with even rows using DarklyGrey, to stripe
@@ -180,7 +180,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
             {
                 // Five added cards means every slot is taken, so there is no free slot left for an
                 // HID mobile credential.
-                if (this.viewModel.Cards.Count((CardHolderViewModel.ICardItem c) => c.IsAdded) == 5)
+                if (this.viewModel.Cards.Count((CardHolderViewModel.ICardItem c) => c.IsAdded) == CardHolderViewModel.CardCount)
                 {
                     ApplicationContext.Current.WindowManager.ShowError(SR.Error, SR.AllCardNoUsed);
                     return;
