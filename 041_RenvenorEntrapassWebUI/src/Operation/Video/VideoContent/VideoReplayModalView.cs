@@ -73,13 +73,13 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Video.VideoContent
             // the click with no effect.
             playPauseButton.Click += args =>
             {
-                VideoCameraViewModel temp = ApplicationContext.Current.CameraManager.GetCameraViewModel(ViewModel.Id);
+                VideoCameraViewModel cameraViewModel = ApplicationContext.Current.CameraManager.GetCameraViewModel(ViewModel.Id);
 
-                if (temp.PlaybackState == VideoState.IsPlaying)
+                if (cameraViewModel.PlaybackState == VideoState.IsPlaying)
                 {
                     PauseVideo();
                 }
-                else if (temp.PlaybackState == VideoState.Paused)
+                else if (cameraViewModel.PlaybackState == VideoState.Paused)
                 {
                     PlayVideo();
                 }
