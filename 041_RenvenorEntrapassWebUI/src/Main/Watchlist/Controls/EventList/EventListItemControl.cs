@@ -40,10 +40,9 @@ public class EventListItemControl : ControlBase
 		InitializeContextMenu();
 		InitializeBindings();
 		mainPanel.MouseUp += MainPanel_MouseUp;
-		EventListItemViewModel eventListItemViewModel = this.viewModel;
 		// The row detaches its own panel when expiry is raised, so the list needs no separate
 		// removal step; the handler is added after the panels exist because it touches mainPanel.
-		eventListItemViewModel.EventExpired = (EventHandler)Delegate.Combine(eventListItemViewModel.EventExpired, new EventHandler(RemoveFromEventList));
+		this.viewModel.EventExpired += RemoveFromEventList;
 	}
 
 	private void MainPanel_MouseUp(NMouseButtonEventArgs arg)
