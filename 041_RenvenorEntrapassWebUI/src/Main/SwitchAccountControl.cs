@@ -278,7 +278,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
             {
                 var selectedAccount = (NTreeViewItem)arg.CurrentTargetNode;
 
-                if (!((NElement)selectedAccount).HasUserClass("Selected"))
+                if (!selectedAccount.HasUserClass("Selected"))
                 {
                     if (ApplicationContext.Current.OperatorService.Workspaces.ActiveAccount != ((AccountFieldModel)(selectedAccount.Tag)).Id)
                     {

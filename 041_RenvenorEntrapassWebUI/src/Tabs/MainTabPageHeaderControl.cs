@@ -168,7 +168,7 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
       // The split button is wrapped in a transform so its icon can be rotated without changing the
       // button's own layout.
       splitTransformContent = new NTransformContent(splitButton);
-      ((NElement)splitTransformContent).AddUserClass("SplitTabButton");
+      splitTransformContent.AddUserClass("SplitTabButton");
       rightPanel.Add(splitTransformContent);
 
       undockButton = new CLabelSecondaryImageButton(CResources.Image_Various_new_window_normal_png)
@@ -199,11 +199,11 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
 			{
 				if (imageBox.Image.Height > 5)
 				{
-					((NWidget)firstIconContentHolder).Visibility = ENVisibility.Visible;
+					firstIconContentHolder.Visibility = ENVisibility.Visible;
 				}
 				else
 				{
-					((NWidget)firstIconContentHolder).Visibility = ENVisibility.Hidden;
+					firstIconContentHolder.Visibility = ENVisibility.Hidden;
 				}
 			}
 		}

@@ -58,7 +58,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Schedule
             InitializeBindings();
             InitializeCommands();
             Help = GetHelpFilePath.SchedulesView;
-            ((NComboBox)sitesComboBox).SelectedIndexChanged += SitesComboBox_SelectedIndexChanged;
+            sitesComboBox.SelectedIndexChanged += SitesComboBox_SelectedIndexChanged;
             scheduleFilterControl.SelectionChanged += ScheduleFilterControl_SelectionChanged;
             scheduleFilterControl.SelectionDoubleClick += ScheduleFilterControl_SelectionDoubleClick;
         }
@@ -192,7 +192,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Schedule
                 if (((NComboBox)arg.CurrentTargetNode).SelectedIndex != -1)
                 {
                     viewModel.FilterVisibility = ENVisibility.Visible;
-                    viewModel.SelectedSite = ((NComboBox)sitesComboBox).SelectedItem.Tag as DataRootModel;
+                    viewModel.SelectedSite = sitesComboBox.SelectedItem.Tag as DataRootModel;
 
                     // The System entry carries Id 0, so schedules owned by the system are
                     // requested with owner 0; -1 is passed only when the selected item has no
