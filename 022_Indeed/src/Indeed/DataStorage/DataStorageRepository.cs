@@ -19,9 +19,6 @@ namespace Indeed.DataStorage
         }
 
         /// <summary>
-        /// In the designer, always returns an in-memory storage.
-        /// </summary>
-        /// <summary>
         /// WPF's designer check, apart so that Resolve runs where WPF's PresentationFramework cannot
         /// load (Mono): no designer runs there.
         /// </summary>
@@ -43,6 +40,9 @@ namespace Indeed.DataStorage
             return DesignerProperties.GetIsInDesignMode(new System.Windows.DependencyObject());
         }
 
+        /// <summary>
+        /// In the designer, always returns an in-memory storage.
+        /// </summary>
         public IDataStorage Resolve(DataStorageType type)
         {
             if (IsInDesignMode())
