@@ -48,9 +48,8 @@ namespace Indeed.DataStorage
             if (IsInDesignMode())
 				return new MemoryStorage();
 
-			// Kinds whose underlying value is below 2 resolve to null rather than a registered
-			// storage.
-			return (int)type < 2
+			// Kinds below Local (None) resolve to null rather than a registered storage.
+			return type < DataStorageType.Local
 				? null : ServiceProvider.Instance.ResolveNamed<IDataStorage>(type.ToString());
         }
     }
