@@ -14,6 +14,6 @@ namespace Indeed.DataStorage
       void Remove(string key);
       void Clear();
       bool Contains(string key);
-	  void RemoveGroup(string suffix);
+	  void RemoveGroup(string groupName);
    }
 }

@@ -35,9 +35,9 @@ namespace Indeed.DataStorage
             if (storage.ContainsKey(key)) storage.Remove(key);
         }
 
-        void IDataStorage.RemoveGroup(string suffix)
+        void IDataStorage.RemoveGroup(string groupName)
         {
-            (from kvp in storage where kvp.Key.StartsWith(suffix + "_") select kvp).ToList().ForEach(
+            (from kvp in storage where kvp.Key.StartsWith(groupName + "_") select kvp).ToList().ForEach(
                 kvp => storage.Remove(kvp.Key));
         }
 

@@ -90,13 +90,13 @@ namespace Indeed.DataStorage
          }
       }
 
-	  void IDataStorage.RemoveGroup(string suffix)
+	  void IDataStorage.RemoveGroup(string groupName)
 	  {
 		 using (var store = IsolatedStorageFile.GetUserStoreForAssembly())
         {
-            // Matches names starting with suffix + "_", so "a/b" saved under group "a" is removed.
+            // Matches names starting with groupName + "_", so "a/b" saved under group "a" is removed.
             // This method has no try/catch, so storage errors reach the caller.
-            var list = store.GetFileNames().Where(f => f.StartsWith(suffix + "_")).ToList();
+            var list = store.GetFileNames().Where(f => f.StartsWith(groupName + "_")).ToList();
             list.ForEach(s => store.DeleteFile(s));
         }
 	  }

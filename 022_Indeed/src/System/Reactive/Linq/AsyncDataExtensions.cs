@@ -18,11 +18,11 @@ namespace System.Reactive.Linq
                 ?? new AsyncDataBuilder<T>(observable);
         }
 
-        public static IAsyncData<T> GroupedCache<T>(this IAsyncData<T> observable, string suffix, string key, CachePolicy policy)
+        public static IAsyncData<T> GroupedCache<T>(this IAsyncData<T> observable, string groupName, string key, CachePolicy policy)
         {
             // Builds keys such as "users_42". IgnoreGroupedCache removes the group named by the
             // text before the first underscore, here "users".
-            return observable.Cache(string.Format("{0}_{1}", suffix, key), policy);
+            return observable.Cache(string.Format("{0}_{1}", groupName, key), policy);
         }
 
         /// <summary>
