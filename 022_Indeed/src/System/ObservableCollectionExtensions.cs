@@ -34,20 +34,20 @@ namespace System
         }
 
         /// <summary>
-        /// Runs through the dispatcher, so the swap may finish after this method returns; if item
+        /// Runs through the dispatcher, so the swap may finish after this method returns; if oldItem
         /// is absent nothing changes.
         /// </summary>
-        public static void Replace<T>(this ObservableCollection<T> collection, T item, T item2)
+        public static void Replace<T>(this ObservableCollection<T> collection, T oldItem, T newItem)
         {
             DispatcherHelper.SafeDispatch(() =>
                                               {
-                                                  int index = collection.IndexOf(item);
+                                                  int index = collection.IndexOf(oldItem);
                                                   if (index != -1)
                                                   {
                                                       // Remove then insert at the same index keeps the
                                                       // position; two change notifications are raised.
                                                       collection.RemoveAt(index);
-                                                      collection.Insert(index,item2);
+                                                      collection.Insert(index,newItem);
                                                   }
                                               });
         }
