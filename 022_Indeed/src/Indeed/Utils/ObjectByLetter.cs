@@ -46,13 +46,13 @@ namespace Indeed.Utils
             {
                 // Sorted once, but the deferred query is re-sorted and re-filtered for each of the
                 // 27 groups, calling the selector many times.
-                var contacts = collection.OrderBy(c => selector(c));
+                var sorted = collection.OrderBy(c => selector(c));
                 ObjectByLetter<T> group;
 
                 foreach (char c in Groups)
                 {
                     group = new ObjectByLetter<T>(c.ToString());
-                    group.AddRange(contacts.Where(s => GetFirstLetter(selector(s)) == c));
+                    group.AddRange(sorted.Where(s => GetFirstLetter(selector(s)) == c));
                     Add(group);
                 }
             }
