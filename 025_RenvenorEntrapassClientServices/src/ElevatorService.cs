@@ -94,9 +94,9 @@ namespace Renvenor.Entrapass.Client.Services
             return l.Execute(this.apiEndpoint);
         }
 
-        public IAsyncData<IRestResponse> GetElevatorsForSite(Guid sdKey, string s)
+        public IAsyncData<IRestResponse> GetElevatorsForSite(Guid sdKey, string siteId)
         {
-            var l = new GetElevatorsForSiteRestQuery(sdKey, s);
+            var l = new GetElevatorsForSiteRestQuery(sdKey, siteId);
             return l.Execute(this.apiEndpoint);
         }
     }

@@ -25,6 +25,6 @@ namespace Renvenor.Entrapass.Business.ServiceContracts
 
         IAsyncData<IRestResponse> TemporarlyUnlockElevator(Guid sdKey, int doorId, String delay, string floorGroupID);
 
-        IAsyncData<IRestResponse> GetElevatorsForSite(Guid sdKey, string s);
+        IAsyncData<IRestResponse> GetElevatorsForSite(Guid sdKey, string siteId);
     }
 }
