@@ -31,8 +31,8 @@ namespace Renvenor.Entrapass.Client.Services
 
         public IAsyncData<IRestResponse> GetConfig()
         {
-            var context = new GetConfigRestQuery();
-            return context.Execute(apiEndpoint);
+            var query = new GetConfigRestQuery();
+            return query.Execute(apiEndpoint);
         }
     }
 }
