@@ -44,7 +44,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
             // id travels only as the "id" parameter.
             return SelectResponse(
                 getQuery,
-                ((Uri)queryBuilder.Uri).ToString(), 
+                queryBuilder.Uri.ToString(), 
                 () => string.Empty,
                 response => RestResponse.Empty
                 );
@@ -78,7 +78,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
 
             return SelectResponse(
                 getQuery,
-                 ((Uri)queryBuilder.Uri).ToString(),
+                 queryBuilder.Uri.ToString(),
                 () => string.Empty,
                 response => RestResponse.Empty
                 );
@@ -114,7 +114,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
 
             return SelectResponse(
                 getQuery,
-                ((Uri)queryBuilder.Uri).ToString(), 
+                queryBuilder.Uri.ToString(), 
                 () => string.Empty,
                 response => RestResponse.Empty
                 );
@@ -148,7 +148,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
 
             return SelectResponse(
                 getQuery,
-                ((Uri)queryBuilder.Uri).ToString(), 
+                queryBuilder.Uri.ToString(), 
                 () => string.Empty,
                 response => RestResponse.Empty
                 );
@@ -190,7 +190,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
 
             return SelectResponse(
                 getQuery,
-                ((Uri)queryBuilder.Uri).ToString(), 
+                queryBuilder.Uri.ToString(), 
                 () => string.Empty,
                 response => RestResponse.Empty
                 );
