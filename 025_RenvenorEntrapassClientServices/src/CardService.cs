@@ -115,9 +115,7 @@ namespace Renvenor.Entrapass.Client.Services
         public IAsyncData<IRestResponse> AddCard(Guid sdKey, CardDTO c)
         {
             var command = new AddCardRestCommand(sdKey, c);
-            var commandRes = command.Execute(apiEndpoint);
-
-            return commandRes;
+            return command.Execute(apiEndpoint);
         }
 
         public IAsyncData<IRestResponse> DeleteCard(Guid sdKey, string cardId)

@@ -26,9 +26,7 @@ namespace Renvenor.Entrapass.Client.Services
         public IAsyncData<IRestResponse> ChangePassword(Guid sdKey, string oldPassword, string newPassword)
         {
             var changePasswordRestCmd = new ChangePasswordRestCommand(sdKey, oldPassword, newPassword);
-            var changePwd = changePasswordRestCmd.Execute(apiEndpoint);
-
-            return changePwd;
+            return changePasswordRestCmd.Execute(apiEndpoint);
         }
 
         #endregion

@@ -62,8 +62,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Cards
             // IRestResponse, so that type must itself implement IRestResponse.
             Func<QueryResponse, IRestResponse> selectResponse = r =>
             {
-                var response = DeserializeWithoutNamespaces<HidServiceInformationDto, HidServiceInformationDto>(r.Stream);
-                return response;
+                return DeserializeWithoutNamespaces<HidServiceInformationDto, HidServiceInformationDto>(r.Stream);
             };
 
             return SelectResponse(query, builder.Uri.ToString(), () => string.Empty, selectResponse);

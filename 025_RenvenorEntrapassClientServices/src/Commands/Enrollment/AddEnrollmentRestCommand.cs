@@ -42,7 +42,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Enrollment
             IQuery query = qb.ToQuery();
             // The trace text comes from serializing the DTO again. The reply body is dropped, so
             // the caller gets no new id back.
-            IAsyncData<IRestResponse> data = SelectResponse(query, qb.Uri.ToString(),
+            return SelectResponse(query, qb.Uri.ToString(),
                 //
                 // Request
                 //
@@ -51,8 +51,6 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Enrollment
                 // Response
                 //
                 response => RestResponse.Empty);
-
-            return data;
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Enrollment
             Tracer.Write(qb);
             IQuery query = qb.ToQuery();
             // Nothing is sent as a body and nothing is read from the reply.
-            IAsyncData<IRestResponse> data = SelectResponse(query, qb.Uri.ToString(),
+            return SelectResponse(query, qb.Uri.ToString(),
                 //
                 // Request
                 //
@@ -41,8 +41,6 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Enrollment
                 // Response
                 //
                 response => RestResponse.Empty);
-
-            return data;     
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Intrusions
 
             // Only parameters are sent, so the traced request text is empty and the reply content
             // is ignored.
-            IAsyncData<IRestResponse> data = SelectResponse(query, qb.Uri.ToString(),
+            return SelectResponse(query, qb.Uri.ToString(),
                 //
                 // Request
                 //
@@ -49,8 +49,6 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Intrusions
                 // Response
                 //
                 response => RestResponse.Empty);
-
-            return data;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Operators
             IQuery query = qb.ToQuery();
 
             // Empty request text for the trace; the reply body is not read.
-            IAsyncData<IRestResponse> data = SelectResponse(query, qb.Uri.ToString(), 
+            return SelectResponse(query, qb.Uri.ToString(), 
                 //
                 // Request
                 //
@@ -43,8 +43,6 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Operators
                 // Response
                 //
                 response => RestResponse.Empty);
-
-            return data;
         }
     }
 }

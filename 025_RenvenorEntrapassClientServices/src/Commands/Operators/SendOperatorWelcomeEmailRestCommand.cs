@@ -39,7 +39,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Operators
             IQuery query = qb.ToQuery();
 
             // With no body, the trace shows empty request text, and the reply content is ignored.
-            IAsyncData<IRestResponse> data = SelectResponse(query, qb.Uri.ToString(), 
+            return SelectResponse(query, qb.Uri.ToString(), 
                 //
                 // Request
                 //
@@ -48,8 +48,6 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Operators
                 // Response
                 //
                 response => RestResponse.Empty);
-
-            return data;
         }
     }
 }

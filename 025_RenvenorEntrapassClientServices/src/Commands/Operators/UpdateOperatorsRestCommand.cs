@@ -49,7 +49,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Operators
                 .NoBuiltinCache();
             Tracer.Write(qb);
             IQuery query = qb.ToQuery();
-            IAsyncData<IRestResponse> data = SelectResponse(query, qb.Uri.ToString(),
+            return SelectResponse(query, qb.Uri.ToString(),
                 //
                 // Request
                 //
@@ -58,8 +58,6 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Operators
                 // Response
                 //
                 response => RestResponse.Empty);
-
-            return data;
         }
     }
 }

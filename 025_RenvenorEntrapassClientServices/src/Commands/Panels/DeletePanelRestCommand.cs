@@ -35,7 +35,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Panels
 
             // No body is sent, so the traced request text is empty, and the response body is not
             // read.
-            IAsyncData<IRestResponse> data = SelectResponse(query, qb.Uri.ToString(), 
+            return SelectResponse(query, qb.Uri.ToString(), 
                 //
                 // Request
                 //
@@ -44,8 +44,6 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Panels
                 // Response
                 //
                 response => RestResponse.Empty);
-
-            return data;
         }
     }
 }

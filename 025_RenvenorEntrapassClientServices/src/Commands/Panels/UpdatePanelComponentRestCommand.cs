@@ -41,7 +41,7 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Panels
             Tracer.Write(qb);
             IQuery query = qb.ToQuery();
 
-            IAsyncData<IRestResponse> data = SelectResponse(query, qb.Uri.ToString(),
+            return SelectResponse(query, qb.Uri.ToString(),
                 //
                 // Request
                 //
@@ -56,8 +56,6 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Panels
                     var exists = DeserializeWithoutNamespaces<int>(response.Stream);
                     return RestResponse.Wrap(exists);
                 });
-
-            return data;
         }
     }
 }

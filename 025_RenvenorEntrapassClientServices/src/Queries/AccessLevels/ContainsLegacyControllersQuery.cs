@@ -44,8 +44,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.AccessLevels
       System.Func<QueryResponse, IRestResponse> returnFunc = r =>
       {
         // The reply is read as a single SmartLinkDataRow.
-        var result = DeserializeWithoutNamespaces<SmartLinkDataRow, SmartLinkDataRow>(r.Stream);
-        return result;
+        return DeserializeWithoutNamespaces<SmartLinkDataRow, SmartLinkDataRow>(r.Stream);
       };
       return SelectResponse(query, request.Uri.ToString(), () => string.Empty, returnFunc);
     }

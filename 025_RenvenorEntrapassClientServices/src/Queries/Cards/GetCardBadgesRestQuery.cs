@@ -34,8 +34,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Cards
 			var query = builder.ToQuery();
 			Func<QueryResponse, IRestResponse> f = r =>
 			{
-				var badges = DeserializeWithoutNamespaces<CardBadgeDTO, CardBadgeDTO>(r.Stream);
-				return badges;
+				return DeserializeWithoutNamespaces<CardBadgeDTO, CardBadgeDTO>(r.Stream);
 			};
 			return SelectResponse(query, builder.Uri.ToString(), () => string.Empty, f);
 		}

@@ -35,8 +35,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Cards
 			var query = builder.ToQuery();
 			Func<QueryResponse, ArrayOfSmartLinkDataRowDTO> f = r =>
 			{
-				var accessList = DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
-				return accessList;
+				return DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
 			};
 			return SelectResponse(query, builder.Uri.ToString(), () => string.Empty, f);
 		}

@@ -30,8 +30,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Cards
 			// object.
 			Func<QueryResponse, IRestResponse> f = r =>
 			{
-				var activity = DeserializeWithoutNamespaces<CardRelatedInfosDTO, CardRelatedInfosDTO>(r.Stream);
-				return activity;
+				return DeserializeWithoutNamespaces<CardRelatedInfosDTO, CardRelatedInfosDTO>(r.Stream);
 			};
 			return SelectResponse(query, builder.Uri.ToString(), () => string.Empty, f);
 		}

@@ -39,8 +39,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Cards
                     {
                         // The reply is read as a list of data rows, and namespaces are ignored
                         // while deserializing.
-                        ArrayOfSmartLinkDataRowDTO response = DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
-                        return response;
+                        return DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
                     }
                 );
         }

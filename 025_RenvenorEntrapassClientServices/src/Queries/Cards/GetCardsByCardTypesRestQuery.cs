@@ -38,8 +38,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Cards
                 {
                     // This uses the same row-array reply shape as the access-level and door
                     // lookups.
-                    ArrayOfSmartLinkDataRowDTO response = DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
-                    return response;
+                    return DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
                 }
                 );
         }

@@ -36,8 +36,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Cards
                 () => string.Empty,
                 r =>
                 {
-                    ArrayOfSmartLinkDataRowDTO response = DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
-                    return response;
+                    return DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
                 }
                 );
         }

@@ -66,8 +66,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Cards
                 r =>
                 {
                     // The reply deserializes into a single GlobalFindCardsDTO, not a row array.
-                    GlobalFindCardsDTO response = DeserializeWithoutNamespaces<GlobalFindCardsDTO, GlobalFindCardsDTO>(r.Stream);
-                    return response;
+                    return DeserializeWithoutNamespaces<GlobalFindCardsDTO, GlobalFindCardsDTO>(r.Stream);
                 });
         }
     }

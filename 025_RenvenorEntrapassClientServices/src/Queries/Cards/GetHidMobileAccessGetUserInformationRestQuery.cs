@@ -50,8 +50,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Cards
                 {
                     // The reply is deserialized into HidServiceInformationDto with namespaces
                     // ignored.
-                    HidServiceInformationDto info = DeserializeWithoutNamespaces<HidServiceInformationDto, HidServiceInformationDto>(response.Stream);
-                    return info;
+                    return DeserializeWithoutNamespaces<HidServiceInformationDto, HidServiceInformationDto>(response.Stream);
                 });
         }
     }

@@ -40,8 +40,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Enrollment
             {
                 // The reply is a bare int, not a DTO, so it is wrapped with RestResponse.Wrap to
                 // fit the IRestResponse result.
-                var dto = RestResponse.Wrap(DeserializeWithoutNamespaces<int, int>(response.Stream));
-                return dto;
+                return RestResponse.Wrap(DeserializeWithoutNamespaces<int, int>(response.Stream));
             };
 
             return SelectResponse(query, builder.Uri.ToString(), () => string.Empty, func);

@@ -39,8 +39,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Enrollment
             Func<QueryResponse, IRestResponse> func = (response) =>
             {
                 // The whole list is read as one EnrollmentListDTO rather than as an array type.
-                var dto = DeserializeWithoutNamespaces<EnrollmentListDTO, EnrollmentListDTO>(response.Stream);
-                return dto;
+                return DeserializeWithoutNamespaces<EnrollmentListDTO, EnrollmentListDTO>(response.Stream);
             };
 
             // The first lambda supplies an empty string to SelectResponse.

@@ -41,8 +41,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Enrollment
             // One enrollment is read as a single EnrollmentDTO, not as a list.
             Func<QueryResponse, IRestResponse> func = (response) =>
             {
-                var dto = DeserializeWithoutNamespaces<EnrollmentDTO, EnrollmentDTO>(response.Stream);
-                return dto;
+                return DeserializeWithoutNamespaces<EnrollmentDTO, EnrollmentDTO>(response.Stream);
             };
 
             // The first lambda supplies an empty string to SelectResponse.

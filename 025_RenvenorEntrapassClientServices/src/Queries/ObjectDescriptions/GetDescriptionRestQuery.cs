@@ -46,8 +46,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.ObjectDescriptions
             // array of rows.
             Func<QueryResponse, IRestResponse> func = (r) =>
             {
-                var descriptions = DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
-                return descriptions;
+                return DeserializeWithoutNamespaces<ArrayOfSmartLinkDataRowDTO, ArrayOfSmartLinkDataRowDTO>(r.Stream);
             };
 
             return SelectResponse(query, builder.Uri.ToString(), () => string.Empty, func);

@@ -46,8 +46,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Operators
             // The PUT reply body is read as the selected account's AccountSettingsDTO.
             Func<QueryResponse, IRestResponse> func = (r) =>
                                    {
-                                       var response = DeserializeWithoutNamespaces<AccountSettingsDTO, AccountSettingsDTO>(r.Stream);
-                                       return response;
+                                       return DeserializeWithoutNamespaces<AccountSettingsDTO, AccountSettingsDTO>(r.Stream);
                                    };
 
             return SelectResponse(query, builder.Uri.ToString(), () => string.Empty,func);

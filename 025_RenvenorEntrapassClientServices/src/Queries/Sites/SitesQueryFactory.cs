@@ -44,8 +44,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Sites
               {
                   // The same DTO type is passed as both type arguments, so the selector returns
                   // the deserialized array itself as the response.
-                  var devices = DeserializeWithoutNamespaces<ArrayOfLightComponentOfDataRootDTO, ArrayOfLightComponentOfDataRootDTO>(r.Stream);
-                  return devices;
+                  return DeserializeWithoutNamespaces<ArrayOfLightComponentOfDataRootDTO, ArrayOfLightComponentOfDataRootDTO>(r.Stream);
               };
 
             return SelectResponse(query, qb.Uri.ToString(), () => string.Empty, responseSelector);
