@@ -85,7 +85,7 @@ namespace Renvenor.Entrapass.Client.Services.Queries.Sites
                      var responseString = DeserializeWithoutNamespaces<string, string>(response.Stream);
                      // Each comma-separated piece of the payload becomes one identifier, kept in
                      // server order with no trimming or de-duplication; "a,b" gives two entries.
-                     var list = new List<string>( responseString.Split(',').ToList() );
+                     var list = responseString.Split(',').ToList();
                       return RestResponse.Wrap(list);
                  });
         }
