@@ -27,7 +27,7 @@ namespace Renvenor.Entrapass.Business.Events
         }
 
         /// <summary>
-        /// The number of controllers waiting for enrollment (025's GetEnrollmentCount), read after
+        /// The number of controllers waiting for enrollment (the enrollment service's GetEnrollmentCount), read after
         /// each poll of the events while a session is open, and handed on when it changes.
         /// </summary>
         public IObservable<int> ObserveEnrollmentCount

@@ -60,7 +60,7 @@ namespace Renvenor.Entrapass.Business.Events
         }
 
         /// <summary>
-        /// One poll of the session's events (025's event service): those queued since the session's
+        /// One poll of the session's events (the event service): those queued since the session's
         /// previous poll. No session (no operator logged in) reads none.
         /// </summary>
         public IObservable<IList<EventInfo>> Poll()
@@ -78,8 +78,8 @@ namespace Renvenor.Entrapass.Business.Events
 
         /// <summary>
         /// A poll's events of a report run (their source, SRC, is the report's id, which names the report as its
-        /// tag) go to the report watcher, complete once it holds as many as the report's state counts (025's
-        /// GetReportState); the site's events (source 0) are handed on.
+        /// tag) go to the report watcher, complete once it holds as many as the report's state counts (the
+        /// report service's GetReportState); the site's events (source 0) are handed on.
         /// </summary>
         private static IObservable<IList<EventInfo>> HandOnReportEvents(IList<EventInfo> polled)
         {
@@ -96,7 +96,7 @@ namespace Renvenor.Entrapass.Business.Events
 
         /// <summary>
         /// The server's answer to a report run asked (its id) is handed on first (the wizard takes the id), then the
-        /// run's count is asked (025's GetReportState): a run with no event, which no poll names, is complete at once
+        /// run's count is asked (the report service's GetReportState): a run with no event, which no poll names, is complete at once
         /// (a poll completes the others, HandOnReportEvents).
         /// </summary>
         internal static IObservable<IRestResponse> HandOnReportRun(IRestResponse asked)

@@ -7,7 +7,7 @@ namespace Renvenor.Entrapass.Business.Models
 {
     /// <summary>
     /// A card's badge as the server lays it out: each side's BMP image (null when the layout has
-    /// no such side) and orientation, as the badge printer (035) takes it.
+    /// no such side) and orientation, as the badge printer (Renvenor.Entrapass.Printer) takes it.
     /// </summary>
     public class CardBadgeInfo
     {

@@ -11,7 +11,7 @@ using Renvenor.Entrapass.Printer;
 namespace Renvenor.Entrapass.Business.Printing
 {
     /// <summary>
-    /// Prints badges through the badge printer (035, Renvenor.Entrapass.Printer.exe, next to this
+    /// Prints badges through the badge printer (Renvenor.Entrapass.Printer.exe, next to this
     /// assembly): each side's BMP goes to a file, and the printer program is run with the printer's
     /// name, the files and their orientations.
     /// </summary>

@@ -9,7 +9,7 @@ using Renvenor.Entrapass.Framework.Rest;
 namespace Renvenor.Entrapass.Business.Commands.Cards
 {
     /// <summary>
-    /// Tells the server that one more badge of a card was printed (025's NewBadgePrinted); a server
+    /// Tells the server that one more badge of a card was printed (the card service's NewBadgePrinted); a server
     /// error comes as the error.
     /// </summary>
     public class IncreaseBadgePrintingIssueCommand : IAsyncCommand<RenvenorContext>

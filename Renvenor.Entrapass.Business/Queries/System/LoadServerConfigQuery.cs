@@ -9,7 +9,7 @@ using Renvenor.Entrapass.Entities;
 namespace Renvenor.Entrapass.Business.Queries.System
 {
     /// <summary>
-    /// Puts the client's startup settings (025's configuration service: ServerConfig.xml of the
+    /// Puts the client's startup settings (the configuration service: ServerConfig.xml of the
     /// program's site) into ServerConfig, the server's address among them; the program's start runs
     /// it before the login. A file that cannot be read comes as the error.
     /// </summary>
