@@ -37,13 +37,13 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
             // the query fails.
             Tracer.Write( queryBuilder );
             
-            var getQuery = queryBuilder.ToQuery();
+            var query = queryBuilder.ToQuery();
 
             // The URI string is passed along with the query so the response handling can refer to
             // the request it came from. The body factory returns an empty string because the door
             // id travels only as the "id" parameter.
             return SelectResponse(
-                getQuery,
+                query,
                 queryBuilder.Uri.ToString(), 
                 () => string.Empty,
                 response => RestResponse.Empty
@@ -74,10 +74,10 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
                                             .NoBuiltinCache();
 
             Tracer.Write(queryBuilder);
-            var getQuery = queryBuilder.ToQuery();
+            var query = queryBuilder.ToQuery();
 
             return SelectResponse(
-                getQuery,
+                query,
                  queryBuilder.Uri.ToString(),
                 () => string.Empty,
                 response => RestResponse.Empty
@@ -110,10 +110,10 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
 
             Tracer.Write( queryBuilder );
             
-            var getQuery = queryBuilder.ToQuery();
+            var query = queryBuilder.ToQuery();
 
             return SelectResponse(
-                getQuery,
+                query,
                 queryBuilder.Uri.ToString(), 
                 () => string.Empty,
                 response => RestResponse.Empty
@@ -144,10 +144,10 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
                                             .NoBuiltinCache();
 
             Tracer.Write( queryBuilder );
-            var getQuery = queryBuilder.ToQuery();
+            var query = queryBuilder.ToQuery();
 
             return SelectResponse(
-                getQuery,
+                query,
                 queryBuilder.Uri.ToString(), 
                 () => string.Empty,
                 response => RestResponse.Empty
@@ -186,10 +186,10 @@ namespace Renvenor.Entrapass.Client.Services.Commands.Doors
                                             .NoBuiltinCache();
 
             Tracer.Write( queryBuilder );
-            var getQuery = queryBuilder.ToQuery();
+            var query = queryBuilder.ToQuery();
 
             return SelectResponse(
-                getQuery,
+                query,
                 queryBuilder.Uri.ToString(), 
                 () => string.Empty,
                 response => RestResponse.Empty
