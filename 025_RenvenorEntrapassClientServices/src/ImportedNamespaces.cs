@@ -1,4 +1,4 @@
-// Namespaces that files of this part import and that hold no types used by them.
+// Namespaces that files of this project import and that hold no types used by them.
 namespace Renvenor.Entrapass.Client.Extension { }
 namespace Renvenor.Entrapass.Exceptions { }
 namespace Renvenor.Entrapass.Entities.Security { }

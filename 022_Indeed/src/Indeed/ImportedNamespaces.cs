@@ -1,4 +1,4 @@
-// Namespaces that files of this part import and that hold no types of their own.
+// Namespaces that files of this project import and that hold no types of their own.
 namespace Indeed.Extensions { }
 namespace Indeed.Messages { }
 namespace Indeed.ServiceAbstractions { }
