@@ -17,14 +17,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 
         public Task<AccountSettingsDto> ExecuteAsync(ISystemBase system, string sessionKey, CancellationToken cancellationToken)
         {
-            // The account id is sent both as the accountID URL parameter and as an XML body. The
-            // cast to object selects the generic XML overload.
+            // The account id is sent both as the accountID URL parameter and as an XML body.
             return QueryBuilder
                 .Create(system.Uri)
                 .Endpoint("SwitchAccount")
                 .SessionKey(sessionKey)
                 .UrlParameter("accountID", accountID)
-                .PutXml((object)accountID)
+                .PutXml(accountID)
                 .ToQuery()
                 .SendAsync<AccountSettingsDto>(cancellationToken);
         }

@@ -95,7 +95,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
             {
                 objFilestream = new FileStream(strPath, FileMode.Append);
             }
-            var objStreamWriter = new StreamWriter((Stream)objFilestream);
+            var objStreamWriter = new StreamWriter(objFilestream);
             objStreamWriter.WriteLine(strLog);
             // Closing the writer flushes it and also closes the underlying file stream.
             objStreamWriter.Close();
