@@ -49,8 +49,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Connections
         {
             // Relies on the enum's numeric values matching the wire codes; From must still accept
             // this output.
-            var text = ((int)addressType).ToString(CultureInfo.InvariantCulture);
-            return text;
+            return ((int)addressType).ToString(CultureInfo.InvariantCulture);
         }
     }
 }

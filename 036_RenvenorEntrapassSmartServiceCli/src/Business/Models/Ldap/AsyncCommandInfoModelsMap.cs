@@ -12,8 +12,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Ldap
         /// </summary>
         public static IEnumerable<AsyncCommandInfoModel> ToModel(AsyncCommandInfoListDto dto)
         {
-            var items = dto?.Items;
-            return items?.Select(ToModel);
+            return dto?.Items?.Select(ToModel);
         }
 
         /// <summary>

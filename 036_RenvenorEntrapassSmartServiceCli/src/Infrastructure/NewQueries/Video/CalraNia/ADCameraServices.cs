@@ -196,8 +196,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.NewQueries.Video
             cameraModel.Parameter = cameraParameter;
             var param = Utility.GetXMLRequest(cameraModel);
             var returnResult = await GetCameraResults(param, dvr, cancellationToken);
-            var presetResult = Utility.DeserializeXMLToObject<PresetList>(returnResult);
-            return presetResult;
+            return Utility.DeserializeXMLToObject<PresetList>(returnResult);
         }
 
         /// <summary>
