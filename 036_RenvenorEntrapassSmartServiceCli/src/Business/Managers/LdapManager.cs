@@ -40,31 +40,31 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Managers
         {
             // The service call sits inside a lambda so the handler supplies the token it runs
             // with.
-            var sc = commandHandler.GetDefaultGetCommandHandler(ct => ldapService.GetListAsync(smartService, ct));
+            var handler = commandHandler.GetDefaultGetCommandHandler(ct => ldapService.GetListAsync(smartService, ct));
 
-            return sc.ExecuteAsync(cancellationToken);
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         public Task<IEnumerable<AsyncCommandInfoModel>> GetAsyncCommandInfoListAsync(CancellationToken cancellationToken)
         {
-            var sc = commandHandler.GetDefaultGetCommandHandler(ct => ldapService.GetAsyncCommandInfoListAsync(smartService, ct));
-            return sc.ExecuteAsync(cancellationToken);
+            var handler = commandHandler.GetDefaultGetCommandHandler(ct => ldapService.GetAsyncCommandInfoListAsync(smartService, ct));
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         public Task<bool> UpdateLdapInformationListAsync(IEnumerable<LdapInformationModel> model,
             CancellationToken cancellationToken)
         {
             // Even this update goes through the default Get handler rather than an Update handler.
-            var sc = commandHandler.GetDefaultGetCommandHandler(ct => ldapService.UpdateLdapInformationListAsync(smartService, model, ct));
-            return sc.ExecuteAsync(cancellationToken);
+            var handler = commandHandler.GetDefaultGetCommandHandler(ct => ldapService.UpdateLdapInformationListAsync(smartService, model, ct));
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         public Task<bool> UpdateLastSyncDateAsync(IEnumerable<LdapSyncItemModel> model, CancellationToken cancellationToken)
         {
             // Uses the Get handler as well; there is no blocking wrapper for this call.
-            var sc = commandHandler.GetDefaultGetCommandHandler(ct => ldapService.UpdateLastSyncDateAsync(smartService, model, ct));
+            var handler = commandHandler.GetDefaultGetCommandHandler(ct => ldapService.UpdateLastSyncDateAsync(smartService, model, ct));
 
-            return sc.ExecuteAsync(cancellationToken);
+            return handler.ExecuteAsync(cancellationToken);
         }
     }
 }

@@ -51,11 +51,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Managers
             {
                 ExtraFields = extraFields.ToStringArray()
             };
-            var sc = commandHandler.GetDefaultGetCommandHandler(ct => genericService.GetListAsync(smartService, listOptions, ct));
+            var handler = commandHandler.GetDefaultGetCommandHandler(ct => genericService.GetListAsync(smartService, listOptions, ct));
 
             // ConfigureAwait(false) lets the rest run off the caller's context, so the blocking
             // RunSync wrappers cannot deadlock on this await.
-            var operatorCollection = await sc.ExecuteAsync(cancellationToken).ConfigureAwait(false);
+            var operatorCollection = await handler.ExecuteAsync(cancellationToken).ConfigureAwait(false);
 
             // ToArray materialises the result, so later enumeration causes no further mapping and
             // no new request.
@@ -64,8 +64,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Managers
 
         public Task<OperatorInfoModel> GetAsync(int operatorId, CancellationToken cancellationToken)
         {
-            var sc = commandHandler.GetDefaultGetCommandHandler(ct => operatorService.GetAsync(smartService, operatorId, ct));
-            return sc.ExecuteAsync(cancellationToken);
+            var handler = commandHandler.GetDefaultGetCommandHandler(ct => operatorService.GetAsync(smartService, operatorId, ct));
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         /// <summary>
@@ -73,49 +73,49 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Managers
         /// </summary>
         public Task<OperatorInfoModel> GetAsync(Guid ldapId, int activeDirectoryId, CancellationToken cancellationToken)
         {
-            var sc =
+            var handler =
                 commandHandler.GetDefaultGetCommandHandler(
                     ct => operatorService.GetAsync(smartService, ldapId, activeDirectoryId, ct));
 
-            return sc.ExecuteAsync(cancellationToken);
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         public Task<bool> AddAsync(OperatorInfoModel operatorInfo, CancellationToken cancellationToken)
         {
             // Add, update and delete each use a matching default handler instead of the Get
             // handler.
-            var sc = commandHandler.GetDefaultAddCommandHandler(ct => operatorService.AddAsync(smartService, operatorInfo, ct));
-            return sc.ExecuteAsync(cancellationToken);
+            var handler = commandHandler.GetDefaultAddCommandHandler(ct => operatorService.AddAsync(smartService, operatorInfo, ct));
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         public Task<bool> UpdateAsync(OperatorInfoModel operatorInfo, CancellationToken cancellationToken)
         {
-            var sc = commandHandler.GetDefaultUpdateCommandHandler(ct => operatorService.UpdateAsync(smartService, operatorInfo, ct));
-            return sc.ExecuteAsync(cancellationToken);
+            var handler = commandHandler.GetDefaultUpdateCommandHandler(ct => operatorService.UpdateAsync(smartService, operatorInfo, ct));
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         public Task<bool> UpdatePictureAsync(int operatorId, Stream picture, string extension, CancellationToken cancellationToken)
         {
-            var sc = commandHandler.GetDefaultUpdateCommandHandler(ct => operatorService.UpdatePictureAsync(smartService, operatorId, picture, extension, ct));
-            return sc.ExecuteAsync(cancellationToken);
+            var handler = commandHandler.GetDefaultUpdateCommandHandler(ct => operatorService.UpdatePictureAsync(smartService, operatorId, picture, extension, ct));
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         public Task<bool> DeleteAsync(int operatorId, CancellationToken cancellationToken)
         {
-            var sc = commandHandler.GetDefaultDeleteCommandHandler(ct => operatorService.DeleteAsync(smartService, operatorId, ct));
-            return sc.ExecuteAsync(cancellationToken);
+            var handler = commandHandler.GetDefaultDeleteCommandHandler(ct => operatorService.DeleteAsync(smartService, operatorId, ct));
+            return handler.ExecuteAsync(cancellationToken);
         }
 
         public Task<bool> DeleteAsync(Guid ldapId, int activeDirectoryId, CancellationToken cancellationToken)
         {
-            var sc =
+            var handler =
                       commandHandler.GetDefaultDeleteCommandHandler(
                           ct => operatorService.DeleteAsync(smartService, ldapId, activeDirectoryId, ct));
 
             // The wrapper is given true; when the operator's key is not found the delete can
             // report true, so deleting an operator that is already gone does not fail.
-            InvalidPrimaryKeyCommandHandler<bool> ipkh = new InvalidPrimaryKeyCommandHandler<bool>(true, sc);
-            return ipkh.ExecuteAsync(cancellationToken);
+            InvalidPrimaryKeyCommandHandler<bool> invalidKeyHandler = new InvalidPrimaryKeyCommandHandler<bool>(true, handler);
+            return invalidKeyHandler.ExecuteAsync(cancellationToken);
         }
     }
 
