@@ -74,12 +74,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Managers
                 // The states are fetched outside the command handler, so this call does not get
                 // the default get handling that wraps the list request above; one batched request
                 // covers every listed controller.
-                var item = await this.componentStateService.GetComponentStatesAsync(this.smartService, items.Select(i => i.Id).ToArray(), cancellationToken).ConfigureAwait(false);
+                var states = await this.componentStateService.GetComponentStatesAsync(this.smartService, items.Select(i => i.Id).ToArray(), cancellationToken).ConfigureAwait(false);
                 foreach(var controllerFieldModel in items)
                 {
                     // A controller with no matching state keeps a null ComponentState rather than
                     // failing; if several states share an id, the first one wins.
-                    controllerFieldModel.ComponentState = item.FirstOrDefault(c => c.Id == controllerFieldModel.Id);
+                    controllerFieldModel.ComponentState = states.FirstOrDefault(c => c.Id == controllerFieldModel.Id);
                 }
             }
 
@@ -103,10 +103,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Managers
             {
                 // This is the same batched lookup as in the unfiltered list; both overloads must
                 // stay in step if the state merging changes.
-                var item = await this.componentStateService.GetComponentStatesAsync(this.smartService, items.Select(i => i.Id).ToArray(), cancellationToken).ConfigureAwait(false);
+                var states = await this.componentStateService.GetComponentStatesAsync(this.smartService, items.Select(i => i.Id).ToArray(), cancellationToken).ConfigureAwait(false);
                 foreach (var controllerFieldModel in items)
                 {
-                    controllerFieldModel.ComponentState = item.FirstOrDefault(c => c.Id == controllerFieldModel.Id);
+                    controllerFieldModel.ComponentState = states.FirstOrDefault(c => c.Id == controllerFieldModel.Id);
                 }
             }
 
