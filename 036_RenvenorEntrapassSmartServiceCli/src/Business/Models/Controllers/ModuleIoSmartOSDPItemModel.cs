@@ -46,17 +46,17 @@ public class ModuleIoSmartOSDPItemModel : DataComponentModel
 
        // Any other type, including ModuleOSDPItemModel with matching fields, compares unequal
        // here.
-       var temp = obj as ModuleIoSmartOSDPItemModel;
-       if(temp is null)
+       var other = obj as ModuleIoSmartOSDPItemModel;
+       if(other is null)
        {
            return false;
        }
 
        // Strings compare by value; two null serial numbers count as equal.
-       return IoSmartOSDPReaderAddress == temp.IoSmartOSDPReaderAddress &&
-           ReaderSerialNumber == temp.ReaderSerialNumber &&
-           ReaderClass == temp.ReaderClass &&
-           ReaderType == temp.ReaderType &&
-           ReaderAssociatedDoorId == temp.ReaderAssociatedDoorId;
+       return IoSmartOSDPReaderAddress == other.IoSmartOSDPReaderAddress &&
+           ReaderSerialNumber == other.ReaderSerialNumber &&
+           ReaderClass == other.ReaderClass &&
+           ReaderType == other.ReaderType &&
+           ReaderAssociatedDoorId == other.ReaderAssociatedDoorId;
     }
 }

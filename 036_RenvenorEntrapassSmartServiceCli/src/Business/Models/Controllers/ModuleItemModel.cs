@@ -28,10 +28,10 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
                 return false;
             }
 
-            ModuleItemModel mObject = obj as ModuleItemModel;
+            ModuleItemModel other = obj as ModuleItemModel;
             // The cast to object makes this a plain reference null check, so no == operator
             // overload on the type is used.
-            if ((System.Object)mObject == null)
+            if ((System.Object)other == null)
             {
                 return false;
             }
@@ -40,13 +40,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
             // DataComponentModel is ignored. Two nulls in the same nullable field match, but null
             // and a value do not. The serial number comparison is ordinal and case-sensitive.
             return
-                (this.ModuleSerialNumber == mObject.ModuleSerialNumber) &&
-                (this.ModuleClass == mObject.ModuleClass) &&
-                (this.ModuleType == mObject.ModuleType) &&
-                (this.ModuleAssociatedDoorId == mObject.ModuleAssociatedDoorId) &&
-                (this.ModuleReaderTemplateId == mObject.ModuleReaderTemplateId) && 
-                (this.ModuleTerminal1Usage == mObject.ModuleTerminal1Usage) &&
-                (this.ModuleTerminal2Usage == mObject.ModuleTerminal2Usage);
+                (this.ModuleSerialNumber == other.ModuleSerialNumber) &&
+                (this.ModuleClass == other.ModuleClass) &&
+                (this.ModuleType == other.ModuleType) &&
+                (this.ModuleAssociatedDoorId == other.ModuleAssociatedDoorId) &&
+                (this.ModuleReaderTemplateId == other.ModuleReaderTemplateId) && 
+                (this.ModuleTerminal1Usage == other.ModuleTerminal1Usage) &&
+                (this.ModuleTerminal2Usage == other.ModuleTerminal2Usage);
         }
     }
 }

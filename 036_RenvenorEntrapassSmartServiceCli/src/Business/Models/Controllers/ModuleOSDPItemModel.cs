@@ -46,17 +46,17 @@ public class ModuleOSDPItemModel : DataComponentModel
 
         // Any other type, including ModuleIoSmartOSDPItemModel with matching fields, compares
         // unequal here.
-        var temp = obj as ModuleOSDPItemModel;
-        if (temp is null)
+        var other = obj as ModuleOSDPItemModel;
+        if (other is null)
         {
             return false;
         }
 
         // Nullable ints are equal when both are null, so empty items match each other.
-        return OSDPReaderAddress == temp.OSDPReaderAddress &&
-               ReaderSerialNumber == temp.ReaderSerialNumber &&
-               ReaderClass == temp.ReaderClass &&
-               ReaderType == temp.ReaderType &&
-               ReaderAssociatedDoorId == temp.ReaderAssociatedDoorId;
+        return OSDPReaderAddress == other.OSDPReaderAddress &&
+               ReaderSerialNumber == other.ReaderSerialNumber &&
+               ReaderClass == other.ReaderClass &&
+               ReaderType == other.ReaderType &&
+               ReaderAssociatedDoorId == other.ReaderAssociatedDoorId;
     }
 }
