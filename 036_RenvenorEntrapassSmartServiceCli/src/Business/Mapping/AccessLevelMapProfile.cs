@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
+using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.AccessLevels;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 
@@ -112,7 +113,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             return new AccessLevelFieldModel
             {
                 Id = fields.Id,
-                Object = 1,
+                Object = (int)ComponentType.AccessLevelModel,
                 Description = fields.Description,
                 Description2 = fields.GetItemValue("DESCRIPTION2")
             };
