@@ -20,9 +20,8 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             // The collection maps are built by hand because the wrapper DTO holds its items in
             // ActionSchedulers rather than being a collection itself.
             CreateMap<ActionSchedulersDto, IEnumerable<ActionSchedulerModel>>().ConstructUsing(s => ToModel(s));
-            // Same wrapper as above, but it yields display items instead of editable ones, so the
-            // name ToModel2 only tells the element type apart.
-            CreateMap<ActionSchedulersDto, IEnumerable<ActionSchedulerFieldModel>>().ConstructUsing(s => ToModel2(s));
+            // Same wrapper as above, but it yields display items instead of editable ones.
+            CreateMap<ActionSchedulersDto, IEnumerable<ActionSchedulerFieldModel>>().ConstructUsing(s => ToFieldModels(s));
             CreateMap<ActionSchedulerDto, ActionSchedulerModel>()
                 .ForMember(d => d.Id, o => o.MapFrom(s => s.ActionSchedulerID))
                 .ForMember(d => d.OperatorId, o => o.MapFrom(s => s.FkActionOperator))
@@ -97,7 +96,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
             return arg.ActionSchedulers.Select(s => Map.Mapper.Map<ActionSchedulerModel>(s));
         }
 
-        private static IEnumerable<ActionSchedulerFieldModel> ToModel2(ActionSchedulersDto arg)
+        private static IEnumerable<ActionSchedulerFieldModel> ToFieldModels(ActionSchedulersDto arg)
         {
             return arg.ActionSchedulers.Select(s => Map.Mapper.Map<ActionSchedulerFieldModel>(s));
         }
