@@ -15,30 +15,30 @@ namespace Renvenor.Entrapass.SmartService.Commands
 {
     internal class ModifyOperatorRestCommand : BaseEntrapassRest<int>
     {
-        private readonly OperatorInfoDTO _operatorToAdd;
+        private readonly OperatorInfoDTO _operatorToModify;
         private readonly Guid _sessionKey;
 
-        public ModifyOperatorRestCommand(OperatorInfoDTO operatorToAdd, Guid sessionKey)
+        public ModifyOperatorRestCommand(OperatorInfoDTO operatorToModify, Guid sessionKey)
         {
-            _operatorToAdd = operatorToAdd;
+            _operatorToModify = operatorToModify;
             _sessionKey = sessionKey;
             // The caller's DTO is mutated, not copied, so its State stays "Modified" after this
             // command is built.
-            _operatorToAdd.State = "Modified";
+            _operatorToModify.State = "Modified";
         }
 
         internal override Task<int> Execute(CancellationToken ct, string endPoint)
         {
             // The body is the operator serialized as XML, matching the application/xml content
             // type below.
-            var si = SerializeWithoutNamespaces(_operatorToAdd);
+            var body = SerializeWithoutNamespaces(_operatorToModify);
             // The target resource is OperatorInfos/{Id}, so the DTO's Id selects which operator
             // the PUT replaces.
             var builder = QueryBuilder.Create(endPoint)
                 .ContentType("application/xml")
                 .Endpoint("OperatorInfos")
-                .Endpoint(_operatorToAdd.Id.ToString())
-                .Put(si)
+                .Endpoint(_operatorToModify.Id.ToString())
+                .Put(body)
                 .SessionKey(_sessionKey).NoBuiltinCache();
             var query = builder.ToQuery();
 
