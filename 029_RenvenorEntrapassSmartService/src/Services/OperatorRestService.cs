@@ -39,14 +39,14 @@ namespace Renvenor.Entrapass.SmartService.Services
         {
             // Mapping runs before the command is queued, so a bad entity fails before any request
             // is made.
-            var operatorEntity = EntityMapperService.ConvertBack<OperatorInfoDTO, OperatorInfo>(operatorToAdd);
-            return Command(() => new AddOperatorRestCommand(operatorEntity, sessionKey).Execute(ct, SmartServiceConfig.Endpoint));
+            var operatorDto = EntityMapperService.ConvertBack<OperatorInfoDTO, OperatorInfo>(operatorToAdd);
+            return Command(() => new AddOperatorRestCommand(operatorDto, sessionKey).Execute(ct, SmartServiceConfig.Endpoint));
         }
 
         public Task<int> ModifyOperator(CancellationToken ct, OperatorInfo operatorToModify, Guid sessionKey)
         {
-            var operatorEntity = EntityMapperService.ConvertBack<OperatorInfoDTO, OperatorInfo>(operatorToModify);
-            return Command(() => new ModifyOperatorRestCommand(operatorEntity, sessionKey).Execute(ct, SmartServiceConfig.Endpoint));
+            var operatorDto = EntityMapperService.ConvertBack<OperatorInfoDTO, OperatorInfo>(operatorToModify);
+            return Command(() => new ModifyOperatorRestCommand(operatorDto, sessionKey).Execute(ct, SmartServiceConfig.Endpoint));
         }
 
         /// <summary>
@@ -55,8 +55,8 @@ namespace Renvenor.Entrapass.SmartService.Services
         /// </summary>
         public Task<int> ModifyOperatorByLdapUniqueId(CancellationToken ct, OperatorInfo operatorToModify, Guid sessionKey)
         {
-            var operatorEntity = EntityMapperService.ConvertBack<OperatorInfoDTO, OperatorInfo>(operatorToModify);
-            return Command(() => new ModifyOperatorByLdapUniqueIdRestCommand(operatorEntity, sessionKey).Execute(ct, SmartServiceConfig.Endpoint));
+            var operatorDto = EntityMapperService.ConvertBack<OperatorInfoDTO, OperatorInfo>(operatorToModify);
+            return Command(() => new ModifyOperatorByLdapUniqueIdRestCommand(operatorDto, sessionKey).Execute(ct, SmartServiceConfig.Endpoint));
         }
 
         public Task DeleteOperator(CancellationToken ct, Guid sessionKey, int idOperator)
