@@ -84,7 +84,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         /// </summary>
         private static TenantGroupFieldModel ToTenantGroupFieldModel(SmartLinkDataRowDto fields)
         {
-            var dto = new TenantGroupFieldModel
+            var model = new TenantGroupFieldModel
             {
                 Id = fields.GetItemValue("PKDATA").ToInt32(),
                 ParentId = fields.GetItemValueOrDefault("FKParent", "0").ToInt32(),
@@ -102,7 +102,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 TenantList = null
             };
 
-            return dto;
+            return model;
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
         /// </summary>
         private static TenantFieldModel ToTenantFieldModel(SmartLinkDataRowDto fields)
         {
-            var dto = new TenantFieldModel
+            var model = new TenantFieldModel
             {
                 Id = fields.GetItemValue("PKDATA").ToInt32(),
                 ParentId = fields.GetItemValueOrDefault("FkParent", "0").ToInt32(),
@@ -167,7 +167,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Mapping
                 SecondPhoneOnSchedule = fields.GetItemValue("SecondPhoneOnSchedule").ToNullableBoolean()
             };
 
-            return dto;
+            return model;
         }
     }
 }
