@@ -41,9 +41,7 @@ namespace Renvenor.Entrapass.SmartService.Queries
                 () => string.Empty,
                 response =>
                 {
-                    var result = DeserializeWithoutNamespaces<OperatorInfoDTO, OperatorInfoDTO>(response.Stream);
-
-                    return result;
+                    return DeserializeWithoutNamespaces<OperatorInfoDTO, OperatorInfoDTO>(response.Stream);
                 });
         }
     }

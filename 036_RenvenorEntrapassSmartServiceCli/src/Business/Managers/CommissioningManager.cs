@@ -53,11 +53,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Managers
 
         public async Task<IEnumerable<CommissioningModel>> GetListAsync(int componentId, int? referenceId, CancellationToken cancellationToken)
         {
-            var commissioning = await commandHandler.GetDefaultGetCommandHandler(
+            return await commandHandler.GetDefaultGetCommandHandler(
                  ct => commissioningService.GetAsync(smartService, componentId, referenceId, ct))
                   .ExecuteAsync(cancellationToken).ConfigureAwait(false);
-
-            return commissioning;
         }
 
         /// <summary>

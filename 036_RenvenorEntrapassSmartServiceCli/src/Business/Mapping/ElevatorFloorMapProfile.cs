@@ -35,17 +35,15 @@ public class ElevatorFloorMapProfile : Profile
     public static IEnumerable<ElevatorFloorFieldModel> ToModel(ArrayOfSmartLinkDataRowDto dto)
     {
         // A null array or null Items yields an empty sequence; rows convert lazily on enumeration.
-        var enumerable = dto?.Items?.Select(ToModel)
-                         ?? Enumerable.Empty<ElevatorFloorFieldModel>();
-        return enumerable;
+        return dto?.Items?.Select(ToModel)
+               ?? Enumerable.Empty<ElevatorFloorFieldModel>();
     }
     public static IEnumerable<ElevatorFloorFieldModel> ToModel(ArrayOfLightComponentOfElevatorFloorDto dto)
     {
         // Goes through the global mapper, so this profile must be registered there before the
         // sequence is enumerated.
-        var enumerable = dto?.Items?.Select(item => Map.Mapper.Map<ElevatorFloorFieldModel>(item))
-                         ?? Enumerable.Empty<ElevatorFloorFieldModel>();
-        return enumerable;
+        return dto?.Items?.Select(item => Map.Mapper.Map<ElevatorFloorFieldModel>(item))
+               ?? Enumerable.Empty<ElevatorFloorFieldModel>();
     }
 
     

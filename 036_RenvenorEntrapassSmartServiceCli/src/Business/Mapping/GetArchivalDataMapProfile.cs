@@ -19,9 +19,8 @@ public class GetArchivalDataMapProfile: Profile
     {
         // A null array or null Items yields an empty sequence rather than null; the Select is
         // lazy, so rows convert when enumerated.
-        var enumerable = dto?.Items?.Select(ToModel)
-                         ?? Enumerable.Empty<ArchivalDataModel>();
-        return enumerable;
+        return dto?.Items?.Select(ToModel)
+               ?? Enumerable.Empty<ArchivalDataModel>();
     }
     
     /// <summary>

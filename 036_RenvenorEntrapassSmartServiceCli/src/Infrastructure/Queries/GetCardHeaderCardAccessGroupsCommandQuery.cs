@@ -19,14 +19,12 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
         /// </summary>
         public Task<ArrayOfSmartLinkDataRowDto> ExecuteAsync(ISystemBase system, string sessionKey, CancellationToken cancellationToken)
         {
-            var result = QueryBuilder.Create(system.Uri)
+            return QueryBuilder.Create(system.Uri)
                .Endpoint("CardAccessGroups")
                .SessionKey(sessionKey)
                .Get()
                .ToQuery()
                .SendAsync<ArrayOfSmartLinkDataRowDto>(cancellationToken);
-
-            return result;
         }
 
     }
