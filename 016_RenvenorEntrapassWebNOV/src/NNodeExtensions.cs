@@ -67,8 +67,8 @@ namespace Renvenor.Entrapass.Web.NOV
                     nodeWidth = target.CalculateOriginalDesiredWidth();
                     break;
                 case NBoxElement nBoxElement:
-                    var nB_meas = nBoxElement.GetMeasure();
-                    nodeWidth = addX ? (nBoxElement.X + nB_meas.Width) : nB_meas.Width;
+                    var measure = nBoxElement.GetMeasure();
+                    nodeWidth = addX ? (nBoxElement.X + measure.Width) : measure.Width;
                     break;
             }
 
@@ -94,8 +94,8 @@ namespace Renvenor.Entrapass.Web.NOV
                     nodeHeight = target.CalculateOriginalDesiredHeight();
                     break;
                 case NBoxElement nBoxElement:
-                    var nB_meas = nBoxElement.GetMeasure();
-                    nodeHeight = addY ? (nBoxElement.Y + nB_meas.Height) : nB_meas.Height;
+                    var measure = nBoxElement.GetMeasure();
+                    nodeHeight = addY ? (nBoxElement.Y + measure.Height) : measure.Height;
                     break;
             }
 
@@ -201,8 +201,8 @@ namespace Renvenor.Entrapass.Web.NOV
                     var child=childIterator.Current;
                     childWidth = GetNodeWidth(child);
 
-                    var u = NDockLayout.GetDockArea(child);
-                    switch (u)
+                    var dockArea = NDockLayout.GetDockArea(child);
+                    switch (dockArea)
                     {
                         case ENDockArea.Left:
                             sumWidthLeft += childWidth;
@@ -264,9 +264,9 @@ namespace Renvenor.Entrapass.Web.NOV
                 else
                 {
                     sumWidth += GetNodeWidth(nSplitter.Pane1.Content);
-                    var secondSiezd = GetNodeWidth(nSplitter.Pane2.Content);
+                    var pane2Width = GetNodeWidth(nSplitter.Pane2.Content);
                     // Vertical panes are stacked, so the wider one sets the width.
-                    sumWidth = secondSiezd > sumWidth ? secondSiezd : sumWidth;
+                    sumWidth = pane2Width > sumWidth ? pane2Width : sumWidth;
                 }
 
                 if (isHorizontal)
@@ -277,8 +277,8 @@ namespace Renvenor.Entrapass.Web.NOV
             }
             else if (node is NPairBox nPairBox)
             {
-                var box1 = GetNodeWidth(nPairBox.Box1);
-                var box2 = GetNodeWidth(nPairBox.Box2);
+                var box1Width = GetNodeWidth(nPairBox.Box1);
+                var box2Width = GetNodeWidth(nPairBox.Box2);
 
                 var orientation = nPairBox.BoxesRelation;
                 switch (orientation)
@@ -286,13 +286,13 @@ namespace Renvenor.Entrapass.Web.NOV
                     case ENPairBoxRelation.LeftRight:
                     case ENPairBoxRelation.NorthSouth:
                     case ENPairBoxRelation.SouthNorth:
-                        sumWidth = Math.Max(box1, box2);
+                        sumWidth = Math.Max(box1Width, box2Width);
                         break;
                     case ENPairBoxRelation.RightLeft:
                     default:
                         // Any relation not listed above is treated as side by side, with the
                         // spacing in between.
-                        sumWidth = box1 + nPairBox.Spacing + box2;
+                        sumWidth = box1Width + nPairBox.Spacing + box2Width;
                         break;
                 }
             }
@@ -367,8 +367,8 @@ namespace Renvenor.Entrapass.Web.NOV
                     var current = childIterator.Current;
                         childHeight = GetNodeHeight(current);
 
-                    var u = NDockLayout.GetDockArea(current);
-                    switch (u)
+                    var dockArea = NDockLayout.GetDockArea(current);
+                    switch (dockArea)
                     {
                         case ENDockArea.Top:
                             sumHeightTop += childHeight;
@@ -469,18 +469,18 @@ namespace Renvenor.Entrapass.Web.NOV
             }
             else if (node is NPairBox nPairBox)
             {
-                var item1 = GetNodeHeight(nPairBox.Box1);
-                var item2 = GetNodeHeight(nPairBox.Box2);
+                var box1Height = GetNodeHeight(nPairBox.Box1);
+                var box2Height = GetNodeHeight(nPairBox.Box2);
 
                 var orientation = nPairBox.BoxesRelation;
                 switch (orientation)
                 {
                     case ENPairBoxRelation.NorthSouth:
                     case ENPairBoxRelation.SouthNorth:
-                        sumHeight = item1 + nPairBox.Spacing + item2;
+                        sumHeight = box1Height + nPairBox.Spacing + box2Height;
                         break;
                     default:
-                        sumHeight = Math.Max(item1, item2);
+                        sumHeight = Math.Max(box1Height, box2Height);
                         break;
                 }
             }
