@@ -41,7 +41,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
         /// <summary>
         /// Only triangles accept separate side and base strokes. Any other shape throws.
         /// </summary>
-        public static NSymbol Create(CSymbolShape symbolShape, NSize size, NFill fill, NStroke stroke1, NStroke stroke2)
+        public static NSymbol Create(CSymbolShape symbolShape, NSize size, NFill fill, NStroke sideStroke, NStroke baseStroke)
         {
             switch (symbolShape)
             {
@@ -49,34 +49,33 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                 case CSymbolShape.TriangleDown:
                 case CSymbolShape.TriangleLeft:
                 case CSymbolShape.TriangleRight:
-                    return CSymbol.CreateTriangleSymbol(symbolShape, size, fill, stroke1, stroke2);
+                    return CSymbol.CreateTriangleSymbol(symbolShape, size, fill, sideStroke, baseStroke);
                 default:
                     throw new ArgumentOutOfRangeException("symbolShape", symbolShape, null);
             }
         }
         /// <summary>
-        /// stroke1 draws the two slanted sides and stroke2 draws the flat base. Both must be
+        /// sideStroke draws the two slanted sides and baseStroke draws the flat base. Both must be
         /// non-null, because their Width is read before any line is built.
         /// </summary>
-        private static NSymbol CreateTriangleSymbol(CSymbolShape symbolShape, NSize size, NFill fill, NStroke stroke1, NStroke stroke2)
+        private static NSymbol CreateTriangleSymbol(CSymbolShape symbolShape, NSize size, NFill fill, NStroke sideStroke, NStroke baseStroke)
         {
             NSymbol symbol = new NSymbol();
 
             List<NSymbolShape> shapes = new List<NSymbolShape>();
             List<NPoint> fillPoints = new List<NPoint>();
 
-            // y1 is half the width and is used as the apex x. x3 is half the height and is used as
-            // the apex y for left and right. For TriangleUp with size 10x8, the base runs from
-            // (0,8) to (10,8) and the apex is at (5,0).
-            var x1 = 0;
-            var y1 = size.Width / 2;
-            var x2 = size.Width;
-            var y2 = 0;
-            var x3 = size.Height / 2;
-            var y3 = size.Height;
+            // For TriangleUp with size 10x8, the base runs from (0,8) to (10,8) and the apex is at
+            // (5,0).
+            var left = 0;
+            var midX = size.Width / 2;
+            var right = size.Width;
+            var top = 0;
+            var midY = size.Height / 2;
+            var bottom = size.Height;
 
-            var w2 = stroke1.Width - 1;
-            var w3 = stroke2.Width - 1;
+            var sideOffset = sideStroke.Width - 1;
+            var baseOffset = baseStroke.Width - 1;
 
             Func<NPoint, bool, double, NPoint> OffsetPoint = (cs, isY, offset) =>
             {
@@ -85,10 +84,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             };
             // Each line gets its own clone of the stroke before its caps are set, so the caller's
             // stroke is left unchanged and shapes do not share one instance.
-            Func<NPoint, NPoint, NStroke, NSymbolShape> AddLineToSymbol = (p1, p2, swipe) =>
+            Func<NPoint, NPoint, NStroke, NSymbolShape> AddLineToSymbol = (p1, p2, stroke) =>
             {
                 var lineShape = new NLineSymbolShape(p1, p2);
-                lineShape.Stroke = (NStroke)swipe.DeepClone();
+                lineShape.Stroke = (NStroke)stroke.DeepClone();
                 lineShape.Stroke.StartCap = ENLineCap.Triangle;
                 lineShape.Stroke.EndCap = ENLineCap.Triangle;
                 return lineShape;
@@ -97,43 +96,43 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             switch (symbolShape)
             {
                 case CSymbolShape.TriangleUp:
-                    shapes.Add(AddLineToSymbol(new NPoint(x1, y3), new NPoint(x2, y3), stroke2));
-                    fillPoints.Add(OffsetPoint(new NPoint(x2, y3), false, -w3));
-                    shapes.Add(AddLineToSymbol(new NPoint(x1, y3), new NPoint(y1, y2), stroke1));
-                    fillPoints.Add(OffsetPoint(new NPoint(x1, y3), false, w2));
+                    shapes.Add(AddLineToSymbol(new NPoint(left, bottom), new NPoint(right, bottom), baseStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(right, bottom), false, -baseOffset));
+                    shapes.Add(AddLineToSymbol(new NPoint(left, bottom), new NPoint(midX, top), sideStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(left, bottom), false, sideOffset));
 
-                    shapes.Add(AddLineToSymbol(new NPoint(y1, y2), new NPoint(x2, y3), stroke1));
-                    fillPoints.Add(OffsetPoint(new NPoint(y1, y2), true, w2));
+                    shapes.Add(AddLineToSymbol(new NPoint(midX, top), new NPoint(right, bottom), sideStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(midX, top), true, sideOffset));
                     break;
                 case CSymbolShape.TriangleDown:
-                    shapes.Add(AddLineToSymbol(new NPoint(x1, y2), new NPoint(x2, y2), stroke2));
-                    fillPoints.Add(OffsetPoint(new NPoint(x2, y2), false, -w3));
+                    shapes.Add(AddLineToSymbol(new NPoint(left, top), new NPoint(right, top), baseStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(right, top), false, -baseOffset));
 
-                    shapes.Add(AddLineToSymbol(new NPoint(x1, y2), new NPoint(y1, y3), stroke1));
-                    fillPoints.Add(OffsetPoint(new NPoint(x1, y2), false, w2));
+                    shapes.Add(AddLineToSymbol(new NPoint(left, top), new NPoint(midX, bottom), sideStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(left, top), false, sideOffset));
 
-                    shapes.Add(AddLineToSymbol(new NPoint(y1, y3), new NPoint(x2, y2), stroke1));
-                    fillPoints.Add(OffsetPoint(new NPoint(y1, y3), true, -w2));
+                    shapes.Add(AddLineToSymbol(new NPoint(midX, bottom), new NPoint(right, top), sideStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(midX, bottom), true, -sideOffset));
                     break;
                 case CSymbolShape.TriangleLeft:
-                    shapes.Add(AddLineToSymbol(new NPoint(x2, y2), new NPoint(x2, y3), stroke2));
-                    fillPoints.Add(OffsetPoint(new NPoint(x2, y3), true, -w3));
+                    shapes.Add(AddLineToSymbol(new NPoint(right, top), new NPoint(right, bottom), baseStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(right, bottom), true, -baseOffset));
 
-                    shapes.Add(AddLineToSymbol(new NPoint(x2, y2), new NPoint(x1, x3), stroke1));
-                    fillPoints.Add(OffsetPoint(new NPoint(x2, y2), true, w2));
+                    shapes.Add(AddLineToSymbol(new NPoint(right, top), new NPoint(left, midY), sideStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(right, top), true, sideOffset));
 
-                    shapes.Add(AddLineToSymbol(new NPoint(x1, x3), new NPoint(x2, y3), stroke1));
-                    fillPoints.Add(OffsetPoint(new NPoint(x1, x3), false, w2));
+                    shapes.Add(AddLineToSymbol(new NPoint(left, midY), new NPoint(right, bottom), sideStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(left, midY), false, sideOffset));
                     break;
                 case CSymbolShape.TriangleRight:
-                    shapes.Add(AddLineToSymbol(new NPoint(x1, y2), new NPoint(x1, y3), stroke2));
-                    fillPoints.Add(OffsetPoint(new NPoint(x1, y3), true, -w3));
+                    shapes.Add(AddLineToSymbol(new NPoint(left, top), new NPoint(left, bottom), baseStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(left, bottom), true, -baseOffset));
 
-                    shapes.Add(AddLineToSymbol(new NPoint(x1, y2), new NPoint(x2, x3), stroke1));
-                    fillPoints.Add(OffsetPoint(new NPoint(x1, y2), true, w2));
+                    shapes.Add(AddLineToSymbol(new NPoint(left, top), new NPoint(right, midY), sideStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(left, top), true, sideOffset));
 
-                    shapes.Add(AddLineToSymbol(new NPoint(x2, x3), new NPoint(x1, y3), stroke1));
-                    fillPoints.Add(OffsetPoint(new NPoint(x2, x3), false, -w2));
+                    shapes.Add(AddLineToSymbol(new NPoint(right, midY), new NPoint(left, bottom), sideStroke));
+                    fillPoints.Add(OffsetPoint(new NPoint(right, midY), false, -sideOffset));
                     break;
             }
 
