@@ -123,7 +123,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             var symbolShape = CSymbolShape.TriangleDown;
             // The ratio scales the base width for up and down: a height of 10 with a ratio of 1.5
             // gives a 15 by 10 triangle.
-            var symbolWidth = new NSize(cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio, cTriangleBox.TriangleHeight);
+            var symbolSize = new NSize(cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio, cTriangleBox.TriangleHeight);
             switch (cTriangleBox.TriangleDirection)
             {
                 case 0://Down
@@ -131,14 +131,14 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                 case 1://left
                     // For left and right the base runs vertically, so the two sides swap and the
                     // same numbers give 10 by 15.
-                    symbolWidth = new NSize(cTriangleBox.TriangleHeight, cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio);
+                    symbolSize = new NSize(cTriangleBox.TriangleHeight, cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio);
                     symbolShape = CSymbolShape.TriangleLeft;
                     break;
                 case 2:// UP
                     symbolShape = CSymbolShape.TriangleUp;
                     break;
                 case 3:// right
-                    symbolWidth = new NSize(cTriangleBox.TriangleHeight, cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio);
+                    symbolSize = new NSize(cTriangleBox.TriangleHeight, cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio);
                     symbolShape = CSymbolShape.TriangleRight;
                     break;
             }
@@ -147,8 +147,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             var border = new NStroke(cTriangleBox.PerimeterBorderThickness, cTriangleBox.TriangleBorderColor);
             border.StartCap = ENLineCap.Triangle;
             border.EndCap = ENLineCap.Triangle;
-            var TransferPatternStroke = new NStroke(cTriangleBox.PerimeterBorderThickness, cTriangleBox.TriangleColor);
-            cTriangleBox.Symbol = CSymbol.Create(symbolShape, symbolWidth, new NColorFill(cTriangleBox.TriangleColor), border, TransferPatternStroke);
+            var baseStroke = new NStroke(cTriangleBox.PerimeterBorderThickness, cTriangleBox.TriangleColor);
+            cTriangleBox.Symbol = CSymbol.Create(symbolShape, symbolSize, new NColorFill(cTriangleBox.TriangleColor), border, baseStroke);
         }
 
     }
