@@ -221,17 +221,17 @@ public class CAutoCompleteComboBox : NAutoCompleteBox
 	/// </summary>
 	protected virtual void OverrideSearchString(bool showAll = false)
 	{
-		var lb = (INSearchableListBox)this.ListBox;
-		if (lb.SearchString == null)
+		var listBox = (INSearchableListBox)this.ListBox;
+		if (listBox.SearchString == null)
 		{
 			// Fills a missing search string from the current text, giving an empty array when
 			// there is no text.
-			lb.SearchString = String.IsNullOrEmpty(this.Text) ? new char[0] : this.Text.ToCharArray();
+			listBox.SearchString = String.IsNullOrEmpty(this.Text) ? new char[0] : this.Text.ToCharArray();
 		}
 		// An empty text or showAll replaces the search with "*", which lists every entry.
 		if (String.IsNullOrEmpty(this.Text) || showAll)
 		{
-			lb.SearchString = "*".ToCharArray();
+			listBox.SearchString = "*".ToCharArray();
 		}
 	}
 

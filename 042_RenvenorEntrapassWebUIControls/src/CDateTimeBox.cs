@@ -380,12 +380,12 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
         private void TitleButton_Changed(NEventArgs arg)
         {
-            var arg0 = arg.CurrentTargetNode.GetFirstAncestor<NCalendar>();
-            if (((NSingleVisiblePanel)arg0.Content).VisibleElement == arg0.YearPicker)
+            var calendar = arg.CurrentTargetNode.GetFirstAncestor<NCalendar>();
+            if (((NSingleVisiblePanel)calendar.Content).VisibleElement == calendar.YearPicker)
             {
-                var first = ((NLabel)((NYearPickerCell)arg0.YearPicker.GetFirstChild()).Content).Text;
-                var last = ((NLabel)((NYearPickerCell)arg0.YearPicker.GetLastChild()).Content).Text;
-                ((NLabel)arg0.Header.TitleButton.Content).Text = first + " - " + last;
+                var first = ((NLabel)((NYearPickerCell)calendar.YearPicker.GetFirstChild()).Content).Text;
+                var last = ((NLabel)((NYearPickerCell)calendar.YearPicker.GetLastChild()).Content).Text;
+                ((NLabel)calendar.Header.TitleButton.Content).Text = first + " - " + last;
             }
         }
 
@@ -456,18 +456,18 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
             ((NPairBox)this.timeSelectorContentHolder.Content.GetChildAt(this.timeSelectorContentHolder.Content.GetChildrenCount() - 2)).Box1.Visibility = ENVisibility.Collapsed;
             ((NPairBox)this.timeSelectorContentHolder.Content.GetLastChild()).Box1.Visibility = ENVisibility.Collapsed;
-            var minSecElement = ((NContentHolder)((NPairBox)this.timeSelectorContentHolder.Content.GetChildAt(this.timeSelectorContentHolder.Content.GetChildrenCount() - 2)).Box2).Content;
-            minSecElement.AddUserClass("CalendarNumericUpDown");
-            minSecElement.ParentNode.RemoveChild(minSecElement);
-            var min = new NPairBox(new NLabel(SR.Min) { TextAlignment = ENContentAlignment.MiddleCenter }, minSecElement) { BoxesRelation = ENPairBoxRelation.Box1AboveBox2 };
+            var minutesElement = ((NContentHolder)((NPairBox)this.timeSelectorContentHolder.Content.GetChildAt(this.timeSelectorContentHolder.Content.GetChildrenCount() - 2)).Box2).Content;
+            minutesElement.AddUserClass("CalendarNumericUpDown");
+            minutesElement.ParentNode.RemoveChild(minutesElement);
+            var min = new NPairBox(new NLabel(SR.Min) { TextAlignment = ENContentAlignment.MiddleCenter }, minutesElement) { BoxesRelation = ENPairBoxRelation.Box1AboveBox2 };
             ((NContentHolder)((NPairBox)this.timeSelectorContentHolder.Content.GetChildAt(this.timeSelectorContentHolder.Content.GetChildrenCount() - 2)).Box2).Content = min;
 
             ((NPairBox)this.timeSelectorContentHolder.Content.GetChildAt(this.timeSelectorContentHolder.Content.GetChildrenCount() - 2)).Box2.HorizontalPlacement = ENHorizontalPlacement.Left;
 
-            var minSecElement2 = ((NContentHolder)((NPairBox)this.timeSelectorContentHolder.Content.GetLastChild()).Box2).Content;
-            minSecElement2.AddUserClass("CalendarNumericUpDown");
-            minSecElement2.ParentNode.RemoveChild(minSecElement2);
-            var sec = new NPairBox(new NLabel(SR.Sec) { TextAlignment = ENContentAlignment.MiddleCenter }, minSecElement2) { BoxesRelation = ENPairBoxRelation.Box1AboveBox2 };
+            var secondsElement = ((NContentHolder)((NPairBox)this.timeSelectorContentHolder.Content.GetLastChild()).Box2).Content;
+            secondsElement.AddUserClass("CalendarNumericUpDown");
+            secondsElement.ParentNode.RemoveChild(secondsElement);
+            var sec = new NPairBox(new NLabel(SR.Sec) { TextAlignment = ENContentAlignment.MiddleCenter }, secondsElement) { BoxesRelation = ENPairBoxRelation.Box1AboveBox2 };
             ((NContentHolder)((NPairBox)this.timeSelectorContentHolder.Content.GetLastChild()).Box2).Content = sec;
 
             ((NPairBox)this.timeSelectorContentHolder.Content.GetLastChild()).Box2.HorizontalPlacement = ENHorizontalPlacement.Left;

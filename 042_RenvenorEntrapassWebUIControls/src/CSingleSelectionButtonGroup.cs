@@ -79,10 +79,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
     private void BindItems()
     {
-      foreach (var itemAux in items)
+      foreach (var item in items)
       {
-        mainLayout.Add(itemAux);
-        itemAux.CheckedChanged += Item_CheckedChanged;
+        mainLayout.Add(item);
+        item.CheckedChanged += Item_CheckedChanged;
       }
     }
 
@@ -92,22 +92,22 @@ namespace Renvenor.Entrapass.Web.UI.Controls
     /// </summary>
     private void Item_CheckedChanged(NValueChangeEventArgs arg)
     {
-      CSingleSelectionButton itemAux = (CSingleSelectionButton)arg.CurrentTargetNode;
+      CSingleSelectionButton changedItem = (CSingleSelectionButton)arg.CurrentTargetNode;
       if ((bool)arg.NewValue)
       {
-        SelectedItem = itemAux;
+        SelectedItem = changedItem;
         foreach (var item in items)
         {
-          if (itemAux != item) { item.Checked = false; }
+          if (changedItem != item) { item.Checked = false; }
         }
       }
       else
       {
         // If the selected item is unchecked, the lookup finds that same item and checks it again,
         // so the selection cannot be cleared by clicking it.
-        if (SelectedItem == itemAux)
+        if (SelectedItem == changedItem)
         {
-          var anotherSelectedItem = items.Where(i => itemAux == i).FirstOrDefault();
+          var anotherSelectedItem = items.Where(i => changedItem == i).FirstOrDefault();
           if (anotherSelectedItem != null)
           {
             anotherSelectedItem.Checked = true;

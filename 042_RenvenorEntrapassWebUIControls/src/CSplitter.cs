@@ -63,14 +63,14 @@ namespace Renvenor.Entrapass.Web.UI.Controls
     protected override void ArrangeContent(NRectangle ca)
     {
       base.ArrangeContent(ca);
-      var rc1 = this.Pane1.ArrangeSlot;
-      var rc2 = this.Pane2.ArrangeSlot;
+      var pane1Slot = this.Pane1.ArrangeSlot;
+      var pane2Slot = this.Pane2.ArrangeSlot;
       switch (Direction)
       {
         case ENHVDirection.RightToLeft:
         case ENHVDirection.BottomToTop:
-          this.Pane1.ArrangeSlot = rc2;
-          this.Pane2.ArrangeSlot = rc1;
+          this.Pane1.ArrangeSlot = pane2Slot;
+          this.Pane2.ArrangeSlot = pane1Slot;
           break;
       }
     }

@@ -117,9 +117,9 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 					{
 						// The current direction is passed to the sort, which returns the new
 						// direction to show in the header.
-						var d = table.Body.Sort(index.Value, (this as CTableHeaderCell).SortDirection == ColumnSortDirection.Ascending);
+						var newDirection = table.Body.Sort(index.Value, (this as CTableHeaderCell).SortDirection == ColumnSortDirection.Ascending);
 
-						header.SetSortDirection(this as CTableHeaderCell, d);
+						header.SetSortDirection(this as CTableHeaderCell, newDirection);
 					}
 				}
 			}

@@ -39,10 +39,10 @@ namespace Renvenor.Entrapass.Web.UI
 			// the reverse comparison, string.Equals(symbol), does not hold.
 			switch (obj)
 			{
-				case string obj2:
-					return obj2 == this.Text;
-				case FontSymbol obj2:
-					return this.Equals(obj2);
+				case string text:
+					return text == this.Text;
+				case FontSymbol symbol:
+					return this.Equals(symbol);
 			}
 
 			// Any other type falls back to reference equality, which is false for a non-FontSymbol
