@@ -219,10 +219,10 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Clients
                         if (groupMetaDatas != null)
                         {
                             var userPrincipal = (UserPrincipal)principal;
-                            var ud = (DirectoryEntry)userPrincipal.GetUnderlyingObject();
-                            var u = new RenvenorUserPrincipal(ud.Properties, groupPrincipal.SamAccountName);
-                            if (predicate == null || predicate(u.WhenChanged))
-                                currentGroupUsers.Add(u);
+                            var userEntry = (DirectoryEntry)userPrincipal.GetUnderlyingObject();
+                            var user = new RenvenorUserPrincipal(userEntry.Properties, groupPrincipal.SamAccountName);
+                            if (predicate == null || predicate(user.WhenChanged))
+                                currentGroupUsers.Add(user);
                         }
                         break;
                     default:
@@ -323,8 +323,8 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Clients
                                                        // is dropped by TrimNull rather than mapped.
                                                        if (userPrincipal == null)
                                                            return null;
-                                                       var ud = (DirectoryEntry)userPrincipal.GetUnderlyingObject();
-                                                       currentGroupUser = new RenvenorUserPrincipal(ud.Properties, groupPrincipal.SamAccountName);
+                                                       var userEntry = (DirectoryEntry)userPrincipal.GetUnderlyingObject();
+                                                       currentGroupUser = new RenvenorUserPrincipal(userEntry.Properties, groupPrincipal.SamAccountName);
                                                    }
 
                                                    currentGroupUser.InjectMetaData(joinResult.MetaData);

@@ -293,15 +293,15 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
                 switch (p.StructuralObjectClass)
                 {
                     case "group":
-                        var gp = p as GroupPrincipal;
-                        if (!ancestorGroups.Add(gp.DistinguishedName))
+                        var childGroup = p as GroupPrincipal;
+                        if (!ancestorGroups.Add(childGroup.DistinguishedName))
                         {
                             break;
                         }
 
-                        var mds = GetGroupMetaDatas(ldapConnection, gp, predicate);
-                        allSubGroupsUsers.AddRange(GetUsersFromGroupRecursively(context, ldapConnection, gp, mds, predicate, ancestorGroups));
-                        ancestorGroups.Remove(gp.DistinguishedName);
+                        var childGroupMetaDatas = GetGroupMetaDatas(ldapConnection, childGroup, predicate);
+                        allSubGroupsUsers.AddRange(GetUsersFromGroupRecursively(context, ldapConnection, childGroup, childGroupMetaDatas, predicate, ancestorGroups));
+                        ancestorGroups.Remove(childGroup.DistinguishedName);
                         break;
 
                     case "user":
@@ -406,14 +406,14 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
 
                     if (user == null)
                     {
-                        var up = UserPrincipal.FindByIdentity(context, IdentityType.DistinguishedName, joinResult.MetaData.UserDistinguishedName);
+                        var userPrincipal = UserPrincipal.FindByIdentity(context, IdentityType.DistinguishedName, joinResult.MetaData.UserDistinguishedName);
 
-                        if (up == null)
+                        if (userPrincipal == null)
                         {
                             return null;
                         }
 
-                        user = new RenvenorUserPrincipal(((DirectoryEntry)up.GetUnderlyingObject()).Properties, groupPrincipal.SamAccountName);
+                        user = new RenvenorUserPrincipal(((DirectoryEntry)userPrincipal.GetUnderlyingObject()).Properties, groupPrincipal.SamAccountName);
                     }
 
                     user.InjectMetaData(joinResult.MetaData);
