@@ -39,11 +39,11 @@ namespace Renvenor.Entrapass.Business.Services
         /// </summary>
         public async Task Log(CancellationToken ct, string log)
         {
-            var l = new SmartlinkLogAndEvent { LogDescription = log };
+            var logAndEvent = new SmartlinkLogAndEvent { LogDescription = log };
 
             var sessionKey = await GetIdentitySessionKey(ct);
             if (sessionKey != default(System.Guid))
-                await _eventsClient.LogAndEvents(ct, l, sessionKey);
+                await _eventsClient.LogAndEvents(ct, logAndEvent, sessionKey);
         }
 
         #endregion

@@ -13,7 +13,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Extensions
         /// </summary>
         public static EntrapassLdapIdentity ToEntrapassLdapIdentity(this Operator op, string loginName, bool isValid = true)
         {
-            var inst = new EntrapassLdapIdentity
+            var identity = new EntrapassLdapIdentity
                            {
                                LoginName = loginName,
                                IsValid = isValid,
@@ -24,8 +24,8 @@ namespace Renvenor.Entrapass.Ldap.Business.Extensions
 
             // Account settings go through SetAccountSettings rather than an initializer, so any
             // logic that method applies runs on the new identity.
-            inst.SetAccountSettings(op.AccountSettings);
-            return inst;
+            identity.SetAccountSettings(op.AccountSettings);
+            return identity;
         }
 
         #endregion

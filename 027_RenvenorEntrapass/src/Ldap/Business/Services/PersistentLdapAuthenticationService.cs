@@ -29,11 +29,11 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
         #region Private methods
         private async Task<SmartServiceCredentialInfo> GetSmartServiceCredentials(CancellationToken ct)
         {
-            var res = await _smartServiceCredentialsService.RetrieveCredentials(ct);
+            var credentials = await _smartServiceCredentialsService.RetrieveCredentials(ct);
             // The endpoint is set on the shared static config every time credentials are read, so
             // the client targets the stored endpoint before any login call is made.
-            SmartServiceConfig.SetEndpoint(res.ApiEndpoint);
-            return res;
+            SmartServiceConfig.SetEndpoint(credentials.ApiEndpoint);
+            return credentials;
         }
         #endregion
 
@@ -49,8 +49,8 @@ namespace Renvenor.Entrapass.Ldap.Business.Services
             if (context != null) return context as EntrapassLdapIdentity;
 
             var credentials = await GetSmartServiceCredentials(ct);
-            var res = await _loginService.LoginWithoutEncryption(ct, credentials.Username, credentials.Password);
-            var result = res.ToEntrapassLdapIdentity(credentials.Username, true);
+            var loggedInOperator = await _loginService.LoginWithoutEncryption(ct, credentials.Username, credentials.Password);
+            var result = loggedInOperator.ToEntrapassLdapIdentity(credentials.Username, true);
             // Storing the identity here is what lets later calls skip the login.
             await _identityContext.SetContext(ct, result);
 

@@ -78,7 +78,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
 
         public async Task Synchronize(CancellationToken externalCancellationToken)
         {
-            var syncacrionId = 0;
+            var processedActionCount = 0;
             var totalActionCount = 1;
             var syncedActionCount = 0;
             LdapOperator iOperator = null;
@@ -113,7 +113,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
                         return;
                     }
 
-                    SetCurrentStatus(SynchronizationState.InProgress, syncacrionId, syncedActionCount, totalActionCount);
+                    SetCurrentStatus(SynchronizationState.InProgress, processedActionCount, syncedActionCount, totalActionCount);
 
                     var connectedToSmartlink = false;
 
@@ -137,11 +137,11 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
                     // the run still records a new sync date.
                     totalActionCount = ldapOperators.Length;
 
-                    SetCurrentStatus(SynchronizationState.InProgress, syncacrionId, syncedActionCount, totalActionCount);
+                    SetCurrentStatus(SynchronizationState.InProgress, processedActionCount, syncedActionCount, totalActionCount);
 
-                    for (syncacrionId = 0; syncacrionId < totalActionCount; syncacrionId++)
+                    for (processedActionCount = 0; processedActionCount < totalActionCount; processedActionCount++)
                     {
-                        iOperator = ldapOperators[syncacrionId];
+                        iOperator = ldapOperators[processedActionCount];
 
                         currentOperatorInfo = MapLdapOperatorToOperatorInfo(_ldapConfiguration.ActiveDirectoryId, iOperator);
 
@@ -154,14 +154,14 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
                                 currentOperation = "Delete";
                                 await _operatorService.DeleteOperator(externalCancellationTokenDisposable.Token, _ldapConfiguration.ActiveDirectoryId, currentOperatorInfo.LdapUniqueId);
 
-                                SetCurrentStatus(SynchronizationState.InProgress, syncacrionId, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, currentOperation: currentOperation);
+                                SetCurrentStatus(SynchronizationState.InProgress, processedActionCount, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, currentOperation: currentOperation);
                             }
                             else
                             {
                                 currentOperation = "Modify";
                                 var renvenorOperatorId = await _operatorService.ModifyOperatorByLdapUniqueId(externalCancellationTokenDisposable.Token, currentOperatorInfo);
 
-                                SetCurrentStatus(SynchronizationState.InProgress, syncacrionId, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, currentOperation: currentOperation);
+                                SetCurrentStatus(SynchronizationState.InProgress, processedActionCount, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, currentOperation: currentOperation);
 
                                 // An id of 0 from the modify call means there is no operator to
                                 // attach a picture to, so the picture step is skipped, as it is
@@ -185,7 +185,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
                                     await _operatorService.SaveOperatorPicture(externalCancellationTokenDisposable.Token, renvenorOperatorId, iOperator.Picture.ConvertToStream(), iOperator.Picture.GetImageExtension());
                                 }
 
-                                SetCurrentStatus(SynchronizationState.InProgress, syncacrionId, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, currentOperation: currentOperation);
+                                SetCurrentStatus(SynchronizationState.InProgress, processedActionCount, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, currentOperation: currentOperation);
                             }
                         }
                         catch (EntrapassException e)
@@ -195,29 +195,29 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
                             // EntrapassException is left out and the loop goes on to the next one.
                             syncedActionCount++;
 
-                            SetCurrentStatus(SynchronizationState.InProgress, syncacrionId, syncedActionCount, totalActionCount, "Unable to send the operator to smartlink, skip.", currentOperatorInfo, currentOperation, e);
+                            SetCurrentStatus(SynchronizationState.InProgress, processedActionCount, syncedActionCount, totalActionCount, "Unable to send the operator to smartlink, skip.", currentOperatorInfo, currentOperation, e);
                         }
                         catch (RestException e)
                         {
                             // A RestException means the API itself cannot be reached, so the whole
                             // run stops; the outer handler then reports Fail again with the same
                             // counters.
-                            SetCurrentStatus(SynchronizationState.Fail, syncacrionId, syncedActionCount, totalActionCount, "Unable to contact the smartlink API", currentOperatorInfo, currentOperation, e);
+                            SetCurrentStatus(SynchronizationState.Fail, processedActionCount, syncedActionCount, totalActionCount, "Unable to contact the smartlink API", currentOperatorInfo, currentOperation, e);
                             throw;
                         }
 
                         // A plain progress summary every tenth operator (10, 20, ...) clears the
                         // current operator fields; index 0 is skipped because a summary was just
                         // sent for it.
-                        if (syncacrionId != 0 && syncacrionId % 10 == 0)
+                        if (processedActionCount != 0 && processedActionCount % 10 == 0)
                         {
-                            SetCurrentStatus(SynchronizationState.InProgress, syncacrionId, syncedActionCount, totalActionCount);
+                            SetCurrentStatus(SynchronizationState.InProgress, processedActionCount, syncedActionCount, totalActionCount);
                         }
                     }
 
                     // After the loop the processed count equals the total, so the final Success
                     // summary reads as complete, e.g. 25 of 25.
-                    syncacrionId = totalActionCount;
+                    processedActionCount = totalActionCount;
 
                     // The date is stored only when every operator was handled or skipped; a
                     // failure or cancel leaves the old date, so the next run fetches the same
@@ -234,17 +234,17 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
             }
             catch (ObjectDisposedException e)
             {
-                SetCurrentStatus(SynchronizationState.Interupted, syncacrionId, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, error: e);
+                SetCurrentStatus(SynchronizationState.Interupted, processedActionCount, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, error: e);
                 return;
             }
             catch (TaskCanceledException e)
             {
-                SetCurrentStatus(SynchronizationState.Interupted, syncacrionId, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, error: e);
+                SetCurrentStatus(SynchronizationState.Interupted, processedActionCount, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, error: e);
                 return;
             }
             catch (Exception e)
             {
-                SetCurrentStatus(SynchronizationState.Fail, syncacrionId, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, error: e);
+                SetCurrentStatus(SynchronizationState.Fail, processedActionCount, syncedActionCount, totalActionCount, currentOperator: currentOperatorInfo, error: e);
                 return;
             }
             finally
@@ -255,7 +255,7 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
             }
 
             // Reached only when no exception was caught, because every catch returns.
-            SetCurrentStatus(SynchronizationState.Success, syncacrionId, syncedActionCount, totalActionCount);
+            SetCurrentStatus(SynchronizationState.Success, processedActionCount, syncedActionCount, totalActionCount);
         }
 
         private OperatorInfo MapLdapOperatorToOperatorInfo(int activeDirectoryId, LdapOperator ldapOperator)

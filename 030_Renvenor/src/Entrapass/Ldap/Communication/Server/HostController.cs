@@ -49,16 +49,16 @@ namespace Renvenor.Entrapass.Ldap.Communication.Server
 
                 // Hosting an existing object requires the Single instance mode declared on
                 // LdapService.
-                var svh = new ServiceHost(this, new Uri(baseAdress));
+                var serviceHost = new ServiceHost(this, new Uri(baseAdress));
                 // Infinite timeouts keep an idle client session and its callback channel open.
                 var netNamedPipeBinding = new NetNamedPipeBinding { ReceiveTimeout = TimeSpan.MaxValue, SendTimeout = TimeSpan.MaxValue };
-                svh.AddServiceEndpoint(typeof(ILdapService), netNamedPipeBinding, endpoint.Endpoints[0].Address.Segments.Last());
+                serviceHost.AddServiceEndpoint(typeof(ILdapService), netNamedPipeBinding, endpoint.Endpoints[0].Address.Segments.Last());
 
                 // Only these two exceptions are logged; any other Open failure leaves the
                 // constructor.
                 try
                 {
-                    svh.Open();
+                    serviceHost.Open();
                 }
                 catch (CommunicationObjectFaultedException cofe)
                 {
