@@ -169,12 +169,12 @@ namespace Renvenor.Entrapass.WebDeploy.Business
 
                 if (configDoc.Root != null)
                 {
-                    var appsets = configDoc.Root.Element("appSettings");
+                    var appSettings = configDoc.Root.Element("appSettings");
 
-                    if (appsets != null)
+                    if (appSettings != null)
                     {
                         // Descendants, not Elements, so nested nodes are scanned too.
-                        var configs = appsets.Descendants().ToList();
+                        var configs = appSettings.Descendants().ToList();
 
                         if (configs.Count == 0)
                         {
@@ -187,8 +187,8 @@ namespace Renvenor.Entrapass.WebDeploy.Business
                                 // First throws when no add element has key EndPointAddress, and
                                 // .Value throws when an element has no key attribute. Either case
                                 // is logged and the write is skipped.
-                                var el = configs.First(e => e.Name == "add" && e.Attribute("key").Value == "EndPointAddress");
-                                el.Attribute("value").Value = srvSecurity + "://" + fullUrl + "/" + srvName;
+                                var endPointElement = configs.First(e => e.Name == "add" && e.Attribute("key").Value == "EndPointAddress");
+                                endPointElement.Attribute("value").Value = srvSecurity + "://" + fullUrl + "/" + srvName;
                             }
                             catch (Exception ex)
                             {
