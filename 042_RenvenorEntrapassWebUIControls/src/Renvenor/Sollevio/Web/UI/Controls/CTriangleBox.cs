@@ -126,18 +126,18 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             var symbolSize = new NSize(cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio, cTriangleBox.TriangleHeight);
             switch (cTriangleBox.TriangleDirection)
             {
-                case 0://Down
+                case CTriangle.Direction.Down:
                     break;
-                case 1://left
+                case CTriangle.Direction.Left:
                     // For left and right the base runs vertically, so the two sides swap and the
                     // same numbers give 10 by 15.
                     symbolSize = new NSize(cTriangleBox.TriangleHeight, cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio);
                     symbolShape = CSymbolShape.TriangleLeft;
                     break;
-                case 2:// UP
+                case CTriangle.Direction.Up:
                     symbolShape = CSymbolShape.TriangleUp;
                     break;
-                case 3:// right
+                case CTriangle.Direction.Right:
                     symbolSize = new NSize(cTriangleBox.TriangleHeight, cTriangleBox.TriangleHeight * cTriangleBox.TriangleHeightToWidthRatio);
                     symbolShape = CSymbolShape.TriangleRight;
                     break;
