@@ -79,8 +79,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
             Func<NPoint, bool, double, NPoint> OffsetPoint = (cs, isY, offset) =>
             {
-                var p = new NPoint(cs.X, cs.Y);
-                return p;
+                return new NPoint(cs.X, cs.Y);
             };
             // Each line gets its own clone of the stroke before its caps are set, so the caller's
             // stroke is left unchanged and shapes do not share one instance.

@@ -122,9 +122,7 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Extensions
             {
                 var largeIntegerToAdDateTime = new ADDateTime(GetLargeInteger(LdapAttributes.PwdLastSet));
 
-                var dateTime = largeIntegerToAdDateTime.AsDateTime;
-
-                return dateTime;
+                return largeIntegerToAdDateTime.AsDateTime;
             }
         }
 
@@ -133,9 +131,8 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Extensions
             get
             {
                 var adDateTime = new ADDateTime(GetLargeInteger(LdapAttributes.AccountExpires));
-                var dateTime = adDateTime.AsDateTime;
 
-                return dateTime;
+                return adDateTime.AsDateTime;
             }
         }
 

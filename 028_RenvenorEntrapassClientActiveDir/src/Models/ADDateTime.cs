@@ -84,9 +84,7 @@ namespace Renvenor.Entrapass.Client.ActiveDirectory.Models
                 var rawTicks = GetLongFromLargeInteger(adsLargeInteger);
                 // Integer division truncates toward zero, e.g. -36288000000000 / -864000000000 =
                 // 42 days.
-                var val = rawTicks/AdLargeIntegerToFriendlyValueMultiplier;
-
-                return val;
+                return rawTicks/AdLargeIntegerToFriendlyValueMultiplier;
             }
             catch (Exception ex)
             {

@@ -199,8 +199,7 @@ namespace Renvenor.Entrapass.Ldap.Interop
         {
             // The replay subject always holds a value, so this completes at once with the latest
             // non-keep-alive status, or null if none was sent yet.
-            var last = await _lastNotificationSubject.FirstOrDefaultAsync();
-            return last;
+            return await _lastNotificationSubject.FirstOrDefaultAsync();
         }
 
         public void RaiseServiceStarted()

@@ -14,8 +14,7 @@ namespace Renvenor.Entrapass.Business.EntityMapping
             if (obj == null)
                 return null;
 
-            RestException ex = new RestException(obj.Value, obj.StatusCode);
-            return ex;
+            return new RestException(obj.Value, obj.StatusCode);
         }
 
         public ExceptionRestResponse ConvertBack(RestException obj)

@@ -32,8 +32,7 @@ namespace Renvenor.Entrapass.Business.Services
         /// </summary>
         public async Task<EntrapassSystemInfo> GetIsManagedAccess(CancellationToken ct)
         {
-            var ret = await _systemInfoService.GetIsManagedAccess(ct);
-            return ret;
+            return await _systemInfoService.GetIsManagedAccess(ct);
         }
 
         #endregion

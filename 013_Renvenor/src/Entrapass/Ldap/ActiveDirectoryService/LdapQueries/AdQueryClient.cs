@@ -156,15 +156,11 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
         {
             if (_isOperator)
             {
-                var list = AllOperators.Where(p => DeletedOperators.All(p2 => p2.LdapUniqueId != p.LdapUniqueId));
-
-                UpdatedOperators = list;
+                UpdatedOperators = AllOperators.Where(p => DeletedOperators.All(p2 => p2.LdapUniqueId != p.LdapUniqueId));
             }
             else
             {
-                var ba = AllCards.Where(p => DeletedCards.All(p2 => p2.LdapId.ToString() != p.LdapUniqueId));
-
-                UpdatedCards = ba;
+                UpdatedCards = AllCards.Where(p => DeletedCards.All(p2 => p2.LdapId.ToString() != p.LdapUniqueId));
             }
         }
 
@@ -265,8 +261,7 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
 
             foreach (var renvenorUserPrincipal in flatListOfOperators)
             {
-                var ua = MapUserPrincipalToLdapOperator(renvenorUserPrincipal, activeDirectoryId, domainName, maxPasswordAge, lockoutThreshold);
-                operators.Add(ua);
+                operators.Add(MapUserPrincipalToLdapOperator(renvenorUserPrincipal, activeDirectoryId, domainName, maxPasswordAge, lockoutThreshold));
             }
 
             AllOperators = operators.AsEnumerable();
