@@ -118,14 +118,14 @@ namespace Renvenor.Entrapass.WebDeploy.Business
 
                 LogHelper.WriteLog("Starting RegisterIIS process located in " + processPath);
 
-                var p = Process.Start(new ProcessStartInfo
+                var process = Process.Start(new ProcessStartInfo
                     {
                         FileName = processPath,
                         Arguments = "-i"
                     });
                 // Waits at most 30 s and never reads the exit code, so "IIS registered." is logged
                 // even on timeout or failure.
-                p.WaitForExit(30000);
+                process.WaitForExit(30000);
                 LogHelper.WriteLog("IIS registered.");
             }
             catch

@@ -283,12 +283,12 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
             var allSubGroupsUsers = new List<RenvenorUserPrincipal>();
             var currentGroupUsers = new List<RenvenorUserPrincipal>();
 
-            foreach (var p in groupPrincipal.Members)
+            foreach (var principal in groupPrincipal.Members)
             {
-                switch (p.StructuralObjectClass)
+                switch (principal.StructuralObjectClass)
                 {
                     case "group":
-                        var childGroup = p as GroupPrincipal;
+                        var childGroup = principal as GroupPrincipal;
                         if (!ancestorGroups.Add(childGroup.DistinguishedName))
                         {
                             break;
@@ -305,7 +305,7 @@ namespace Renvenor.Entrapass.Ldap.ActiveDirectoryService.LdapQueries
                             break;
                         }
 
-                        var user = new RenvenorUserPrincipal(((DirectoryEntry)(p as UserPrincipal).GetUnderlyingObject()).Properties, groupPrincipal.SamAccountName);
+                        var user = new RenvenorUserPrincipal(((DirectoryEntry)(principal as UserPrincipal).GetUnderlyingObject()).Properties, groupPrincipal.SamAccountName);
 
                         if (predicate == null || predicate.Invoke(user.WhenChanged))
                         {
