@@ -122,17 +122,16 @@ namespace Renvenor.Entrapass.Web.UI.Controls.FilterSeach.QuickFilter
 			{
 				return;
 			}
-			if (!((NInputElement)(NWidget)(object)args.CurrentTargetNode).Enabled)
+			if (!((NInputElement)args.CurrentTargetNode).Enabled)
 			{
 				return;
 			}
 			args.Cancel = true;
 			// Both coordinates take the button's Y; the second is its bottom edge, so the menu
 			// opens just under the button.
-			NPoint nPoint = new NPoint(this.quickFilterButton.Y, this.quickFilterButton.Y + this.quickFilterButton.DesiredHeight);
-			NPoint nPoint2;
-			this.quickFilterButton.TryLocalToScreen(nPoint, out nPoint2);
-			this.quickFilterMenu.DisplayContextMenu(args.CurrentTargetNode, nPoint2, ContextMenuControl.ContextMenuPositionEnum.None);
+			NPoint localPoint = new NPoint(this.quickFilterButton.Y, this.quickFilterButton.Y + this.quickFilterButton.DesiredHeight);
+			this.quickFilterButton.TryLocalToScreen(localPoint, out NPoint screenPoint);
+			this.quickFilterMenu.DisplayContextMenu(args.CurrentTargetNode, screenPoint, ContextMenuControl.ContextMenuPositionEnum.None);
 		}
 
 		/// <summary>
@@ -141,14 +140,14 @@ namespace Renvenor.Entrapass.Web.UI.Controls.FilterSeach.QuickFilter
 		/// </summary>
 		private void QuickFilterMenu_FilterClick(object sender, ContextMenuFilterEventArgs e)
 		{
-			int? num = e.Items?.Count((ContextMenuItemModel menutItem) => menutItem.IsChecked.GetValueOrDefault());
-			if (!num.HasValue)
+			int? checkedCount = e.Items?.Count((ContextMenuItemModel menuItem) => menuItem.IsChecked.GetValueOrDefault());
+			if (!checkedCount.HasValue)
 			{
 				this.CountVisibility(ENVisibility.Collapsed);
 			}
 			else
 			{
-				this.countLabel.Text = $"({num.Value})";
+				this.countLabel.Text = $"({checkedCount.Value})";
 				this.CountVisibility(ENVisibility.Visible);
 			}
 			this.Filtered?.Invoke(this, e);
@@ -174,33 +173,33 @@ namespace Renvenor.Entrapass.Web.UI.Controls.FilterSeach.QuickFilter
 			if (visibility == ENVisibility.Visible)
 			{
 				this.countLabel.Visibility = ENVisibility.Visible;
-				((NElement)this.quickFilterButton).AddUserClass("Active", false);
+				this.quickFilterButton.AddUserClass("Active", false);
 			}
 			else
 			{
 				this.countLabel.Visibility = ENVisibility.Collapsed;
-				((NElement)this.quickFilterButton).RemoveUserClass("Active");
+				this.quickFilterButton.RemoveUserClass("Active");
 			}
 		}
 
 		private void InitializeComponents()
 		{
-			QuickFilterControl quickFilterControl = this;
-			NStackPanel nStackPanel = new NStackPanel();
-			nStackPanel.Direction = ENHVDirection.LeftToRight;
-			quickFilterControl.quickFilterButtonPanel = nStackPanel;
+			this.quickFilterButtonPanel = new NStackPanel
+			{
+				Direction = ENHVDirection.LeftToRight
+			};
 			this.textLabel = new NLabel(SR.QuickFilter);
-			((NCompositeWidget<NWidget>)this.quickFilterButtonPanel).Add((NWidget)(object)this.textLabel);
+			this.quickFilterButtonPanel.Add(this.textLabel);
 			this.countLabel = new NLabel
 			{
 				Visibility = ENVisibility.Collapsed
 			};
-			((NCompositeWidget<NWidget>)this.quickFilterButtonPanel).Add((NWidget)(object)this.countLabel);
-			QuickFilterControl quickFilterControl2 = this;
-			NSymbolButton nSymbolButton = new NSymbolButton(this.quickFilterButtonPanel);
-			((NElement)nSymbolButton).UserClass = "QuickFilterButton";
-			nSymbolButton.SymbolContentRelation = ENSymbolContentRelation.SymbolBeforeContent;
-			quickFilterControl2.quickFilterButton = nSymbolButton;
+			this.quickFilterButtonPanel.Add(this.countLabel);
+			this.quickFilterButton = new NSymbolButton(this.quickFilterButtonPanel)
+			{
+				UserClass = "QuickFilterButton",
+				SymbolContentRelation = ENSymbolContentRelation.SymbolBeforeContent
+			};
 		}
 
 		public void CreateQuickFilter()
@@ -210,7 +209,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.FilterSeach.QuickFilter
 			this.quickFilterMenu.Click += this.QuickFilterMenu_Click;
 			this.quickFilterMenu.ClearClick += this.QuickFilterMenu_ClearClick;
 			this.quickFilterMenu.FilterClick += this.QuickFilterMenu_FilterClick;
-			((NInputElement)this.quickFilterButton).MouseDown += ShowContextMenuOnLeftClick;
+			this.quickFilterButton.MouseDown += ShowContextMenuOnLeftClick;
 			// The count starts at "(0)" and is visible, so a fresh filter already shows zero
 			// ticked items.
 			this.countLabel.Text = "(0)";
