@@ -76,25 +76,23 @@ namespace Renvenor.Entrapass.Web.UI.Controls.FadeControl
 
 		private void InitializeComponents()
 		{
-			FadePanelControl fadePanelControl = this;
-			NLabel nLabel = new NLabel(this.text);
-			((NBoxElement)nLabel).PreferredWidth = 200.0;
-			nLabel.TextWrapMode = ENTextWrapMode.WordWrap;
-			nLabel.TextAlignment = ENContentAlignment.MiddleCenter;
-			fadePanelControl.messageLabel = nLabel;
-			FadePanelControl fadePanelControl2 = this;
-			NDockPanel nDockPanel = new NDockPanel
+			this.messageLabel = new NLabel(this.text)
 			{
-				Visibility = ENVisibility.Collapsed
+				PreferredWidth = 200.0,
+				TextWrapMode = ENTextWrapMode.WordWrap,
+				TextAlignment = ENContentAlignment.MiddleCenter
 			};
-			((NElement)nDockPanel).UserClass = "GreyBox";
-			((NBoxElement)nDockPanel).Y = 25.0;
-			((NBoxElement)nDockPanel).Padding = new NMargins(15.0);
-			fadePanelControl2.mainPanel = nDockPanel;
-			((NElement)this.mainPanel).SetFx(NBoxElement.WidthProperty, "DesiredWidth");
-			((NElement)this.mainPanel).SetFx(NBoxElement.HeightProperty, "DesiredHeight");
-			((NElement)this.mainPanel).SetFx(NBoxElement.XProperty, "$Parent.Width/2 - Width/2");
-			this.mainPanel.Add((NWidget)(object)this.messageLabel, ENDockArea.Center);
+			this.mainPanel = new NDockPanel
+			{
+				Visibility = ENVisibility.Collapsed,
+				UserClass = "GreyBox",
+				Y = 25.0,
+				Padding = new NMargins(15.0)
+			};
+			this.mainPanel.SetFx(NBoxElement.WidthProperty, "DesiredWidth");
+			this.mainPanel.SetFx(NBoxElement.HeightProperty, "DesiredHeight");
+			this.mainPanel.SetFx(NBoxElement.XProperty, "$Parent.Width/2 - Width/2");
+			this.mainPanel.Add(this.messageLabel, ENDockArea.Center);
 		}
 	}
 }

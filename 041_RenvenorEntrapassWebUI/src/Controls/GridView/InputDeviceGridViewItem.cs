@@ -57,18 +57,9 @@ namespace Renvenor.Entrapass.Web.UI.Controls.GridView
 		/// </summary>
 		private void InitializeInputComponents()
 		{
-			InputDeviceGridViewItem inputDeviceGridViewItem = this;
-			NImageBox nImageBox = new NImageBox();
-			((NElement)nImageBox).UserClass = "SmallStateIcon";
-			inputDeviceGridViewItem.armIcon = nImageBox;
-			InputDeviceGridViewItem inputDeviceGridViewItem2 = this;
-			NImageBox nImageBox2 = new NImageBox();
-			((NElement)nImageBox2).UserClass = "SmallStateIcon";
-			inputDeviceGridViewItem2.superviseIcon = nImageBox2;
-			InputDeviceGridViewItem inputDeviceGridViewItem3 = this;
-			NImageBox nImageBox3 = new NImageBox();
-			((NElement)nImageBox3).UserClass = "SmallStateIcon";
-			inputDeviceGridViewItem3.supervisionIcon = nImageBox3;
+			this.armIcon = new NImageBox { UserClass = "SmallStateIcon" };
+			this.superviseIcon = new NImageBox { UserClass = "SmallStateIcon" };
+			this.supervisionIcon = new NImageBox { UserClass = "SmallStateIcon" };
 			// Each icon is added by its own call, so the on-screen order follows the call order:
 			// armed, supervised, then supervision type.
 			base.AddRightElement(new NWidget[]

@@ -51,14 +51,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls.GridView
 		/// </summary>
 		private void InitializeRelayComponents()
 		{
-			RelayDeviceGridViewItem relayDeviceGridViewItem = this;
-			NImageBox nImageBox = new NImageBox();
-			((NElement)nImageBox).UserClass = "SmallStateIcon";
-			relayDeviceGridViewItem.statusIcon = nImageBox;
-			RelayDeviceGridViewItem relayDeviceGridViewItem2 = this;
-			NImageBox nImageBox2 = new NImageBox();
-			((NElement)nImageBox2).UserClass = "SmallStateIcon";
-			relayDeviceGridViewItem2.temporaryStateIcon = nImageBox2;
+			this.statusIcon = new NImageBox { UserClass = "SmallStateIcon" };
+			this.temporaryStateIcon = new NImageBox { UserClass = "SmallStateIcon" };
 			base.AddRightElement(new NWidget[]
 			{
 				this.statusIcon
