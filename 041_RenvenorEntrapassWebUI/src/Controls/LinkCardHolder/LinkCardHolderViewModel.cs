@@ -57,7 +57,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.LinkCardHolder
 				// The base store is read only for its side effect. The value returned comes from
 				// the source object.
 				GetProperty<int?>("CardHolderId");
-				return (int?)(object)cardHolderIdProperty.GetValue(source);
+				return (int?)cardHolderIdProperty.GetValue(source);
 			}
 			set
 			{

@@ -51,7 +51,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.LinkCardHolder
 
         protected override NWidget GetContentWidget()
         {
-            return (NWidget)(object)mainPanel;
+            return mainPanel;
         }
 
         public override void Resume(ENWindowResult windowResult, object data)
@@ -62,7 +62,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.LinkCardHolder
         {
             this.nativeWindowViewModel = nativeWindowViewModel;
 
-            ((NContentHolder)this.nativeWindowViewModel.Footer.OkCancel.OkButton).Content = (NWidget)new NLabel(Resources.SR.Link);
+            this.nativeWindowViewModel.Footer.OkCancel.OkButton.Content = new NLabel(Resources.SR.Link);
 
             // The OK button, relabelled Link, is enabled only while a card is selected.
             cardHolderList.BindButtonEnableOnCardSelect(this.nativeWindowViewModel.Footer.OkCancel.OkButton);

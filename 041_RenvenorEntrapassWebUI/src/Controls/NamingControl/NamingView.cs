@@ -69,17 +69,17 @@ namespace Renvenor.Entrapass.Web.UI.Controls.NamingControl
 			{
 				NTextBox primaryLanguage = control.PrimaryLanguage;
 				// The whitespace check also covers null and empty, so "   " counts as missing.
-				if (string.IsNullOrEmpty(((NTextBox)primaryLanguage).Text) || string.IsNullOrWhiteSpace(((NTextBox)primaryLanguage).Text))
+				if (string.IsNullOrEmpty(primaryLanguage.Text) || string.IsNullOrWhiteSpace(primaryLanguage.Text))
 				{
-					((NElement)control.PrimaryLanguageLabel).AddUserClass("WidgetError");
-					((NElement)control.PrimaryLanguage).AddUserClass("ControlError");
-					((NWidget)control.PrimaryLanguageErrorMessageLabel).Visibility = ENVisibility.Visible;
+					control.PrimaryLanguageLabel.AddUserClass("WidgetError");
+					control.PrimaryLanguage.AddUserClass("ControlError");
+					control.PrimaryLanguageErrorMessageLabel.Visibility = ENVisibility.Visible;
 					return false;
 				}
 			}
-			((NElement)control.PrimaryLanguageLabel).RemoveUserClass("WidgetError");
-			((NElement)control.PrimaryLanguage).RemoveUserClass("ControlError");
-			((NWidget)control.PrimaryLanguageErrorMessageLabel).Visibility = ENVisibility.Collapsed;
+			control.PrimaryLanguageLabel.RemoveUserClass("WidgetError");
+			control.PrimaryLanguage.RemoveUserClass("ControlError");
+			control.PrimaryLanguageErrorMessageLabel.Visibility = ENVisibility.Collapsed;
 			return true;
 		}
 		/// <summary>
@@ -92,8 +92,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls.NamingControl
 			NativeWindow.NativeWindowViewModel nativeWindowViewModel = new NativeWindow.NativeWindowViewModel(view);
 			nativeWindowViewModel.Modal = true;
 			nativeWindowViewModel.OkCancel = true;
-			nativeWindowViewModel.Width = new double?((double)330);
-			((NContentHolder)nativeWindowViewModel.Footer.OkCancel.OkButton).Content = (NWidget)new NLabel(Resources.SR.Save);
+			nativeWindowViewModel.Width = 330;
+			nativeWindowViewModel.Footer.OkCancel.OkButton.Content = new NLabel(Resources.SR.Save);
 			// Validation runs only for OK. Cancel closes without checking the name.
 			nativeWindowViewModel.Closing += (object o, NativeWindow.NativeWindowClosingEventArgs e) => {
 				if (nativeWindowViewModel.WindowResult == ENWindowResult.OK && !view.Validate())
@@ -109,14 +109,14 @@ namespace Renvenor.Entrapass.Web.UI.Controls.NamingControl
 		}
 		protected override NWidget GetContentWidget()
 		{
-			return (NWidget)(object)mainPanel;
+			return mainPanel;
 		}
 		private void InitializeComponents()
 		{
 			mainPanel = new NDockPanel();
-			((NElement)mainPanel).AddUserClass("NamingWindow");
-			mainPanel.Add((NWidget)(object)control.GetWidget(), ENDockArea.Center);
-			((NLabel)control.PrimaryLanguageErrorMessageLabel).Text = Renvenor.Entrapass.Web.UI.Resources.SR.MandatoryField;
+			mainPanel.AddUserClass("NamingWindow");
+			mainPanel.Add(control.GetWidget(), ENDockArea.Center);
+			control.PrimaryLanguageErrorMessageLabel.Text = Renvenor.Entrapass.Web.UI.Resources.SR.MandatoryField;
 		}
 	}
 }
