@@ -73,7 +73,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
     {
       get
       {
-        return (NWidget) this.serialNumberPanel;
+        return this.serialNumberPanel;
       }
     }
 
@@ -81,7 +81,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
     {
       get
       {
-        return (NWidget) this.doorPanel;
+        return this.doorPanel;
       }
     }
 
@@ -89,7 +89,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
     {
       get
       {
-        return (NWidget) this.keypadCheckBox;
+        return this.keypadCheckBox;
       }
     }
 
@@ -97,7 +97,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
     {
       get
       {
-        return (NWidget) this.terminalI1PairBox;
+        return this.terminalI1PairBox;
       }
     }
 
@@ -105,7 +105,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
     {
       get
       {
-        return (NWidget) this.terminalIo2PairBox;
+        return this.terminalIo2PairBox;
       }
     }
 
@@ -113,23 +113,23 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
     {
       get
       {
-        return (NWidget) this.removeButton;
+        return this.removeButton;
       }
     }
 
     private void SetBindings()
     {
-      this.Binding<IoSmartReaderRowViewModel, string>(this.viewModel, (System.Linq.Expressions.Expression<System.Func<IoSmartReaderRowViewModel, string>>) (m => m.IoSmartReaderSerialNumber)).On<IoSmartReaderRowViewModel, CTextBox, string>(this.serialNumberTextBox, (System.Linq.Expressions.Expression<System.Func<CTextBox, string>>) (t => t.Text)).ErrorMessage((CErrorMessageLabel) this.serialNumberErrorLabel).TwoWay(true);
+      this.Binding<IoSmartReaderRowViewModel, string>(this.viewModel, m => m.IoSmartReaderSerialNumber).On<IoSmartReaderRowViewModel, CTextBox, string>(this.serialNumberTextBox, t => t.Text).ErrorMessage(this.serialNumberErrorLabel).TwoWay(true);
       // The combo box index is written straight into the usage value, so the item order built in
       // InitializeTerminalComboBoxes must match the enum values.
-      this.Binding<ModuleItemModel, int?>(this.viewModel.ModuleItemModel, (System.Linq.Expressions.Expression<System.Func<ModuleItemModel, int?>>) (m => m.ModuleTerminal1Usage)).On<ModuleItemModel, CComboBox, int>(this.terminalI1ComboBox, (System.Linq.Expressions.Expression<System.Func<CComboBox, int>>) (w => w.SelectedIndex)).TwoWay(true);
-      this.Binding<ModuleItemModel, int?>(this.viewModel.ModuleItemModel, (System.Linq.Expressions.Expression<System.Func<ModuleItemModel, int?>>) (m => m.ModuleTerminal2Usage)).On<ModuleItemModel, CComboBox, int>(this.terminalIo2ComboBox, (System.Linq.Expressions.Expression<System.Func<CComboBox, int>>) (w => w.SelectedIndex)).TwoWay(true);
+      this.Binding<ModuleItemModel, int?>(this.viewModel.ModuleItemModel, m => m.ModuleTerminal1Usage).On<ModuleItemModel, CComboBox, int>(this.terminalI1ComboBox, w => w.SelectedIndex).TwoWay(true);
+      this.Binding<ModuleItemModel, int?>(this.viewModel.ModuleItemModel, m => m.ModuleTerminal2Usage).On<ModuleItemModel, CComboBox, int>(this.terminalIo2ComboBox, w => w.SelectedIndex).TwoWay(true);
       // The offset converter sits between the view model index and the combo box index;
       // SelectedDoorIndex stays a position in Doors, and a negative value clears the linked door.
-      this.Binding<IoSmartReaderRowViewModel, int>(this.viewModel, (System.Linq.Expressions.Expression<System.Func<IoSmartReaderRowViewModel, int>>) (m => m.SelectedDoorIndex)).On<IoSmartReaderRowViewModel, CComboBox, int>(this.doorComboBox, (System.Linq.Expressions.Expression<System.Func<CComboBox, int>>) (t => t.SelectedIndex)).Converter(new CComboBoxIndexOffsetConverter(), false).ErrorMessage((CErrorMessageLabel) this.doorErrorLabel).TwoWay(true);
+      this.Binding<IoSmartReaderRowViewModel, int>(this.viewModel, m => m.SelectedDoorIndex).On<IoSmartReaderRowViewModel, CComboBox, int>(this.doorComboBox, t => t.SelectedIndex).Converter(new CComboBoxIndexOffsetConverter(), false).ErrorMessage(this.doorErrorLabel).TwoWay(true);
       // The checkbox state is derived from ModuleType, so toggling it switches the record between
       // Keypad and SmartReader.
-      this.Binding<IoSmartReaderRowViewModel, bool>(this.viewModel, (System.Linq.Expressions.Expression<System.Func<IoSmartReaderRowViewModel, bool>>) (m => m.IsKeypad)).On<IoSmartReaderRowViewModel, CCheckbox, bool>(this.keypadCheckBox, (System.Linq.Expressions.Expression<System.Func<CCheckbox, bool>>) (t => t.Checked)).TwoWay(true);
+      this.Binding<IoSmartReaderRowViewModel, bool>(this.viewModel, m => m.IsKeypad).On<IoSmartReaderRowViewModel, CCheckbox, bool>(this.keypadCheckBox, t => t.Checked).TwoWay(true);
       this.removeButton.Click += new Function<NEventArgs>(this.RemoveButton_Click);
     }
 
@@ -140,14 +140,14 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
       EventHandler<NEventArgs> row_removed = this.Row_Removed;
       if (row_removed == null)
         return;
-      row_removed((object) this, arg);
+      row_removed(this, arg);
     }
 
     public event EventHandler<NEventArgs> Row_Removed;
 
     public override NWidget GetWidget()
     {
-      return (NWidget) null;
+      return null;
     }
 
     private void InitializeComponents()
@@ -182,26 +182,26 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
         TextAlignment = ENContentAlignment.TopCenter
       };
       // Tag carries the view model so the parent can find which row a cell belongs to.
-      NStackPanel nstackPanel1 = new NStackPanel();
-      nstackPanel1.Direction = ENHVDirection.LeftToRight;
-      nstackPanel1.Tag = (object) this.viewModel;
-      NStackPanel nstackPanel2 = nstackPanel1;
-      this.doorPanel = nstackPanel2;
-      this.doorPanel.Add((NWidget) this.doorComboBox);
-      this.doorPanel.Add((NWidget) this.doorErrorLabel);
+      this.doorPanel = new NStackPanel()
+      {
+        Direction = ENHVDirection.LeftToRight,
+        Tag = this.viewModel
+      };
+      this.doorPanel.Add(this.doorComboBox);
+      this.doorPanel.Add(this.doorErrorLabel);
     }
 
     private void InitializeDoorComboBox()
     {
       // Items are added in Doors order, which keeps each combo box position equal to the index
       // used by SelectedDoorIndex.
-      this.viewModel.Doors.ForEach<DoorFieldModel>((Action<DoorFieldModel>) (d =>
+      this.viewModel.Doors.ForEach<DoorFieldModel>(d =>
       {
         NComboBoxItemCollection items = this.doorComboBox.Items;
-        NComboBoxItem nComboBoxItem = new NComboBoxItem((object) d.Description);
-        nComboBoxItem.Tag = (object) d;
-        items.Add((NComboBoxItem) nComboBoxItem);
-      }));
+        NComboBoxItem nComboBoxItem = new NComboBoxItem(d.Description);
+        nComboBoxItem.Tag = d;
+        items.Add(nComboBoxItem);
+      });
     }
 
     private void InitializeSerialSection()
@@ -221,13 +221,13 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
       // The primary colour of the required-field fill is kept for later use.
       this.primaryFill = this.serialNumberTextBox.RequiredBackgroundFill.GetPrimaryColor();
       this.serialNumberErrorLabel = new CErrorMessageLabel();
-      NStackPanel nstackPanel1 = new NStackPanel();
-      nstackPanel1.Direction = ENHVDirection.LeftToRight;
-      nstackPanel1.Tag = (object) this.viewModel;
-      NStackPanel nstackPanel2 = nstackPanel1;
-      this.serialNumberPanel = nstackPanel2;
-      this.serialNumberPanel.Add((NWidget) this.serialNumberTextBox);
-      this.serialNumberPanel.Add((NWidget) this.serialNumberErrorLabel);
+      this.serialNumberPanel = new NStackPanel()
+      {
+        Direction = ENHVDirection.LeftToRight,
+        Tag = this.viewModel
+      };
+      this.serialNumberPanel.Add(this.serialNumberTextBox);
+      this.serialNumberPanel.Add(this.serialNumberErrorLabel);
     }
 
     private void InitializeTerminalSection()
@@ -237,16 +237,16 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
       this.terminalI1PairBox = new NPairBox()
       {
         BoxesRelation = ENPairBoxRelation.Box1AfterBox2,
-        Box1 = (NWidget) this.terminalI1Label,
-        Box2 = (NWidget) this.terminalI1ComboBox
+        Box1 = this.terminalI1Label,
+        Box2 = this.terminalI1ComboBox
       };
       this.terminalIo2Label = new NLabel(SR.I2O);
       this.terminalIo2ComboBox = new CComboBox();
       this.terminalIo2PairBox = new NPairBox()
       {
         BoxesRelation = ENPairBoxRelation.Box1AfterBox2,
-        Box1 = (NWidget) this.terminalIo2Label,
-        Box2 = (NWidget) this.terminalIo2ComboBox
+        Box1 = this.terminalIo2Label,
+        Box2 = this.terminalIo2ComboBox
       };
       this.InitializeTerminalComboBoxes();
     }
@@ -255,8 +255,8 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
     {
       // Items follow the enum's ordered dictionary, so index n maps to the nth usage value, as the
       // SelectedIndex binding relies on.
-      EnumHelper.ToOrderedDictionary<ModuleTerminal1Usage>().ForEach<KeyValuePair<ModuleTerminal1Usage, string>>((Action<KeyValuePair<ModuleTerminal1Usage, string>>) (t => this.terminalI1ComboBox.Items.Add(new NComboBoxItem((object) t.Value))));
-      EnumHelper.ToOrderedDictionary<ModuleTerminal2Usage>().ForEach<KeyValuePair<ModuleTerminal2Usage, string>>((Action<KeyValuePair<ModuleTerminal2Usage, string>>) (t => this.terminalIo2ComboBox.Items.Add(new NComboBoxItem((object) t.Value))));
+      EnumHelper.ToOrderedDictionary<ModuleTerminal1Usage>().ForEach<KeyValuePair<ModuleTerminal1Usage, string>>(t => this.terminalI1ComboBox.Items.Add(new NComboBoxItem(t.Value)));
+      EnumHelper.ToOrderedDictionary<ModuleTerminal2Usage>().ForEach<KeyValuePair<ModuleTerminal2Usage, string>>(t => this.terminalIo2ComboBox.Items.Add(new NComboBoxItem(t.Value)));
     }
   }
 }

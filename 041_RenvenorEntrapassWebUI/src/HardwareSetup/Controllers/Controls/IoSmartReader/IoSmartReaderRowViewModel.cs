@@ -42,7 +42,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
         // Result discarded; the call keeps the property registered with the base class while the
         // value comes from the module record.
         this.GetProperty<bool>(nameof (IsKeypad));
-        int? moduleType = ((ModuleBaseModel) this.ModuleItemModel).ModuleType;
+        int? moduleType = this.ModuleItemModel.ModuleType;
         if (!moduleType.HasValue)
           return false;
         return moduleType.Value != (int) ModuleType.SmartReader;
@@ -50,7 +50,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
       set
       {
         this.SetProperty<bool>(value, nameof (IsKeypad));
-        ((ModuleBaseModel) this.ModuleItemModel).ModuleType = new int?(value ? (int) ModuleType.Keypad : (int) ModuleType.SmartReader);
+        this.ModuleItemModel.ModuleType = value ? (int) ModuleType.Keypad : (int) ModuleType.SmartReader;
       }
     }
 
@@ -68,9 +68,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
         // A non-negative index takes the door id at that position in Doors, for example index 2
         // takes the third door; -1 from an empty choice stores no door.
         if (value >= 0)
-          ((ModuleBaseModel) this.ModuleItemModel).ModuleAssociatedDoorId = new int?(this.Doors.ElementAt<DoorFieldModel>(value).Id);
+          this.ModuleItemModel.ModuleAssociatedDoorId = this.Doors.ElementAt<DoorFieldModel>(value).Id;
         else
-          ((ModuleBaseModel) this.ModuleItemModel).ModuleAssociatedDoorId = new int?();
+          this.ModuleItemModel.ModuleAssociatedDoorId = null;
       }
     }
 
@@ -85,15 +85,15 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
         this.SetProperty<string>(value, nameof (IoSmartReaderSerialNumber));
         // Empty text is stored as null, so the record never holds an empty serial.
         if (value != string.Empty && value != null)
-          ((ModuleBaseModel) this.ModuleItemModel).ModuleSerialNumber = value;
+          this.ModuleItemModel.ModuleSerialNumber = value;
         else
-          ((ModuleBaseModel) this.ModuleItemModel).ModuleSerialNumber = (string) null;
+          this.ModuleItemModel.ModuleSerialNumber = null;
       }
     }
 
     public void InitializeReaderSerialNumber()
     {
-      string serialNumber = ((ModuleBaseModel) this.ModuleItemModel).ModuleSerialNumber;
+      string serialNumber = this.ModuleItemModel.ModuleSerialNumber;
       // Short serials are left-padded, for example "1234" becomes "00001234"; null, empty or
       // already 8+ characters pass through unchanged.
       if (serialNumber != string.Empty && serialNumber != null && serialNumber.Length < 8)
@@ -105,15 +105,15 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
     {
       // FindIndex gives -1 when the record has no door or its door is not in Doors, which leaves
       // the record's door cleared.
-      this.SelectedDoorIndex = this.Doors.ToList<DoorFieldModel>().FindIndex((Predicate<DoorFieldModel>) (d =>
+      this.SelectedDoorIndex = this.Doors.ToList<DoorFieldModel>().FindIndex(d =>
       {
         int id = d.Id;
-        int? associatedDoorId = ((ModuleBaseModel) this.ModuleItemModel).ModuleAssociatedDoorId;
+        int? associatedDoorId = this.ModuleItemModel.ModuleAssociatedDoorId;
         int valueOrDefault = associatedDoorId.GetValueOrDefault();
         // Matches only when a door id is present, so a null id never matches a door whose id is
         // zero.
         return id == valueOrDefault & associatedDoorId.HasValue;
-      }));
+      });
     }
   }
 }
