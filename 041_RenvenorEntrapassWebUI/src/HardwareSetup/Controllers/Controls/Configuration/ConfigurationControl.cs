@@ -192,10 +192,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
             mainLayoutPanel.Add(leftToRightPanel);
             CH4Label lblLEDs = new CH4Label(SR.LEDs);
             lblLEDs.UserClass = "Separator";
-            CH4Label ledLabel = lblLEDs;
-            ledLabel.AddUserClass("ControllerConfigTitle");
+            lblLEDs.AddUserClass("ControllerConfigTitle");
 
-            ledPanel.Add(ledLabel);
+            ledPanel.Add(lblLEDs);
 
             var statusLedLabel = new NLabel(SR.StatusLEDs);
             NStackPanel ledOnOffradioPanel = new NStackPanel()
@@ -218,34 +217,30 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
 
             CH4Label lblEndOfLineResistor = new CH4Label(SR.EndOfLineResistor);
             lblEndOfLineResistor.UserClass = "Separator";
-            CH4Label endOfLineResistor = lblEndOfLineResistor;
-            endOfLineResistor.AddUserClass("ControllerConfigTitle");
-            endOfLineResistorPanel.Add(endOfLineResistor);
+            lblEndOfLineResistor.AddUserClass("ControllerConfigTitle");
+            endOfLineResistorPanel.Add(lblEndOfLineResistor);
 
             InputWithUserClass(SR.Type, out endOfLineTypeCombo, endOfLineResistorPanel);
 
             CH4Label lblReaderCommProtocol = new CH4Label(SR.ReaderCommunicationProtocol);
             lblReaderCommProtocol.UserClass = "Separator";
-            CH4Label readerCommProtocol = lblReaderCommProtocol;
-            readerCommProtocol.AddUserClass("ControllerConfigTitle");
-            readerProtocolPanel.Add(readerCommProtocol);
+            lblReaderCommProtocol.AddUserClass("ControllerConfigTitle");
+            readerProtocolPanel.Add(lblReaderCommProtocol);
 
             InputWithUserClass(SR.Type, out readerProtocolCombo, readerProtocolPanel);
 
             CH4Label lblKeypad = new CH4Label(SR.Keypad);
             lblKeypad.UserClass = "Separator";
-            CH4Label keypad = lblKeypad;
-            keypad.AddUserClass("ControllerConfigTitle");
-            keypadPanel.Add(keypad);
+            lblKeypad.AddUserClass("ControllerConfigTitle");
+            keypadPanel.Add(lblKeypad);
 
             InputWithUserClass(SR.KeypadType, out keypadTypeCombo, keypadPanel, null, ENPairBoxRelation.Box1BeforeBox2, ENHorizontalPlacement.Fill);
             InputWithUserClass(SR.EscapeKey, out escapeKeyCombo, keypadPanel);
 
             CH4Label lblModules = new CH4Label(SR.Modules);
             lblModules.UserClass = "Separator";
-            CH4Label modules = lblModules;
-            modules.AddUserClass("ControllerConfigTitle");
-            modulesPanel.Add(modules);
+            lblModules.AddUserClass("ControllerConfigTitle");
+            modulesPanel.Add(lblModules);
 
             InputWithUserClass(SR.BaudRate, out baudRateCombo, modulesPanel);
             InputWithUserClass(SR.ReaderTemplate, out readerTemplateCombo, modulesPanel);
@@ -534,10 +529,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
 
                 CH4Label readerTypesLabel = new CH4Label(SR.ReaderTypes);
                 readerTypesLabel.UserClass = "Separator";
-                CH4Label lblReaderTypes = readerTypesLabel;
-                lblReaderTypes.AddUserClass("ControllerConfigTitle");
+                readerTypesLabel.AddUserClass("ControllerConfigTitle");
 
-                readerTypesTitle.Add(lblReaderTypes);
+                readerTypesTitle.Add(readerTypesLabel);
 
                 // The same readerTypesControl instance provides the main widget, the secondary
                 // exit-reader widget and the warning widget, so the two columns show one set of
@@ -549,10 +543,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
 
                 CH4Label readerTypesWithExitDoorsLabel = new CH4Label(SR.EnableExitReaders);
                 readerTypesWithExitDoorsLabel.UserClass = "Separator";
-                CH4Label lblReaderTypesWithExitDoors = readerTypesWithExitDoorsLabel;
-                lblReaderTypesWithExitDoors.AddUserClass("ControllerConfigTitle");
+                readerTypesWithExitDoorsLabel.AddUserClass("ControllerConfigTitle");
 
-                exitDoorsPanel.Add(lblReaderTypesWithExitDoors);
+                exitDoorsPanel.Add(readerTypesWithExitDoorsLabel);
 
                 exitDoorsPanel.Add(readerTypesControl.GetSecondaryWidget());
                 exitDoorsPanel.Add(readerTypesControl.GetWarningWidget());
@@ -583,12 +576,11 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.Configura
                 return;
             }
 
-            CH4Label lblReaderTypes1 = new CH4Label(SR.ReaderTypes);
-            lblReaderTypes1.UserClass = "Separator";
-            CH4Label lblReaderTypes2 = lblReaderTypes1;
-            lblReaderTypes2.AddUserClass("ControllerConfigTitle");
+            CH4Label lblReaderTypes = new CH4Label(SR.ReaderTypes);
+            lblReaderTypes.UserClass = "Separator";
+            lblReaderTypes.AddUserClass("ControllerConfigTitle");
 
-            readerTypesPanel.Add(lblReaderTypes2);
+            readerTypesPanel.Add(lblReaderTypes);
 
             readerTypesControl = CreateControl(() => new ReaderTypesControl(controller));
             readerTypesPanel.Add(readerTypesControl);
