@@ -120,9 +120,8 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
 			}
 			foreach (var item in timeZones)
 			{
-				var timecomboBoxItem = new NComboBoxItem(item.Name);
-                timecomboBoxItem.Tag = item.Index;
-				Nevron.Nov.UI.NComboBoxItem comboBoxItem = timecomboBoxItem;
+				var comboBoxItem = new NComboBoxItem(item.Name);
+                comboBoxItem.Tag = item.Index;
 				this.timeZoneComboBox.Items.Add(comboBoxItem);
                 // If several items share the stored index, the last one wins.
                 if(item.Index == viewModel.ConnectionModel.TimeZoneId)
