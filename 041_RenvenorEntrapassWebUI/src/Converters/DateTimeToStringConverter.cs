@@ -32,11 +32,11 @@ namespace Renvenor.Entrapass.Web.UI.Converters
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            var obj = (DateTime?)value;
+            var dateTime = (DateTime?)value;
             // A null date shows as DateTime.MinValue rather than as empty text.
             if (!timeFormat.Equals(string.Empty))
-                return obj.GetValueOrDefault().ToString(timeFormat);
-            return obj.GetValueOrDefault().ToString();
+                return dateTime.GetValueOrDefault().ToString(timeFormat);
+            return dateTime.GetValueOrDefault().ToString();
         }
     }
 }

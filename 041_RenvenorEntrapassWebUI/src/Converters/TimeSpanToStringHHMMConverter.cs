@@ -60,16 +60,15 @@ namespace Renvenor.Entrapass.Web.UI.Converters
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
-            var obj = (TimeSpan?)value;
-            var val = (TimeSpan?)value;
+            var timeSpan = (TimeSpan?)value;
             // A span of one day or more is shown as "24:00", since "hh" alone would wrap to "00".
-            if (val >= new TimeSpan(1, 0, 0, 0))
+            if (timeSpan >= new TimeSpan(1, 0, 0, 0))
             {
                 value = new TimeSpan(1, 0, 0, 0);
                 return "24:00";
             }
 
-            return obj.GetValueOrDefault().ToString(timeFormat);
+            return timeSpan.GetValueOrDefault().ToString(timeFormat);
         }
     }
 }

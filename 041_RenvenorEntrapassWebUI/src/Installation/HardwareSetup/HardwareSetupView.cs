@@ -502,11 +502,11 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
         /// Returns true when the connection carries any non-default external type. That marks
         /// hardware managed outside this screen and locks it.
         /// </summary>
-        private bool CheckSaltoConnection(ConnectionFieldModel obj)
+        private bool CheckSaltoConnection(ConnectionFieldModel connection)
         {
-            if(obj.Externaltype != default)
+            if(connection.Externaltype != default)
             {
-                if (obj.Externaltype != 0)
+                if (connection.Externaltype != 0)
                     return true;
             }
 
@@ -517,11 +517,11 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
         /// Same rule as for connections: any non-default external type marks the controller as
         /// externally managed and locked.
         /// </summary>
-        private bool CheckSaltoControl(ControllerFieldModel obj)
+        private bool CheckSaltoControl(ControllerFieldModel controller)
         {
-            if (obj.Externaltype != default)
+            if (controller.Externaltype != default)
             {
-                if (obj.Externaltype != 0)
+                if (controller.Externaltype != 0)
                     return true;
             }
 

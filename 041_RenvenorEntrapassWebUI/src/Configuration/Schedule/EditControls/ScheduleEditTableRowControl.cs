@@ -141,13 +141,13 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Schedule.EditControls
 		/// </summary>
 		private void CreateButtonSymbols(NButton symbolButton, string leftSymbolUserClass, string middleSymbolUserClass, string rightSymbolUserClass)
 		{
-			var symbolBox = new NSymbolBox { UserClass = leftSymbolUserClass };
-			var symbolBox2 = new NSymbolBox { UserClass = middleSymbolUserClass };
-			var symbolBox3 = new NSymbolBox { UserClass = rightSymbolUserClass };
+			var leftSymbolBox = new NSymbolBox { UserClass = leftSymbolUserClass };
+			var middleSymbolBox = new NSymbolBox { UserClass = middleSymbolUserClass };
+			var rightSymbolBox = new NSymbolBox { UserClass = rightSymbolUserClass };
 			var symbolPanel = new NStackPanel() { Direction = ENHVDirection.LeftToRight, HorizontalSpacing = 2.3 };
-			symbolPanel.Add(symbolBox);
-			symbolPanel.Add(symbolBox2);
-			symbolPanel.Add(symbolBox3);
+			symbolPanel.Add(leftSymbolBox);
+			symbolPanel.Add(middleSymbolBox);
+			symbolPanel.Add(rightSymbolBox);
 			symbolButton.Content = symbolPanel;
 		}
 
