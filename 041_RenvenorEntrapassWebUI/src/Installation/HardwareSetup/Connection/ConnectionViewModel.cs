@@ -234,7 +234,6 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
                 base.GetProperty<bool>();
 
                 // update enable /disable issue.
-                // bug 25297
                 if (!this.ConnectionModel.EnableMac.HasValue)
                 {
                     return true;
