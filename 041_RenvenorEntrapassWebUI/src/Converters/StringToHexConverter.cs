@@ -28,8 +28,7 @@ namespace Renvenor.Entrapass.Web.UI.Converters
                 // The string is read as hex and rewritten in upper case with zero padding.
                 // Example: "1f" with width 4 gives "001F". Text that is not hex, or values above
                 // uint's range, throw.
-                var hexValue = uint.Parse(s, System.Globalization.NumberStyles.HexNumber).ToString(string.Format("X{0}", totalWidth));
-                return hexValue;
+                return uint.Parse(s, System.Globalization.NumberStyles.HexNumber).ToString(string.Format("X{0}", totalWidth));
             }
 
             // Null or empty text gives zeros of the full width, for example "0000" for width 4.

@@ -186,8 +186,7 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Schedule.Edit
                 interval.State = DataComponentState.Updated;
                 i++;
             }
-            var res =  await SaveScheduleAsync(cancellationToken);
-            return res;
+            return await SaveScheduleAsync(cancellationToken);
         }
 
         public void CheckAddRemoveIntervalEnabled()
