@@ -28,7 +28,7 @@ namespace Renvenor.Entrapass.Web.UI.Helpers
 
         public SoundPlayer()
         {
-            Stream src = GetStreamFromFile("WebPopUpAlarmSound.wav");
+            Stream src = GetStreamFromFile(Constants.AlarmSoundFileName);
             // CrossSimpleAudioPlayer.Current is a shared instance, so other users of it see the
             // volume, the loaded sound and this handler.
             player = CrossSimpleAudioPlayer.Current;
@@ -66,7 +66,7 @@ namespace Renvenor.Entrapass.Web.UI.Helpers
         {
             // A manifest resource name is the default namespace, then the folder, then the file
             // name, all joined by dots.
-            string file = "Renvenor.Entrapass.Web.UI.Resources.Sound." + filename;
+            string file = Constants.AlarmAssemblyManifestStreamName + filename;
             // The sound is loaded from the separate resources assembly, not from this one.
             Assembly asm = Assembly.Load(Constants.AlarmLoadAssemblyName);
             return asm.GetManifestResourceStream(file);
