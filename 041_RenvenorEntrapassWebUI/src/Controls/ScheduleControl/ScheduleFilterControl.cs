@@ -177,13 +177,13 @@ namespace Renvenor.Entrapass.Web.UI.Controls.ScheduleControl
                     // earlier steps made and skipping the first-item default.
                     try
                     {
-                        var r = ApplicationContext.Current.DoorService.GetScheduleId("PKDATA=" + doorId, "12", "FkUnlockSchedule", "0", "3");
+                        var r = ApplicationContext.Current.DoorService.GetScheduleId(Constants.PKDATA + doorId, Constants.doorComponentId, Constants.keyFkUnlockSchedule, "0", Constants.physicalAddress);
                         await Task.WhenAll(r);
-                        scheduleText = r.Result.ToList().Where(a => a.ContainsKey("FkUnlockSchedule")).FirstOrDefault().Where(a => a.Key == "FkUnlockSchedule").Select(a => a.Value).LastOrDefault();
+                        scheduleText = r.Result.ToList().Where(a => a.ContainsKey(Constants.keyFkUnlockSchedule)).FirstOrDefault().Where(a => a.Key == Constants.keyFkUnlockSchedule).Select(a => a.Value).LastOrDefault();
                     }
                     catch { return; }
                     // An empty result or "0" means no unlock schedule is set for the door.
-                    if (scheduleText == string.Empty || scheduleText == "0") { return; }
+                    if (scheduleText == string.Empty || scheduleText == Constants.DefaultScheduleId) { return; }
 
                     // Stored so later loads select this schedule through the ScheduleId branch
                     // above.
