@@ -91,21 +91,21 @@ namespace Renvenor.Entrapass.Web.UI.Controls.LinkCardHolder
 				{
 					switch (format.GetValueOrDefault())
 					{
-						case 0:
-							return "AA:AAAAA";
-						case 1:
-							return "AAAA:AAAAA";
-						case 2:
-							return "AAAAAAAA";
-						case 3:
-							return "AAAAAAAAAA";
-						case 4:
-							return "AA:AAAA";
-						case 5:
-							return "AAAA:AAAA";
+						case (short)WiegandDisplayFormatTypes.HexaDecimalAndDecimal24Bits:
+							return Constants.HexaDecimalAndDecimal24BitsFormat;
+						case (short)WiegandDisplayFormatTypes.HexaDecimalAndDecimal32Bits:
+							return Constants.HexaDecimalAndDecimal32BitsFormat;
+						case (short)WiegandDisplayFormatTypes.DecimalABA8Digits:
+							return Constants.DecimalABA8DigitsFormat;
+						case (short)WiegandDisplayFormatTypes.DecimalABA10Digits:
+							return Constants.DecimalABA10DigitsFormat;
+						case (short)WiegandDisplayFormatTypes.HexaDecimal24Bits:
+							return Constants.HexaDecimal24BitsFormat;
+						case (short)WiegandDisplayFormatTypes.HexaDecimal32Bits:
+							return Constants.HHexaDecimal32BitsFormat;
 					}
 				}
-				return "AA:AAAAA";
+				return Constants.HexaDecimalAndDecimal24BitsFormat;
 			}
 		}
 
