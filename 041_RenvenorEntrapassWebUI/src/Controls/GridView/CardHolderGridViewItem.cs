@@ -85,12 +85,12 @@ namespace Renvenor.Entrapass.Web.UI.Controls.GridView
         /// </summary>
         public override double GridItemWidth()
         {
-            return 290;
+            return ThemeConstants.GridView.CardHolderGridViewItemWidth;
         }
 
         public override double GridItemHeight()
         {
-            return 135;
+            return ThemeConstants.GridView.CardHolderGridViewItemHeight;
         }
 
         private void InitializeComponents()

@@ -896,7 +896,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Hierarchy
                     var wideRows = (double)visibleItems.Count() / Math.Floor(maxColumns);
                     var hasRest = wideRows - Math.Truncate(wideRows) > 0 ? 1 : 0;
 
-                    return ((Math.Floor(wideRows) + hasRest) * 92) + 6;
+                    return ((Math.Floor(wideRows) + hasRest) * ThemeConstants.Hierarchy.HierarchyItemHeight) + 6;
                 }
             }
             return 0;
