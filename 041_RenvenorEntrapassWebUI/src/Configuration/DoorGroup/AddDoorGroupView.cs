@@ -240,9 +240,9 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.DoorGroup
 
             table.Body.UserClass = "AccessLevelTableBody";
             table.Add(CreateCheckbox("0"), SR.SelectAll);
-            var c = new CTableHeaderCell(SR.Doors) { MinWidth = 700 };
+            var doorsHeaderCell = new CTableHeaderCell(SR.Doors) { MinWidth = 700 };
 
-            table.Header.Add(SR.Select, c);
+            table.Header.Add(SR.Select, doorsHeaderCell);
             // The table's maximum height tracks its parent, less 50 for the search box row above
             // it. This expression replaces the fixed MaxHeight of 400 from the initializer.
             table.SetFx(CTable.MaxHeightProperty, "$Parent.Height - 50");

@@ -177,9 +177,9 @@ namespace Renvenor.Entrapass.Web.UI.Controls.ScheduleControl
                     // earlier steps made and skipping the first-item default.
                     try
                     {
-                        var r = ApplicationContext.Current.DoorService.GetScheduleId(Constants.PKDATA + doorId, Constants.doorComponentId, Constants.keyFkUnlockSchedule, "0", Constants.physicalAddress);
-                        await Task.WhenAll(r);
-                        scheduleText = r.Result.ToList().Where(a => a.ContainsKey(Constants.keyFkUnlockSchedule)).FirstOrDefault().Where(a => a.Key == Constants.keyFkUnlockSchedule).Select(a => a.Value).LastOrDefault();
+                        var scheduleLookup = ApplicationContext.Current.DoorService.GetScheduleId(Constants.PKDATA + doorId, Constants.doorComponentId, Constants.keyFkUnlockSchedule, "0", Constants.physicalAddress);
+                        await Task.WhenAll(scheduleLookup);
+                        scheduleText = scheduleLookup.Result.ToList().Where(a => a.ContainsKey(Constants.keyFkUnlockSchedule)).FirstOrDefault().Where(a => a.Key == Constants.keyFkUnlockSchedule).Select(a => a.Value).LastOrDefault();
                     }
                     catch { return; }
                     // An empty result or "0" means no unlock schedule is set for the door.

@@ -198,9 +198,9 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers.Controls.IoSmartRe
       this.viewModel.Doors.ForEach<DoorFieldModel>(d =>
       {
         NComboBoxItemCollection items = this.doorComboBox.Items;
-        NComboBoxItem nComboBoxItem = new NComboBoxItem(d.Description);
-        nComboBoxItem.Tag = d;
-        items.Add(nComboBoxItem);
+        NComboBoxItem doorItem = new NComboBoxItem(d.Description);
+        doorItem.Tag = d;
+        items.Add(doorItem);
       });
     }
 
