@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Cards
 {
     /// <summary>
-    /// The doors a card opens (the card door access, only the card's doors); a server error comes
+    /// The doors a card opens (the client services' card door access, only the card's doors); a server error comes
     /// as the error.
     /// </summary>
     public class LoadCardDoorAccessQuery

@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Cards
 {
     /// <summary>
-    /// The card holders by access level report (CardsByAccessLevel): a row per card access level
+    /// The card holders by access level report (the client services' CardsByAccessLevel): a row per card access level
     /// of one of the access levels; a server error comes as the error.
     /// </summary>
     public class LoadCardsByAccessLevelsQuery

@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Cards
 {
     /// <summary>
-    /// The card holders by card type report (CardsByCardType): a row per card of one of
+    /// The card holders by card type report (the client services' CardsByCardType): a row per card of one of
     /// the card types; a server error comes as the error.
     /// </summary>
     public class LoadCardsByCardTypesQuery

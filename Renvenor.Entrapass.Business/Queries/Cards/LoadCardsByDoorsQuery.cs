@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Cards
 {
     /// <summary>
-    /// The card holders by door report (CardsByDoorAccess): a row per card and one of
+    /// The card holders by door report (the client services' CardsByDoorAccess): a row per card and one of
     /// the doors that it opens; a server error comes as the error.
     /// </summary>
     public class LoadCardsByDoorsQuery

@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Doors
 {
     /// <summary>
-    /// The doors by access level report (DoorsByAccessLevel): a row per door that one of the
+    /// The doors by access level report (the client services' DoorsByAccessLevel): a row per door that one of the
     /// access levels opens; a server error comes as the error.
     /// </summary>
     public class LoadDoorByAccessLevelIdsQuery

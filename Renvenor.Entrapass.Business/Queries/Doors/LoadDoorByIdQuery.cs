@@ -10,7 +10,7 @@ using Renvenor.Entrapass.Framework.Rest;
 namespace Renvenor.Entrapass.Business.Queries.Doors
 {
     /// <summary>
-    /// One door's record (DoorDTO, the door by id); a server error comes as the error.
+    /// One door's record (DoorDTO, the client services' door by id); a server error comes as the error.
     /// </summary>
     public class LoadDoorByIdQuery : IAsyncQuery<RenvenorContext>
     {

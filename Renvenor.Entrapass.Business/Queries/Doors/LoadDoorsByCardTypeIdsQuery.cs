@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Doors
 {
     /// <summary>
-    /// The doors by card type report (DoorsByCardType): a row per door that a card type's
+    /// The doors by card type report (the client services' DoorsByCardType): a row per door that a card type's
     /// access group opens; a server error comes as the error.
     /// </summary>
     public class LoadDoorsByCardTypeIdsQuery

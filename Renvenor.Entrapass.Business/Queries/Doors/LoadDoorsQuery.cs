@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Doors
 {
     /// <summary>
-    /// The server's doors (the door list); a server error comes as the error.
+    /// The server's doors (the client services' door list); a server error comes as the error.
     /// </summary>
     public class LoadDoorsQuery
     {

@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities;
 namespace Renvenor.Entrapass.Business.Queries.Maps
 {
     /// <summary>
-    /// The objects placed on a map (the graphic by id).
+    /// The objects placed on a map (the client services' graphic by id).
     /// </summary>
     public class LoadGraphicObjectsQuery
     {

@@ -9,7 +9,7 @@ using Renvenor.Entrapass.Framework.Rest;
 namespace Renvenor.Entrapass.Business.Queries.Maps
 {
     /// <summary>
-    /// One map whole (GraphicDTO with its objects, the graphic by id), to be edited; a server
+    /// One map whole (GraphicDTO with its objects, the client services' graphic by id), to be edited; a server
     /// error comes as the error.
     /// </summary>
     public class LoadGraphicQuery : IAsyncQuery<RenvenorContext>

@@ -13,7 +13,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Maps
 {
     /// <summary>
-    /// The server's maps (the graphics list), by description.
+    /// The server's maps (the client services' graphics list), by description.
     /// </summary>
     public class LoadMapsQuery
     {

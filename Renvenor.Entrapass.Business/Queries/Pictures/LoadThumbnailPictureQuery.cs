@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Framework.Rest;
 namespace Renvenor.Entrapass.Business.Queries.Pictures
 {
     /// <summary>
-    /// A card holder's small picture (the thumbnail); with useCache, one this query loaded before is
+    /// A card holder's small picture (the client services' thumbnail); with useCache, one this query loaded before is
     /// taken from the client's cache (CacheManager), and a loaded one is kept there. A server error
     /// comes as the error.
     /// </summary>

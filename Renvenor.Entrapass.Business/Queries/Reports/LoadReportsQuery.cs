@@ -12,7 +12,7 @@ using Renvenor.Entrapass.Entities.Arrays;
 namespace Renvenor.Entrapass.Business.Queries.Reports
 {
     /// <summary>
-    /// The server's reports (the report list), which the custom report wizard offers; a server
+    /// The server's reports (the client services' report list), which the custom report wizard offers; a server
     /// error comes as the error.
     /// </summary>
     public class LoadReportsQuery
