@@ -83,11 +83,11 @@ public partial class DefaultTheme2 : NWindows8Theme
       NThemeRule rule5 = GetRule(NImageBox.NImageBoxSchema, CreateChildOfUserClassContext("EnrollmentNoticeButton"));
       // The image side equals the button height, so the icon fills the button vertically and
       // leaves 35 of the 65 width for the label.
-      double num = 30;
-      rule5.Set(NBoxElement.MinWidthProperty, num);
-      rule5.Set(NBoxElement.MaxWidthProperty, num);
-      rule5.Set(NBoxElement.MinHeightProperty, num);
-      rule5.Set(NBoxElement.MaxHeightProperty, num);
+      double iconSize = 30;
+      rule5.Set(NBoxElement.MinWidthProperty, iconSize);
+      rule5.Set(NBoxElement.MaxWidthProperty, iconSize);
+      rule5.Set(NBoxElement.MinHeightProperty, iconSize);
+      rule5.Set(NBoxElement.MaxHeightProperty, iconSize);
       rule5.Set(NWidget.MarginsProperty, new NMargins(0, 0, 0, 0));
    }
    #endregion

@@ -29,15 +29,15 @@ namespace Renvenor.Entrapass.Web.UI
 			// A 29-unit minimum height for the last stack panel in the session.
 			rule = GetRule(NStackPanel.NStackPanelSchema, IsLastChildState, nThemingContext);
 			rule.Set(NBoxElement.MinHeightProperty, 29.0);
-			double num = 3.0;
+			double itemMargin = ThemeConstants.Hierarchy.HierarchyItemMargin;
 			rule = GetRule(NUserPanel.NUserPanelSchema, themingContext);
 			rule.Set(NWidget.HorizontalPlacementProperty, ENHorizontalPlacement.Fit, true);
 			rule.Set(NBoxElement.PreferredWidthProperty, 280.0);
-			rule.Set(NBoxElement.MinHeightProperty, 92.0);
-			rule.Set(NBoxElement.PreferredHeightProperty, 92.0);
+			rule.Set(NBoxElement.MinHeightProperty, ThemeConstants.Hierarchy.HierarchyItemHeight);
+			rule.Set(NBoxElement.PreferredHeightProperty, ThemeConstants.Hierarchy.HierarchyItemHeight);
 			// Three units on left, top and right with zero bottom, so stacked items are spaced
 			// only by the margin above each one.
-			rule.Set(NWidget.MarginsProperty, new NMargins(num, num, num, 0.0));
+			rule.Set(NWidget.MarginsProperty, new NMargins(itemMargin, itemMargin, itemMargin, 0.0));
 			rule.Set(NBoxElement.PaddingProperty, NMargins.Zero);
 			// The border pairs the gradient fill with a light grey outer stroke and a transparent
 			// inner stroke, with 6 by 6 corner radii; importance keeps it over any less specific
@@ -58,14 +58,14 @@ namespace Renvenor.Entrapass.Web.UI
 			// Thickness and margins repeat the plain item values so switching to active changes
 			// the stroke colour without shifting the layout.
 			rule.Set(NBoxElement.BorderThicknessProperty, new NMargins(0.0, 0.0, 1.0, 6.0), true);
-			rule.Set(NWidget.MarginsProperty, new NMargins(num, num, num, 0.0));
-			double num2 = 22.0;
-			NBorder nBorder2 = NBorder.CreateFilledBorder(ThemeColors.LighterGrey);
-			// Half of num2 as the radius, 22 / 2 = 11, rounds the ends of the counter and icon
+			rule.Set(NWidget.MarginsProperty, new NMargins(itemMargin, itemMargin, itemMargin, 0.0));
+			double badgeHeight = 22.0;
+			NBorder badgeBorder = NBorder.CreateFilledBorder(ThemeColors.LighterGrey);
+			// Half of badgeHeight as the radius, 22 / 2 = 11, rounds the ends of the counter and icon
 			// badges into a pill shape.
-			nBorder2.SetRadiuses(num2 / 2.0);
+			badgeBorder.SetRadiuses(badgeHeight / 2.0);
 			rule = GetRule(NLabel.NLabelSchema, CreateUserClassContext("HierarchyCounter"));
-			Border(rule, nBorder2);
+			Border(rule, badgeBorder);
 			BorderThickness(rule, new NMargins(1.0));
 			Padding(rule, new NMargins(1.0, 0.0));
 			Margins(rule, NMargins.Zero);
@@ -74,12 +74,12 @@ namespace Renvenor.Entrapass.Web.UI
 			// where a later or more specific rule changes one of them.
 			Background(rule, NColor.White);
 			rule = GetRule(NImageBox.NImageBoxSchema, CreateUserClassContext("HierarchyStateIcon"));
-			Border(rule, nBorder2);
+			Border(rule, badgeBorder);
 			BorderThickness(rule, new NMargins(1.0));
 			Padding(rule, new NMargins(2.0, 0.0, 2.0, 3.0));
 			Margins(rule, NMargins.Zero);
 			Background(rule, NColor.White);
-			double num3 = 50.0;
+			double imageSize = 50.0;
 			NThemeRule rule2 = GetRule(NStackPanel.NStackPanelSchema, CreateChildOfUserClassContext("HierarchyItem"));
 			Padding(rule2, new NMargins(5.0));
 			// InParentContext ahead of the HierarchyItem child context targets image boxes one
@@ -87,10 +87,10 @@ namespace Renvenor.Entrapass.Web.UI
 			NThemeRule rule3 = GetRule(NImageBox.NImageBoxSchema, InParentContext, CreateChildOfUserClassContext("HierarchyItem"));
 			// Equal minimum and maximum fix the image box at 50 by 50, so images of any size take
 			// the same slot.
-			rule3.Set(NBoxElement.MinWidthProperty, num3);
-			rule3.Set(NBoxElement.MinHeightProperty, num3);
-			rule3.Set(NBoxElement.MaxWidthProperty, num3);
-			rule3.Set(NBoxElement.MaxHeightProperty, num3);
+			rule3.Set(NBoxElement.MinWidthProperty, imageSize);
+			rule3.Set(NBoxElement.MinHeightProperty, imageSize);
+			rule3.Set(NBoxElement.MaxWidthProperty, imageSize);
+			rule3.Set(NBoxElement.MaxHeightProperty, imageSize);
 			// The zero right padding lets the image sit flush against the text beside it.
 			rule3.Set(NBoxElement.PaddingProperty, new NMargins(8.0, 8.0, 0.0, 8.0));
 			NThemeRule rule4 = GetRule(NLabel.NLabelSchema, InParentContext, CreateChildOfUserClassContext("HierarchyItem"));
