@@ -29,7 +29,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
         DisableFloorGroup,
         EditInNewTab,
         LastAccessEntryDoor,
-        LastAccessExitDoor,  //!< US16979
+        LastAccessExitDoor,
 
     }
 }

@@ -698,7 +698,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                               Direction = ENHVDirection.LeftToRight,
                               FillMode = ENStackFillMode.Last,
                               // Apply same wider side page paddings as in case of general Save/Close/Delete buttons
-                              // used in e.g. Operation Configuration -> Add New Operator (See defect 84137, too)
+                              // used in e.g. Operation Configuration -> Add New Operator
                               Padding = new NMargins(30, 15),
                               HorizontalSpacing = 15
                           };
