@@ -85,7 +85,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                     return;
                 }
 
-                if (status != 0)
+                if (status != (int)KeypadStatusCodes.Ok)
                 {
                     await ShowFriendlyErrorAsync(status, cancellationToken);
                 }
@@ -109,7 +109,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus
                 ApplicationContext.Current.VirtualKeypad.Release();
                 var status = ShowKeypad(id);
 
-                if (status == 0)
+                if (status == (int)KeypadStatusCodes.Ok)
                 {
                     return;
                 }
