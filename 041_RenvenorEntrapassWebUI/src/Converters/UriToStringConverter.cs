@@ -23,9 +23,7 @@ namespace Renvenor.Entrapass.Web.UI.Converters
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
             // A null Uri gives null text.
-            var valueString = ((Uri)value)?.AbsoluteUri;
-
-            return valueString;
+            return ((Uri)value)?.AbsoluteUri;
         }
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)

@@ -342,9 +342,7 @@ namespace Renvenor.Entrapass.Web.UI.Login
         {
             // The operator's ResetPassword flag is compared as the text "1"; any other value,
             // including null, means no update is needed.
-            var valid = ApplicationContext.SmartService.Operator.ResetPassword == "1";
-
-            return valid;
+            return ApplicationContext.SmartService.Operator.ResetPassword == "1";
         }
 
         private void CheckForMac()

@@ -24,15 +24,13 @@ namespace Renvenor.Entrapass.Web.UI.Main
         public Task<IEnumerable<LightAccountModel>> GetListOfAccountsAsync()
         {
             var server = ApplicationContext.Current.SystemService;
-            var accountsTask = server.GetAccountsAsync();
-            return accountsTask;
+            return server.GetAccountsAsync();
         }
 
         public Task SwitchAccountAsync(int accountId)
         {
             var server = ApplicationContext.Current.SystemService;
-            var switchTask = server.SwitchAccountAsync(accountId);
-            return switchTask;
+            return server.SwitchAccountAsync(accountId);
         }
         
         /// <summary>
@@ -41,8 +39,7 @@ namespace Renvenor.Entrapass.Web.UI.Main
         public Task<IEnumerable<MasterAccountFieldModel>> GetAccountHierarchyAsync(CancellationToken cancellationToken)
         {
             var server = ApplicationContext.Current.SystemService;
-            var switchTask = server.GetAccountHierarchyAsync(cancellationToken);
-            return switchTask;
+            return server.GetAccountHierarchyAsync(cancellationToken);
         }
     }
 }

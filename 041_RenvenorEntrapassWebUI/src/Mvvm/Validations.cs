@@ -125,9 +125,7 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
                 }
             }
 
-            var isValid = validationResult.IsValid;
-
-            return isValid;
+            return validationResult.IsValid;
         }
 
         public static void ResetValidation(CommandModel model)

@@ -58,8 +58,7 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
                 command = new GetListCommandQuery(new ListOptions(ComponentType.Door) { ExtraFields = extraFields.ToStringArray(), ListFilter = listFilter });
 
             var result = await CommandHandler.ExecuteGetAsync(command, cancellationToken).ConfigureAwait(false);
-            var doors = Map<IEnumerable<DoorFieldModel>>(result);
-            return doors;
+            return Map<IEnumerable<DoorFieldModel>>(result);
         }
 
         public async Task SetDoorNameAsync(int inputId, string namePrefix, CancellationToken cancellationToken = default(CancellationToken))

@@ -40,8 +40,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus {
                 ApplicationContext.Current.MainTab.AddTabPage(
                     ApplicationContext.Current.Menu.OperationVideoMenu, () =>
                     {
-                        var videoView = new VideoView(id, CameraMode.Live, default(DateTime?), CVideoDataObject.DataType.Camera);
-                        return videoView;
+                        return new VideoView(id, CameraMode.Live, default(DateTime?), CVideoDataObject.DataType.Camera);
                     });
             }
         }

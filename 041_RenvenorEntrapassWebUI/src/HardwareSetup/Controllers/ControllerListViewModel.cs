@@ -18,9 +18,7 @@ namespace Renvenor.Entrapass.Web.UI.HardwareSetup.Controllers
         {
             // Select runs lazily, so the wrappers are created again each time the result is
             // enumerated.
-            var valueContainers = (await ApplicationContext.Current.ControllerService.GetListAsync(cancellationToken)).Select(controller => new ControllerListDetailViewModel(controller));
-
-            return valueContainers;
+            return (await ApplicationContext.Current.ControllerService.GetListAsync(cancellationToken)).Select(controller => new ControllerListDetailViewModel(controller));
         }
     }
 

@@ -771,8 +771,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup
 
             hierarchyControl = CreateControl(() =>
             {
-                var control = new HierarchyControl();
-                return control;
+                return new HierarchyControl();
             });
 
             // The busy handler is wired before the control is placed, so the first loads already

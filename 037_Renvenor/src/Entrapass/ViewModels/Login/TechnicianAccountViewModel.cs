@@ -122,8 +122,7 @@ namespace Renvenor.Entrapass.ViewModels.Login
         {
             // With no selection, an account with id "0" is returned instead of null; invariant
             // culture keeps the id text the same in every locale.
-            TechnicianLoginAccountDTO selectedItemInfo = SelectedAccount ?? new TechnicianLoginAccountDTO { AccountID = 0.ToString(System.Globalization.CultureInfo.InvariantCulture) };
-            return selectedItemInfo;
+            return SelectedAccount ?? new TechnicianLoginAccountDTO { AccountID = 0.ToString(System.Globalization.CultureInfo.InvariantCulture) };
         }
     }
 }

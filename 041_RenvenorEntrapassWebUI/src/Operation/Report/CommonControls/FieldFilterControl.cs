@@ -90,8 +90,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Report.CommonControls
                         // Substring(8) skips the "CardInfo" prefix and parses the rest as a
                         // number. For example, "CardInfo3" gives 3+1 = "4". A property whose
                         // suffix is not numeric would throw here.
-                        NComboBoxItem comboBoxItem = new NComboBoxItem(label) { Tag = name, UserId = (int.Parse(name.Substring(8))+1).ToString() };
-                        return comboBoxItem;
+                        return new NComboBoxItem(label) { Tag = name, UserId = (int.Parse(name.Substring(8))+1).ToString() };
                     }).OrderBy(x => x.Text))
                     {
                         fieldFilterComboBox.Items.Add(item);

@@ -24,8 +24,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Operators
                                 {
                                     HelpKey = "AddOperatorWindow"
                                 };
-            var window = radWindowService.ShowDialogWindow(WindowType.OperatorActions, viewModel, model.Owner);
-            return window;
+            return radWindowService.ShowDialogWindow(WindowType.OperatorActions, viewModel, model.Owner);
         }
     }
 }

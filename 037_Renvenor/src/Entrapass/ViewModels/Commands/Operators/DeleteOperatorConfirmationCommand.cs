@@ -20,8 +20,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Operators
             // Warning mode with the help key "DeleteOperatorWindow"; the caller acts on the
             // returned window result.
             var dialodViewModel = new DialogWindowViewModel(DialogWindowMode.Warning, "DeleteOperatorWindow");
-            var window = dialogWindowService.ShowDialogWindow(WindowType.DialogWindow, dialodViewModel, model.Owner);
-            return window;
+            return dialogWindowService.ShowDialogWindow(WindowType.DialogWindow, dialodViewModel, model.Owner);
         }
     }
 }

@@ -21,8 +21,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Operators
                                 {
                                     HelpKey = "EditOperatorWindow"
                                 };
-            var window = radWindowService.ShowDialogWindow(WindowType.OperatorActions, viewModel, model.Owner);
-            return window;
+            return radWindowService.ShowDialogWindow(WindowType.OperatorActions, viewModel, model.Owner);
         }
     }
 }

@@ -21,16 +21,14 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Operators
             var dialodViewModel = new DialogWindowViewModel(DialogWindowMode.OperatorWelcomeEmailOptin, "SendOperatorWelcomeEmailWindow");
             // The dialog is owned by the caller's window; the returned async result carries the
             // user's choice.
-            var window = dialogWindowService.ShowDialogWindow(WindowType.DialogWindow, dialodViewModel, model.Owner);
-            return window;
+            return dialogWindowService.ShowDialogWindow(WindowType.DialogWindow, dialodViewModel, model.Owner);
         }
 
         public IAsyncData<WindowResultArgs> Apply(OperatorsViewModel model)
         {
             var dialogWindowService = ServiceProvider.Instance.Resolve<IRadWindowService<WindowType>>();
             var dialodViewModel = new DialogWindowViewModel(DialogWindowMode.OperatorWelcomeEmailOptin, "SendOperatorWelcomeEmailWindow");
-            var window = dialogWindowService.ShowDialogWindow(WindowType.DialogWindow, dialodViewModel, model.Owner);
-            return window;
+            return dialogWindowService.ShowDialogWindow(WindowType.DialogWindow, dialodViewModel, model.Owner);
         }
     }
 }

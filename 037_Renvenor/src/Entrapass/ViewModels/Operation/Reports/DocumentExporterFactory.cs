@@ -45,8 +45,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports
                 exporter = this.factoriesMap[RenvenorExportFormat.Default];
             }
 
-            var documentExporter = exporter(outputStream);
-            return documentExporter;
+            return exporter(outputStream);
         }
 
         #endregion

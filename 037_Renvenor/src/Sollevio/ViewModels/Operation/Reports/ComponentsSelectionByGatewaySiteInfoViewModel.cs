@@ -73,8 +73,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Reports
             {
                 if (GatewaySiteInfos == null)
                 {
-                    IEnumerable<T> emptyList = new List<T>();
-                    return emptyList;
+                    return new List<T>();
                 }
                 return GatewaySiteInfos
                     .Where(gsi => gsi.IsSelected && gsi.Items != null)

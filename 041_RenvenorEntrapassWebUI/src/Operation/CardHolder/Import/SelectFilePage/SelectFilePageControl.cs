@@ -149,8 +149,7 @@ public class SelectFilePageControl : ControlBase
     {
         importTable = CreateControl(() =>
         {
-            var table = new TableListView();
-            return table;
+            return new TableListView();
         });
         // This key names the table's saved view settings. Changing it detaches the table from
         // layouts that were stored under the old key.

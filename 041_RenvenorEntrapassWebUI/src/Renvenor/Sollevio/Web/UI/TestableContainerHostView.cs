@@ -352,9 +352,7 @@ public class TestableContainerHostView : ViewBase
 
     private string GetPropertyInfoAsString(PropertyInfo propertyInfo)
     {
-        var text = $"{propertyInfo.Name}: {this.GetTypeAsString(propertyInfo.PropertyType)}";
-
-        return text;
+        return $"{propertyInfo.Name}: {this.GetTypeAsString(propertyInfo.PropertyType)}";
     }
 
     private string GetMethodInfoAsString(MethodInfo methodInfo)
@@ -366,16 +364,12 @@ public class TestableContainerHostView : ViewBase
             parameters.Add(this.GetParameterInfoAsString(parameterInfo));
         }
 
-        var text = $"{methodInfo.Name}({string.Join(", ", parameters)}): {this.GetTypeAsString(methodInfo.ReturnType)}";
-
-        return text;
+        return $"{methodInfo.Name}({string.Join(", ", parameters)}): {this.GetTypeAsString(methodInfo.ReturnType)}";
     }
 
     private string GetParameterInfoAsString(ParameterInfo parameterInfo)
     {
-        var text = $"{parameterInfo.Name}: {this.GetTypeAsString(parameterInfo.ParameterType)}";
-
-        return text;
+        return $"{parameterInfo.Name}: {this.GetTypeAsString(parameterInfo.ParameterType)}";
     }
 
     /// <summary>

@@ -196,8 +196,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video.VideoPlaybackTabsViewMod
         {
             var startDateWithTime = GetStartTime();
             // Example: 14:00 plus a 90 minute duration gives 15:30.
-            var endDate = startDateWithTime.AddMinutes(Duration.TotalMinutes);
-            return endDate;
+            return startDateWithTime.AddMinutes(Duration.TotalMinutes);
         }
 
         private DateTime GetStartTime()

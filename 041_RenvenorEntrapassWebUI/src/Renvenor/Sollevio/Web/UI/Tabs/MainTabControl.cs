@@ -710,8 +710,7 @@ namespace Renvenor.Entrapass.Web.UI.Tabs
                 selectedWindow = null;
                 tabPage = tab.SelectedPage;
             }
-            var viewModel = (MainTabPageViewModel)tabPage.Tag;
-            return viewModel;
+            return (MainTabPageViewModel)tabPage.Tag;
         }
 
         private void ClearTabPages()
