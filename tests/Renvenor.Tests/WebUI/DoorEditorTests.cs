@@ -122,7 +122,7 @@ namespace Renvenor.Tests.WebUI
         public void Job1_ADoorsNameUnlockTimeAndScheduleAreSavedAndADoorWithoutNameIsRefused()
         {
             OpenDoor("Tower entrance");
-            host.WaitFor(form => Information(form) != null && Information(form).Relays != null && Information(form).Schedules.Any());
+            host.WaitFor(form => Information(form) != null && Information(form).Schedules.Any() && !string.IsNullOrEmpty(UnlockTimeBox(form).Text));
 
             Assert.Equal(new[] { "Office hours", "Night" }, host.Run(form => Information(form).Schedules.Select(s => s.Description).ToArray()));
             host.Run(form =>
@@ -245,7 +245,7 @@ namespace Renvenor.Tests.WebUI
         public void Rule1_AKt400DoorsUnlockTimeOutsideOneTo65535SecondsIsRefusedWithItsMessage()
         {
             OpenDoor("Tower entrance");
-            host.WaitFor(form => Information(form) != null && Information(form).Relays != null);
+            host.WaitFor(form => Information(form) != null && !string.IsNullOrEmpty(UnlockTimeBox(form).Text));
 
             // 65536 seconds typed in the unlock time box: Save shows the unlock time's message and stays.
             host.Run(form =>
