@@ -1009,7 +1009,7 @@ namespace Renvenor.Entrapass.Web.UI
         public void Completed(object sender, AsyncCompletedEventArgs e)
         {
             FinishExacqExport();
-            Is_Server_Connected = true;
+            Is_Server_Connected = false;
         }
 
         public void CancelVideoExport(VideoCameraViewModel viewModel)
