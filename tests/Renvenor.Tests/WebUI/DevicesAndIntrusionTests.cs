@@ -11,6 +11,7 @@ using Renvenor.Entrapass.SmartService.Client.Business.Models.Panels;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Controls.ContextMenu;
 using Renvenor.Entrapass.Web.UI.Controls.GridView;
+using Renvenor.Entrapass.Web.UI.Converters.Doors;
 using Renvenor.Entrapass.Web.UI.HardwareSetup.ContextMenus;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls;
@@ -75,6 +76,11 @@ namespace Renvenor.Tests.WebUI
             typeof(GridViewItem).GetMethod("MainPanel_MouseUp", Private).Invoke(tile, new object[] { new NMouseButtonEventArgs { Button = ENMouseButtons.Left, Clicks = 1 } });
             NKeyboard.CtrlPressed = false;
         }
+
+        /// <summary>
+        /// The resource of the image a converter gives.
+        /// </summary>
+        private static NEmbeddedResource Resource(object image) => ((image as NImage)?.ImageSource as NEmbeddedResourceImageSource)?.ResourceRef.Resource;
 
         private static string[] Selected(object screen) => Grid(screen).SelectedItems.OfType<DeviceGridViewItem>().Select(i => i.Description).ToArray();
 
@@ -244,6 +250,21 @@ namespace Renvenor.Tests.WebUI
                 return true;
             });
             host.WaitFor(form => LockState(form, 1) == LockStateEnum.UnlockOperator);
+        }
+
+        [Fact]
+        public void Job4_TheDoorLockTestAgreesWithTheLockIconAndAWirelessDoorsOverlayShowsItsOwnBadge()
+        {
+            // The states whose lock icon is the unlocked one are the states the lock test reads
+            // as unlocked.
+            var states = Enum.GetValues(typeof(LockStateEnum)).Cast<LockStateEnum>().ToArray();
+            Assert.Equal(states.Where(s => Resource(new DoorLockStateToSymbolConverter().ConvertTo(null, null, s, typeof(NImage))) == CResources.RIMG_Devices_Status_unlock_success_small_png),
+                states.Where(DoorLockStateToSymbolConverter.IsUnLocked));
+
+            // A state not set shows the state-not-set badge, as the door tile's overlay does.
+            var overlay = new DoorOverlayByStateToSymbolConverter(null);
+            Assert.Equal(CResources.RIMG_Various_salto_state_not_set_png, Resource(overlay.ConvertTo(null, null, OverlayEnum.StateNotSet, typeof(NImage))));
+            Assert.Equal(CResources.RIMG_Various_salto_application_not_connected_png, Resource(overlay.ConvertTo(null, null, OverlayEnum.RecentlyPunched, typeof(NImage))));
         }
     }
 }

@@ -78,8 +78,8 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
         }
 
         /// <summary>
-        /// Only the four listed states report unlocked here. UnlockOnAccess and the swipe unlocks
-        /// count as locked, even though ConvertTo shows them with the unlock icon.
+        /// The listed states report unlocked here, the same states that ConvertTo shows with the
+        /// unlock icon.
         /// </summary>
         public static bool IsLocked(LockStateEnum state)
         {
@@ -91,6 +91,9 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                 case LockStateEnum.UnlockSchedule:
                 case LockStateEnum.UnlockInput:
                 case LockStateEnum.OneTimeAccess:
+                case LockStateEnum.UnlockOnAccess:
+                case LockStateEnum.UnlockDoubleSwipe:
+                case LockStateEnum.UnlockTripleSwipe:
                     return false;
                 default:
                     return true;

@@ -47,9 +47,8 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
             {
                 switch (state)
                 {
-                    // StateNotSet shows the application_not_connected image.
                     case OverlayEnum.StateNotSet:
-                        return CResources.Image_Various_salto_application_not_connected_png;
+                        return CResources.Image_Various_salto_state_not_set_png;
                     case OverlayEnum.BatteryFull:
                         return CResources.Image_Various_salto_battery_full_png;
                     case OverlayEnum.BatteryMedium:
@@ -58,9 +57,8 @@ namespace Renvenor.Entrapass.Web.UI.Converters.Doors
                         return CResources.Image_Various_salto_batter_low_png;
                     case OverlayEnum.MustUpdate:
                         return CResources.Image_Various_salto_must_update_png;
-                    // RecentlyPunched shows the state_not_set image.
                     case OverlayEnum.RecentlyPunched:
-                        return CResources.Image_Various_salto_state_not_set_png;
+                        return CResources.Image_Various_salto_application_not_connected_png;
                     default:
                         return new NImage();
                 }
