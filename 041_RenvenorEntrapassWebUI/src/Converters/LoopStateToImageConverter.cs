@@ -44,6 +44,7 @@ namespace Renvenor.Entrapass.Web.UI.Converters
                         return okImage;
                     case LoopStateEnum.Warning:
                         return warningImage;
+                    case LoopStateEnum.Failure:
                     case LoopStateEnum.AlarmTriggered:
                         return badImage;
                 }

@@ -2,9 +2,12 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Nevron.Nov;
+using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
 using Renvenor.Entrapass.Web.UI;
@@ -12,6 +15,7 @@ using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.ViewModels;
 using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.Views;
 using Renvenor.Entrapass.Web.UI.Controls;
 using Renvenor.Entrapass.Web.UI.Controls.Hierarchy;
+using Renvenor.Entrapass.Web.UI.Converters;
 using Renvenor.Entrapass.Web.UI.Enrollments;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Installation.HardwareSetup;
@@ -286,6 +290,16 @@ namespace Renvenor.Tests.WebUI
             });
             host.WaitFor(form => Top(form) is HardwareSetupView && Names(form, 0).Contains("Head office"));
             Assert.True(host.Run(form => form.MainTab.GetTabViewModels().Last().FirstItem.MenuItem == form.Context.Menu.HardwareSetupMenu));
+        }
+
+        [Fact]
+        public void Job6_AConnectionsLoopStateShowsItsImageAndAFailedLoopTheFailureImage()
+        {
+            var converter = new LoopStateToImageConverter();
+            NEmbeddedResource Image(string loopState) => ((converter.ConvertTo(null, null, ComponentStateEnum.ToLoopStateEnum(loopState), typeof(NImage)) as NImage)?.ImageSource as NEmbeddedResourceImageSource)?.ResourceRef.Resource;
+
+            Assert.Equal(CResources.RIMG_Placeholders_OK_png, Image("OK"));
+            Assert.Equal(CResources.RIMG_Placeholders_Failure_png, Image("FAILURE"));
         }
     }
 }
