@@ -239,6 +239,27 @@ namespace Renvenor.Tests.WebUI
         }
 
         [Fact]
+        public void Job3_AnOperatorWhoMayOnlyReadInputsOpensOneWithSaveDisabled()
+        {
+            host.Run(form => OpenHardwareSetup(form) != null);
+            SelectDown("Head office", "Main site", "Lobby controller");
+            host.WaitFor(form => Names(form, 3).Any(n => n.StartsWith("Lobby motion")));
+            host.WaitFor(Select, "3|" + host.Run(form => Names(form, 3).First(n => n.StartsWith("Lobby motion"))));
+            var rights = host.Run(form => form.Context.SmartService.Operator.DeviceInputRight);
+            host.Run((form, r) => { form.Context.SmartService.Operator.DeviceInputRight = r; return true; },
+                AccessExtendedRights.Read | AccessExtendedRights.Edit | AccessExtendedRights.ExtendedRightsRead);
+
+            host.Run(ClickSession, "3|buttonEditItem");
+            host.WaitFor(form => Loaded(form, typeof(InputView)));
+            var saveEnabled = host.Run(form => WebUiHost.Field<COkCancel>(Top(form), "okCancel").OkButton.Enabled);
+            host.Run(form => { WebUiHost.Field<COkCancel>(Top(form), "okCancel").CancelButton.DoClick(); return true; });
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            host.Run((form, r) => { form.Context.SmartService.Operator.DeviceInputRight = r; return true; }, rights);
+
+            Assert.False(saveEnabled);
+        }
+
+        [Fact]
         public void Job4_SiteInfoReadsAndChangesTheSitesInformation()
         {
             Assert.True(host.Run(form => form.Context.Menu.ConfigurationSiteInfoMenu.Visible));

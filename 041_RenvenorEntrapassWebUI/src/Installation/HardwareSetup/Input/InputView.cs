@@ -75,7 +75,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Input
                     ControllerId = controllerId,
                     ControllerDescription = controllerDescription,
                     ConnectionId = connectionId,
-                    RightsNeededToSave=(AccessExtendedRights.ExtendedRightsRead)
+                    RightsNeededToSave=(AccessExtendedRights.Modify)
                 };
 
                 InitializeTopPanel();
