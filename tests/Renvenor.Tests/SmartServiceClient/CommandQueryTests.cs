@@ -85,6 +85,20 @@ namespace Renvenor.Tests.SmartServiceClient
         }
 
         [Fact]
+        public async Task UploadDataPostsTheFileContents()
+        {
+            server.Answer(200, string.Empty);
+            var contents = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("line 1\nline 2"));
+
+            await new UploadDataCommandQuery("badge.txt", "13", contents).ExecuteAsync(server, "key-1", CancellationToken.None);
+
+            Assert.Equal("POST", server.Method);
+            Assert.Equal("/SmartService/UploadData/badge.txt", server.Path);
+            Assert.Equal("13", server.Query["length"]);
+            Assert.Equal("line 1\nline 2", server.Body);
+        }
+
+        [Fact]
         public async Task RecorderPlaybackMetadataIsReadFromItsJson()
         {
             server.Answer(200, "{\"Cameras\":{\"5\":{\"IpAddress\":\"10.0.0.5\",\"CameraExtraInfo\":\"lobby\","

@@ -40,14 +40,13 @@ namespace Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries
 
         public Task ExecuteAsync(ISystemBase system, string sessionKey, System.Threading.CancellationToken cancellationToken)
         {
-            // The filename is used both as the second path segment and as the XML body passed to
-            // PostXml; the fileContents stream goes unused in this request.
+            // The filename is the second path segment; the fileContents stream is the body.
             return QueryBuilder.Create(system.Uri)
                                .Endpoint("UploadData")
                                .Endpoint($"{filename}")
                                .SessionKey(sessionKey)
                                .UrlParameter("length", length)
-                               .PostXml(filename)
+                               .Post(fileContents)
                                .ToQuery()
                                .SendAsync(cancellationToken);
         }
