@@ -9,10 +9,14 @@ using System.Threading;
 using System.Threading.Tasks;
 using ApplicationFramework;
 using ApplicationFramework.Web;
+using Renvenor.Entrapass.Client.ActiveDirectory.Interfaces;
+using Renvenor.Entrapass.Client.ActiveDirectory.Models;
 using Renvenor.Entrapass.Client.Web.Services;
 using Renvenor.Entrapass.Entities;
 using Renvenor.Entrapass.Ldap.Business.Interfaces;
+using Renvenor.Entrapass.Ldap.Business.Models;
 using Renvenor.Entrapass.Ldap.Business.Services;
+using Renvenor.Entrapass.Ldap.Business.Services.Workers;
 using Unity;
 using Unity.Injection;
 using Unity.Lifetime;
@@ -91,6 +95,49 @@ namespace Renvenor.Tests.Ldap
                 Thread.Sleep(200);
                 Assert.Equal(new[] { "all" }, synchronization.Calls);
             }
+        }
+
+        [Fact]
+        public async Task ASecondSynchroniseDuringARunLeavesTheRunToFinish()
+        {
+            if (ApplicationFramework.Logging.Logging.Instance == null)
+                new ApplicationFramework.Logging.Logging(new ApplicationFramework.Services.LoggingService());
+            var history = new FakeHistory();
+            var worker = new LdapSynchronizeWorker(new LdapConfiguration { ActiveDirectoryId = 1, EnableDirectoryService = true },
+                new NoOperators(), null, history, null);
+
+            var run = worker.Synchronize(CancellationToken.None);
+            await worker.Synchronize(CancellationToken.None);
+            history.LastSync.SetResult(new DateTime(2024, 1, 5));
+            await run;
+
+            Assert.Equal(SynchronizationState.Success, (await worker.GetSynchronizationState(CancellationToken.None)).State);
+            Assert.NotNull(history.Saved);
+        }
+
+        private sealed class NoOperators : IActiveDirectoryQueryClient
+        {
+            public Task<LdapOperator[]> GetLastModifiedOperators(CancellationToken ct, LdapConfiguration configuration, DateTime lastSyncDate) => Task.FromResult(new LdapOperator[0]);
+        }
+
+        /// <summary>The last synchronisation's date comes when the test gives it, so a run waits there.</summary>
+        private sealed class FakeHistory : IPersistentLdapSyncHistoryService
+        {
+            public readonly TaskCompletionSource<DateTime> LastSync = new TaskCompletionSource<DateTime>();
+
+            public DateTime? Saved;
+
+            public Task<DateTime> GetLastSyncDate(CancellationToken ct, int activeDirectoryId) => LastSync.Task;
+
+            public Task SetLastSyncDate(CancellationToken ct, int activeDirectoryId, DateTime date)
+            {
+                Saved = date;
+                return Task.CompletedTask;
+            }
+
+            public Task ClearHistory(CancellationToken ct) => throw new NotSupportedException();
+
+            public Task ClearHistory(CancellationToken ct, int activeDirectoryId) => throw new NotSupportedException();
         }
 
         private sealed class FakeEvents : ILdapEventsService

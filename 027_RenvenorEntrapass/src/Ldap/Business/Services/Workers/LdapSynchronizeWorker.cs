@@ -89,10 +89,10 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
             {
                 Logging.Instance.LogInformation(RenvenorLogCategory.EvolutionEntrapass, "Active Directory Synchronization started for Active Directory {0}", _ldapConfiguration.ActiveDirectoryId);
 
-                // The linked source is placed in the SerialDisposable so Cancel() can dispose it
-                // by swapping in an empty disposable; that surfaces as ObjectDisposedException or
-                // TaskCanceledException, both reported as Interupted below.
-                using (var cts = CancellationTokenSource.CreateLinkedTokenSource(externalCancellationToken).DisposeWith(_synchronizeSubscription))
+                // Once the run starts, the linked source is placed in the SerialDisposable so
+                // Cancel() can dispose it by swapping in an empty disposable; that surfaces as
+                // ObjectDisposedException or TaskCanceledException, both reported as Interupted below.
+                using (var cts = CancellationTokenSource.CreateLinkedTokenSource(externalCancellationToken))
                 using (var externalCancellationTokenDisposable = new CancellationDisposable(cts))
                 {
                     var synchronizationStatus = await GetSynchronizationState(externalCancellationTokenDisposable.Token);
@@ -105,6 +105,8 @@ namespace Renvenor.Entrapass.Ldap.Business.Services.Workers
                     {
                         return;
                     }
+
+                    cts.DisposeWith(_synchronizeSubscription);
 
                     if (!_ldapConfiguration.EnableDirectoryService)
                     {
