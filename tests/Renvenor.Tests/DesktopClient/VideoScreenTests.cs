@@ -146,6 +146,25 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
+        /// A timeline made without players (each camera's own time drives it) zooms and pauses without failing.
+        /// </summary>
+        [Fact]
+        public void ATimelineWithoutPlayersZoomsAndPauses()
+        {
+            var timeline = new VideoTimelineViewModel(new Subject<ViewInfoViewModel>(), Observable.Return(false), null)
+            {
+                MetadataTimelines = new ObservableCollection<VideoMetadataViewModel>()
+            };
+
+            timeline.ZoomLevel = TimelineZoomFactor.X2;
+            timeline.ZoomLevel = TimelineZoomFactor.X4;
+            timeline.PauseCameraCommand.Execute(null);
+            timeline.SetCameraPositionCommand.Execute(new DateTime(2024, 1, 5, 10, 30, 0));
+
+            Assert.Equal(TimelineZoomFactor.X4, timeline.ZoomLevel);
+        }
+
+        /// <summary>
         /// The desktop client's PTZ goes to the camera's player (the video packages' library), not to the
         /// server: the preset window hands its actions to the player's. "Go to preset" moves the camera to the
         /// selected preset and closes the window. (The window's other commands first open a window, which the

@@ -196,9 +196,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
                 .Subscribe(zoom =>
                 {
                     UpdatePanel();
-                    // This dereference runs without the null check used elsewhere for
-                    // _synchronizer.
-                    _synchronizer.SetVideoState(VideoState.Paused);
+                    _synchronizer?.SetVideoState(VideoState.Paused);
                 })
                 .DisposeWith(Disposable);
         }
@@ -364,7 +362,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
             get
             {
                 return CommandProvider.Get("PauseCameraCommand", builder => builder
-                    .Execute(() => _synchronizer.SetVideoState(VideoState.Paused))
+                    .Execute(() => _synchronizer?.SetVideoState(VideoState.Paused))
                     );
             }
         }
@@ -377,7 +375,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
             get
             {
                 return CommandProvider.Get("SetCameraPositionCommand", builder => builder
-                    .Execute<DateTime>(date => _synchronizer.SetDesiredTime(date))
+                    .Execute<DateTime>(date => _synchronizer?.SetDesiredTime(date))
                 );
             }
         }
