@@ -165,6 +165,17 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
+        /// The eight-pane layout is a layout of its own, not the mode None, by value and by name.
+        /// </summary>
+        [Fact]
+        public void TheEightPaneLayoutIsNotNone()
+        {
+            Assert.NotEqual(VideoViewPanelMode.None, VideoViewPanelMode.View8Panes);
+            Assert.Equal("View8Panes", VideoViewPanelMode.View8Panes.ToString());
+            Assert.Equal("None", VideoViewPanelMode.None.ToString());
+        }
+
+        /// <summary>
         /// The desktop client's PTZ goes to the camera's player (the video packages' library), not to the
         /// server: the preset window hands its actions to the player's. "Go to preset" moves the camera to the
         /// selected preset and closes the window. (The window's other commands first open a window, which the

@@ -26,8 +26,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
         View4X4 = 3,
 
         /// <summary>
-        /// These values equal their pane counts and are not in order; View8Panes shares the value 8
-        /// with None.
+        /// These values equal their pane counts and are not in order.
         /// </summary>
         View6Panes = 6,
         View8Panes = 8,
@@ -38,6 +37,6 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
         /// <summary>
         /// The none.
         /// </summary>
-        None = 8
+        None = -1
     }
 }
