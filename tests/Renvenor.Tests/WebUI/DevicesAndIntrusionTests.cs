@@ -25,8 +25,8 @@ using static Renvenor.Tests.WebUI.WebUiHost;
 namespace Renvenor.Tests.WebUI
 {
     /// <summary>
-    /// The devices screen, the intrusion screen and the watch list's event list menu, run from the
-    /// program's start by the seeded operator guard (doors, relays, inputs and intrusion rights).
+    /// The devices screen, the intrusion screen and the watch list's event list (its menu, its
+    /// elapsed times), run from the program's start by the seeded operator guard (doors, relays, inputs and intrusion rights).
     /// </summary>
     [TestCaseOrderer("Renvenor.Tests.WebUI.ByNameOrderer", "Renvenor.Tests")]
     public class DevicesAndIntrusionTests : IClassFixture<WebUiHost>
@@ -265,6 +265,25 @@ namespace Renvenor.Tests.WebUI
             var overlay = new DoorOverlayByStateToSymbolConverter(null);
             Assert.Equal(CResources.RIMG_Various_salto_state_not_set_png, Resource(overlay.ConvertTo(null, null, OverlayEnum.StateNotSet, typeof(NImage))));
             Assert.Equal(CResources.RIMG_Various_salto_application_not_connected_png, Resource(overlay.ConvertTo(null, null, OverlayEnum.RecentlyPunched, typeof(NImage))));
+        }
+
+        /// <summary>Set in the program's domain when the watched event's elapsed time is refreshed.</summary>
+        private static bool? elapsedRefreshedOffUiThread;
+
+        [Fact]
+        public void Job5_TheWatchedEventsElapsedTimeIsRefreshedOnTheUiThread()
+        {
+            // The access event watched in Job3 is in the watch list; its elapsed time is refreshed
+            // every 5 seconds.
+            host.Run(form =>
+            {
+                var list = WebUiHost.Field<EventListControl>(WebUiHost.Field<WatchlistControl>(form.MainTab, "watchlistPanel"), "eventControl");
+                WebUiHost.Field<System.Collections.Generic.List<EventListItemViewModel>>(list, "eventListItemViewModels").Last().PropertyChanged
+                    += (s, e) => elapsedRefreshedOffUiThread = form.InvokeRequired;
+                return true;
+            });
+            host.WaitFor(form => elapsedRefreshedOffUiThread != null);
+            Assert.False(host.Run(form => elapsedRefreshedOffUiThread.Value));
         }
     }
 }

@@ -54,12 +54,13 @@ namespace Renvenor.Entrapass.Web.UI.Main.Watchlist.Controls
         private void StartElapsedTimeTimer()
         {
             // Every 5 seconds the elapsed times are refreshed. System.Timers raises Elapsed on a
-            // thread-pool thread, not the UI thread.
+            // thread-pool thread, so the refresh is queued to the UI thread, where the list and
+            // its rows are changed.
             elapsedTimeTimer = new System.Timers.Timer()
                                                   {
                                                       Interval = TimeSpan.FromSeconds(5).TotalMilliseconds,
                                                   };
-            elapsedTimeTimer.Elapsed += ElapsedTimeTimer_Elapsed;
+            elapsedTimeTimer.Elapsed += (s, args) => Dispatcher.InvokeAsync(() => ElapsedTimeTimer_Elapsed(s, args));
             elapsedTimeTimer.Start();
         }
 
