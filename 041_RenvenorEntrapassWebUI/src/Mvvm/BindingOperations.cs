@@ -120,8 +120,8 @@ namespace Renvenor.Entrapass.Web.UI.Mvvm
             var descriptor = new TypeDescriptorContext(model.Source, model.SourceProperty.Property);
             var typeConverter = TypeDescriptor.GetConverter(propertyType);
 
-            // The check is against the source type, not the type of the value passed in.
-            if (typeConverter.CanConvertFrom(descriptor, model.SourceProperty.Property.PropertyType))
+            // The check is against the control's type, the type of the value passed in.
+            if (typeConverter.CanConvertFrom(descriptor, model.ControlProperty.PropertyType))
             {
                 return typeConverter.ConvertFrom(descriptor, CultureInfo.CurrentCulture, valueToConvert);
             }

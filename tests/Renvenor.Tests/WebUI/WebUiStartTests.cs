@@ -8,6 +8,7 @@ using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Login;
 using Renvenor.Entrapass.Web.UI.Main;
+using Renvenor.Entrapass.Web.UI.Mvvm;
 using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
 
@@ -144,6 +145,26 @@ namespace Renvenor.Tests.WebUI
             host.WaitFor(form => form.MainTab == null && Current(form) is LoginView);
             Assert.False(host.Server.HasSession("admin"));
             Assert.Null(host.Run(form => form.Context.MainTab));
+        }
+
+        public class Shift : System.ComponentModel.INotifyPropertyChanged
+        {
+            public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+            public DayOfWeek Day { get; set; }
+        }
+
+        [Fact]
+        public void Rule_TextTypedIntoABoxBoundToAnEnumIsStoredAsThatEnum()
+        {
+            Assert.Equal(DayOfWeek.Friday, host.Run(form =>
+            {
+                var shift = new Shift();
+                var box = new NTextBox();
+                new ObjectBindingBuilder<Shift>(shift).Property(s => s.Day).On(box, t => t.Text).TwoWay();
+                box.Text = "Friday";
+                return shift.Day;
+            }));
         }
     }
 }
