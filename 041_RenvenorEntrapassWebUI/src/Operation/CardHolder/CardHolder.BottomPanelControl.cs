@@ -312,8 +312,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
                 // Left and Right are docked before Center is filled, so the name stays centered in
                 // whatever space the two side panels leave.
                 mainPanel.Add(this.LeftPanel, Nevron.Nov.Layout.ENDockArea.Left);
-                mainPanel.Add(this.MiddlePanel, Nevron.Nov.Layout.ENDockArea.Center);
                 mainPanel.Add(this.RightPanel, Nevron.Nov.Layout.ENDockArea.Right);
+                mainPanel.Add(this.MiddlePanel, Nevron.Nov.Layout.ENDockArea.Center);
             }
 
             public override NWidget GetWidget()
