@@ -65,7 +65,7 @@ namespace Renvenor.Tests.WebUI
         /// <summary>
         /// The resource of the image a tile's icon shows.
         /// </summary>
-        private static NEmbeddedResource Icon(NImageBox icon) => (icon.Image?.ImageSource as NEmbeddedResourceImageSource)?.ResourceRef.Resource;
+        private static NEmbeddedResource Icon(NImageBox icon) => Resource(icon.Image);
 
         /// <summary>
         /// A left click on a tile, with or without Ctrl held.
@@ -76,11 +76,6 @@ namespace Renvenor.Tests.WebUI
             typeof(GridViewItem).GetMethod("MainPanel_MouseUp", Private).Invoke(tile, new object[] { new NMouseButtonEventArgs { Button = ENMouseButtons.Left, Clicks = 1 } });
             NKeyboard.CtrlPressed = false;
         }
-
-        /// <summary>
-        /// The resource of the image a converter gives.
-        /// </summary>
-        private static NEmbeddedResource Resource(object image) => ((image as NImage)?.ImageSource as NEmbeddedResourceImageSource)?.ResourceRef.Resource;
 
         private static string[] Selected(object screen) => Grid(screen).SelectedItems.OfType<DeviceGridViewItem>().Select(i => i.Description).ToArray();
 

@@ -317,7 +317,7 @@ namespace Renvenor.Tests.WebUI
         public void Job6_AConnectionsLoopStateShowsItsImageAndAFailedLoopTheFailureImage()
         {
             var converter = new LoopStateToImageConverter();
-            NEmbeddedResource Image(string loopState) => ((converter.ConvertTo(null, null, ComponentStateEnum.ToLoopStateEnum(loopState), typeof(NImage)) as NImage)?.ImageSource as NEmbeddedResourceImageSource)?.ResourceRef.Resource;
+            NEmbeddedResource Image(string loopState) => WebUiHost.Resource(converter.ConvertTo(null, null, ComponentStateEnum.ToLoopStateEnum(loopState), typeof(NImage)));
 
             Assert.Equal(CResources.RIMG_Placeholders_OK_png, Image("OK"));
             Assert.Equal(CResources.RIMG_Placeholders_Failure_png, Image("FAILURE"));

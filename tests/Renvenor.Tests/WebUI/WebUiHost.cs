@@ -102,6 +102,9 @@ namespace Renvenor.Tests.WebUI
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>The embedded resource of an image, such as a converter gives.</summary>
+        public static Nevron.Nov.NEmbeddedResource Resource(object image) => ((image as Nevron.Nov.Graphics.NImage)?.ImageSource as Nevron.Nov.Graphics.NEmbeddedResourceImageSource)?.ResourceRef.Resource;
+
         /// <summary>The screen of that type on top of a tab's navigation (the last such tab).</summary>
         public static T Screen<T>(MainForm form) where T : class
             => form.MainTab.GetTabViewModels().Select(t => t.FirstItem.View?.Navigation.PeekView()).OfType<T>().LastOrDefault();
