@@ -14,6 +14,7 @@ using Renvenor.Entrapass.Web.UI.Operation.CardHolder;
 using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Export;
 using Renvenor.Entrapass.Web.UI.Operation.CardHolder.Import;
 using Renvenor.Entrapass.Web.UI.Printing.Badge;
+using Renvenor.Entrapass.Web.UI.Resources;
 using Xunit;
 using static Renvenor.Tests.WebUI.WebUiHost;
 
@@ -104,6 +105,14 @@ namespace Renvenor.Tests.WebUI
                 Assert.Contains("Front door", strings);
                 Assert.Contains("Office hours", strings);
             }
+        }
+
+        [Fact]
+        public void Job2c_ADoorAccessRowTakesTheAccessTextItIsGiven()
+        {
+            var row = new DoorAccessModel("Front door", "Always", "Site 1", 0);
+            row.Access = SR.Deny;
+            Assert.Equal(SR.Deny, row.Access);
         }
 
         private static CardHolderImportView Import(MainForm form) => Screen<CardHolderImportView>(form);

@@ -7,7 +7,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 {
     /// <summary>
     /// One row of the door access table; the access text is derived from the numeric id given at
-    /// construction.
+    /// construction or set through Access.
     /// </summary>
     public class DoorAccessModel
     {
@@ -30,7 +30,8 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
         /// <summary>
         /// Maps the id to text: 0 gives the access label, 1 deny, 2 expired, any other value an
-        /// empty string.
+        /// empty string. Setting one of these texts sets the id it stands for; any other text
+        /// sets an id that reads back as the empty string.
         /// </summary>
         public string Access
         {
@@ -42,11 +43,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.CardHolder
 
                 return string.Empty;
             }
-            // The setter assigns the property itself, so calling it recurses until the stack
-            // overflows.
             set
             {
-                Access = value;
+                accessId = value == SR.Access ? 0 : value == SR.Deny ? 1 : value == SR.Expired ? 2 : -1;
             }
         }
     }
