@@ -280,5 +280,50 @@ namespace Renvenor.Tests.WebUI
             host.WaitFor(form => elapsedRefreshedOffUiThread != null);
             Assert.False(host.Run(form => elapsedRefreshedOffUiThread.Value));
         }
+
+        /// <summary>Set in the program's domain when a screen's states are loaded anew.</summary>
+        private static bool? statesLoadedOffUiThread;
+
+        /// <summary>
+        /// Makes the next tick of the screen's state timer load its states anew, as a scroll does,
+        /// and notes the thread on which they are set.
+        /// </summary>
+        private static bool WatchTheNextStatesLoad(MainForm form, object screen, System.ComponentModel.INotifyPropertyChanged viewModel)
+        {
+            statesLoadedOffUiThread = null;
+            viewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "AllComponentsStates" && statesLoadedOffUiThread == null)
+                {
+                    statesLoadedOffUiThread = form.InvokeRequired;
+                }
+            };
+            screen.GetType().GetField("forceStatusRefreshByScrolling", Private).SetValue(screen, true);
+            return true;
+        }
+
+        [Fact]
+        public void Job6_TheIntrusionAndDeviceStatesAreRefreshedOnTheUiThread()
+        {
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationIntrusionsMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<IntrusionMainView>(form) != null && PartitionState(form) != null);
+            host.Run(form => WatchTheNextStatesLoad(form, Screen<IntrusionMainView>(form), Intrusion(form)));
+            host.WaitFor(form => statesLoadedOffUiThread != null);
+            Assert.False(host.Run(form => statesLoadedOffUiThread.Value));
+
+            host.Run(form =>
+            {
+                form.MainTab.AddTabPage(form.Context.Menu.OperationDevicesMenu);
+                return true;
+            });
+            host.WaitFor(form => Screen<DeviceMainView>(form) != null && LockState(form, 1) != null);
+            host.Run(form => WatchTheNextStatesLoad(form, Screen<DeviceMainView>(form), Devices(form)));
+            host.WaitFor(form => statesLoadedOffUiThread != null);
+            Assert.False(host.Run(form => statesLoadedOffUiThread.Value));
+        }
     }
 }

@@ -389,7 +389,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
       {
         Interval = ApplicationContext.Current.ServerSettings.ComponentStatesDelayBetweenCalls.TotalMilliseconds,
       };
-      this.refreshDeviceStates.Elapsed += this.RefreshDeviceStates_Elapsed;
+      // Elapsed is raised on a thread-pool thread, so each tick is queued to the UI thread, where
+      // the widgets and the component lists are used.
+      this.refreshDeviceStates.Elapsed += (s, args) => this.Dispatcher.InvokeAsync(() => this.RefreshDeviceStates_Elapsed(s, args));
 
       this.endOfScrolling = new System.Timers.Timer
       {
@@ -397,7 +399,7 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Device
       };
       // Both timers share one handler, so the end-of-scroll delay and the periodic refresh run the
       // same refresh path.
-      this.endOfScrolling.Elapsed += this.RefreshDeviceStates_Elapsed;
+      this.endOfScrolling.Elapsed += (s, args) => this.Dispatcher.InvokeAsync(() => this.RefreshDeviceStates_Elapsed(s, args));
 
       // Widgets must exist before FillComboBox adds items and before the bindings attach to them.
       this.InitializeComponents();

@@ -76,19 +76,20 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Intrusion
             this.contextMenus = GetContextMenus();
 
             // System.Timers.Timer raises Elapsed on a thread-pool thread because no
-            // SynchronizingObject is set. Both timers share one handler, which stops both before
-            // loading.
+            // SynchronizingObject is set, so each tick is queued to the UI thread, where the
+            // widgets and the component lists are used. Both timers share one handler, which
+            // stops both before loading.
             this.refreshComponentStates = new System.Timers.Timer()
             {
                 Interval = ApplicationContext.Current.ServerSettings.ComponentStatesDelayBetweenCalls.TotalMilliseconds
             };
-            this.refreshComponentStates.Elapsed += this.RefreshComponentStates_Elapsed;
+            this.refreshComponentStates.Elapsed += (s, args) => this.Dispatcher.InvokeAsync(() => this.RefreshComponentStates_Elapsed(s, args));
 
             this.endOfScrolling = new System.Timers.Timer()
             {
                 Interval = ApplicationContext.Current.ServerSettings.DevicesEndOfUserScrolling.TotalMilliseconds
             };
-            this.endOfScrolling.Elapsed += this.RefreshComponentStates_Elapsed;
+            this.endOfScrolling.Elapsed += (s, args) => this.Dispatcher.InvokeAsync(() => this.RefreshComponentStates_Elapsed(s, args));
 
             this.InitializeComponents();
 

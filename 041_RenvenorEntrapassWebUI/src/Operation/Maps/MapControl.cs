@@ -50,7 +50,9 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps
                 {
                     Interval = ApplicationContext.Current.ServerSettings.ComponentStatesDelayBetweenCalls.TotalMilliseconds
                 };
-                this.refreshStates.Elapsed += this.RefreshStatesAsync_Elapsed;
+                // Elapsed is raised on a thread-pool thread, so each tick is queued to the UI
+                // thread, where the map items and their icons are used.
+                this.refreshStates.Elapsed += (s, args) => this.Dispatcher.InvokeAsync(() => this.RefreshStatesAsync_Elapsed(s, args));
             }
             this.mapControlViewModel = new MapControlViewModel();
             this.mapItems = new List<MapItemControl>();
