@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Nevron.Nov.Graphics;
@@ -238,5 +239,49 @@ namespace Renvenor.Tests.WebUI
         }
 
         private static NativeWindowForm AlarmWindow() => Application.OpenForms.OfType<NativeWindowForm>().FirstOrDefault(w => w.WindowModel.Content is AlarmView);
+
+        /// <summary>A map view model of the test's own (no timer reads it) and its last load, in the program's domain.</summary>
+        private static MapControlViewModel loads;
+        private static System.Threading.Tasks.Task load;
+
+        /// <summary>
+        /// The shown map in a view model of its own, whose map load or state read is cancelled.
+        /// </summary>
+        private static bool StartACancelledLoad(MainForm form, bool statesRead)
+        {
+            var shown = ShownMap(OpenMap(form));
+            loads = new MapControlViewModel { SelectedMapId = shown.ViewModel.SelectedMapId };
+            loads.LoadMap(shown.Map, shown.BackgroundImage);
+            load = statesRead ? loads.LoadComponentStates(new CancellationToken(true)) : loads.LoadMapAsync(new CancellationToken(true));
+            return true;
+        }
+
+        private void AssertTheStatesAreReadAfterIt()
+        {
+            host.WaitFor(form => load.IsCompleted);
+            host.Run(form =>
+            {
+                load = loads.LoadComponentStates(CancellationToken.None);
+                return true;
+            });
+            host.WaitFor(form => load.IsCompleted);
+            Assert.True(host.Run(form => loads.ComponentStates != null));
+        }
+
+        [Fact]
+        public void Maps6_TheStatesAreReadAfterACancelledMapLoad()
+        {
+            host.WaitFor(MapShown, "Ground floor");
+            host.Run(StartACancelledLoad, false);
+            AssertTheStatesAreReadAfterIt();
+        }
+
+        [Fact]
+        public void Maps7_TheStatesAreReadAfterACancelledStateRead()
+        {
+            host.WaitFor(MapShown, "Ground floor");
+            host.Run(StartACancelledLoad, true);
+            AssertTheStatesAreReadAfterIt();
+        }
     }
 }

@@ -137,31 +137,35 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps {
 
         public async Task LoadMapAsync(CancellationToken cancellationToken) {
             this.isLoading = true;
-            // With no map selected nothing is fetched and the current Map stays as it is.
-            if (this.SelectedMapId > 0) {
-                var taskMap = this.ApplicationContext.MapService.GetAsync(this.SelectedMapId, cancellationToken);
-                // Note that the cancellation token comes before the string argument in this call.
-                var taskBackground = this.ApplicationContext.MapService.GetMapBackGroundImageAsync(this.SelectedMapId, cancellationToken, "1");
-                var taskLoadOptions = this.LoadMapDblClickDefinitionsAsync(cancellationToken);
+            try {
+                // With no map selected nothing is fetched and the current Map stays as it is.
+                if (this.SelectedMapId > 0) {
+                    var taskMap = this.ApplicationContext.MapService.GetAsync(this.SelectedMapId, cancellationToken);
+                    // Note that the cancellation token comes before the string argument in this call.
+                    var taskBackground = this.ApplicationContext.MapService.GetMapBackGroundImageAsync(this.SelectedMapId, cancellationToken, "1");
+                    var taskLoadOptions = this.LoadMapDblClickDefinitionsAsync(cancellationToken);
 
-                // The map, background and double-click definitions are fetched in parallel; if any
-                // task faults or is cancelled, the await throws and isLoading stays true, which
-                // blocks later LoadComponentStates calls.
-                await Task.WhenAll(taskMap, taskBackground, taskLoadOptions);
+                    // The map, background and double-click definitions are fetched in parallel; if any
+                    // task faults or is cancelled, the await throws, and the finally block below still
+                    // clears isLoading so that later LoadComponentStates calls run.
+                    await Task.WhenAll(taskMap, taskBackground, taskLoadOptions);
 
-                this.Map = taskMap.Result;
-                this.BackgroundImage = taskBackground.Result;
-                // Copying the names back through the properties raises change notifications and
-                // writes the same values into Map again.
-                this.PrimaryName = this.Map.PrimaryName;
-                this.SecondaryName = this.Map.SecondaryName;
+                    this.Map = taskMap.Result;
+                    this.BackgroundImage = taskBackground.Result;
+                    // Copying the names back through the properties raises change notifications and
+                    // writes the same values into Map again.
+                    this.PrimaryName = this.Map.PrimaryName;
+                    this.SecondaryName = this.Map.SecondaryName;
 
-                // A non-positive size falls back to the 800 by 600 default, e.g. a stored width of
-                // 0 becomes 800.
-                this.Map.Width = this.Map.Width > 0 ? this.Map.Width : 800;
-                this.Map.Height = this.Map.Height > 0 ? this.Map.Height : 600;
+                    // A non-positive size falls back to the 800 by 600 default, e.g. a stored width of
+                    // 0 becomes 800.
+                    this.Map.Width = this.Map.Width > 0 ? this.Map.Width : 800;
+                    this.Map.Height = this.Map.Height > 0 ? this.Map.Height : 600;
+                }
             }
-            this.isLoading = false;
+            finally {
+                this.isLoading = false;
+            }
         }
 
         /// <summary>
@@ -191,17 +195,21 @@ namespace Renvenor.Entrapass.Web.UI.Operation.Maps {
         public async Task LoadComponentStates(CancellationToken cancellationToken, IEnumerable<IComponent> associatedComponents = null) {
             if (!this.isLoading) {
                 this.isLoading = true;
-                // Only doors, inputs, panel components and relays on the map are queried. Graphic
-                // objects are cast to IComponent, so every MapObjectModel that passes the filter
-                // must implement it or the cast throws.
-                var components = Map.GraphicObjects.Where(item => DoesGraphicObjectHaveState(item)).Cast<IComponent>().ToList();
-                if (associatedComponents != null) {
-                    // Null entries are dropped from the extra components, but duplicates of map
-                    // objects are kept and passed on as they are.
-                    components.AddRange(associatedComponents.Where(component => component != null));
+                try {
+                    // Only doors, inputs, panel components and relays on the map are queried. Graphic
+                    // objects are cast to IComponent, so every MapObjectModel that passes the filter
+                    // must implement it or the cast throws.
+                    var components = Map.GraphicObjects.Where(item => DoesGraphicObjectHaveState(item)).Cast<IComponent>().ToList();
+                    if (associatedComponents != null) {
+                        // Null entries are dropped from the extra components, but duplicates of map
+                        // objects are kept and passed on as they are.
+                        components.AddRange(associatedComponents.Where(component => component != null));
+                    }
+                    ComponentStates = await this.ApplicationContext.ComponentStateService.GetComponentStatesAsync(components, cancellationToken);
                 }
-                ComponentStates = await this.ApplicationContext.ComponentStateService.GetComponentStatesAsync(components, cancellationToken);
-                this.isLoading = false;
+                finally {
+                    this.isLoading = false;
+                }
             }
         }
 
