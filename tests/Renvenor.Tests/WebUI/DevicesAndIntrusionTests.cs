@@ -302,6 +302,13 @@ namespace Renvenor.Tests.WebUI
             return true;
         }
 
+        private static bool WatchTheNextRefill(MainForm form, System.ComponentModel.INotifyPropertyChanged state)
+        {
+            statesLoadedOffUiThread = null;
+            state.PropertyChanged += (s, e) => statesLoadedOffUiThread = statesLoadedOffUiThread ?? form.InvokeRequired;
+            return true;
+        }
+
         [Fact]
         public void Job6_TheIntrusionAndDeviceStatesAreRefreshedOnTheUiThread()
         {
@@ -322,6 +329,11 @@ namespace Renvenor.Tests.WebUI
             });
             host.WaitFor(form => Screen<DeviceMainView>(form) != null && LockState(form, 1) != null);
             host.Run(form => WatchTheNextStatesLoad(form, Screen<DeviceMainView>(form), Devices(form)));
+            host.WaitFor(form => statesLoadedOffUiThread != null);
+            Assert.False(host.Run(form => statesLoadedOffUiThread.Value));
+
+            // The ticks after refill the loaded states in place, and the door's bindings follow.
+            host.Run(form => WatchTheNextRefill(form, Devices(form).AllDoorsStates.Single(s => s.Key.Id == 1).Value));
             host.WaitFor(form => statesLoadedOffUiThread != null);
             Assert.False(host.Run(form => statesLoadedOffUiThread.Value));
         }

@@ -51,7 +51,9 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Services
         {
             var ids = string.Join(",", componentStateModel.ComponentStates.Keys.Select(c => c.Id));
             var query = new GetMultipleComponentsStatesCommandQuery(ids, componentStateModel.StatusId?.ToStringInvariant());
-            foreach (var fields in (await CommandHandler.ExecuteGetAsync(query, cancellationToken).ConfigureAwait(false)).ToDictionary())
+            // The answer is applied on the caller's context (a screen's UI thread), since the items
+            // refilled here may be bound to its widgets.
+            foreach (var fields in (await CommandHandler.ExecuteGetAsync(query, cancellationToken)).ToDictionary())
             {
                 var id = fields.GetValueOrDefault("UNIQUEID").ToNullableInt32();
                 var component = componentStateModel.ComponentStates.Keys.FirstOrDefault(c => c.Id == id);
