@@ -373,6 +373,25 @@ namespace Renvenor.Tests.WebUI
         }
 
         [Fact]
+        public void Job6b_ATenantWithTheFieldTechnicianProfileKeepsItInTheEditor()
+        {
+            // The field technician profile is left out of the editor's profile list.
+            var profile = host.Run(form => Wait(async () =>
+            {
+                var tenant = new Entrapass.SmartService.Client.Business.Models.Tenants.TenantModel
+                {
+                    TenantGroupId = 1, TenantName = "Field", TenantProfile = Entrapass.SmartService.Client.Business.Models.TenantProfiles.FieldTechnician
+                };
+                await ApplicationContext.Current.TenantService.AddAsync(tenant, CancellationToken.None);
+                var detail = new TenantDetailViewModel();
+                await detail.InitializeAsync(tenant.Id, CancellationToken.None, 0);
+                // The tenant that Save sends.
+                return detail.Tenant.TenantProfile?.ToString() ?? "none";
+            }));
+            Assert.Equal("FieldTechnician", profile);
+        }
+
+        [Fact]
         public void Rule_AScheduleWithNoIntervalIsRefused()
         {
             var messages = host.Run(form =>

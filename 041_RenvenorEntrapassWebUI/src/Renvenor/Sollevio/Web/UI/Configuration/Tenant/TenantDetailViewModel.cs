@@ -240,7 +240,13 @@ namespace Renvenor.Entrapass.Web.UI.Configuration.Tenant
             // stores 0 rather than the old id.
             AccessScheduleSelectedIndex = Schedules.IndexOf(Schedules.FirstOrDefault(s => s.Id == Tenant.TenantScheduleId));
             SecondAccessScheduleSelectedIndex = Schedules.IndexOf(Schedules.FirstOrDefault(s => s.Id == Tenant.SecondPhoneSchedule));
-            AdministrationLevelSelectedIndex = TenantProfiles.IndexOf(Tenant.TenantProfile ?? Renvenor.Entrapass.SmartService.Client.Business.Models.TenantProfiles.Standard);
+            var profileIndex = TenantProfiles.IndexOf(Tenant.TenantProfile ?? Renvenor.Entrapass.SmartService.Client.Business.Models.TenantProfiles.Standard);
+            // A profile left out of the list (the field technician) shows no selection and is kept,
+            // since the setter would store null for -1.
+            if (profileIndex > -1)
+                AdministrationLevelSelectedIndex = profileIndex;
+            else
+                SetProperty(profileIndex, nameof(AdministrationLevelSelectedIndex));
             int langIndex;
             // If TenantLanguage is null or not numeric, TryParse leaves langIndex at 0, so the
             // lookup uses the enum member whose value is 0.
