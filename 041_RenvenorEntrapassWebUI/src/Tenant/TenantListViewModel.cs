@@ -105,10 +105,9 @@ namespace Renvenor.Entrapass.Web.UI.Tenant
       Tenants = (await ApplicationContext.Current.TenantService.GetListAsync(TenantFieldType.AllSafe, options))?.ToList();
       Schedules = await ApplicationContext.Current.ScheduleService.GetListAsync(ScheduleExtraFieldType.All);
       var groups = await ApplicationContext.Current.TenantService.GetGroupListAsync(TenantGroupFieldType.Base);
-      // The lengths come from the group whose id equals TenantGroupId, not from options.GroupId,
-      // so TenantGroupId must be set before this call or FirstOrDefault yields null.
-      var idLength = groups.Where(tg => tg.Id == this.TenantGroupId).FirstOrDefault().TenantIdLength;
-      var pinLength = groups.Where(tg => tg.Id == this.TenantGroupId).FirstOrDefault().PinLength;
+      // The lengths come from the listed group, options.GroupId, whatever TenantGroupId holds.
+      var idLength = groups.Where(tg => tg.Id == options.GroupId).FirstOrDefault().TenantIdLength;
+      var pinLength = groups.Where(tg => tg.Id == options.GroupId).FirstOrDefault().PinLength;
 
 
       // Each row is paired with its schedule by TenantScheduleId; a row whose schedule is not

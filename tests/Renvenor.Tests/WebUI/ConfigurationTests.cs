@@ -392,6 +392,19 @@ namespace Renvenor.Tests.WebUI
         }
 
         [Fact]
+        public void Job6c_TheTenantListOfAGroupIsReadBeforeAnyGroupIsChosen()
+        {
+            // The link window's list, asked for the seeded group Lobby while its chosen group is still 0.
+            var names = host.Run(form => Wait(async () =>
+            {
+                var list = new Entrapass.Web.UI.Tenant.TenantListViewModel();
+                await list.ListAsync(new Entrapass.SmartService.Client.Business.Models.Tenants.TenantOptions { GroupId = 1 });
+                return string.Join(",", list.TenantList.Select(t => t.Name));
+            }));
+            Assert.Contains("Ames", names);
+        }
+
+        [Fact]
         public void Rule_AScheduleWithNoIntervalIsRefused()
         {
             var messages = host.Run(form =>
