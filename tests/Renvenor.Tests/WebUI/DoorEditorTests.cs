@@ -286,6 +286,22 @@ namespace Renvenor.Tests.WebUI
         }
 
         [Fact]
+        public void Rule2b_ASaltoDoorsAutomaticChangesTableIsStoredByItsId()
+        {
+            OpenDoor("Tower office");
+            var stored = host.Run(form => Wait(async () =>
+            {
+                var model = new SaltoControlViewModel(Door(form));
+                await model.SetAsync(CancellationToken.None);
+                // A second table whose id is not its place in the list.
+                model.AutomaticChangesList.Add(new Renvenor.Entrapass.SmartService.Client.Business.Models.Doors.AutomaticChangeItemModel { ID = 4, Name = "Weekends" });
+                model.SelectedAutomaticChangesListIndex = 1;
+                return Door(form).DoorModel.SaltoDBDoor.AutomaticChangesTableID;
+            }));
+            Assert.Equal("4", stored);
+        }
+
+        [Fact]
         public void Rule3_ADoorsTripleSwipeRelayDelayIsKeptWhenItsMultiSwipeSettingsAreRead()
         {
             OpenDoor("Tower entrance");

@@ -495,9 +495,10 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe
             this.viewModel.SelectedTimezoneIndex = GetSelectedTimeZone(timeZoneModel);
             // The calendar id is used directly as the combo index, and a null id selects index 0.
             this.viewModel.SelectedCalendarIndex = saltoViewModel.CalendarID ?? 0;
-            // The table id is a string that gets parsed. Null becomes "0" and so index 0, "3"
-            // gives index 3, and a value that is not a number throws FormatException.
-            this.viewModel.SelectedAutomaticChangesListIndex = Convert.ToInt32((this.saltoViewModel.AutomaticChangesTableID ?? "0"));
+            // The table id is a string that gets parsed, and the index is that of the list item
+            // with this ID. Null is looked up as "0", an ID not in the list gives -1, and a value
+            // that is not a number throws FormatException.
+            this.viewModel.SelectedAutomaticChangesListIndex = this.viewModel.AutomaticChangesList.FindIndex(x => x.ID == Convert.ToInt32((this.saltoViewModel.AutomaticChangesTableID ?? "0")));
             this.viewModel.SelectedUnlockSchedule = this.viewModel.UnlockSchedules.Find(x => x.Id == this.viewModel.DoorViewModel.DoorModel.SaltoDBDoor.UnlockSchedule);
             // The index is the schedule's list position plus one, or 0 when no schedule matches.
             // For example, the third schedule in the list, at position 2, gives index 3.

@@ -63,9 +63,12 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Salto
             set
             {
                 this.SetProperty(value, "SelectedAutomaticChangesListIndex");
-                // The selected position itself, not an item ID from AutomaticChangesList, is
-                // written as the table ID, so list position 2 becomes "2".
-                this.DoorViewModel.DoorModel.SaltoDBDoor.AutomaticChangesTableID = value.ToString();
+                if (value >= 0)
+                {
+                    // The ID of the selected AutomaticChangesList item is written as the table ID.
+                    // A negative index (no table) leaves the table ID unchanged, as the calendar does.
+                    this.DoorViewModel.DoorModel.SaltoDBDoor.AutomaticChangesTableID = this.AutomaticChangesList[value].ID?.ToString();
+                }
             }
         }
 
