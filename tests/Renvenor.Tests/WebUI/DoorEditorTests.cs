@@ -316,5 +316,22 @@ namespace Renvenor.Tests.WebUI
             }));
             Assert.Equal(TimeSpan.FromSeconds(30), delay);
         }
+
+        /// <summary>The information panel of the door screen last opened (in the program's domain).</summary>
+        private static DoorInformationControl closedPanel;
+
+        private static bool FollowsTheSaltoEncoder(DoorInformationControl panel)
+            => (typeof(ApplicationContext.SlatoPPDNotify).GetField("PropertyChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(ApplicationContext.Current.SaltoPPD) as Delegate)?.GetInvocationList().Any(handler => handler.Target == panel) == true;
+
+        [Fact]
+        public void Rule4_AClosedDoorsInformationPanelNoLongerFollowsTheSaltoEncoder()
+        {
+            OpenDoor("Tower entrance");
+            host.WaitFor(form => FollowsTheSaltoEncoder(closedPanel = WebUiHost.Field<DoorInformationControl>(Top(form), "doorInformationControl")));
+            host.Run(Ok);
+            host.WaitFor(form => Top(form) is HardwareSetupView);
+            Assert.False(host.Run(form => FollowsTheSaltoEncoder(closedPanel)));
+        }
     }
 }

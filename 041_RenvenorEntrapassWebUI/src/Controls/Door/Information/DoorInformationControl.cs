@@ -293,6 +293,15 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.Information
             ppdEncoderPairBox.Enabled = ApplicationContext.Current.IsSaltoPPD;
         }
 
+        protected override void DisposeManagedResources()
+        {
+            base.DisposeManagedResources();
+
+            // The shared SaltoPPD object outlives the panel, so its handler is removed when the
+            // panel is closed.
+            ApplicationContext.Current.SaltoPPD.PropertyChanged -= SaltoPPD_PropertyChanged;
+        }
+
         #region UI elements
         public NStackPanel rightLayoutPanel { get; set; }
         private NStackPanel leftLayoutPanel;
