@@ -118,10 +118,14 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe
 
 
                 // This call is not awaited, so this method returns the dialog before the service
-                // has answered.
+                // has answered. A failed or refused save is shown on the UI thread once it answers.
                 SmartServiceContext.Current.Door.SetSaltoDBPPDDoorListAsync(4, tab, default).ContinueWith(task =>
                 {
-                    bool success = task.Result;
+                    bool success = task.Status == TaskStatus.RanToCompletion && task.Result;
+                    if (!success)
+                    {
+                        ApplicationContext.Current.Dispatcher.InvokeAsync(() => ApplicationContext.Current.WindowManager.ShowError(SR.Error, task.Exception?.GetBaseException().Message ?? SR.ConnectionFailed));
+                    }
                 });
 
             }

@@ -81,8 +81,7 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Door
             saltoPPDConfigurationModel.DoorIDList = new DoorIDListModel();
             saltoPPDConfigurationModel.DoorIDList.DoorID = SelectedDoorID;
            
-            await this.ApplicationContext.DoorService.SetSaltoDBPPDDoorListAsync(4, saltoPPDConfigurationModel, cancellationToken);
-            return true;
+            return await this.ApplicationContext.DoorService.SetSaltoDBPPDDoorListAsync(4, saltoPPDConfigurationModel, cancellationToken);
         }
     }
 }
