@@ -493,8 +493,8 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Door.MultiSwipe
             this.viewModel.SelectedOpenModeIndex = this.viewModel.OpeningMode.IndexOf(this.saltoViewModel.OpeningMode.GetValueOrDefault());
             var timeZoneModel = this.viewModel.TimeZone.Find(x => x.SaltoReference == this.viewModel.DoorViewModel.DoorModel.SaltoDBDoor.ExtWorldTimeZoneID);
             this.viewModel.SelectedTimezoneIndex = GetSelectedTimeZone(timeZoneModel);
-            // The calendar id is used directly as the combo index, and a null id selects index 0.
-            this.viewModel.SelectedCalendarIndex = saltoViewModel.CalendarID ?? 0;
+            // The combo index is that of the calendar with the door's id; a null id is looked up as 0.
+            this.viewModel.SelectedCalendarIndex = this.viewModel.SaltoCalendar.FindIndex(x => x.ID == (saltoViewModel.CalendarID ?? 0));
             // The table id is a string that gets parsed, and the index is that of the list item
             // with this ID. Null is looked up as "0", an ID not in the list gives -1, and a value
             // that is not a number throws FormatException.
