@@ -638,7 +638,7 @@ namespace Renvenor.Entrapass.Web.UI
                             tcpClient.EndConnect(result);
                         }
                     }
-                    camera.isConnected = isValid;
+                    camera.isConnected = isValid && camera.isConnected;
                 }
                 catch (Exception)
                 {

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -16,6 +18,7 @@ using Renvenor.Entrapass.Web.UI.Operation.Video.VideoHeader;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoLayout;
 using Renvenor.Entrapass.Web.UI.Operation.Video.VideoSideBar;
 using Renvenor.Entrapass.Web.UI.Resources;
+using Renvenor.Entrapass.Web.UI.VideoApi;
 using Xunit;
 
 namespace Renvenor.Tests.WebUI
@@ -254,6 +257,30 @@ namespace Renvenor.Tests.WebUI
                 Environment.CurrentDirectory = workingFolder;
                 Directory.Delete(folder, true);
             }
+        }
+    
+
+        [Fact]
+        public void Video5_ACameraWhoseAddressAndAlternateBothTimeOutIsNotReportedConnected()
+        {
+            host.WaitFor(VideoLoaded);
+            // A listener that accepts nothing, its one-place queue taken, lets the next connects
+            // time out.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start(0);
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            using (new TcpClient("127.0.0.1", port))
+            {
+                Assert.False(host.Run((form, at) =>
+                {
+                    var camera = new VideoCameraViewModel(OpenVideo(form).ViewModel.CameraViewModelList.First())
+                        { IpAddress = "127.0.0.1", CommPort = at, AlternateIpAddress = "127.0.0.1", AlternateCommPort = at };
+                    return ((CameraStructure)typeof(CameraManager).GetMethod("TestConnection", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form.Context.CameraManager, new object[] { camera, false })).isConnected;
+                }, port));
+            }
+
+            listener.Stop();
         }
     }
 }
