@@ -7,9 +7,11 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
+using AForge.Video;
 using Nevron.Nov.DataStructures;
 using Nevron.Nov.UI;
 using Renvenor.Entrapass.Web.UI;
+using Renvenor.Entrapass.Web.UI.Controls.Camera;
 using Renvenor.Entrapass.Web.UI.Host;
 using Renvenor.Entrapass.Web.UI.Operation.Video;
 using Renvenor.Entrapass.Web.UI.Operation.Video.PlayBack;
@@ -37,6 +39,7 @@ namespace Renvenor.Tests.WebUI
         private static readonly VideoRecorder.Recorder Recorder = StartRecorder();
         private static VideoExportView export;
         private static Task<bool> move;
+        private static CameraView photo;
         private readonly WebUiHost host;
 
         public VideoTests(WebUiHost host)
@@ -281,6 +284,24 @@ namespace Renvenor.Tests.WebUI
             }
 
             listener.Stop();
+        }
+
+        [Fact]
+        public void Video6_AWebcamFrameFromTheCaptureThreadIsShownOnTheUiThread()
+        {
+            // The frame arrives while the UI thread is busy (in this call): the photo window's feed
+            // is not changed from the capture thread, but once the UI thread is free.
+            Assert.True(host.Run(form =>
+            {
+                photo = new CameraView();
+                var frame = new NewFrameEventArgs();
+                typeof(NewFrameEventArgs).GetField("<Frame>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frame, new System.Drawing.Bitmap(4, 4));
+                var capture = new Thread(() => typeof(CameraView).GetMethod("Video_NewFrame", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(photo, new object[] { null, frame }));
+                capture.Start();
+                capture.Join();
+                return WebUiHost.Field<NImageBox>(photo, "cameraFeedImageBox").Image == null;
+            }));
+            host.WaitFor(form => WebUiHost.Field<NImageBox>(photo, "cameraFeedImageBox").Image != null && WebUiHost.Field<NButton>(photo, "takeSnapshotButton").Enabled);
         }
     }
 }

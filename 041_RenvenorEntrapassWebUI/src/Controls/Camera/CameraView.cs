@@ -234,8 +234,9 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Camera
 
         private void Video_NewFrame(object sender, NewFrameEventArgs eventArgs)
         {
-            // Frames are skipped while a snapshot copies the feed image, so the image is not
-            // replaced mid-copy.
+            // Frames arrive on the capture thread, which keeps the frame only until this returns:
+            // the frame is encoded here, and the feed image and snapshot button are changed on
+            // the UI thread, where a snapshot copies the feed image, so it is not replaced mid-copy.
             if (!takingPicture)
             {
                 var thisbitmap = eventArgs.Frame;
@@ -244,14 +245,15 @@ namespace Renvenor.Entrapass.Web.UI.Controls.Camera
                     thisbitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Jpeg);
                     memoryStream.Seek(0, SeekOrigin.Begin);
 
-                    cameraFeedImageBox.Image = NImage.FromStream(memoryStream);
+                    var frameImage = NImage.FromStream(memoryStream);
+                    Dispatcher.InvokeAsync(() => cameraFeedImageBox.Image = frameImage);
                 }
 
-                // The first decoded frame enables the snapshot button. Before that, the feed box
-                // has no image to copy.
+                // The first decoded frame enables the snapshot button, queued after its image.
+                // Before that, the feed box has no image to copy.
                 if (!CameraReady)
                 {
-                    takeSnapshotButton.Enabled = true;
+                    Dispatcher.InvokeAsync(() => takeSnapshotButton.Enabled = true);
                     CameraReady = true;
                 }
             }
