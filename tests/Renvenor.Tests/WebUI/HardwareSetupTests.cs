@@ -194,6 +194,18 @@ namespace Renvenor.Tests.WebUI
         }
 
         [Fact]
+        public void Job2b_AConnectionWithoutMacAddressOpensWithTheMacBoxEmpty()
+        {
+            // Connection Main site holds no MAC address.
+            host.Run(form => OpenHardwareSetup(form) != null);
+            SelectDown("Head office", "Main site");
+            host.Run(ClickSession, "1|buttonEditItem");
+            host.WaitFor(form => Loaded(form, typeof(ConnectionView)));
+            Assert.Equal(string.Empty, host.Run(form => WebUiHost.Field<ConnectionViewModel>(Top(form), "viewModel").MacAddress));
+            host.Run(form => { Top(form).Navigation.PopView(ENWindowResult.Cancel, null); return true; });
+        }
+
+        [Fact]
         public void Job3_AnInputAndARelayAreEditedAndReadBack()
         {
             host.Run(form => OpenHardwareSetup(form) != null);

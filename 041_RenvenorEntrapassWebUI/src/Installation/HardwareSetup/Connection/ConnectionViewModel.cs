@@ -64,10 +64,10 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Connection
             this.SecondaryLanguage = this.ConnectionModel.SecondaryName;
             this.BillingZip = this.ConnectionModel.BillingZipId;
             this.BillingZipEnabled = this.ApplicationContext.SmartService.Operator.Hattrix.GetValueOrDefault();
-            // Takes exactly 8 characters starting at index 9, so the stored address must be at
-            // least 17 characters or this throws. The setter below rebuilds the full value as the
-            // server prefix, a dash and this suffix.
-            this.MacAddress = this.ConnectionModel.MacAddress.Substring(9, 8);
+            // Takes exactly 8 characters starting at index 9; a missing or shorter stored address
+            // gives an empty suffix. The setter below rebuilds the full value as the server
+            // prefix, a dash and this suffix.
+            this.MacAddress = this.ConnectionModel.MacAddress?.Length >= 17 ? this.ConnectionModel.MacAddress.Substring(9, 8) : String.Empty;
             this.ProtocolChecked = this.ConnectionModel.KtipCommType == Protocols.ATP;
             // A missing port falls back to 18810. It is padded to five digits, so 80 shows as
             // "00080".

@@ -103,11 +103,8 @@ namespace Renvenor.Entrapass.Web.UI.Installation.HardwareSetup.Controllers.Contr
                 {
                     // Keeps only the last three octets of the MAC. Example: "00-11-22-33-44-55"
                     // (17 characters) gives "33-44-55", starting at index 9 and 8 characters long,
-                    // which fits the "AA-AA-AA" mask. A MacAddress shorter than 17 characters
-                    // makes Substring throw ArgumentOutOfRangeException. Only
-                    // OperationCanceledException is caught here, so that exception escapes this
-                    // async void method.
-                    viewModel.MacAddress = connectionModel.MacAddress.Substring(9,8);
+                    // which fits the "AA-AA-AA" mask. A missing or shorter MacAddress shows empty.
+                    viewModel.MacAddress = connectionModel.MacAddress?.Length >= 17 ? connectionModel.MacAddress.Substring(9,8) : string.Empty;
                     viewModel.Protocol = connectionModel.Protocol;
                     viewModel.IpAddress = connectionModel.IpAddress;
                     viewModel.SubnetMask = connectionModel.SubnetMask;
