@@ -146,6 +146,28 @@ namespace Renvenor.Tests.DesktopClient
         }
 
         /// <summary>
+        /// A camera whose recording has a start but no duration is selected without failing; the timeline keeps its
+        /// window.
+        /// </summary>
+        [Fact]
+        public void ACameraWithoutDurationIsSelected()
+        {
+            var cameras = new Subject<ViewInfoViewModel>();
+            var timeline = new VideoTimelineViewModel(cameras, Observable.Return(false), new Players())
+            {
+                MetadataTimelines = new ObservableCollection<VideoMetadataViewModel>()
+            };
+            cameras.OnNext(null);
+            cameras.OnNext(null);
+            var camera = new ViewInfoViewModel { StartDate = new DateTime(2024, 1, 5), StartTime = TimeSpan.FromHours(10) };
+
+            cameras.OnNext(camera);
+
+            Assert.Same(camera, timeline.SelectedCamera);
+            Assert.Equal(default(DateTime), timeline.CameraStartTime);
+        }
+
+        /// <summary>
         /// A timeline made without players (each camera's own time drives it) zooms and pauses without failing.
         /// </summary>
         [Fact]

@@ -243,7 +243,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
         //refreshes the stats shown in the panel
         void UpdatePanel()
         {
-            if (SelectedCamera != null && SelectedCamera.StartDate != null)
+            if (SelectedCamera != null && SelectedCamera.StartDate != null && SelectedCamera.Duration != null)
             {
                 var start = SelectedCamera.StartDate + SelectedCamera.StartTime;
                 var end = (SelectedCamera.StartDate + SelectedCamera.StartTime) + SelectedCamera.Duration;
