@@ -26,7 +26,12 @@ namespace Renvenor.Entrapass.SmartService.Client
         /// <param name="statusId">Identificação dos status que serão obtidos</param>
         /// <returns><see cref="ComponentStateModel{TComponent, TComponentStateItem}" /></returns>
         public static ComponentStateModel<IComponent, ComponentStateItemModel> Get(this IComponentStateService service,IEnumerable<IComponent> ids, int? statusId = null)
-            => AsyncHelper.RunSync(() => service.GetAsync(ids));
+            => AsyncHelper.RunSync(async () =>
+            {
+                var model = new ComponentStateModel<IComponent, ComponentStateItemModel>(ids) { StatusId = statusId };
+                await service.UpdateAsync(model).ConfigureAwait(false);
+                return model;
+            });
 
         /// <summary>
         /// Obtém o estado dos portes com os valores informados

@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using Renvenor.Entrapass.SmartService.Client;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
+using Renvenor.Entrapass.SmartService.Client.Business.Options.Authentication;
+using Renvenor.Entrapass.SmartService.Client.Business.Services;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 using DvrDto = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Video.Exacq.DvrDto;
 using ConfigCameraDto = Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries.Video.Exacq.ConfigCameraDto;
@@ -82,6 +84,17 @@ namespace Renvenor.Tests.SmartServiceClient
                 new FuncCommandHandler<bool>(async ct => await query.ExecuteAsync(server, "key-1", ct)));
 
             Assert.True(await handler.ExecuteAsync(CancellationToken.None));
+        }
+
+        [Fact]
+        public void ComponentStatesAreAskedSinceTheGivenStatus()
+        {
+            server.Answer(200, "<ArrayOfSmartLinkDataRow />");
+            var session = new SmartService { LoginOptions = new LoginOptions(server, LoginApplicationType.EntraPassWeb), Operator = new OperatorModel { SessionKey = "key-1" } };
+
+            new ComponentStateService(session).Get(new IComponent[0], 42);
+
+            Assert.Equal("42", server.Query["statusID"]);
         }
 
         [Fact]
