@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using Renvenor.Entrapass.SmartService.Client.Business.Mapping;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Doors;
 using Renvenor.Entrapass.SmartService.Client.Infrastructure.Queries;
 using Xunit;
@@ -47,6 +48,16 @@ namespace Renvenor.Tests.SmartServiceClient
         public void ProfileOfTheSharedMapperIsValid(Type profile)
         {
             Map.Configuration.AssertConfigurationIsValid(profile.FullName);
+        }
+
+        [Fact]
+        public void ControllerStateMadeWithoutOneToWrapHoldsWhatIsSetOnIt()
+        {
+            var state = new ControllerStateModel { StatusId = 7, Id = 3, Exist = true };
+
+            Assert.Equal(7, state.StatusId);
+            Assert.Equal(3, state.Id);
+            Assert.True(state.Exist);
         }
 
         [Fact]

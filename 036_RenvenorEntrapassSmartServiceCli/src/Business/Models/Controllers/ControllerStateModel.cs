@@ -5,7 +5,11 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
 {
     public class ControllerStateModel : IComponentStateModelBase
     {
+        /// <summary>
+        /// A model with no state to wrap holds one of its own.
+        /// </summary>
         public ControllerStateModel()
+            : this(new State())
         {
         }
 
@@ -67,6 +71,17 @@ namespace Renvenor.Entrapass.SmartService.Client.Business.Models.Controllers
                 // Stores the enum's numeric value as invariant-culture text, for example "3".
                 InternalProperties["CONTROLLERFAILURE"] = ((int)value).ToString(CultureInfo.InvariantCulture);
             }
+        }
+
+        private sealed class State : IComponentStateModelBase
+        {
+            public int StatusId { get; set; }
+
+            public int Id { get; set; }
+
+            public ComponentStateResultType Result { get; set; }
+
+            public IDictionary<string, string> Properties { get; set; } = new Dictionary<string, string>();
         }
     }
 }
