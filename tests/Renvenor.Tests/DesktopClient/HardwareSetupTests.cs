@@ -4,7 +4,9 @@ extern alias StandIn;
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reactive.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Desktop::Renvenor.Entrapass.Business.Commands.Clusters;
 using Desktop::Renvenor.Entrapass.Business.Commands.Enrollment;
@@ -251,6 +253,30 @@ namespace Renvenor.Tests.DesktopClient
             edit.Save();
             await Until(() => closed == 2);
             Assert.Equal("West wing", (string)fixture.Server.Stored("Sites").Last().Element("PrimaryName"));
+        }
+
+        /// <summary>
+        /// An add that fails with no answer of the server (none at the address) keeps the window
+        /// open, as an edit or a clone that fails does. The window's save shows the error in WPF's
+        /// dialog, which Mono cannot load: the test runs the answer handler (internal to the view
+        /// models) as the save does.
+        /// </summary>
+        [Fact]
+        public void ConnectionAddThatFailsKeepsTheWindowOpen()
+        {
+            var closed = false;
+            var window = new ConnectionWindowViewModel
+            {
+                CurrentConnection = new ConnectionViewModel(0) { Connection = new SiteInfo(new SiteDTO { ClusterId = "3" }) },
+                WindowMode = ChildWindowMode.Add
+            };
+            window.OnClose.Subscribe(_ => closed = true);
+            var failed = new ExceptionRestResponse(new WebException("Connection refused"), 0);
+            var handler = typeof(ConnectionWindowViewModel).Assembly.GetType("Renvenor.Entrapass.ViewModels.Commands.Connections.HandleAddConnectionResponseCommand");
+
+            handler.GetMethod("Apply").Invoke(Activator.CreateInstance(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { failed, "7" }, null), new object[] { window });
+
+            Assert.False(closed);
         }
 
         /// <summary>

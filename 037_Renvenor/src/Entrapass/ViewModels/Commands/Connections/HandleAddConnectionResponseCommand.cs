@@ -5,7 +5,7 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Connections
 {
     /// <summary>
     /// Handles the server reply after a connection is added; the window closes only when the reply
-    /// is not a standard error.
+    /// is neither a standard error nor an exception response.
     /// </summary>
     internal class HandleAddConnectionResponseCommand : BaseResponseModelCommand<IRestResponse, ConnectionWindowViewModel>
     {
@@ -23,9 +23,9 @@ namespace Renvenor.Entrapass.ViewModels.Commands.Connections
 
         public override void Apply(ConnectionWindowViewModel model)
         {
-            // Only the standard error flag is tested here, unlike the clone and edit handlers,
-            // which also check for an exception response.
-            if (IsStandardError == false)
+            // Both the standard error and the exception response flags must be false before the
+            // window is closed, as in the clone and edit handlers.
+            if (!IsStandardError && !IsExceptionResponse)
             {
                 model.IsBusy = false;
                 model.CurrentConnection.Dispose();
