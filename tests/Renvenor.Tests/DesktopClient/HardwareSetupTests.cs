@@ -8,6 +8,7 @@ using System.Net;
 using System.Reactive.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using Desktop::Renvenor.Entrapass.Business.Commands.Clusters;
 using Desktop::Renvenor.Entrapass.Business.Commands.Enrollment;
 using Desktop::Renvenor.Entrapass.Business.Contexts;
@@ -56,6 +57,7 @@ namespace Renvenor.Tests.DesktopClient
     <Enrollment><ID>1</ID><MACAddress>00-0A-5C-00-00-01</MACAddress><Status>Online</Status></Enrollment>
   </Resource>
   <Resource Path=""EnrollmentCount"" Count=""Enrollments"" />
+  <Resource Path=""Events"" List=""Rows"" Queue=""true"" />
   <Resource Path=""Controllers"" List=""Light"" Component=""10 Controller"" Owner=""SiteID"" AddsTo=""SiteID"">
     <Controller><ID>1</ID><Description>Lobby controller</Description><SiteID>1</SiteID><KTType>5</KTType></Controller>
   </Resource>
@@ -303,6 +305,29 @@ namespace Renvenor.Tests.DesktopClient
 
             await new DeleteEnrollmentCommand(controller.MacAddress, RenvenorContext.Instance).Execute().Timeout(TimeSpan.FromSeconds(30));
             Assert.Empty(fixture.Server.Stored("Enrollments"));
+        }
+
+        /// <summary>
+        /// An enrollment that comes while the window is open is listed; a closed window no longer
+        /// reads the list.
+        /// </summary>
+        [Fact]
+        public async Task ClosedUnassignedControllersWindowNoLongerReadsTheList()
+        {
+            var closed = new UnassignedControllersWindowViewModel();
+            await Until(() => closed.UnassignedControllers != null);
+            closed.ConfirmAndCloseCommand.Execute(null);
+            var shown = closed.UnassignedControllers;
+            var open = new UnassignedControllersWindowViewModel();
+            await Until(() => open.UnassignedControllers != null);
+
+            fixture.Server.Add("Enrollments", new XElement("Enrollment", new XElement("MACAddress", "00-0A-5C-00-00-02"), new XElement("Status", "Online")));
+            await Until(() => open.UnassignedControllers.Any(c => c.MacAddress == "00-0A-5C-00-00-02"));
+            await Task.Delay(500);
+            open.ConfirmAndCloseCommand.Execute(null);
+            await new DeleteEnrollmentCommand("00-0A-5C-00-00-02", RenvenorContext.Instance).Execute().Timeout(TimeSpan.FromSeconds(30));
+
+            Assert.Same(shown, closed.UnassignedControllers);
         }
     }
 }

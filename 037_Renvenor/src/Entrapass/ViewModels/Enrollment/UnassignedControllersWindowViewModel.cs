@@ -33,9 +33,10 @@ namespace Renvenor.Entrapass.ViewModels.Enrollment
 
         public UnassignedControllersWindowViewModel()
         {
-            // Subscribe (observable) to enrollment equipment changes
+            // Subscribe (observable) to enrollment equipment changes, until the window closes
             EventWatcherForEnrollment.Instance.ObserveEnrollmentCount
                 .StartWith(0)
+                .TakeUntil(OnClose)
                 .Subscribe(_ => 
                     {
                         // IsBusy is cleared when the query either fails or completes, so the busy
