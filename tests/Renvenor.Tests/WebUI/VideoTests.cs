@@ -261,7 +261,6 @@ namespace Renvenor.Tests.WebUI
                 Directory.Delete(folder, true);
             }
         }
-    
 
         [Fact]
         public void Video5_ACameraWhoseAddressAndAlternateBothTimeOutIsNotReportedConnected()
