@@ -155,9 +155,10 @@ namespace SmartService
                 response.OutputStream.Write(answer.Body, 0, answer.Body.Length);
                 response.Close();
             }
-            catch (Exception ex) when (ex is HttpListenerException || ex is IOException || ex is ObjectDisposedException)
+            catch (Exception ex) when (ex is HttpListenerException || ex is IOException || ex is ObjectDisposedException || ex is InvalidOperationException)
             {
-                // The caller went away; the next request is served as usual.
+                // The caller went away, or Stop closed the connection (and sent its headers) while the
+                // answer was made; the next request is served as usual.
             }
         }
 

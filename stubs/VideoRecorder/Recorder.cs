@@ -111,9 +111,10 @@ namespace VideoRecorder
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             }
-            catch (Exception ex) when (ex is HttpListenerException || ex is IOException || ex is ObjectDisposedException || ex is System.Xml.XmlException)
+            catch (Exception ex) when (ex is HttpListenerException || ex is IOException || ex is ObjectDisposedException || ex is InvalidOperationException || ex is System.Xml.XmlException)
             {
-                // The caller went away or sent no method; the next request is served as usual.
+                // The caller went away, Stop closed the connection while the answer was made, or the caller
+                // sent no method; the next request is served as usual.
             }
         }
 
