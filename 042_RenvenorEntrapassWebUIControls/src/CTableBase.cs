@@ -135,7 +135,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
         /// <summary>
         /// Places the cells of one section by column width and fill mode, and stacks the rows from
-        /// y 0. A row with no cells would throw when its width is read.
+        /// y 0. A row with no cells gets width 0.
         /// </summary>
         private void RearrangeCellsAndRows(double areaX, double areaWidth, CTableSection tableSection)
         {
@@ -230,7 +230,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                 }
                 currentRow.X = 0;
                 currentRow.Y = areaY;
-                currentRow.Width = cell.X + cell.Width;
+                currentRow.Width = cell == null ? 0 : cell.X + cell.Width;
                 currentRow.Height = currentRowHeight;
 
                 areaY += currentRowHeight;
@@ -265,7 +265,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         columnsWidth[columnIndex] = System.Math.Max(columnsWidth[columnIndex], cellSize.Width);
                     }
 
-                    if (rowsHeight[tableSection].Count <= row)
+                    while (rowsHeight[tableSection].Count <= row)
                     {
                         rowsHeight[tableSection].Add(0);
                     }
@@ -365,7 +365,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
             for (int row = 0; row < tableSection.Rows.Count(); row++)
             {
-                size.Height += rowsHeight[tableSection][row];
+                size.Height += row >= rowsHeight[tableSection].Count ? 0 : rowsHeight[tableSection][row];
             }
         }
 

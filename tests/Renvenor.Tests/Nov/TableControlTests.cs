@@ -69,5 +69,24 @@ namespace Renvenor.Tests.Nov
             Assert.False(table.Body.Rows[0].AlternateRow);
             Assert.True(table.Body.Rows[1].AlternateRow);
         }
+
+        [Fact]
+        public void ARowWithNoCellsIsMeasuredAndArrangedWithoutWidthOrHeight()
+        {
+            var table = new CTable();
+            new NStackPanel().Add(table);
+            table.Add("empty", new CTableRow());
+            table.Add("door1", new object[] { "Door 1", "Open" });
+            table.Add("empty2", new CTableRow());
+
+            table.GetMeasure();
+            table.SetBounds(0, 0, 400, 300);
+
+            Assert.Equal(0, table.Body.Rows[0].Width);
+            Assert.Equal(0, table.Body.Rows[1].Y);
+            Assert.True(table.Body.Rows[1].Width > 0);
+            Assert.Equal(table.Body.Rows[1].Height, table.Body.Rows[2].Y);
+            Assert.Equal(0, table.Body.Rows[2].Width);
+        }
     }
 }
