@@ -414,7 +414,7 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
             {
                 return CommandProvider.Get("NavigateLeftCommand", builder => builder
                     .Execute(ViewOlderFeed)
-                    .CanExecute(_areVideosLoading.Select(v => !v)));
+                    .CanExecute(_areVideosLoading.CombineLatest(this.ObserveProperty(() => SelectedCamera).StartWith(SelectedCamera), (areLoading, camera) => !areLoading && camera != null)));
             }
         }
 
@@ -439,14 +439,14 @@ namespace Renvenor.Entrapass.ViewModels.Operation.Video
             get
             {
                 return this
-                    .ObserveProperties(() => CameraEndTime, () => SelectedCamera)
+                    .ObserveProperties(() => CameraEndTime, () => SelectedCamera).StartWith(Unit.Default)
                         .CombineLatest(_areVideosLoading, (unit, areLoading) => new
                         {
                             EndTime = CameraEndTime,
                             Duration = SelectedCamera != null ? SelectedCamera.Duration.GetValueOrDefault(TimeSpan.Zero) : TimeSpan.Zero,
                             AreVideoLoading = areLoading
                         })
-                        .Select(result => !result.AreVideoLoading && result.EndTime.ToUniversalTime().AddMinutes(result.Duration.TotalMinutes) < DateTime.UtcNow);
+                        .Select(result => SelectedCamera != null && !result.AreVideoLoading && result.EndTime.ToUniversalTime().AddMinutes(result.Duration.TotalMinutes) < DateTime.UtcNow);
             }
         }
 
