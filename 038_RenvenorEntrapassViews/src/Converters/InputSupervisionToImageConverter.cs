@@ -18,7 +18,8 @@ namespace Renvenor.Entrapass.Views.Converters
             var componentStateInfo = value as ComponentStateInfo;
 
             // Without a state or shunt source, or while the input is activated or in alarm, no
-            // supervision icon is shown; UnsetValue lets the binding fall back to its default.
+            // supervision icon is shown; UnsetValue lets the binding fall back to its default. A
+            // state MakeUri does not list (a null Uri) shows none either.
             if (componentStateInfo == null || componentStateInfo.State == null || 
                 componentStateInfo.ShuntedBy == null || componentStateInfo.State == "ACTIVATE" || 
                 componentStateInfo.State == "ALARM" )
@@ -28,7 +29,10 @@ namespace Renvenor.Entrapass.Views.Converters
 
             // The parameter is cast directly, so a non-string parameter throws; a null parameter
             // leaves the size parts of the path empty.
-            return new BitmapImage(MakeUri(componentStateInfo, (string)parameter));
+            var uri = MakeUri(componentStateInfo, (string)parameter);
+            if (uri == null)
+                return DependencyProperty.UnsetValue;
+            return new BitmapImage(uri);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -37,8 +41,8 @@ namespace Renvenor.Entrapass.Views.Converters
         }
 
         /// <summary>
-        /// Throws NotSupportedException for any state or shunt combination not listed, so a new
-        /// state needs a branch here.
+        /// Returns null for a state not listed (trouble, tamper, operator-activated…); a
+        /// not-supervised state with a shunt source not listed throws NotSupportedException.
         /// </summary>
         private Uri MakeUri(ComponentStateInfo componentStateInfo, string imageSize)
         {
@@ -82,7 +86,7 @@ namespace Renvenor.Entrapass.Views.Converters
             }
             else
             {
-                throw new NotSupportedException(componentStateInfo.State + "is not supported");
+                return null;
             }
 
             // With size "16" and state "SuperviseStateNone" this gives
