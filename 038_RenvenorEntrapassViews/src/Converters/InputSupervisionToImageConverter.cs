@@ -41,8 +41,8 @@ namespace Renvenor.Entrapass.Views.Converters
         }
 
         /// <summary>
-        /// Returns null for a state not listed (trouble, tamper, operator-activated…); a
-        /// not-supervised state with a shunt source not listed throws NotSupportedException.
+        /// Returns null for a state not listed (trouble, tamper, operator-activated…) and for a
+        /// not-supervised state shunted by a source not listed (an input, a disarmed door, a delay…).
         /// </summary>
         private Uri MakeUri(ComponentStateInfo componentStateInfo, string imageSize)
         {
@@ -81,7 +81,7 @@ namespace Renvenor.Entrapass.Views.Converters
                 }
                 else
                 {
-                    throw new NotSupportedException(componentStateInfo.State + "/" + componentStateInfo.ShuntedBy + " is not supported");
+                    return null;
                 }
             }
             else
