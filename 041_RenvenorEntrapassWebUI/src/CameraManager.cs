@@ -444,8 +444,8 @@ namespace Renvenor.Entrapass.Web.UI
             }
 
             var DvrModel = dvrModelList.FirstOrDefault(dv => dv.IpAddress == ipAddress);
-            // FirstOrDefault can return null when no recorder has this address.
-            if (DvrModel.DvrVendor != null)
+            // No recorder with this address (null) gives false, as no recorder list does.
+            if (DvrModel?.DvrVendor != null)
             {
                    if (int.Parse(DvrModel.DvrVendor) == (int)VideoVendorType.HDVR)
                    {
@@ -793,10 +793,10 @@ namespace Renvenor.Entrapass.Web.UI
             Uri HostURLPath = null;
             try
             {
-                if (dvrModel.ConnectedObject == null)
-                    return false;
                 this.exportVideoCompleted = exportVideoCompleted;
                 this.exportVideoError = exportVideoError;
+                if (dvrModel.ConnectedObject == null)
+                    return false;
                 string startSearchTime;
                 string endSearchTime;
 
@@ -818,7 +818,7 @@ namespace Renvenor.Entrapass.Web.UI
                     int retry = 0;
                     // Status is polled until done. While progress is between 0 and 100 exclusive,
                     // polling repeats with no pause. A size of zero is retried five times, one
-                    // second apart. A finished success or a failed call ends the loop.
+                    // second apart. A reply at 100 percent or a failed call ends the loop.
                     while (fetchingStatus)
                     {
                         var status = await ApplicationContext.Current.VideoService.GetVideoExportStatusAsync(dvrModel, new DvrCameraModel() { ExtraInfo = cameraObject.ExtraInfo, CameraDescription = cameraObject.DescriptionCamera, CameraState = Convert.ToInt32(cameraObject.CameraState), CameraNumber = Convert.ToInt32(cameraObject.CameraNumber), CameraType = Convert.ToInt32(cameraObject.CameraType), Id = Convert.ToInt32(cameraObject.ExtraInfo) }, result.Export_Id);
@@ -832,9 +832,9 @@ namespace Renvenor.Entrapass.Web.UI
                         }
                         else if (status.Success && status.Size > 0 && status.Progress == 100)
                         {
-                            // A reply at 100 percent that is not a success status polls again.
-                            if (status.Status == (int)VideoExportStatus.VIDEO_EXPORT_STATUS_SUCCESS)
-                                fetchingStatus = false;
+                            // A reply at 100 percent ends polling; one that is not a success
+                            // status takes the error path below.
+                            fetchingStatus = false;
 
                         }
                         else if (status.Success && status.Size == 0)
@@ -908,7 +908,7 @@ namespace Renvenor.Entrapass.Web.UI
             }
             catch (Exception)
             {
-                FinishExacqExport();
+                FinishExacqExport(VideoApiStatus.VERROR_VIDEO_EXPORT_FILE_NOTCREATED);
                 return false;
             }
         }
@@ -1001,14 +1001,14 @@ namespace Renvenor.Entrapass.Web.UI
         /// </summary>
         public void ADExportCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            VideoExportCallback((int)VideoApiStatus.VMESSAGE_VIDEO_EXPORT_WHOLE_PROCESS_COMPLETED, 0, 0);
+            VideoExportCallback((int)(e.Error != null || e.Cancelled ? VideoApiStatus.VERROR_VIDEO_EXPORT_FILE_NOTCREATED : VideoApiStatus.VMESSAGE_VIDEO_EXPORT_WHOLE_PROCESS_COMPLETED), 0, 0);
             // Ends the recorder's probe, after which the export is destroyed.
             Is_Server_Connected = false;
         }
 
         public void Completed(object sender, AsyncCompletedEventArgs e)
         {
-            FinishExacqExport();
+            FinishExacqExport(e.Error != null || e.Cancelled ? VideoApiStatus.VERROR_VIDEO_EXPORT_FILE_NOTCREATED : VideoApiStatus.VMESSAGE_VIDEO_EXPORT_WHOLE_PROCESS_COMPLETED);
             Is_Server_Connected = false;
         }
 
@@ -1017,7 +1017,7 @@ namespace Renvenor.Entrapass.Web.UI
             FinishExacqExport();
         }
 
-        public void FinishExacqExport()
+        public void FinishExacqExport(VideoApiStatus outcome = VideoApiStatus.VMESSAGE_VIDEO_EXPORT_WHOLE_PROCESS_COMPLETED)
         {
             try
             {
@@ -1031,7 +1031,7 @@ namespace Renvenor.Entrapass.Web.UI
                 // Clearing the flag stops any running TCP polling loop before the finish request
                 // is sent.
                 Is_Server_Connected = false;
-                VideoExportCallback((int)VideoApiStatus.VMESSAGE_VIDEO_EXPORT_WHOLE_PROCESS_COMPLETED, 0, 0);
+                VideoExportCallback((int)outcome, 0, 0);
                 var url = new Uri(((Exacq.DvrDto)dvr.ConnectedObject).ExacqHostUrl + "/export.web?export=" + ExportId + "&action=finish");
                 WebClient WebClient = new WebClient();
                 WebClient.DownloadString(url);

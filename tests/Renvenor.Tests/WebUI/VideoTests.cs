@@ -302,5 +302,50 @@ namespace Renvenor.Tests.WebUI
             }));
             host.WaitFor(form => WebUiHost.Field<NImageBox>(photo, "cameraFeedImageBox").Image != null && WebUiHost.Field<NButton>(photo, "takeSnapshotButton").Enabled);
         }
+
+        [Fact]
+        public void Video7_APtzMoveToAnAddressNoRecorderHasFails()
+        {
+            host.WaitFor(VideoLoaded);
+            host.Run(form => (move = ((CameraManager)form.Context.CameraManager).MoveCamera(OpenVideo(form).ViewModel.CameraViewModelList.First(), "u", "10.0.0.9")) != null);
+            host.WaitFor(form => move.IsCompleted);
+            Assert.False(host.Run(form => move.Result));
+        }
+
+        [Fact]
+        public void Video8_AnExportThatFailsIsReportedAsFailed()
+        {
+            host.WaitFor(VideoLoaded);
+            var folder = Path.Combine(Path.GetTempPath(), "video-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var workingFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                // An NVR export into a folder that does not exist: the recorder makes the export,
+                // but its download cannot be written. Then an HDVR export of a camera whose
+                // recorder (address and name) is not loaded.
+                foreach (var vendor in new[] { "3", "1" })
+                {
+                    host.Run((form, dvrVendor) =>
+                    {
+                        var camera = new VideoCameraViewModel(OpenVideo(form).ViewModel.CameraViewModelList.First()) { DvrVendor = dvrVendor, ServerName = "Parking recorder" };
+                        camera.ExportVideoFileName = "lobby.mp4";
+                        camera.ExportVideoFilePath = Path.Combine(Environment.CurrentDirectory, "missing", "lobby.mp4");
+                        camera.ExportEndOADate = DateTime.Now.ToOADate();
+                        camera.ExportStartOADate = DateTime.Now.AddMinutes(-1).ToOADate();
+                        export = new VideoExportView(camera);
+                        return true;
+                    }, vendor);
+                    host.WaitFor(form => !export.IsExporting);
+                    Assert.Equal(string.Format(SR.NoDataAvailable, "lobby.mp4"), host.Run(form => WebUiHost.Field<NLabel>(export, "descriptionLabel").Text));
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingFolder;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
