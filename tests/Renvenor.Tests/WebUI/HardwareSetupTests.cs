@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using Nevron.Nov;
 using Nevron.Nov.Graphics;
 using Nevron.Nov.UI;
@@ -9,6 +10,7 @@ using Renvenor.Entrapass.Web.NOV;
 using Renvenor.Entrapass.SmartService.Client.Business.Models;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.ComponentStates;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Connections;
+using Renvenor.Entrapass.SmartService.Client.Business.Models.Enrollments;
 using Renvenor.Entrapass.SmartService.Client.Business.Models.Sites;
 using Renvenor.Entrapass.Web.UI;
 using Renvenor.Entrapass.Web.UI.Configuration.SiteInfo.ViewModels;
@@ -323,6 +325,22 @@ namespace Renvenor.Tests.WebUI
             });
             host.WaitFor(form => Top(form) is HardwareSetupView && Names(form, 0).Contains("Head office"));
             Assert.True(host.Run(form => form.MainTab.GetTabViewModels().Last().FirstItem.MenuItem == form.Context.Menu.HardwareSetupMenu));
+        }
+
+        [Fact]
+        public void Job5b_AnEnrollmentStatusWithoutAColonOrWithNothingAfterItIsListedWithAnEmptyValue()
+        {
+            host.Server.Add("Enrollments", XElement.Parse("<Enrollment><ID>2</ID><MACAddress>00-0A-5C-00-00-02</MACAddress><StatusItems>"
+                + "<StatusItem><Description>Online</Description></StatusItem><StatusItem><Description>Firmware:</Description></StatusItem></StatusItems></Enrollment>"));
+            host.Run(form =>
+            {
+                form.Context.EnrollmentIndicatorViewModel.SelectedEnrollment = new EnrollmentModel { MacAddress = "00-0A-5C-00-00-02" };
+                form.BeginInvoke(new Action(() => EnrollmentStatusWindowView.OpenEnrollmentStatusWindowView(form.Context.EnrollmentIndicatorViewModel)));
+                return true;
+            });
+            host.WaitFor(form => StatusWindow(form) != null && !StatusWindow(form).IsBusy);
+            Assert.Equal(new[] { "Online:", "", "Firmware:", "" }, host.Run(form => WebUiHost.Field<CTableForm>(StatusWindow(form), "leftFormTable").GetDescendants().ToEnumerable().OfType<NLabel>().Select(l => l.Text.Trim()).ToArray()));
+            host.Run(form => { WebUiHost.Field<NButton>(StatusWindow(form), "cancelButton").DoClick(); return true; });
         }
 
         [Fact]

@@ -69,10 +69,10 @@ namespace Renvenor.Entrapass.Web.UI.Enrollments
 			foreach (var status in enrollmentViewModel.SelectedEnrollmentStatus)
 			{
 				// Splitting at the first colon only keeps any later colons inside the value. With
-				// no colon, or nothing after it, parts has a single element and parts[1] throws.
+				// no colon, or nothing after it, parts has a single element and the value is empty.
 				var parts = status.Description.Split(new char[] { ':' }, 2, StringSplitOptions.RemoveEmptyEntries);
 				var staticLabel = new NLabel(parts[0].Trim() + ":") { UserClass = "EnrollmentStatusTitle", HorizontalPlacement = ENHorizontalPlacement.Fit, VerticalPlacement = ENVerticalPlacement.Fit, TextAlignment = ENContentAlignment.TopRight };
-				var valueLabel = new NLabel(parts[1]) { UserClass = "EnrollmentStatusValue", TextWrapMode = Nevron.Nov.Graphics.ENTextWrapMode.None };
+				var valueLabel = new NLabel(parts.Length > 1 ? parts[1] : string.Empty) { UserClass = "EnrollmentStatusValue", TextWrapMode = Nevron.Nov.Graphics.ENTextWrapMode.None };
 
 				// The first seven items go into the left column and all the rest into the right.
 				// For example, 10 items give 7 on the left and 3 on the right.
