@@ -909,6 +909,8 @@ namespace Renvenor.Entrapass.Web.UI
             catch (Exception)
             {
                 FinishExacqExport(VideoApiStatus.VERROR_VIDEO_EXPORT_FILE_NOTCREATED);
+                // No probe of this export runs to set the flag back, as after a network change.
+                Is_Server_Connected = true;
                 return false;
             }
         }
