@@ -248,6 +248,11 @@ namespace Renvenor.Entrapass.Web.UI.Controls
             {
                 CTableRow currentRow = tableSection.Rows[row];
                 int columnIndex = 0;
+                // Every row, even one with no cells, has its height entry.
+                if (rowsHeight[tableSection].Count <= row)
+                {
+                    rowsHeight[tableSection].Add(0);
+                }
                 for (int col = 0; col < currentRow.Cells.Count; col++)
                 {
                     CTableCell cell = currentRow.Cells[col];
@@ -265,10 +270,6 @@ namespace Renvenor.Entrapass.Web.UI.Controls
                         columnsWidth[columnIndex] = System.Math.Max(columnsWidth[columnIndex], cellSize.Width);
                     }
 
-                    while (rowsHeight[tableSection].Count <= row)
-                    {
-                        rowsHeight[tableSection].Add(0);
-                    }
                     rowsHeight[tableSection][row] = System.Math.Max(rowsHeight[tableSection][row], cellSize.Height);
                     columnIndex += System.Math.Max(1, cell.ColumnSpan);
                 }
@@ -365,7 +366,7 @@ namespace Renvenor.Entrapass.Web.UI.Controls
 
             for (int row = 0; row < tableSection.Rows.Count(); row++)
             {
-                size.Height += row >= rowsHeight[tableSection].Count ? 0 : rowsHeight[tableSection][row];
+                size.Height += rowsHeight[tableSection][row];
             }
         }
 
